@@ -1,0 +1,36 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Completion reply; add stays null when nothing is granted, so null-check it before use.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ForgeEquipmentCompleteRes")]
+    public class ForgeEquipmentCompleteRes : global::ProtoBuf.IExtensible
+    {
+        
+        private Result _result;
+        private ResourceData _add;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public Result result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"add", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValueAttribute(null)]
+        public ResourceData add
+        {
+            get { return _add; }
+            set { _add = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+
+        ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+          { return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+
+    }
+    
+}

@@ -1,0 +1,11 @@
+//领地范围
+public class MiniMapTerritoryRange
+{
+		public MiniMapTerritoryRange ()
+		{
+		}
+
+		public void Dispose ()
+		{
+		}
+}
