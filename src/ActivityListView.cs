@@ -2,13 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Dragon;
-using ObviLia.Config;
-using ObviLia.Language;
-using ObviLia.Asset;
-using ObviLia.Network.API.Protocol;
-using Dragon.AllianceSixDay;
-using ObviLia.Network.API;
-using ObviLia.Audio;
 
 /// <summary>
 /// One row in the activity list; it wraps a pooled object, fills it from an ActivityObject and

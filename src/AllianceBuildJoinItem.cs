@@ -1,5 +1,3 @@
-using Data;
-using DataMgr;
 using UnityEngine;
 
 

@@ -1,7 +1,4 @@
-using Data;
-using DataMgr;
 using UnityEngine;
-using SPacket;
 using System.Collections.Generic;
 
 

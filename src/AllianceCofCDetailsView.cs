@@ -1,6 +1,3 @@
-using DataMgr;
-using Data;
-using SPacket;
 using UnityEngine;
 
 [UIAttribute(Layer = UILayer.Default, IsFull=true)]

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Data;
-using SPacket;
-using DataMgr;
 using System;
 
 [UIAttribute(Layer = UILayer.Secondary, IsFull = true)]

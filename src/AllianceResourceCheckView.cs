@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DragonU3DSDK.Network.API.ILProtocol;
-using DragonU3DSDK.Network.API.Protocol;
 using Dragon;
 
 /// <summary>

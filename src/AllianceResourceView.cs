@@ -98,7 +98,7 @@ public class AllianceResourceView : View, IMessage
         // paired or messages reach a hidden view.
         scController.SetParent( scController.gameObject );
 
-        Message.instance.Add( (int)Command.MSG_ALLIANCE_RESOURCE_INFO , this );
+        Message.instance.Add( (int)global::Command.MSG_ALLIANCE_RESOURCE_INFO , this );
     }
 
     protected override void Adaptive()
@@ -108,7 +108,7 @@ public class AllianceResourceView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove( (int)Command.MSG_ALLIANCE_RESOURCE_INFO , this );
+        Message.instance.Remove( (int)global::Command.MSG_ALLIANCE_RESOURCE_INFO , this );
         // Cleanup order: unsubscribe first so a late message cannot refill the list being cleared.
         UIManager.Instance.RemoveLinkContentByName( "AllianceResourceView" );
 
@@ -352,7 +352,7 @@ public class AllianceResourceView : View, IMessage
     {
         switch( cmd )
         {
-            case (int)Command.MSG_ALLIANCE_RESOURCE_INFO:
+            case (int)global::Command.MSG_ALLIANCE_RESOURCE_INFO:
                 SetData( (PBAllianceResourceInfo)data[0] , (List<PBMemCollectInfo>)data[1] , (bool)data[2] );
                 break;
         }

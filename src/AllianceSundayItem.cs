@@ -1,12 +1,5 @@
 using UnityEngine;
-using ObviLia.Asset;
 using Dragon;
-using ObviLia.Network.API.Protocol;
-using ObviLia.Config;
-using ObviLia.Language;
-using ObviLia.Network.API;
-using ObviLia.Network;
-using Dragon.AllianceSixDay;
 /// <summary>
 /// One task row on the task board: name, score, prize icon and cooldown. Id 0 marks an empty slot,
 /// shown in the waiting state.

@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ObviLia.Config;
-using ObviLia.Asset;
 using Dragon;
-using ObviLia.Network.API.Protocol;
-using ObviLia.Language;
-using ObviLia.Storage;
 /// <summary>
 /// One reward block in the prize list: a title plus a grid of prizes from one mail config. Its
 /// height grows with the number of prize rows.

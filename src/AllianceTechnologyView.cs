@@ -129,13 +129,13 @@ public class AllianceTechnologyView : View , IMessage
     {
         scController.SetParent( scController.gameObject );
 
-        Message.instance.Add( (int)Command.MSG_TECH_LIST , this );
-        Message.instance.Add( (int)Command.MSG_TECH_DETAIL , this );
-        Message.instance.Add( (int)Command.MSG_PLAYER_STATUS_NFY , this );
-        Message.instance.Add( (int)Command.MSG_TECH_REFRESH , this );
+        Message.instance.Add( (int)global::Command.MSG_TECH_LIST , this );
+        Message.instance.Add( (int)global::Command.MSG_TECH_DETAIL , this );
+        Message.instance.Add( (int)global::Command.MSG_PLAYER_STATUS_NFY , this );
+        Message.instance.Add( (int)global::Command.MSG_TECH_REFRESH , this );
         // Every Add here needs its Remove in Dormancy; the ESC message only closes this view while
         // it is subscribed.
-        Message.instance.Add( (int)Command.MSG_ESC_PROCESSIN , this );
+        Message.instance.Add( (int)global::Command.MSG_ESC_PROCESSIN , this );
     }
 
     protected override void Adaptive()
@@ -151,11 +151,11 @@ public class AllianceTechnologyView : View , IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove( (int)Command.MSG_TECH_LIST , this );
-        Message.instance.Remove( (int)Command.MSG_TECH_DETAIL , this );
-        Message.instance.Remove( (int)Command.MSG_PLAYER_STATUS_NFY , this );
-        Message.instance.Remove( (int)Command.MSG_TECH_REFRESH , this );
-        Message.instance.Remove( (int)Command.MSG_ESC_PROCESSIN , this );
+        Message.instance.Remove( (int)global::Command.MSG_TECH_LIST , this );
+        Message.instance.Remove( (int)global::Command.MSG_TECH_DETAIL , this );
+        Message.instance.Remove( (int)global::Command.MSG_PLAYER_STATUS_NFY , this );
+        Message.instance.Remove( (int)global::Command.MSG_TECH_REFRESH , this );
+        Message.instance.Remove( (int)global::Command.MSG_ESC_PROCESSIN , this );
 
         if( timeId != 0 )
         {
@@ -567,21 +567,21 @@ public class AllianceTechnologyView : View , IMessage
     {
         switch( cmd )
         {
-            case (int)Command.MSG_TECH_LIST:
+            case (int)global::Command.MSG_TECH_LIST:
                 SetTechInfoList( (List<AllianceTechnologyData>)data[ 0 ] , (int)data[ 1 ] );
                 break;
-            case (int)Command.MSG_TECH_DETAIL:
+            case (int)global::Command.MSG_TECH_DETAIL:
                 EnterResearch( (AllianceTechnologyData)data[ 0 ] );
                 break;
             // A player status notice closes this view and returns to the main UI.
-            case (int)Command.MSG_PLAYER_STATUS_NFY:
+            case (int)global::Command.MSG_PLAYER_STATUS_NFY:
                 Hiding();
                 UIManager.Instance.ShowView<MainUIView>("MainUIView");
                 break;
-            case (int)Command.MSG_TECH_REFRESH:
+            case (int)global::Command.MSG_TECH_REFRESH:
                 RefreshVote( (Dictionary<int,AllianceTechnologyData>)data[ 0 ] , (int)data[ 1 ] );
                 break;
-            case (int)Command.MSG_ESC_PROCESSIN:
+            case (int)global::Command.MSG_ESC_PROCESSIN:
                 // ESC closes the detail panel first, and only a second press leaves the view.
                 if( TechDetail.activeSelf )
                 {

@@ -1,12 +1,7 @@
-using _3rd.MiniJSON;
-using DragonU3DSDK.Network.API.ILProtocol;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DragonU3DSDK;
 using Dragon;
-using DragonU3DSDK.Asset;
-using DragonU3DSDK.Network.API.Protocol;
 
 /// <summary>
 /// The attribute registers this screen as a full-screen view on the default layer, driven by
@@ -692,7 +687,7 @@ public class AllianceView : View, IMessage
             }
             else
             {
-                if (GameMain.instance.fsm.State == (int)eMapState.jointSvr)
+                if (GameMain.instance.fsm.State == (int)GameState.jointSvr)
                 {
                     DatabaseManager.MapDatabase.ReqMapData();
                 }

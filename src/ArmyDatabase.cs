@@ -1392,7 +1392,7 @@ public class ArmyDatabase
         //3不扣钱，有返回数据
         if (body.train_type == 2 && body.last_time > 0)
         {
-            SoundManager.instance.Play(SoundEffectType.BuildingAccelerate);
+            SoundManager.instance.Play(SoundIdType.BuildingAccelerate);
             trainingArmy.RestData(armyType, body.train_num, body.bid);
             trainingArmy.trainEndTime = body.endtime;
             trainingArmy.trainStartTime = body.begintime;
@@ -1415,7 +1415,7 @@ public class ArmyDatabase
                     , MathUtil.SetDiamondNum(body.train_num),
                     GetArmyName(armyType)));
                 Message.instance.Send((int)ClientMsgList.RefreshTeachSkill, armyType, body.train_num);
-                SoundManager.instance.Play(SoundEffectType.SoldierLevelUp);
+                SoundManager.instance.Play(SoundIdType.SoldierLevelUp);
                 Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
 
             }
@@ -1506,7 +1506,7 @@ public class ArmyDatabase
         UIManager.AlertView(LanguageManager.Instance.GetLanguage("AccSucceed"));
         Message.instance.Send((int)ClientMsgList.AccTroopsCallback, eAccType.ArmyAcc, endTime);
 
-        SoundManager.instance.Play(SoundEffectType.BuildingAccelerate);
+        SoundManager.instance.Play(SoundIdType.BuildingAccelerate);
 
         Message.instance.Send((int) ClientMsgList.UpdataBuildingTime);
     }
@@ -1538,7 +1538,7 @@ public class ArmyDatabase
 
         Message.instance.Send((int)ClientMsgList.UpdateBuff, EffectType.Power, 0, eBuildingType.Training);
 
-        SoundManager.instance.Play(SoundEffectType.SoldierLevelUp);
+        SoundManager.instance.Play(SoundIdType.SoldierLevelUp);
 
         Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
 

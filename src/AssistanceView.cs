@@ -1,11 +1,7 @@
-using DragonU3DSDK.Network.API.ILProtocol;
-using Protocol = DragonU3DSDK.Network.API.Protocol;
 using Dragon;
-using Data;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using SDK.Lib;
 using System.Linq;
 
 /// <summary>
@@ -315,10 +311,10 @@ public class AssistanceView : View, IMessage
     private void MarchTeamOnclick(GameObject go)
     {
         UIManager.Instance.HideView("AssistanceView");
-        GameMain.instance.fsm.State = GameStateType.Map;
+        GameMain.instance.fsm.State = GameState.Map;
         TaskSkipLogic.Instance.CloseFinger(true);
         //退出关闭音效
-        SoundManager.instance.Play(SFX.Voice_ui_town_leave);
+        SoundManager.instance.Play(SoundIdType.Voice_ui_town_leave);
     }
 
     private void RecruitOnclick(GameObject go)

@@ -59,7 +59,7 @@ public class BattleQueueView : View, IMessage
     private void GoToMapCallBack(GameObject go)
     {
         
-        if (GameMain.instance.fsm.State==BattleQueueFSM_Value.SELECT_TROOP)
+        if (GameMain.instance.fsm.State==GameState.SELECT_TROOP)
         {
             UIManager.Instance.HideView("BattleQueueView");
             UIManager.Instance.ShowView("MainUIView");
@@ -163,7 +163,7 @@ public class BattleQueueView : View, IMessage
     /// </summary>
     public override void Back()
     {
-        if (GameMain.instance.fsm.State == BattleQueueFSM_Value.SELECT_TROOP)
+        if (GameMain.instance.fsm.State == GameState.SELECT_TROOP)
         {
             UIManager.Instance.HideView("BattleQueueView");
             if (DatabaseManager.WorldMapDatabase.isCrossServer)

@@ -79,7 +79,7 @@ public class BuildingTimeLogic
         List<BuildQueueData> dataList = DatabaseManager.BuildQueueDatabase.GetQueue();
         int n = dataList.Count;
         // Build bars are handled only in the scene state; elsewhere nothing changes.
-        if (GameMain.instance.fsm.State == eGameState.Scene)
+        if (GameMain.instance.fsm.State == GameState.Scene)
         {
             if (n > 0)
             {

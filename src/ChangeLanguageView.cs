@@ -1,5 +1,4 @@
 using LitJson;
-using SmartLocalization;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIAni;
 using Dragon;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIAni;
 
 /// <summary>
 /// 聊天表情item

@@ -396,7 +396,7 @@ public class ChatMsgItem : ScrollItem
                     string[] strs = str1.Split(',');
                     Message.instance.Send(MSG_ID.MSG_JUMP_POS_KEY, new object[] { JumpType.MapPos, strs[0], strs[1] });
                     // Only on the world map does the chat close and the main UI return.
-                    if (GameMain.instance.fsm.State == (int)GAME_STATE.GAME_WORLD_MAP)
+                    if (GameMain.instance.fsm.State == (int)GameState.GAME_WORLD_MAP)
                     {
                         UIManager.Instance.HideView("ChatView");
                         UIManager.Instance.ShowView("MainUIView");

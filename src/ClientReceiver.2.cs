@@ -1,6 +1,5 @@
 using UnityEngine;
 using Dragon;
-using SimpleDB;
 
 public partial class ClientReceiver
 {

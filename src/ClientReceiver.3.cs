@@ -1,5 +1,4 @@
 using System;
-using Google.Protobuf;
 using UnityEngine;
 using Dragon;
 

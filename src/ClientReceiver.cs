@@ -411,7 +411,7 @@ public partial class ClientReceiver
 	{
 		if (isFresh)
 		{
-			GameMain.instance.fsm.State = fsmState.stateConfirmFresh;
+			GameMain.instance.fsm.State = GameState.stateConfirmFresh;
 		}
 		else
 		{

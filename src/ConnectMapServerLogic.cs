@@ -4,7 +4,6 @@
  
  */
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Moves the client onto one map server at a time. The target stays in current until

@@ -262,7 +262,7 @@ public class ConnectServerLogic {
             Client.Instance.CloseMap();
             UnConnectTip();
         } else if(!GuideManager.instance.IsGuide) {
-            if (GameMain.instance.fsm.State == (int)eGameMainState.Battle) {
+            if (GameMain.instance.fsm.State == (int)GameState.Battle) {
                 UnConnectTip();
             } else {
                 UIManager.Instance.ShowView("WaitView");
@@ -299,7 +299,7 @@ public class ConnectServerLogic {
         //主服未连接，直接重连
         IsReconnect = false;
         // While still loading, only the socket is redone and no game state is torn down.
-        if (GameMain.instance.fsm.State == (int)eGameMainState.Loading) {
+        if (GameMain.instance.fsm.State == (int)GameState.Loading) {
             Client.Instance.ReConnect(OnConnectCallBack);
             return;
         }
@@ -319,7 +319,7 @@ public class ConnectServerLogic {
         DatabaseManager.PlayerDatabase.ClearFavoriteCache();
         System.GC.Collect();
         // Loading is set after every manager and database has been cleared.
-        GameMain.instance.fsm.State = (int)eGameMainState.Loading;
+        GameMain.instance.fsm.State = (int)GameState.Loading;
         MainUIView.scenePos = Vector3.zero;
     }
 

@@ -1,5 +1,4 @@
 using cmd;
-using DG.Tweening;
 using LitJson;
 using System;
 using System.Collections.Generic;

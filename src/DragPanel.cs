@@ -1,4 +1,4 @@
-using Debuger;
+using static Debuger;
 using System.Collections.Generic;
 using UnityEngine;
 

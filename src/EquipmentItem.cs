@@ -407,7 +407,7 @@ public class EquipmentItem : ScrollItem
         {
             // load artsConfig and get asset name and asset directory
             ItemConfig itemCfg = DatabaseManager.ItemDatabase.GetItemCfg(id);
-            ArtsConfig artsCfg = Cfg.Configer.ConfigManager.Instance.GetConfig<ArtsConfig>(itemCfg.icon);
+            ArtsConfig artsCfg = ConfigManager.Instance.GetConfig<ArtsConfig>(itemCfg.icon);
             if (artsCfg != null)
             {
                 assetName = artsCfg.pathWithName;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Dragon;
 using System.Collections.Generic;
-using ConfigData;
 /// <summary>
 /// Scroll row for one worker team at a building. It shows headcount, output or the remaining timer,
 /// a speed-up or free-finish button, and reassignment.

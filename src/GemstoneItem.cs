@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using MiniJSON;
 /// <summary>
 /// Scroll row for one gem in the player's inventory; its button sends a request to set that gem

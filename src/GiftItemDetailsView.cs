@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Message;
 
 /// <summary>
 /// A pop-up that shows the details of a gift, bag item, equipment piece, property or material.
@@ -18,7 +17,7 @@ public class GiftItemDetailsView : View
     UISprite mSprIcon;
     UISprite mSprQuality;
     UISprite mSprFront;
-    Message.ItemData itemData;
+    ItemData itemData;
 
     MaterialConfig materialCfg;
     EquipmentNewConfig equipCfg;

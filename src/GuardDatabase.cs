@@ -113,7 +113,7 @@ public class GuardDatabase
 
         UIManager.AlertView(LanguageManager.Instance.GetLanguage("ArrowComplete"), 260);
 
-        SoundManager.instance.Play( (int)eSoundEffectBase.ArrowEnough);
+        SoundManager.instance.Play( (int)SoundIdType.ArrowEnough);
     }
 
     private void SetArrow(int current, int limit)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dragon;
-using GameDefine;
 using UnityEngine;
 
 #region 场景主城建筑逻辑

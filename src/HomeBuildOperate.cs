@@ -2,9 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Dragon;
 using System;
-using SPacket;
-using DragonU3DSDK.Notification_Service;
-using deRDrAGeONS;
 
 public class HomeBuildOperate
 {

@@ -60,14 +60,14 @@ public class HomeRoleLogic : IMessage
 		// One timer drives every role once a second, so role steps and pauses are measured in
 		// whole seconds.
 		timeId = TimerManager.instance.Add(TimerCallBack, 1f, int.MaxValue, false);
-		Message.instance.Add((int)Math.eMessageKey.BUILD_ROLE_ANIM, this);
+		Message.instance.Add((int)MessageID.BUILD_ROLE_ANIM, this);
     }
 	
 	public void RecvMsg(int cmd, params object[] data)
 	{
 		switch (cmd)
 		{
-            case (int)Math.eMessageKey.BUILD_ROLE_ANIM:
+            case (int)MessageID.BUILD_ROLE_ANIM:
                 SetBuildRoleAnim((int)data[0], (int)data[1]);
                 break;
 		}
@@ -181,7 +181,7 @@ public class HomeRoleLogic : IMessage
 
     public void Dispose()
     {
-		Message.instance.Remove((int)Math.eMessageKey.BUILD_ROLE_ANIM, this);
+		Message.instance.Remove((int)MessageID.BUILD_ROLE_ANIM, this);
 		TimerManager.instance.Remove(timeId);
 		timeId = -1;
         mTransform = null;

@@ -23,10 +23,10 @@ public class HomeSceneLogic : MonoBehaviour, IMessage
     {
         switch (cmd)
         {
-            case (int)Math.eMessageKey.HOME_SCREEN_CLICK:
+            case (int)MessageID.HOME_SCREEN_CLICK:
                 FullScreenView((bool)data[0]);
                 break;
-            case (int)Math.eMessageKey.BUILDS_LOADED:
+            case (int)MessageID.BUILDS_LOADED:
                 homeBuildLogic.CheckBuild();
                 break;
         }
@@ -50,7 +50,7 @@ public class HomeSceneLogic : MonoBehaviour, IMessage
         homeBuildLogic.InitBuild();
         homeBuildLogic.CheckScenePos();
 
-        Message.instance.Send((int)Math.eMessageKey.CHECK_ARMY_AFTER_INIT);
+        Message.instance.Send((int)MessageID.CHECK_ARMY_AFTER_INIT);
 
 
         gridUnlockPaoLogic = new GridUnlockPaoLogic(sceneLand.transform);
@@ -66,8 +66,8 @@ public class HomeSceneLogic : MonoBehaviour, IMessage
 
         recvResList = new List<int>();
 
-        Message.instance.Add((int)Math.eMessageKey.HOME_SCREEN_CLICK, this);
-        Message.instance.Add((int)Math.eMessageKey.BUILDS_LOADED, this);
+        Message.instance.Add((int)MessageID.HOME_SCREEN_CLICK, this);
+        Message.instance.Add((int)MessageID.BUILDS_LOADED, this);
 
         //检查是否需要出现屏保
 
@@ -112,8 +112,8 @@ public class HomeSceneLogic : MonoBehaviour, IMessage
 
     public void Dispose()
     {
-        Message.instance.Remove((int)Math.eMessageKey.HOME_SCREEN_CLICK, this);
-        Message.instance.Remove((int)Math.eMessageKey.BUILDS_LOADED, this);
+        Message.instance.Remove((int)MessageID.HOME_SCREEN_CLICK, this);
+        Message.instance.Remove((int)MessageID.BUILDS_LOADED, this);
 
         GameMain.instance.SceneCtl = null;
         mCamera = null;

@@ -2,7 +2,6 @@ using System;
 using LuaInterface;
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.SocialPlatforms;
 using Dragon;
 using Logger = UnityEngine.Debug;
 

@@ -3,6 +3,7 @@ using UnityEngine;
 [UIAttribute (Layer = UILayer.Pupop)]
 public class ItemDetailsView : View
 {
+	public enum E_Item_Type { NoIcon = 2 }  // the detail type: 2 is an item
 	private UISprite mSprBg2;
 	private UILabel mPropName;
 	private UILabel mDes;

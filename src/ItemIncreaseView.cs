@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.UI;
 
 /// <summary>
 /// 资源增长速度提升物品界面

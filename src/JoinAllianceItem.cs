@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cfg.Configer;
 using Dragon;
 
 /// <summary>

@@ -40,22 +40,22 @@ public class JumpLogic : IMessage {
     private void JumpBuilding(params object[] data) {
         // Already in EnterBattle, the target is forwarded to the running scene. Otherwise it is
         // stored for the scene to read after the state change.
-        if (GameMain.instance.fsm.State == (int)eGameMainState.EnterBattle) {
+        if (GameMain.instance.fsm.State == (int)GameState.EnterBattle) {
             Message.instance.Send((int)eMessageType.BuildingJumpBack, data[1], data[2]);
         } else {
             DatabaseManager.BuildingDatabase.jumpBuilding = (eBuildingType)data[1];
             DatabaseManager.BuildingDatabase.jumpBuildingParam = data[2];
-            GameMain.instance.fsm.State = (int)eGameMainState.EnterBattle;
+            GameMain.instance.fsm.State = (int)GameState.EnterBattle;
         }
     }  
     /** 跳转至空地 */
     private void JumpBuildingGrid(params object[] data) {
-        if (GameMain.instance.fsm.State == (int)eGameMainState.EnterBattle) {
+        if (GameMain.instance.fsm.State == (int)GameState.EnterBattle) {
             Message.instance.Send((int)eMessageType.BuildingGridJumpBack, data[1], data[2]);
         } else {
             DatabaseManager.BuildingDatabase.jumpGrid = (eBuildingType)data[1];
             DatabaseManager.BuildingDatabase.jumpGridParam = data[2];
-            GameMain.instance.fsm.State = (int)eGameMainState.EnterBattle;
+            GameMain.instance.fsm.State = (int)GameState.EnterBattle;
         }
     }
     /** 跳转至地图某点 */
@@ -75,10 +75,10 @@ public class JumpLogic : IMessage {
         // Map data is requested before either path, whether the map is already open or being
         // entered.
         DatabaseManager.MapDatabase.ReqsMapData(x, y);
-        if (GameMain.instance.fsm.State == (int)eGameMainState.Map) {
+        if (GameMain.instance.fsm.State == (int)GameState.Map) {
             Message.instance.Send((int)eMessageType.MapJumpBack);
         } else {
-            GameMain.instance.fsm.State = (int)eGameMainState.Map;
+            GameMain.instance.fsm.State = (int)GameState.Map;
         }
     } 
     #endregion JumpCallBack

@@ -481,11 +481,11 @@ public class LuckyRewardView : View, IMessage
 
                     if (this.trunMul > 1)
                     {
-                        SoundManager.instance.Play((int)eMainSound.MultiRaffle);
+                        SoundManager.instance.Play((int)SoundIdType.MultiRaffle);
                     }
                     else if (rounderIdList[0] == 8)
                     {
-                        SoundManager.instance.Play((int)eMainSound.BigRaffle);
+                        SoundManager.instance.Play((int)SoundIdType.BigRaffle);
                     }
                 }
 
@@ -573,11 +573,11 @@ public class LuckyRewardView : View, IMessage
 
         if (this.trunMul > 1)
         {
-            SoundManager.instance.Play((int)eMainSound.MultiRaffle);
+            SoundManager.instance.Play((int)SoundIdType.MultiRaffle);
         }
         else if (id == 8)
         {
-            SoundManager.instance.Play((int)eMainSound.BigRaffle);
+            SoundManager.instance.Play((int)SoundIdType.BigRaffle);
         }
 
         if (cfg.item == 0)

@@ -81,7 +81,7 @@ public class MainUITask : IMessage
 
     private void OnClickTaskSkip(GameObject go)
     {
-        SoundManager.instance.Play((int) eMainSound.Tab);
+        SoundManager.instance.Play((int) SoundIdType.Tab);
         TaskData mainTask = DatabaseManager.TaskDataBase.mainTask;
         if (mainTask == null || mainTask.mainTaskCfg == null)
             return;

@@ -1477,7 +1477,7 @@ public class MapDatabase
         p.posX = data.x;
         p.posY = data.y;
         DatabaseManager.BuildingDatabase.SetCastleDefenceData(data.status);
-        if (GameMain.instance.fsm.State == (int)GameFSM.State.Map)
+        if (GameMain.instance.fsm.State == (int)GameState.Map)
         {
             if (DatabaseManager.WorldMapDatabase.isCrossServer)
             {
@@ -1490,7 +1490,7 @@ public class MapDatabase
         }
         else
         {
-            GameMain.instance.fsm.State = (int)GameFSM.State.Map;
+            GameMain.instance.fsm.State = (int)GameState.Map;
         }
         UIManager.AlertView(LanguageManager.Instance.GetLanguage("MapRebuildCitySuccess"), 260); //重建城市成功
     }
@@ -1584,13 +1584,13 @@ public class MapDatabase
     public void LookBusinessManPos(UserLookMarketRes data)
     {
         businessMan = data;
-        if (GameMain.instance.fsm.State == (int)GameFSM.State.Map)
+        if (GameMain.instance.fsm.State == (int)GameState.Map)
         {
             Message.instance.Send((int)MessageNum.MapJumpTo); //重新载入地图
         }
         else
         {
-            GameMain.instance.fsm.State = (int)GameFSM.State.Map;
+            GameMain.instance.fsm.State = (int)GameState.Map;
         }
     }
     #endregion

@@ -456,19 +456,19 @@ public class MapMonsterView : View, IMessage {
         int AudioClip = 0;
         switch (type) {
             case eMonsterType.Warrior:
-                AudioClip = (int)UIAudioClip.LION;
+                AudioClip = (int)SoundIdType.LION;
                 break;
             case eMonsterType.FaerieDragon:
-                AudioClip = (int)UIAudioClip.FAIRY_CROW;
+                AudioClip = (int)SoundIdType.FAIRY_CROW;
                 break;
             case eMonsterType.Knight:
-                AudioClip = (int)UIAudioClip.BULL;
+                AudioClip = (int)SoundIdType.BULL;
                 break;
             case eMonsterType.SiegeBeast:
-                AudioClip = (int)UIAudioClip.BEAR;
+                AudioClip = (int)SoundIdType.BEAR;
                 break;
             case eMonsterType.Magician:
-                AudioClip = (int)UIAudioClip.OCTOPUS;
+                AudioClip = (int)SoundIdType.OCTOPUS;
                 break;
         }
         SoundManager.instance.Play(AudioClip, null);

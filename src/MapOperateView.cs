@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Message = GameMain.Message;
 
 /// <summary>
 /// 地图操作界面

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Debuger;
+using static Debuger;
 using Dragon;
 using UnityEngine;
 using System;

@@ -172,10 +172,10 @@ public class MarketView : View, IMessage
     /// </summary>
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add((int)Command.MarketInfoRsp, this);
-        Message.instance.Add((int)Command.SpotRouteSelect, this);
-        Message.instance.Add((int)Command.UserMarketBookInfo, this);
-        Message.instance.Add((int)Command.MarketTraderInfoRsp, this);
+        Message.instance.Add((int)global::Command.MarketInfoRsp, this);
+        Message.instance.Add((int)global::Command.SpotRouteSelect, this);
+        Message.instance.Add((int)global::Command.UserMarketBookInfo, this);
+        Message.instance.Add((int)global::Command.MarketTraderInfoRsp, this);
 
         AccountPanel.SetActive(false);
         NewTip.SetActive(false);
@@ -192,10 +192,10 @@ public class MarketView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)Command.MarketInfoRsp, this);
-        Message.instance.Remove((int)Command.SpotRouteSelect, this);
-        Message.instance.Remove((int)Command.UserMarketBookInfo, this);
-        Message.instance.Remove((int)Command.MarketTraderInfoRsp, this);
+        Message.instance.Remove((int)global::Command.MarketInfoRsp, this);
+        Message.instance.Remove((int)global::Command.SpotRouteSelect, this);
+        Message.instance.Remove((int)global::Command.UserMarketBookInfo, this);
+        Message.instance.Remove((int)global::Command.MarketTraderInfoRsp, this);
 
         // Both timers are removed here so they don't tick against a hidden view.
         TimerManager.instance.Remove(timeId);
@@ -209,19 +209,19 @@ public class MarketView : View, IMessage
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == (int)Command.MarketInfoRsp)
+        if (cmd == (int)global::Command.MarketInfoRsp)
         {
             this.SetData();
         }
-        else if (cmd == (int)Command.SpotRouteSelect)
+        else if (cmd == (int)global::Command.SpotRouteSelect)
         {
             this.SetRoute((List<MarketUserInfo>)data[0], (int)data[1], (int)data[2]);
         }
-        else if (cmd == (int)Command.UserMarketBookInfo)
+        else if (cmd == (int)global::Command.UserMarketBookInfo)
         {
             this.SetAccountPanel((UserMarketBookInfoRes)data[0]);
         }
-        else if (cmd == (int)Command.MarketTraderInfoRsp)
+        else if (cmd == (int)global::Command.MarketTraderInfoRsp)
         {
             // The trader-info reply closes the ledger if it is open. Otherwise it leaves the
             // market screen and clears the cached market data.
@@ -788,7 +788,7 @@ public class MarketView : View, IMessage
             UIManager.Instance.ShowView("ItemAccView");
             // The second callback only logs an error, so an instant finish does nothing for a
             // trade run.
-            Message.instance.Send((int)Command.AccelerateClick, eAccType.RunMarketAcc, this.endTimer - this.beginTimer, this.endTimer, new Action<int, int, bool>((id, num, isfree) =>
+            Message.instance.Send((int)global::Command.AccelerateClick, eAccType.RunMarketAcc, this.endTimer - this.beginTimer, this.endTimer, new Action<int, int, bool>((id, num, isfree) =>
             {
                 Client.Instance.ClientSender.UserMarketAddSpeed(id, num);
             }), new Action<bool>((isfree) =>

@@ -639,4 +639,20 @@ public class MessageCode
     public const short MapMonsterRefreshReq = 8960;        //地图怪物刷新，需要5分钟延迟
 
 
+    // Ids of the local Message bus (Message.instance), not of the wire. Where a listener or a
+    // sender of the same event writes a number, the constant takes that number; the bus is a
+    // separate space from the wire ids above, so 2008 and 3002 here do not mean TRANSFER_LEADER
+    // or REQUEST_TALENTS.
+    public const short MESSAGE_MOVING_CHANGED = 22701;
+    public const short MSG_BACKAGE_TAB_SEL = 22702;
+    public const short MSG_GUIDE_HIDE = 22703;
+    public const short MSG_ITEM_CHANGE = 9022;      //ItemDatabase: items gained
+    public const short MSG_ITEM_RECV = 9023;        //ItemDatabase: one item used up (row index)
+    public const short MSG_MAPJUMP = 2008;          //the jump JumpLogic handles
+    public const short MSG_SC_ALLIANCE_NEWS_INFO = 3002;        //AllianceNewsInfo, as the member views read it
+    public const short MSG_SC_GET_ALLIANCE_INFO_RESULT = 3000;  //closes the alliance views
+    public const short MSG_SC_HAVE_ATTACK_WAR_URGENCE = 22704;
+    public const short MSG_SC_HAVE_MASS_ASSIGN = 7134;          //MilitaryDatabase: rally and reinforcement counts
+    public const short MSG_SC_UPDATE_ALLIANCE_INFO = 22705;
+    public const short MSG_UI_ALLIANCE_TECH_OPEN_DETAIL_WINDOW = 22706;
 }

@@ -1,4 +1,3 @@
-using ObviLia.Network.API.ILProtocol;
 using UnityEngine;
 
 /// <summary>
@@ -91,7 +90,7 @@ public class MoveCityTipView : View
         {
             Client.Instance.ClientSender.SendMoveCity(posX, posY, hasItem);
         }
-        Message.instance.Send((int)Command.MoveCity_View_Close);
+        Message.instance.Send((int)global::Command.MoveCity_View_Close);
     }
 
     private void OnClickBack(GameObject go)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Map icon for one enemy type; clicking it broadcasts message 7149 with its config so the raid

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using Module.ZUIFramework;
 
 /// <summary>
 /// Full-screen view that builds a scrolling recon report from one SpyInfo message; rows are added

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Snxxz.UI;
-using TableConfig;
-using DG.Tweening;
 using System.Collections.Generic;
 
 public class ResourceHarvestTip_Controller : MonoBehaviour

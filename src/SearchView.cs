@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Debuger;
+using static Debuger;
 using MiniJSON;
-using Msg;
 
 /// <summary>
 /// Search panel: the first tab covers resource icons 1 to 5 and the second covers enemy icons 6 to

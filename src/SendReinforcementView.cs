@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Msg;
 
 [UIAttribute(Layer = UILayer.Pupop)]
 public class SendReinforcementView : View,IMessage

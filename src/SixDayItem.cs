@@ -1,5 +1,4 @@
 using UnityEngine;
-using Data;
 
 /// <summary>
 /// Pooled ranking row; Dispose returns it to the "SixDayItem" pool instead of destroying it.

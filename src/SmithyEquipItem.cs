@@ -124,7 +124,7 @@ public class SmithyEquipItem
         else if (allLevel > thisLevel)
         {
             SetUpdateEft();
-            SoundManager.instance.Play((int)eSOUND.SOUND_UI_GEMSTONE_LEVELUP);
+            SoundManager.instance.Play((int)SoundIdType.SOUND_UI_GEMSTONE_LEVELUP);
             thisLevel += 1;
             DatabaseManager.EquipmentDatabase.expDictionary.TryGetValue(thisLevel, out needExp);
             needExp = needExp > pBEquipment.exp ? pBEquipment.exp : needExp;

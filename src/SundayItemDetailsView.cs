@@ -65,7 +65,7 @@ public class SundayItemDetailsView : View
         mDes.text = string.Format(_des, cfg.condition);
         Lab_score.text = string.Format(LanguageManager.Instance.GetLanguage("integral"), cfg.score);
         labTime.text = TimerUtil.SecondsToFormatDayTime(cfg.time);
-        eAllianceStatus status = DatabaseManager.AllianceDatabase.getMyAlliancePosition();
+        eAllianceStatus status = (eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition();
         // Handlers are reassigned on every Enable because the same buttons behave differently
         // depending on the member's alliance position.
         if (status == eAllianceStatus.Leader || status == eAllianceStatus.Assistant)

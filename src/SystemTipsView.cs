@@ -236,20 +236,20 @@ public class SystemTipsView : View, IMessage
     {
         // Subscriptions last only while the view is enabled. Dormancy removes the same five
         // commands, so both lists must stay matched or messages keep arriving at a dormant view.
-        Message.instance.Add((int)Command.System_HotUpdateInfo, this);
-        Message.instance.Add((int)Command.System_HotUpdateDiskSpace, this);
-        Message.instance.Add((int)Command.System_HotUpdateConnect, this);
-        Message.instance.Add((int)Command.System_SuggestUpdate, this);
-        Message.instance.Add((int)Command.System_Disconnect, this);
+        Message.instance.Add((int)global::Command.System_HotUpdateInfo, this);
+        Message.instance.Add((int)global::Command.System_HotUpdateDiskSpace, this);
+        Message.instance.Add((int)global::Command.System_HotUpdateConnect, this);
+        Message.instance.Add((int)global::Command.System_SuggestUpdate, this);
+        Message.instance.Add((int)global::Command.System_Disconnect, this);
     }
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)Command.System_HotUpdateInfo, this);
-        Message.instance.Remove((int)Command.System_HotUpdateDiskSpace, this);
-        Message.instance.Remove((int)Command.System_HotUpdateConnect, this);
-        Message.instance.Remove((int)Command.System_SuggestUpdate, this);
-        Message.instance.Remove((int)Command.System_Disconnect, this);
+        Message.instance.Remove((int)global::Command.System_HotUpdateInfo, this);
+        Message.instance.Remove((int)global::Command.System_HotUpdateDiskSpace, this);
+        Message.instance.Remove((int)global::Command.System_HotUpdateConnect, this);
+        Message.instance.Remove((int)global::Command.System_SuggestUpdate, this);
+        Message.instance.Remove((int)global::Command.System_Disconnect, this);
     }
 
     /// <summary>
@@ -259,7 +259,7 @@ public class SystemTipsView : View, IMessage
     /// </summary>
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == (int)Command.System_HotUpdateInfo)
+        if (cmd == (int)global::Command.System_HotUpdateInfo)
         {
             confirmObj.SetActive(false);
             settingObj.SetActive(false);
@@ -272,7 +272,7 @@ public class SystemTipsView : View, IMessage
             float size = ResourceManager.instance.totalSize / 1024f / 1024f;
             msgLab.text = string.Format(langDic[LanguageManager.Instance.language][LoadMsg], size.ToString("f2"));
         }
-        else if (cmd == (int)Command.System_HotUpdateDiskSpace)
+        else if (cmd == (int)global::Command.System_HotUpdateDiskSpace)
         {
             confirmObj.SetActive(false);
             settingObj.SetActive(true);
@@ -282,7 +282,7 @@ public class SystemTipsView : View, IMessage
             nextUpdateObj.SetActive(false);
             msgLab.text = langDic[LanguageManager.Instance.language][NotEnough];
         }
-        else if (cmd == (int)Command.System_HotUpdateConnect)
+        else if (cmd == (int)global::Command.System_HotUpdateConnect)
         {
             confirmObj.SetActive(false);
             settingObj.SetActive(false);
@@ -294,7 +294,7 @@ public class SystemTipsView : View, IMessage
             Expand.SetLocalPositionX(updateAppObj.transform, 0);
             msgLab.text = langDic[LanguageManager.Instance.language][VersionMsg];
         }
-        else if (cmd == (int)Command.System_SuggestUpdate)
+        else if (cmd == (int)global::Command.System_SuggestUpdate)
         {
             confirmObj.SetActive(false);
             settingObj.SetActive(false);
@@ -307,7 +307,7 @@ public class SystemTipsView : View, IMessage
             Expand.SetLocalPositionX(updateAppObj.transform, 135);
             msgLab.text = langDic[LanguageManager.Instance.language][SuggestUpdateMsg];
         }
-        else if (cmd == (int)Command.System_Disconnect)
+        else if (cmd == (int)global::Command.System_Disconnect)
         {
             // Only Confirm is shown, so the sole way out of a disconnect is to quit the game.
             settingObj.SetActive(false);

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Assets.Scripts.Common.Unitys;
-using GameCmd;
 using MiniJSON;
 
 /// <summary>

@@ -37,7 +37,7 @@ public class ThaneDetailTalentItem : MonoBehaviour
             {
                 UIManager.Instance.ShowView("ThaneTalentView");
                 Message.instance.Send(MessageID.CMD_OPEN_DETAIL_TALENT, _talentLevel);
-                SoundManager.instance.Play((int)SoundManager.SoundEnum.Sound_ClickNext, null);
+                SoundManager.instance.Play((int)SoundIdType.Sound_ClickNext, null);
             }
             else
             {

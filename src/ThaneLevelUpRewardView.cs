@@ -67,7 +67,7 @@ public class ThaneLevelUpRewardView : View
         ShowUnlockTip();
         ShowItemInfo();
         ParticleManager.instance.Add("Prefabs/Effect", "Effect_LordLevelup", 0, Eft, true);
-        SoundManager.instance.Play((int)SoundManager.SoundEnum.Sound_lvup, null);
+        SoundManager.instance.Play((int)SoundIdType.Sound_lvup, null);
         // The tween callback restores full scale in case the tween left the panel at a different
         // size.
         TweenLogic.Instance.PlayTween(tweenCode, (delay) =>
@@ -149,7 +149,7 @@ public class ThaneLevelUpRewardView : View
     }
     private void OnclickTalent(GameObject go)
     {
-        SoundManager.instance.Play((int)SoundManager.SoundEnum.Sound_ClickButton, null);
+        SoundManager.instance.Play((int)SoundIdType.Sound_ClickButton, null);
         UIManager.Instance.HideView<ThaneLevelUpRewardView>("ThaneLevelUpRewardView");
         UIManager.Instance.ShowView("ThaneTalentView");
         // Sent after ShowView so the talent view already exists to open the tier for the current
@@ -159,7 +159,7 @@ public class ThaneLevelUpRewardView : View
     }
     private void OnclickSkill(GameObject go)
     {
-        SoundManager.instance.Play((int)SoundManager.SoundEnum.Sound_ClickButton, null);
+        SoundManager.instance.Play((int)SoundIdType.Sound_ClickButton, null);
         UIManager.Instance.HideView<ThaneLevelUpRewardView>("ThaneLevelUpRewardView");
         UIManager.Instance.ShowView("ThaneSkillView");
     }
@@ -194,7 +194,7 @@ public class ThaneLevelUpRewardView : View
     }
     private void OnClickReceive(GameObject go)
     {
-        SoundManager.instance.Play((int)SoundManager.SoundEnum.Sound_ClickButton, null);
+        SoundManager.instance.Play((int)SoundIdType.Sound_ClickButton, null);
 
         // Removed from the linked content list before hiding, so the closed pop-up is not brought
         // back.

@@ -1,8 +1,6 @@
-using infinity;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UI.Equipment.QH;
 
 [UI(Layer = UILayer.Default, IsFull = true)]
 public class TrainSoldierView : View, IMessage

@@ -1,11 +1,7 @@
-using DragonU3DSDK.Network.API.ILProtocol;
-using Protocol = DragonU3DSDK.Network.API.Protocol;
 using Dragon;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using SDK.Lib;
-using Data;
 
 /// <summary>
 /// 战斗详情界面
@@ -344,7 +340,7 @@ public class TroopDetailsView : View, IMessage
     private void OnClickEnterMap(GameObject go)
     {
 
-        GameMain.instance.fsm.State = GameStateType.Map;
+        GameMain.instance.fsm.State = GameState.Map;
     }
 
     private void OnClickBack(GameObject go)

@@ -106,7 +106,7 @@ public class UIAllianceFriendItem : ScrollItem
        mLabFriName.text = mFriendData.playerName; 
         // The rank text is set only for players with a source; otherwise the label keeps the last
         // value of the pooled row.
-        if (mFriendData.fromWhere != eSource.None)
+        if (mFriendData.fromWhere != eFromWhere.None)
         {
             mLabDesc.text = AlliancePosition(mFriendData.AllianceStatus);
         }

@@ -51,8 +51,8 @@ public class UIBoxView : View
 
     void CheckShowItem()
     {
-        SoundManager.instance.Play((int)SoundConst.openBox, null);
-        SoundManager.instance.Play((int)SoundConst.itemCome, null);
+        SoundManager.instance.Play((int)SoundIdType.openBox, null);
+        SoundManager.instance.Play((int)SoundIdType.itemCome, null);
         tweenScale.duration = 0;
         // Duration 0 collapses the list instantly before the new items are filled in, then it
         // grows back over 0.5s.
@@ -82,7 +82,7 @@ public class UIBoxView : View
 
     protected override void Enable(params object[] data)
     {
-        SoundManager.instance.Play((int)SoundConst.getBox, null);
+        SoundManager.instance.Play((int)SoundIdType.getBox, null);
         // Parks the list off screen until CheckShowItem brings it in 1.2s after opening.
         tweenScale.transform.localPosition = new Vector3(0, -768f, 0);
         _smithGameObject.gameObject.SetActive(false);

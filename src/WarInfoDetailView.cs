@@ -111,10 +111,10 @@ public class WarInfoDetailView : View, IMessage
         // Handlers are registered here and removed in Dormancy; the two lists must stay paired, or
         // a hidden view would still receive replies.
         scController.SetParent(scController.gameObject);
-        Message.instance.Add((int)Command.WarReport_Detail_SC, this);
-        Message.instance.Add((int)Command.War_Report_Del_SC, this);
-        Message.instance.Add((int)Command.Chat_SC, this);
-        Message.instance.Add((int)Command.Chat_View_Del_SC, this);
+        Message.instance.Add((int)global::Command.WarReport_Detail_SC, this);
+        Message.instance.Add((int)global::Command.War_Report_Del_SC, this);
+        Message.instance.Add((int)global::Command.Chat_SC, this);
+        Message.instance.Add((int)global::Command.Chat_View_Del_SC, this);
         // Cleared on open so a summary from the previous report never shows.
         Lab_allsoldierDis.text = string.Empty;
 
@@ -141,10 +141,10 @@ public class WarInfoDetailView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)Command.WarReport_Detail_SC, this);
-        Message.instance.Remove((int)Command.War_Report_Del_SC, this);
-        Message.instance.Remove((int)Command.Chat_SC, this);
-        Message.instance.Remove((int)Command.Chat_View_Del_SC, this);
+        Message.instance.Remove((int)global::Command.WarReport_Detail_SC, this);
+        Message.instance.Remove((int)global::Command.War_Report_Del_SC, this);
+        Message.instance.Remove((int)global::Command.Chat_SC, this);
+        Message.instance.Remove((int)global::Command.Chat_View_Del_SC, this);
         // list is only created in InitDetailInfo; if the view goes dormant before any detail
         // arrives, this Clear throws NullReferenceException.
         list.Clear();
@@ -657,17 +657,17 @@ public class WarInfoDetailView : View, IMessage
     {
         switch (cmd)
         {
-            case (int)Command.WarReport_Detail_SC:
+            case (int)global::Command.WarReport_Detail_SC:
                 InitDetailInfo((WarInfoData)data[0]);
                 break;
 
-            case (int)Command.War_Report_Del_SC:
+            case (int)global::Command.War_Report_Del_SC:
                 // Only the reply's report is stored here; closing the view happens on
                 // Chat_View_Del_SC.
                 warData = (WarInfoData)data[0];
                 break;
 
-            case (int)Command.Chat_SC:
+            case (int)global::Command.Chat_SC:
                 bool hasRewardInfo1 = DatabaseManager.WarInfoDatabase.ReturnInfo(warData, false);
                 if (isOpenFromChat)
                 {
@@ -681,7 +681,7 @@ public class WarInfoDetailView : View, IMessage
                 }
                 break;
 
-            case (int)Command.Chat_View_Del_SC:
+            case (int)global::Command.Chat_View_Del_SC:
                 UIManager.Instance.HideView("WarInfoDetailView");
                 if (isOpenFromChat == true)
                 {

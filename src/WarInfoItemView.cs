@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Logic;
 
 /// <summary>
 /// One list row. It can be swiped to reveal the delete button, or shifted right to show a selection
@@ -178,7 +177,7 @@ public class WarInfoItemView : ScrollItem {
             if (DatabaseManager.WorldMapDatabase.isCrossServer) {
 				DatabaseManager.MapDatabase.JumpOtherServerMap(DatabaseManager.WorldMapDatabase.myServerId, warData.PosX, warData.PosY);
 			}else{
-                Message.instance.Send(Message.MessageID.ID_MainMap_JumpPos, JumpType.MapPos, warData.PosX, warData.PosY);
+                Message.instance.Send(MessageID.ID_MainMap_JumpPos, JumpType.MapPos, warData.PosX, warData.PosY);
 			}
             
         } else {
@@ -186,7 +185,7 @@ public class WarInfoItemView : ScrollItem {
             DatabaseManager.WarInfoDatabase.wainfoItemIndex = index;
             UIManager.Instance.ShowView("WarInfoDetailView", false);
             UIManager.Instance.HideView("WarInfoListView");
-            Message.instance.Send(Message.MessageID.ID_Warinfo_Detail, warData);
+            Message.instance.Send(MessageID.ID_Warinfo_Detail, warData);
         }
     }
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Dragon;
-using UnityEngine.UI;
 
 /// <summary>
 /// 战报排序视图

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Dragon;
-using Data;
 
 public class WarInfoCommonConfig
 {

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Dragon;
 using MiniJSON;
 
-namespace LuaInterface
-{
     public class AllianceBuildDatabase
     {
         private Dictionary<eAlliBuildType, AllianceBuildData> buildDict;
@@ -698,4 +696,3 @@ namespace LuaInterface
             selectArmyNum = 0;
         }
     }
-}

@@ -1,0 +1,193 @@
+using UnityEngine;
+
+/// <summary>
+/// Alliance management menu: recruitment switch, power threshold, and the screens for applications,
+/// dynamics, invitations, donations, help and the alliance's name, declaration, flag and language.
+/// AllianceView opens it and then sends "Show_Alliance_Set" with the player's position, the
+/// recruitment flag, the power threshold and the member count.
+/// </summary>
+[UIAttribute(Layer = UILayer.Default, IsFull = true, CommandType = typeof(AllianceManageViewCommand))]
+public class AllianceManageView : View
+{
+    private UILabel mLabTitle;
+    private UILabel mLabLanguage;
+    private GameObject mOpenCallMark;
+    private GameObject mCloseCallMark;
+    private UIInput mPowerInput;
+    private UILabel mLabQuit;
+    /// <summary>
+    /// Buttons only the leader and the assistant may use.
+    /// </summary>
+    private GameObject[] officerBtns;
+
+    private eAllianceStatus position = eAllianceStatus.Member;
+    private bool isOpenCall;
+    private int memberCount;
+
+    protected override void Start()
+    {
+        mLabTitle = GetChild("Top/Lbl_Title").GetComponent<UILabel>();
+        mLabTitle.text = LanguageManager.Instance.GetLanguage("ALLIANCE_MANAGE");
+        UIEventListener.Get(GetChild("Top/Btn_Back")).onClick = OnClickBack;
+
+        mOpenCallMark = GetChild("Grid/Btn_OpenCall/Open");
+        mCloseCallMark = GetChild("Grid/Btn_OpenCall/Close");
+        UIEventListener.Get(GetChild("Grid/Btn_OpenCall")).onClick = OnClickOpenCall;
+        mPowerInput = GetChild("Grid/PowerRequired/Input").GetComponent<UIInput>();
+        UIEventListener.Get(GetChild("Grid/PowerRequired/Btn_Save")).onClick = OnClickSavePower;
+        mLabLanguage = GetChild("Grid/Btn_ModifyLanguage/Label").GetComponent<UILabel>();
+        mLabQuit = GetChild("Grid/Btn_Quit/Label").GetComponent<UILabel>();
+
+        UIEventListener.Get(GetChild("Grid/Btn_Apply")).onClick = OnClickApply;
+        UIEventListener.Get(GetChild("Grid/Btn_Dynamics")).onClick = OnClickDynamics;
+        UIEventListener.Get(GetChild("Grid/Btn_Invite")).onClick = OnClickInvite;
+        UIEventListener.Get(GetChild("Grid/Btn_Donate")).onClick = OnClickDonate;
+        UIEventListener.Get(GetChild("Grid/Btn_Help")).onClick = OnClickHelp;
+        UIEventListener.Get(GetChild("Grid/Btn_ModifyTitle")).onClick = OnClickModifyTitle;
+        UIEventListener.Get(GetChild("Grid/Btn_ModifyShortName")).onClick = OnClickModifyShortName;
+        UIEventListener.Get(GetChild("Grid/Btn_ModifyDeclaration")).onClick = OnClickModifyDeclaration;
+        UIEventListener.Get(GetChild("Grid/Btn_ModifyFlag")).onClick = OnClickModifyFlag;
+        UIEventListener.Get(GetChild("Grid/Btn_ModifyLanguage")).onClick = OnClickModifyLanguage;
+        UIEventListener.Get(GetChild("Grid/Btn_Quit")).onClick = OnClickQuit;
+
+        officerBtns = new GameObject[]
+        {
+            GetChild("Grid/Btn_OpenCall"), GetChild("Grid/PowerRequired"), GetChild("Grid/Btn_Apply"),
+            GetChild("Grid/Btn_Invite"), GetChild("Grid/Btn_ModifyTitle"), GetChild("Grid/Btn_ModifyShortName"),
+            GetChild("Grid/Btn_ModifyDeclaration"), GetChild("Grid/Btn_ModifyFlag"), GetChild("Grid/Btn_ModifyLanguage")
+        };
+    }
+
+    protected override void Enable(params object[] data)
+    {
+        ShowView((eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition(), isOpenCall, 0, memberCount);
+    }
+
+    /// <summary>
+    /// Members see only the shared screens and the quit button.
+    /// </summary>
+    public void ShowView(eAllianceStatus position, bool isOpenCall, int requiredPower, int memberCount)
+    {
+        this.position = position;
+        this.isOpenCall = isOpenCall;
+        this.memberCount = memberCount;
+        bool isOfficer = position == eAllianceStatus.Leader || position == eAllianceStatus.Assistant;
+        for (int i = 0; i < officerBtns.Length; i++)
+        {
+            officerBtns[i].SetActive(isOfficer);
+        }
+        SetOpenCall(isOpenCall);
+        mPowerInput.value = requiredPower.ToString();
+        // A leader alone in the alliance dissolves it instead of leaving.
+        mLabQuit.text = LanguageManager.Instance.GetLanguage(position == eAllianceStatus.Leader && memberCount <= 1 ? "ALLIANCE_NEWS_MSG18" : "QUIT_ALLIANCE");
+    }
+
+    public void UpdateLanguageSet(string language)
+    {
+        mLabLanguage.text = language;
+    }
+
+    private void SetOpenCall(bool open)
+    {
+        isOpenCall = open;
+        mOpenCallMark.SetActive(open);
+        mCloseCallMark.SetActive(!open);
+    }
+
+    private void OnClickOpenCall(GameObject go)
+    {
+        SetOpenCall(!isOpenCall);
+        Client.Instance.ClientSender.AllianceOpenCall(isOpenCall);
+    }
+
+    private void OnClickSavePower(GameObject go)
+    {
+        int power = 0;
+        int.TryParse(mPowerInput.value, out power);
+        Client.Instance.ClientSender.AlliancePowerRequired(power);
+    }
+
+    private void Open(string viewName)
+    {
+        UIManager.Instance.HideView("AllianceManageView");
+        UIManager.Instance.ShowView(viewName);
+    }
+
+    private void OnClickApply(GameObject go)
+    {
+        Open("AllianceApplyView");
+    }
+
+    private void OnClickDynamics(GameObject go)
+    {
+        Open("AllianceDynamicsView");
+    }
+
+    private void OnClickInvite(GameObject go)
+    {
+        Open("AllianceInviteView");
+    }
+
+    private void OnClickDonate(GameObject go)
+    {
+        Open("AllianceDonateView");
+    }
+
+    private void OnClickHelp(GameObject go)
+    {
+        Open("AllianceHelpView");
+    }
+
+    private void OpenModify(GameConstans.eModifySettingViewType type)
+    {
+        UIManager.Instance.ShowView("ModifyDeclarationView");
+        UIManager.Instance.SendNotification(ModifyDeclarationViewCommand.MODIFY_NAME, type);
+    }
+
+    private void OnClickModifyTitle(GameObject go)
+    {
+        OpenModify(GameConstans.eModifySettingViewType.ModifyTitle);
+    }
+
+    private void OnClickModifyShortName(GameObject go)
+    {
+        OpenModify(GameConstans.eModifySettingViewType.ModifyShortName);
+    }
+
+    private void OnClickModifyDeclaration(GameObject go)
+    {
+        OpenModify(GameConstans.eModifySettingViewType.ModifyDeclaration);
+    }
+
+    private void OnClickModifyFlag(GameObject go)
+    {
+        UIManager.Instance.ShowView("AllianceModifyFlagView");
+    }
+
+    private void OnClickModifyLanguage(GameObject go)
+    {
+        UIManager.Instance.ShowView("ModifyLanguageView");
+        UIManager.Instance.SendNotification(ModifyLanguageViewCommand.SET_ALLIANCE_LANGUAGE, mLabLanguage.text);
+    }
+
+    /// <summary>
+    /// Leaving asks first; the answer from the server updates the databases.
+    /// </summary>
+    private void OnClickQuit(GameObject go)
+    {
+        string title = LanguageManager.Instance.GetLanguage("QUIT_ALLIANCE");
+        string msg = LanguageManager.Instance.GetLanguage("QUIT_ALLIANCE_TIP");
+        UIManager.Dialog(title, msg, LanguageManager.Instance.GetLanguage("OK"), delegate
+        {
+            Client.Instance.ClientSender.QuitAlliance(DatabaseManager.PlayerDatabase.Player.uid);
+            UIManager.Instance.HideView("AllianceManageView");
+            UIManager.Instance.ShowView("MainUIView");
+        }, LanguageManager.Instance.GetLanguage("ALLIANCE_MAIN_MSG_21"), null, true);
+    }
+
+    private void OnClickBack(GameObject go)
+    {
+        UIManager.Instance.HideView("AllianceManageView");
+        UIManager.Instance.ShowView("AllianceView");
+    }
+}

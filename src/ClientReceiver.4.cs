@@ -1,0 +1,257 @@
+using UnityEngine;
+using Dragon;
+
+/// <summary>
+/// The map-server handlers that RegisterPacket wires by hand with RegisterMap. They carry no
+/// [Packet] attribute, so the reflection scan does not register them on the main socket as well.
+/// The map pushes share MapDatabase's convention: type 1 or 2 adds or updates the tile, any other
+/// value removes it.
+/// </summary>
+public partial class ClientReceiver
+{
+    /// <summary>
+    /// The tiles around the requested centre (MapDatabase.ReqsMapData asks for them).
+    /// </summary>
+    public void QueryMapInfo(short messageId, byte[] data)
+    {
+        Dragon.QueryMapInfoRes result = UnitySocket.Deserialize<Dragon.QueryMapInfoRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        SMapPos center = result.center != null ? new SMapPos(result.center.x, result.center.y) : new SMapPos(0, 0);
+        DatabaseManager.MapDatabase.SetMapData(center, result.users, result.resources, result.monsters, result.buildings,
+            result.obstacles, result.dragonNests, result.centerCity, result.centerTower, result.siegeWeaponInfo,
+            result.pickResourceInfo, result.crossDoorInfo);
+    }
+
+    /// <summary>
+    /// Another lord's profile (answer to SendQueryLordInfo), shown in OtherThaneDetailView.
+    /// </summary>
+    public void FriendSearchAck(short messageId, byte[] data)
+    {
+        Dragon.QueryLordInfoRes result = UnitySocket.Deserialize<Dragon.QueryLordInfoRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        UIManager.Instance.ShowView("OtherThaneDetailView");
+        Message.instance.Send(9061, result);
+    }
+
+    /// <summary>
+    /// The map server's heartbeat answer carries its clock, as the login answer does.
+    /// </summary>
+    public void HeartBeatRes(short messageId, byte[] data)
+    {
+        Dragon.HeartBeatRes result = UnitySocket.Deserialize<Dragon.HeartBeatRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.serverTime > 0)
+        {
+            DatabaseManager.SysTime = result.serverTime;
+        }
+    }
+
+    /// <summary>
+    /// One march's details; the march is kept in BattleDatabase.
+    /// </summary>
+    public void QueryArmyInfoRes(short messageId, byte[] data)
+    {
+        Dragon.QueryArmyInfoRes result = UnitySocket.Deserialize<Dragon.QueryArmyInfoRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        if (result.info != null)
+        {
+            DatabaseManager.BattleDatabase.SetBattleData(result.info);
+        }
+    }
+
+    public void MapCrossDoorPush(short messageId, byte[] data)
+    {
+        Dragon.MapCrossDoorPush result = UnitySocket.Deserialize<Dragon.MapCrossDoorPush>(data);
+        if (result != null && result.info != null)
+        {
+            DatabaseManager.MapDatabase.SetMapCrossDoor(result.info, result.type);
+        }
+    }
+
+    /// <summary>
+    /// A march started, changed or ended: type 1 or 2 keeps it in BattleDatabase, any other type
+    /// drops it.
+    /// </summary>
+    public void MarchInfoPush(short messageId, byte[] data)
+    {
+        Dragon.MarchInfoPush result = UnitySocket.Deserialize<Dragon.MarchInfoPush>(data);
+        if (result == null || result.info == null)
+        {
+            return;
+        }
+        if (result.type == 1 || result.type == 2)
+        {
+            DatabaseManager.BattleDatabase.SetBattleData(result.info);
+        }
+        else
+        {
+            DatabaseManager.BattleDatabase.Remove(GameUtils.GetHashCode(result.info.gfbID));
+        }
+    }
+
+    /// <summary>
+    /// Answer to SendAccCallBackMarch: the returning march is updated in BattleDatabase.
+    /// </summary>
+    public void AccCallBackMarchRes(short messageId, byte[] data)
+    {
+        Dragon.AccCallBackMarchRes result = UnitySocket.Deserialize<Dragon.AccCallBackMarchRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result.no == 0)
+        {
+            if (result.info != null)
+            {
+                DatabaseManager.BattleDatabase.SetBattleData(result.info);
+            }
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    /// <summary>
+    /// Answer to SendCallBackMarch: the returning march is updated in BattleDatabase.
+    /// </summary>
+    public void CallBackMarchRes(short messageId, byte[] data)
+    {
+        Dragon.CallBackMarchRes result = UnitySocket.Deserialize<Dragon.CallBackMarchRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result.no == 0)
+        {
+            if (result.info != null)
+            {
+                DatabaseManager.BattleDatabase.SetBattleData(result.info);
+            }
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    /// <summary>
+    /// A fight on the map: the scene plays it (MapSceneLogic listens to MSG_ATK_INTERFERE) and
+    /// BattleDatabase drops a march whose time is up.
+    /// </summary>
+    public void BroadBattle(short messageId, byte[] data)
+    {
+        Dragon.BroadBattle result = UnitySocket.Deserialize<Dragon.BroadBattle>(data);
+        if (result == null)
+        {
+            return;
+        }
+        Message.instance.Send(MessageID.MSG_ATK_INTERFERE, result);
+        DatabaseManager.BattleDatabase.AttackComplete(result);
+    }
+
+    public void WeaponAtkCastleRes(short messageId, byte[] data)
+    {
+        Dragon.WeaponAtkCastleRes result = UnitySocket.Deserialize<Dragon.WeaponAtkCastleRes>(data);
+        if (result != null && result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    public void MapWeaponUpdatePush(short messageId, byte[] data)
+    {
+        Dragon.MapWeaponUpdatePush result = UnitySocket.Deserialize<Dragon.MapWeaponUpdatePush>(data);
+        if (result != null && result.info != null)
+        {
+            DatabaseManager.MapDatabase.SetMapSiegeWeapon(result.info, result.type);
+        }
+    }
+
+    public void StopWeaponAtkCastleRes(short messageId, byte[] data)
+    {
+        Dragon.StopWeaponAtkCastleRes result = UnitySocket.Deserialize<Dragon.StopWeaponAtkCastleRes>(data);
+        if (result != null && result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    public void MapResourcePush(short messageId, byte[] data)
+    {
+        Dragon.MapResourcePush result = UnitySocket.Deserialize<Dragon.MapResourcePush>(data);
+        if (result != null && result.resource != null)
+        {
+            DatabaseManager.MapDatabase.SetMapRes(result.resource, result.type);
+        }
+    }
+
+    public void MapPickResourcePush(short messageId, byte[] data)
+    {
+        Dragon.MapPickResourcePush result = UnitySocket.Deserialize<Dragon.MapPickResourcePush>(data);
+        if (result != null && result.info != null)
+        {
+            DatabaseManager.MapDatabase.SetMapPickResource(result.info, result.type);
+        }
+    }
+
+    public void MapUserPush(short messageId, byte[] data)
+    {
+        Dragon.MapUserPush result = UnitySocket.Deserialize<Dragon.MapUserPush>(data);
+        if (result != null && result.user != null)
+        {
+            DatabaseManager.MapDatabase.SetMapUser(result.user, result.type);
+        }
+    }
+
+    /// <summary>
+    /// Monsters follow AddMapMonster's convention: type 1 or 3 adds, any other type removes.
+    /// </summary>
+    public void MapMonsterPush(short messageId, byte[] data)
+    {
+        Dragon.MapMonsterPush result = UnitySocket.Deserialize<Dragon.MapMonsterPush>(data);
+        if (result == null || result.monster == null)
+        {
+            return;
+        }
+        if (result.type == 1 || result.type == 3)
+        {
+            DatabaseManager.MapDatabase.AddMapMonster(result.monster, result.type);
+        }
+        else
+        {
+            DatabaseManager.MapDatabase.RemoveMapMonster(result.monster.x, result.monster.y);
+        }
+    }
+
+    public void MapDragonNestUpdatePush(short messageId, byte[] data)
+    {
+        Dragon.MapDragonNestUpdatePush result = UnitySocket.Deserialize<Dragon.MapDragonNestUpdatePush>(data);
+        if (result != null && result.info != null)
+        {
+            DatabaseManager.MapDatabase.SetMapDragonNest(result.info, result.type);
+        }
+    }
+}

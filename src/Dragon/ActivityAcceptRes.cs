@@ -1,0 +1,43 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Reply message ActivityAcceptRes, as ClientReceiver.3.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ActivityAcceptRes")]
+    public partial class ActivityAcceptRes : IExtensible
+    {
+        private Result _result;
+        [ProtoMember(1, IsRequired=true, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
+        }
+
+        private int _buyNum = default(int);
+        [DefaultValue(default(int)), ProtoMember(2, IsRequired=false, Name="buyNum", DataFormat=DataFormat.TwosComplement)]
+        public int buyNum
+        {
+            get { return this._buyNum; }
+            set { this._buyNum = value; }
+        }
+
+        private ResourceData _cost;
+        [DefaultValue(null), ProtoMember(3, IsRequired=false, Name="cost", DataFormat=DataFormat.Default)]
+        public ResourceData cost
+        {
+            get { return this._cost; }
+            set { this._cost = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Reply message ActivityChangeRes, as ActivityDatabase.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ActivityChangeRes")]
+    public partial class ActivityChangeRes : IExtensible
+    {
+        private Result _result;
+        [ProtoMember(1, IsRequired=true, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
+        }
+
+        private ActivityObject _info;
+        [DefaultValue(null), ProtoMember(2, IsRequired=false, Name="info", DataFormat=DataFormat.Default)]
+        public ActivityObject info
+        {
+            get { return this._info; }
+            set { this._info = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

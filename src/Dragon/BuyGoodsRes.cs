@@ -1,0 +1,43 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Reply message BuyGoodsRes, as ClientReceiver.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="BuyGoodsRes")]
+    public partial class BuyGoodsRes : IExtensible
+    {
+        private Result _result;
+        [ProtoMember(1, IsRequired=true, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
+        }
+
+        private ResourceData _cost;
+        [DefaultValue(null), ProtoMember(2, IsRequired=false, Name="cost", DataFormat=DataFormat.Default)]
+        public ResourceData cost
+        {
+            get { return this._cost; }
+            set { this._cost = value; }
+        }
+
+        private ResourceData _add;
+        [DefaultValue(null), ProtoMember(3, IsRequired=false, Name="add", DataFormat=DataFormat.Default)]
+        public ResourceData add
+        {
+            get { return this._add; }
+            set { this._add = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Request message FaroriteListReq, as ClientSender.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="FaroriteListReq")]
+    public partial class FaroriteListReq : IExtensible
+    {
+        private int _type = default(int);
+        [DefaultValue(default(int)), ProtoMember(1, IsRequired=false, Name="type", DataFormat=DataFormat.TwosComplement)]
+        public int type
+        {
+            get { return this._type; }
+            set { this._type = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

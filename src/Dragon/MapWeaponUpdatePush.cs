@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Pushed message MapWeaponUpdatePush, as ClientReceiver.4.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="MapWeaponUpdatePush")]
+    public partial class MapWeaponUpdatePush : IExtensible
+    {
+        private int _type = default(int);
+        [DefaultValue(default(int)), ProtoMember(1, IsRequired=false, Name="type", DataFormat=DataFormat.TwosComplement)]
+        public int type
+        {
+            get { return this._type; }
+            set { this._type = value; }
+        }
+
+        private MapSiegeWeaponInfo _info;
+        [DefaultValue(null), ProtoMember(2, IsRequired=false, Name="info", DataFormat=DataFormat.Default)]
+        public MapSiegeWeaponInfo info
+        {
+            get { return this._info; }
+            set { this._info = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

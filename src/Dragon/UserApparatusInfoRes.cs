@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Reply message UserApparatusInfoRes, as ClientReceiver.2.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="UserApparatusInfoRes")]
+    public partial class UserApparatusInfoRes : IExtensible
+    {
+        private Result _result;
+        [ProtoMember(1, IsRequired=true, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
+        }
+
+        private MsgAllApparatusInfo _apparatus;
+        [DefaultValue(null), ProtoMember(2, IsRequired=false, Name="apparatus", DataFormat=DataFormat.Default)]
+        public MsgAllApparatusInfo apparatus
+        {
+            get { return this._apparatus; }
+            set { this._apparatus = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Reply message UserGetDragonAck, as ClientReceiver.2.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="UserGetDragonAck")]
+    public partial class UserGetDragonAck : IExtensible
+    {
+        private Result _result;
+        [ProtoMember(1, IsRequired=true, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
+        }
+
+        private int _battle = default(int);
+        [DefaultValue(default(int)), ProtoMember(2, IsRequired=false, Name="battle", DataFormat=DataFormat.TwosComplement)]
+        public int battle
+        {
+            get { return this._battle; }
+            set { this._battle = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Reply message UserUseEggAck, as ClientReceiver.2.cs uses it.
+    /// </summary>
+    [Serializable, ProtoContract(Name="UserUseEggAck")]
+    public partial class UserUseEggAck : IExtensible
+    {
+        private Result _result;
+        [ProtoMember(1, IsRequired=true, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

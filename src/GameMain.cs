@@ -1,0 +1,348 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The object of the first scene that starts and runs the game. Start: the language is picked,
+/// then the loading state shows LoadingView while LoadManager loads; when loading is done the
+/// language text is read and the login begins (LoginView, or in a release build the web login).
+/// The login answer and its follow-ups move fsm.State on to the home city.
+/// fsm.State is the scene the game is in: 1 loading (and logging in), 2 the home city, 3 the world
+/// map, 4 back from the map to the city (it ends in 2), 5 the mini map, 6 a new player confirmed
+/// (enters the city like 2).
+/// Every frame it runs the socket queue, the loaders, the guide, the sounds, the timers and the
+/// request waits.
+/// The server addresses are settings: PlayerPrefs "IP"/"PROT" for the game server, "InNetWebIP"
+/// and "OutWebAddress" for the web login (both 127.0.0.1 when not set), "isInNet" (1, the default,
+/// uses InNetWebIP).
+/// </summary>
+public class GameMain : MonoBehaviour
+{
+    public const int STATE_LOADING = 1;
+    public const int STATE_HOME = 2;
+    public const int STATE_WORLD_MAP = 3;
+    public const int STATE_BACK_TO_CITY = 4;
+    public const int STATE_MINI_MAP = 5;
+    public const int STATE_CONFIRM_FRESH = 6;
+
+    /// <summary>
+    /// The state numbers under the names the views use.
+    /// </summary>
+    public static class eState
+    {
+        public const int HOME_LAND = STATE_HOME;
+        public const int WORLD_MAP = STATE_WORLD_MAP;
+    }
+
+    public static class GameState
+    {
+        public const int Loading = STATE_LOADING;
+        public const int Enter = STATE_HOME;
+        public const int GameState_CITY = STATE_BACK_TO_CITY;
+        public const int GameState_MiniMap = STATE_MINI_MAP;
+    }
+
+    public static GameMain instance;
+
+    public static Camera MainCamera;
+
+    /// <summary>
+    /// The parent of the scene effects.
+    /// </summary>
+    public static Transform GameEffect;
+
+    public static int designWidth = 720;
+    public static int designHeight = 1280;
+    public static int deviceWidth;
+    public static int deviceHeight;
+
+    /// <summary>
+    /// The frame rate chosen in the settings (30 or 45), kept in PlayerPrefs "FrameRate".
+    /// </summary>
+    public static int FrameRate
+    {
+        get { return PlayerPrefs.GetInt("FrameRate", 30); }
+        set { PlayerPrefs.SetInt("FrameRate", value); }
+    }
+
+    public FSM fsm;
+    public SceneController SceneCtl;
+    public ConnectServerLogic connectLogic;
+    public ConnectMapServerLogic connectMapLogic;
+
+    public string ClientVersion = "1.0.0";
+    public string resVersion = "1.0.0";
+    public bool isRelease = false;
+    public bool IsAuditVersion = false;
+    public bool isInNet = true;
+    public string InNetWebIP;
+    public string OutWebAddress;
+
+    private HomeSceneLogic homeSceneLogic;
+    private MapSceneLogic mapSceneLogic;
+    private MiniMapSceneLogic miniMapSceneLogic;
+    private bool isLoaded = false;
+    private bool isCityShown = false;
+
+    void Awake()
+    {
+        instance = this;
+        DontDestroyOnLoad(gameObject);
+        fsm = new FSM(OnStateChange);
+
+        MainCamera = Camera.main;
+        if (MainCamera == null)
+        {
+            GameObject cameraObj = new GameObject("Main Camera");
+            cameraObj.tag = "MainCamera";
+            MainCamera = cameraObj.AddComponent<Camera>();
+        }
+        if (GameEffect == null)
+        {
+            GameObject effect = new GameObject("GameEffect");
+            DontDestroyOnLoad(effect);
+            GameEffect = effect.transform;
+        }
+        deviceWidth = Screen.width;
+        deviceHeight = Screen.height;
+        Application.targetFrameRate = FrameRate;
+
+        ReadServerSettings();
+        PlayerPrefs.SetString("resVersion", resVersion);
+
+        // The Android bridge lives on this object; its Awake runs as it is added.
+        if (ExtendManager.instance == null)
+        {
+            gameObject.AddComponent<ExtendManager>();
+        }
+    }
+
+    void Start()
+    {
+        LanguageManager.Instance.Init();
+        LoadManager.instance.Init(transform);
+        SoundManager.instance.Init(transform);
+        // 0 is on, as AccountSettingsView stores them.
+        SoundManager.instance.IsMusic = PlayerPrefs.GetInt("music") == 0;
+        SoundManager.instance.IsSound = PlayerPrefs.GetInt("sound") == 0;
+
+        connectLogic = new ConnectServerLogic(ClientVersion);
+        connectMapLogic = new ConnectMapServerLogic(connectLogic);
+
+        fsm.State = STATE_LOADING;
+    }
+
+    void Update()
+    {
+        Client.Instance.Update();
+        LoadManager.instance.Update();
+        if (isLoaded)
+        {
+            GuideManager.instance.Update();
+        }
+        SoundManager.instance.Update();
+        TimerManager.instance.Update();
+        WaitManager.instance.Update();
+    }
+
+    void OnApplicationPause(bool pause)
+    {
+        if (pause)
+        {
+            Client.Instance.lastApplicationPauseTime = new TimeSpan(DateTime.Now.Ticks).TotalSeconds;
+            if (isLoaded)
+            {
+                LocalNotifactionManager.instance.SendUserLocalNotifaction();
+            }
+        }
+        else if (DatabaseManager.IsLoginSuccess)
+        {
+            Client.Instance.CheckConnect();
+        }
+    }
+
+    /// <summary>
+    /// Analytics account: there is no analytics service here.
+    /// </summary>
+    public void SetTalkingDataAccount()
+    {
+    }
+
+    private void ReadServerSettings()
+    {
+        string ip = PlayerPrefs.GetString("IP");
+        ConnectServerLogic.IP = string.IsNullOrEmpty(ip) ? "127.0.0.1" : ip;
+        int port = PlayerPrefs.GetInt("PROT");
+        if (port > 0)
+        {
+            ConnectServerLogic.PORT = port;
+        }
+        InNetWebIP = PlayerPrefs.GetString("InNetWebIP", "127.0.0.1");
+        OutWebAddress = PlayerPrefs.GetString("OutWebAddress", "http://127.0.0.1/");
+        isInNet = PlayerPrefs.GetInt("isInNet", 1) == 1;
+    }
+
+    private void OnStateChange(int oldState, int newState)
+    {
+        Debuger.Log("game state " + oldState + " -> " + newState);
+        switch (newState)
+        {
+            case STATE_LOADING:
+                EnterLoading();
+                break;
+            case STATE_HOME:
+                EnterCity();
+                break;
+            case STATE_BACK_TO_CITY:
+            case STATE_CONFIRM_FRESH:
+                // Both end in the home city, so every check for 2 holds there.
+                fsm.State = STATE_HOME;
+                break;
+            case STATE_WORLD_MAP:
+                EnterWorldMap();
+                break;
+            case STATE_MINI_MAP:
+                EnterMiniMap();
+                break;
+        }
+    }
+
+    private void EnterLoading()
+    {
+        LeaveScene();
+        isCityShown = false;
+        UIManager.Instance.ShowView("LoadingView");
+        // The start group of the resource groups; with no group list there is nothing to fetch
+        // and loading ends on the next frames.
+        if (ResourceManager.instance.GetResource<string>("ResGroup") != null)
+        {
+            LoadManager.instance.SetResGroup();
+            LoadManager.instance.LoadGroup("Loading", OnLoadComplete, true);
+        }
+        else
+        {
+            LoadManager.instance.Load(new List<string>(), OnLoadComplete, true);
+        }
+    }
+
+    private void OnLoadComplete()
+    {
+        LanguageManager.Instance.SetLanguage(LanguageManager.Instance.language, LanguageManager.Instance.languageID);
+        if (!isLoaded)
+        {
+            isLoaded = true;
+            GuideManager.instance.Init();
+            LuaManager.instance.Init();
+        }
+        UIManager.Instance.HideView("LoadingView");
+        if (isRelease)
+        {
+            connectLogic.ConnectServer();
+        }
+        else
+        {
+            UIManager.Instance.ShowView("LoginView");
+        }
+    }
+
+    private void EnterCity()
+    {
+        HideLoginViews();
+        if (homeSceneLogic == null)
+        {
+            LeaveScene();
+            GameObject scene = ChangeSceneManager.instance.ChangeScene(ChangeSceneManager.HomeScene);
+            if (scene != null)
+            {
+                homeSceneLogic = scene.GetComponent<HomeSceneLogic>();
+                if (homeSceneLogic == null)
+                {
+                    homeSceneLogic = scene.AddComponent<HomeSceneLogic>();
+                }
+                homeSceneLogic.Init();
+            }
+        }
+        UIManager.Instance.ShowView("MainUIView");
+        DatabaseManager.PlayerDatabase.CheckMusic();
+        if (!isCityShown)
+        {
+            // Once a login: the user agreement is asked for on the first arrival in the city.
+            isCityShown = true;
+            DatabaseManager.PlayerDatabase.CheckOpenAgreementView();
+        }
+    }
+
+    private void EnterWorldMap()
+    {
+        HideLoginViews();
+        if (mapSceneLogic == null)
+        {
+            LeaveScene();
+            GameObject scene = ChangeSceneManager.instance.ChangeScene(ChangeSceneManager.WorldMapScene);
+            if (scene != null)
+            {
+                mapSceneLogic = scene.GetComponent<MapSceneLogic>();
+                if (mapSceneLogic == null)
+                {
+                    mapSceneLogic = scene.AddComponent<MapSceneLogic>();
+                }
+                mapSceneLogic.Init();
+            }
+        }
+        UIManager.Instance.ShowView("MainUIView");
+        DatabaseManager.PlayerDatabase.CheckMusic();
+    }
+
+    private void EnterMiniMap()
+    {
+        if (miniMapSceneLogic == null)
+        {
+            LeaveScene();
+            GameObject scene = ChangeSceneManager.instance.ChangeScene(ChangeSceneManager.MiniMapScene);
+            if (scene != null)
+            {
+                miniMapSceneLogic = scene.GetComponent<MiniMapSceneLogic>();
+                if (miniMapSceneLogic == null)
+                {
+                    miniMapSceneLogic = scene.AddComponent<MiniMapSceneLogic>();
+                }
+                miniMapSceneLogic.Init();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Disposes the logic of the scene now up and takes the scene away.
+    /// </summary>
+    private void LeaveScene()
+    {
+        if (homeSceneLogic != null)
+        {
+            homeSceneLogic.Dispose();
+            homeSceneLogic = null;
+        }
+        if (mapSceneLogic != null)
+        {
+            mapSceneLogic.Dispose();
+            mapSceneLogic = null;
+        }
+        if (miniMapSceneLogic != null)
+        {
+            miniMapSceneLogic.Dispose();
+            miniMapSceneLogic = null;
+        }
+        ChangeSceneManager.instance.UnloadScene();
+    }
+
+    private void HideLoginViews()
+    {
+        if (UIManager.Instance.IsShowView("LoginView"))
+        {
+            UIManager.Instance.HideView("LoginView");
+        }
+        if (UIManager.Instance.IsShowView("LoadingView"))
+        {
+            UIManager.Instance.HideView("LoadingView");
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using UnityEngine;
+
+/// <summary>
+/// The lord's own details: head, name, level and experience, battle power, alliance and position,
+/// with the way to the talents, the settings and the head change. ThaneDetailViewCommand refreshes
+/// it after a head change ("ChangeSucceed") and after gem changes ("UPDATE_INFO").
+/// </summary>
+[UIAttribute(Layer = UILayer.Default, IsFull = true, CommandType = typeof(ThaneDetailViewCommand))]
+public class ThaneDetailView : View
+{
+    private GameObject mHead;
+    private UILabel mLabName;
+    private UILabel mLabLevel;
+    private UILabel mLabExp;
+    private UISlider mExpSlider;
+    private UILabel mLabPower;
+    private UILabel mLabAlliance;
+    private UILabel mLabPos;
+
+    protected override void Start()
+    {
+        GetChild("Top/Lbl_Title").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("ThaneDetail");
+        UIEventListener.Get(GetChild("Top/Btn_Back")).onClick = OnClickBack;
+        mHead = GetChild("Center/Head");
+        mLabName = GetChild("Center/Lbl_Name").GetComponent<UILabel>();
+        mLabLevel = GetChild("Center/Lbl_Level").GetComponent<UILabel>();
+        mExpSlider = GetChild("Center/ExpBar").GetComponent<UISlider>();
+        mLabExp = GetChild("Center/ExpBar/Lbl_Exp").GetComponent<UILabel>();
+        mLabPower = GetChild("Center/Lbl_Power").GetComponent<UILabel>();
+        mLabAlliance = GetChild("Center/Lbl_Alliance").GetComponent<UILabel>();
+        mLabPos = GetChild("Center/Lbl_Pos").GetComponent<UILabel>();
+        UIEventListener.Get(GetChild("Center/Head")).onClick = OnClickChangeIcon;
+        UIEventListener.Get(GetChild("Bottom/Btn_Talent")).onClick = OnClickTalent;
+        UIEventListener.Get(GetChild("Bottom/Btn_Setting")).onClick = OnClickSetting;
+    }
+
+    protected override void Enable(params object[] data)
+    {
+        UpdateView();
+    }
+
+    /// <summary>
+    /// Redraws every value from the player data.
+    /// </summary>
+    public void UpdateView()
+    {
+        Player player = DatabaseManager.PlayerDatabase.Player;
+        mLabName.text = player.nickName;
+        mLabLevel.text = LanguageManager.Instance.GetLanguage("LEVEL") + player.level;
+        long exp = player.GetPropertyValue(eProperty.Exp);
+        PlayerExpConfig next = DatabaseManager.PlayerDatabase.GetPlayExpCfg(player.level + 1);
+        if (next != null && next.exp > 0)
+        {
+            mExpSlider.value = (float)exp / next.exp;
+            mLabExp.text = string.Format("{0}/{1}", exp, next.exp);
+        }
+        else
+        {
+            mExpSlider.value = 1f;
+            mLabExp.text = LanguageManager.Instance.GetLanguage("Max Level");
+        }
+        mLabPower.text = MathUtil.SetDiamondNum(player.GetPropertyValue(eProperty.Battle));
+        mLabAlliance.text = string.IsNullOrEmpty(player.allianceName) ? LanguageManager.Instance.GetLanguage("NotJoinAlliance") : player.allianceName;
+        mLabPos.text = string.Format("X:{0} Y:{1}", player.posX, player.posY);
+        ChangeFigureSuc();
+    }
+
+    /// <summary>
+    /// Redraws the head after the icon or figure changed.
+    /// </summary>
+    public void ChangeFigureSuc()
+    {
+        Player player = DatabaseManager.PlayerDatabase.Player;
+        GameUtils.SetHead(player.icon, player.uid, mHead, 118);
+    }
+
+    private void OnClickChangeIcon(GameObject go)
+    {
+        UIManager.Instance.ShowView("ThaneChangeIconView");
+    }
+
+    private void OnClickTalent(GameObject go)
+    {
+        UIManager.Instance.HideView("ThaneDetailView");
+        UIManager.Instance.ShowView("ThaneTalentView");
+    }
+
+    private void OnClickSetting(GameObject go)
+    {
+        UIManager.Instance.HideView("ThaneDetailView");
+        UIManager.Instance.ShowView("AccountSettingsView");
+    }
+
+    private void OnClickBack(GameObject go)
+    {
+        UIManager.Instance.HideView("ThaneDetailView");
+        UIManager.Instance.ShowView("MainUIView");
+    }
+}

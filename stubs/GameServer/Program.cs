@@ -1,0 +1,632 @@
+// Stand-in for the game server (not in the repository): the HTTP gateway game/Login and the TCP game port,
+// both on 127.0.0.1. Frames as the client's Packet (10-byte big-endian header: length including the header,
+// serial, version, encryption, message id; protobuf-net body) and answers each request on the same id with
+// the message type the client's handler for that id reads, filled from the request and from a player-state
+// JSON file. No game rules beyond storing and echoing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Threading;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            int httpPort = 8080;
+            int gamePort = ConnectServerLogic.PORT;
+            string state = Path.Combine(AppContext.BaseDirectory, "player.json");
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                if (args[i] == "--http-port") httpPort = int.Parse(args[i + 1]);
+                else if (args[i] == "--game-port") gamePort = int.Parse(args[i + 1]);
+                else if (args[i] == "--state") state = args[i + 1];
+                else { Console.Error.WriteLine("usage: GameServer [--http-port N] [--game-port N] [--state FILE]"); return 2; }
+            }
+            StandInServer server = new StandInServer(state);
+            server.Start(httpPort, gamePort);
+            Console.WriteLine("GameServer: http://127.0.0.1:" + server.HttpPort + "/game/Login, game port 127.0.0.1:" + server.GamePort);
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+
+    /// <summary>
+    /// The server itself; usable in-process (tests): Start(0, 0) picks free ports.
+    /// </summary>
+    public class StandInServer
+    {
+        private const int HeadLength = 10;
+
+        // Request id -> the type the client's [Packet(id)] handler reads (ClientReceiver*.cs), or, where src
+        // has no handler, the matching *Res/*Ack contract. Names are resolved at run time; an id with no
+        // type found is answered with an empty body on the same id.
+        private static readonly Dictionary<int, string> ReplyTypes = new Dictionary<int, string>
+        {
+            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1009, "MigrateLoginRes"},
+            {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
+            {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
+            {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
+            {1403, "CancelTrainingRes"}, {1404, "RecvSoldierRes"}, {1407, "QueryFormationRes"}, {1408, "QueryArmyStatusRes"},
+            {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
+            {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
+            {2001, "GetAllianceResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
+            {2063, "AllianceBoxDelRes"}, {2085, "AllianceBuildPlusAck"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
+            {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
+            {2528, "WarReportClearRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
+            {3001, "HeartBeatRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
+            {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
+            {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
+            {7602, "UserShowGiftRes"}, {7902, "PlayBoxAck"}, {7903, "BoxDeleteAck"}, {8100, "HospDeadMsgRes"},
+            {8102, "DelHospDeadMsgRes"}, {8200, "UserDragonInfoAck"}, {8201, "UserGetEggAck"}, {8202, "UserUseEggAck"},
+            {8203, "UserGetDragonAck"}, {8204, "UserSendDragonInfoAck"}, {8205, "UserSendDragonAck"}, {8206, "UserDelDragonAck"},
+            {8207, "UserUseEggNowAck"}, {8304, "ClearRedPointRes"}, {8311, "UserActivityRes"}, {8313, "ActivityInfoRes"},
+            {8314, "ActivityReceiveRewardRes"}, {8315, "ActivityStartCommandRes"}, {8316, "ActivityTaskRes"},
+            {8317, "ActivityAcceptRes"}, {8318, "ActivityMyTaskRes"}, {8320, "ActivityReceiveAwardRes"}, {8321, "ActivityRankRes"},
+            {8322, "ActivityTaskHandlerRes"}, {8323, "ActivityMainShowRes"}, {8324, "ActivityCrossRankRes"},
+            {8325, "ActivityCrossHistoryRankRes"}, {8401, "UserInviteInfoAck"}, {8402, "UserInviteAllAck"}, {8403, "UserInviteGetAck"},
+            {8501, "UserApparatusInfoRes"}, {8502, "UserMakeApparatusRes"}, {8503, "UserAddMakeApparatusRes"},
+            {8504, "UserUpLvApparatusRes"}, {8505, "UserAddUpLvApparatusRes"}, {8507, "UserCancelMakeApparatusRes"},
+            {8508, "UserCancelUpLvApparatusRes"}, {8509, "UserAddWeaponRecoveRes"}, {8701, "UserWallSoldierInfoRes"},
+            {8702, "UserWallSoldierChangeRes"}, {8703, "UserResetBreakWallRes"}, {8704, "UserAddWallHpRes"},
+            {8711, "UserBuildTechInfoRes"}, {8712, "UserBuildTechUpgradeRes"}, {8713, "UserBuildTechUpgradeSpeedRes"},
+            {8714, "UserBuildTechCancelUpdateRes"}, {8721, "UserDarkDoorInfoRes"}, {8722, "UserDarkDoorBattleRes"},
+            {8760, "UserFarmerNumRes"}, {8761, "UserFarmerWorkRes"}, {8762, "UserChangeFarmerTeamRes"},
+            {8763, "UserGetAreaFarmerRes"}, {8870, "MadicalTentAttributeTypeRes"}, {8900, "ClientStatueRes"},
+            {8930, "TrainLegionInfoRes"}, {8931, "SetTrainLegionSoldiersRes"}, {8932, "SetTrainLegionSateRes"},
+            {8940, "CreateCrossDoorRes"}, {8941, "UserCrossDoorInfoRes"}, {8950, "CrossGoForBattleRes"},
+            {8960, "MapMonsterRefreshRes"},
+        };
+
+        private readonly string statePath;
+        private readonly object stateLock = new object();
+        private JsonObject state;
+        private TcpListener httpListener;
+        private TcpListener gameListener;
+        private volatile bool running;
+
+        public int HttpPort { get; private set; }
+        public int GamePort { get; private set; }
+
+        public StandInServer(string statePath)
+        {
+            this.statePath = statePath;
+            state = JsonNode.Parse(File.ReadAllText(statePath)).AsObject();
+        }
+
+        /// <summary>The player state as it stands (a copy), e.g. for tests.</summary>
+        public JsonObject State
+        {
+            get { lock (stateLock) { return JsonNode.Parse(state.ToJsonString()).AsObject(); } }
+        }
+
+        public void Start(int httpPort, int gamePort)
+        {
+            running = true;
+            gameListener = new TcpListener(IPAddress.Loopback, gamePort);
+            gameListener.Start();
+            GamePort = ((IPEndPoint)gameListener.LocalEndpoint).Port;
+            httpListener = new TcpListener(IPAddress.Loopback, httpPort);
+            httpListener.Start();
+            HttpPort = ((IPEndPoint)httpListener.LocalEndpoint).Port;
+            StartThread(() => AcceptLoop(gameListener, ServeGame));
+            StartThread(() => AcceptLoop(httpListener, ServeHttp));
+        }
+
+        public void Stop()
+        {
+            running = false;
+            try { gameListener.Stop(); } catch (Exception) { }
+            try { httpListener.Stop(); } catch (Exception) { }
+        }
+
+        private static void StartThread(ThreadStart body)
+        {
+            Thread t = new Thread(body);
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        private void AcceptLoop(TcpListener listener, Action<TcpClient> serve)
+        {
+            while (running)
+            {
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
+                catch (Exception) { return; }
+                StartThread(() =>
+                {
+                    try { serve(client); }
+                    catch (Exception e) { if (running) Log("connection closed: " + e.Message); }
+                    finally { client.Close(); }
+                });
+            }
+        }
+
+        private static void Log(string msg)
+        {
+            Console.WriteLine("[GameServer] " + msg);
+        }
+
+        // ---------------------------------------------------------------- HTTP gateway
+
+        /// <summary>
+        /// POST game/Login (form: admin, openid, type, os, version, language) → the JSON ConnectServerLogic
+        /// parses: Result 200, Data.Host/Port/Status, OutNotice and GameNotice (both read without a check).
+        /// </summary>
+        private void ServeHttp(TcpClient client)
+        {
+            NetworkStream stream = client.GetStream();
+            byte[] buffer = new byte[65536];
+            int length = 0;
+            int headerEnd = -1;
+            while (headerEnd < 0)
+            {
+                int n = stream.Read(buffer, length, buffer.Length - length);
+                if (n <= 0) return;
+                length += n;
+                headerEnd = IndexOf(buffer, length, "\r\n\r\n");
+            }
+            string header = Encoding.ASCII.GetString(buffer, 0, headerEnd);
+            int contentLength = 0;
+            foreach (string line in header.Split("\r\n"))
+            {
+                if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                    contentLength = int.Parse(line.Substring(15).Trim());
+            }
+            while (length < headerEnd + 4 + contentLength)
+            {
+                int n = stream.Read(buffer, length, buffer.Length - length);
+                if (n <= 0) break;
+                length += n;
+            }
+            string requestLine = header.Split("\r\n")[0];
+            string body = Encoding.UTF8.GetString(buffer, headerEnd + 4, Math.Max(0, length - headerEnd - 4));
+            string path = requestLine.Split(' ').Length > 1 ? requestLine.Split(' ')[1] : "/";
+            int status = 200;
+            string text;
+            if (path.TrimEnd('/').EndsWith("game/Login"))
+            {
+                Log("HTTP game/Login " + body);
+                JsonObject data = new JsonObject
+                {
+                    ["Host"] = "127.0.0.1",
+                    ["Port"] = GamePort,
+                    ["Status"] = 1,
+                    ["OutNotice"] = new JsonObject { ["MsTitle"] = "", ["MsCotent"] = "" },
+                    ["GameNotice"] = new JsonObject { ["MsTitle"] = "", ["MsCotent"] = "" },
+                };
+                text = new JsonObject { ["Result"] = 200, ["Data"] = data }.ToJsonString();
+            }
+            else
+            {
+                status = 404;
+                text = "{\"Result\":404}";
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: application/json\r\nContent-Length: "
+                + bytes.Length + "\r\nConnection: close\r\n\r\n";
+            stream.Write(Encoding.ASCII.GetBytes(head));
+            stream.Write(bytes);
+        }
+
+        private static int IndexOf(byte[] data, int length, string pattern)
+        {
+            byte[] p = Encoding.ASCII.GetBytes(pattern);
+            for (int i = 0; i + p.Length <= length; i++)
+            {
+                int j = 0;
+                while (j < p.Length && data[i + j] == p[j]) j++;
+                if (j == p.Length) return i;
+            }
+            return -1;
+        }
+
+        // ---------------------------------------------------------------- game port
+
+        private void ServeGame(TcpClient client)
+        {
+            Log("game connection from " + client.Client.RemoteEndPoint);
+            NetworkStream stream = client.GetStream();
+            byte[] head = new byte[HeadLength];
+            while (running)
+            {
+                if (!ReadFully(stream, head, HeadLength)) return;
+                int length = (head[0] << 24) | (head[1] << 16) | (head[2] << 8) | head[3];
+                short serial = (short)((head[4] << 8) | head[5]);
+                short id = (short)((head[8] << 8) | head[9]);
+                byte[] body = new byte[Math.Max(0, length - HeadLength)];
+                if (!ReadFully(stream, body, body.Length)) return;
+                object reply;
+                try
+                {
+                    reply = Answer(id, body);
+                }
+                catch (Exception e)
+                {
+                    Log("request " + id + " failed: " + e);
+                    reply = null;
+                }
+                byte[] frame = Frame(id, serial, reply);
+                lock (stream)
+                {
+                    stream.Write(frame, 0, frame.Length);
+                }
+            }
+        }
+
+        private static bool ReadFully(Stream stream, byte[] buffer, int count)
+        {
+            int read = 0;
+            while (read < count)
+            {
+                int n = stream.Read(buffer, read, count - read);
+                if (n <= 0) return false;
+                read += n;
+            }
+            return true;
+        }
+
+        /// <summary>Same layout as Packet.GetBuffer: BE int32 length (with header), BE int16 serial, version 0, encryption 0, BE int16 id.</summary>
+        private static byte[] Frame(short id, short serial, object message)
+        {
+            byte[] body = new byte[0];
+            if (message != null)
+            {
+                MemoryStream ms = new MemoryStream();
+                ProtoBuf.Serializer.NonGeneric.Serialize(ms, message);
+                body = ms.ToArray();
+            }
+            byte[] frame = new byte[HeadLength + body.Length];
+            int length = frame.Length;
+            frame[0] = (byte)(length >> 24);
+            frame[1] = (byte)(length >> 16);
+            frame[2] = (byte)(length >> 8);
+            frame[3] = (byte)length;
+            frame[4] = (byte)(serial >> 8);
+            frame[5] = (byte)serial;
+            frame[6] = 0;
+            frame[7] = 0;
+            frame[8] = (byte)(id >> 8);
+            frame[9] = (byte)id;
+            Array.Copy(body, 0, frame, HeadLength, body.Length);
+            return frame;
+        }
+
+        private static T Read<T>(byte[] body)
+        {
+            return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(body));
+        }
+
+        private static object ReadAs(Type type, byte[] body)
+        {
+            return ProtoBuf.Serializer.NonGeneric.Deserialize(type, new MemoryStream(body));
+        }
+
+        /// <summary>
+        /// Builds the reply for one request. Never 1006 VersionLowPush.
+        /// </summary>
+        private object Answer(short id, byte[] body)
+        {
+            lock (stateLock)
+            {
+                switch (id)
+                {
+                    case (short)ENUM_PROTOCOL.CS_ACCOUNT_LOGIN:
+                        return AccountLogin(Read<AccountLoginRequest>(body));
+                    case (short)ENUM_PROTOCOL.CS_LOGIN:
+                        LoginRequest login = Read<LoginRequest>(body);
+                        Log("1002 login openid=" + Text(login.openid) + " type=" + login.type);
+                        return BuildLoginResponse();
+                    case (short)ENUM_PROTOCOL.CS_NickName_Modify:
+                        state["name"] = Text(Read<NameRequest>(body).nickname);
+                        break;
+                }
+                if (!ReplyTypes.TryGetValue(id, out string typeName))
+                {
+                    Log("request " + id + ": no reply type known, empty answer");
+                    return null;
+                }
+                Type type = FindType(typeName);
+                if (type == null)
+                {
+                    Log("request " + id + ": type " + typeName + " not in src/Dragon, empty answer");
+                    return null;
+                }
+                object reply = Activator.CreateInstance(type);
+                SetResultOk(reply);
+                Type requestType = RequestType(id);
+                if (requestType != null && body.Length > 0)
+                {
+                    // Echo: every property the request and the reply share by name and type.
+                    CopySameNamed(ReadAs(requestType, body), reply);
+                }
+                FillFromState(id, reply);
+                return reply;
+            }
+        }
+
+        /// <summary>
+        /// 1001: type 2 = login (status 2100101 when the account is unknown, so the client registers),
+        /// type 1 = register. The openid is the account name.
+        /// </summary>
+        private object AccountLogin(AccountLoginRequest req)
+        {
+            string account = Text(req.account);
+            JsonArray accounts = state["accounts"] as JsonArray;
+            if (accounts == null)
+            {
+                accounts = new JsonArray();
+                state["accounts"] = accounts;
+            }
+            bool known = false;
+            foreach (JsonNode a in accounts)
+            {
+                if (a != null && a.GetValue<string>() == account) known = true;
+            }
+            AccountLoginResponse res = new AccountLoginResponse();
+            res.type = req.type;
+            if (req.type == 1 && !known)
+            {
+                accounts.Add(account);
+                known = true;
+            }
+            if (known)
+            {
+                res.status = 0;
+                res.openid = Bytes(account);
+            }
+            else
+            {
+                res.status = 2100101;
+            }
+            Log("1001 account=" + account + " type=" + req.type + " -> status " + res.status);
+            return res;
+        }
+
+        /// <summary>
+        /// 1002: every field the client's handler dereferences (result, baseInfo, timestr, pos, tech_status,
+        /// allSkillInfo, ...), the lists it fills the databases from, and anything under "login" in the
+        /// state file (LoginResponse field names).
+        /// </summary>
+        private object BuildLoginResponse()
+        {
+            DateTime now = DateTime.Now;
+            JsonObject j = new JsonObject();
+            j["result"] = new JsonObject { ["no"] = 0 };
+            j["baseInfo"] = new JsonObject
+            {
+                ["uid"] = Num("uid", 10001),
+                ["nickname"] = (string)state["name"] ?? "Lord",
+                ["level"] = Num("level", 1),
+                ["exp"] = Num("exp", 0),
+                ["icon"] = Num("icon", 1),
+            };
+            JsonArray finance = new JsonArray();
+            if (state["resources"] is JsonObject res)
+            {
+                foreach (KeyValuePair<string, JsonNode> kv in res)
+                {
+                    if (int.TryParse(kv.Key, out int type))
+                        finance.Add(new JsonObject { ["type"] = type, ["value"] = kv.Value.GetValue<long>() });
+                }
+            }
+            j["finance"] = finance;
+            j["areas"] = Copy(state["buildings"]) ?? new JsonArray();
+            j["soldiers"] = Copy(state["soldiers"]) ?? new JsonArray();
+            j["items"] = Copy(state["items"]) ?? new JsonArray();
+            JsonObject pos = Copy(state["position"]) as JsonObject ?? new JsonObject { ["x"] = 0, ["y"] = 0 };
+            pos["zoneid"] = Num("zoneid", 1);
+            j["pos"] = pos;
+            j["zoneid"] = Num("zoneid", 1);
+            j["timestr"] = now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            j["serverTime"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            j["tech_status"] = new JsonObject();
+            j["allSkillInfo"] = new JsonObject { ["miUpID"] = 0, ["miUpType"] = 0, ["miUpTime"] = 0 };
+            j["exile"] = Num("exile", 0);
+            j["map_version"] = Num("map_version", 1);
+            j["clientstatuss"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Num("agreement", 1) });
+            if (state["login"] is JsonObject extra)
+            {
+                foreach (KeyValuePair<string, JsonNode> kv in extra)
+                    j[kv.Key] = Copy(kv.Value);
+            }
+            LoginResponse response = new LoginResponse();
+            Fill(response, j);
+            return response;
+        }
+
+        /// <summary>What the state file holds for the ids it answers (besides the echo).</summary>
+        private void FillFromState(short id, object reply)
+        {
+            switch (id)
+            {
+                case (short)ENUM_PROTOCOL.CS_HEARTBEAT:
+                    Fill(reply, new JsonObject
+                    {
+                        ["timestr"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
+                        ["serverTime"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(),
+                    });
+                    break;
+                case (short)ENUM_PROTOCOL.CS_MIGRATE_LOGIN:
+                    Fill(reply, new JsonObject { ["time"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["pvp_open"] = 0 });
+                    break;
+                case (short)ENUM_PROTOCOL.CS_QUERY_NEWBID:
+                    // The guide step the player stands at (0 = the guide is done).
+                    Fill(reply, new JsonObject { ["nid"] = Num("newbie", 0), ["newbie"] = Num("newbie", 0) });
+                    break;
+                case (short)ENUM_PROTOCOL.CS_CLIENT_STATUS:
+                    // ClientStatueReq{info{type,value}}: type 1 = the user agreement; kept in the state.
+                    PropertyInfo info = reply.GetType().GetProperty("info");
+                    object value = info == null ? null : info.GetValue(reply);
+                    if (value != null && Convert.ToInt32(Get(value, "type")) == 1)
+                        state["agreement"] = Convert.ToInt32(Get(value, "value"));
+                    break;
+            }
+        }
+
+        // ---------------------------------------------------------------- reflection helpers
+
+        private static readonly Assembly GameAssembly = typeof(LoginResponse).Assembly;
+
+        private static Type FindType(string name)
+        {
+            return GameAssembly.GetType("Dragon." + name) ?? GameAssembly.GetType(name);
+        }
+
+        private static readonly Dictionary<int, Type> RequestTypes = new Dictionary<int, Type>();
+
+        /// <summary>
+        /// The request contract for an id, read off ClientSender: the type of the body its methods pass
+        /// with (int)ENUM_PROTOCOL.X is not visible by reflection, so the name is guessed from the enum and
+        /// the reply name (XxxRes → XxxReq). Only used for the echo; null is fine.
+        /// </summary>
+        private static Type RequestType(int id)
+        {
+            if (RequestTypes.TryGetValue(id, out Type t)) return t;
+            t = null;
+            if (ReplyTypes.TryGetValue(id, out string reply))
+            {
+                string[] guesses =
+                {
+                    Replace(reply, "Res", "Req"), Replace(reply, "Ack", "Req"), Replace(reply, "Response", "Request"),
+                };
+                foreach (string g in guesses)
+                {
+                    if (g != null && g != reply && (t = FindType(g)) != null) break;
+                }
+            }
+            RequestTypes[id] = t;
+            return t;
+        }
+
+        private static string Replace(string name, string suffix, string with)
+        {
+            return name.EndsWith(suffix) ? name.Substring(0, name.Length - suffix.Length) + with : null;
+        }
+
+        private static void SetResultOk(object reply)
+        {
+            PropertyInfo p = reply.GetType().GetProperty("result");
+            if (p != null && p.CanWrite && p.PropertyType.IsClass && p.PropertyType != typeof(string) && p.PropertyType != typeof(byte[]))
+            {
+                object result = Activator.CreateInstance(p.PropertyType);
+                PropertyInfo no = p.PropertyType.GetProperty("no");
+                if (no != null) no.SetValue(result, Convert.ChangeType(0, no.PropertyType));
+                p.SetValue(reply, result);
+            }
+        }
+
+        private static void CopySameNamed(object from, object to)
+        {
+            foreach (PropertyInfo p in from.GetType().GetProperties())
+            {
+                PropertyInfo q = to.GetType().GetProperty(p.Name);
+                if (q == null || q.Name == "result" || q.PropertyType != p.PropertyType || p.GetIndexParameters().Length > 0) continue;
+                object value = p.GetValue(from);
+                if (value == null) continue;
+                if (q.CanWrite) q.SetValue(to, value);
+                else if (value is IList src && q.GetValue(to) is IList dst)
+                {
+                    foreach (object o in src) dst.Add(o);
+                }
+            }
+        }
+
+        private static object Get(object o, string name)
+        {
+            PropertyInfo p = o.GetType().GetProperty(name);
+            return p == null ? 0 : p.GetValue(o);
+        }
+
+        /// <summary>
+        /// Sets the properties of a message from a JSON object with the same names: numbers, text (as UTF-8
+        /// bytes where the field is bytes), nested messages and repeated fields. Unknown names are skipped.
+        /// </summary>
+        public static void Fill(object target, JsonObject json)
+        {
+            foreach (KeyValuePair<string, JsonNode> kv in json)
+            {
+                PropertyInfo p = target.GetType().GetProperty(kv.Key);
+                if (p == null || kv.Value == null)
+                {
+                    if (p == null) Log(target.GetType().Name + " has no field " + kv.Key + " (skipped)");
+                    continue;
+                }
+                Type t = p.PropertyType;
+                Type element = ListElement(t);
+                if (element != null && t != typeof(byte[]))
+                {
+                    IList list = (IList)p.GetValue(target);
+                    if (list == null && p.CanWrite)
+                    {
+                        list = (IList)Activator.CreateInstance(t);
+                        p.SetValue(target, list);
+                    }
+                    if (list == null) continue;
+                    JsonArray array = kv.Value as JsonArray ?? new JsonArray(Copy(kv.Value));
+                    foreach (JsonNode n in array) list.Add(ToValue(n, element));
+                }
+                else if (p.CanWrite)
+                {
+                    p.SetValue(target, ToValue(kv.Value, t));
+                }
+            }
+        }
+
+        private static Type ListElement(Type t)
+        {
+            if (t.IsGenericType && typeof(IList).IsAssignableFrom(t)) return t.GetGenericArguments()[0];
+            return null;
+        }
+
+        private static object ToValue(JsonNode n, Type t)
+        {
+            if (t == typeof(byte[])) return Bytes(Scalar(n));
+            if (t == typeof(string)) return Scalar(n);
+            if (t == typeof(bool)) return Scalar(n) == "true" || Scalar(n) == "1";
+            if (t.IsEnum) return Enum.ToObject(t, long.Parse(Scalar(n), CultureInfo.InvariantCulture));
+            if (t.IsPrimitive || t == typeof(decimal)) return Convert.ChangeType(Scalar(n), t, CultureInfo.InvariantCulture);
+            object o = Activator.CreateInstance(t);
+            if (n is JsonObject obj) Fill(o, obj);
+            return o;
+        }
+
+        private static string Scalar(JsonNode n)
+        {
+            if (n is JsonValue v && v.GetValueKind() == JsonValueKind.String) return v.GetValue<string>();
+            return n.ToJsonString();
+        }
+
+        private static JsonNode Copy(JsonNode n)
+        {
+            return n == null ? null : JsonNode.Parse(n.ToJsonString());
+        }
+
+        private int Num(string key, int fallback)
+        {
+            JsonNode n = state[key];
+            return n == null ? fallback : n.GetValue<int>();
+        }
+
+        private static string Text(byte[] data)
+        {
+            return data == null ? string.Empty : Encoding.UTF8.GetString(data);
+        }
+
+        private static byte[] Bytes(string text)
+        {
+            return Encoding.UTF8.GetBytes(text ?? string.Empty);
+        }
+    }
+}

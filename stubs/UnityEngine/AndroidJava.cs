@@ -1,0 +1,81 @@
+// Stand-in for UnityEngine.AndroidJavaObject and AndroidJavaClass (Unity engine, not in the repository):
+// this is not Android; calls do nothing and return default values (a new stand-in object where a Java
+// object is asked for).
+using System;
+
+namespace UnityEngine
+{
+    public class AndroidJavaObject : IDisposable
+    {
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            this.className = className;
+        }
+
+        internal AndroidJavaObject()
+        {
+        }
+
+        public string className { get; private set; }
+
+        static T Default<T>()
+        {
+            if (typeof(T) == typeof(AndroidJavaObject))
+            {
+                return (T)(object)new AndroidJavaObject();
+            }
+            if (typeof(T) == typeof(AndroidJavaClass))
+            {
+                return (T)(object)new AndroidJavaClass("");
+            }
+            return default(T);
+        }
+
+        public void Call(string methodName, params object[] args)
+        {
+        }
+
+        public T Call<T>(string methodName, params object[] args)
+        {
+            return Default<T>();
+        }
+
+        public void CallStatic(string methodName, params object[] args)
+        {
+        }
+
+        public T CallStatic<T>(string methodName, params object[] args)
+        {
+            return Default<T>();
+        }
+
+        public T Get<T>(string fieldName)
+        {
+            return Default<T>();
+        }
+
+        public void Set<T>(string fieldName, T val)
+        {
+        }
+
+        public T GetStatic<T>(string fieldName)
+        {
+            return Default<T>();
+        }
+
+        public void SetStatic<T>(string fieldName, T val)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className)
+        {
+        }
+    }
+}
