@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Dragon;
 using UnityEngine;
+using static UnityEngine.Object;
 
 [UI(Layer = UILayer.Secondary, IsFull = true)]
 public class AllianceMemberView : View, IMessage

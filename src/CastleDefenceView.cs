@@ -1,4 +1,5 @@
 using UnityEngine;
+using static UnityEngine.Object;
 using Dragon;
 using System;
 using System.Collections.Generic;

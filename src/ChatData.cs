@@ -29,8 +29,8 @@ public class ChatData
     public int vipLv=0;
 
     /// <summary>
-    /// Null when the message has no map position to jump to.
+    /// (-1, -1) when the message has no map position to jump to.
     /// </summary>
-    public SMapPos jumpMapPos=null;
+    public SMapPos jumpMapPos=new SMapPos(-1, -1, 0);
     public Dragon.UserChatTwoSidesUid chatSides = new Dragon.UserChatTwoSidesUid();
 }

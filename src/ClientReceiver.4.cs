@@ -2,13 +2,39 @@ using UnityEngine;
 using Dragon;
 
 /// <summary>
-/// The map-server handlers that RegisterPacket wires by hand with RegisterMap. They carry no
-/// [Packet] attribute, so the reflection scan does not register them on the main socket as well.
+/// The 3006 guide-step answer, and the map-server handlers that RegisterPacket wires by hand with
+/// RegisterMap. Those carry no [Packet] attribute, so the reflection scan does not register them on
+/// the main socket as well.
 /// The map pushes share MapDatabase's convention: type 1 or 2 adds or updates the tile, any other
 /// value removes it.
 /// </summary>
 public partial class ClientReceiver
 {
+    /// <summary>
+    /// The guide step the server has stored (asked for by LoginComplete and by GuideManager when a
+    /// guide is skipped or ends). The step goes to GuideManager; at login, while the game is still in
+    /// the loading state, this answer is the last one before the home city opens.
+    /// </summary>
+    [Packet(3006)]
+    public void QueryNewbidRes(short messageId, byte[] data)
+    {
+        Dragon.QueryNewbidRes result = UnitySocket.Deserialize<Dragon.QueryNewbidRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        GuideManager.instance.Id = result.nid;
+        if (GameMain.instance.fsm.State == GameState.Loading)
+        {
+            GameMain.instance.fsm.State = GameState.Enter;
+        }
+    }
+
     /// <summary>
     /// The tiles around the requested centre (MapDatabase.ReqsMapData asks for them).
     /// </summary>

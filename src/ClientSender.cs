@@ -623,7 +623,7 @@ public class ClientSender
     /// </summary>
     /// <param name="accType">1:钻石加速 2:道具加速</param>
     /// <param name="item">加速道具</param>
-    public void TechnologyAccUpgrade(int accType, Item item)
+    public void TechnologyAccUpgrade(int accType, Item item = null)
     {
         AccTechnologyUp request = new AccTechnologyUp();
         request.oper = accType;
@@ -956,7 +956,7 @@ public class ClientSender
         _client.Send(packet);
     }
 
-    public void SendGoForBattle(string mid, long uid, List<BattleSoldier> army, int type, int massTime, List<FinanceInfo> infos = null,Position pos= null)
+    public void SendGoForBattle(string mid, long uid, List<BattleSoldier> army, int type, int massTime = 0, List<FinanceInfo> infos = null,Position pos= null)
     {
         // When cross-server, the march goes out as a CrossGoForBattle to the map server instead.
         // massTime and infos are not passed on, so only mid, uid, army, type and the optional pos
@@ -1494,7 +1494,7 @@ public class ClientSender
     /// <param name="eType">类型 1:血量 2：伤害 3：免伤</param>
     /// <param name="id">装备配置ID</param>
     /// <param name="newId">替换后的新装备配置Id 仅在替换时才需要传</param>
-    public void SendDealEquipmentReq(int eType, int id, long newId)
+    public void SendDealEquipmentReq(int eType, int id, long newId = 0)
     {
         DealEquipmentReq req = new DealEquipmentReq()
         {
@@ -1919,7 +1919,7 @@ public class ClientSender
     /// </summary>
     /// <param name="oper">1:钻石加速 2:道具加速</param>
     /// <param name="item">使用的道具 仅在道具加速时需传入</param>
-    public void RequestPlayerSkillUpgradeAcceleration(int oper,Item item)
+    public void RequestPlayerSkillUpgradeAcceleration(int oper,Item item = null)
     {
         UserSkillUpgradeSpeedReq request = new UserSkillUpgradeSpeedReq();
         request.oper = oper;
@@ -2054,7 +2054,7 @@ public class ClientSender
     /// </summary>
     /// <param name="oper">1:钻石加速 2:道具加速</param>
     /// <param name="item">使用的道具</param>
-    public void ForgeEquipmentSpeedReq(int oper,Item item)
+    public void ForgeEquipmentSpeedReq(int oper,Item item = null)
     {
         ForgeEquipmentSpeedReq request = new ForgeEquipmentSpeedReq();
         request.oper = oper;
@@ -3032,7 +3032,7 @@ public class ClientSender
         _client.Send(packet);
     }
 
-    public void UserBuildTechUpgradeSpeedReq(int oper, Item item)
+    public void UserBuildTechUpgradeSpeedReq(int oper, Item item = null)
     {
         UserBuildTechUpgradeSpeedReq request = new UserBuildTechUpgradeSpeedReq();
         request.oper = oper;

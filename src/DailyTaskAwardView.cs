@@ -55,7 +55,7 @@ public class DailyTaskAwardView : View
         data = null;
         for (int i = 0; i < itemList.Count; i++)
         {
-            Destroy(itemList[i]);
+            GameObject.Destroy(itemList[i]);
         }
         itemList.Clear();
         base.Dormancy();

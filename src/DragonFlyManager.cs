@@ -110,7 +110,7 @@ public class DragonFlyManager : MonoBehaviour
     /// <summary>
     /// Removes the model immediately, with no departure animation.
     /// </summary>
-    public void AcceptDragon(int index)
+    public void AcceptDragon(int index = 0)
     {
         GameObject obj = FindDragonByIndex(index);
         DestroyImmediate(obj);

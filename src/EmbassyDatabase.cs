@@ -45,7 +45,7 @@ public class EmbassyDatabase
         this.posY = posY;
     }
 
-    public void RequestReinforceInfo(List<AssistanceInfo> infoList, int type, int soldiersNum, int maxNum, int state)
+    public void RequestReinforceInfo(List<Dragon.AssistanceInfo> infoList, int type, int soldiersNum, int maxNum, int state)
     {
         long playerId = DatabaseManager.PlayerDatabase.Player.uid;
         embassyArmyCount = 0;
@@ -107,7 +107,7 @@ public class EmbassyDatabase
         Message.instance.Send((int)MessageId_User.RECRUIT_TIME, showList, soldiersNum, embassyArmyLimit, state);
     }
 
-    public void RequestEmbassyInfo(List<AssistanceInfo> infoList, int maxNum, bool hasSend,List<PBMonsterSlave> monsterList, long currentPlayerId,int currentPlayerIconCode)
+    public void RequestEmbassyInfo(List<Dragon.AssistanceInfo> infoList, int maxNum, bool hasSend,List<PBMonsterSlave> monsterList, long currentPlayerId,int currentPlayerIconCode)
     {
         long playerId = DatabaseManager.PlayerDatabase.Player.uid;
         embassyArmyCount = 0;
@@ -197,7 +197,7 @@ public class EmbassyDatabase
         Message.instance.Send(8011, showList, embassyArmyLimit);
     }
 
-    private void WrapEmbassyData(List<AssistanceInfo> infoList, EmbassyDataType dataType)
+    private void WrapEmbassyData(List<Dragon.AssistanceInfo> infoList, EmbassyDataType dataType)
     {
         for (int i = 0; i < infoList.Count; i++)
         {

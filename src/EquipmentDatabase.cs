@@ -1928,7 +1928,7 @@ public class EquipmentDatabase
             }
         }
 
-        UserProperty property = DatabaseManager.PlayerDatabase.Player;
+        Player property = DatabaseManager.PlayerDatabase.Player;
         // Dust must be strictly above the need, so an exact match does not pass.
         if (property.GetPropertyValue(eProperty.MagicDust) > epLvNewConfig.dustNeed)
         {

@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public static class Expand
 {
-    public static void SetLocalPositionX(Transform transform, float x)
+    public static void SetLocalPositionX(this Transform transform, float x)
     {
         Vector3 pos = transform.localPosition;
         pos.x = x;
         transform.localPosition = pos;
     }
 
-    public static void SetLocalPositionY(Transform transform, float y)
+    public static void SetLocalPositionY(this Transform transform, float y)
     {
         Vector3 pos = transform.localPosition;
         pos.y = y;
@@ -23,11 +23,19 @@ public static class Expand
     /// <summary>
     /// The number in text, or 0 when it is not one.
     /// </summary>
-    public static int ToInt(string text)
+    public static int ToInt(this string text)
     {
         int value;
         int.TryParse(text, out value);
         return value;
+    }
+
+    /// <summary>
+    /// The UTF-8 text in data, or empty when data is null.
+    /// </summary>
+    public static string BytesToString(this byte[] data)
+    {
+        return GameUtils.BytesToString(data);
     }
 
     public static bool HasChinese(string text)
@@ -41,6 +49,14 @@ public static class Expand
     public static bool IsLegalEn(string text)
     {
         return !string.IsNullOrEmpty(text) && Regex.IsMatch(text, "^[A-Za-z0-9 ]+$");
+    }
+
+    /// <summary>
+    /// Only letters of any script, digits and spaces.
+    /// </summary>
+    public static bool IsLegal(this string text)
+    {
+        return !string.IsNullOrEmpty(text) && Regex.IsMatch(text, @"^[\p{L}\p{N} ]+$");
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ using UnityEngine;
 /// Every frame it runs the socket queue, the loaders, the guide, the sounds, the timers and the
 /// request waits.
 /// The server addresses are settings: PlayerPrefs "IP"/"PROT" for the game server, "InNetWebIP"
-/// and "OutWebAddress" for the web login (both 127.0.0.1 when not set), "isInNet" (1, the default,
+/// and "OutWebAddress" for the web login (both 127.0.0.1:8080 when not set), "isInNet" (1, the default,
 /// uses InNetWebIP).
 /// </summary>
 public class GameMain : MonoBehaviour
@@ -177,8 +177,8 @@ public class GameMain : MonoBehaviour
         {
             ConnectServerLogic.PORT = port;
         }
-        InNetWebIP = PlayerPrefs.GetString("InNetWebIP", "127.0.0.1");
-        OutWebAddress = PlayerPrefs.GetString("OutWebAddress", "http://127.0.0.1/");
+        InNetWebIP = PlayerPrefs.GetString("InNetWebIP", "127.0.0.1:8080");
+        OutWebAddress = PlayerPrefs.GetString("OutWebAddress", "http://127.0.0.1:8080/");
         isInNet = PlayerPrefs.GetInt("isInNet", 1) == 1;
     }
 

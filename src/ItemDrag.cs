@@ -92,7 +92,7 @@ public class ItemDrag : MonoBehaviour
         this.offsetX = offsetX;
     }
 
-    public void Init(DragItemType type, float offsetX, ScrollController scrollCtl, GameObject button, Callback callback)
+    public void Init(DragItemType type, float offsetX, ScrollController scrollCtl, GameObject button, Callback callback = null)
     {
         this.type = type;
         this.offsetX = offsetX;

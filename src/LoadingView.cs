@@ -21,6 +21,7 @@ public class LoadingView : View, IMessage
     private int animCode = 0;
     private UILabel versionLabel;
     private GameObject Btn_OpenLog;
+    private UITexture logo;
     protected override void Start()
     {
         // Each language code maps to a LoadingMsg and a LoadingUpdateMsg template; SetMsg indexes
@@ -68,6 +69,7 @@ public class LoadingView : View, IMessage
         langdic1.Add(LoadingMsg, "Şimdi yükleniyor…");
         langdic1.Add(LoadingUpdateMsg, "Kaynak güncellemesi ({0} M / {1} M), lütfen bekleyiniz ..");
 
+        logo = this.GetChild("Logo").GetComponent<UITexture>();
         // The animation handle is kept so Dormancy can remove its callback.
         animCode = TweenLogic.Instance.AddAnim(logo.gameObject);
         progress = this.GetChild("Bottom/ProgressPanel/Progress").GetComponent<UISlider>();

@@ -49,6 +49,7 @@ public class MainUIView : View, IMessage
     private GameObject mAttackWarn;
     private GameObject menuObj;
     private UILabel mLabelMap;
+    private UILabel mLabelQueue;
     private MainUITask mainTask;
 
     private Dictionary<GameObject, string> menuDic = new Dictionary<GameObject, string>();
@@ -109,6 +110,7 @@ public class MainUIView : View, IMessage
 
         GameObject map = GetChild("BottomLeft/Btn_Map");
         mLabelMap = GetChild("BottomLeft/Btn_Map/Label").GetComponent<UILabel>();
+        mLabelQueue = GetChild("BottomLeft/Lbl_Queue").GetComponent<UILabel>();
         UIEventListener.Get(map).onClick = OnClickMap;
 
         mainTask = new MainUITask(GetChild("TaskTip"));
@@ -138,6 +140,8 @@ public class MainUIView : View, IMessage
         SetMapLabel();
         // Registers this view with FarmerDatabase so it can call SetFarmerInfo directly.
         DatabaseManager.FarmerDatabase.mainUIView = this;
+        // Registers with BattleDatabase so the queue-count reply (2507) reaches SetQueueInfo.
+        DatabaseManager.BattleDatabase.mainUiView = this;
         mainTask.Enable();
 
         Message.instance.Add(3003, this);
@@ -162,6 +166,10 @@ public class MainUIView : View, IMessage
         if (DatabaseManager.FarmerDatabase.mainUIView == this)
         {
             DatabaseManager.FarmerDatabase.mainUIView = null;
+        }
+        if (DatabaseManager.BattleDatabase.mainUiView == this)
+        {
+            DatabaseManager.BattleDatabase.mainUiView = null;
         }
         base.Dormancy();
     }
@@ -203,6 +211,14 @@ public class MainUIView : View, IMessage
     public void SetFarmerInfo(int lastFarmer, int allFarmer)
     {
         mFarmerLab.text = string.Format("{0}/{1}", lastFarmer, allFarmer);
+    }
+
+    /// <summary>
+    /// Battle queues in use and allowed, shown as "cur/max", e.g. 1 of 2 marching reads "1/2".
+    /// </summary>
+    public void SetQueueInfo(int cur, int max)
+    {
+        mLabelQueue.text = string.Format("{0}/{1}", cur, max);
     }
 
     private void SetMilitary(int massNum, int reinforceNum)

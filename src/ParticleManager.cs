@@ -70,7 +70,7 @@ public class ParticleManager
     /// <summary>
     /// 根据特效名称加载资源并播放
     /// </summary>
-    public ParticleEntity Add(string package, string id, float time, Transform parent, bool isDestroy, bool isAdjust = false)
+    public ParticleEntity Add(string package, string id, float time, Transform parent, bool isDestroy = false, bool isAdjust = false)
     {
         GameObject gameObject = Create(package, id, isAdjust);
         if (gameObject != null)

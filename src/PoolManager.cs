@@ -41,7 +41,7 @@ public sealed class PoolManager
         stack.Push(obj);
     }
 
-    public GameObject GetAtPool(string prefab, Transform parent)
+    public GameObject GetAtPool(string prefab, Transform parent = null)
     {
         GameObject go = null;
         Stack<GameObject> stack;
@@ -76,7 +76,7 @@ public sealed class PoolManager
         return go;
     }
 
-    public GameObject GetAtPool(string package,string prefab, Transform parent)
+    public GameObject GetAtPool(string package,string prefab, Transform parent = null)
     {
         GameObject go = null;
         Stack<GameObject> stack;

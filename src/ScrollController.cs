@@ -315,7 +315,7 @@ public class ScrollController:UIScrollView{
     /// <summary>
     /// Jumps so the entry's start sits at the view edge, without clamping to the scroll range.
     /// </summary>
-    public void MoveTo(int index, bool isRefresh) {
+    public void MoveTo(int index, bool isRefresh = false) {
         if (index < datas.Count) {
             ScrollData data = datas[index];
             if (canMoveHorizontally) {

@@ -14,7 +14,7 @@ public class ScrollData {
     public object extraInfo;
     public object secExtraInfo;
 
-    public ScrollData(string prefab, float width, float height, object data, float axisPos) {
+    public ScrollData(string prefab, float width, float height, object data, float axisPos = 0) {
         this.prefab = prefab;
         this.width = width;
         this.height = height;

@@ -115,7 +115,7 @@ public class SimpleAnimation : BaseAnimation
 	/// <summary>
 	/// Sets id and refetches the cache before playing; the other overload keeps the current cache.
 	/// </summary>
-	public void Play (string id, ActionType action, int direction, bool flipX, int totalPlayCount, FrameType frameType, bool isRan = false)
+	public void Play (string id, ActionType action, int direction = 0, bool flipX = false, int totalPlayCount = int.MaxValue, FrameType frameType = FrameType.First, bool isRan = false)
 	{
 		this.id = id;
 		animationCache = AnimationManager.instance.GetAnimationCache (id);
@@ -123,7 +123,7 @@ public class SimpleAnimation : BaseAnimation
 		Play (action, direction, flipX, totalPlayCount, frameType, isRan);
 	}
 
-	public void Play (ActionType action, int direction, bool flipX, int totalPlayCount, FrameType frameType = FrameType.First, bool isRan = false)
+	public void Play (ActionType action, int direction, bool flipX, int totalPlayCount = int.MaxValue, FrameType frameType = FrameType.First, bool isRan = false)
 	{
 		this.action = action;
 		this.direction = direction;

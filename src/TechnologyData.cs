@@ -18,7 +18,7 @@ public class TechnologyData
     public bool isUnLock;
     public ArmyTechnologyState armyTechState;
 
-    public TechnologyData(ArmyConfig armyConfig, bool isUnLock, ArmyTechnologyState armyTechState)
+    public TechnologyData(ArmyConfig armyConfig, bool isUnLock, ArmyTechnologyState armyTechState = ArmyTechnologyState.Normal)
     {
         this.techType = TechnologyType.Army;
         this.armyConfig = armyConfig;

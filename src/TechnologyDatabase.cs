@@ -650,9 +650,9 @@ public class TechnologyDatabase
 
     /// <summary>
     /// Training level is the highest of the three training building types. A building type that is
-    /// missing counts as level 0.
+    /// missing counts as level 0. Returns the arsenal level.
     /// </summary>
-    public void GetTechNeedBuildingLevel()
+    public int GetTechNeedBuildingLevel()
     {
         trainingLevel = 0;
         laboratoryLevel = 0;
@@ -684,6 +684,7 @@ public class TechnologyDatabase
         {
             arsenalLevel = maxBuilding5.Level;
         }
+        return arsenalLevel;
     }
 
     /// <summary>

@@ -167,7 +167,7 @@ public class UIManager
 	/// </summary>
 	/// <param name="name">窗口名称</param>
 	/// <param name="data">geshu传输的数据</param>
-	public void ShowLuaView(string name, UILayer layer, bool isFull, params object[] data)
+	public void ShowLuaView(string name, UILayer layer, bool isFull = false, params object[] data)
 	{
 		LuaView view;
 		string preView = string.Empty;
@@ -222,6 +222,14 @@ public class UIManager
 	}
 	
 	public void ShowView<T>(string name, params System.Object[] data) where T : View
+	{
+		ShowView(name, data);
+	}
+	
+	/// <summary>
+	/// Opens a dialog view over the current one; it is shown like any other view.
+	/// </summary>
+	public void ShowDialog(string name, params System.Object[] data)
 	{
 		ShowView(name, data);
 	}
@@ -1041,7 +1049,7 @@ public class UIManager
 		return viewObj;
 	}
 	
-	public void ReDraw(UILayer layer)
+	public void ReDraw(UILayer layer = UILayer.Default)
 	{
 		Transform transform = GetLayerTransform(layer);
 		UIPanel uiPanel = transform.GetComponent<UIPanel>();
@@ -1084,7 +1092,7 @@ public class UIManager
 	/// <param name="btn0">按钮文本</param>
 	/// <param name="callBack0">回调方法</param>
 	/// <param name="isClose">是否关闭di界面</param>
-	public static void Dialog(string title, string msg, string btn0, DialogCallBack callBack0, bool isClose = true)
+	public static void Dialog(string title, string msg, string btn0, DialogCallBack callBack0 = null, bool isClose = true)
 	{
 		Instance.ShowView<DialogView>("DialogView");
 		// Dialog data goes out after the view is shown, so the view must already be listening for
@@ -1106,7 +1114,7 @@ public class UIManager
 	}
 	
 	public static void Dialog(string title, string msg, string btn0, DialogCallBack callBack0,
-	                          string btn1, DialogCallBack callBack1, bool isClose)
+	                          string btn1, DialogCallBack callBack1 = null, bool isClose = true)
 	{
 		Instance.ShowView<DialogView>("DialogView");
 		Message.instance.Send(1006, title, msg, btn0, callBack0, btn1, callBack1, isClose);

@@ -463,7 +463,7 @@ namespace GameServerStandIn
                     break;
                 case (short)ENUM_PROTOCOL.CS_QUERY_NEWBID:
                     // The guide step the player stands at (0 = the guide is done).
-                    Fill(reply, new JsonObject { ["nid"] = Num("newbie", 0), ["newbie"] = Num("newbie", 0) });
+                    Fill(reply, new JsonObject { ["nid"] = Num("newbie", 0) });
                     break;
                 case (short)ENUM_PROTOCOL.CS_CLIENT_STATUS:
                     // ClientStatueReq{info{type,value}}: type 1 = the user agreement; kept in the state.

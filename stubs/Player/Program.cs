@@ -25,7 +25,10 @@ public static class Program
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
         }
+        // The game port (PlayerPrefs "PROT", 2100 when unset) and the web login (game/Login on port
+        // 8080) are the server stand-in's defaults.
         PlayerPrefs.SetString("IP", server);
+        PlayerPrefs.SetString("InNetWebIP", server + ":8080");
         Scene.Open();
 
         var lines = new BlockingCollection<string>();

@@ -106,6 +106,8 @@ namespace UnityEngine
             s_PastEndOfFrame = false;
             try
             {
+                MainThreadContext.Install();
+                MainThreadContext.Run();
                 Time.Advance(deltaTime);
                 RunStarts();
                 RunPhase(2);

@@ -4,14 +4,14 @@ using Xunit;
 public class ConfigTests
 {
     [Fact]
-    public void BuildingConfigRowsComeFromTheDataFolder()
+    public void BuildingConfigReadsListAndDictionaryColumns()
     {
         Dictionary<int, BuildingConfig> rows = ConfigManager.Instance.GetConfigs<BuildingConfig>();
-        BuildingConfig castle = ConfigManager.Instance.GetConfig<BuildingConfig>(101001);
+        BuildingConfig castle = ConfigManager.Instance.GetConfig<BuildingConfig>(101002);
 
         Assert.True(rows.Count >= 10);
-        Assert.Equal(101002, castle.upgradeTo);
-        Assert.Single(castle.parameter);
-        Assert.Empty(castle.buildingExpend);
+        Assert.Equal(101003, castle.upgradeTo);
+        Assert.Equal(new List<float> { 0f }, castle.parameter);
+        Assert.Equal(new List<int> { 1, 101, 1000 }, castle.buildingExpend["1"]);
     }
 }
