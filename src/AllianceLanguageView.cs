@@ -61,7 +61,7 @@ public class AllianceLanguageItem
     void OnClickLanguage(GameObject go)
     { 
         //先发送消息， 把之前选中语言的那一个取消选中
-        Message.instance.Send((int)MsgDefines.AllianceSetLanguage);
+        Message.instance.Send((int)MessageID.AllianceSetLanguage);
 
         // 在把这一个设置为选中
         _SprChanged.gameObject.SetActive(true);
@@ -79,7 +79,7 @@ public class AllianceLanguageItem
         }
         else
         {
-            Message.instance.Send((int)MsgDefines.AllianceSelectLanguage, int.Parse(go.name));
+            Message.instance.Send((int)MessageID.AllianceSelectLanguage, int.Parse(go.name));
         }
     }
 
@@ -141,7 +141,7 @@ public class AllianceLanguageView : View,IMessage
 
         // Subscribed only while the view is shown; Dormancy removes it, so both calls must stay in
         // step.
-        Message.instance.Add((int)MsgDefines.AllianceSetLanguage, this);
+        Message.instance.Add((int)MessageID.AllianceSetLanguage, this);
 
         ShowlanguageItem();
 
@@ -149,7 +149,7 @@ public class AllianceLanguageView : View,IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)MsgDefines.AllianceSetLanguage, this);
+        Message.instance.Remove((int)MessageID.AllianceSetLanguage, this);
 
         ClearItem();
 
@@ -161,7 +161,7 @@ public class AllianceLanguageView : View,IMessage
 
         switch (cmd)
         {
-            case (int)MsgDefines.AllianceSetLanguage:
+            case (int)MessageID.AllianceSetLanguage:
                 // Walks the grid children rather than mList, so it clears every row that is
                 // currently in the grid.
                 for (int i = 0; i < mGrid.GetChildList().Count; i++)

@@ -34,7 +34,7 @@ public class AllianceResourceCheckView : View, IMessage
 	{
 		// Listens only while shown; Dormancy takes the listener off again so a hidden view gets no
 		// updates.
-		Message.instance.Add((int)MESSAGE_ID.RESOURCECHECK_UPDATE, this);
+		Message.instance.Add((int)MessageID.RESOURCECHECK_UPDATE, this);
         isCross = DatabaseManager.WorldMapDatabase.isCrossServer;
         var _atlasName = isCross ? "NCommonGrey" : "NCommon";
         // On cross-server maps the detail button gets the grey atlas and clicking it only shows a
@@ -44,7 +44,7 @@ public class AllianceResourceCheckView : View, IMessage
 
 	protected override void Dormancy()
 	{
-		Message.instance.Remove((int)MESSAGE_ID.RESOURCECHECK_UPDATE, this);
+		Message.instance.Remove((int)MessageID.RESOURCECHECK_UPDATE, this);
 	}
 
     /// <summary>
@@ -81,7 +81,7 @@ public class AllianceResourceCheckView : View, IMessage
     {
         switch (cmd)
         {
-            case (int) MESSAGE_ID.RESOURCECHECK_UPDATE:
+            case (int) MessageID.RESOURCECHECK_UPDATE:
                 {
                     // Payload order is building id (int), alliance id (string), alliance name
                     // (string). A wrong type throws when cast.

@@ -789,7 +789,7 @@ public class ArmyDatabase
                 }
             }
         }
-        Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+        Message.instance.Send((int)MessageID.UpdateTeamInfo);
     }
 
     /// <summary>
@@ -815,7 +815,7 @@ public class ArmyDatabase
                 IdleArmys[type].Number = armys[i].soldier_num;
             }
         }
-        Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+        Message.instance.Send((int)MessageID.UpdateTeamInfo);
     }
 
     /// <summary>
@@ -831,7 +831,7 @@ public class ArmyDatabase
                 IdleArmys[type].Number += armys[i].soldier_num;
             }
         }
-        Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+        Message.instance.Send((int)MessageID.UpdateTeamInfo);
     }
 
     /// <summary>
@@ -851,7 +851,7 @@ public class ArmyDatabase
         {
             IdleArmys[armyType].Number += num;
         }
-        Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+        Message.instance.Send((int)MessageID.UpdateTeamInfo);
     }
 
     /// <summary>
@@ -863,7 +863,7 @@ public class ArmyDatabase
         {
             IdleArmys[armyType].Number += num;
         }
-        Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+        Message.instance.Send((int)MessageID.UpdateTeamInfo);
     }
 
     /// <summary>
@@ -1285,7 +1285,7 @@ public class ArmyDatabase
         buildTimeData.callBack = () =>
         {
             RemoveTrainingData(buildTimeData.buildingId);
-            Message.instance.Send((int) ClientMsgList.UpdataBuildingTime);
+            Message.instance.Send((int) MessageID.UpdataBuildingTime);
             if (DatabaseManager.BuildingDatabase.CurrentOperateBuildType == eBuildingType.Training ||
                 DatabaseManager.BuildingDatabase.CurrentOperateBuildType == eBuildingType.Training2 ||
                 DatabaseManager.BuildingDatabase.CurrentOperateBuildType == eBuildingType.Training3)
@@ -1414,9 +1414,9 @@ public class ArmyDatabase
                 UIManager.AlertView(string.Format(LanguageManager.Instance.GetLanguage("AddArmy")
                     , MathUtil.SetDiamondNum(body.train_num),
                     GetArmyName(armyType)));
-                Message.instance.Send((int)ClientMsgList.RefreshTeachSkill, armyType, body.train_num);
+                Message.instance.Send((int)MessageID.RefreshTeachSkill, armyType, body.train_num);
                 SoundManager.instance.Play(SoundIdType.SoldierLevelUp);
-                Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+                Message.instance.Send((int)MessageID.UpdateTeamInfo);
 
             }
             TrainingTime = 0;
@@ -1449,7 +1449,7 @@ public class ArmyDatabase
         #endregion
 
        
-        Message.instance.Send((int)ClientMsgList.UpdataBuildingTime);
+        Message.instance.Send((int)MessageID.UpdataBuildingTime);
     }
 
 
@@ -1462,7 +1462,7 @@ public class ArmyDatabase
         DatabaseManager.PlayerDatabase.SetResourceData(body.add, true, true);
         RemoveTrainingData(body.bid);
 
-        Message.instance.Send((int) ClientMsgList.UpdataBuildingTime);
+        Message.instance.Send((int) MessageID.UpdataBuildingTime);
     }
 
 
@@ -1504,11 +1504,11 @@ public class ArmyDatabase
         }
 
         UIManager.AlertView(LanguageManager.Instance.GetLanguage("AccSucceed"));
-        Message.instance.Send((int)ClientMsgList.AccTroopsCallback, eAccType.ArmyAcc, endTime);
+        Message.instance.Send((int)MessageID.AccTroopsCallback, eAccType.ArmyAcc, endTime);
 
         SoundManager.instance.Play(SoundIdType.BuildingAccelerate);
 
-        Message.instance.Send((int) ClientMsgList.UpdataBuildingTime);
+        Message.instance.Send((int) MessageID.UpdataBuildingTime);
     }
 
     /// <summary>
@@ -1536,11 +1536,11 @@ public class ArmyDatabase
             DatabaseManager.BuildingDatabase.trainingPaoList.Remove(body.bid);
         }
 
-        Message.instance.Send((int)ClientMsgList.UpdateBuff, EffectType.Power, 0, eBuildingType.Training);
+        Message.instance.Send((int)MessageID.UpdateBuff, EffectType.Power, 0, eBuildingType.Training);
 
         SoundManager.instance.Play(SoundIdType.SoldierLevelUp);
 
-        Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+        Message.instance.Send((int)MessageID.UpdateTeamInfo);
 
        
     }
@@ -1595,7 +1595,7 @@ public class ArmyDatabase
             armyFormationDict.Add(body.seq, body.soldier);
         }
 
-        Message.instance.Send((int)ClientMsgList.RecvFormationSoldiers, body.soldier);
+        Message.instance.Send((int)MessageID.RecvFormationSoldiers, body.soldier);
     }
 
     public void QueryFormationRes(List<ArmyFormation> formations)
@@ -1624,7 +1624,7 @@ public class ArmyDatabase
         maxTeam = max;
         // Another march is allowed only while fewer teams than the maximum are out.
         IsBattle = current < max;
-        Message.instance.Send((int)ClientMsgList.UpdataBuildingTime);
+        Message.instance.Send((int)MessageID.UpdataBuildingTime);
     }
 
     #region 我城的军种占比
@@ -1812,7 +1812,7 @@ public class ArmyDatabase
                 konoeArmyAndIdel.Add(data);
             }
         }
-        Message.instance.Send((int)ClientMsgList.ConoeUpdateArmyList);
+        Message.instance.Send((int)MessageID.ConoeUpdateArmyList);
     }
 
     public List<ArmyData> GetWallAndIdelArmyNum()
@@ -2137,7 +2137,7 @@ public class ArmyDatabase
     public void SetKonoeArmy(List<LegionInfo> info)
     {
         konoeArmyInfo = info;
-        Message.instance.Send((int)ClientMsgList.SetKonoeArmyTime);
+        Message.instance.Send((int)MessageID.SetKonoeArmyTime);
     }
 
     public LegionInfo GetKonoeArmy()
@@ -2253,7 +2253,7 @@ public class ArmyDatabase
         {
             Debuger.LogError("你确定操作没有错误吗？？？？？");
         }
-        Message.instance.Send((int)ClientMsgList.UpdateTeamInfo);
+        Message.instance.Send((int)MessageID.UpdateTeamInfo);
     }
 
     /// <summary>

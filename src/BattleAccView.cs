@@ -50,7 +50,7 @@ public class BattleAccView : View, IMessage
 	/// </summary>
 	protected override void Enable(params object[] data)
 	{
-		Message.instance.Add((int)eMessageType.BattleDataRenew, this);
+		Message.instance.Add((int)MessageID.BattleDataRenew, this);
 	}
 
 	/// <summary>
@@ -59,7 +59,7 @@ public class BattleAccView : View, IMessage
 	/// </summary>
 	protected override void Dormancy()
 	{
-		Message.instance.Remove((int)eMessageType.BattleDataRenew, this);
+		Message.instance.Remove((int)MessageID.BattleDataRenew, this);
 		TimerManager.instance.Remove(timeId);
 		timeId = 0;
 		battleData = null;
@@ -67,7 +67,7 @@ public class BattleAccView : View, IMessage
 
 	public void RecvMsg(int cmd, params object[] data)
 	{
-		if (cmd == (int)eMessageType.BattleDataRenew)
+		if (cmd == (int)MessageID.BattleDataRenew)
 		{
 			SetData((BattleData)data[0]);
 		}

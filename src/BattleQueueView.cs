@@ -74,14 +74,14 @@ public class BattleQueueView : View, IMessage
     /// </summary>
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add(Protocol.SEND_ALLBATTLE, this);
+        Message.instance.Add(MessageID.SEND_ALLBATTLE, this);
         Client.Instance.ClientSender.BattleNumInfoReq();
         base.Enable(data);
 
         List<BattleData> battles = DatabaseManager.BattleDatabase.GetQueues();
         SetBattleDate(battles);
         ShowInfo(scrollController, battles);
-        Message.instance.Send(Protocol.SEND_MAP_INFO_REMOVE);    //发送取消地图物件更新
+        Message.instance.Send(MessageID.SEND_MAP_INFO_REMOVE);    //发送取消地图物件更新
     }
 
     /// <summary>
@@ -148,7 +148,7 @@ public class BattleQueueView : View, IMessage
     /// </summary>
     protected override void Dormancy()
     {
-        Message.instance.Remove(Protocol.SEND_ALLBATTLE, this);
+        Message.instance.Remove(MessageID.SEND_ALLBATTLE, this);
         this.scrollController.Clear(true);
         base.Dormancy();
     }
@@ -173,7 +173,7 @@ public class BattleQueueView : View, IMessage
             else {
                 UIManager.Instance.ShowView("MainUIView");
             }
-            Message.instance.Send(Protocol.SEND_MAP_BATTLE_RESUME);    //发送地图更新
+            Message.instance.Send(MessageID.SEND_MAP_BATTLE_RESUME);    //发送地图更新
         }
         else
         {
@@ -192,7 +192,7 @@ public class BattleQueueView : View, IMessage
     {
         switch (cmd)
         {
-            case(Protocol.SEND_ALLBATTLE):
+            case(MessageID.SEND_ALLBATTLE):
                 List<BattleData> battles = DatabaseManager.BattleDatabase.GetQueues();
                 SetBattleDate(battles);
                 ShowInfo(scrollController, battles);

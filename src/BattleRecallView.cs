@@ -41,7 +41,7 @@ public class BattleRecallView : View, IMessage
 	/// </summary>
 	protected override void Enable(params object[] data)
 	{
-		Message.instance.Add((int)eMessageType.BattleRecallDataRenew, this);
+		Message.instance.Add((int)MessageID.BattleRecallDataRenew, this);
 	}
 
 	/// <summary>
@@ -49,7 +49,7 @@ public class BattleRecallView : View, IMessage
 	/// </summary>
 	protected override void Dormancy()
 	{
-		Message.instance.Remove((int)eMessageType.BattleRecallDataRenew, this);
+		Message.instance.Remove((int)MessageID.BattleRecallDataRenew, this);
 		TimerManager.instance.Remove(timeId);
 		timeId = 0;
 		battleData = null;
@@ -58,7 +58,7 @@ public class BattleRecallView : View, IMessage
 
 	public void RecvMsg(int cmd, params object[] data)
 	{
-		if (cmd == (int)eMessageType.BattleRecallDataRenew)
+		if (cmd == (int)MessageID.BattleRecallDataRenew)
 		{
 			SetData((BattleData)data[0]);
 		}

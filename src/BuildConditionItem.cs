@@ -143,7 +143,7 @@ public class BuildConditionItem
         UIManager.Instance.HideView("BuildingLevelUpView");
         if (building != null)
         {
-            Message.instance.Send((int)MessageName.MN_CMD_CITYMAIN_VIEW_2, building.ID, false);
+            Message.instance.Send((int)MessageID.MN_CMD_CITYMAIN_VIEW_2, building.ID, false);
         }
         UIManager.Instance.ShowView("MainUIView");
     }

@@ -91,7 +91,7 @@ public class BuildingDetailsView : View
         ResourceTitleCallback del =
         delegate ()
         {
-            Message.instance.Send(MessageName.CS_Check_Building, new object[0]);
+            Message.instance.Send(MessageID.CS_Check_Building, new object[0]);
             UIManager.Instance.HideView("ResourceTitleView");
             UIManager.Instance.HideView("BuildingDetailsView");
             UIManager.Instance.ShowView("MainUIView");
@@ -511,7 +511,7 @@ public class BuildingDetailsView : View
     /// </summary>
     void OnClickBuildChangePos(GameObject go)
     {
-        Message.instance.Send(MessageName.CS_Check_Building);
+        Message.instance.Send(MessageID.CS_Check_Building);
         UIManager.Instance.HideView<BuildingDetailsView>("BuildingDetailsView");
         UIManager.Instance.HideView<ResourceTitleView>("ResourceTitleView");
         // Raw message id sent after the panels close; the building check message is sent before

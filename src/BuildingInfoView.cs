@@ -353,7 +353,7 @@ public class BuildingInfoView : View
         // Back to rebuild.
         UIManager.Instance.Back();
         UIManager.Instance.ShowView<BuildingDetailsView>("BuildingDetailsView");
-        Message.instance.Send(MessageName.CS_Reset_Bubble, DatabaseManager.BuildingDatabase.crtHomeBuild);
+        Message.instance.Send(MessageID.CS_Reset_Bubble, DatabaseManager.BuildingDatabase.crtHomeBuild);
     }
 
     /// <summary>

@@ -178,8 +178,8 @@ public class CastleDefenceView : View, IMessage {
     /// second one-second tick while the first is still running.
     /// </summary>
     protected override void Enable(params object[] data) {
-        Message.instance.Add((int)NotifyTypes.WallSoldiersSetRes, this);
-        Message.instance.Add((int)NotifyTypes.UserAddWallHpRes, this);
+        Message.instance.Add((int)MessageID.WallSoldiersSetRes, this);
+        Message.instance.Add((int)MessageID.UserAddWallHpRes, this);
 
         if (timeId == -1)
             timeId = TimerManager.instance.Add(SetData, 1, int.MaxValue, true);
@@ -225,8 +225,8 @@ public class CastleDefenceView : View, IMessage {
     protected override void Dormancy() {
         DatabaseManager.SiegeDataBase.isShow = false;
 
-        Message.instance.Remove((int)NotifyTypes.WallSoldiersSetRes, this);
-        Message.instance.Remove((int)NotifyTypes.UserAddWallHpRes, this);
+        Message.instance.Remove((int)MessageID.WallSoldiersSetRes, this);
+        Message.instance.Remove((int)MessageID.UserAddWallHpRes, this);
 
         TimerManager.instance.Remove(timeId);
         timeId = -1;
@@ -410,7 +410,7 @@ public class CastleDefenceView : View, IMessage {
 
     void OnClickBack(GameObject obj) {
         UIManager.Instance.HideView<CastleDefenceView>("CastleDefenceView");
-        Message.instance.Send((int)NotifyTypes.UpdateBuildingView, new object[] {});
+        Message.instance.Send((int)MessageID.UpdateBuildingView, new object[] {});
         UIManager.Instance.ShowView<MainUIView>("MainUIView");
     }
 
@@ -418,13 +418,13 @@ public class CastleDefenceView : View, IMessage {
     /// Both responses replace wallinfo. Only WallSoldiersSetRes also redraws the soldier panel.
     /// </summary>
     public void RecvMsg(int cmd, params object[] data) {
-        if (cmd == (int)NotifyTypes.WallSoldiersSetRes) {
+        if (cmd == (int)MessageID.WallSoldiersSetRes) {
             UserResetBreakWallRes mUserResetBreakWallRes = (UserResetBreakWallRes)data[0];
 
             wallinfo = mUserResetBreakWallRes.wallinfo;
             SetDefense(mUserResetBreakWallRes.soldiers);
 
-        } else if (cmd == (int)NotifyTypes.UserAddWallHpRes) {
+        } else if (cmd == (int)MessageID.UserAddWallHpRes) {
             UserAddWallHpRes mUserAddWallHpRes = (UserAddWallHpRes)data[0];
 
             wallinfo = mUserAddWallHpRes.wallinfo;
@@ -465,7 +465,7 @@ public class CastleDefenceView : View, IMessage {
     /// </summary>
     void JiasuCallBack(GameObject go) {
         UIManager.Instance.ShowView("ItemAccView");
-        Message.instance.Send((int)NotifyTypes.HasItemAcc, new object[] {
+        Message.instance.Send((int)MessageID.HasItemAcc, new object[] {
             eAccType.DefenceHpAcc, 
             wallinfo.endtime - DatabaseManager.SysTime, 
             wallinfo.endtime, 

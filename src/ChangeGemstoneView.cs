@@ -79,8 +79,8 @@ public class ChangeGemstoneView : View, IMessage
         newEquipment = null;
         // Registered on every enable and removed in Dormancy, so replies only reach this view
         // while it is shown.
-        Message.instance.Add((int)Protocol.PKGEMSTONE_DROPAUC_RES, this);
-        Message.instance.Add((int)Protocol.PKGEMSTONE_DROP_RES, this);
+        Message.instance.Add((int)MessageID.PKGEMSTONE_DROPAUC_RES, this);
+        Message.instance.Add((int)MessageID.PKGEMSTONE_DROP_RES, this);
         // The first argument is either a PBEquipment or a PBNewEquipment. A failed cast selects
         // the new-equipment path, so exactly one of equipment and newEquipment is non-null
         // afterwards.
@@ -185,8 +185,8 @@ public class ChangeGemstoneView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)Protocol.PKGEMSTONE_DROPAUC_RES, this);
-        Message.instance.Remove((int)Protocol.PKGEMSTONE_DROP_RES, this);
+        Message.instance.Remove((int)MessageID.PKGEMSTONE_DROPAUC_RES, this);
+        Message.instance.Remove((int)MessageID.PKGEMSTONE_DROP_RES, this);
         base.Dormancy();
         hasId = 0;
     }
@@ -257,7 +257,7 @@ public class ChangeGemstoneView : View, IMessage
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == (int)Protocol.PKGEMSTONE_DROPAUC_RES)
+        if (cmd == (int)MessageID.PKGEMSTONE_DROPAUC_RES)
         {
             Refresh();
         }
@@ -682,7 +682,7 @@ public class ComposeView : View,IMessage
 
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add((int)Protocol.PKGEMSTONE_COMBINE_RES, this);
+        Message.instance.Add((int)MessageID.PKGEMSTONE_COMBINE_RES, this);
         base.Enable(data);
         // With no argument, the type from the previous opening is reused.
         if (data.Length > 0)
@@ -732,7 +732,7 @@ public class ComposeView : View,IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)Protocol.PKGEMSTONE_COMBINE_RES, this);
+        Message.instance.Remove((int)MessageID.PKGEMSTONE_COMBINE_RES, this);
         // The data list and scroll items are cleared on hide, so the next Enable rebuilds from
         // scratch.
         mScrollDataList.Clear();
@@ -747,7 +747,7 @@ public class ComposeView : View,IMessage
     }
     public void RecvMsg(int cmd,params object[] data)
     {
-        if (cmd == (int)Protocol.PKGEMSTONE_COMBINE_RES)
+        if (cmd == (int)MessageID.PKGEMSTONE_COMBINE_RES)
         {
             // The name is the one ComposeItem stored before sending the request.
             UIManager.AlertView(string.Format(LanguageManager.Instance.GetLanguage("ConposeSuccess"), DatabaseManager.EquipmentDatabase.GemStoneName), 260);

@@ -29,7 +29,7 @@ public class ChangeSceneView : View,IMessage {
     }
 
     protected override void Enable(params object[] data){
-        Message.instance.Add((int)NotifyTypes.ChangeScenePorgress, this);
+        Message.instance.Add((int)MessageID.ChangeScenePorgress, this);
         TaskSkipLogic.Instance.CloseFinger(false);
         SetEftState(true);
     }
@@ -37,11 +37,11 @@ public class ChangeSceneView : View,IMessage {
     protected override void Dormancy(){
         TimerManager.instance.Remove(timeId);
         timeId = -1;
-        Message.instance.Remove((int)NotifyTypes.ChangeScenePorgress, this);
+        Message.instance.Remove((int)MessageID.ChangeScenePorgress, this);
         action = null;
         ChangeSceneManager.instance.isChange = false;
-        Message.instance.Send((int)NotifyTypes.HideLevelEffect);
-        Message.instance.Send((int)NotifyTypes.HideSceneEffect);
+        Message.instance.Send((int)MessageID.HideLevelEffect);
+        Message.instance.Send((int)MessageID.HideSceneEffect);
     }
 
     /// <summary>

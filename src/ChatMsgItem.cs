@@ -377,7 +377,7 @@ public class ChatMsgItem : ScrollItem
                     SetWarSortType(warInfoData);
                     Client.Instance.ClientSender.SendBattleResultNew((int)sortType, 0);
                     UIManager.Instance.ShowView("WarInfoDetailView", true, chatData.uid);
-                    Message.instance.Send(MSG_ID.MSG_WAR_KNOW_VIEW_LOAD_DATA, new object[] { warInfoData });
+                    Message.instance.Send(MessageID.MSG_WAR_KNOW_VIEW_LOAD_DATA, new object[] { warInfoData });
 
                     return;
                 }
@@ -394,7 +394,7 @@ public class ChatMsgItem : ScrollItem
                 {
                     str1 = str1.Substring(pos + 7);
                     string[] strs = str1.Split(',');
-                    Message.instance.Send(MSG_ID.MSG_JUMP_POS_KEY, new object[] { JumpType.MapPos, strs[0], strs[1] });
+                    Message.instance.Send(MessageID.MSG_JUMP_POS_KEY, new object[] { JumpType.MapPos, strs[0], strs[1] });
                     // Only on the world map does the chat close and the main UI return.
                     if (GameMain.instance.fsm.State == (int)GameState.GAME_WORLD_MAP)
                     {

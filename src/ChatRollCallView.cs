@@ -71,7 +71,7 @@ public class ChatRollCallView
         }
         else
         {
-            Message.instance.Send(MSG_ID.MSG_CHAT_SWITCH_ROLL_CALL, false);
+            Message.instance.Send(MessageID.MSG_CHAT_SWITCH_ROLL_CALL, false);
         }
     }
 

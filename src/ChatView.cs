@@ -201,15 +201,15 @@ public class ChatView : View, IMessage
     protected override void Enable(params object[] data)
     {
         //注册事件
-        Message.instance.Add(MessageDefine.SHOW_PRIVATE_CHAT, this);
-        Message.instance.Add(MessageDefine.SHOW_WORLD_OR_ALLIL_ANCE, this);
-        Message.instance.Add(MessageDefine.REFRESH_CHAT_PANEL, this);
-        Message.instance.Add(MessageDefine.ROLLCALL_PANEL, this);
-        Message.instance.Add(MessageDefine.CLEAR_INPUT_TEXT, this);
-        Message.instance.Add(MessageDefine.REQ_PRIVATE_TIP, this);
-        Message.instance.Add(MessageDefine.REQ_PRIVATE_OK, this);
-        Message.instance.Add(MessageDefine.REQ_PRIVATE_VIEW, this);
-        Message.instance.Add(MessageDefine.SHOW_CHAT_FACE_PANEL, this);
+        Message.instance.Add(MessageID.SHOW_PRIVATE_CHAT, this);
+        Message.instance.Add(MessageID.SHOW_WORLD_OR_ALLIL_ANCE, this);
+        Message.instance.Add(MessageID.REFRESH_CHAT_PANEL, this);
+        Message.instance.Add(MessageID.ROLLCALL_PANEL, this);
+        Message.instance.Add(MessageID.CLEAR_INPUT_TEXT, this);
+        Message.instance.Add(MessageID.REQ_PRIVATE_TIP, this);
+        Message.instance.Add(MessageID.REQ_PRIVATE_OK, this);
+        Message.instance.Add(MessageID.REQ_PRIVATE_VIEW, this);
+        Message.instance.Add(MessageID.SHOW_CHAT_FACE_PANEL, this);
         EventDelegate.Add(msgInput.onSubmit, SendMsg);
 
         chatDatabase = DatabaseManager.ChatDatabase;
@@ -222,7 +222,7 @@ public class ChatView : View, IMessage
             if (data.Length == 2)
                 nickName = (string)data[1];
             DatabaseManager.ChatDatabase.ReqsChatPrivate(chatDatabase.privateUid, 0);
-            Message.instance.Send(MessageDefine.REQ_PRIVATE_OK,
+            Message.instance.Send(MessageID.REQ_PRIVATE_OK,
                                   chatDatabase.privateUid, nickName);
         }
         if (chatDatabase.nowType == ChatType.World)
@@ -269,15 +269,15 @@ public class ChatView : View, IMessage
         SetExtPage(false);
         SetRollCallPage(false, false);
 
-        Message.instance.Remove(MessageDefine.SHOW_PRIVATE_CHAT, this);
-        Message.instance.Remove(MessageDefine.SHOW_WORLD_OR_ALLIL_ANCE, this);
-        Message.instance.Remove(MessageDefine.REFRESH_CHAT_PANEL, this);
-        Message.instance.Remove(MessageDefine.ROLLCALL_PANEL, this);
-        Message.instance.Remove(MessageDefine.CLEAR_INPUT_TEXT, this);
-        Message.instance.Remove(MessageDefine.REQ_PRIVATE_TIP, this);
-        Message.instance.Remove(MessageDefine.REQ_PRIVATE_OK, this);
-        Message.instance.Remove(MessageDefine.REQ_PRIVATE_VIEW, this);
-        Message.instance.Remove(MessageDefine.SHOW_CHAT_FACE_PANEL, this);
+        Message.instance.Remove(MessageID.SHOW_PRIVATE_CHAT, this);
+        Message.instance.Remove(MessageID.SHOW_WORLD_OR_ALLIL_ANCE, this);
+        Message.instance.Remove(MessageID.REFRESH_CHAT_PANEL, this);
+        Message.instance.Remove(MessageID.ROLLCALL_PANEL, this);
+        Message.instance.Remove(MessageID.CLEAR_INPUT_TEXT, this);
+        Message.instance.Remove(MessageID.REQ_PRIVATE_TIP, this);
+        Message.instance.Remove(MessageID.REQ_PRIVATE_OK, this);
+        Message.instance.Remove(MessageID.REQ_PRIVATE_VIEW, this);
+        Message.instance.Remove(MessageID.SHOW_CHAT_FACE_PANEL, this);
         EventDelegate.Remove(msgInput.onSubmit, SendMsg);
         scrollCtl.Clear();
     }
@@ -321,7 +321,7 @@ public class ChatView : View, IMessage
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == MessageDefine.SHOW_WORLD_OR_ALLIL_ANCE)
+        if (cmd == MessageID.SHOW_WORLD_OR_ALLIL_ANCE)
         {
             bool isMyTalk = true;
             // Messages arrive as (type, data[, isMyTalk]). With no third value the message counts
@@ -337,15 +337,15 @@ public class ChatView : View, IMessage
             scrollCtl.gameObject.SetActive(false);
             scrollCtl.gameObject.SetActive(true);
         }
-        else if (cmd == MessageDefine.CLEAR_INPUT_TEXT)
+        else if (cmd == MessageID.CLEAR_INPUT_TEXT)
         {
             msgInput.value = string.Empty;
         }
-        else if (cmd == MessageDefine.ROLLCALL_PANEL)
+        else if (cmd == MessageID.ROLLCALL_PANEL)
         {
             SetRollCallPage((bool)data[0], true);
         }
-        else if (cmd == MessageDefine.SHOW_PRIVATE_CHAT)
+        else if (cmd == MessageID.SHOW_PRIVATE_CHAT)
         {
             scrollCtl.Clear();
             ChatPrivateData tempData = DatabaseManager.ChatDatabase.
@@ -361,7 +361,7 @@ public class ChatView : View, IMessage
                 scrollCtl.MoveToTop(false);
             }
         }
-        else if (cmd == MessageDefine.REFRESH_CHAT_PANEL)
+        else if (cmd == MessageID.REFRESH_CHAT_PANEL)
         {
             scrollCtl.Clear();
             System.Collections.Generic.List<ChatData> tempData =
@@ -379,11 +379,11 @@ public class ChatView : View, IMessage
                 scrollCtl.MoveToBottom(false);
             }
         }
-        else if (cmd == MessageDefine.REQ_PRIVATE_TIP)
+        else if (cmd == MessageID.REQ_PRIVATE_TIP)
         {
             chatDatabase.SendChat((string)data[0]);
         }
-        else if (cmd == MessageDefine.REQ_PRIVATE_OK)
+        else if (cmd == MessageID.REQ_PRIVATE_OK)
         {
             // Keeps the private partner (uid, title) so that REQ_PRIVATE_VIEW can open this view
             // again on that conversation.
@@ -392,13 +392,13 @@ public class ChatView : View, IMessage
             mData.title = data[1] as string;
             chatDatabase.isOtherToPrChat = true;
         }
-        else if (cmd == MessageDefine.REQ_PRIVATE_VIEW)
+        else if (cmd == MessageID.REQ_PRIVATE_VIEW)
         {
             DatabaseManager.ChatDatabase.nowType = ChatType.Private;
             UIManager.Instance.ShowView("ChatView", mData.data, mData.title);
             chatDatabase.isOtherToPrChat = false;
         }
-        else if (cmd == MessageDefine.SHOW_CHAT_FACE_PANEL)
+        else if (cmd == MessageID.SHOW_CHAT_FACE_PANEL)
         {
             SetFacePage(false);
             SetExtPage(false);
@@ -587,7 +587,7 @@ public class ChatView : View, IMessage
             value = Regex.Replace(value, @"\p{Cs}", string.Empty);
         }
         chatDatabase.SendChat(value);
-        Message.instance.Send(MessageDefine.SHOW_CHAT_FACE_PANEL);
+        Message.instance.Send(MessageID.SHOW_CHAT_FACE_PANEL);
     }
 
     /// <summary>

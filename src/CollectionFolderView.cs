@@ -66,10 +66,10 @@ public class CollectionFolderView : View, IMessage
         sc.SetParent(sc.gameObject);
         // Subscribes only while visible; Dormancy removes it, so keep this pairing or responses
         // arrive at a hidden view.
-        Message.instance.Add((int)MsgID.FarorateDataResponse, this);
+        Message.instance.Add((int)MessageID.FarorateDataResponse, this);
         TaskSkipLogic.Instance.IsCloseHand = true;
         UIManager.Instance.HideView("MapOperateView");
-        Message.instance.Send((int)MsgID.HideMainUIView);
+        Message.instance.Send((int)MessageID.HideMainUIView);
         // Snap to the tween's start scale first so the view does not flash at full size before the
         // 0.1 s timer starts the scale-in.
         trans.localScale = tweenC.from;
@@ -96,7 +96,7 @@ public class CollectionFolderView : View, IMessage
         // Clears the scroll items as well as the data list so a reopened view starts empty until
         // the server responds.
         sc.Clear(true);
-        Message.instance.Remove((int)MsgID.FarorateDataResponse, this);
+        Message.instance.Remove((int)MessageID.FarorateDataResponse, this);
         TaskSkipLogic.Instance.IsCloseHand = false;
     }
     public override void Destroy()
@@ -191,7 +191,7 @@ public class CollectionFolderView : View, IMessage
     {
         switch (cmd)
         {
-            case (int)MsgID.FarorateDataResponse:
+            case (int)MessageID.FarorateDataResponse:
                 {
                     // data[0] must be the int page type and data[1] a List<PBFarorite> (or null);
                     // other shapes throw on the cast.

@@ -39,7 +39,7 @@ public class ConnectMapServerLogic {
             UIManager.AlertView(LanguageManager.Instance.GetLanguage("ConnectMapServerTip3"));
             return;
         }
-        Message.instance.Send((int)eNotiicationName.MapServerMigrateing, true);
+        Message.instance.Send((int)MessageID.MapServerMigrateing, true);
         Connect();
     }
 
@@ -119,7 +119,7 @@ public class ConnectMapServerLogic {
         }
         ConfigManager.Instance.RemoveConfig<MapConfig>();
         DatabaseManager.MapDatabase.InitMapFloor();
-        Message.instance.Send((int)eNotiicationName.MapServerMigrateing, false);
+        Message.instance.Send((int)MessageID.MapServerMigrateing, false);
     }
 
     public void ReConnect() {

@@ -285,13 +285,13 @@ public class CrossServerView : View, IMessage
         // Registers this view with FarmerDatabase so it can call SetFarmerInfo directly.
         DatabaseManager.FarmerDatabase.crossServerView = this;
 
-        Message.instance.Add((int)GameEvent.CORRECT_LANGUAGE, this);
-        Message.instance.Add((int)MessageName.MN_CMD_JUMP_XY, this);
-        Message.instance.Add((int)MessageName.MN_BuildingStateChange, this);
-        Message.instance.Add((int)GameEvent.PLAYER_INFO_CHANGE, this);
-        Message.instance.Add((int)GameEvent.FARMER_CHANGE, this);
-        Message.instance.Add((int)cmd.Action.ResList_S2C_ResponseCode, this);
-        Message.instance.Add((int)ActionCmd.S2C_User_TransferDoor, this);
+        Message.instance.Add((int)MessageID.CORRECT_LANGUAGE, this);
+        Message.instance.Add((int)MessageID.MN_CMD_JUMP_XY, this);
+        Message.instance.Add((int)MessageID.MN_BuildingStateChange, this);
+        Message.instance.Add((int)MessageID.PLAYER_INFO_CHANGE, this);
+        Message.instance.Add((int)MessageID.FARMER_CHANGE, this);
+        Message.instance.Add((int)MessageID.ResList_S2C_ResponseCode, this);
+        Message.instance.Add((int)MessageID.S2C_User_TransferDoor, this);
         #region 实例化钻石增加特效
         // The effect is made once per open and freed in Dormancy, so reopening the view does not
         // stack particle instances.
@@ -321,13 +321,13 @@ public class CrossServerView : View, IMessage
     /// </summary>
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)GameEvent.CORRECT_LANGUAGE, this);
-        Message.instance.Remove((int)MessageName.MN_CMD_JUMP_XY, this);
-        Message.instance.Remove((int)MessageName.MN_BuildingStateChange, this);
-        Message.instance.Remove((int)GameEvent.PLAYER_INFO_CHANGE, this);
-        Message.instance.Remove((int)GameEvent.FARMER_CHANGE, this);
-        Message.instance.Remove((int)cmd.Action.ResList_S2C_ResponseCode, this);
-        Message.instance.Remove((int)ActionCmd.S2C_User_TransferDoor, this);
+        Message.instance.Remove((int)MessageID.CORRECT_LANGUAGE, this);
+        Message.instance.Remove((int)MessageID.MN_CMD_JUMP_XY, this);
+        Message.instance.Remove((int)MessageID.MN_BuildingStateChange, this);
+        Message.instance.Remove((int)MessageID.PLAYER_INFO_CHANGE, this);
+        Message.instance.Remove((int)MessageID.FARMER_CHANGE, this);
+        Message.instance.Remove((int)MessageID.ResList_S2C_ResponseCode, this);
+        Message.instance.Remove((int)MessageID.S2C_User_TransferDoor, this);
         // Resets the chat scroll view's state so it does not carry over to the next open.
         chatScrollView.ClearState();
 
@@ -352,31 +352,31 @@ public class CrossServerView : View, IMessage
     {
         switch (cmd)
         {
-            case (int)GameEvent.CORRECT_LANGUAGE:
+            case (int)MessageID.CORRECT_LANGUAGE:
                 SetChatInfo();
                 break;
-            case (int)MessageName.MN_CMD_JUMP_XY:
+            case (int)MessageID.MN_CMD_JUMP_XY:
                 // The jump message carries x and y as the first two values, boxed ints. A
                 // different boxed type would make the cast throw.
                 SetMapPos((int)data[0], (int)data[1]);
                 break;
-            case (int)MessageName.MN_BuildingStateChange:
+            case (int)MessageID.MN_BuildingStateChange:
                 CheckUpShow();
                 break;
-            case (int)GameEvent.PLAYER_INFO_CHANGE:
+            case (int)MessageID.PLAYER_INFO_CHANGE:
                 ChangeProperty();
                 break;
-            case (int)GameEvent.FARMER_CHANGE:
+            case (int)MessageID.FARMER_CHANGE:
                 // A farmer change drops any pending free-finish target; CheckBuilding picks it up
                 // again on its next tick.
                 buildingFreeLabel.text = string.Empty;
                 buildQueueData = null;
                 UIManager.Instance.ReDraw(UILayer.Default);
                 break;
-            case (int)global::cmd.Action.ResList_S2C_ResponseCode:
+            case (int)MessageID.ResList_S2C_ResponseCode:
                 SetNum();
                 break;
-            case (int)ActionCmd.S2C_User_TransferDoor:
+            case (int)MessageID.S2C_User_TransferDoor:
                 SetTransferStatus();
                 break;
         }
@@ -919,7 +919,7 @@ public class CrossServerView : View, IMessage
     {
         // Marks that the mini map was entered from this button and not from the normal flow.
         DatabaseManager.WorldMapDatabase.isEnterMiniMapByOther = true;
-        GameMain.instance.fsm.State = (int)GameMain.GameState.GameState_MiniMap;
+        GameMain.instance.fsm.State = (int)GameState.GameState_MiniMap;
         SoundManager.instance.Play((int)SoundIdType.UI_BUTTON_CLICK_DEFAULT);
     }
     #endregion
@@ -967,7 +967,7 @@ public class CrossServerView : View, IMessage
         CrossDoor door = DatabaseManager.PlayerDatabase.Player.crossDoor;
         if (door.serverid == DatabaseManager.WorldMapDatabase.currentCheckServerId)
         {
-            Message.instance.Send((int)MessageName.MN_CMD_JUMP_XY, JumpType.MapPos, door.x, door.y);
+            Message.instance.Send((int)MessageID.MN_CMD_JUMP_XY, JumpType.MapPos, door.x, door.y);
         }
         else
         {
@@ -995,7 +995,7 @@ public class CrossServerView : View, IMessage
                 BuildingData buildData = DatabaseManager.BuildingDatabase.GetBuilding(buildQueueData.areaId);
                 if (buildData != null)
                 {
-                    Message.instance.Send((int)MessageName.MN_CMD_CITYMAIN_VIEW_2, buildQueueData.areaId, false);
+                    Message.instance.Send((int)MessageID.MN_CMD_CITYMAIN_VIEW_2, buildQueueData.areaId, false);
                     DatabaseManager.BuildingDatabase.ReqsBuildFree(buildData);
                     return;
                 }
@@ -1005,7 +1005,7 @@ public class CrossServerView : View, IMessage
                     // buildData.ID throw.
                     buildData = DatabaseManager.BuildingDatabase.GetBuilding(eBuildingType.Laboratory);
 
-                    Message.instance.Send((int)MessageName.MN_CMD_CITYMAIN_VIEW_2, buildData.ID, false);
+                    Message.instance.Send((int)MessageID.MN_CMD_CITYMAIN_VIEW_2, buildData.ID, false);
                     if (DatabaseManager.TechnologyDatabase.techType == TechnologyType.Logistic)
                     {
                         Client.Instance.ClientSender.TechnologyAccUpgrade(1);
@@ -1048,7 +1048,7 @@ public class CrossServerView : View, IMessage
         {
             UIManager.Instance.HideView("MapOperateView");
         }
-        Message.instance.Send((int)MessageName.MN_CMD_JUMP_CROSS_SERVER_VIEW);
+        Message.instance.Send((int)MessageID.MN_CMD_JUMP_CROSS_SERVER_VIEW);
     }
 
     #region 打开快捷资源购买界面
@@ -1186,7 +1186,7 @@ public class CrossServerView : View, IMessage
     {
         DatabaseManager.WorldMapDatabase.SetLastId();
         GameMain.instance.connectMapLogic.DisconnectCurrent();
-        GameMain.instance.fsm.State = (int)GameMain.GameState.GameState_CITY;
+        GameMain.instance.fsm.State = (int)GameState.GameState_CITY;
         DatabaseManager.WorldMapDatabase.currentCheckServerId = DatabaseManager.WorldMapDatabase.myServerId;
     }
     #endregion

@@ -260,7 +260,7 @@ public class DragonFlyManager : MonoBehaviour
     {
         // Models are spawned only while the game state is Enter. Other states leave the slot
         // empty.
-        if (GameMain.instance.fsm.State != GameMain.GameState.Enter)
+        if (GameMain.instance.fsm.State != GameState.Enter)
         {
             return;
         }

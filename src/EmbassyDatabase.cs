@@ -101,10 +101,10 @@ public class EmbassyDatabase
                 showList.Insert(0, gData);
             }
             // Both branches send the same message; this early return skips the second send.
-            Message.instance.Send((int)MessageId_User.RECRUIT_TIME, showList, soldiersNum, embassyArmyLimit, state);
+            Message.instance.Send((int)MessageID.RECRUIT_TIME, showList, soldiersNum, embassyArmyLimit, state);
             return;
         }
-        Message.instance.Send((int)MessageId_User.RECRUIT_TIME, showList, soldiersNum, embassyArmyLimit, state);
+        Message.instance.Send((int)MessageID.RECRUIT_TIME, showList, soldiersNum, embassyArmyLimit, state);
     }
 
     public void RequestEmbassyInfo(List<Dragon.AssistanceInfo> infoList, int maxNum, bool hasSend,List<PBMonsterSlave> monsterList, long currentPlayerId,int currentPlayerIconCode)

@@ -166,11 +166,11 @@ namespace Dragon
     }
 
     /// <summary>
-    /// Spy report message id on the Message bus (the same value as MsgID.SpyInfoDetailShow).
+    /// Spy report message id on the Message bus (the same value as MessageID.SpyInfoDetailShow).
     /// </summary>
     public enum TYPE
     {
-        SPYED_INF = MsgID.SpyInfoDetailShow
+        SPYED_INF = MessageID.SpyInfoDetailShow
     }
 
     /// <summary>

@@ -271,7 +271,7 @@ public class EquipmentForgeView : View, IMessage
     protected override void Enable(params object[] data)
     {
        
-        Message.instance.Add((int)MsgID.SetTempToCrt, this);
+        Message.instance.Add((int)MessageID.SetTempToCrt, this);
         var isForgeInferior = false;
         // The equipment to consume is cleared on every open and on every quality change. Only
         // modes 3 and 4 set it again.
@@ -319,8 +319,8 @@ public class EquipmentForgeView : View, IMessage
             crtEquipID = tempEquipID;
         }
 
-        Message.instance.Add((int)MsgID.BuildForgeDetail, this);
-        Message.instance.Add((int)MsgID.BuildForgeCancelDetail, this);
+        Message.instance.Add((int)MessageID.BuildForgeDetail, this);
+        Message.instance.Add((int)MessageID.BuildForgeCancelDetail, this);
         if (isForgeInferior)
         {
             // nextColor is used here as an equipment id passed to ShowEquipInfo. A value of 0
@@ -452,9 +452,9 @@ public class EquipmentForgeView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)MsgID.SetTempToCrt, this);
-        Message.instance.Remove((int)MsgID.BuildForgeDetail, this);
-        Message.instance.Remove((int)MsgID.BuildForgeCancelDetail, this);
+        Message.instance.Remove((int)MessageID.SetTempToCrt, this);
+        Message.instance.Remove((int)MessageID.BuildForgeDetail, this);
+        Message.instance.Remove((int)MessageID.BuildForgeCancelDetail, this);
         // These lists are cleared so that a reopen rebuilds them from the newly chosen equipment.
         mQualityList.Clear();
         mMatInfoList.Clear();
@@ -471,7 +471,7 @@ public class EquipmentForgeView : View, IMessage
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == (int)MsgID.BuildForgeDetail || cmd == (int)MsgID.BuildForgeCancelDetail)
+        if (cmd == (int)MessageID.BuildForgeDetail || cmd == (int)MessageID.BuildForgeCancelDetail)
         {
             // Forge start or cancel replies refresh the displayed costs and restart the state
             // check, because the timer may have been stopped.
@@ -479,7 +479,7 @@ public class EquipmentForgeView : View, IMessage
             CheckForgeState();
             CheckBtnState();
         }
-        else if (cmd == (int)MsgID.SetTempToCrt)
+        else if (cmd == (int)MessageID.SetTempToCrt)
         {
             // The payload is an equipment id, which becomes the current equipment.
             ShowEquipInfo((int)data[0]);
@@ -598,7 +598,7 @@ public class EquipmentForgeView : View, IMessage
         UIManager.Instance.ShowView("ItemAccView");
         // The accelerate view gets the total and end time. Its callbacks send 1 for a free
         // speed-up, and 2 with the chosen item and count when an item is used.
-        Message.instance.Send((int)MsgID.ShowItemAccView, eAccType.ForgeEquipAcc, totalTime, endTime, new Action<int, int, bool>((id, num, isfree) =>
+        Message.instance.Send((int)MessageID.ShowItemAccView, eAccType.ForgeEquipAcc, totalTime, endTime, new Action<int, int, bool>((id, num, isfree) =>
         {
             if (isfree)
             {

@@ -118,7 +118,7 @@ public class FarmerDatabase
                     buildingMaintionList.Add(allList[i]);
             }
         }
-        Message.instance.Send((int)MessageTypes.MSG_RESOURCE_FARMER_INFO);
+        Message.instance.Send((int)MessageID.MSG_RESOURCE_FARMER_INFO);
 
         InitMoreFarmer();
     }
@@ -254,7 +254,7 @@ public class FarmerDatabase
                 MoreFarmerList.Add(info);
             }
         }
-        Message.instance.Send((int)MessageTypes.MSG_MORE_FARMER_INFO);
+        Message.instance.Send((int)MessageID.MSG_MORE_FARMER_INFO);
     }
 
     public List<MoreFarmerData> GetMoreFarmerList()

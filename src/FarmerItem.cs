@@ -278,7 +278,7 @@ public class FarmerItem : ScrollItem
             UIManager.Instance.ShowView("ItemAccView");
             // The first callback applies a chosen item. The second is the no-item path and passes
             // only the isfree flag.
-            Message.instance.Send(Protocol.SEND_ACCINFO, eAccType.BuildAcc, buildNumber, buildingData.lastTime, new System.Action<int, int, bool>((id, num, isfree) => {
+            Message.instance.Send(MessageID.SEND_ACCINFO, eAccType.BuildAcc, buildNumber, buildingData.lastTime, new System.Action<int, int, bool>((id, num, isfree) => {
                 DatabaseManager.BuildingDatabase.ReqsBuildItemAcc(buildingData, isfree, NewItem(id, num));
             }), new Action<bool>((isfree) =>
             {
@@ -292,7 +292,7 @@ public class FarmerItem : ScrollItem
             UIManager.Instance.ShowView("ItemAccView");
             // Mode 1 is the free or no-item request and mode 2 spends the given item. This matches
             // the split used in FreeCallBack.
-            Message.instance.Send(Protocol.SEND_ACCINFO, eAccType.TechnologyAcc, allTime, endTimer, new Action<int, int, bool>((id, num, isfree) =>
+            Message.instance.Send(MessageID.SEND_ACCINFO, eAccType.TechnologyAcc, allTime, endTimer, new Action<int, int, bool>((id, num, isfree) =>
             {
                 if (isfree == true)
                 {
@@ -352,7 +352,7 @@ public class FarmerItem : ScrollItem
             if (armyData.trainEndTime > DatabaseManager.SysTime)
             {
                 UIManager.Instance.ShowView("ItemAccView");
-                Message.instance.Send(Protocol.SEND_ACCINFO, eAccType.ArmyAcc, armyData.trainAllTime, armyData.trainEndTime, new Action<int, int, bool>((id, num, isfree) =>
+                Message.instance.Send(MessageID.SEND_ACCINFO, eAccType.ArmyAcc, armyData.trainAllTime, armyData.trainEndTime, new Action<int, int, bool>((id, num, isfree) =>
                 {
                     Client.Instance.ClientSender.AccTrainSoldier(2, NewItem(id, num), buildingData.buildingID);
                 }), new Action<bool>((isfree) =>
@@ -372,7 +372,7 @@ public class FarmerItem : ScrollItem
                 id = DatabaseManager.SiegeDataBase.maketimeNum;
                 endTime = DatabaseManager.SiegeDataBase.MakeTime;
                 UIManager.Instance.ShowView("ItemAccView");
-                Message.instance.Send(Protocol.SEND_ACCINFO, eAccType.SiegeAcc, id, endTime, new Action<int, int, bool>((id1, num, isfree) =>
+                Message.instance.Send(MessageID.SEND_ACCINFO, eAccType.SiegeAcc, id, endTime, new Action<int, int, bool>((id1, num, isfree) =>
                 {
                     // For siege apparatus, mode 1 carries the item and mode 2 carries none, the
                     // reverse of the research requests.
@@ -388,7 +388,7 @@ public class FarmerItem : ScrollItem
                 id = DatabaseManager.SiegeDataBase.UpTimeNum;
                 endTime = DatabaseManager.SiegeDataBase.UpTime;
                 UIManager.Instance.ShowView("ItemAccView");
-                Message.instance.Send(Protocol.SEND_ACCINFO, eAccType.SiegeAcc, id, endTime, new Action<int, int, bool>((id1, num, isfree) =>
+                Message.instance.Send(MessageID.SEND_ACCINFO, eAccType.SiegeAcc, id, endTime, new Action<int, int, bool>((id1, num, isfree) =>
                 {
                     Client.Instance.ClientSender.UserAddUpLvApparatusReq(1, NewItem(id1, num));
                 }), new Action<bool>((isDiamond) =>
@@ -446,7 +446,7 @@ public class FarmerItem : ScrollItem
     {
         if (info != null)
         {
-            Message.instance.Send(Protocol.SEND_MAP_JUMP_TO, info.areaid, true);
+            Message.instance.Send(MessageID.SEND_MAP_JUMP_TO, info.areaid, true);
         }
     }
 

@@ -131,7 +131,7 @@ public class FriendDatabase
             }
         }
 
-        Message.instance.Send((int)MessageTypes.MSG_FRIEND_REFRESH_ALL);
+        Message.instance.Send((int)MessageID.MSG_FRIEND_REFRESH_ALL);
     }
 
     /// <summary>
@@ -149,7 +149,7 @@ public class FriendDatabase
             data.SetPlayerInfo(list[i]);
             friendApplySend.Add(data);
         }
-        Message.instance.Send((int)MessageTypes.MSG_FRIEND_REFRESH_ALL);
+        Message.instance.Send((int)MessageID.MSG_FRIEND_REFRESH_ALL);
     }
 
 
@@ -168,7 +168,7 @@ public class FriendDatabase
         }
 
         
-        Message.instance.Send((int)MessageTypes.MSG_FRIEND_REFRESH_ALL);
+        Message.instance.Send((int)MessageID.MSG_FRIEND_REFRESH_ALL);
     }
 
 
@@ -200,7 +200,7 @@ public class FriendDatabase
             }
         }
 
-        Message.instance.Send((int)MessageTypes.MSG_FRIEND_REFRESH_ALL);
+        Message.instance.Send((int)MessageID.MSG_FRIEND_REFRESH_ALL);
     }
 
 
@@ -216,7 +216,7 @@ public class FriendDatabase
             friendApplySend.Add(data);
         }
 
-        Message.instance.Send((int)MessageTypes.MSG_FRIEND_REFRESH_ALL);
+        Message.instance.Send((int)MessageID.MSG_FRIEND_REFRESH_ALL);
     }
 
 
@@ -241,7 +241,7 @@ public class FriendDatabase
             mTempList.Sort(OtherPlayerData.SortByAllianceStatusVIPLevelAndName);
             mTempNumberList.Sort(OtherPlayerData.SortByVIPLevelAndName);
         }
-        Message.instance.Send((int)MessageTypes.MSG_FRIEND_REFRESH_ALL);
+        Message.instance.Send((int)MessageID.MSG_FRIEND_REFRESH_ALL);
     } 
 
 

@@ -295,7 +295,7 @@ public class GiftDatabase
             giftcfglist.Add(GetGiftConfig(list[i].id));
             timelist.Add(list[i].time);
         }
-        Message.instance.Send((int)MessageTypes.MSG_REFRESH_TIMELIMIT_GIFT);
+        Message.instance.Send((int)MessageID.MSG_REFRESH_TIMELIMIT_GIFT);
     }
 
     public void SetNowShowGift(int id)
@@ -328,11 +328,11 @@ public class GiftDatabase
 #endif
         if (cfg != null) {
             UIManager.Instance.ShowLuaView("GiftDetailsView", UILayer.Pupop, false, cfg, platform, null, 2);
-            Message.instance.Send((int)MessageTypes.MSG_SET_MAIN_BUTTONS_ACTIVE, true);
+            Message.instance.Send((int)MessageID.MSG_SET_MAIN_BUTTONS_ACTIVE, true);
         }
         else {
             UIManager.Instance.ShowLuaView("RewardDetailsView", UILayer.Pupop, false, mCfg);
-            Message.instance.Send((int)MessageTypes.MSG_SET_MAIN_BUTTONS_ACTIVE, true);
+            Message.instance.Send((int)MessageID.MSG_SET_MAIN_BUTTONS_ACTIVE, true);
         }
     }
 
@@ -343,7 +343,7 @@ public class GiftDatabase
     {
         this.time = time;
         cfg = GetGiftConfig(show);
-        Message.instance.Send((int)MessageTypes.MSG_GIFTSHOW_TIME);
+        Message.instance.Send((int)MessageID.MSG_GIFTSHOW_TIME);
     }
 
     public string SetGiftTime()

@@ -165,7 +165,7 @@ public class HospitalDatabase
 			}
 		}
 		// Sent only after every field is rebuilt, so listeners read a consistent state.
-		Message.instance.Send (MsgDefines.DbRefreshHospital);
+		Message.instance.Send (MessageID.DbRefreshHospital);
 	}
 
 	/// <summary>
@@ -185,7 +185,7 @@ public class HospitalDatabase
 		DatabaseManager.PlayerDatabase.SetBattle (battleValue);
 		RefreshHospital (status);
 		SoundManager.instance.Play (26);
-		Message.instance.Send (MsgDefines.HospitalFlyIcon, new object[]{EffectType.Power, 0, eBuildingType.Hospital});
+		Message.instance.Send (MessageID.HospitalFlyIcon, new object[]{EffectType.Power, 0, eBuildingType.Hospital});
 	}
 
 	public void GetCuredSoldier(Soldier soldier, HospitalStatus status, int battleValue)

@@ -62,7 +62,7 @@ public class InformationDatabase
 		}
 
 		DatabaseManager.TrackPointDatabase.SetPoint(ePointType.Investigation, unReadSpyInfoNum);
-		Message.instance.Send(MsgDefines.RefreshSpyInfo);
+		Message.instance.Send(MessageID.RefreshSpyInfo);
 	}
 
 	public List<SpyInfoData> SpyInfos
@@ -105,9 +105,9 @@ public class InformationDatabase
 		}
 
 		DatabaseManager.TrackPointDatabase.SetPoint(ePointType.Investigation, unReadSpyInfoNum);
-		Message.instance.Send(MsgDefines.RefreshSpyInfo);
-		Message.instance.Send(MsgDefines.DeleteReportInfo);
-		Message.instance.Send(MsgDefines.RefreshWarInfoRedTips);
+		Message.instance.Send(MessageID.RefreshSpyInfo);
+		Message.instance.Send(MessageID.DeleteReportInfo);
+		Message.instance.Send(MessageID.RefreshWarInfoRedTips);
 	}
 
 	public void ReadSpyInfo(string id)
@@ -220,7 +220,7 @@ public class InformationDatabase
 		}
 
         DatabaseManager.TrackPointDatabase.SetPoint(ePointType.SystemInfo, unReadSystemInfoNum);
-        Message.instance.Send(MsgDefines.RefreshSystemInfo, isPageRequest);
+        Message.instance.Send(MessageID.RefreshSystemInfo, isPageRequest);
     }
 
 	public void ReadSystemInfo(string id)
@@ -306,7 +306,7 @@ public class InformationDatabase
         // stale.
         systemInfos = temp;
 		DatabaseManager.TrackPointDatabase.SetPoint(ePointType.SystemInfo, unReadSystemInfoNum);
-		Message.instance.Send(MsgDefines.RefreshSystemInfo);
+		Message.instance.Send(MessageID.RefreshSystemInfo);
 	}
 
     // 收件箱
@@ -391,7 +391,7 @@ public class InformationDatabase
         }
 
         DatabaseManager.TrackPointDatabase.SetPoint(ePointType.HospitalInfo, unReadHospitalInfoNum);
-        Message.instance.Send(MsgDefines.RefreshHospitalInfo);
+        Message.instance.Send(MessageID.RefreshHospitalInfo);
     }
 
     public void ReadHospitalInfo(string id)
@@ -428,7 +428,7 @@ public class InformationDatabase
                 break;
             }
         }
-        Message.instance.Send(MsgDefines.RefreshHospitalInfo);
+        Message.instance.Send(MessageID.RefreshHospitalInfo);
         UIManager.Instance.ShowView("HospitalInfoView");
         UIManager.Instance.HideView("HospitalInfoDetailsView");
     }

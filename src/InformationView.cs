@@ -95,12 +95,12 @@ public class InformationView : View, IMessage
 	{
 		// Rows are re-parented on each enable, after Dormancy cleared the scroll.
 		scrollCtl.SetParent (scrollCtl.gameObject);
-        Message.instance.Add((int)MsgID.AllianceInfoSync, this);
-        Message.instance.Add((int)MsgID.TrackPointInvite, this);
-        Message.instance.Add((int)MsgID.ClearInvite, this);
-		Message.instance.Add((int)MsgID.UserMailList, this);
-	    Message.instance.Add((int)MsgID.TrackPointSysInfo, this);
-        Message.instance.Add((int)MsgID.TrackPointUpdate, this);
+        Message.instance.Add((int)MessageID.AllianceInfoSync, this);
+        Message.instance.Add((int)MessageID.TrackPointInvite, this);
+        Message.instance.Add((int)MessageID.ClearInvite, this);
+		Message.instance.Add((int)MessageID.UserMailList, this);
+	    Message.instance.Add((int)MessageID.TrackPointSysInfo, this);
+        Message.instance.Add((int)MessageID.TrackPointUpdate, this);
 
         Panel.SetActive(false);
         // Only one timer is registered at a time. Dormancy resets timeId to -1, so the next Enable
@@ -135,12 +135,12 @@ public class InformationView : View, IMessage
 		TimerManager.instance.Remove (timeId);
 		timeId = -1;
 
-        Message.instance.Remove((int)MsgID.AllianceInfoSync, this);
-        Message.instance.Remove((int)MsgID.TrackPointInvite, this);
-        Message.instance.Remove((int)MsgID.UserMailList, this);
-        Message.instance.Remove((int)MsgID.ClearInvite, this);
-        Message.instance.Remove((int)MsgID.TrackPointSysInfo, this);
-        Message.instance.Remove((int)MsgID.TrackPointUpdate, this);
+        Message.instance.Remove((int)MessageID.AllianceInfoSync, this);
+        Message.instance.Remove((int)MessageID.TrackPointInvite, this);
+        Message.instance.Remove((int)MessageID.UserMailList, this);
+        Message.instance.Remove((int)MessageID.ClearInvite, this);
+        Message.instance.Remove((int)MessageID.TrackPointSysInfo, this);
+        Message.instance.Remove((int)MessageID.TrackPointUpdate, this);
 
         privateDatas.Clear();
         systemDatas.Clear();
@@ -168,15 +168,15 @@ public class InformationView : View, IMessage
 
 	public void RecvMsg (int cmd, params object[] data)
     {
-        if (cmd == (int)MsgID.TrackPointSysInfo)
+        if (cmd == (int)MessageID.TrackPointSysInfo)
         {
             SetPersonalInfo();
         }
-		else if(cmd == (int)MsgID.AllianceInfoSync)
+		else if(cmd == (int)MessageID.AllianceInfoSync)
         {
 			SetPersonalInfo();
 		}
-        else if (cmd == (int)MsgID.TrackPointInvite)
+        else if (cmd == (int)MessageID.TrackPointInvite)
         {
             // For this message, data[0] carries the ePointType whose track point changed.
             if ((ePointType)data[0] == ePointType.AllianceInvite)
@@ -188,7 +188,7 @@ public class InformationView : View, IMessage
                 ReqsSystemInfo();
             }
         }
-        else if (cmd == (int)MsgID.UserMailList)
+        else if (cmd == (int)MessageID.UserMailList)
         {
             SetPersonalInfo();
             // A true first argument scrolls the list to the bottom after the rebuild.
@@ -197,11 +197,11 @@ public class InformationView : View, IMessage
                 scrollCtl.MoveToBottom(false);
             }
         }
-        else if (cmd == (int)MsgID.TrackPointUpdate)
+        else if (cmd == (int)MessageID.TrackPointUpdate)
         {
             SetPersonalInfo();
         }
-        else if (cmd == (int)MsgID.ClearInvite)   //忽略邀请
+        else if (cmd == (int)MessageID.ClearInvite)   //忽略邀请
         {
             RequestInfo();
         }
@@ -1044,7 +1044,7 @@ public class InvestigationItem : ScrollItem {
             SpyInfo data = mData;
             UIManager.Instance.ShowView("ReconInfoDetailView");
             // The report is passed to the detail view by message after the view has been shown.
-            Message.instance.Send((int)MsgID.SpyInfoDetailShow, data);
+            Message.instance.Send((int)MessageID.SpyInfoDetailShow, data);
         }
     }
 

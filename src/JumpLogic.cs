@@ -13,7 +13,7 @@ public class JumpLogic : IMessage {
 
     public JumpLogic() {
         jumpDic = new Dictionary<JumpType, JumpCallBack>();
-        Message.instance.Add((int)eMessageType.JumpTo, this);
+        Message.instance.Add((int)MessageID.JumpTo, this);
         InitJump();
     }
 
@@ -41,7 +41,7 @@ public class JumpLogic : IMessage {
         // Already in EnterBattle, the target is forwarded to the running scene. Otherwise it is
         // stored for the scene to read after the state change.
         if (GameMain.instance.fsm.State == (int)GameState.EnterBattle) {
-            Message.instance.Send((int)eMessageType.BuildingJumpBack, data[1], data[2]);
+            Message.instance.Send((int)MessageID.BuildingJumpBack, data[1], data[2]);
         } else {
             DatabaseManager.BuildingDatabase.jumpBuilding = (eBuildingType)data[1];
             DatabaseManager.BuildingDatabase.jumpBuildingParam = data[2];
@@ -51,7 +51,7 @@ public class JumpLogic : IMessage {
     /** 跳转至空地 */
     private void JumpBuildingGrid(params object[] data) {
         if (GameMain.instance.fsm.State == (int)GameState.EnterBattle) {
-            Message.instance.Send((int)eMessageType.BuildingGridJumpBack, data[1], data[2]);
+            Message.instance.Send((int)MessageID.BuildingGridJumpBack, data[1], data[2]);
         } else {
             DatabaseManager.BuildingDatabase.jumpGrid = (eBuildingType)data[1];
             DatabaseManager.BuildingDatabase.jumpGridParam = data[2];
@@ -76,7 +76,7 @@ public class JumpLogic : IMessage {
         // entered.
         DatabaseManager.MapDatabase.ReqsMapData(x, y);
         if (GameMain.instance.fsm.State == (int)GameState.Map) {
-            Message.instance.Send((int)eMessageType.MapJumpBack);
+            Message.instance.Send((int)MessageID.MapJumpBack);
         } else {
             GameMain.instance.fsm.State = (int)GameState.Map;
         }

@@ -80,7 +80,7 @@ public class LoadingView : View, IMessage
     		
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add((int)GameMessage.MSG_VER_UPDATE, this);
+        Message.instance.Add((int)MessageID.MSG_VER_UPDATE, this);
         SoundManager.instance.PlayMusic("M_Login");
         versionLabel.text = "version: " + GameMain.instance.resVersion;
         // Starts the progress poll; the guard in LoadCallback keeps repeated Enable calls from
@@ -89,7 +89,7 @@ public class LoadingView : View, IMessage
 	}
 	public void RecvMsg(int cmd, params object[] data)
 	{
-		if (cmd == (int)GameMessage.MSG_VER_UPDATE) {
+		if (cmd == (int)MessageID.MSG_VER_UPDATE) {
 			versionLabel.text = "version: " + GameMain.instance.resVersion;
 		}
 	}

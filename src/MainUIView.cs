@@ -147,10 +147,10 @@ public class MainUIView : View, IMessage
         Message.instance.Add(3003, this);
         Message.instance.Add(7134, this);
         Message.instance.Add(9003, this);
-        Message.instance.Add((int)MsgID.HideMainUIView, this);
-        Message.instance.Add((int)GameEvent.PLAYER_INFO_CHANGE, this);
-        Message.instance.Add((int)GameEvent.FARMER_CHANGE, this);
-        Message.instance.Add((int)MessageName.MN_BuildingStateChange, this);
+        Message.instance.Add((int)MessageID.HideMainUIView, this);
+        Message.instance.Add((int)MessageID.PLAYER_INFO_CHANGE, this);
+        Message.instance.Add((int)MessageID.FARMER_CHANGE, this);
+        Message.instance.Add((int)MessageID.MN_BuildingStateChange, this);
     }
 
     protected override void Dormancy()
@@ -158,10 +158,10 @@ public class MainUIView : View, IMessage
         Message.instance.Remove(3003, this);
         Message.instance.Remove(7134, this);
         Message.instance.Remove(9003, this);
-        Message.instance.Remove((int)MsgID.HideMainUIView, this);
-        Message.instance.Remove((int)GameEvent.PLAYER_INFO_CHANGE, this);
-        Message.instance.Remove((int)GameEvent.FARMER_CHANGE, this);
-        Message.instance.Remove((int)MessageName.MN_BuildingStateChange, this);
+        Message.instance.Remove((int)MessageID.HideMainUIView, this);
+        Message.instance.Remove((int)MessageID.PLAYER_INFO_CHANGE, this);
+        Message.instance.Remove((int)MessageID.FARMER_CHANGE, this);
+        Message.instance.Remove((int)MessageID.MN_BuildingStateChange, this);
         mainTask.Dormancy();
         if (DatabaseManager.FarmerDatabase.mainUIView == this)
         {
@@ -179,7 +179,7 @@ public class MainUIView : View, IMessage
         switch (cmd)
         {
             // PlayerDatabase sends this (2014) after resources, level, experience or power change.
-            case (int)GameEvent.PLAYER_INFO_CHANGE:
+            case (int)MessageID.PLAYER_INFO_CHANGE:
                 ChangeProperty();
                 break;
             case 3003:
@@ -193,13 +193,13 @@ public class MainUIView : View, IMessage
             case 9003:
                 SetMilitary(DatabaseManager.MilitaryDatabase.Alliance_MassNum, DatabaseManager.MilitaryDatabase.Alliance_Reinforce);
                 break;
-            case (int)MsgID.HideMainUIView:
+            case (int)MessageID.HideMainUIView:
                 UIManager.Instance.HideView("MainUIView");
                 break;
-            case (int)GameEvent.FARMER_CHANGE:
+            case (int)MessageID.FARMER_CHANGE:
                 SetFarmerInfo(DatabaseManager.FarmerDatabase.freeFarmerNum, DatabaseManager.FarmerDatabase.allFarmerNum);
                 break;
-            case (int)MessageName.MN_BuildingStateChange:
+            case (int)MessageID.MN_BuildingStateChange:
                 CheckUpShow();
                 break;
         }

@@ -37,7 +37,7 @@ public class MapAllianceBuild : IMessage
         if (MapDatabase.isAllianceBuild && sceneCtl != null && sceneCtl.Point != lastPoint)
         {
             lastPoint = sceneCtl.Point;
-            Message.instance.Send(MapEvent.MapClick);
+            Message.instance.Send(MessageID.MapClick);
         }
     }
 

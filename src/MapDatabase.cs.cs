@@ -248,7 +248,7 @@ public class MapDatabase
     private void SetMapGrid(int posX, int posY, bool isAdd)
     {
         MapData mapData = GetMapData(posX, posY);
-        Message.instance.Send((int)MessageNum.MapSetMapData, mapData, isAdd);
+        Message.instance.Send((int)MessageID.MapSetMapData, mapData, isAdd);
         if (isAdd == false)
         {
             RemoveMapData(posX, posY);
@@ -373,7 +373,7 @@ public class MapDatabase
         if (mapDic.TryGetValue(key, out mapData))
         {
             RemoveMapData(key);
-            Message.instance.Send((int)MessageNum.MapSetMapData, mapData, false);
+            Message.instance.Send((int)MessageID.MapSetMapData, mapData, false);
         }
     }
 
@@ -477,7 +477,7 @@ public class MapDatabase
             SetMapGrid(data.iX, data.iY, false);
         }
         // Sent after both add and remove so debuff data on the grid is rebuilt in either case.
-        Message.instance.Send((int)MessageNum.MapGridAdd_DebuffData);
+        Message.instance.Send((int)MessageID.MapGridAdd_DebuffData);
     }
 
     /// <summary>
@@ -689,7 +689,7 @@ public class MapDatabase
                 {
                     myTerritoryRangeHS.Add(key);
                 }
-                Message.instance.Send((int)MessageNum.Map_MapGridTerritoryRange, key);
+                Message.instance.Send((int)MessageID.Map_MapGridTerritoryRange, key);
 
                 var posMap = GetMapData(posUX, posVY, false);
                 if (posMap != null && posMap.type == eMapType.Monster)
@@ -716,7 +716,7 @@ public class MapDatabase
             {
                 myTerritoryRangeHS.Add(key);
             }
-            Message.instance.Send((int)MessageNum.Map_MapGridTerritoryRange, key);
+            Message.instance.Send((int)MessageID.Map_MapGridTerritoryRange, key);
         }
     }
 
@@ -1447,7 +1447,7 @@ public class MapDatabase
         playerDB.SetResourceData(data.add, true, true);
         DatabaseManager.MapDatabase.mapPosX = data.x;
         DatabaseManager.MapDatabase.mapPosY = data.y;
-        Message.instance.Send((int)MessageNum.MapJumpTo); //重新载入地图
+        Message.instance.Send((int)MessageID.MapJumpTo); //重新载入地图
         UIManager.Instance.HideView("MapMoveCityView");
         UIManager.AlertView(LanguageManager.Instance.GetLanguage("MapMoveCitySuccess"), 260); //迁城成功
     }
@@ -1485,7 +1485,7 @@ public class MapDatabase
             }
             else
             {
-                Message.instance.Send((int)MessageNum.MapJumpTo); //重新载入地图
+                Message.instance.Send((int)MessageID.MapJumpTo); //重新载入地图
             }
         }
         else
@@ -1586,7 +1586,7 @@ public class MapDatabase
         businessMan = data;
         if (GameMain.instance.fsm.State == (int)GameState.Map)
         {
-            Message.instance.Send((int)MessageNum.MapJumpTo); //重新载入地图
+            Message.instance.Send((int)MessageID.MapJumpTo); //重新载入地图
         }
         else
         {
@@ -1628,7 +1628,7 @@ public class MapDatabase
     /// </summary>
     public void CrossClear()
     {
-        Message.instance.Send((int)MessageNum.MapClear);
+        Message.instance.Send((int)MessageID.MapClear);
         mapDic.Clear();
         allianceDic.Clear();
         obstacleDic.Clear();
@@ -1727,12 +1727,12 @@ public class MapDatabase
         }
         else if (DatabaseManager.BattleDatabase.isGoTo)
         {
-            Message.instance.Send((int)MessageNum.MapJumpToBattleResult, DatabaseManager.BattleDatabase.battleData);
+            Message.instance.Send((int)MessageID.MapJumpToBattleResult, DatabaseManager.BattleDatabase.battleData);
             DatabaseManager.BattleDatabase.isGoTo = false;
         }
         else
         {
-            Message.instance.Send((int)MessageNum.MapSetOperate, JumpType.MapPos, posX, posY);
+            Message.instance.Send((int)MessageID.MapSetOperate, JumpType.MapPos, posX, posY);
         }
     }
     #region 怪物
@@ -1846,7 +1846,7 @@ public class MapDatabase
             // attMonList is keyed by monster type; an unknown id stores null.
             attMonList[item.k] = GetMonsterConfig(item.v);
         }
-        Message.instance.Send((int)MessageNum.MapInitMonsterListInfo);
+        Message.instance.Send((int)MessageID.MapInitMonsterListInfo);
     }
 
     void InitMonster()
@@ -1896,7 +1896,7 @@ public class MapDatabase
                 type = 1;
             }
         }
-        Message.instance.Send((int)MessageNum.Map_MapGridTerritoryRange);
+        Message.instance.Send((int)MessageID.Map_MapGridTerritoryRange);
         // Every monster on the map is cleared after a refresh schedule arrives.
         RemoveAllMonster();
     }

@@ -205,17 +205,17 @@ public class MapMonsterView : View, IMessage {
                 UIManager.Instance.HideView("MapMonsterView");
                 UIManager.Instance.RemoveLinkContentByName("MapMonsterView");
                 UIManager.Instance.ShowView("ChatView");
-                Message.instance.Send((int)ChatViewEvent.ChangeShowItem, args);
+                Message.instance.Send((int)MessageID.ChangeShowItem, args);
             }
         }
     }
 
     public void RecvMsg(int cmd, params object[] data) {
 
-        if (cmd == MapEvent.MapAttackMonsterComplete) {
+        if (cmd == MessageID.MapAttackMonsterComplete) {
             RefreshView();
         }
-        else if (cmd == (int)LocalMessage.RemoveMapViewTouch) {
+        else if (cmd == (int)MessageID.RemoveMapViewTouch) {
             UIManager.Instance.HideView("MapMonsterView");
         }
     }
@@ -242,8 +242,8 @@ public class MapMonsterView : View, IMessage {
         PlaySound(ShowInfo());
 #endregion
 
-        Message.instance.Add(MapEvent.MapAttackMonsterComplete, this);
-        Message.instance.Add((int)LocalMessage.RemoveMapViewTouch, this);
+        Message.instance.Add(MessageID.MapAttackMonsterComplete, this);
+        Message.instance.Add((int)MessageID.RemoveMapViewTouch, this);
         // Scroll position and clip offset are reset on each opening, so the reward list starts
         // from the top.
         mScroll.transform.localPosition = new Vector3(0, -110, 0);
@@ -260,8 +260,8 @@ public class MapMonsterView : View, IMessage {
         // destroyed rather than pooled, even though ShowTime takes them from the pool.
         Clear();
 
-        Message.instance.Remove(MapEvent.MapAttackMonsterComplete, this);
-        Message.instance.Remove((int)LocalMessage.RemoveMapViewTouch, this);
+        Message.instance.Remove(MessageID.MapAttackMonsterComplete, this);
+        Message.instance.Remove((int)MessageID.RemoveMapViewTouch, this);
         TimerManager.instance.Remove(tiemcode);
         for (int i = 0; i < itemList.Count; i++) {
             itemList[i].Clear();

@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Move-city mode of the world map. Message 2106 with a tile starts it there (MapMoveCityView
 /// shows the spot and its price); while it is on, a tap on the map moves the spot to the tapped
-/// tile, and moving the camera keeps the view pinned (MapEvent.MapClick). 2106 without a tile or
-/// LocalMessage.HideMapMoveCityView ends it.
+/// tile, and moving the camera keeps the view pinned (MessageID.MapClick). 2106 without a tile or
+/// MessageID.HideMapMoveCityView ends it.
 /// </summary>
 public class MapMoveCity : IMessage
 {
@@ -19,7 +19,7 @@ public class MapMoveCity : IMessage
         this.sceneCtl = sceneCtl;
         this.container = container;
         Message.instance.Add(2106, this);
-        Message.instance.Add((int)LocalMessage.HideMapMoveCityView, this);
+        Message.instance.Add((int)MessageID.HideMapMoveCityView, this);
     }
 
     public void RecvMsg(int cmd, params object[] data)
@@ -60,7 +60,7 @@ public class MapMoveCity : IMessage
         if (MapDatabase.isMoveCity && sceneCtl != null && sceneCtl.Point != lastPoint)
         {
             lastPoint = sceneCtl.Point;
-            Message.instance.Send(MapEvent.MapClick);
+            Message.instance.Send(MessageID.MapClick);
         }
     }
 
@@ -82,7 +82,7 @@ public class MapMoveCity : IMessage
     public void Dispose()
     {
         Message.instance.Remove(2106, this);
-        Message.instance.Remove((int)LocalMessage.HideMapMoveCityView, this);
+        Message.instance.Remove((int)MessageID.HideMapMoveCityView, this);
         MapDatabase.isMoveCity = false;
         mCamera = null;
         sceneCtl = null;

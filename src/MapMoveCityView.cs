@@ -46,7 +46,7 @@ public class MapMoveCityView : View, IMessage
 
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add(MapEvent.MapClick, this);
+        Message.instance.Add(MessageID.MapClick, this);
 
         // With no arguments the previous coordinates are kept.
         if (data.Length > 0)
@@ -58,12 +58,12 @@ public class MapMoveCityView : View, IMessage
     protected override void Dormancy()
     {
         UIManager.Instance.RemoveLinkContentByName("MapMoveCityView");
-        Message.instance.Remove(MapEvent.MapClick, this);
+        Message.instance.Remove(MessageID.MapClick, this);
     }
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == MapEvent.MapClick)
+        if (cmd == MessageID.MapClick)
         {
             // On every map click the overlay is reprojected and rescaled, so it stays pinned to
             // its tile as the camera moves.
@@ -114,6 +114,6 @@ public class MapMoveCityView : View, IMessage
 
     void OnClickCancel(GameObject obj)
     {
-        Message.instance.Send((int)LocalMessage.HideMapMoveCityView);
+        Message.instance.Send((int)MessageID.HideMapMoveCityView);
     }
 }

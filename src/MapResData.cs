@@ -89,6 +89,6 @@ public class MapResData
         }
 
         // Sent even when cfg is null and nothing was copied.
-        Message.instance.Send((int)MessageName.UPDATE_MAP_RESOURCES);
+        Message.instance.Send((int)MessageID.UPDATE_MAP_RESOURCES);
     }
 }

@@ -311,7 +311,7 @@ public class MarketDatabase
         // Any other id replaces what the slot held. The slot is the one chosen by SetTargetIndex.
         selectCity[targetIndex] = selectCity[targetIndex] == id ? -1 : id;
 
-        Message.instance.Send((int)eMessageType.MarketSelectedCityUpdate);//界面上按钮的显示
+        Message.instance.Send((int)MessageID.MarketSelectedCityUpdate);//界面上按钮的显示
     }
 
     public int GetCityIndex(long id)
@@ -591,7 +591,7 @@ public class MarketDatabase
         // The full duration is kept separately from the two timestamps.
         marketTimeNum = endTime - beginTime;
         SetBuildTime();
-        Message.instance.Send((int)eMessageType.MarketInstallStatusChanged);
+        Message.instance.Send((int)MessageID.MarketInstallStatusChanged);
 
         if (isLook)
         {
@@ -607,11 +607,11 @@ public class MarketDatabase
         // An end time already past is reported as 0 in the speed-up message.
         if (endTime >= DatabaseManager.SysTime)
         {
-            Message.instance.Send((int)eMessageType.ReqAcc, new object[] { eAccType.RunMarketAcc, endTime });
+            Message.instance.Send((int)MessageID.ReqAcc, new object[] { eAccType.RunMarketAcc, endTime });
         }
         else
         {
-            Message.instance.Send((int)eMessageType.ReqAcc, new object[] { eAccType.RunMarketAcc, 0 });
+            Message.instance.Send((int)MessageID.ReqAcc, new object[] { eAccType.RunMarketAcc, 0 });
         }
         SetBuildTime();
     }
@@ -628,8 +628,8 @@ public class MarketDatabase
         {
             marketData.ncurpos = 0;//清掉当前位置
         }
-        Message.instance.Send((int)eMessageType.MarketStart);//清掉选中城市的UI
-        Message.instance.Send((int)eMessageType.MarketInstallStatusChanged);
+        Message.instance.Send((int)MessageID.MarketStart);//清掉选中城市的UI
+        Message.instance.Send((int)MessageID.MarketInstallStatusChanged);
     }
 
     public void Clear()

@@ -47,7 +47,7 @@ public class MassDatabase
             chatIsOpen = true;
         }
 
-        Message.instance.Send((int)eMessageType.MilitaryReinforcement , new object[] { currentData });
+        Message.instance.Send((int)MessageID.MilitaryReinforcement , new object[] { currentData });
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ public class MassDatabase
                 currentData.MemberNum--;
                 currentData.SendTeamNum--;
                 currentData.ArmyCurrent -= armyCount;
-                Message.instance.Send((int)eMessageType.MilitaryReinforcement, new object[] { currentData });
+                Message.instance.Send((int)MessageID.MilitaryReinforcement, new object[] { currentData });
                 break;
             }
         }

@@ -1,16 +1,19 @@
 /*
- * The ids passed to Message.instance.Send/Add/Remove, under the holder names their callers use.
- * Every holder is a set of int constants, because some callers pass them without a cast.
+ * The ids passed to Message.instance.Send/Add/Remove. The callers wrote them under some thirty
+ * holder names; they are one set, held here under MessageID, the name with the most members.
+ * Every id is an int constant, because some callers pass them without a cast.
  *
  * One bus carries them all, together with the plain numbers many callers write (2008 the jump,
- * 9019 the speed-up view, ...). Where a sender and its listener use different names, or one side
- * writes a number, both names carry the same value; such a constant names its partner. Every other
- * id is unique: the blocks from 20100 up collide with no number used on the bus.
+ * 9019 the speed-up view, ...) and the bus ids in MessageCode. Where a sender and its listener use
+ * different names, or one side writes a number, both names carry the same value; such a constant
+ * names its partner. Every other id is unique: the blocks from 20100 up collide with no number
+ * used on the bus. Command (below) holds the ids of the callers that write global::Command.
  */
 
 /// <summary>
-/// The map scene's ids (MapSceneLogic, TipView, the thane views), and the home scene's
-/// (HomeSceneLogic, HomeRoleLogic). The ids formerly written Message.MessageID.X are here too.
+/// The ids of the Message bus. The first block is the map scene's (MapSceneLogic, TipView, the
+/// thane views) and the home scene's (HomeSceneLogic, HomeRoleLogic); each later block is headed
+/// by the holder name its callers used to write.
 /// </summary>
 public static class MessageID
 {
@@ -30,14 +33,14 @@ public static class MessageID
     public const int MSG_SHOW_GUIDE = 2109;
     /// <summary>The battle broadcast; MapSiegeWeaponClient listens to it as 5006.</summary>
     public const int MSG_ATK_INTERFERE = 5006;
-    /// <summary>Sent by MapDatabase as MessageNum.Map_MapGridTerritoryRange.</summary>
+    /// <summary>Sent by MapDatabase as MessageID.Map_MapGridTerritoryRange.</summary>
     public const int MSG_MAP_SHOW_TERRITORY_RANGE = 20104;
     public const int MSG_MAIN_UI_CLOSE_ARMY = 20105;
     public const int MSG_SELECT_ALLIANCEBUILD_COLOR = 20106;
 
     /// <summary>UIManager sends 9014 with the text and the y position.</summary>
     public const int ShowTips = 9014;
-    /// <summary>TextTipsDatabase sends it as MessageConst.MESSAGE_SHOW_NEXT_MESSAGE.</summary>
+    /// <summary>TextTipsDatabase sends it as MessageID.MESSAGE_SHOW_NEXT_MESSAGE.</summary>
     public const int AddTipAction = 20107;
 
     public const int CMD_SKILL_USED = 20108;
@@ -47,7 +50,7 @@ public static class MessageID
     /// <summary>TalentPageItem sends it as Command.PlayerInfo_TalentInfo with the talent id.</summary>
     public const int NetRefreashTalent = 20110;
     public const int ResetTalentView = 20111;
-    /// <summary>EquipmentForgeView listens to it as MsgID.SetTempToCrt.</summary>
+    /// <summary>EquipmentForgeView listens to it as MessageID.SetTempToCrt.</summary>
     public const int SHOW_PRE_EQUIP_INFO = 20112;
 
     /// <summary>The home scene: 1010 is the full-screen toggle (bool).</summary>
@@ -58,14 +61,12 @@ public static class MessageID
     /// <summary>BuildingDatabase sends 7116 with the building type and the animation value.</summary>
     public const int BUILD_ROLE_ANIM = 7116;
 
-    /// <summary>2008 is the jump that JumpLogic handles (eMessageType.JumpTo).</summary>
+    /// <summary>2008 is the jump that JumpLogic handles (MessageID.JumpTo).</summary>
     public const int ID_MainMap_JumpPos = 2008;
     /// <summary>WarInfoDetailView listens to it as Command.WarReport_Detail_SC.</summary>
     public const int ID_Warinfo_Detail = 20114;
-}
 
-public static class MessageId
-{
+    // Formerly MessageId.
     /// <summary>ItemAccView listens to 9019: (eAccType, total, end time, callback).</summary>
     public const int ITEM_ACC_GET_PARAM = 9019;
     /// <summary>2008 is the jump that JumpLogic handles.</summary>
@@ -73,10 +74,8 @@ public static class MessageId
     public const int MSG_SIXDAY_INFO = 20201;
     public const int MSG_SIXDAY_REWARD = 20202;
     public const int SC_TECHNOLOGYVIEW_REFRESH = 20203;
-}
 
-public static class MsgID
-{
+    // Formerly MsgID.
     public const int AllianceInfoSync = 20301;
     public const int BuildForgeCancelDetail = 20302;
     public const int BuildForgeDetail = 20303;
@@ -84,36 +83,30 @@ public static class MsgID
     public const int FarorateDataResponse = 20305;
     public const int HideMainUIView = 20306;
     /// <summary>ForgeEquipItem sends it as MessageID.SHOW_PRE_EQUIP_INFO with the equipment id.</summary>
-    public const int SetTempToCrt = MessageID.SHOW_PRE_EQUIP_INFO;
+    public const int SetTempToCrt = SHOW_PRE_EQUIP_INFO;
     /// <summary>ItemAccView listens to 9019.</summary>
     public const int ShowItemAccView = 9019;
     /// <summary>ReconInfoDetailView listens to it as Dragon.TYPE.SPYED_INF.</summary>
     public const int SpyInfoDetailShow = 20307;
-    /// <summary>TrackPointDatabase sends 9008 (MessageConst.MESSAGE_HAS_NEW_INFO) with the ePointType.</summary>
+    /// <summary>TrackPointDatabase sends 9008 (MessageID.MESSAGE_HAS_NEW_INFO) with the ePointType.</summary>
     public const int TrackPointInvite = 9008;
     public const int TrackPointSysInfo = 20308;
     public const int TrackPointUpdate = 20309;
     public const int UserMailList = 20310;
-}
 
-public static class MSG_ID
-{
-    /// <summary>ChatView listens to it as MessageDefine.ROLLCALL_PANEL.</summary>
+    // Formerly MSG_ID.
+    /// <summary>ChatView listens to it as MessageID.ROLLCALL_PANEL.</summary>
     public const int MSG_CHAT_SWITCH_ROLL_CALL = 20401;
     /// <summary>2008 is the jump that JumpLogic handles.</summary>
     public const int MSG_JUMP_POS_KEY = 2008;
     /// <summary>WarInfoDetailView listens to it as Command.WarReport_Detail_SC.</summary>
-    public const int MSG_WAR_KNOW_VIEW_LOAD_DATA = MessageID.ID_Warinfo_Detail;
-}
+    public const int MSG_WAR_KNOW_VIEW_LOAD_DATA = ID_Warinfo_Detail;
 
-public static class MESSAGE_ID
-{
+    // Formerly MESSAGE_ID.
     /// <summary>MapOperate sends 8028 with the building id, alliance id and alliance name.</summary>
     public const int RESOURCECHECK_UPDATE = 8028;
-}
 
-public static class MessageTypes
-{
+    // Formerly MessageTypes.
     /// <summary>The friend views listen to 6057.</summary>
     public const int MSG_FRIEND_REFRESH_ALL = 6057;
     public const int MSG_GIFTSHOW_TIME = 20501;
@@ -121,10 +114,8 @@ public static class MessageTypes
     public const int MSG_REFRESH_TIMELIMIT_GIFT = 20503;
     public const int MSG_RESOURCE_FARMER_INFO = 20504;
     public const int MSG_SET_MAIN_BUTTONS_ACTIVE = 20505;
-}
 
-public static class eMessageType
-{
+    // Formerly eMessageType.
     /// <summary>The jump; many callers send 2008 (JumpType, then its arguments).</summary>
     public const int JumpTo = 2008;
     public const int MAP_JUMP = JumpTo;
@@ -132,7 +123,7 @@ public static class eMessageType
     public const int BuildingJumpBack = 2006;
     /// <summary>HomeBuildLogic listens to 2007: jump to an empty grid (type, bool).</summary>
     public const int BuildingGridJumpBack = 2007;
-    public const int MapJumpBack = MessageID.MSG_SET_MAP_POS;
+    public const int MapJumpBack = MSG_SET_MAP_POS;
     /// <summary>BattleQueueItem and MapOperate send 2201 and 2202 with the BattleData.</summary>
     public const int BattleDataRenew = 2201;
     public const int BattleRecallDataRenew = 2202;
@@ -152,10 +143,8 @@ public static class eMessageType
     public const int MarketInstallStatusChanged = 20606;
     public const int MarketSelectedCityUpdate = 20607;
     public const int MarketStart = 20608;
-}
 
-public static class eMessage
-{
+    // Formerly eMessage.
     /// <summary>UIManager sends 9004: (title, text, cost, action, eProperty).</summary>
     public const int MSG_COST_RES = 9004;
     /// <summary>UIManager sends 9073: (title, text, cost, action, item id).</summary>
@@ -167,25 +156,21 @@ public static class eMessage
     public const int OnGetMissionAll = 20703;
     public const int OnMissionComplete = 20704;
     public const int OnMissionbuy = 20705;
-}
 
-public static class MessageDefine
-{
+    // Formerly MessageDefine.
     public const int CLEAR_INPUT_TEXT = 20801;
     public const int REFRESH_CHAT_PANEL = 20802;
     public const int REQ_PRIVATE_OK = 20803;
     public const int REQ_PRIVATE_TIP = 20804;
     public const int REQ_PRIVATE_VIEW = 20805;
-    /// <summary>ChatRollCallView sends it as MSG_ID.MSG_CHAT_SWITCH_ROLL_CALL.</summary>
-    public const int ROLLCALL_PANEL = MSG_ID.MSG_CHAT_SWITCH_ROLL_CALL;
+    /// <summary>ChatRollCallView sends it as MessageID.MSG_CHAT_SWITCH_ROLL_CALL.</summary>
+    public const int ROLLCALL_PANEL = MSG_CHAT_SWITCH_ROLL_CALL;
     /// <summary>ChatExtItem and ChatFaceView send 2305 to close the face and extension panels.</summary>
     public const int SHOW_CHAT_FACE_PANEL = 2305;
     public const int SHOW_PRIVATE_CHAT = 20806;
     public const int SHOW_WORLD_OR_ALLIL_ANCE = 20807;
-}
 
-public static class MessageName
-{
+    // Formerly MessageName.
     public const int CS_Check_Building = 20901;
     public const int CS_Reset_Bubble = 20902;
     public const int MN_BuildingStateChange = 20903;
@@ -193,25 +178,21 @@ public static class MessageName
     public const int MN_CMD_JUMP_CROSS_SERVER_VIEW = 20905;
     public const int MN_CMD_JUMP_XY = 20906;
     public const int UPDATE_MAP_RESOURCES = 20907;
-}
 
-public static class MessageNum
-{
+    // Formerly MessageNum.
     /// <summary>MapGridLogic listens to 2100: (map data, added) for one tile.</summary>
     public const int MapSetMapData = 2100;
     public const int MapGridAdd_DebuffData = 21001;
-    public const int Map_MapGridTerritoryRange = MessageID.MSG_MAP_SHOW_TERRITORY_RANGE;
-    public const int MapJumpTo = MessageID.MSG_SET_MAP_POS;
+    public const int Map_MapGridTerritoryRange = MSG_MAP_SHOW_TERRITORY_RANGE;
+    public const int MapJumpTo = MSG_SET_MAP_POS;
     /// <summary>MapGridLogic listens to 7154 (clear every tile) and 7159 (release monster tiles).</summary>
     public const int MapClear = 7154;
     public const int MapInitMonsterListInfo = 7159;
     /// <summary>MapSceneLogic listens to 2104 (MessageID.MSG_MAP_ARMY_POS) with the BattleData.</summary>
-    public const int MapJumpToBattleResult = MessageID.MSG_MAP_ARMY_POS;
+    public const int MapJumpToBattleResult = MSG_MAP_ARMY_POS;
     public const int MapSetOperate = 21002;
-}
 
-public static class MessageConst
-{
+    // Formerly MessageConst.
     /// <summary>AccountSettingsView listens to 7004 with a bool (the red point).</summary>
     public const int MESSAGE_CLIENT_SERVICE_INFO_PUSH = 7004;
     /// <summary>SystemInfoView listens to 9008 with the ePointType.</summary>
@@ -220,11 +201,9 @@ public static class MessageConst
     /// <summary>VIPView listens to 8021.</summary>
     public const int MESSAGE_REFRESH_VIP_TEXT_CONTENT = 8021;
     public const int MESSAGE_REFRESH_VIP_BUTTON_CONTENT = 21102;
-    public const int MESSAGE_SHOW_NEXT_MESSAGE = MessageID.AddTipAction;
-}
+    public const int MESSAGE_SHOW_NEXT_MESSAGE = AddTipAction;
 
-public static class MsgDefines
-{
+    // Formerly MsgDefines.
     /// <summary>CreateAllianceView listens to 7132 with the language index.</summary>
     public const int AllianceSelectLanguage = 7132;
     public const int AllianceSetLanguage = 21201;
@@ -237,25 +216,19 @@ public static class MsgDefines
     /// <summary>SystemInfoView listens to 2207 (an optional bool scrolls to the bottom).</summary>
     public const int RefreshSystemInfo = 2207;
     public const int RefreshWarInfoRedTips = 21206;
-}
 
-public static class GameMsg
-{
+    // Formerly GameMsg.
     public const int MAP_SEARCH_BUY_CONDITON = 21301;
     public const int MAP_SEARCH_FREE_NUM = 21302;
     /// <summary>EmbassyDatabase sends 8013: (count, limit, sent).</summary>
     public const int MSG_ARMY_REINFORCE_COUNT_CHANGE = 8013;
     /// <summary>MapCastleArrow sends 2102.</summary>
     public const int MSG_MAP_BUILDING_ARROWTOWER_STATE = 2102;
-}
 
-public static class GameMessage
-{
+    // Formerly GameMessage.
     public const int MSG_VER_UPDATE = 21401;
-}
 
-public static class GameEvent
-{
+    // Formerly GameEvent.
     public const int ACTIVITY_RESPONSE = 21501;
     public const int CORRECT_LANGUAGE = 21502;
     public const int FARMER_CHANGE = 21503;
@@ -267,23 +240,17 @@ public static class GameEvent
     public const int PLAYER_INFO_CHANGE = 2014;
     public const int WAR_LISTINFO = 21506;
     public const int WAR_TYPEINFOS = 21507;
-}
 
-public static class LocalMessage
-{
+    // Formerly LocalMessage.
     public const int HideMapMoveCityView = 21601;
     public const int RemoveMapViewTouch = 21602;
-}
 
-public static class MapEvent
-{
+    // Formerly MapEvent.
     public const int MapAttackMonsterComplete = 21701;
     /// <summary>MapGridLogic sends 2103 (x, y) when the map centre moves.</summary>
     public const int MapClick = 2103;
-}
 
-public static class NotifyTypes
-{
+    // Formerly NotifyTypes.
     public const int ChangeScenePorgress = 21801;
     /// <summary>ItemAccView listens to 9019.</summary>
     public const int HasItemAcc = 9019;
@@ -293,10 +260,8 @@ public static class NotifyTypes
     /// <summary>ClientReceiver sends 7105 (UserAddWallHpRes) and 7104 (UserResetBreakWallRes).</summary>
     public const int UserAddWallHpRes = 7105;
     public const int WallSoldiersSetRes = 7104;
-}
 
-public static class ClientMsgList
-{
+    // Formerly ClientMsgList.
     /// <summary>Senders of 9020: (eAccType, end time).</summary>
     public const int AccTroopsCallback = 9020;
     public const int ConoeUpdateArmyList = 21901;
@@ -308,10 +273,8 @@ public static class ClientMsgList
     /// <summary>HomeBuildLogic listens to 8016: (EffectType, value, eBuildingType).</summary>
     public const int UpdateBuff = 8016;
     public const int UpdateTeamInfo = 21905;
-}
 
-public static class Protocol
-{
+    // Formerly Protocol.
     public const int PKGEMSTONE_COMBINE_RES = 22001;
     public const int PKGEMSTONE_DROPAUC_RES = 22002;
     public const int PKGEMSTONE_DROP_RES = 22003;
@@ -321,13 +284,31 @@ public static class Protocol
     public const int SEND_MAP_BATTLE_RESUME = 22005;
     public const int SEND_MAP_INFO_REMOVE = 22006;
     public const int SEND_MAP_JUMP_TO = 22007;
-}
 
-public static class ProtoIndexDefine
-{
+    // Formerly ProtoIndexDefine.
     public const int GetBuildListInfo = 22101;
     public const int GetWishPoolInfo = 22102;
     public const int WishPoolWindow = 22103;
+
+    // Formerly MessageId_User.
+    public const int RECRUIT_TIME = 22301;
+
+    // Formerly eNotiicationName.
+    /// <summary>WorldMapView listens to 9062 with a bool (a migration request is running).</summary>
+    public const int MapServerMigrateing = 9062;
+
+    // Formerly EventNotices.
+    /// <summary>2008 is the jump that JumpLogic handles.</summary>
+    public const int TaskSkipToMap = 2008;
+
+    // Formerly ChatViewEvent.
+    public const int ChangeShowItem = 22401;
+
+    // Formerly ActionCmd.
+    public const int S2C_User_TransferDoor = 22501;
+
+    // Formerly cmd.Action.
+    public const int ResList_S2C_ResponseCode = 22601;
 }
 
 /// <summary>
@@ -364,37 +345,8 @@ public static class Command
     public const int Chat_View_Del_SC = 22216;
 }
 
-public static class MessageId_User
-{
-    public const int RECRUIT_TIME = 22301;
-}
 
-public static class eNotiicationName
-{
-    /// <summary>WorldMapView listens to 9062 with a bool (a migration request is running).</summary>
-    public const int MapServerMigrateing = 9062;
-}
-
-public static class EventNotices
-{
-    /// <summary>2008 is the jump that JumpLogic handles.</summary>
-    public const int TaskSkipToMap = 2008;
-}
-
-public static class ChatViewEvent
-{
-    public const int ChangeShowItem = 22401;
-}
-
-public static class ActionCmd
-{
-    public const int S2C_User_TransferDoor = 22501;
-}
-
+// CrossServerView opens this namespace (using cmd); its id holder, cmd.Action, is now in MessageID.
 namespace cmd
 {
-    public static class Action
-    {
-        public const int ResList_S2C_ResponseCode = 22601;
-    }
 }

@@ -30,15 +30,15 @@ public class MiniMapSceneLogic : MonoBehaviour,IMessage
 		#region IMessage implementation
 		public void RecvMsg (int cmd, params object[] data)
 		{
-				if(cmd == (int)eMessageType.CAMERA_VIEW_CHANGED) {
+				if(cmd == (int)MessageID.CAMERA_VIEW_CHANGED) {
 						miniMapDistributeResources.SetScale();
-				} else if(cmd == (int)eMessageType.MINIMAP_INFO_ACK) {
+				} else if(cmd == (int)MessageID.MINIMAP_INFO_ACK) {
 						SetData ((Dragon.BigMapInfoAck)data [0]);
-				} else if(cmd == (int)eMessageType.MINIMAP_ALLIANCE_ARMY_TOGGLE_CHANAGED) {
+				} else if(cmd == (int)MessageID.MINIMAP_ALLIANCE_ARMY_TOGGLE_CHANAGED) {
 						miniMapAlliance.SetState ((bool)data [0]);
-				} else if(cmd == (int)eMessageType.MINIMAP_ALLIANCE_TERRITORY_TOGGLE_CHANAGED) {
+				} else if(cmd == (int)MessageID.MINIMAP_ALLIANCE_TERRITORY_TOGGLE_CHANAGED) {
 						
-				} else if(cmd == (int)eMessageType.MINIMAP_RESOURCE_TOGGLE_CHANAGED) {
+				} else if(cmd == (int)MessageID.MINIMAP_RESOURCE_TOGGLE_CHANAGED) {
 						miniMapDistributeResources.SetState((bool)data[0]);
 				}
 		}
@@ -70,11 +70,11 @@ public class MiniMapSceneLogic : MonoBehaviour,IMessage
 				miniMapTerritoryRange = new MiniMapTerritoryRange ();
 				container = transform.Find ("ResourceContainer");
 				miniMapDistributeResources = new MiniMapDistributeResources(container);
-				Message.instance.Add ((int)eMessageType.CAMERA_VIEW_CHANGED, this);
-				Message.instance.Add ((int)eMessageType.MINIMAP_INFO_ACK, this);
-				Message.instance.Add ((int)eMessageType.MINIMAP_ALLIANCE_ARMY_TOGGLE_CHANAGED, this);
-				Message.instance.Add ((int)eMessageType.MINIMAP_ALLIANCE_TERRITORY_TOGGLE_CHANAGED, this);
-				Message.instance.Add((int)eMessageType.MINIMAP_RESOURCE_TOGGLE_CHANAGED,this);
+				Message.instance.Add ((int)MessageID.CAMERA_VIEW_CHANGED, this);
+				Message.instance.Add ((int)MessageID.MINIMAP_INFO_ACK, this);
+				Message.instance.Add ((int)MessageID.MINIMAP_ALLIANCE_ARMY_TOGGLE_CHANAGED, this);
+				Message.instance.Add ((int)MessageID.MINIMAP_ALLIANCE_TERRITORY_TOGGLE_CHANAGED, this);
+				Message.instance.Add((int)MessageID.MINIMAP_RESOURCE_TOGGLE_CHANAGED,this);
 				// The reply arrives as MINIMAP_INFO_ACK, so the listeners must be registered
 				// first.
 				Client.Instance.ClientSender.MiniMapInfoReq ();
@@ -84,11 +84,11 @@ public class MiniMapSceneLogic : MonoBehaviour,IMessage
 		//释放游戏对象
 		public void Dispose ()
 		{
-				Message.instance.Remove ((int)eMessageType.CAMERA_VIEW_CHANGED, this);
-				Message.instance.Remove ((int)eMessageType.MINIMAP_INFO_ACK, this);
-				Message.instance.Remove ((int)eMessageType.MINIMAP_ALLIANCE_ARMY_TOGGLE_CHANAGED, this);
-				Message.instance.Remove ((int)eMessageType.MINIMAP_ALLIANCE_TERRITORY_TOGGLE_CHANAGED, this); 
-				Message.instance.Remove((int)eMessageType.MINIMAP_RESOURCE_TOGGLE_CHANAGED,this);
+				Message.instance.Remove ((int)MessageID.CAMERA_VIEW_CHANGED, this);
+				Message.instance.Remove ((int)MessageID.MINIMAP_INFO_ACK, this);
+				Message.instance.Remove ((int)MessageID.MINIMAP_ALLIANCE_ARMY_TOGGLE_CHANAGED, this);
+				Message.instance.Remove ((int)MessageID.MINIMAP_ALLIANCE_TERRITORY_TOGGLE_CHANAGED, this); 
+				Message.instance.Remove((int)MessageID.MINIMAP_RESOURCE_TOGGLE_CHANAGED,this);
 				GameMain.instance.SceneCtl = null;
 				mCamera = null;
 				cameraTf = null;
@@ -153,7 +153,7 @@ public class MiniMapSceneLogic : MonoBehaviour,IMessage
 								Transform tempTransform = hitInfo.collider.transform;
 								if (tempTransform != null && tempTransform.parent != null) {
 										string[] tempStr = tempTransform.parent.name.Split ('_');
-										Message.instance.Send ((int)eMessageType.MAP_JUMP, JumpType.MapPos, tempStr [0], tempStr [1]);
+										Message.instance.Send ((int)MessageID.MAP_JUMP, JumpType.MapPos, tempStr [0], tempStr [1]);
 										return;
 								}
 						}
@@ -163,7 +163,7 @@ public class MiniMapSceneLogic : MonoBehaviour,IMessage
 								MapUtils.MiniMapWorldToGrid (hitInfo.point.x, hitInfo.point.z, out posX, out posY);
 								// Ground clicks outside the map bounds are ignored.
 								if (posX >= 0 && posY >= 0 && posX <= MapDatabase.MaxPosX && posY <= MapDatabase.MaxPosY) {
-										Message.instance.Send ((int)eMessageType.MAP_JUMP, JumpType.MapPos, posX, posY);
+										Message.instance.Send ((int)MessageID.MAP_JUMP, JumpType.MapPos, posX, posY);
 								}       
 						}
 

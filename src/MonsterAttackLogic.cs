@@ -20,10 +20,10 @@ public class MonsterAttackLogic : IMessage
 		{
 				this.monsterParent = parent;
 				monsterAttackList = new System.Collections.Generic.List<MapMonsterClient> ();
-				Message.instance.Add ((int)eMessageType.CAMERA_VIEW_CHANGED, this);
-				Message.instance.Add ((int)eMessageType.MAP_BOSS_SET_ONE_UNDER_ATTACK, this);
-				Message.instance.Add ((int)eMessageType.MAP_BOSS_RECALL_ARMY, this);
-				Message.instance.Add ((int)eMessageType.MAP_MANAGER_LOAD_FINISH, this);
+				Message.instance.Add ((int)MessageID.CAMERA_VIEW_CHANGED, this);
+				Message.instance.Add ((int)MessageID.MAP_BOSS_SET_ONE_UNDER_ATTACK, this);
+				Message.instance.Add ((int)MessageID.MAP_BOSS_RECALL_ARMY, this);
+				Message.instance.Add ((int)MessageID.MAP_MANAGER_LOAD_FINISH, this);
 		}
 
 		#endregion
@@ -32,18 +32,18 @@ public class MonsterAttackLogic : IMessage
 		//消息接收
 		public void RecvMsg (int cmd, params object[] data)
 		{
-				if (cmd == (int)eMessageType.MAP_BOSS_SET_ONE_UNDER_ATTACK) {
+				if (cmd == (int)MessageID.MAP_BOSS_SET_ONE_UNDER_ATTACK) {
 						this.AddUnderAttack ((Monster)data [0]);
-				} else if (cmd == (int)eMessageType.MAP_BOSS_RECALL_ARMY) {
+				} else if (cmd == (int)MessageID.MAP_BOSS_RECALL_ARMY) {
 						// Payload is the recalled monster's grid x and y; only the first match is
 						// removed.
 						this.RemoveMonster ((int)data [0], (int)data [1]);
-				}else if (cmd == (int)eMessageType.CAMERA_VIEW_CHANGED) {
+				}else if (cmd == (int)MessageID.CAMERA_VIEW_CHANGED) {
 						for (int i = 0; i < monsterAttackList.Count; i++) {
 								// Camera view changes rescale every siege monster.
 								monsterAttackList [i].SetSclace ();
 						}
-				}else if (cmd == (int)eMessageType.MAP_MANAGER_LOAD_FINISH) {
+				}else if (cmd == (int)MessageID.MAP_MANAGER_LOAD_FINISH) {
 					// A finished map load clears siege monsters, but great dragons are kept.
 					RemoveAllMonster();
 				}
@@ -119,10 +119,10 @@ public class MonsterAttackLogic : IMessage
 				}
 				// After this the list is null, so Update or a late message would throw.
 				monsterAttackList = null;
-				Message.instance.Remove ((int)eMessageType.MAP_BOSS_SET_ONE_UNDER_ATTACK, this);
-				Message.instance.Remove ((int)eMessageType.CAMERA_VIEW_CHANGED, this);
-				Message.instance.Remove ((int)eMessageType.MAP_BOSS_RECALL_ARMY, this);
-				Message.instance.Remove ((int)eMessageType.MAP_MANAGER_LOAD_FINISH, this);
+				Message.instance.Remove ((int)MessageID.MAP_BOSS_SET_ONE_UNDER_ATTACK, this);
+				Message.instance.Remove ((int)MessageID.CAMERA_VIEW_CHANGED, this);
+				Message.instance.Remove ((int)MessageID.MAP_BOSS_RECALL_ARMY, this);
+				Message.instance.Remove ((int)MessageID.MAP_MANAGER_LOAD_FINISH, this);
 		}
 		
 		#endregion

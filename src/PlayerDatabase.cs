@@ -550,11 +550,11 @@ public class PlayerDatabase
     {
         FSM _fsm = GameMain.instance.fsm;
 
-        if (_fsm.State == GameMain.eState.HOME_LAND)
+        if (_fsm.State == GameState.HOME_LAND)
         {
             SoundManager.instance.PlayMusic("M_Home");
         }
-        else if (_fsm.State == GameMain.eState.WORLD_MAP)
+        else if (_fsm.State == GameState.WORLD_MAP)
         {
             SoundManager.instance.PlayMusic("M_Map");
         }
@@ -1082,11 +1082,11 @@ public class PlayerDatabase
         // reload.
         if (IsFristLogin)
         {
-            if (GameMain.instance.fsm.State == GameMain.eState.HOME_LAND)
+            if (GameMain.instance.fsm.State == GameState.HOME_LAND)
             {
 
             }
-            else if (GameMain.instance.fsm.State.Equals(GameMain.eState.WORLD_MAP))
+            else if (GameMain.instance.fsm.State.Equals(GameState.WORLD_MAP))
             {
                 ReLoadMap = true;
             }

@@ -68,12 +68,12 @@ using UnityEngine;
             CheckUpShow();
             // Castle level can change while the bar is shown, so the unlock state is checked again
             // on this message.
-            Message.instance.Add((int)GameMsg.MSG_MAP_BUILDING_ARROWTOWER_STATE, this); // 箭塔建筑状态发生变化
+            Message.instance.Add((int)MessageID.MSG_MAP_BUILDING_ARROWTOWER_STATE, this); // 箭塔建筑状态发生变化
         }
 
      protected override void Dormancy()
         {
-            Message.instance.Remove((int)GameMsg.MSG_MAP_BUILDING_ARROWTOWER_STATE, this); // 箭塔建筑状态发生变化
+            Message.instance.Remove((int)MessageID.MSG_MAP_BUILDING_ARROWTOWER_STATE, this); // 箭塔建筑状态发生变化
         }
 
         public override void Destroy()
@@ -86,7 +86,7 @@ using UnityEngine;
         {
             switch (cmd)
             {
-                case (int)GameMsg.MSG_MAP_BUILDING_ARROWTOWER_STATE:
+                case (int)MessageID.MSG_MAP_BUILDING_ARROWTOWER_STATE:
                     {
                         CheckUpShow();
 						break;

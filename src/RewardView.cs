@@ -85,9 +85,9 @@ public class RewardView : View, IMessage
         // mission messages only while enabled and unsubscribes in Dormancy.
         dragPanel.ResetDragItem();
         DatabaseManager.MissionDatabase.IsCanReward();
-        Message.instance.Add((int)eMessage.OnGetMissionAll, this);
-        Message.instance.Add((int)eMessage.OnMissionComplete, this);
-        Message.instance.Add((int)eMessage.OnMissionbuy, this);
+        Message.instance.Add((int)MessageID.OnGetMissionAll, this);
+        Message.instance.Add((int)MessageID.OnMissionComplete, this);
+        Message.instance.Add((int)MessageID.OnMissionbuy, this);
         Adaptive();
         TaskSkipLogic.Instance.AddSkipBtn(eTaskSkipBtn.PubGetMore, _mGetMoreBtn.transform);
         TaskSkipLogic.Instance.AddSkipBtn(eTaskSkipBtn.PubReceive, _mGetRewordBtn.transform);
@@ -104,10 +104,10 @@ public class RewardView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)eMessage.OnGetMissionAll, this);
-        Message.instance.Remove((int)eMessage.OnMissionComplete, this);
-        Message.instance.Remove((int)eMessage.OnMissionbuy, this);
-        Message.instance.Send((int)eMessage.OnCloseView);
+        Message.instance.Remove((int)MessageID.OnGetMissionAll, this);
+        Message.instance.Remove((int)MessageID.OnMissionComplete, this);
+        Message.instance.Remove((int)MessageID.OnMissionbuy, this);
+        Message.instance.Send((int)MessageID.OnCloseView);
         DatabaseManager.MissionDatabase.IsCanReward();
         TaskSkipLogic.Instance.RemoveSkipBtn(eTaskSkipBtn.PubGetMore, -1);
         TaskSkipLogic.Instance.RemoveSkipBtn(eTaskSkipBtn.PubReceive, 5);
@@ -530,7 +530,7 @@ public class RewardView : View, IMessage
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == (int)eMessage.OnGetMissionAll)//刷新
+        if (cmd == (int)MessageID.OnGetMissionAll)//刷新
         {
             Lab_Diamonds.text = MathUtil.SetDiamondNum(DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
             // Cooldown seconds are the server refresh time minus the current server time. For
@@ -548,11 +548,11 @@ public class RewardView : View, IMessage
             SetData((List<MissionData>)data[0]);
             ReTimerBegin();
         }
-        else if (cmd == (int)eMessage.OnMissionComplete)//接受
+        else if (cmd == (int)MessageID.OnMissionComplete)//接受
         {
             UIManager.AlertView(LanguageManager.Instance.GetLanguage("ClaimedDailyTask"),260);
         }
-        else if (cmd == (int)eMessage.OnMissionbuy)//完成
+        else if (cmd == (int)MessageID.OnMissionbuy)//完成
         {
             RefreshBuyComplted();
             Lab_Diamonds.text = MathUtil.SetDiamondNum(DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));

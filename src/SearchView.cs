@@ -82,8 +82,8 @@ public class SearchView : View, IMessage
         GuideManager.instance.Add((int)CheckPoint.Operation_Search_Button_Click, _mSearchBtn);
 
         database = DatabaseManager.DragonCliffDatabase;
-        Message.instance.Add((int)GameMsg.MAP_SEARCH_FREE_NUM, this);
-        Message.instance.Add((int)GameMsg.MAP_SEARCH_BUY_CONDITON, this);
+        Message.instance.Add((int)MessageID.MAP_SEARCH_FREE_NUM, this);
+        Message.instance.Add((int)MessageID.MAP_SEARCH_BUY_CONDITON, this);
         if (data.Length > 0)
         {
             // The first argument is the count of searches left; -1 means the count label is hidden
@@ -664,8 +664,8 @@ public class SearchView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)GameMsg.MAP_SEARCH_FREE_NUM, this);
-        Message.instance.Remove((int)GameMsg.MAP_SEARCH_BUY_CONDITON, this);
+        Message.instance.Remove((int)MessageID.MAP_SEARCH_FREE_NUM, this);
+        Message.instance.Remove((int)MessageID.MAP_SEARCH_BUY_CONDITON, this);
         ResetSliderValue(1);
         base.Dormancy();
         OnClickIcon = 1;
@@ -677,7 +677,7 @@ public class SearchView : View, IMessage
     {
         switch (cmd)
         {
-            case (int)GameMsg.MAP_SEARCH_FREE_NUM:
+            case (int)MessageID.MAP_SEARCH_FREE_NUM:
                 {
                     if (data.Length > 0)
                     {
@@ -686,7 +686,7 @@ public class SearchView : View, IMessage
                     }
                     break;
                 }
-            case (int)GameMsg.MAP_SEARCH_BUY_CONDITON:
+            case (int)MessageID.MAP_SEARCH_BUY_CONDITON:
                 {
                     // The buy condition message sends the purchase request directly, with no
                     // further diamond check here.

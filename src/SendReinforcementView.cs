@@ -44,12 +44,12 @@ public class SendReinforcementView : View,IMessage
 
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add((int)GameMsg.MSG_ARMY_REINFORCE_COUNT_CHANGE, this);
+        Message.instance.Add((int)MessageID.MSG_ARMY_REINFORCE_COUNT_CHANGE, this);
     }
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)GameMsg.MSG_ARMY_REINFORCE_COUNT_CHANGE, this);
+        Message.instance.Remove((int)MessageID.MSG_ARMY_REINFORCE_COUNT_CHANGE, this);
     }
 
     void BackOnclick(GameObject go)
@@ -115,7 +115,7 @@ public class SendReinforcementView : View,IMessage
     {
         switch (cmd)
         {
-            case (int)GameMsg.MSG_ARMY_REINFORCE_COUNT_CHANGE:
+            case (int)MessageID.MSG_ARMY_REINFORCE_COUNT_CHANGE:
                 {
                     // Expects the count, the limit and the already-sent flag as int, int and bool;
                     // any other types throw.

@@ -35,8 +35,8 @@ public class SixDayHelpView : View
     /// </summary>
     protected override void Dormancy()
     {
-        Message.instance.Send(MessageId.MSG_SIXDAY_INFO);
-        Message.instance.Send(MessageId.MSG_SIXDAY_REWARD);
+        Message.instance.Send(MessageID.MSG_SIXDAY_INFO);
+        Message.instance.Send(MessageID.MSG_SIXDAY_REWARD);
     }
 
     void ClickBack(GameObject go)

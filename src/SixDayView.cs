@@ -132,10 +132,10 @@ public class SixDayView : View, IMessage
 
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add(MessageId.MSG_SIXDAY_INFO, this);
+        Message.instance.Add(MessageID.MSG_SIXDAY_INFO, this);
         // Registered twice for MSG_SIXDAY_INFO, while Dormancy removes it once.
-        Message.instance.Add(MessageId.MSG_SIXDAY_INFO, this);
-        Message.instance.Add(MessageId.MSG_SIXDAY_REWARD, this);
+        Message.instance.Add(MessageID.MSG_SIXDAY_INFO, this);
+        Message.instance.Add(MessageID.MSG_SIXDAY_REWARD, this);
 
 
         // Suppresses the task-skip hand while this window is open; Dormancy sets it back to false.
@@ -522,7 +522,7 @@ public class SixDayView : View, IMessage
     void GotoMapOnClick(GameObject go)
     {
         var player = DatabaseManager.PlayerDatabase.Player;
-        Message.instance.Send(MessageId.MSG_GAME_JUMP, JumpType.MapPos, player.posX, player.posY);
+        Message.instance.Send(MessageID.MSG_GAME_JUMP, JumpType.MapPos, player.posX, player.posY);
         CloseFingers();//屏蔽手指
     }
 
@@ -606,7 +606,7 @@ public class SixDayView : View, IMessage
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == MessageId.MSG_SIXDAY_INFO)
+        if (cmd == MessageID.MSG_SIXDAY_INFO)
         {
             if (data.Length > 0)
             {
@@ -614,7 +614,7 @@ public class SixDayView : View, IMessage
             }
             ShowInfo();
         }
-        else if (cmd == MessageId.MSG_SIXDAY_REWARD)
+        else if (cmd == MessageID.MSG_SIXDAY_REWARD)
         {
             // After a reward message both panels redraw at the database positions, not the
             // positions the player stepped to.
@@ -687,8 +687,8 @@ public class SixDayView : View, IMessage
     /// </summary>
     protected override void Dormancy()
     {
-        Message.instance.Remove(MessageId.MSG_SIXDAY_INFO, this);
-        Message.instance.Remove(MessageId.MSG_SIXDAY_REWARD, this);
+        Message.instance.Remove(MessageID.MSG_SIXDAY_INFO, this);
+        Message.instance.Remove(MessageID.MSG_SIXDAY_REWARD, this);
         otherTaskidList.Clear();
         TimerManager.instance.Remove(TimeCode);
         TimeCode = -1;

@@ -87,9 +87,9 @@ public class SpeedUpTipView : View,IMessage
     {
         this.jr.localPosition = new Vector3(0, 0, -1000.0f);
 
-        Message.instance.Add((int)eMessage.MSG_COST_RES, this);
-        Message.instance.Add((int)eMessage.MSG_SPEED_UP, this);
-        Message.instance.Add((int)eMessage.MSG_MODIFY_REMOVE, this);
+        Message.instance.Add((int)MessageID.MSG_COST_RES, this);
+        Message.instance.Add((int)MessageID.MSG_SPEED_UP, this);
+        Message.instance.Add((int)MessageID.MSG_MODIFY_REMOVE, this);
 
         //默认显示标题
         mLabTitle.text = LanguageManager.Instance.GetLanguage("TipTile");
@@ -104,9 +104,9 @@ public class SpeedUpTipView : View,IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)eMessage.MSG_COST_RES, this);
-        Message.instance.Remove((int)eMessage.MSG_SPEED_UP, this);
-        Message.instance.Remove((int)eMessage.MSG_MODIFY_REMOVE, this);
+        Message.instance.Remove((int)MessageID.MSG_COST_RES, this);
+        Message.instance.Remove((int)MessageID.MSG_SPEED_UP, this);
+        Message.instance.Remove((int)MessageID.MSG_MODIFY_REMOVE, this);
         UIManager.Instance.RemoveLinkContentByName("SpeedUpTipView");
         action = null;
         costRes = 0;
@@ -114,15 +114,15 @@ public class SpeedUpTipView : View,IMessage
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == (int)eMessage.MSG_COST_RES)
+        if (cmd == (int)MessageID.MSG_COST_RES)
         {
             CostRes((string)data[0], (string)data[1], (int)data[2], (Action)data[3], (eProperty)data[4]);
         }
-        else if (cmd == (int)eMessage.MSG_MODIFY_REMOVE)
+        else if (cmd == (int)MessageID.MSG_MODIFY_REMOVE)
         {
             CostItem((string)data[0], (string)data[1], (int)data[2], (Action<bool>)data[3], (int)data[4]);
         }
-        else if (cmd == (int)eMessage.MSG_SPEED_UP)
+        else if (cmd == (int)MessageID.MSG_SPEED_UP)
         {
             SpeedUp((string)data[0], (int)data[1], (Action)data[2], (bool)data[3]);
         }

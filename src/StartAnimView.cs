@@ -39,7 +39,7 @@ public class StartAnimView : View
     private void ClickDialog(GameObject obj)
     {
         UIManager.Instance.HideView("StartAnimView");
-        Message.instance.Send((int)eMessage.MSG_DIALOG_ADD_TARGET_GUIDE);
+        Message.instance.Send((int)MessageID.MSG_DIALOG_ADD_TARGET_GUIDE);
     }
 
     private string GetRole(int id)

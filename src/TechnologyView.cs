@@ -123,7 +123,7 @@ public class TechnologyView : View, IMessage
         {
             UIManager.Instance.HideView("ResourceDiamondView");
         }
-        Message.instance.Add((int)MessageId.SC_TECHNOLOGYVIEW_REFRESH, this);
+        Message.instance.Add((int)MessageID.SC_TECHNOLOGYVIEW_REFRESH, this);
         sc.SetParent(sc.gameObject);
         // A fresh list each time the view opens, so rows from an earlier opening are not reused.
         list = new List<ScrollData>();
@@ -137,7 +137,7 @@ public class TechnologyView : View, IMessage
     /// </summary>
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)MessageId.SC_TECHNOLOGYVIEW_REFRESH, this);
+        Message.instance.Remove((int)MessageID.SC_TECHNOLOGYVIEW_REFRESH, this);
         TaskSkipLogic.Instance.CloseFinger(false);
         TaskSkipLogic.Instance.RemoveCondition((int)ePopupType.Technology);
         UIScrollView.IsLock = false;
@@ -647,7 +647,7 @@ public class TechnologyView : View, IMessage
     {
         switch (cmd)
         {
-            case (int)MessageId.SC_TECHNOLOGYVIEW_REFRESH:
+            case (int)MessageID.SC_TECHNOLOGYVIEW_REFRESH:
                 CreateArmyTechItem();
                 break;
         }
@@ -667,7 +667,7 @@ public class TechnologyView : View, IMessage
             UIManager.Instance.ShowView("ItemAccView");
             // Passes the required time and end time of the research so the item view can work out
             // how much the items will shorten it.
-            Message.instance.Send((int)MessageId.ITEM_ACC_GET_PARAM, eAccType.TechnologyAcc, need, start, new Action<int, int, bool>((id, num, isfree) => {
+            Message.instance.Send((int)MessageID.ITEM_ACC_GET_PARAM, eAccType.TechnologyAcc, need, start, new Action<int, int, bool>((id, num, isfree) => {
                 if (isfree)
                 {
                     if (DatabaseManager.TechnologyDatabase.techType == TechnologyType.Technology)
@@ -717,7 +717,7 @@ public class TechnologyView : View, IMessage
         {
             int need = DatabaseManager.BuildingDatabase.GetBuildQueueAllTime(buildData);
             UIManager.Instance.ShowView("ItemAccView");
-            Message.instance.Send((int)MessageId.ITEM_ACC_GET_PARAM, eAccType.BuildAcc, need, buildData.lastTime, new Action<int, int, bool>((id, num, isfree) => {
+            Message.instance.Send((int)MessageID.ITEM_ACC_GET_PARAM, eAccType.BuildAcc, need, buildData.lastTime, new Action<int, int, bool>((id, num, isfree) => {
                 DatabaseManager.BuildingDatabase.ReqsBuildItemAcc(buildData, isfree, NewItem(id, num));
             }), new Action<bool>((isfree) => {
                 DatabaseManager.BuildingDatabase.ReqsBuildItemAcc(buildData, isfree);

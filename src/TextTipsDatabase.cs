@@ -94,7 +94,7 @@ public class TextTipsDatabase
 		if (msgStrs.Count > 0) {
 			string msgStr = msgStrs.Dequeue ();
 			UIManager.AlertView (msgStr, 260);                    // 提示语
-			Message.instance.Send ((int)MessageConst.MESSAGE_SHOW_NEXT_MESSAGE,new object[]{(System.Action)MessageTips,msgStrs.Count==0});
+			Message.instance.Send ((int)MessageID.MESSAGE_SHOW_NEXT_MESSAGE,new object[]{(System.Action)MessageTips,msgStrs.Count==0});
 		}
         // The unlock check and the reward view run on every call, even when the queue is empty,
         // and each flag is cleared before its action so it fires only once.

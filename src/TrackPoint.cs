@@ -29,7 +29,7 @@ public class TrackPoint : IMessage
 
 	public void RecvMsg (int cmd, params object[] data)
 	{
-		if (cmd == (int)MessageConst.MESSAGE_POINT_CHANGE) {
+		if (cmd == (int)MessageID.MESSAGE_POINT_CHANGE) {
 			ResetPoint ();
 		}
 	}
@@ -41,12 +41,12 @@ public class TrackPoint : IMessage
 	public void Show ()
 	{
 		ResetPoint ();
-		Message.instance.Add ((int)MessageConst.MESSAGE_POINT_CHANGE, this);
+		Message.instance.Add ((int)MessageID.MESSAGE_POINT_CHANGE, this);
 	}
 
 	public void Close ()
 	{
-		Message.instance.Remove ((int)MessageConst.MESSAGE_POINT_CHANGE, this);
+		Message.instance.Remove ((int)MessageID.MESSAGE_POINT_CHANGE, this);
 	}
 
 	private void ResetPoint ()

@@ -30,7 +30,7 @@ public class TrackPointDatabase
             isShowService = true;
             // A Service point only raises the service flag and its message; num and state don't
             // change that.
-            Message.instance.Send((int)MessageConst.MESSAGE_CLIENT_SERVICE_INFO_PUSH, true);
+            Message.instance.Send((int)MessageID.MESSAGE_CLIENT_SERVICE_INFO_PUSH, true);
         }
 
 		if (mPointDic.ContainsKey (type)) {
@@ -51,7 +51,7 @@ public class TrackPointDatabase
 		}
 		// The change message is sent on every call, even when nothing changed, so every shown
 		// TrackPoint refreshes.
-		Message.instance.Send ((int)MessageConst.MESSAGE_POINT_CHANGE);
+		Message.instance.Send ((int)MessageID.MESSAGE_POINT_CHANGE);
 	}
     
     /// <summary>
@@ -179,7 +179,7 @@ public class TrackPointDatabase
                 Client.Instance.ClientSender.SendWarReportTypeReq();
             }
 
-            Message.instance.Send((int)MessageConst.MESSAGE_HAS_NEW_INFO,(ePointType)body.type);
+            Message.instance.Send((int)MessageID.MESSAGE_HAS_NEW_INFO,(ePointType)body.type);
 		}
     }
     
@@ -207,7 +207,7 @@ public class TrackPointDatabase
                 if(list[i].type == 30 && !list[i].hasread)                              // 客服满意度 红点显示
                 {
                     isShowService = true;
-                    Message.instance.Send((int)MessageConst.MESSAGE_CLIENT_SERVICE_INFO_PUSH, true);
+                    Message.instance.Send((int)MessageID.MESSAGE_CLIENT_SERVICE_INFO_PUSH, true);
                 }
               
             }

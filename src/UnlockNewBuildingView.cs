@@ -63,7 +63,7 @@ public class UnlockNewBuildingView : View
     private void OnClickBuild(eBuildingType skipBuild)
     {
         // Asks for a map jump to the chosen building type, then closes this popup.
-        Message.instance.Send((int)EventNotices.TaskSkipToMap, JumpType.BuildingGrid, skipBuild, false);
+        Message.instance.Send((int)MessageID.TaskSkipToMap, JumpType.BuildingGrid, skipBuild, false);
         OnClickBack(null);
     }
 

@@ -58,8 +58,8 @@ public class VIPDatabase
             }
         }
 
-        Message.instance.Send((int)MessageConst.MESSAGE_REFRESH_VIP_TEXT_CONTENT);
-        Message.instance.Send((int)MessageConst.MESSAGE_REFRESH_VIP_BUTTON_CONTENT);
+        Message.instance.Send((int)MessageID.MESSAGE_REFRESH_VIP_TEXT_CONTENT);
+        Message.instance.Send((int)MessageID.MESSAGE_REFRESH_VIP_BUTTON_CONTENT);
     }
 
     /// <summary>
@@ -178,8 +178,8 @@ public class VIPDatabase
     public void SetEndTime(int time)
     {
         endTime = time;
-		Message.instance.Send((int)MessageConst.MESSAGE_REFRESH_VIP_TEXT_CONTENT);
-        Message.instance.Send((int)MessageConst.MESSAGE_REFRESH_VIP_BUTTON_CONTENT);
+		Message.instance.Send((int)MessageID.MESSAGE_REFRESH_VIP_TEXT_CONTENT);
+        Message.instance.Send((int)MessageID.MESSAGE_REFRESH_VIP_BUTTON_CONTENT);
     }
 
     public int GetLoginDays()

@@ -51,7 +51,7 @@ public class WarInfoListView : View, IMessage
 
         resourceTransport.SetParent(resourceTransport.gameObject);
 
-        Message.instance.Add((int)GameEvent.WAR_TYPEINFOS, this);
+        Message.instance.Add((int)MessageID.WAR_TYPEINFOS, this);
         // Cached reports are dropped before the first page request, so the list built on
         // WAR_LISTINFO holds only data fetched for this opening.
         DatabaseManager.WarInfoDatabase.ClearWarinfoData();
@@ -64,7 +64,7 @@ public class WarInfoListView : View, IMessage
             RequestWarInfoView((int)data[1], 0);
         }
 
-        Message.instance.Add((int)GameEvent.WAR_LISTINFO, this);
+        Message.instance.Add((int)MessageID.WAR_LISTINFO, this);
         if (data.Length > 1 && ((string)data[0] != null) && ((string)data[0] != string.Empty))
         {
             lbl_Title.text = (string)data[0];
@@ -78,8 +78,8 @@ public class WarInfoListView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)GameEvent.WAR_LISTINFO, this);
-        Message.instance.Remove((int)GameEvent.WAR_TYPEINFOS, this);
+        Message.instance.Remove((int)MessageID.WAR_LISTINFO, this);
+        Message.instance.Remove((int)MessageID.WAR_TYPEINFOS, this);
         if (timeId != 0)
         {
             TimerManager.instance.Remove(timeId);
@@ -171,7 +171,7 @@ public class WarInfoListView : View, IMessage
             ClearData();
             UIManager.Instance.HideView("WarInfoListView");
             UIManager.Instance.ShowView("WarInfoView");
-            Message.instance.Send((int)GameEvent.ACTIVITY_RESPONSE);
+            Message.instance.Send((int)MessageID.ACTIVITY_RESPONSE);
             return;
         }
 
@@ -341,7 +341,7 @@ public class WarInfoListView : View, IMessage
         UIManager.Instance.HideView("WarInfoListView");
         UIManager.Instance.RemoveLinkContentByName("InformationView");
         UIManager.Instance.ShowView("WarInfoView");
-        Message.instance.Send((int)GameEvent.ACTIVITY_RESPONSE);
+        Message.instance.Send((int)MessageID.ACTIVITY_RESPONSE);
     }
 
     void ClearData()
@@ -354,7 +354,7 @@ public class WarInfoListView : View, IMessage
     {
         switch (cmd)
         {
-            case (int)GameEvent.WAR_LISTINFO:
+            case (int)MessageID.WAR_LISTINFO:
                 SetWarInfoListView();
                 if (data.Length > 0 && (long)data[0] == 0)
                 {

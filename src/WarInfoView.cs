@@ -55,10 +55,10 @@ public class WarInfoView : View, IMessage
     {
         scController.SetParent(scController.gameObject);
         RequestWarInfoView();
-        Message.instance.Add((int)GameEvent.ACTIVITY_RESPONSE, this);
-        Message.instance.Add((int)GameEvent.INFORMATION_LIST, this);
-        Message.instance.Add((int)GameEvent.INFORMATION_NEW_MSG, this);
-        Message.instance.Add((int)GameEvent.MAINUI_ADD_NOTIFY, this);
+        Message.instance.Add((int)MessageID.ACTIVITY_RESPONSE, this);
+        Message.instance.Add((int)MessageID.INFORMATION_LIST, this);
+        Message.instance.Add((int)MessageID.INFORMATION_NEW_MSG, this);
+        Message.instance.Add((int)MessageID.MAINUI_ADD_NOTIFY, this);
         
         ReqsSpyInfo();
         ReqsHospitalInfo();
@@ -69,10 +69,10 @@ public class WarInfoView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)GameEvent.ACTIVITY_RESPONSE, this);
-        Message.instance.Remove((int)GameEvent.INFORMATION_NEW_MSG, this);
-        Message.instance.Remove((int)GameEvent.INFORMATION_LIST, this);
-        Message.instance.Remove((int)GameEvent.MAINUI_ADD_NOTIFY, this);
+        Message.instance.Remove((int)MessageID.ACTIVITY_RESPONSE, this);
+        Message.instance.Remove((int)MessageID.INFORMATION_NEW_MSG, this);
+        Message.instance.Remove((int)MessageID.INFORMATION_LIST, this);
+        Message.instance.Remove((int)MessageID.MAINUI_ADD_NOTIFY, this);
         if (timeId != 0)
         {
             TimerManager.instance.Remove(timeId);
@@ -339,12 +339,12 @@ public class WarInfoView : View, IMessage
     {
         switch (cmd)
         {
-            case (int)GameEvent.INFORMATION_NEW_MSG:
-            case (int)GameEvent.ACTIVITY_RESPONSE:
-            case (int)GameEvent.INFORMATION_LIST:
+            case (int)MessageID.INFORMATION_NEW_MSG:
+            case (int)MessageID.ACTIVITY_RESPONSE:
+            case (int)MessageID.INFORMATION_LIST:
                 SetWarInfoView();
                 break;
-            case (int)GameEvent.MAINUI_ADD_NOTIFY:
+            case (int)MessageID.MAINUI_ADD_NOTIFY:
                 // data[0] carries the ePointType whose marker changed; only recon and hospital
                 // markers trigger a refetch.
                 var type = (ePointType)data[0];

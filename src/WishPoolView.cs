@@ -129,7 +129,7 @@ public class WishPoolView : View, IMessage
     {
         // The listener is registered before the info request is sent, so the reply routed to
         // WishPoolWindow has a receiver.
-        Message.instance.Add((int)ProtoIndexDefine.WishPoolWindow, this);
+        Message.instance.Add((int)MessageID.WishPoolWindow, this);
 
         //返回回调，关闭许愿池并回到主界面
         ResourceTitleCallback callback = delegate ()
@@ -143,18 +143,18 @@ public class WishPoolView : View, IMessage
         // The building is read again on every open, so the name, level and parameters follow the
         // current building rather than the one cached in Start.
         wishPoolData = buildingDatabase.GetBuilding(eBuildingType.Wish);
-        Message.instance.Send((int)ProtoIndexDefine.GetWishPoolInfo, wishPoolData);
+        Message.instance.Send((int)MessageID.GetWishPoolInfo, wishPoolData);
     }
 
     protected override void Dormancy()
     {
-        Message.instance.Remove((int)ProtoIndexDefine.WishPoolWindow, this);
+        Message.instance.Remove((int)MessageID.WishPoolWindow, this);
 
         // The reward tip goes back to its start state, so a half-played tween is not left showing
         // on the next open.
         WishRewardTip.ResetToBeginning();
 
-        Message.instance.Send((int)ProtoIndexDefine.GetBuildListInfo);
+        Message.instance.Send((int)MessageID.GetBuildListInfo);
     }
 
     /// <summary>
@@ -319,7 +319,7 @@ public class WishPoolView : View, IMessage
     {
         switch (cmd)
         {            
-            case (int)ProtoIndexDefine.WishPoolWindow: //许愿池信息
+            case (int)MessageID.WishPoolWindow: //许愿池信息
                 // The sender must supply info, the effect flag and the resource type in this
                 // order; other types fail the casts.
                 SetWishPoolView((WishPoorInfo)data[0], (bool)data[1], (eProperty)data[2]);
