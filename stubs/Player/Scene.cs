@@ -74,13 +74,17 @@ public static class Scene
         return null;
     }
 
-    /// <summary>Every active UI object's path with its label text, sprite name or slider value.</summary>
+    /// <summary>
+    /// Every active UI object (under the UIRoot) that shows something: its path (usable with click
+    /// and input) with its label text, input value, slider value or sprite name; [button] for an
+    /// object that takes clicks and shows nothing itself. The 3D scene is left out.
+    /// </summary>
     public static string Screen()
     {
         var text = new StringBuilder();
         foreach (GameObject root in EngineLoop.Roots)
         {
-            if (root.activeInHierarchy) Describe(root.transform, root.name, text);
+            if (root.activeInHierarchy && root.GetComponent<UIRoot>() != null) Describe(root.transform, root.name, text);
         }
         return text.ToString();
     }
@@ -94,7 +98,7 @@ public static class Scene
         if (input != null) text.AppendLine(path + " [input] " + input.value);
         else if (label != null) text.AppendLine(path + " \"" + label.text + "\"");
         else if (slider != null) text.AppendLine(path + " [slider] " + slider.value.ToString("0.##", CultureInfo.InvariantCulture));
-        else if (sprite != null) text.AppendLine(path + " [sprite] " + sprite.spriteName);
+        else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) text.AppendLine(path + " [sprite] " + sprite.spriteName);
         else if (node.GetComponent<BoxCollider>() != null) text.AppendLine(path + " [button]");
         for (int i = 0; i < node.childCount; i++)
         {

@@ -13,7 +13,8 @@ public class WireTests
     [Fact]
     public void AnswerOnTheRequestIdRunsItsHandlerOnUpdate()
     {
-        TestScene.Open();
+        GameSession.Start();
+        var client = new Client();
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -40,17 +41,17 @@ public class WireTests
         try
         {
             ConnectState state = ConnectState.None;
-            Client.Instance.Connect("127.0.0.1", port, s => state = s);
-            Frames(() => state != ConnectState.None);
+            client.Connect("127.0.0.1", port, s => state = s);
+            Frames(client, () => state != ConnectState.None);
             Assert.Equal(ConnectState.Connected, state);
 
-            Client.Instance.ClientSender.Login("player", "123456");
-            Frames(() => log.ToString().Contains("4242"));
+            client.ClientSender.Login("player", "123456");
+            Frames(client, () => log.ToString().Contains("4242"));
         }
         finally
         {
             Console.SetError(error);
-            Client.Instance.Close();
+            client.Close();
             listener.Stop();
         }
         Assert.Equal(1001, server.Result);
@@ -58,13 +59,13 @@ public class WireTests
     }
 
     /// <summary>Runs frames, each with Client.Update as GameMain runs it, until the condition holds.</summary>
-    internal static void Frames(Func<bool> done, double seconds = 10)
+    private static void Frames(Client client, Func<bool> done, double seconds = 10)
     {
         DateTime end = DateTime.Now.AddSeconds(seconds);
         while (!done() && DateTime.Now < end)
         {
             EngineLoop.Tick(0.02f);
-            Client.Instance.Update();
+            client.Update();
             Thread.Sleep(5);
         }
     }
