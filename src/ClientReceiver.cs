@@ -192,6 +192,7 @@ public partial class ClientReceiver
 			// The cached map config is dropped so it is reloaded for the zone set on the next
 			// line.
 			ConfigManager.Instance.RemoveConfig<MapConfig>();
+			DatabaseManager.MapVersion = loginResponse.map_version;
 			DatabaseManager.WorldMapDatabase.myServerId = loginResponse.zoneid;
 			DatabaseManager.MapDatabase.InitMapFloor();
 			// The server time string must match this exact pattern; any other format makes

@@ -18,30 +18,6 @@ using UnityEngine;
 /// </summary>
 public class GameMain : MonoBehaviour
 {
-    public const int STATE_LOADING = 1;
-    public const int STATE_HOME = 2;
-    public const int STATE_WORLD_MAP = 3;
-    public const int STATE_BACK_TO_CITY = 4;
-    public const int STATE_MINI_MAP = 5;
-    public const int STATE_CONFIRM_FRESH = 6;
-
-    /// <summary>
-    /// The state numbers under the names the views use.
-    /// </summary>
-    public static class eState
-    {
-        public const int HOME_LAND = STATE_HOME;
-        public const int WORLD_MAP = STATE_WORLD_MAP;
-    }
-
-    public static class GameState
-    {
-        public const int Loading = STATE_LOADING;
-        public const int Enter = STATE_HOME;
-        public const int GameState_CITY = STATE_BACK_TO_CITY;
-        public const int GameState_MiniMap = STATE_MINI_MAP;
-    }
-
     public static GameMain instance;
 
     public static Camera MainCamera;
@@ -129,7 +105,7 @@ public class GameMain : MonoBehaviour
         connectLogic = new ConnectServerLogic(ClientVersion);
         connectMapLogic = new ConnectMapServerLogic(connectLogic);
 
-        fsm.State = STATE_LOADING;
+        fsm.State = GameState.Loading;
     }
 
     void Update()
@@ -187,21 +163,21 @@ public class GameMain : MonoBehaviour
         Debuger.Log("game state " + oldState + " -> " + newState);
         switch (newState)
         {
-            case STATE_LOADING:
+            case GameState.Loading:
                 EnterLoading();
                 break;
-            case STATE_HOME:
+            case GameState.HOME_LAND:
                 EnterCity();
                 break;
-            case STATE_BACK_TO_CITY:
-            case STATE_CONFIRM_FRESH:
+            case GameState.GameState_CITY:
+            case GameState.stateConfirmFresh:
                 // Both end in the home city, so every check for 2 holds there.
-                fsm.State = STATE_HOME;
+                fsm.State = GameState.HOME_LAND;
                 break;
-            case STATE_WORLD_MAP:
+            case GameState.WORLD_MAP:
                 EnterWorldMap();
                 break;
-            case STATE_MINI_MAP:
+            case GameState.GameState_MiniMap:
                 EnterMiniMap();
                 break;
         }

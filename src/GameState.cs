@@ -1,8 +1,7 @@
 /// <summary>
 /// The numbers of GameMain.instance.fsm.State, the scene the game is in, under every name the
 /// callers use: 1 loading (and logging in), 2 the home city, 3 the world map, 4 back from the map
-/// to the city (it ends in 2), 5 the mini map, 6 a new player confirmed, 7 a battle. GameMain keeps
-/// the same numbers in its STATE_* constants and its nested eState and GameState.
+/// to the city (it ends in 2), 5 the mini map, 6 a new player confirmed, 7 a battle.
 /// </summary>
 public static class GameState
 {

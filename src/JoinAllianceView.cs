@@ -109,6 +109,7 @@ public class JoinAllianceView : View
     private void OnClickCreate(GameObject go)
     {
         UIManager.Instance.ShowView("CreateAllianceView");
+        UIManager.Instance.SendNotification(CreateAllianceViewCommand.SHOW_SET_INFO);
     }
 
     private void OnClickBack(GameObject go)

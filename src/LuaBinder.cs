@@ -13,6 +13,11 @@ public static class LuaBinder
         UIToggleWrap.Register(L);
         UILayerWrap.Register(L);
         WordDataWrap.Register(L);
+        MessageWrap.Register(L);
+        DatabaseManagerWrap.Register(L);
+        UIManagerWrap.Register(L);
+        LanguageManagerWrap.Register(L);
+        UIEventListenerWrap.Register(L);
         L.BeginModule("UnityEngine");
         UnityEngine_QueueModeWrap.Register(L);
         L.EndModule();

@@ -413,6 +413,11 @@ public class MainUIView : View, IMessage
             case "VIPView":
                 OnClickVip(go);
                 break;
+            case "RaidCardView":
+                // The dialog fills its monster list on 7148, heard once it is shown.
+                UIManager.Instance.ShowView(viewName);
+                Message.instance.Send(7148);
+                break;
             case "ModifyDeclarationView":
                 UIManager.Instance.ShowView(viewName);
                 UIManager.Instance.SendNotification(ModifyDeclarationViewCommand.MODIFY_NAME, GameConstans.eModifySettingViewType.ModifyDeclaration);

@@ -72,9 +72,9 @@ public class WorldMapDatabase
         endTime = time;
         isCrossServer = currentCheckServerId != myServerId;
         IsLoadSuccess = true;
-        if (GameMain.instance.fsm.State != GameMain.STATE_WORLD_MAP)
+        if (GameMain.instance.fsm.State != GameState.WORLD_MAP)
         {
-            GameMain.instance.fsm.State = GameMain.STATE_WORLD_MAP;
+            GameMain.instance.fsm.State = GameState.WORLD_MAP;
         }
         else
         {

@@ -18,11 +18,14 @@ namespace Dragon
             set { this._result = value; }
         }
 
-        private readonly List<ClientStatusInfo> _info = new List<ClientStatusInfo>();
-        [ProtoMember(2, Name="info", DataFormat=DataFormat.Default)]
-        public List<ClientStatusInfo> info
+        // One status, the one the request set: the handler passes it to the single-status
+        // SetPlayerStates, which also closes AgreementView.
+        private ClientStatusInfo _info;
+        [ProtoMember(2, IsRequired=false, Name="info", DataFormat=DataFormat.Default)]
+        public ClientStatusInfo info
         {
             get { return this._info; }
+            set { this._info = value; }
         }
 
         private IExtension extensionObject;

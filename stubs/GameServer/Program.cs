@@ -53,20 +53,20 @@ namespace GameServerStandIn
         // type found is answered with an empty body on the same id.
         private static readonly Dictionary<int, string> ReplyTypes = new Dictionary<int, string>
         {
-            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1009, "MigrateLoginRes"},
+            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1003, "NameResponse"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
             {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
             {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
             {1403, "CancelTrainingRes"}, {1404, "RecvSoldierRes"}, {1407, "QueryFormationRes"}, {1408, "QueryArmyStatusRes"},
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
-            {2001, "GetAllianceResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
-            {2063, "AllianceBoxDelRes"}, {2085, "AllianceBuildPlusAck"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
+            {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
+            {2063, "AllianceBoxDelRes"}, {2041, "AllianceShopInfoRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
             {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
-            {2528, "WarReportClearRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
+            {2528, "WarReportClearRes"}, {2704, "AccountStatusRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
             {3001, "HeartBeatRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
-            {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
-            {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
+            {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
+            {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
             {7602, "UserShowGiftRes"}, {7902, "PlayBoxAck"}, {7903, "BoxDeleteAck"}, {8100, "HospDeadMsgRes"},
             {8102, "DelHospDeadMsgRes"}, {8200, "UserDragonInfoAck"}, {8201, "UserGetEggAck"}, {8202, "UserUseEggAck"},
             {8203, "UserGetDragonAck"}, {8204, "UserSendDragonInfoAck"}, {8205, "UserSendDragonAck"}, {8206, "UserDelDragonAck"},
@@ -85,7 +85,7 @@ namespace GameServerStandIn
             {8763, "UserGetAreaFarmerRes"}, {8870, "MadicalTentAttributeTypeRes"}, {8900, "ClientStatueRes"},
             {8930, "TrainLegionInfoRes"}, {8931, "SetTrainLegionSoldiersRes"}, {8932, "SetTrainLegionSateRes"},
             {8940, "CreateCrossDoorRes"}, {8941, "UserCrossDoorInfoRes"}, {8950, "CrossGoForBattleRes"},
-            {8960, "MapMonsterRefreshRes"},
+            {8960, "MapMonsterRefreshRes"}, {3018, "MarchNpcStatusPush"},
         };
 
         private readonly string statePath;
@@ -328,8 +328,41 @@ namespace GameServerStandIn
                         LoginRequest login = Read<LoginRequest>(body);
                         Log("1002 login openid=" + Text(login.openid) + " type=" + login.type);
                         return BuildLoginResponse();
+                    case (short)ENUM_PROTOCOL.AL_ALLIANCE_LIST:
+                    case (short)ENUM_PROTOCOL.AL_SEARCH_ALLIANCE:
+                        return AllianceList(id, body);
+                    case (short)ENUM_PROTOCOL.AL_ALLIANCE_BOX_INFO_REQ:
+                    case (short)ENUM_PROTOCOL.AL_ALLIANCE_BOX_GIVEREWARD_REQ:
+                    case (short)ENUM_PROTOCOL.AL_ALLIANCE_BOX_DEL_REQ:
+                        return AllianceBoxes(id, body);
+                    case (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE:
+                    case (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE:
+                    case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
+                    case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
+                        StoreAlliance(id, body);
+                        break;
+                    case (short)ENUM_PROTOCOL.CS_MADICAL_TENT_ATTRIBUTE_TYPE_REQ:
+                        // The tent's mode is kept as the login's madicalTent list and is the answer's info.
+                        MadicalTentAttributeTypeReq tent = Read<MadicalTentAttributeTypeReq>(body);
+                        JsonObject tentInfo = new JsonObject { ["areaID"] = tent.areaID, ["attributeType"] = tent.type, ["isHaveFreeChance"] = false };
+                        if (!(state["login"] is JsonObject tentLogin)) state["login"] = tentLogin = new JsonObject();
+                        tentLogin["madicalTent"] = new JsonArray(Copy(tentInfo));
+                        if (!(state["replies"] is JsonObject tentReplies)) state["replies"] = tentReplies = new JsonObject();
+                        tentReplies["8870"] = new JsonObject { ["info"] = tentInfo };
+                        break;
+                    case (short)ENUM_PROTOCOL.CS_ITEMS_USE:
+                        // The item used is the answer's cost, and the state keeps the count left.
+                        Item used = Read<ItemsUse>(body).item;
+                        foreach (JsonNode held in state["items"] as JsonArray ?? new JsonArray())
+                        {
+                            if ((int)held["item_id"] == used.item_id) held["item_num"] = (int)held["item_num"] - used.item_num;
+                        }
+                        if (!(state["replies"] is JsonObject useReplies)) state["replies"] = useReplies = new JsonObject();
+                        useReplies["1301"] = new JsonObject { ["cost"] = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = used.item_id, ["item_num"] = used.item_num }) } };
+                        break;
                     case (short)ENUM_PROTOCOL.CS_NickName_Modify:
-                        state["name"] = Text(Read<NameRequest>(body).nickname);
+                        NameRequest rename = Read<NameRequest>(body);
+                        if (rename.ready == 1) state["name"] = Text(rename.nickname);
                         break;
                 }
                 if (!ReplyTypes.TryGetValue(id, out string typeName))
@@ -449,9 +482,13 @@ namespace GameServerStandIn
         /// <summary>What the state file holds for the ids it answers (besides the echo).</summary>
         private void FillFromState(short id, object reply)
         {
+            // "replies": {"<id>": {field: value}} in the state file: what the server holds for that answer.
+            if (state["replies"] is JsonObject replies && replies[id.ToString()] is JsonObject stored)
+                Fill(reply, stored);
             switch (id)
             {
                 case (short)ENUM_PROTOCOL.CS_HEARTBEAT:
+                case (short)ENUM_PROTOCOL.CS_Systen_Time:
                     Fill(reply, new JsonObject
                     {
                         ["timestr"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
@@ -460,6 +497,25 @@ namespace GameServerStandIn
                     break;
                 case (short)ENUM_PROTOCOL.CS_MIGRATE_LOGIN:
                     Fill(reply, new JsonObject { ["time"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["pvp_open"] = 0 });
+                    break;
+                case (short)ENUM_PROTOCOL.AL_ALLIANCE_SHOP_INFO:
+                    // The player's alliance shop: buyMax, devote (contribution) and allianceShopOne (bought per shop id).
+                    if (state["alliance_shop"] is JsonObject shop) Fill(reply, shop);
+                    break;
+                case (short)ENUM_PROTOCOL.AL_ALLIANCE_INFO:
+                case (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE:
+                case (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE:
+                case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
+                case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
+                    FillAlliance(id, reply);
+                    break;
+                case (short)ENUM_PROTOCOL.CS_VIP_INFO_REQ:
+                    // UserVipInfoRes: lv, exp, time (VIP end, unix seconds), show, sign (days logged in).
+                    if (state["vip"] is JsonObject vip) Fill(reply, vip);
+                    break;
+                case (short)ENUM_PROTOCOL.CS_MONTHCARD_INFO_REQ:
+                    // OnceMonthCard: id (MonthCardConfig), last (days left), max (days bought), give (claimed today).
+                    if (state["monthcards"] is JsonArray cards) Fill(reply, new JsonObject { ["cardlist"] = Copy(cards) });
                     break;
                 case (short)ENUM_PROTOCOL.CS_QUERY_NEWBID:
                     // The guide step the player stands at (0 = the guide is done).
@@ -472,6 +528,159 @@ namespace GameServerStandIn
                     if (value != null && Convert.ToInt32(Get(value, "type")) == 1)
                         state["agreement"] = Convert.ToInt32(Get(value, "value"));
                     break;
+            }
+        }
+
+        /// <summary>
+        /// The player's own alliance, kept under "alliance" in the state with AllianceInfo field names:
+        /// 2002 stores the alliance the request names with the player as its leader (position 3) and only
+        /// member, 2015 stores the one field its setting_type names, 2010 removes it.
+        /// </summary>
+        private void StoreAlliance(short id, byte[] body)
+        {
+            if (id == (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE)
+            {
+                CreateAllianceRequest create = Read<CreateAllianceRequest>(body);
+                JsonObject me = new JsonObject
+                {
+                    ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 3, ["is_online"] = true,
+                };
+                state["alliance"] = new JsonObject
+                {
+                    ["a_id"] = "A" + Num("uid", 10001), ["a_name"] = Text(create.a_name), ["short_name"] = Text(create.s_name),
+                    ["declaration"] = Text(create.declaration), ["allianceLanguage"] = create.language, ["flag"] = 1,
+                    ["leader"] = Copy(me), ["member_info"] = new JsonArray(me), ["alliance_member_num"] = 1,
+                };
+            }
+            else if (id == (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE)
+            {
+                string aid = Text(Read<JoinAllianceRequest>(body).a_id);
+                foreach (JsonNode other in state["alliances"] as JsonArray ?? new JsonArray())
+                {
+                    if ((string)other["a_id"] != aid) continue;
+                    JsonObject joined = Copy(other).AsObject();
+                    JsonArray members = joined["member_info"] as JsonArray ?? new JsonArray();
+                    members.Add(new JsonObject
+                    {
+                        ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 1, ["is_online"] = true,
+                    });
+                    joined["member_info"] = members;
+                    joined["alliance_member_num"] = members.Count;
+                    state["alliance"] = joined;
+                }
+            }
+            else if (id == (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE)
+            {
+                state.Remove("alliance");
+            }
+            else if (state["alliance"] is JsonObject a)
+            {
+                AllianceSettingRequest set = Read<AllianceSettingRequest>(body);
+                switch ((AllainceSettingType)set.setting_type)
+                {
+                    case AllainceSettingType.SET_PUBLIC_APPLY: a["is_public_apply"] = set.is_public_apply; break;
+                    case AllainceSettingType.SET_APPLY_POWER: a["apply_power"] = set.apply_power; break;
+                    case AllainceSettingType.SET_NAME: a["a_name"] = Text(set.a_name); break;
+                    case AllainceSettingType.SET_SHORTNAME: a["short_name"] = Text(set.a_name); break;
+                    case AllainceSettingType.SET_DECLARATION: a["declaration"] = Text(set.declaration); break;
+                    case AllainceSettingType.SET_FOREIGNMANIFESTO: a["foreignManifesto"] = Text(set.foreignManifesto); break;
+                    case AllainceSettingType.SET_FLAG: a["flag"] = set.flag; break;
+                    case AllainceSettingType.SET_LANGUAGE: a["language"] = Text(set.language); break;
+                    case AllainceSettingType.SET_REAL_LANGUAGE: a["allianceLanguage"] = set.languageType; break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The other alliances under "alliances" in the state: all of them for 2003, those whose id is
+        /// asked for or whose name or tag holds the searched text for 2004.
+        /// </summary>
+        private object AllianceList(short id, byte[] body)
+        {
+            string input = null;
+            string aid = null;
+            if (id == (short)ENUM_PROTOCOL.AL_SEARCH_ALLIANCE)
+            {
+                SearchAllianceRequest search = Read<SearchAllianceRequest>(body);
+                input = Text(search.input);
+                aid = Text(search.allianceid);
+            }
+            JsonArray found = new JsonArray();
+            foreach (JsonNode other in state["alliances"] as JsonArray ?? new JsonArray())
+            {
+                bool match = input == null
+                    || (aid.Length > 0 ? (string)other["a_id"] == aid
+                        : input.Length > 0 && (((string)other["a_name"] ?? "").Contains(input, StringComparison.OrdinalIgnoreCase)
+                            || ((string)other["short_name"] ?? "").Contains(input, StringComparison.OrdinalIgnoreCase)));
+                if (match) found.Add(Copy(other));
+            }
+            AllianceListResponse list = new AllianceListResponse();
+            Fill(list, new JsonObject { ["alliance_info"] = found });
+            return list;
+        }
+
+        /// <summary>
+        /// The alliance gift boxes under "alliance_boxes" (MsgAllianceBoxInfo field names, each with the
+        /// reward it holds): 2061 lists them, 2062 marks the claimed box opened (status 1) and hands
+        /// over its reward, 2063 removes the boxes named.
+        /// </summary>
+        private object AllianceBoxes(short id, byte[] body)
+        {
+            JsonArray boxes = state["alliance_boxes"] as JsonArray;
+            if (boxes == null)
+            {
+                boxes = new JsonArray();
+                state["alliance_boxes"] = boxes;
+            }
+            if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_BOX_DEL_REQ)
+            {
+                AllianceBoxDelReq del = Read<AllianceBoxDelReq>(body);
+                for (int i = boxes.Count - 1; i >= 0; i--)
+                {
+                    if (del.uuid.Contains(boxes[i]["uuid"].GetValue<long>())) boxes.RemoveAt(i);
+                }
+                AllianceBoxDelRes deleted = new AllianceBoxDelRes();
+                SetResultOk(deleted);
+                deleted.uuid.AddRange(del.uuid);
+                return deleted;
+            }
+            JsonNode reward = null;
+            if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_BOX_GIVEREWARD_REQ)
+            {
+                long uuid = Read<AllianceBoxGiveRewardReq>(body).uuid;
+                foreach (JsonNode box in boxes)
+                {
+                    if (box["uuid"].GetValue<long>() == uuid && box["status"]?.GetValue<int>() != 1)
+                    {
+                        box["status"] = 1;
+                        reward = Copy(box["reward"]);
+                    }
+                }
+            }
+            object reply = Activator.CreateInstance(FindType(ReplyTypes[id]));
+            SetResultOk(reply);
+            JsonObject fill = new JsonObject { ["list"] = Copy(boxes) };
+            if (reward != null) fill["add"] = reward;
+            Fill(reply, fill);
+            return reply;
+        }
+
+        /// <summary>2001/2002/2010: GetAllianceResponse from the stored alliance (none after 2010); 2015: its settings.</summary>
+        private void FillAlliance(short id, object reply)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            if (id != (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING)
+            {
+                Fill(reply, new JsonObject { ["have_or_not"] = a != null, ["info"] = Copy(a) });
+            }
+            else if (a != null)
+            {
+                Fill(reply, new JsonObject
+                {
+                    ["a_name"] = Copy(a["a_name"]), ["a_short_name"] = Copy(a["short_name"]), ["declaration"] = Copy(a["declaration"]),
+                    ["languageType"] = Copy(a["allianceLanguage"]), ["is_public_apply"] = Copy(a["is_public_apply"]),
+                    ["flag"] = Copy(a["flag"]), ["apply_power"] = Copy(a["apply_power"]),
+                });
             }
         }
 
@@ -500,6 +709,7 @@ namespace GameServerStandIn
                 string[] guesses =
                 {
                     Replace(reply, "Res", "Req"), Replace(reply, "Ack", "Req"), Replace(reply, "Response", "Request"),
+                    Replace(reply, "Res", ""),
                 };
                 foreach (string g in guesses)
                 {

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using Dragon;
+
+/// <summary>
+/// Chat, mail and the world map answers of the player's own server (the main socket).
+/// </summary>
+public partial class ClientReceiver
+{
+    /// <summary>
+    /// The tiles around the requested centre when the map shown is the player's own server:
+    /// SendQueryMapInfo asks on the main socket then, so the answer comes back there and is read
+    /// as the map server's answer is.
+    /// </summary>
+    [Packet(2501)]
+    public void QueryMapInfoMain(short messageId, byte[] data)
+    {
+        QueryMapInfo(messageId, data);
+    }
+
+    /// <summary>
+    /// A page of world (type 1) or alliance (type 0) chat, asked for by ChatView: the latest page
+    /// (messageid 0) replaces what the channel held, an older page goes before it. ChatView redraws
+    /// from REFRESH_CHAT_PANEL (list, channel, messageid).
+    /// </summary>
+    [Packet(2307)]
+    public void GetMessageRes(short messageId, byte[] data)
+    {
+        Dragon.GetMessageRes result = UnitySocket.Deserialize<Dragon.GetMessageRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        ChatType type = result.type == 1 ? ChatType.World : ChatType.Alliance;
+        List<ChatData> page = new List<ChatData>();
+        for (int i = 0; i < result.list.Count; i++)
+        {
+            page.Add(ToChatData(result.list[i]));
+        }
+        List<ChatData> list = DatabaseManager.ChatDatabase.GetChatData(type);
+        if (result.messageid == 0)
+        {
+            list.Clear();
+        }
+        list.InsertRange(0, page);
+        Message.instance.Send(MessageID.REFRESH_CHAT_PANEL, list, type, result.messageid);
+    }
+
+    private static ChatData ToChatData(ChatMessage msg)
+    {
+        ChatData chat = new ChatData();
+        chat.uid = msg.uid;
+        chat.msgId = msg.messageid;
+        chat.nickName = GameUtils.BytesToString(msg.nickname);
+        chat.icon = msg.icon;
+        chat.allianceName = GameUtils.BytesToString(msg.alliancename);
+        chat.message = GameUtils.BytesToString(msg.message);
+        // The text as the rows show it; ChatMsgItem colours it.
+        chat.messagecolor = chat.message;
+        chat.timestamp = msg.timestamp;
+        chat.accpUid = msg.accpuid;
+        chat.accpNickName = GameUtils.BytesToString(msg.accpnickname);
+        chat.vipLv = msg.viplevel;
+        // A plain line is sent with no kind (ChatExtType.None).
+        chat.extType = msg.childtype == (int)ChatExtType.None ? ChatExtType.Normal : (ChatExtType)msg.childtype;
+        return chat;
+    }
+}

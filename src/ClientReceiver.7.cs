@@ -1,0 +1,25 @@
+using Dragon;
+
+public partial class ClientReceiver
+{
+	/// <summary>
+	/// The army overview (SendQueryArmyStatus, CS_MOVE_AWAY_ARMY): all, idle, wounded and marching
+	/// troops; TroopDetailsView listens for it on message 9035.
+	/// </summary>
+	[Packet(1408)]
+	public void QueryArmyStatusRes(short messageId, byte[] data)
+	{
+		QueryArmyStatusRes result = UnitySocket.Deserialize<QueryArmyStatusRes>(data);
+		if (result != null)
+		{
+			if (result.result.no == 0)
+			{
+				Message.instance.Send(9035, result);
+			}
+			else
+			{
+				ErrorCode(result.result.no);
+			}
+		}
+	}
+}

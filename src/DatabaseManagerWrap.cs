@@ -1,0 +1,20 @@
+/// <summary>
+/// Exposes DatabaseManager.ActivityDatabase to Lua; the members of the object it returns are reached through the binding's
+/// reflection fallback.
+/// </summary>
+public class DatabaseManagerWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(DatabaseManager), typeof(object), null);
+		L.RegVar("ActivityDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_ActivityDatabase), null);
+		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_ActivityDatabase(System.IntPtr L)
+	{
+		LuaInterface.ToLua.PushObject(L, DatabaseManager.ActivityDatabase);
+		return 1;
+	}
+}

@@ -1,0 +1,6 @@
+-- The game's Lua entry: LuaManager.Init runs this, then each script GameLuas names, in order.
+LuaMain = {}
+
+function LuaMain.GameLuas()
+    return "ContinueSignInView"
+end

@@ -1,0 +1,2 @@
+-- The "ToLua" bundle: tolua's own Lua runtime scripts. The binding here needs none of them; the
+-- folder's presence is what LuaManager.Init checks before it loads the game's scripts.

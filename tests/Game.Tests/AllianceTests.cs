@@ -1,0 +1,307 @@
+using Dragon;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Alliance jobs (J077-J097). The player joins or leaves the one shared alliance through the game's
+/// own screens, so each test first brings the player into the state it needs (Found / Leave).
+/// </summary>
+public class AllianceTests
+{
+    private const string Main = "UIRoot/Default/MainUIView";
+    private const string Join = "UIRoot/Default/JoinAllianceView";
+    private const string Create = "UIRoot/Pupop/CreateAllianceView/Top/Frame";
+    private const string Home = "UIRoot/Default/AllianceView";
+    private const string Gift = "UIRoot/Default/AllianceGiftView";
+    private const string Shop = "UIRoot/Default/AllianceShopView";
+    private const string Tip = "UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label";
+
+    [Fact]
+    public void FoundingAnAllianceOpensItsHomeScreen()
+    {
+        GameSession.LoggedIn();
+        Leave();
+
+        Found("Iron Wolves", "IWF");
+
+        Assert.Equal("Iron Wolves", (string)GameSession.Server.State["alliance"]["a_name"]);
+        Assert.Equal("Iron Wolves", DatabaseManager.PlayerDatabase.Player.allianceName);
+        Assert.False(UIManager.Instance.IsShowView("JoinAllianceView"));
+        Assert.False(UIManager.Instance.IsShowView("CreateAllianceView"));
+        string screen = Scene.Screen();
+        Assert.Contains(Home + "/Top/Info/Name \"(IWF)Iron Wolves\"", screen);
+        Assert.Contains(Home + "/Top/Info/Lab_Leader/LeaderName \"Lord Tester\"", screen);
+        Assert.Contains(Home + "/Top/Info/Label_MemberCount/MemberCount \"1/100\"", screen);
+        BackToCity();
+    }
+
+    [Fact]
+    public void FoundingRefusesANameUnderThreeLetters()
+    {
+        GameSession.LoggedIn();
+        Leave();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        GameSession.Click(Join + "/Bottom/Btn_Create");
+        GameSession.Type(Create + "/Input_Name", "IW");
+        GameSession.Type(Create + "/Input_Short", "IWF");
+        GameSession.Click(Create + "/Btn_Create");
+        string alert = Scene.Find(Tip).GetComponent<UILabel>().text;
+
+        Assert.Equal("The alliance name must be 3 to 20 characters long.", alert);
+        Assert.Null(GameSession.Server.State["alliance"]);
+        Assert.True(string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId));
+        UIManager.Instance.HideView("CreateAllianceView");
+        BackToCity();
+    }
+
+    [Fact]
+    public void FinderSearchesAndJoinsAnOpenAlliance()
+    {
+        GameSession.LoggedIn();
+        Leave();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("JoinAllianceItem/NameLab \"Stone Guard\"")));
+
+        GameSession.Type(Join + "/Top/Search/Input", "hawk");
+        GameSession.Click(Join + "/Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => !Scene.Screen().Contains("\"Stone Guard\"")));
+        Assert.Contains(Join + "/Center/ScrollView/JoinAllianceItem/NameLab \"Silver Hawks\"", Scene.Screen());
+        Assert.Contains(Join + "/Center/ScrollView/JoinAllianceItem/MemberLab \"2/100\"", Scene.Screen());
+        ClickInList("Silver Hawks", "Btn_Join");
+
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceView")
+            && Scene.Screen().Contains(Home + "/Top/Info/Name \"(SHK)Silver Hawks\"")));
+        Assert.False(UIManager.Instance.IsShowView("JoinAllianceView"));
+        Assert.Equal("A20001", (string)GameSession.Server.State["alliance"]["a_id"]);
+        Assert.Equal("A20001", DatabaseManager.PlayerDatabase.Player.allianceId);
+        Assert.Contains(Home + "/Top/Info/Label_MemberCount/MemberCount \"3/100\"", Scene.Screen());
+        // A plain member may not edit the declaration.
+        Assert.Null(Scene.Find(Home + "/Center/DescriptionBg/ModifyDes"));
+        BackToCity();
+    }
+
+    [Fact]
+    public void FinderRefusesAnAllianceAbovePlayersPower()
+    {
+        GameSession.LoggedIn();
+        Leave();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        GameSession.Type(Join + "/Top/Search/Input", "stone");
+        GameSession.Click(Join + "/Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("JoinAllianceItem/NameLab \"Stone Guard\"")
+            && !Scene.Screen().Contains("\"Silver Hawks\"")));
+
+        ClickInList("Stone Guard", "Btn_Apply");
+        string alert = Scene.Find(Tip).GetComponent<UILabel>().text;
+
+        Assert.Equal("Your power is below this alliance's requirement.", alert);
+        Assert.Null(GameSession.Server.State["alliance"]);
+        BackToCity();
+    }
+
+    [Fact]
+    public void AllianceButtonShowsTheOwnAllianceFromTheServer()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        DatabaseManager.AllianceDatabase.MyAllianceData = null;
+
+        GameSession.Click(Main + "/Bottom/Btn_League");
+
+        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.MyAllianceData != null));
+        EngineLoop.Tick(0.02f);
+        Assert.Equal(eAllianceStatus.Leader, (eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition());
+        string screen = Scene.Screen();
+        Assert.Contains(Home + "/Top/Info/Name \"(IWF)Iron Wolves\"", screen);
+        Assert.Contains(Home + "/Top/Info/PowerValue \"Power: 0\"", screen);
+        Assert.Contains(Home + "/Center/DescriptionBg/ScrollView/Description \"Welcome to our alliance!\"", screen);
+        // The leader may edit the declaration, flag and language.
+        Assert.NotNull(Scene.Find(Home + "/Top/Info/FlagIcon/ModifyFlag"));
+        GameSession.Click(Home + "/Top/TitleInfo/Btn_Back");
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.False(UIManager.Instance.IsShowView("AllianceView"));
+    }
+
+    [Fact]
+    public void LeaderRewritesTheDeclarationOnTheHomeScreen()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Center/DescriptionBg/ModifyDes/Input_Short") != null));
+
+        GameSession.Type(Home + "/Center/DescriptionBg/ModifyDes/Input_Short", "We hold the north");
+        Scene.Find(Home + "/Center/DescriptionBg/ModifyDes/Input_Short").GetComponent<UIInput>().Submit();
+
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Home + "/Center/DescriptionBg/ScrollView/Description \"We hold the north\"")));
+        Assert.Equal("We hold the north", (string)GameSession.Server.State["alliance"]["declaration"]);
+        Assert.Equal("We hold the north", GameUtils.BytesToString(DatabaseManager.AllianceDatabase.MyAllianceData.info.declaration));
+        BackToCity();
+    }
+
+    [Fact]
+    public void GiftBoxIsClaimedThenDeleted()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        ItemData owned = DatabaseManager.ItemDatabase.GetItem(1020001);
+        int before = owned == null ? 0 : owned.Number;
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Gift") != null));
+
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Gift");
+        Assert.True(GameSession.Frames(() => Scene.Find(Gift + "/Top/ScrollView/AllianceGiftItem/Lab_Name") != null));
+        Assert.Contains(Gift + "/Top/ScrollView/AllianceGiftItem/Lab_Name \"Speed-up 1 min\"", Scene.Screen());
+        Assert.Contains(Gift + "/Top/ScrollView/AllianceGiftItem/Btn_delete/Label \"Claim\"", Scene.Screen());
+
+        GameSession.Click(Gift + "/Top/ScrollView/AllianceGiftItem/Btn_delete");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Gift + "/Top/ScrollView/AllianceGiftItem/Btn_delete/Label \"Delete\"")));
+        Assert.Contains(Gift + "/Top/ScrollView/AllianceGiftItem/Lab_OtherName \"Speed-up fragment x2\"", Scene.Screen());
+        Assert.Equal(before + 2, DatabaseManager.ItemDatabase.GetItem(1020001).Number);
+        Assert.Equal(1, (int)GameSession.Server.State["alliance_boxes"][0]["status"]);
+
+        GameSession.Click(Gift + "/Top/ScrollView/AllianceGiftItem/Btn_delete");
+        Assert.True(GameSession.Frames(() => Scene.Find(Gift + "/Top/ScrollView/AllianceGiftItem") == null));
+        Assert.Contains(Gift + "/Top/Lab_Num \"Gifts: 0/300\"", Scene.Screen());
+        Assert.Empty(GameSession.Server.State["alliance_boxes"].AsArray());
+        GameSession.Click(Gift + "/Top/TitleInfo/Btn_Back");
+        BackToCity();
+    }
+
+    [Fact]
+    public void LeaderOpensTheAllianceToAllFromManage()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Home + "/Top/Info/TypeValue \"By application\"")));
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_OpenCall");
+
+        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.isOpenCall));
+        Assert.True((bool)GameSession.Server.State["alliance"]["is_public_apply"]);
+        Assert.NotNull(Scene.Find("UIRoot/Default/AllianceManageView/Grid/Btn_OpenCall/Open"));
+        GameSession.Click("UIRoot/Default/AllianceManageView/Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Home + "/Top/Info/TypeValue \"Open to all\"")));
+        // Closed again, as the other tests expect it.
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_OpenCall");
+        Assert.True(GameSession.Frames(() => !DatabaseManager.AllianceDatabase.isOpenCall));
+        BackToCity();
+    }
+
+    [Fact]
+    public void ShopShowsContributionAndPurchasesAndRefusesWhatItCannotPay()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Shop") != null));
+
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Shop");
+
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceShopView")));
+        Assert.Contains(Shop + "/Top/Lab_Contribution/Lab_Value \"120\"", Scene.Screen());
+        Transform row = Scene.Find(Shop + "/Top/UIScrollView/Grid").transform.GetChild(0);
+        Assert.Equal("Speed-up fragment", row.Find("Lab_Name").GetComponent<UILabel>().text);
+        Assert.Equal("2/5", row.Find("Lab_Num").GetComponent<UILabel>().text);
+        Assert.Equal("200", row.Find("Btn_Buy/Lab_Cost").GetComponent<UILabel>().text);
+
+        // 120 contribution does not pay for a 200 entry.
+        UICamera.Notify(row.Find("Btn_Buy").gameObject, "OnClick", null);
+        Assert.Equal("Not enough alliance contribution.", Scene.Find(Tip).GetComponent<UILabel>().text);
+        GameSession.Click(Shop + "/Top/Btn_Back");
+        BackToCity();
+    }
+
+    [Fact]
+    public void LeavingTheAllianceSendsTheAllianceButtonToTheFinder()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+
+        Leave();
+
+        Assert.Null(GameSession.Server.State["alliance"]);
+        Assert.Null(DatabaseManager.AllianceDatabase.MyAllianceData);
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(UIManager.Instance.IsShowView("JoinAllianceView"));
+        Assert.False(UIManager.Instance.IsShowView("AllianceView"));
+        BackToCity();
+    }
+
+    // ------------------------------------------------------------------ helpers
+    private static void EnsureAlliance()
+    {
+        if (DatabaseManager.PlayerDatabase.Player.allianceName != "Iron Wolves")
+        {
+            Leave();
+            Found("Iron Wolves", "IWF");
+            BackToCity();
+        }
+    }
+
+
+    /// <summary>Founds an alliance from the alliance button, as the player does (castle below the free level: the paid button).</summary>
+    private static void Found(string name, string shortName)
+    {
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(UIManager.Instance.IsShowView("JoinAllianceView"));
+        GameSession.Click(Join + "/Bottom/Btn_Create");
+        GameSession.Type(Create + "/Input_Name", name);
+        GameSession.Type(Create + "/Input_Short", shortName);
+        GameSession.Click(Create + "/Btn_Create");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceView")
+            && DatabaseManager.AllianceDatabase.MyAllianceData != null
+            && Scene.Screen().Contains(Home + "/Top/Info/Name \"(" + shortName + ")" + name + "\"")));
+    }
+
+    /// <summary>Leaves the alliance, if any, through AllianceView → manage → quit → OK.</summary>
+    private static void Leave()
+    {
+        if (string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId))
+        {
+            return;
+        }
+        UIManager.Instance.ShowView("MainUIView");
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null);
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Quit");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId)));
+        BackToCity();
+    }
+
+    /// <summary>
+    /// Clicks a button of the finder's row for the named alliance. The list keeps spare rows
+    /// (inactive) under the same name, so the row is picked among the active ones.
+    /// </summary>
+    private static void ClickInList(string alliance, string button)
+    {
+        Transform list = Scene.Find(Join + "/Center/ScrollView").transform;
+        for (int i = 0; i < list.childCount; i++)
+        {
+            Transform row = list.GetChild(i);
+            if (row.gameObject.activeInHierarchy && row.Find("NameLab").GetComponent<UILabel>().text == alliance)
+            {
+                UICamera.Notify(row.Find(button).gameObject, "OnClick", null);
+                EngineLoop.Tick(0.02f);
+                return;
+            }
+        }
+        Assert.Fail("no row for " + alliance);
+    }
+
+    private static void BackToCity()
+    {
+        foreach (string view in new[] { "AllianceView", "AllianceGiftView", "AllianceShopView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView" })
+        {
+            UIManager.Instance.HideView(view);
+        }
+        UIManager.Instance.ShowView("MainUIView");
+        EngineLoop.Tick(0.02f);
+    }
+}

@@ -1,0 +1,232 @@
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Tasks, activities, lucky games, rankings, friends, the guide and the common popups (J064-J076, J126-J136).
+/// </summary>
+public class TasksAndEventsTests
+{
+    private const string Task = "UIRoot/Default/TaskView/";
+
+    /// <summary>
+    /// J064: the task board shows the main task the server listed; a finished one is claimed with
+    /// Btn_Main, the reward lands in the player's gold and the alert says so.
+    /// </summary>
+    [Fact]
+    public void FinishedMainTaskIsClaimedFromTheTaskBoard()
+    {
+        GameSession.LoggedIn();
+        // The task list is the server's (2101); the stand-in answers it when asked.
+        Client.Instance.ClientSender.SendTaskList();
+        Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.mainTask.ID == 1001));
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
+        Assert.True(GameSession.Frames(() => Scene.Find(Task + "Main/Lbl_MainTask") != null));
+        Assert.Equal("Upgrade the castle (5)", Scene.Find(Task + "Main/Lbl_MainTask").GetComponent<UILabel>().text);
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
+        GameSession.Click(Task + "Main/Btn_Main");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 500));
+        string alert = Scene.Find("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label").GetComponent<UILabel>().text;
+        GameSession.Click(Task + "Top/Btn_Back");
+
+        Assert.Equal("Reward claimed: Gold x500", alert);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.False(UIManager.Instance.IsShowView("TaskView"));
+    }
+
+    /// <summary>
+    /// J126: the leaderboards list the top lords and alliances the server sent, and the player's own
+    /// place with its climb since last time.
+    /// </summary>
+    [Fact]
+    public void LeaderboardShowsTheTopLordsAndThePlayersPlace()
+    {
+        const string board = "UIRoot/Default/RankboardView/";
+        GameSession.LoggedIn();
+        UIManager.Instance.ShowView<RankboardView>("RankboardView");
+        string mine = board + "Bottom/Panel/PersonBottom/PersomObj/";
+        Assert.True(GameSession.Frames(() => Scene.Find(mine + "LabRank") != null
+            && Scene.Find(mine + "LabRank").GetComponent<UILabel>().text == "3"
+            && Scene.Screen().Contains("PersonItem/LabName")));
+        string screen = Scene.Screen();
+        GameSession.Click(board + "TopLeft/Btn_Back");
+        UIManager.Instance.HideView("AccountSettingsView");
+        UIManager.Instance.ShowView("MainUIView");
+
+        Assert.Contains(mine + "LabName \"" + DatabaseManager.PlayerDatabase.Player.nickName + "\"", screen);
+        Assert.Contains(mine + "LabChange \"2\"", screen);
+        Assert.Contains(mine + "SpChange [sprite] icon_up", screen);
+        Assert.Contains("PersonScrollView/PersonItem/LabName \"Top Lord\"", screen);
+        Assert.Contains("AllianceScrollView/AllianceItem/LabAllianceName \"Dawn\"", screen);
+        Assert.False(UIManager.Instance.IsShowView("RankboardView"));
+    }
+
+    /// <summary>
+    /// J068: the events building asks for the running events (8311) and the activity centre lists
+    /// them with name, description and time left.
+    /// </summary>
+    [Fact]
+    public void ActivityCentreListsTheRunningEvents()
+    {
+        const string row = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)/";
+        GameSession.LoggedIn();
+        // What a tap on the events building (eBuildingType.Ship) sends for a named lord.
+        Client.Instance.ClientSender.UserActivityReq();
+        Assert.True(GameSession.Frames(() => Scene.Find(row + "Spr_Top/Spr_title/Lab_Name") != null));
+        string screen = Scene.Screen();
+        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+
+        Assert.Contains(row + "Spr_Top/Spr_title/Lab_Name \"Six-Day Conquest\"", screen);
+        Assert.Contains(row + "SpriteBg/Lab_Des \"Grow your city for six days and win rewards\"", screen);
+        Assert.Contains(row + "SpriteBg/Lab_Time \"Ends in ", screen);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.False(UIManager.Instance.IsShowView("ActivityListView"));
+    }
+
+    private const string Invite = "UIRoot/Default/FBInviteView/";
+
+    /// <summary>
+    /// J128: the invite building shows both chest rows from the server (8401); a reached chest is
+    /// claimed (8403), its diamonds land in the player's purse and the chest shows open.
+    /// </summary>
+    [Fact]
+    public void ReachedInviteChestIsClaimedAndOpens()
+    {
+        GameSession.LoggedIn();
+        // What choosing the invite option of the tavern menu (eBuildSelect.FBInvite) sends.
+        Client.Instance.ClientSender.UserInviteInfoReq();
+        Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Top/UIScrollView/UIGrid/FBInviteItem(Clone)/Lab1") != null));
+        Transform levelRow = Scene.Find(Invite + "Top/UIScrollView/UIGrid").transform.GetChild(1);
+        Transform chest = levelRow.Find("Progress/Foreground").GetChild(0);
+        Assert.Equal("Friends who grow their castle bring you chests", levelRow.Find("Lab1").GetComponent<UILabel>().text);
+        Assert.Equal("5", chest.Find("Label").GetComponent<UILabel>().text);
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+
+        UICamera.Notify(chest.Find("show").gameObject, "OnClick", null);
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds + 50));
+        bool opened = chest.Find("open").gameObject.activeSelf && !chest.Find("show").gameObject.activeSelf;
+        GameSession.Click(Invite + "Top/Btn_Back");
+
+        Assert.True(opened);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.False(UIManager.Instance.IsShowView("FBInviteView"));
+    }
+
+    /// <summary>
+    /// J128: inviting needs an account bound to Facebook; without one the game says so and asks
+    /// Facebook for nothing.
+    /// </summary>
+    [Fact]
+    public void InvitingWithoutABoundAccountShowsTheTip()
+    {
+        GameSession.LoggedIn();
+        Client.Instance.ClientSender.UserInviteInfoReq();
+        Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Bottom/Btn_Invite") != null));
+
+        GameSession.Click(Invite + "Bottom/Btn_Invite");
+        string tip = Scene.Find("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label").GetComponent<UILabel>().text;
+        GameSession.Click(Invite + "Top/Btn_Back");
+
+        Assert.Equal("Bind your account to Facebook to invite friends", tip);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    private const string SignIn = "UIRoot/Secondary/ContinueSignInView/Center/";
+
+    /// <summary>
+    /// J069: on a day not yet signed the sign-in popup (a Lua view) offers today's reward; signing
+    /// in (7002) pays it and the popup counts one more day.
+    /// </summary>
+    [Fact]
+    public void DailySignInPaysTodaysRewardAndCountsTheDay()
+    {
+        GameSession.LoggedIn();
+        ActivityDatabase activity = DatabaseManager.ActivityDatabase;
+        Assert.True(GameSession.Frames(() => activity.awards != null));
+        // A new day: the list the server sent at login (7001) is not signed yet.
+        activity.isSignIn = false;
+        activity.OpenContinueSignInView();
+        Assert.Equal("Days signed in: 2", Label(SignIn + "Lab_Days"));
+        Assert.Equal("Today's reward: x3", Label(SignIn + "Lab_Reward"));
+        Assert.Equal("Sign in", Label(SignIn + "Btn_Sign/Label"));
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
+        GameSession.Click(SignIn + "Btn_Sign");
+        Assert.True(GameSession.Frames(() => Label(SignIn + "Lab_Days") == "Days signed in: 3"));
+        string button = Label(SignIn + "Btn_Sign/Label");
+        GameSession.Click(SignIn + "Btn_Close");
+
+        Assert.Equal(gold + 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal("Signed in today", button);
+        Assert.True(activity.isSignIn);
+        Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J069: once today is signed the popup shows it, and the button asks the server for nothing.
+    /// </summary>
+    [Fact]
+    public void SignedDayOffersNoSecondReward()
+    {
+        GameSession.LoggedIn();
+        ActivityDatabase activity = DatabaseManager.ActivityDatabase;
+        Assert.True(GameSession.Frames(() => activity.awards != null));
+        activity.isSignIn = true;
+        activity.OpenContinueSignInView();
+        string days = Label(SignIn + "Lab_Days");
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
+        GameSession.Click(SignIn + "Btn_Sign");
+        GameSession.Frames(() => false, 0.5);
+        string button = Label(SignIn + "Btn_Sign/Label");
+        string daysAfter = Label(SignIn + "Lab_Days");
+        GameSession.Click(SignIn + "Btn_Close");
+
+        Assert.Equal("Signed in today", button);
+        Assert.Equal(days, daysAfter);
+        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
+    }
+
+    private static string Label(string path)
+    {
+        GameObject go = Scene.Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void Probe()
+    {
+        string script = "/tmp/jobsE/script.txt";
+        if (!File.Exists(script)) return;
+        GameSession.LoggedIn();
+        StringBuilder o = new StringBuilder();
+        int exc = EngineLoop.Exceptions.Count;
+        foreach (string line in File.ReadAllLines(script))
+        {
+            string[] p = line.Split(' ', 3);
+            o.AppendLine("> " + line);
+            try
+            {
+                switch (p[0])
+                {
+                    case "click": GameSession.Click(p[1]); break;
+                    case "type": GameSession.Type(p[1], p[2]); break;
+                    case "frames": for (int i = 0; i < int.Parse(p[1]); i++) { EngineLoop.Tick(0.02f); System.Threading.Thread.Sleep(2); } break;
+                    case "screen": o.AppendLine(Scene.Screen()); break;
+                    case "show": UIManager.Instance.ShowView(p[1]); break;
+                    case "hide": UIManager.Instance.HideView(p[1]); break;
+                    case "state": o.AppendLine(GameSession.Server.State.ToJsonString()); break;
+                    case "send": typeof(ClientSender).GetMethod(p[1]).Invoke(Client.Instance.ClientSender, new object[0]); break;
+                }
+            }
+            catch (Exception e) { o.AppendLine("EXC " + e); }
+            for (; exc < EngineLoop.Exceptions.Count; exc++) o.AppendLine("ENGINE EXC " + EngineLoop.Exceptions[exc]);
+        }
+        File.WriteAllText("/tmp/jobsE/out.txt", o.ToString());
+    }
+}
