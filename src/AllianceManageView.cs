@@ -131,6 +131,7 @@ public class AllianceManageView : View
     private void OnClickDonate(GameObject go)
     {
         Open("AllianceDonateView");
+        Client.Instance.ClientSender.ContributeRankReq();
     }
 
     private void OnClickHelp(GameObject go)

@@ -3,7 +3,7 @@ using Dragon;
 
 /// <summary>
 /// Alliance answers: finding, joining, founding and leaving an alliance, its info and settings,
-/// and its shop.
+/// its shop and donation ranking.
 /// </summary>
 public partial class ClientReceiver
 {
@@ -159,6 +159,28 @@ public partial class ClientReceiver
             return;
         }
         UIManager.Instance.ShowView("AllianceShopView", result.devote, result.buyMax, result.allianceShopOne);
+    }
+
+    /// <summary>
+    /// The members' donations, shown in the ranking when it is open.
+    /// </summary>
+    [Packet(2092)]
+    public void ContributeRankRes(short messageId, byte[] data)
+    {
+        ContributeRankRes result = UnitySocket.Deserialize<ContributeRankRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        if (UIManager.Instance.IsShowView("AllianceDonateView"))
+        {
+            UIManager.Instance.ShowView("AllianceDonateView", result.contributeinfolist);
+        }
     }
 
     private void SetMyAlliance(GetAllianceResponse result)

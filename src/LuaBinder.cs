@@ -18,6 +18,7 @@ public static class LuaBinder
         UIManagerWrap.Register(L);
         LanguageManagerWrap.Register(L);
         UIEventListenerWrap.Register(L);
+        GuideManagerWrap.Register(L);
         L.BeginModule("UnityEngine");
         UnityEngine_QueueModeWrap.Register(L);
         L.EndModule();

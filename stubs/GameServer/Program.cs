@@ -61,11 +61,11 @@ namespace GameServerStandIn
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
-            {2063, "AllianceBoxDelRes"}, {2041, "AllianceShopInfoRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
+            {2063, "AllianceBoxDelRes"}, {2041, "AllianceShopInfoRes"}, {2092, "ContributeRankRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
             {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
             {2528, "WarReportClearRes"}, {2704, "AccountStatusRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
-            {3001, "HeartBeatRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
-            {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
+            {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
+            {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7201, "UserMailListRes"}, {7203, "UserGiveMailRewardRes"}, {7204, "UserDelMailRes"}, {7205, "UserMailSendRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
             {7602, "UserShowGiftRes"}, {7902, "PlayBoxAck"}, {7903, "BoxDeleteAck"}, {8100, "HospDeadMsgRes"},
             {8102, "DelHospDeadMsgRes"}, {8200, "UserDragonInfoAck"}, {8201, "UserGetEggAck"}, {8202, "UserUseEggAck"},
@@ -350,6 +350,36 @@ namespace GameServerStandIn
                         if (!(state["replies"] is JsonObject tentReplies)) state["replies"] = tentReplies = new JsonObject();
                         tentReplies["8870"] = new JsonObject { ["info"] = tentInfo };
                         break;
+                    case (short)ENUM_PROTOCOL.CS_BUILD_OPER:
+                        {
+                            // The answer's bid is the building the state holds on the plot; the job an option
+                            // starts (status and needtime from "build_oper" by option) is the answer's free and
+                            // is kept with the login's buidwork.
+                            Building oper = Read<Building>(body);
+                            int operBid = 0;
+                            foreach (JsonNode b in state["buildings"] as JsonArray ?? new JsonArray())
+                            {
+                                if ((int)b["areaID"] == oper.areaID) operBid = (int)b["buildingID"];
+                            }
+                            JsonObject operReply = new JsonObject { ["bid"] = operBid };
+                            if ((state["build_oper"] as JsonObject)?[oper.option.ToString()] is JsonObject job)
+                            {
+                                int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+                                int need = (int)job["needtime"];
+                                JsonObject work = new JsonObject
+                                {
+                                    ["areaID"] = oper.areaID, ["bid"] = operBid, ["status"] = (int)job["status"],
+                                    ["begintime"] = now, ["endtime"] = now + need, ["needtime"] = need, ["farmer"] = oper.farmer,
+                                };
+                                if (!(state["login"] is JsonObject operLogin)) state["login"] = operLogin = new JsonObject();
+                                if (!(operLogin["buidwork"] is JsonArray works)) operLogin["buidwork"] = works = new JsonArray();
+                                works.Add(Copy(work));
+                                operReply["free"] = work;
+                            }
+                            if (!(state["replies"] is JsonObject operReplies)) state["replies"] = operReplies = new JsonObject();
+                            operReplies["1102"] = operReply;
+                        }
+                        break;
                     case (short)ENUM_PROTOCOL.CS_ITEMS_USE:
                         // The item used is the answer's cost, and the state keeps the count left.
                         Item used = Read<ItemsUse>(body).item;
@@ -497,10 +527,6 @@ namespace GameServerStandIn
                     break;
                 case (short)ENUM_PROTOCOL.CS_MIGRATE_LOGIN:
                     Fill(reply, new JsonObject { ["time"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["pvp_open"] = 0 });
-                    break;
-                case (short)ENUM_PROTOCOL.AL_ALLIANCE_SHOP_INFO:
-                    // The player's alliance shop: buyMax, devote (contribution) and allianceShopOne (bought per shop id).
-                    if (state["alliance_shop"] is JsonObject shop) Fill(reply, shop);
                     break;
                 case (short)ENUM_PROTOCOL.AL_ALLIANCE_INFO:
                 case (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE:

@@ -14,6 +14,7 @@ public class AllianceTests
     private const string Home = "UIRoot/Default/AllianceView";
     private const string Gift = "UIRoot/Default/AllianceGiftView";
     private const string Shop = "UIRoot/Default/AllianceShopView";
+    private const string Donate = "UIRoot/Secondary/AllianceDonateView";
     private const string Tip = "UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label";
 
     [Fact]
@@ -217,6 +218,34 @@ public class AllianceTests
     }
 
     [Fact]
+    public void DonationRankingListsMembersByTodaysDonation()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Donate");
+
+        Assert.True(GameSession.Frames(() => Scene.Find(Donate + "/Top/ScrollView").transform.childCount == 2));
+        EngineLoop.Tick(0.02f);
+        Transform list = Scene.Find(Donate + "/Top/ScrollView").transform;
+        string rows = "";
+        for (int i = 0; i < list.childCount; i++)
+        {
+            Transform row = list.GetChild(i);
+            rows += row.Find("Item/LabRank").GetComponent<UILabel>().text + " " + row.Find("Item/LabName").GetComponent<UILabel>().text
+                + " " + row.Find("Item/LabDonateToday").GetComponent<UILabel>().text + " " + row.Find("Item/LabAllDonate").GetComponent<UILabel>().text + ";";
+        }
+        Assert.Contains("1 Talon 800 Season: 1,200;", rows);
+        Assert.Contains("2 Lord Tester 300 Season: 5,000;", rows);
+        GameSession.Click(Donate + "/Top/Btn_Back");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+        BackToCity();
+    }
+
+    [Fact]
     public void LeavingTheAllianceSendsTheAllianceButtonToTheFinder()
     {
         GameSession.LoggedIn();
@@ -297,7 +326,7 @@ public class AllianceTests
 
     private static void BackToCity()
     {
-        foreach (string view in new[] { "AllianceView", "AllianceGiftView", "AllianceShopView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView" })
+        foreach (string view in new[] { "AllianceView", "AllianceGiftView", "AllianceShopView", "AllianceDonateView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView" })
         {
             UIManager.Instance.HideView(view);
         }

@@ -2,5 +2,5 @@
 LuaMain = {}
 
 function LuaMain.GameLuas()
-    return "ContinueSignInView"
+    return "ContinueSignInView", "RevenueView", "GuideDialogView", "GuideSkipView"
 end

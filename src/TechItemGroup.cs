@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// One row of TechnologyView's research list: up to three research entries side by side
+/// (Item1..Item3, each a TechnologyItemController). The unused slots of a last, partial row are
+/// hidden.
+/// </summary>
+public class TechItemGroup : ScrollItem
+{
+    private TechnologyItemController[] items;
+
+    private void Awake()
+    {
+        items = new TechnologyItemController[3];
+        for (int i = 0; i < items.Length; i++)
+        {
+            items[i] = transform.Find("Item" + (i + 1)).GetComponent<TechnologyItemController>();
+        }
+    }
+
+    public override void SetData(ScrollData data)
+    {
+        TechnologyConfigs configs = (TechnologyConfigs)data.data;
+        SetItem(items[0], configs.data1);
+        SetItem(items[1], configs.data2);
+        SetItem(items[2], configs.data3);
+    }
+
+    private static void SetItem(TechnologyItemController item, TechnologyData data)
+    {
+        item.gameObject.SetActive(data != null);
+        if (data != null)
+        {
+            item.SetTechData(data);
+        }
+    }
+
+    public override void Clear()
+    {
+        for (int i = 0; i < items.Length; i++)
+        {
+            items[i].Clear();
+        }
+    }
+}
