@@ -277,13 +277,15 @@ public enum TechnologyType
 {
     None = 0,
     Army = 1,
-    Technology = 2,
+    // Army research: the answer handlers record it as Army, TechnologyView and BuildingViewPao
+    // test it as Technology and HomeBuildOperate as General, so the three name one value.
+    Technology = Army,
     Skill = 3,
     WallTech = 4,
     Logistic = 5,
     Normal = 6,
     Building = 7,
-    General = 8,
+    General = Army,
     Tech = 9
 }
 

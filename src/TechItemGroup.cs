@@ -35,11 +35,16 @@ public class TechItemGroup : ScrollItem
         }
     }
 
-    public override void Clear()
+    /// <summary>
+    /// The entries keep their data while the row is pooled: TechnologyItemController sends its data
+    /// on 8004 after TechnologyView, hidden, has given its rows back to the pool.
+    /// </summary>
+    public override void Dispose()
     {
         for (int i = 0; i < items.Length; i++)
         {
             items[i].Clear();
         }
+        base.Dispose();
     }
 }

@@ -354,15 +354,23 @@ namespace GameServerStandIn
                         {
                             // The answer's bid is the building the state holds on the plot; the job an option
                             // starts (status and needtime from "build_oper" by option) is the answer's free and
-                            // is kept with the login's buidwork.
+                            // is kept with the login's buidwork. On an empty plot the job's "buildings" names the
+                            // building a type starts as (by btype), and the state keeps it on the plot.
                             Building oper = Read<Building>(body);
+                            JsonObject job = (state["build_oper"] as JsonObject)?[oper.option.ToString()] as JsonObject;
                             int operBid = 0;
-                            foreach (JsonNode b in state["buildings"] as JsonArray ?? new JsonArray())
+                            if (!(state["buildings"] is JsonArray operBuildings)) state["buildings"] = operBuildings = new JsonArray();
+                            foreach (JsonNode b in operBuildings)
                             {
                                 if ((int)b["areaID"] == oper.areaID) operBid = (int)b["buildingID"];
                             }
+                            if (operBid == 0 && job?["buildings"]?[oper.btype.ToString()] is JsonNode first)
+                            {
+                                operBid = (int)first;
+                                operBuildings.Add(new JsonObject { ["areaID"] = oper.areaID, ["buildingID"] = operBid });
+                            }
                             JsonObject operReply = new JsonObject { ["bid"] = operBid };
-                            if ((state["build_oper"] as JsonObject)?[oper.option.ToString()] is JsonObject job)
+                            if (job != null)
                             {
                                 int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
                                 int need = (int)job["needtime"];

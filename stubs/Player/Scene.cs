@@ -59,16 +59,32 @@ public static class Scene
         return true;
     }
 
-    /// <summary>Finds an active object by its path from a scene root, e.g. UIRoot/Default/LoginView/BtnLogin.</summary>
+    /// <summary>Finds an active object by its path from a scene root, e.g. UIRoot/Default/LoginView/BtnLogin;
+    /// where active and inactive siblings share a name, the active one, as a finger would.</summary>
     public static GameObject Find(string path)
     {
         foreach (GameObject root in EngineLoop.Roots)
         {
             if (path == root.name) return root;
-            if (path.StartsWith(root.name + "/"))
+            if (root.activeInHierarchy && path.StartsWith(root.name + "/"))
             {
-                Transform child = root.transform.Find(path.Substring(root.name.Length + 1));
-                if (child != null && child.gameObject.activeInHierarchy) return child.gameObject;
+                GameObject found = FindActive(root.transform, path.Substring(root.name.Length + 1).Split('/'), 0);
+                if (found != null) return found;
+            }
+        }
+        return null;
+    }
+
+    private static GameObject FindActive(Transform node, string[] names, int depth)
+    {
+        if (depth == names.Length) return node.gameObject;
+        for (int i = 0; i < node.childCount; i++)
+        {
+            Transform child = node.GetChild(i);
+            if (child.name == names[depth] && child.gameObject.activeSelf)
+            {
+                GameObject found = FindActive(child, names, depth + 1);
+                if (found != null) return found;
             }
         }
         return null;

@@ -73,6 +73,44 @@ public class BuildingTests
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
+    private const string Construction = "UIRoot/Default/ConstructionView/";
+
+    /// <summary>
+    /// J018: the game's jump to a free plot for a gold mine (message 2007, as a quest does) opens
+    /// the construction screen on the first free resource plot with the mine, its description and
+    /// how many are built of the castle's limit; "Build" and the confirmation's "Build" send the
+    /// request, and the answer puts the new mine under construction on that plot, as the server
+    /// stored it.
+    /// </summary>
+    [Fact]
+    public void BuildingAGoldMineOnAFreePlot()
+    {
+        GameSession.LoggedIn();
+        Message.instance.Send(2007, eBuildingType.GoldOre, false);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView")));
+        int plot = DatabaseManager.BuildingDatabase.gridData.Num;
+        string screen = Scene.Screen();
+        GameSession.Click(Construction + "Bottom/Tween/Btn_Construction");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingConstructionSecView")));
+        string confirm = Scene.Screen();
+        GameSession.Click("UIRoot/Pupop/BuildingConstructionSecView/Center/Btn_Build");
+        bool built = GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(plot) is BuildingData b && b.buildingID == 117001);
+        BackHome();
+
+        Assert.Equal(9301, plot);
+        Assert.Contains("ConstructionView/Top/Title_Name/Label_BuildName \"Gold Mine\"", screen);
+        Assert.Contains("ConstructionView/Bottom/Tween/Info_bg/Label_des \"Digs gold for your city.\"", screen);
+        Assert.Contains("ConstructionView/Bottom/Tween/Spr_Condition/Label_Condition \"Built:0/2\"", screen);
+        Assert.Contains("BuildingConstructionSecView/Center/Lbl_Time \"00:01:00\"", confirm);
+        Assert.True(built);
+        BuildQueueData job = DatabaseManager.BuildQueueDatabase.GetQueue(plot);
+        Assert.Equal(117001, job.buildingId);
+        Assert.Equal(eBuildingState.Construction, job.buildngtype);
+        Assert.Equal(60, job.needTime);
+        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == plot && (int)b["buildingID"] == 117001);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
     /// <summary>Selects the building on a city plot the way the game's own jumps do (message 2006).</summary>
     private static void SelectBuilding(int areaId)
     {

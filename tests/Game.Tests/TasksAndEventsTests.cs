@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -192,41 +189,29 @@ public class TasksAndEventsTests
         Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
     }
 
+    /// <summary>
+    /// J073: collecting the day's revenue (3005) opens the revenue popup (a Lua view) with what the
+    /// collection brought and when the next one is due; the city's wood follows the answer.
+    /// </summary>
+    [Fact]
+    public void CollectedRevenueShowsInItsPopup()
+    {
+        const string popup = "UIRoot/Pupop/RevenueView/Center/";
+        GameSession.LoggedIn();
+        // What the daily-revenue option of the city menu (eBuildSelect.EveryDayTask) sends once due.
+        Client.Instance.ClientSender.SendDrawTax();
+        Assert.True(GameSession.Frames(() => Label(popup + "Lab_List") == "Wood 49500"));
+        string next = Label(popup + "Lab_Next");
+        GameSession.Click(popup + "Btn_Ok");
+
+        Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
+        Assert.Equal(49500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood));
+        Assert.False(UIManager.Instance.IsShowView("RevenueView"));
+    }
+
     private static string Label(string path)
     {
         GameObject go = Scene.Find(path);
         return go == null ? null : go.GetComponent<UILabel>().text;
-    }
-
-    [Fact]
-    public void Probe()
-    {
-        string script = "/tmp/jobsE/script.txt";
-        if (!File.Exists(script)) return;
-        GameSession.LoggedIn();
-        StringBuilder o = new StringBuilder();
-        int exc = EngineLoop.Exceptions.Count;
-        foreach (string line in File.ReadAllLines(script))
-        {
-            string[] p = line.Split(' ', 3);
-            o.AppendLine("> " + line);
-            try
-            {
-                switch (p[0])
-                {
-                    case "click": GameSession.Click(p[1]); break;
-                    case "type": GameSession.Type(p[1], p[2]); break;
-                    case "frames": for (int i = 0; i < int.Parse(p[1]); i++) { EngineLoop.Tick(0.02f); System.Threading.Thread.Sleep(2); } break;
-                    case "screen": o.AppendLine(Scene.Screen()); break;
-                    case "show": UIManager.Instance.ShowView(p[1]); break;
-                    case "hide": UIManager.Instance.HideView(p[1]); break;
-                    case "state": o.AppendLine(GameSession.Server.State.ToJsonString()); break;
-                    case "send": typeof(ClientSender).GetMethod(p[1]).Invoke(Client.Instance.ClientSender, new object[0]); break;
-                }
-            }
-            catch (Exception e) { o.AppendLine("EXC " + e); }
-            for (; exc < EngineLoop.Exceptions.Count; exc++) o.AppendLine("ENGINE EXC " + EngineLoop.Exceptions[exc]);
-        }
-        File.WriteAllText("/tmp/jobsE/out.txt", o.ToString());
     }
 }

@@ -1,0 +1,85 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job J056: a raid card used on a map monster.</summary>
+public class SpeedUpTests
+{
+    private const string Raid = "UIRoot/Pupop/RaidCardView/Center/";
+    private const int RaidCard = 1036801;
+
+    /// <summary>
+    /// J056: the raid card dialog shows the cards owned and the attacks left (the 3018 answer at
+    /// login); one card used on the highest monster open to the player is spent in the item
+    /// database and on the server, and the dialog closes.
+    /// </summary>
+    [Fact]
+    public void RaidCardOnAMonsterSpendsOneCard()
+    {
+        GameSession.LoggedIn();
+        Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 2));
+        int cards = DatabaseManager.ItemDatabase.GetItem(RaidCard).Number;
+
+        OpenRaidCards();
+        string screen = Scene.Screen();
+        GameSession.Click(Raid + "Btn_Use");
+        bool spent = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(RaidCard).Number == cards - 1);
+
+        Assert.Contains("RaidCardView/Center/HaveNum \"Raid cards owned: " + cards + "\"", screen);
+        Assert.Contains("RaidCardView/Center/Last \"Attacks left today: 2\"", screen);
+        Assert.Contains("RaidCardView/Center/Slider_Bar/Inp_Value/Lab_Value \"2\"", screen);
+        Assert.True(spent);
+        Assert.Equal(cards - 1, ServerCount(RaidCard));
+        Assert.False(UIManager.Instance.IsShowView("RaidCardView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J056: using more cards than attacks are left asks to buy the missing attacks for diamonds
+    /// (BuyMonsterDailyNum prices); closing the question spends nothing.
+    /// </summary>
+    [Fact]
+    public void RaidCardsBeyondTheAttacksLeftAskForDiamonds()
+    {
+        GameSession.LoggedIn();
+        Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 2));
+        int cards = DatabaseManager.ItemDatabase.GetItem(RaidCard).Number;
+        int[] prices = { 1, 2, 3 };
+        int price = 0;
+        for (int i = 0; i < cards - 2; i++)
+        {
+            price += prices[Mathf.Min(i, prices.Length - 1)];
+        }
+
+        OpenRaidCards();
+        GameSession.Click(Raid + "Btn_Use1");
+        string screen = Scene.Screen();
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Mask");
+        GameSession.Frames(() => false, 0.3);
+        GameSession.Click("UIRoot/Pupop/RaidCardView/Top/Btn_Back");
+
+        Assert.Contains("DialogView/Center/TitleBg/Label \"Not enough attacks\"", screen);
+        Assert.Contains("DialogView/Center/MsgLab \"Buy " + (cards - 2) + " more attacks for " + price + " diamonds?\"", screen);
+        Assert.Equal(cards, DatabaseManager.ItemDatabase.GetItem(RaidCard).Number);
+        Assert.Equal(cards, ServerCount(RaidCard));
+        Assert.False(UIManager.Instance.IsShowView("DialogView"));
+        Assert.False(UIManager.Instance.IsShowView("RaidCardView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>Opens the raid card dialog from the main screen's menu and waits for its monster list.</summary>
+    private static void OpenRaidCards()
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_RaidCardView");
+        Assert.True(GameSession.Frames(() => Scene.Find(Raid + "Scroll View/Grid/PropMonsterItem(Clone)") != null), Scene.Screen());
+    }
+
+    /// <summary>How many of an item the server holds.</summary>
+    private static int ServerCount(int itemId)
+    {
+        foreach (var item in GameSession.Server.State["items"].AsArray())
+        {
+            if ((int)item["item_id"] == itemId) return (int)item["item_num"];
+        }
+        return 0;
+    }
+}
