@@ -240,7 +240,7 @@ public partial class ClientReceiver  {
 		ActivityReceiveRewardRes result = UnitySocket.Deserialize<ActivityReceiveRewardRes>(data);
 		if(result != null){
 			if(result.result.no == 0){
-				DatabaseManager.PlayerDatabase.SetResourceData(result.add,true,true);
+				// The reward is applied once, by SetRewardInfo below.
 				UIManager.AlertView(LanguageManager.Instance.GetLanguage("ClaimedDailyTask"));
 				DatabaseManager.SixdayDatabase.SetRewardInfo(result);
 				// After claiming, the activity info for the same id is requested again so the

@@ -9,16 +9,16 @@ using UnityEngine;
 public class TaskView : View, IMessage
 {
     /// <summary>
-    /// The five chests of the daily activity score; a chest's DailyRewordTask.ID is its tier, and
-    /// tier n opens at n * 20 points.
+    /// The five chests of the daily activity score; a chest's DailyRewordTask.ID is the score that
+    /// opens it (tier n at n * 20 points).
     /// </summary>
     public enum eIntegralType
     {
-        One = 1,
-        Two = 2,
-        Three = 3,
-        Four = 4,
-        Five = 5
+        One = 20,
+        Two = 40,
+        Three = 60,
+        Four = 80,
+        Five = 100
     }
 
     private const int MAX_DAILY = 8;
@@ -95,7 +95,7 @@ public class TaskView : View, IMessage
         mScoreBar.value = database.MaxScore > 0 ? (float)database.currentScore / database.MaxScore : 0f;
         for (int i = 0; i < CHEST_NUM; i++)
         {
-            DailyRewordTask chest = GetChest(i + 1);
+            DailyRewordTask chest = GetChest((i + 1) * 20);
             chestSprs[i].spriteName = chest != null && chest.Status == eTaskStatus.Claimed ? "box_open" : "box_close";
         }
 
@@ -112,14 +112,14 @@ public class TaskView : View, IMessage
         }
     }
 
-    private DailyRewordTask GetChest(int tier)
+    private DailyRewordTask GetChest(int score)
     {
         List<DailyRewordTask> tasks = DatabaseManager.TaskDataBase.dailRewordTasks;
         if (tasks != null)
         {
             for (int i = 0; i < tasks.Count; i++)
             {
-                if (tasks[i].ID == tier)
+                if (tasks[i].ID == score)
                     return tasks[i];
             }
         }
@@ -164,7 +164,7 @@ public class TaskView : View, IMessage
         {
             if (chests[i] == go)
             {
-                DailyRewordTask chest = GetChest(i + 1);
+                DailyRewordTask chest = GetChest((i + 1) * 20);
                 if (chest != null)
                 {
                     UIManager.Instance.ShowView("DailyTaskAwardView");

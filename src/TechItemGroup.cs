@@ -20,6 +20,8 @@ public class TechItemGroup : ScrollItem
 
     public override void SetData(ScrollData data)
     {
+        // A row taken back from ScrollController's pool comes inactive.
+        gameObject.SetActive(true);
         TechnologyConfigs configs = (TechnologyConfigs)data.data;
         SetItem(items[0], configs.data1);
         SetItem(items[1], configs.data2);

@@ -53,7 +53,7 @@ namespace GameServerStandIn
         // type found is answered with an empty body on the same id.
         private static readonly Dictionary<int, string> ReplyTypes = new Dictionary<int, string>
         {
-            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1003, "NameResponse"}, {1009, "MigrateLoginRes"},
+            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
             {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
             {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
@@ -61,8 +61,8 @@ namespace GameServerStandIn
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
-            {2063, "AllianceBoxDelRes"}, {2041, "AllianceShopInfoRes"}, {2092, "ContributeRankRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
-            {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
+            {2063, "AllianceBoxDelRes"}, {2031, "GetAllianceHelpListResponse"}, {2032, "AllianceHelpPlayerResponse"}, {2554, "ContributeInfoRsp"}, {2555, "ContributeRsp"}, {2041, "AllianceShopInfoRes"}, {2092, "ContributeRankRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
+            {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
             {2528, "WarReportClearRes"}, {2704, "AccountStatusRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
             {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7201, "UserMailListRes"}, {7203, "UserGiveMailRewardRes"}, {7204, "UserDelMailRes"}, {7205, "UserMailSendRes"},
@@ -397,6 +397,15 @@ namespace GameServerStandIn
                         }
                         if (!(state["replies"] is JsonObject useReplies)) state["replies"] = useReplies = new JsonObject();
                         useReplies["1301"] = new JsonObject { ["cost"] = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = used.item_id, ["item_num"] = used.item_num }) } };
+                        break;
+                    case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
+                        state["icon"] = Read<ModifyIcon>(body).iconID;
+                        break;
+                    case (short)ENUM_PROTOCOL.CS_ACTIVE_TALENT:
+                        // The active talents: {level, talent} per unlock level.
+                        ActiveTalent active = Read<ActiveTalent>(body);
+                        if (!(state["talents"] is JsonArray talents)) state["talents"] = talents = new JsonArray();
+                        talents.Add(new JsonObject { ["level"] = active.level, ["talent"] = active.talent });
                         break;
                     case (short)ENUM_PROTOCOL.CS_NickName_Modify:
                         NameRequest rename = Read<NameRequest>(body);

@@ -47,6 +47,38 @@ public class BuildingTests
     }
 
     /// <summary>
+    /// J019: while a building the next level needs is missing (castle level 6 needs a gold mine at
+    /// level 5), the upgrade screen lists it as unmet, greys both buttons, and "Upgrade" only tells
+    /// the player what is missing: nothing goes to the server and the castle stays as it is.
+    /// </summary>
+    [Fact]
+    public void CastleUpgradeWithoutTheBuildingItNeedsTellsWhatIsMissing()
+    {
+        GameSession.LoggedIn();
+        BuildingData castle = DatabaseManager.BuildingDatabase.GetBuilding(9101);
+        SelectBuilding(9101);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
+
+        GameSession.Click("UIRoot/Secondary/BuildingView/Menu/Btn1");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
+        GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
+        string screen = Scene.Screen();
+        GameSession.Frames(() => false, 0.3);
+        UIManager.Instance.HideView("TipView");
+        BackHome();
+
+        Assert.Contains("/num \"Gold Mine  Level5\"", screen);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp [sprite] Btn_gray", screen);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_gray", screen);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"Requires Gold Mine level 5\"", screen);
+        Assert.Equal(101005, castle.buildingID);
+        Assert.Equal(eBuildingState.Normal, castle.State);
+        Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"]?.AsArray() ?? new System.Text.Json.Nodes.JsonArray(),
+            w => (int)w["areaID"] == 9101);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
     /// J023: "Details" in the castle's ring menu hides the main screen and opens the details screen
     /// with the castle's name and level, its description, and the castle's own buttons (move, more
     /// info); its back button on the resource title returns to the city.

@@ -1,0 +1,242 @@
+using Dragon;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Alliance jobs J080-J093: members, invitations, help, donations and welfare, technology and
+/// sending resources. Each test first brings the player into the one shared alliance (EnsureAlliance).
+/// </summary>
+public class AllianceMembersTests
+{
+    private const string Main = "UIRoot/Default/MainUIView";
+    private const string Join = "UIRoot/Default/JoinAllianceView";
+    private const string Create = "UIRoot/Pupop/CreateAllianceView/Top/Frame";
+    private const string Home = "UIRoot/Default/AllianceView";
+    private const string Manage = "UIRoot/Default/AllianceManageView";
+    private const string Help = "UIRoot/Secondary/AllianceHelpView";
+    private const string Allies = "UIRoot/Default/AllianceListView";
+    private const string Transport = "UIRoot/Default/ResourceTransportView";
+    private const string Weal = "UIRoot/Pupop/AllianceWealView";
+    private const string Tip = "UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label";
+
+    /// <summary>
+    /// J085: the help screen lists a member's open request (2031), so "help all" is offered; helping
+    /// (2032) adds the contribution earned to the day's help progress.
+    /// </summary>
+    [Fact]
+    public void HelpAllHelpsMembersAndAddsContribution()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        OpenManage();
+        int before = DatabaseManager.AllianceDatabase.MyAllianceData.contribution;
+        DatabaseManager.AllianceDatabase.AllianceHelpInfo = null;
+
+        GameSession.Click(Manage + "/Grid/Btn_Help");
+
+        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.AllianceHelpInfo != null));
+        Assert.Single(DatabaseManager.AllianceDatabase.AllianceHelpInfo);
+        Assert.Contains(Help + "/Bottom/Btn_HelpAll/LabHelpAllN \"Help All\"", Scene.Screen());
+        Assert.Null(Scene.Find(Help + "/Bottom/Btn_HelpAll_Grey"));
+        Assert.Contains(Help + "/Top/Devote/Lab_ProgressValue \"" + before + "/100\"", Scene.Screen());
+
+        GameSession.Click(Help + "/Bottom/Btn_HelpAll");
+
+        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.MyAllianceData.contribution == before + 10));
+        Assert.Contains(Help + "/Top/Devote/Lab_ProgressValue \"" + (before + 10) + "/100\"", Scene.Screen());
+        GameSession.Click(Help + "/Top/TitleInfo/Btn_Back");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+        BackToCity();
+    }
+
+    /// <summary>
+    /// J085: with no member's request open (only the player's own) "help all" stays grey and says so.
+    /// </summary>
+    [Fact]
+    public void HelpAllIsRefusedWhenNoMemberNeedsHelp()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        OpenManage();
+        DatabaseManager.AllianceDatabase.AllianceHelpInfo = null;
+        GameSession.Click(Manage + "/Grid/Btn_Help");
+        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.AllianceHelpInfo != null));
+        // The list as it stands once the member's request is full.
+        DatabaseManager.AllianceDatabase.AllianceHelpInfo[0].help_times = DatabaseManager.AllianceDatabase.AllianceHelpInfo[0].max_times;
+        UIManager.Instance.SendNotification(AllianceHelpViewCommand.ALLIANCE_HELP_LIST);
+
+        GameSession.Click(Help + "/Bottom/Btn_HelpAll_Grey");
+
+        Assert.Equal("No member needs help right now.", Scene.Find(Tip).GetComponent<UILabel>().text);
+        Assert.Null(Scene.Find(Help + "/Bottom/Btn_HelpAll"));
+        BackToCity();
+    }
+
+    /// <summary>
+    /// J093: the market's transport option lists the allies (2809, the player left out); picking one
+    /// opens the transport screen with what the server says (7421): the player's stock per resource,
+    /// the tax and the travel time, and gold and wood open at the lower castle level of the two.
+    /// </summary>
+    [Fact]
+    public void TransportToAnAllyShowsStockTaxAndTime()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        // What the market's ResourcesTransport option sends for a player in an alliance.
+        Client.Instance.ClientSender.AllianceMembersListReq(GameUtils.StringToBytes(string.Empty));
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Allies + "/Top/UIScrollView/AllianceNumItem/Lab_Name \"Talon\"")));
+        Assert.DoesNotContain("AllianceNumItem/Lab_Name \"Lord Tester\"", Scene.Screen());
+
+        GameSession.Click(Allies + "/Top/UIScrollView/AllianceNumItem");
+
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ResourceTransportView")));
+        Assert.False(UIManager.Instance.IsShowView("AllianceListView"));
+        string screen = Scene.Screen();
+        Assert.Contains(Transport + "/Top/Spr_BgBottom/Sprite/Lab_Coin \"0/" + MathUtil.ResourceCountConversion(52000) + "\"", screen);
+        Assert.Contains(Transport + "/Top/Lab_Shuilv \"Tax rate: 10%\"", screen);
+        Assert.Contains(Transport + "/Top/Lab_NeedTime \"Travel time: " + TimerUtil.SecondsToFormatDayTime(300) + "\"", screen);
+        Transform rows = Scene.Find(Transport + "/Top/Scroll View/Grid").transform;
+        Assert.Equal(4, rows.childCount);
+        Assert.False(rows.GetChild(0).Find("PropItem/grey").gameObject.activeSelf);
+        Assert.True(rows.GetChild(3).Find("PropItem/grey").gameObject.activeSelf);
+        // Back returns to the ally list the transport was opened from.
+        GameSession.Click(Transport + "/Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceListView")));
+        GameSession.Click(Allies + "/Top/Btn_Back");
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        BackToCity();
+    }
+
+    /// <summary>
+    /// J093: a single unit of a resource is not sent; the screen says so and nothing goes out.
+    /// </summary>
+    [Fact]
+    public void TransportRefusesASingleUnit()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        Client.Instance.ClientSender.AllianceMembersListReq(GameUtils.StringToBytes(string.Empty));
+        Assert.True(GameSession.Frames(() => Scene.Find(Allies + "/Top/UIScrollView/AllianceNumItem") != null));
+        GameSession.Click(Allies + "/Top/UIScrollView/AllianceNumItem");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ResourceTransportView")));
+        Transform gold = Scene.Find(Transport + "/Top/Scroll View/Grid").transform.GetChild(0);
+
+        UICamera.Notify(gold.Find("Progress/Plus").gameObject, "OnClick", null);
+        EngineLoop.Tick(0.02f);
+        Assert.Equal("1", gold.Find("NumRight/Label").GetComponent<UILabel>().text);
+        GameSession.Click(Transport + "/Bottom/Btn_Transport");
+
+        Assert.Equal("Send at least 2 of each resource chosen.", Scene.Find(Tip).GetComponent<UILabel>().text);
+        Assert.True(UIManager.Instance.IsShowView("ResourceTransportView"));
+        BackToCity();
+    }
+
+    /// <summary>
+    /// J086: the welfare button opens the welfare screen (2554); a gold donation (2555) takes its gold,
+    /// gives its contribution and the screen shows the new contribution.
+    /// </summary>
+    [Fact]
+    public void GoldDonationTakesGoldAndAddsContribution()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        long contribution = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal") != null));
+
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
+
+        Assert.True(GameSession.Frames(() => Scene.Find(Weal + "/Top/Btn_Devote1") != null));
+        Assert.False(UIManager.Instance.IsShowView("AllianceView"));
+        Assert.Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 1\"", Scene.Screen());
+        Assert.Contains(Weal + "/Top/Btn_Devote1/Lbl_DevoteCost \"1000\"", Scene.Screen());
+
+        GameSession.Click(Weal + "/Top/Btn_Devote1");
+
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) == contribution + 20));
+        Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/BgProperty/Lbl_Devote \"" + MathUtil.SetDiamondNum(contribution + 20) + "\"")));
+        BackToCity();
+    }
+
+    /// <summary>
+    /// J086: a donation the server has not opened (is_open 0) is refused with the code's message.
+    /// </summary>
+    [Fact]
+    public void LockedDonationIsRefused()
+    {
+        GameSession.LoggedIn();
+        EnsureAlliance();
+        long contribution = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal") != null));
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
+        Assert.True(GameSession.Frames(() => Scene.Find(Weal + "/Top/Btn_Devote3/Lbl_LockTip") != null));
+
+        GameSession.Click(Weal + "/Top/Btn_Devote3");
+
+        Assert.Equal("This donation is not open yet.", Scene.Find(Tip).GetComponent<UILabel>().text);
+        EngineLoop.Tick(0.1f);
+        Assert.Equal(contribution, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution));
+        BackToCity();
+    }
+
+    // ------------------------------------------------------------------ helpers
+    private static void OpenManage()
+    {
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+    }
+
+    private static void EnsureAlliance()
+    {
+        if (DatabaseManager.PlayerDatabase.Player.allianceName != "Iron Wolves")
+        {
+            Leave();
+            Found("Iron Wolves", "IWF");
+            BackToCity();
+        }
+    }
+
+    /// <summary>Founds an alliance from the alliance button, as the player does.</summary>
+    private static void Found(string name, string shortName)
+    {
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(UIManager.Instance.IsShowView("JoinAllianceView"));
+        GameSession.Click(Join + "/Bottom/Btn_Create");
+        GameSession.Type(Create + "/Input_Name", name);
+        GameSession.Type(Create + "/Input_Short", shortName);
+        GameSession.Click(Create + "/Btn_Create");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceView")
+            && DatabaseManager.AllianceDatabase.MyAllianceData != null
+            && Scene.Screen().Contains(Home + "/Top/Info/Name \"(" + shortName + ")" + name + "\"")));
+    }
+
+    /// <summary>Leaves the alliance, if any, through AllianceView → manage → quit → OK.</summary>
+    private static void Leave()
+    {
+        if (string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId))
+        {
+            return;
+        }
+        UIManager.Instance.ShowView("MainUIView");
+        OpenManage();
+        GameSession.Click(Manage + "/Grid/Btn_Quit");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId)));
+        BackToCity();
+    }
+
+    private static void BackToCity()
+    {
+        foreach (string view in new[] { "AllianceView", "AllianceManageView", "AllianceHelpView", "AllianceWealView", "AllianceListView", "ResourceTransportView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView" })
+        {
+            UIManager.Instance.HideView(view);
+        }
+        UIManager.Instance.ShowView("MainUIView");
+        EngineLoop.Tick(0.02f);
+    }
+}

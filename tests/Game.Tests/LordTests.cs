@@ -1,0 +1,118 @@
+using System;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The lord: the head (avatar), talents, skills, the level-up popup and other lords' profiles.
+/// </summary>
+public class LordTests
+{
+    private const string Main = "UIRoot/Default/MainUIView/";
+    private const string Detail = "UIRoot/Default/ThaneDetailView/";
+    private const string Settings = "UIRoot/Default/AccountSettingsView/";
+    private const string Icon = "UIRoot/Default/ThaneChangeIconView/";
+
+    /// <summary>The lord's head, the settings, then the change-head button there.</summary>
+    private static void OpenChangeIcon()
+    {
+        GameSession.LoggedIn();
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Bottom/Btn_Setting");
+        GameSession.Click(Settings + "Top/PlayerInfo/BtnChangeIcon");
+        Assert.True(UIManager.Instance.IsShowView("ThaneChangeIconView"));
+    }
+
+    /// <summary>Back through the head view, the settings and the lord's details to the city.</summary>
+    private static void CloseChangeIcon()
+    {
+        GameSession.Click(Icon + "Top/Title/Btn_Back");
+        GameSession.Click(Settings + "Top/TitleInfo/Btn_Back");
+        GameSession.Click(Detail + "Top/Btn_Back");
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>A finger on the n-th preset head of the grid (the cells share one name).</summary>
+    private static void PickPresetHead(int n)
+    {
+        Transform grid = Scene.Find(Icon + "Center/Bg2/Grid").transform;
+        UICamera.Notify(grid.GetChild(n).Find("icon").gameObject, "OnClick", null);
+        EngineLoop.Tick(0.02f);
+    }
+
+    [Fact]
+    public void ChangingTheHeadStoresThePickedPresetHead()
+    {
+        OpenChangeIcon();
+        int old = DatabaseManager.PlayerDatabase.Player.icon;
+        try
+        {
+            PickPresetHead(3);
+            Assert.Contains(Icon + "Bottom/Btn_Change [sprite] Btn_green", Scene.Screen());
+            GameSession.Click(Icon + "Bottom/Btn_Change");
+            // "playerHead" [1,2,3,4,5,6]: the fourth cell is head 4.
+            bool changed = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.icon == 4);
+            string screen = Scene.Screen();
+
+            Assert.True(changed, screen);
+            Assert.Equal(4, (int)GameSession.Server.State["icon"]);
+            Assert.Contains(Icon + "Center/iconPlayer/CommonHeadItem/texTag \"4" + DatabaseManager.PlayerDatabase.Player.uid + "\"", screen);
+            Assert.Contains(Icon + "Bottom/Btn_Change [sprite] Btn_gray", screen);
+        }
+        finally
+        {
+            if (DatabaseManager.PlayerDatabase.Player.icon != old)
+            {
+                PickPresetHead(old - 1);
+                GameSession.Click(Icon + "Bottom/Btn_Change");
+                GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.icon == old);
+            }
+            CloseChangeIcon();
+        }
+    }
+
+    [Fact]
+    public void ChangingTheHeadWithoutAPickAsksForOneAndSendsNothing()
+    {
+        OpenChangeIcon();
+        int before = (int?)GameSession.Server.State["icon"] ?? 0;
+        GameSession.Click(Icon + "Bottom/Btn_Change");
+        string tip = "UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label \"" + LanguageManager.Instance.GetLanguage("SELECT_ICON") + "\"";
+        bool asked = GameSession.Frames(() => Scene.Screen().Contains(tip));
+        string screen = Scene.Screen();
+        CloseChangeIcon();
+
+        Assert.True(asked, screen);
+        Assert.Equal(before, (int?)GameSession.Server.State["icon"] ?? 0);
+    }
+
+    [Fact]
+    public void ActivatingATalentStoresItForItsLevel()
+    {
+        const string Talents = "UIRoot/Default/ThaneTalentView/";
+        const string Page = Talents + "Top/DragPage/Page2/TalentPageItem(Clone)/";
+        GameSession.LoggedIn();
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Bottom/Btn_Talent");
+        // The lord stands at level 5: the first tab (Lv.5) is open; picking a talent lights the button.
+        GameSession.Click(Page + "Talent2");
+        Assert.Contains(Talents + "Bottom/Panel/Btn_Active [sprite] Btn_green", Scene.Screen());
+        GameSession.Click(Talents + "Bottom/Panel/Btn_Active");
+        bool active = GameSession.Frames(() => DatabaseManager.TalentDatabase.GetNowTalent(5) == 1080002);
+        string screen = Scene.Screen();
+        // The page marks the active talent (an enabled select sprite), not the others.
+        bool marked = Scene.Find(Page + "Talent2/selectSp").GetComponent<UISprite>().enabled;
+        bool othersMarked = Scene.Find(Page + "Talent1/selectSp").GetComponent<UISprite>().enabled;
+        GameSession.Click(Talents + "Top/Title/Btn_Back");
+        GameSession.Click(Detail + "Top/Btn_Back");
+
+        Assert.True(active, screen);
+        JsonNode stored = GameSession.Server.State["talents"][0];
+        Assert.Equal(5, (int)stored["level"]);
+        Assert.Equal(1080002, (int)stored["talent"]);
+        Assert.True(marked);
+        Assert.False(othersMarked);
+        Assert.Contains(Talents + "Bottom/Panel/Btn_Active/Label \"" + LanguageManager.Instance.GetLanguage("TALENT_HAS_ACTIVED") + "\"", screen);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+}

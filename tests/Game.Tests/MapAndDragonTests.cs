@@ -1,0 +1,63 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Jobs of the world map's lords (J112 look up a lord), the dragon cliff and the dark door.
+/// </summary>
+public class MapAndDragonTests
+{
+    private const string MainUI = "UIRoot/Default/MainUIView/";
+
+    /// <summary>
+    /// J112: in world chat, a tap on another lord's head asks the server for that lord
+    /// (SendQueryLordInfo) and opens the lord's profile with the name, alliance tag and level the
+    /// server holds; the profile's back button returns to the city.
+    /// </summary>
+    [Fact]
+    public void TappingALordsHeadInChatShowsTheLordsProfile()
+    {
+        GameSession.LoggedIn();
+        string screen = null;
+        try
+        {
+            GameSession.Click(MainUI + "Bottom/Chat");
+            Assert.True(GameSession.Frames(() => HeadOf("Lady Ash") != null));
+            GameSession.Click(HeadOf("Lady Ash"));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
+                && Scene.Find(Lord + "Top/Label_Name").GetComponent<UILabel>().enabled));
+            screen = Scene.Screen();
+            GameSession.Click(Lord + "Top/Btn_Back");
+        }
+        finally
+        {
+            foreach (string view in new[] { "OtherThaneDetailView", "ChatView" })
+            {
+                if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
+            }
+            UIManager.Instance.ShowView("MainUIView");
+            GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
+        }
+        Assert.Contains(Lord + "Top/Label_Name \"(ASH)Lady Ash\"", screen);
+        Assert.Contains(Lord + "Bottom/ProgressBar/SpLvbg/Label \"3\"", screen);
+        Assert.Contains(Lord + "Bottom/ProgressBar/Label \"120/900\"", screen);
+        Assert.Contains(Lord + "Bottom/Btn_Friend/Label \"Add friend\"", screen);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
+
+    /// <summary>The path of the head (portrait) on the world-chat line of the named sender.</summary>
+    private static string HeadOf(string sender)
+    {
+        foreach (string line in Scene.Screen().Split('\n'))
+        {
+            int at = line.IndexOf("/Name \"" + sender + "\"");
+            if (line.StartsWith("UIRoot/Default/ChatView/") && at > 0)
+            {
+                string head = line.Substring(0, at) + "/Icon/CommonHeadItem/Texture";
+                if (Scene.Find(head) != null) return head;
+            }
+        }
+        return null;
+    }
+}
