@@ -49,4 +49,26 @@ public partial class ClientReceiver
             ErrorCode(result.result.no);
         }
     }
+
+    /// <summary>
+    /// The talents of both trees into TalentDatabase (asked at login and after a tree switch item).
+    /// </summary>
+    [Packet(3002)]
+    public void QueryTalentRes(short messageId, byte[] data)
+    {
+        QueryTalentRes result = UnitySocket.Deserialize<QueryTalentRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result.no == 0)
+        {
+            DatabaseManager.TalentDatabase.nowTalents = result.talents;
+            DatabaseManager.TalentDatabase.otherTalents = result.othertalents;
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
 }

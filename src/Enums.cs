@@ -120,7 +120,9 @@ public enum GuideType
 
 public enum ePopupType
 {
-    Technology = 0
+    // The guide condition HomeBuildOperate adds (6) when the research button opens TechnologyView,
+    // which TechnologyView removes again when it closes.
+    Technology = 6
 }
 
 public enum ActivityStatus

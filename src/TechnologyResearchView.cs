@@ -9,10 +9,11 @@ using UnityEngine;
 public class TechnologyResearchView : View, IMessage
 {
     /// <summary>
-    /// Upgrade operations of the research requests: 1 takes the research time, 2 pays diamonds.
+    /// Upgrade operations of the research requests, as TechnologyDatabase.UpdateTechnology reads
+    /// them back: 2 takes the research time, 1 pays diamonds and finishes at once.
     /// </summary>
-    private const int OPER_NORMAL = 1;
-    private const int OPER_DIAMOND = 2;
+    private const int OPER_NORMAL = 2;
+    private const int OPER_DIAMOND = 1;
 
     private UILabel mLabName;
     private UILabel mLabLevel;

@@ -53,7 +53,7 @@ namespace GameServerStandIn
         // type found is answered with an empty body on the same id.
         private static readonly Dictionary<int, string> ReplyTypes = new Dictionary<int, string>
         {
-            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
+            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3002, "QueryTalentRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
             {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
             {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
@@ -559,6 +559,10 @@ namespace GameServerStandIn
                 case (short)ENUM_PROTOCOL.CS_MONTHCARD_INFO_REQ:
                     // OnceMonthCard: id (MonthCardConfig), last (days left), max (days bought), give (claimed today).
                     if (state["monthcards"] is JsonArray cards) Fill(reply, new JsonObject { ["cardlist"] = Copy(cards) });
+                    break;
+                case (short)ENUM_PROTOCOL.CS_QUERY_TALENT:
+                    // The active talents the state keeps (3003 adds them).
+                    if (state["talents"] is JsonArray heldTalents) Fill(reply, new JsonObject { ["talents"] = Copy(heldTalents) });
                     break;
                 case (short)ENUM_PROTOCOL.CS_QUERY_NEWBID:
                     // The guide step the player stands at (0 = the guide is done).

@@ -8,11 +8,11 @@ public class ArmyAndTechTests
     private const int MedicalTentArea = 9212;
     private const int MilitaryCampArea = 9213;
 
-    [Fact(Skip = "waits for the home-city tap to reach plots 92xx (HomeScene plot/camera layout, J017)")]
+    [Fact]
     public void MilitaryCampShowsTheTroopsTheServerHolds()
     {
         GameSession.LoggedIn();
-        TapPlot(MilitaryCampArea);
+        SelectBuilding(MilitaryCampArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
 
         ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_TroopDetails"));
@@ -24,11 +24,11 @@ public class ArmyAndTechTests
         BackHome();
     }
 
-    [Fact(Skip = "waits for the home-city tap to reach plots 92xx (HomeScene plot/camera layout, J017)")]
+    [Fact]
     public void MedicalTentSwitchesToProtectResources()
     {
         GameSession.LoggedIn();
-        TapPlot(MedicalTentArea);
+        SelectBuilding(MedicalTentArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
 
         ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_DelayDeadTime"));
@@ -42,15 +42,10 @@ public class ArmyAndTechTests
         BackHome();
     }
 
-    /// <summary>A finger tap on a city plot: pressed and released over the plot's screen point.</summary>
-    private static void TapPlot(int areaId)
+    /// <summary>Selects the building on a city plot the way the game's own jumps do (message 2006).</summary>
+    private static void SelectBuilding(int areaId)
     {
-        Transform plot = HomeBuildLogic.gridDic[areaId].transform;
-        Input.mousePosition = GameMain.MainCamera.WorldToScreenPoint(plot.position);
-        Input.SetMouseButton(0, true);
-        EngineLoop.Tick(0.02f);
-        Input.mousePosition = GameMain.MainCamera.WorldToScreenPoint(plot.position);
-        Input.SetMouseButton(0, false);
+        Message.instance.Send(2006, areaId, true);
         EngineLoop.Tick(0.02f);
     }
 

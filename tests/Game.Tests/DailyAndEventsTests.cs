@@ -2,8 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Daily tasks, bounty missions, the development assistant, the six-day and Sunday events, the task
-/// finger and the common popups (J065-J067, J070, J071, J130, J131).
+/// Daily tasks and the daily-points chests, the six-day event and the common popups (J065, J070, J131).
 /// </summary>
 public class DailyAndEventsTests
 {
@@ -27,6 +26,136 @@ public class DailyAndEventsTests
         Assert.Equal("Help", title);
         Assert.Equal("■Pick a city\n\n■Trade with it", text);
         Assert.False(UIManager.Instance.IsShowView("HelpView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    private const string Task = "UIRoot/Default/TaskView/";
+    private const string Chest = "UIRoot/Pupop/DailyTaskAwardView/Center/";
+
+    /// <summary>
+    /// J065: the first daily chest (20 points) is open to a player with 30 points: its popup lists
+    /// the level's chest reward, claiming it (2102) pays out, closes the popup and shows the chest open.
+    /// </summary>
+    [Fact]
+    public void ReachedDailyChestIsClaimedAndShowsOpen()
+    {
+        GameSession.LoggedIn();
+        Client.Instance.ClientSender.SendTaskList();
+        Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
+        Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest1") != null));
+        string score = Label(Task + "Daily/Lbl_Score");
+        GameSession.Click(Task + "Daily/Chest1");
+        Assert.True(GameSession.Frames(() => Scene.Find(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num") != null));
+        string screen = Scene.Screen();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
+        GameSession.Click(Chest + "Btn_Award");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("DailyTaskAwardView")));
+        string chest = Scene.Find(Task + "Daily/Chest1").GetComponent<UISprite>().spriteName;
+        GameSession.Click(Task + "Top/Btn_Back");
+
+        Assert.Equal("30/120", score);
+        Assert.Contains(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num \"X 200\"", screen);
+        Assert.Contains(Chest + "Btn_Award [sprite] Btn_blue", screen);
+        Assert.Equal(gold + 500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal("box_open", chest);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J065: a chest above the player's points is not sent to the server; the tip names the points
+    /// it needs.
+    /// </summary>
+    [Fact]
+    public void DailyChestAboveThePointsTellsTheScoreNeeded()
+    {
+        GameSession.LoggedIn();
+        Client.Instance.ClientSender.SendTaskList();
+        Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
+        Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest2") != null));
+        GameSession.Click(Task + "Daily/Chest2");
+        Assert.True(GameSession.Frames(() => Scene.Find(Chest + "Btn_Award") != null));
+        string button = Scene.Find(Chest + "Btn_Award").GetComponent<UISprite>().spriteName;
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
+        GameSession.Click(Chest + "Btn_Award");
+        string tip = Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
+        GameSession.Frames(() => false, 0.5);
+        GameSession.Click(Chest + "Mask");
+        GameSession.Click(Task + "Top/Btn_Back");
+
+        Assert.Equal("Btn_gray", button);
+        Assert.Equal("Reach 40 points to open this chest", tip);
+        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.False(UIManager.Instance.IsShowView("DailyTaskAwardView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    private const string SixDay = "UIRoot/Secondary/SixDayView/Center/";
+
+    /// <summary>
+    /// J070: from the activity centre the six-day event (8313) shows the player's points against
+    /// the first goal and its reward; tapping the reached reward claims it (8314) into the purse.
+    /// </summary>
+    [Fact]
+    public void SixDayGoalRewardIsClaimedFromTheEvent()
+    {
+        GameSession.LoggedIn();
+        Client.Instance.ClientSender.UserActivityReq();
+        const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
+        Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
+        GameSession.Click(item);
+        Assert.True(GameSession.Frames(() => Label(SixDay + "spr_left/Lab_taskName") == "My points: 150 / 100"), Scene.Screen());
+        string screen = Scene.Screen();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
+        GameSession.Click(SixDay + "spr_left/PropItem");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) != gold));
+        GameSession.Frames(() => false, 0.3);
+        long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        string next = Label(SixDay + "spr_left/Lab_taskName");
+        GameSession.Click(SixDay + "Btn_Back");
+        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+
+        Assert.Contains(SixDay + "Spr_Title1/Label \"Six-Day Conquest\"", screen);
+        Assert.Contains(SixDay + "spr_left/PropItem/Spr_Icon [sprite] Icon_Gold", screen);
+        Assert.Contains(SixDay + "spr_left/PropItem/Lab_Num \"1,000\"", screen);
+        Assert.Contains(SixDay + "spr_right/Lab_taskName \"Alliance points: 300 / 1K\"", screen);
+        Assert.Equal(gold + 1000, after);
+        Assert.Equal("My points: 150 / 500", next);
+        Assert.False(UIManager.Instance.IsShowView("SixDayView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J070: a goal the player's points have not reached is not claimed; the tip names the points
+    /// it needs.
+    /// </summary>
+    [Fact]
+    public void UnreachedSixDayGoalTellsThePointsNeeded()
+    {
+        GameSession.LoggedIn();
+        Client.Instance.ClientSender.UserActivityReq();
+        const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
+        Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
+        GameSession.Click(item);
+        Assert.True(GameSession.Frames(() => Label(SixDay + "spr_left/Lab_taskName") == "My points: 150 / 100"));
+        GameSession.Click(SixDay + "spr_left/Btn_Add");
+        string goal = Label(SixDay + "spr_left/Lab_taskName");
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
+        GameSession.Click(SixDay + "spr_left/PropItem");
+        string tip = Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
+        GameSession.Frames(() => false, 0.5);
+        GameSession.Click(SixDay + "Btn_Back");
+        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+
+        Assert.Equal("My points: 150 / 500", goal);
+        Assert.Equal("Reach 500 points for this reward", tip);
+        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.False(UIManager.Instance.IsShowView("SixDayView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 

@@ -87,7 +87,7 @@ public class LordTests
     }
 
     [Fact]
-    public void ActivatingATalentStoresItForItsLevel()
+    public void ActivatingATalentStoresItAndTheLoginBringsItBack()
     {
         const string Talents = "UIRoot/Default/ThaneTalentView/";
         const string Page = Talents + "Top/DragPage/Page2/TalentPageItem(Clone)/";
@@ -113,6 +113,35 @@ public class LordTests
         Assert.True(marked);
         Assert.False(othersMarked);
         Assert.Contains(Talents + "Bottom/Panel/Btn_Active/Label \"" + LanguageManager.Instance.GetLanguage("TALENT_HAS_ACTIVED") + "\"", screen);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+
+        // Back to the login view and in again: the login asks for the talents (3002) and gets the stored
+        // one. TalentDatabase outlives a re-login (DatabaseManager.Clear leaves it), so the list starts
+        // empty here as in a newly started client.
+        GameMain.instance.connectLogic.ReLogin();
+        GameSession.Frames(() => GameMain.instance.fsm.State == 1 && Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Login") != null);
+        DatabaseManager.TalentDatabase.nowTalents = new System.Collections.Generic.List<Dragon.TalentStatus>();
+        GameSession.LoggedIn();
+        Assert.True(GameSession.Frames(() => DatabaseManager.TalentDatabase.GetNowTalent(5) == 1080002));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    [Fact]
+    public void ATalentTabAboveTheLordsLevelHidesTheButtonAndNamesTheLevel()
+    {
+        const string Talents = "UIRoot/Default/ThaneTalentView/";
+        GameSession.LoggedIn();
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Bottom/Btn_Talent");
+        GameSession.Click(Talents + "Top/SpTabbar/LabelLv2");
+        string screen = Scene.Screen();
+        GameSession.Click(Talents + "Top/Title/Btn_Back");
+        GameSession.Click(Detail + "Top/Btn_Back");
+
+        // Level 5 against the Lv.10 tab: no button, the level needed instead.
+        Assert.Contains(Talents + "Top/SpTabbar/SpSelect2 [sprite] tabup4bright", screen);
+        Assert.DoesNotContain(Talents + "Bottom/Panel/Btn_Active", screen);
+        Assert.Contains(Talents + "Bottom/Panel/LabelBtnDes \"" + string.Format(LanguageManager.Instance.GetLanguage("NOW_UNLOCKED"), 10) + "\"", screen);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs of the world map's lords (J112 look up a lord), the dragon cliff and the dark door.
+/// Looking up another lord (J112), as the player does it from a head in world chat.
 /// </summary>
 public class MapAndDragonTests
 {
@@ -17,6 +17,7 @@ public class MapAndDragonTests
     public void TappingALordsHeadInChatShowsTheLordsProfile()
     {
         GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
         string screen = null;
         try
         {
@@ -37,6 +38,7 @@ public class MapAndDragonTests
             UIManager.Instance.ShowView("MainUIView");
             GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
         }
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         Assert.Contains(Lord + "Top/Label_Name \"(ASH)Lady Ash\"", screen);
         Assert.Contains(Lord + "Bottom/ProgressBar/SpLvbg/Label \"3\"", screen);
         Assert.Contains(Lord + "Bottom/ProgressBar/Label \"120/900\"", screen);

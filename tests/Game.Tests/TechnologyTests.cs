@@ -12,10 +12,12 @@ public class TechnologyTests
         GameSession.LoggedIn();
         int exceptions = EngineLoop.Exceptions.Count;
         OpenTechnologyView();
-        string item = "UIRoot/Secondary/TechnologyView/Top/Scroll View/TechItemGroup/Item1";
-        Assert.Contains(item + "/LockTip \"[ffffffff]Tap to research[-]\"", Scene.Screen());
+        // The one army tier with a next level (Faerie Dragon 1 -> 2) leads the list, open to research.
+        GameObject item = null;
+        Assert.True(GameSession.Frames(() => (item = FindEntry("Icon_Army", "[ffffffff]Tap to research[-]")) != null, 3), Scene.Screen());
 
-        GameSession.Click(item);
+        UICamera.Notify(item, "OnClick", null);
+        EngineLoop.Tick(0.02f);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyResearchView")), Scene.Screen());
         Assert.Contains("TechnologyResearchView/Center/Lbl_Name \"Faerie Dragon\"", Scene.Screen());
         GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
@@ -34,6 +36,63 @@ public class TechnologyTests
         Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         BackHome();
+    }
+
+    [Fact]
+    public void AcademyUpgradesWallTechnology()
+    {
+        GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
+        OpenTechnologyView();
+        // The wall technology the server holds (8711 at login: Wall Defence level 1), at the end
+        // of the list: the player scrolls down to it.
+        Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").GetComponent<ScrollController>().MoveToBottom(true);
+        EngineLoop.Tick(0.02f);
+        GameObject item = FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]");
+        Assert.True(item != null, Scene.Screen());
+        Assert.Equal("Lv.1", item.transform.Find("Lbl_Level").GetComponent<UILabel>().text);
+
+        UICamera.Notify(item, "OnClick", null);
+        EngineLoop.Tick(0.02f);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyResearchView")), Scene.Screen());
+        string research = "UIRoot/Default/TechnologyResearchView/Center/";
+        Assert.Contains(research + "Lbl_Name \"Wall Defence\"", Scene.Screen());
+        Assert.Contains(research + "Lbl_Time \"" + TimerUtil.SecondsToFormatTime(600) + "\"", Scene.Screen());
+        GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
+
+        // The answer (8712) starts the laboratory timer for the next wall level.
+        TechnologyDatabase tech = DatabaseManager.TechnologyDatabase;
+        Assert.True(GameSession.Frames(() => tech.endTimer == 2000000000), Scene.Screen());
+        Assert.Equal(TechnologyType.WallTech, tech.techType);
+        Assert.Equal(1001002, tech.curUpgradeType);
+
+        // Cancelled from TechnologyView's bottom bar (8714): the laboratory is idle again.
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TechnologyView/Bottom/Panel/Slider_Bar/Lab_tip \"Researching\"")), Scene.Screen());
+        GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_Cancel");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")), string.Join("\n", EngineLoop.Exceptions));
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        BackHome();
+    }
+
+    /// <summary>The shown research entry of TechnologyView's list with the given icon and tip.</summary>
+    private static GameObject FindEntry(string icon, string tip)
+    {
+        Transform list = Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").transform;
+        for (int row = 0; row < list.childCount; row++)
+        {
+            for (int i = 1; i <= 3; i++)
+            {
+                Transform entry = list.GetChild(row).Find("Item" + i);
+                if (entry != null && entry.gameObject.activeInHierarchy && entry.Find("ImgIcon").GetComponent<UISprite>().spriteName == icon
+                    && entry.Find("LockTip").GetComponent<UILabel>().text == tip)
+                {
+                    return entry.gameObject;
+                }
+            }
+        }
+        return null;
     }
 
     /// <summary>Selects the academy (message 2006, as the game's jumps do) and taps its research option.</summary>
