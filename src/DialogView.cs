@@ -9,14 +9,14 @@ using UnityEngine;
 public class DialogView : View, IMessage
 {
     private UILabel titleLab;
-    private UILabel msgLab;
-    private GameObject btn0;
+    protected UILabel msgLab;
+    protected GameObject btn0;
     private UILabel btn0Lab;
     private GameObject btn1;
     private UILabel btn1Lab;
-    UIManager.DialogCallBack callBack0;
-    UIManager.DialogCallBack callBack1;
-    bool isClose = false;
+    protected UIManager.DialogCallBack callBack0;
+    protected UIManager.DialogCallBack callBack1;
+    protected bool isClose = false;
 
     protected override void Start()
     {
@@ -55,7 +55,7 @@ public class DialogView : View, IMessage
         callBack1 = null;
     }
 
-    public void RecvMsg(int cmd, params object[] data)
+    public virtual void RecvMsg(int cmd, params object[] data)
     {
         if (data[0] != null)
         {
@@ -89,7 +89,7 @@ public class DialogView : View, IMessage
     /// <summary>
     /// The dialog always hides after a button, whether or not a callback was set.
     /// </summary>
-    private void ClickButton(GameObject obj)
+    protected virtual void ClickButton(GameObject obj)
     {
         if (obj == btn0)
         {
@@ -111,7 +111,7 @@ public class DialogView : View, IMessage
     /// <summary>
     /// The mask only closes the dialog when the sender asked for it; no callback runs on this path.
     /// </summary>
-    private void ClickBack(GameObject go)
+    protected virtual void ClickBack(GameObject go)
     {
         if (isClose)
             UIManager.Instance.HideView<DialogView>("DialogView");
