@@ -9,8 +9,6 @@ using Xunit;
 public class AllianceMembersTests
 {
     private const string Main = "UIRoot/Default/MainUIView";
-    private const string Join = "UIRoot/Default/JoinAllianceView";
-    private const string Create = "UIRoot/Pupop/CreateAllianceView/Top/Frame";
     private const string Home = "UIRoot/Default/AllianceView";
     private const string Manage = "UIRoot/Default/AllianceManageView";
     private const string Help = "UIRoot/Secondary/AllianceHelpView";
@@ -27,8 +25,8 @@ public class AllianceMembersTests
     public void HelpAllHelpsMembersAndAddsContribution()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
-        OpenManage();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.OpenManage();
         int before = DatabaseManager.AllianceDatabase.MyAllianceData.contribution;
         DatabaseManager.AllianceDatabase.AllianceHelpInfo = null;
 
@@ -56,8 +54,8 @@ public class AllianceMembersTests
     public void HelpAllIsRefusedWhenNoMemberNeedsHelp()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
-        OpenManage();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.OpenManage();
         DatabaseManager.AllianceDatabase.AllianceHelpInfo = null;
         GameSession.Click(Manage + "/Grid/Btn_Help");
         Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.AllianceHelpInfo != null));
@@ -81,7 +79,7 @@ public class AllianceMembersTests
     public void TransportToAnAllyShowsStockTaxAndTime()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         // What the market's ResourcesTransport option sends for a player in an alliance.
         Client.Instance.ClientSender.AllianceMembersListReq(GameUtils.StringToBytes(string.Empty));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Allies + "/Top/UIScrollView/AllianceNumItem/Lab_Name \"Talon\"")));
@@ -114,7 +112,7 @@ public class AllianceMembersTests
     public void TransportRefusesASingleUnit()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         Client.Instance.ClientSender.AllianceMembersListReq(GameUtils.StringToBytes(string.Empty));
         Assert.True(GameSession.Frames(() => Scene.Find(Allies + "/Top/UIScrollView/AllianceNumItem") != null));
         GameSession.Click(Allies + "/Top/UIScrollView/AllianceNumItem");
@@ -139,7 +137,7 @@ public class AllianceMembersTests
     public void GoldDonationTakesGoldAndAddsContribution()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         long contribution = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
         GameSession.Click(Main + "/Bottom/Btn_League");
@@ -167,7 +165,7 @@ public class AllianceMembersTests
     public void LockedDonationIsRefused()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         long contribution = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal") != null));
@@ -183,60 +181,10 @@ public class AllianceMembersTests
     }
 
     // ------------------------------------------------------------------ helpers
-    private static void OpenManage()
-    {
-        GameSession.Click(Main + "/Bottom/Btn_League");
-        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
-        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
-        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-    }
-
-    private static void EnsureAlliance()
-    {
-        if (DatabaseManager.PlayerDatabase.Player.allianceName != "Iron Wolves")
-        {
-            Leave();
-            Found("Iron Wolves", "IWF");
-            BackToCity();
-        }
-    }
-
-    /// <summary>Founds an alliance from the alliance button, as the player does.</summary>
-    private static void Found(string name, string shortName)
-    {
-        GameSession.Click(Main + "/Bottom/Btn_League");
-        Assert.True(UIManager.Instance.IsShowView("JoinAllianceView"));
-        GameSession.Click(Join + "/Bottom/Btn_Create");
-        GameSession.Type(Create + "/Input_Name", name);
-        GameSession.Type(Create + "/Input_Short", shortName);
-        GameSession.Click(Create + "/Btn_Create");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceView")
-            && DatabaseManager.AllianceDatabase.MyAllianceData != null
-            && Scene.Screen().Contains(Home + "/Top/Info/Name \"(" + shortName + ")" + name + "\"")));
-    }
-
-    /// <summary>Leaves the alliance, if any, through AllianceView → manage → quit → OK.</summary>
-    private static void Leave()
-    {
-        if (string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId))
-        {
-            return;
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        OpenManage();
-        GameSession.Click(Manage + "/Grid/Btn_Quit");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId)));
-        BackToCity();
-    }
-
     private static void BackToCity()
     {
-        foreach (string view in new[] { "AllianceView", "AllianceManageView", "AllianceHelpView", "AllianceWealView", "AllianceListView", "ResourceTransportView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView" })
-        {
-            UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
+        GameSession.BackHome("AllianceView", "AllianceManageView", "AllianceHelpView", "AllianceWealView",
+            "AllianceListView", "ResourceTransportView", "JoinAllianceView", "CreateAllianceView",
+            "DialogView", "AlertView");
     }
 }

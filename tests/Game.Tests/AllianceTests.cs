@@ -21,9 +21,9 @@ public class AllianceTests
     public void FoundingAnAllianceOpensItsHomeScreen()
     {
         GameSession.LoggedIn();
-        Leave();
+        AllianceSteps.Leave();
 
-        Found("Iron Wolves", "IWF");
+        AllianceSteps.Found("Iron Wolves", "IWF");
 
         Assert.Equal("Iron Wolves", (string)GameSession.Server.State["alliance"]["a_name"]);
         Assert.Equal("Iron Wolves", DatabaseManager.PlayerDatabase.Player.allianceName);
@@ -40,7 +40,7 @@ public class AllianceTests
     public void FoundingRefusesANameUnderThreeLetters()
     {
         GameSession.LoggedIn();
-        Leave();
+        AllianceSteps.Leave();
         GameSession.Click(Main + "/Bottom/Btn_League");
         GameSession.Click(Join + "/Bottom/Btn_Create");
         GameSession.Type(Create + "/Input_Name", "IW");
@@ -59,7 +59,7 @@ public class AllianceTests
     public void FinderSearchesAndJoinsAnOpenAlliance()
     {
         GameSession.LoggedIn();
-        Leave();
+        AllianceSteps.Leave();
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("JoinAllianceItem/NameLab \"Stone Guard\"")));
 
@@ -85,7 +85,7 @@ public class AllianceTests
     public void FinderRefusesAnAllianceAbovePlayersPower()
     {
         GameSession.LoggedIn();
-        Leave();
+        AllianceSteps.Leave();
         GameSession.Click(Main + "/Bottom/Btn_League");
         GameSession.Type(Join + "/Top/Search/Input", "stone");
         GameSession.Click(Join + "/Top/Search/Btn_Search");
@@ -104,7 +104,7 @@ public class AllianceTests
     public void AllianceButtonShowsTheOwnAllianceFromTheServer()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         DatabaseManager.AllianceDatabase.MyAllianceData = null;
 
         GameSession.Click(Main + "/Bottom/Btn_League");
@@ -127,7 +127,7 @@ public class AllianceTests
     public void LeaderRewritesTheDeclarationOnTheHomeScreen()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Center/DescriptionBg/ModifyDes/Input_Short") != null));
 
@@ -144,7 +144,7 @@ public class AllianceTests
     public void GiftBoxIsClaimedThenDeleted()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         ItemData owned = DatabaseManager.ItemDatabase.GetItem(1020001);
         int before = owned == null ? 0 : owned.Number;
         GameSession.Click(Main + "/Bottom/Btn_League");
@@ -173,7 +173,7 @@ public class AllianceTests
     public void LeaderOpensTheAllianceToAllFromManage()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Home + "/Top/Info/TypeValue \"By application\"")));
         GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
@@ -197,7 +197,7 @@ public class AllianceTests
     public void ShopShowsContributionAndPurchasesAndRefusesWhatItCannotPay()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Shop") != null));
 
@@ -221,7 +221,7 @@ public class AllianceTests
     public void DonationRankingListsMembersByTodaysDonation()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
         GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
@@ -249,9 +249,9 @@ public class AllianceTests
     public void LeavingTheAllianceSendsTheAllianceButtonToTheFinder()
     {
         GameSession.LoggedIn();
-        EnsureAlliance();
+        AllianceSteps.EnsureAlliance();
 
-        Leave();
+        AllianceSteps.Leave();
 
         Assert.Null(GameSession.Server.State["alliance"]);
         Assert.Null(DatabaseManager.AllianceDatabase.MyAllianceData);
@@ -262,48 +262,6 @@ public class AllianceTests
     }
 
     // ------------------------------------------------------------------ helpers
-    private static void EnsureAlliance()
-    {
-        if (DatabaseManager.PlayerDatabase.Player.allianceName != "Iron Wolves")
-        {
-            Leave();
-            Found("Iron Wolves", "IWF");
-            BackToCity();
-        }
-    }
-
-
-    /// <summary>Founds an alliance from the alliance button, as the player does (castle below the free level: the paid button).</summary>
-    private static void Found(string name, string shortName)
-    {
-        GameSession.Click(Main + "/Bottom/Btn_League");
-        Assert.True(UIManager.Instance.IsShowView("JoinAllianceView"));
-        GameSession.Click(Join + "/Bottom/Btn_Create");
-        GameSession.Type(Create + "/Input_Name", name);
-        GameSession.Type(Create + "/Input_Short", shortName);
-        GameSession.Click(Create + "/Btn_Create");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceView")
-            && DatabaseManager.AllianceDatabase.MyAllianceData != null
-            && Scene.Screen().Contains(Home + "/Top/Info/Name \"(" + shortName + ")" + name + "\"")));
-    }
-
-    /// <summary>Leaves the alliance, if any, through AllianceView → manage → quit → OK.</summary>
-    private static void Leave()
-    {
-        if (string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId))
-        {
-            return;
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        GameSession.Click(Main + "/Bottom/Btn_League");
-        GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null);
-        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
-        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Quit");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId)));
-        BackToCity();
-    }
-
     /// <summary>
     /// Clicks a button of the finder's row for the named alliance. The list keeps spare rows
     /// (inactive) under the same name, so the row is picked among the active ones.
@@ -326,11 +284,7 @@ public class AllianceTests
 
     private static void BackToCity()
     {
-        foreach (string view in new[] { "AllianceView", "AllianceGiftView", "AllianceShopView", "AllianceDonateView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView" })
-        {
-            UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
+        GameSession.BackHome("AllianceView", "AllianceGiftView", "AllianceShopView", "AllianceDonateView",
+            "AllianceManageView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView");
     }
 }

@@ -12,7 +12,7 @@ public class ArmyAndTechTests
     public void MilitaryCampShowsTheTroopsTheServerHolds()
     {
         GameSession.LoggedIn();
-        SelectBuilding(MilitaryCampArea);
+        GameSession.SelectBuilding(MilitaryCampArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
 
         ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_TroopDetails"));
@@ -28,7 +28,7 @@ public class ArmyAndTechTests
     public void MedicalTentSwitchesToProtectResources()
     {
         GameSession.LoggedIn();
-        SelectBuilding(MedicalTentArea);
+        GameSession.SelectBuilding(MedicalTentArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
 
         ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_DelayDeadTime"));
@@ -42,12 +42,6 @@ public class ArmyAndTechTests
         BackHome();
     }
 
-    /// <summary>Selects the building on a city plot the way the game's own jumps do (message 2006).</summary>
-    private static void SelectBuilding(int areaId)
-    {
-        Message.instance.Send(2006, areaId, true);
-        EngineLoop.Tick(0.02f);
-    }
 
     /// <summary>Clicks the ring-menu button that shows the given text.</summary>
     private static void ClickMenuOption(string text)
@@ -65,15 +59,10 @@ public class ArmyAndTechTests
         Assert.Fail("no menu option " + text + " in\n" + Scene.Screen());
     }
 
-    /// <summary>Back in the home city with MainUIView and none of these jobs' views open.</summary>
     private static void BackHome()
     {
-        foreach (string view in new[] { "BuildingView", "DialogView", "AlertView", "TrainSoldierView", "ItemAccView", "TroopDetailsView",
-            "GoOutView", "TechnologyView", "CastleDefenceView", "WarInfoView", "SpeedUpTipView" })
-        {
-            if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
+        GameSession.BackHome("BuildingView", "DialogView", "AlertView", "TrainSoldierView", "ItemAccView",
+            "TroopDetailsView", "GoOutView", "TechnologyView", "CastleDefenceView", "WarInfoView",
+            "SpeedUpTipView");
     }
 }

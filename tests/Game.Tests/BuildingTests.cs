@@ -19,7 +19,7 @@ public class BuildingTests
         BuildingData farm = DatabaseManager.BuildingDatabase.GetBuilding(SecondFarm);
         Assert.Equal(eBuildingState.Normal, farm.State);
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
-        SelectBuilding(SecondFarm);
+        GameSession.SelectBuilding(SecondFarm);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
 
         GameSession.Click("UIRoot/Secondary/BuildingView/Menu/Btn1");
@@ -56,7 +56,7 @@ public class BuildingTests
     {
         GameSession.LoggedIn();
         BuildingData castle = DatabaseManager.BuildingDatabase.GetBuilding(9101);
-        SelectBuilding(9101);
+        GameSession.SelectBuilding(9101);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
 
         GameSession.Click("UIRoot/Secondary/BuildingView/Menu/Btn1");
@@ -87,7 +87,7 @@ public class BuildingTests
     public void CastleDetailsShowItsLevelAndDescription()
     {
         GameSession.LoggedIn();
-        SelectBuilding(9101);
+        GameSession.SelectBuilding(9101);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
 
         GameSession.Click("UIRoot/Secondary/BuildingView/Menu/Btn0");
@@ -143,22 +143,11 @@ public class BuildingTests
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
-    /// <summary>Selects the building on a city plot the way the game's own jumps do (message 2006).</summary>
-    private static void SelectBuilding(int areaId)
-    {
-        Message.instance.Send(2006, areaId, true);
-        EngineLoop.Tick(0.02f);
-    }
 
-    /// <summary>Back in the home city with MainUIView and no other view of these jobs open.</summary>
     private static void BackHome()
     {
-        foreach (string view in new[] { "BuildingView", "ConstructionView", "BuildingConstructionSecView", "BuildingLevelUpView",
-            "BuildingDetailsView", "BuildingInfoView", "ItemAccView", "DialogView", "ResourceTitleView" })
-        {
-            if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
+        GameSession.BackHome("BuildingView", "ConstructionView", "BuildingConstructionSecView",
+            "BuildingLevelUpView", "BuildingDetailsView", "BuildingInfoView", "ItemAccView", "DialogView",
+            "ResourceTitleView");
     }
 }

@@ -58,6 +58,27 @@ internal static class GameSession
         return game;
     }
 
+    /// <summary>
+    /// Selects the building on a city plot the way the game's own jumps do (message 2006, as a quest
+    /// or the assistant selects one): the camera moves to it and its ring menu opens.
+    /// </summary>
+    internal static void SelectBuilding(int areaId)
+    {
+        Message.instance.Send(2006, areaId, true);
+        EngineLoop.Tick(0.02f);
+    }
+
+    /// <summary>Back in the home city with MainUIView shown and the given views closed.</summary>
+    internal static void BackHome(params string[] views)
+    {
+        foreach (string view in views)
+        {
+            if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
+        }
+        UIManager.Instance.ShowView("MainUIView");
+        EngineLoop.Tick(0.02f);
+    }
+
     internal static void Click(string path)
     {
         double wait = 0;

@@ -8,7 +8,7 @@ public class HomeCityTests
     {
         GameSession.LoggedIn();
 
-        SelectBuilding(9101);
+        GameSession.SelectBuilding(9101);
 
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
         string screen = Scene.Screen();
@@ -22,7 +22,7 @@ public class HomeCityTests
     public void TappingEmptyGroundClosesTheRingMenu()
     {
         GameSession.LoggedIn();
-        SelectBuilding(9101);
+        GameSession.SelectBuilding(9101);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
         // Past the 0.8 s in which a second selection of the same building keeps the menu.
         GameSession.Frames(() => false, 1);
@@ -43,25 +43,11 @@ public class HomeCityTests
         EngineLoop.Tick(0.02f);
     }
 
-    /// <summary>
-    /// Selects the building on a city plot the way the game's own jumps do (message 2006, as a quest
-    /// or the assistant selects one): the camera moves to it and its ring menu opens.
-    /// </summary>
-    private static void SelectBuilding(int areaId)
-    {
-        Message.instance.Send(2006, areaId, true);
-        EngineLoop.Tick(0.02f);
-    }
 
-    /// <summary>Back in the home city with MainUIView and no other view of these jobs open.</summary>
     private static void BackHome()
     {
-        foreach (string view in new[] { "BuildingView", "ConstructionView", "BuildingConstructionSecView", "BuildingLevelUpView",
-            "BuildingDetailsView", "BuildingInfoView", "ItemAccView", "ItemIncreaseView", "DialogView", "ResourceTitleView" })
-        {
-            if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
+        GameSession.BackHome("BuildingView", "ConstructionView", "BuildingConstructionSecView",
+            "BuildingLevelUpView", "BuildingDetailsView", "BuildingInfoView", "ItemAccView",
+            "ItemIncreaseView", "DialogView", "ResourceTitleView");
     }
 }

@@ -121,14 +121,9 @@ public class TechnologyTests
         Assert.Fail("no menu option " + text + " in\n" + Scene.Screen());
     }
 
-    /// <summary>Back in the home city with MainUIView and none of these jobs' views open.</summary>
     private static void BackHome()
     {
-        foreach (string view in new[] { "BuildingView", "TechnologyView", "TechnologyResearchView", "TechnologyInfoView", "DialogView", "ItemAccView" })
-        {
-            if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
+        GameSession.BackHome("BuildingView", "TechnologyView", "TechnologyResearchView", "TechnologyInfoView",
+            "DialogView", "ItemAccView");
     }
 }
