@@ -15,7 +15,7 @@ public class ArmyAndTechTests
         GameSession.SelectBuilding(MilitaryCampArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
 
-        ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_TroopDetails"));
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_TroopDetails"));
 
         string view = "UIRoot/Default/TroopDetailsView/Top/ArmyState/";
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"1,500\"")), Scene.Screen());
@@ -31,7 +31,7 @@ public class ArmyAndTechTests
         GameSession.SelectBuilding(MedicalTentArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
 
-        ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_DelayDeadTime"));
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_DelayDeadTime"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")));
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
 
@@ -40,23 +40,6 @@ public class ArmyAndTechTests
         JsonArray stored = (JsonArray)GameSession.Server.State["login"]["madicalTent"];
         Assert.Equal((int)eResMode.ProtectCurrency, (int)stored[0]["attributeType"]);
         BackHome();
-    }
-
-
-    /// <summary>Clicks the ring-menu button that shows the given text.</summary>
-    private static void ClickMenuOption(string text)
-    {
-        for (int i = 0; i < 8; i++)
-        {
-            string button = "UIRoot/Secondary/BuildingView/Menu/Btn" + i;
-            GameObject label = Scene.Find(button + "/Label");
-            if (label != null && label.GetComponent<UILabel>().text == text)
-            {
-                GameSession.Click(button);
-                return;
-            }
-        }
-        Assert.Fail("no menu option " + text + " in\n" + Scene.Screen());
     }
 
     private static void BackHome()

@@ -18,8 +18,8 @@ public class DailyAndEventsTests
         GameSession.LoggedIn();
         // What the help button of the city-select market screen does.
         UIManager.HelpViewShow("Pick a city<br>Trade with it", string.Empty);
-        string title = Label(Help + "TitleBg/Lbl_Title");
-        string text = Label(Help + "Scroll View/Lbl_Msg");
+        string title = GameSession.Label(Help + "TitleBg/Lbl_Title");
+        string text = GameSession.Label(Help + "Scroll View/Lbl_Msg");
 
         GameSession.Click(Help + "Mask");
 
@@ -44,7 +44,7 @@ public class DailyAndEventsTests
         Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
         Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest1") != null));
-        string score = Label(Task + "Daily/Lbl_Score");
+        string score = GameSession.Label(Task + "Daily/Lbl_Score");
         GameSession.Click(Task + "Daily/Chest1");
         Assert.True(GameSession.Frames(() => Scene.Find(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num") != null));
         string screen = Scene.Screen();
@@ -81,7 +81,7 @@ public class DailyAndEventsTests
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
 
         GameSession.Click(Chest + "Btn_Award");
-        string tip = Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
+        string tip = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
         GameSession.Frames(() => false, 0.5);
         GameSession.Click(Chest + "Mask");
         GameSession.Click(Task + "Top/Btn_Back");
@@ -107,7 +107,7 @@ public class DailyAndEventsTests
         const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
         Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
         GameSession.Click(item);
-        Assert.True(GameSession.Frames(() => Label(SixDay + "spr_left/Lab_taskName") == "My points: 150 / 100"), Scene.Screen());
+        Assert.True(GameSession.Frames(() => GameSession.Label(SixDay + "spr_left/Lab_taskName") == "My points: 150 / 100"), Scene.Screen());
         string screen = Scene.Screen();
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
 
@@ -115,7 +115,7 @@ public class DailyAndEventsTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) != gold));
         GameSession.Frames(() => false, 0.3);
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
-        string next = Label(SixDay + "spr_left/Lab_taskName");
+        string next = GameSession.Label(SixDay + "spr_left/Lab_taskName");
         GameSession.Click(SixDay + "Btn_Back");
         GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
 
@@ -141,13 +141,13 @@ public class DailyAndEventsTests
         const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
         Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
         GameSession.Click(item);
-        Assert.True(GameSession.Frames(() => Label(SixDay + "spr_left/Lab_taskName") == "My points: 150 / 100"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(SixDay + "spr_left/Lab_taskName") == "My points: 150 / 100"));
         GameSession.Click(SixDay + "spr_left/Btn_Add");
-        string goal = Label(SixDay + "spr_left/Lab_taskName");
+        string goal = GameSession.Label(SixDay + "spr_left/Lab_taskName");
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
 
         GameSession.Click(SixDay + "spr_left/PropItem");
-        string tip = Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
+        string tip = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
         GameSession.Frames(() => false, 0.5);
         GameSession.Click(SixDay + "Btn_Back");
         GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
@@ -157,11 +157,5 @@ public class DailyAndEventsTests
         Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.False(UIManager.Instance.IsShowView("SixDayView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-    }
-
-    private static string Label(string path)
-    {
-        GameObject go = Scene.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
     }
 }

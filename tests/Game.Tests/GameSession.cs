@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using GameServerStandIn;
 using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// One game for the whole test run, started as the player starts it: the server stand-in on
@@ -66,6 +67,29 @@ internal static class GameSession
     {
         Message.instance.Send(2006, areaId, true);
         EngineLoop.Tick(0.02f);
+    }
+
+    /// <summary>Clicks the ring-menu button that shows the given text.</summary>
+    internal static void ClickMenuOption(string text)
+    {
+        for (int i = 0; i < 8; i++)
+        {
+            string button = "UIRoot/Secondary/BuildingView/Menu/Btn" + i;
+            GameObject label = Scene.Find(button + "/Label");
+            if (label != null && label.GetComponent<UILabel>().text == text)
+            {
+                Click(button);
+                return;
+            }
+        }
+        Assert.Fail("no menu option " + text + " in\n" + Scene.Screen());
+    }
+
+    /// <summary>The text of the label at the path, or null when no active object is there.</summary>
+    internal static string Label(string path)
+    {
+        GameObject go = Scene.Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
     /// <summary>Back in the home city with MainUIView shown and the given views closed.</summary>

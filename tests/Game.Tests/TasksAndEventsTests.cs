@@ -146,14 +146,14 @@ public class TasksAndEventsTests
         // A new day: the list the server sent at login (7001) is not signed yet.
         activity.isSignIn = false;
         activity.OpenContinueSignInView();
-        Assert.Equal("Days signed in: 2", Label(SignIn + "Lab_Days"));
-        Assert.Equal("Today's reward: x3", Label(SignIn + "Lab_Reward"));
-        Assert.Equal("Sign in", Label(SignIn + "Btn_Sign/Label"));
+        Assert.Equal("Days signed in: 2", GameSession.Label(SignIn + "Lab_Days"));
+        Assert.Equal("Today's reward: x3", GameSession.Label(SignIn + "Lab_Reward"));
+        Assert.Equal("Sign in", GameSession.Label(SignIn + "Btn_Sign/Label"));
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
 
         GameSession.Click(SignIn + "Btn_Sign");
-        Assert.True(GameSession.Frames(() => Label(SignIn + "Lab_Days") == "Days signed in: 3"));
-        string button = Label(SignIn + "Btn_Sign/Label");
+        Assert.True(GameSession.Frames(() => GameSession.Label(SignIn + "Lab_Days") == "Days signed in: 3"));
+        string button = GameSession.Label(SignIn + "Btn_Sign/Label");
         GameSession.Click(SignIn + "Btn_Close");
 
         Assert.Equal(gold + 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
@@ -174,13 +174,13 @@ public class TasksAndEventsTests
         Assert.True(GameSession.Frames(() => activity.awards != null));
         activity.isSignIn = true;
         activity.OpenContinueSignInView();
-        string days = Label(SignIn + "Lab_Days");
+        string days = GameSession.Label(SignIn + "Lab_Days");
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
 
         GameSession.Click(SignIn + "Btn_Sign");
         GameSession.Frames(() => false, 0.5);
-        string button = Label(SignIn + "Btn_Sign/Label");
-        string daysAfter = Label(SignIn + "Lab_Days");
+        string button = GameSession.Label(SignIn + "Btn_Sign/Label");
+        string daysAfter = GameSession.Label(SignIn + "Lab_Days");
         GameSession.Click(SignIn + "Btn_Close");
 
         Assert.Equal("Signed in today", button);
@@ -200,18 +200,12 @@ public class TasksAndEventsTests
         GameSession.LoggedIn();
         // What the daily-revenue option of the city menu (eBuildSelect.EveryDayTask) sends once due.
         Client.Instance.ClientSender.SendDrawTax();
-        Assert.True(GameSession.Frames(() => Label(popup + "Lab_List") == "Wood 49500"));
-        string next = Label(popup + "Lab_Next");
+        Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") == "Wood 49500"));
+        string next = GameSession.Label(popup + "Lab_Next");
         GameSession.Click(popup + "Btn_Ok");
 
         Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
         Assert.Equal(49500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood));
         Assert.False(UIManager.Instance.IsShowView("RevenueView"));
-    }
-
-    private static string Label(string path)
-    {
-        GameObject go = Scene.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
     }
 }

@@ -101,24 +101,8 @@ public class TechnologyTests
         Message.instance.Send(2006, AcademyArea, true);
         EngineLoop.Tick(0.02f);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
-        ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Technology"));
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Technology"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
-    }
-
-    /// <summary>Clicks the ring-menu button that shows the given text.</summary>
-    private static void ClickMenuOption(string text)
-    {
-        for (int i = 0; i < 8; i++)
-        {
-            string button = "UIRoot/Secondary/BuildingView/Menu/Btn" + i;
-            GameObject label = Scene.Find(button + "/Label");
-            if (label != null && label.GetComponent<UILabel>().text == text)
-            {
-                GameSession.Click(button);
-                return;
-            }
-        }
-        Assert.Fail("no menu option " + text + " in\n" + Scene.Screen());
     }
 
     private static void BackHome()
