@@ -44,9 +44,70 @@ namespace GameServerStandIn
     /// <summary>
     /// The server itself; usable in-process (tests): Start(0, 0) picks free ports.
     /// </summary>
-    public class StandInServer
+    /// <summary>
+    /// Marks a method of StandInServer (any of its partial files) that answers the request ids named:
+    /// object Method(short id, byte[] body) returns the reply message (null: an empty body). Such a method
+    /// runs under the state lock, before the generic echo of Answer.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ReplyAttribute : Attribute
+    {
+        public readonly int[] Ids;
+
+        public ReplyAttribute(params int[] ids)
+        {
+            Ids = ids;
+        }
+    }
+
+    public partial class StandInServer
     {
         private const int HeadLength = 10;
+
+        // Request id -> the method marked [Reply(id)] that answers it.
+        private static readonly Dictionary<int, MethodInfo> Routes = FindRoutes();
+
+        private static Dictionary<int, MethodInfo> FindRoutes()
+        {
+            Dictionary<int, MethodInfo> routes = new Dictionary<int, MethodInfo>();
+            foreach (MethodInfo m in typeof(StandInServer).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            {
+                ReplyAttribute reply = m.GetCustomAttribute<ReplyAttribute>();
+                if (reply != null) foreach (int id in reply.Ids) routes.Add(id, m);
+            }
+            return routes;
+        }
+
+        /// <summary>One game connection: its stream and the pushes made while its request is answered.</summary>
+        private sealed class Connection
+        {
+            public NetworkStream Stream;
+            public readonly List<byte[]> Pending = new List<byte[]>();
+        }
+
+        // The connection whose request this thread answers (one thread per connection).
+        [ThreadStatic] private static Connection current;
+        private readonly List<Connection> connections = new List<Connection>();
+
+        /// <summary>A message the client did not ask for (serial 0), sent on this connection after the answer.</summary>
+        private void Push(short id, object message)
+        {
+            current.Pending.Add(Frame(id, 0, message));
+        }
+
+        /// <summary>A message the client did not ask for, sent at once on every open game connection.</summary>
+        private void PushAll(short id, object message)
+        {
+            byte[] frame = Frame(id, 0, message);
+            lock (connections)
+            {
+                foreach (Connection c in connections)
+                {
+                    try { lock (c.Stream) { c.Stream.Write(frame, 0, frame.Length); } }
+                    catch (Exception e) { Log("push " + id + " failed: " + e.Message); }
+                }
+            }
+        }
 
         // Request id -> the type the client's [Packet(id)] handler reads (ClientReceiver*.cs), or, where src
         // has no handler, the matching *Res/*Ack contract. Names are resolved at run time; an id with no
@@ -238,6 +299,14 @@ namespace GameServerStandIn
         {
             Log("game connection from " + client.Client.RemoteEndPoint);
             NetworkStream stream = client.GetStream();
+            current = new Connection { Stream = stream };
+            lock (connections) connections.Add(current);
+            try { Serve(stream); }
+            finally { lock (connections) connections.Remove(current); }
+        }
+
+        private void Serve(NetworkStream stream)
+        {
             byte[] head = new byte[HeadLength];
             while (running)
             {
@@ -261,7 +330,9 @@ namespace GameServerStandIn
                 lock (stream)
                 {
                     stream.Write(frame, 0, frame.Length);
+                    foreach (byte[] push in current.Pending) stream.Write(push, 0, push.Length);
                 }
+                current.Pending.Clear();
             }
         }
 
@@ -320,6 +391,7 @@ namespace GameServerStandIn
         {
             lock (stateLock)
             {
+                if (Routes.TryGetValue(id, out MethodInfo route)) return route.Invoke(this, new object[] { id, body });
                 switch (id)
                 {
                     case (short)ENUM_PROTOCOL.CS_ACCOUNT_LOGIN:
