@@ -1,6 +1,7 @@
 // Stand-in for NGUI's UIScrollView (NGUI, not in the repository): content that moves inside a clipped
 // UIPanel. MoveRelative moves the content and shifts the panel's clipOffset the other way, as NGUI
-// does; ResetPosition puts both back where they started. There is no drag input or momentum here.
+// does; ResetPosition puts both back where they started. Press and Drag take a finger's drag from
+// UIDragScrollView (UICamera.currentTouch.delta, one screen pixel a unit); there is no momentum here.
 // Prefabs carry no field values, so movement defaults to Vertical, the usual list direction.
 using UnityEngine;
 
@@ -140,6 +141,56 @@ public class UIScrollView : MonoBehaviour
         mScroll = 0f;
         mPressed = false;
         mDragStarted = false;
+    }
+
+    /// <summary>A finger pressed on (or lifted from) a widget that drags this view.</summary>
+    public void Press(bool pressed)
+    {
+        if (!enabled || !gameObject.activeInHierarchy)
+        {
+            return;
+        }
+        if (pressed)
+        {
+            mPressed = true;
+            mDragStarted = false;
+        }
+        else if (mPressed)
+        {
+            mPressed = false;
+            if (mDragStarted)
+            {
+                mDragStarted = false;
+                if (onDragFinished != null)
+                {
+                    onDragFinished();
+                }
+            }
+        }
+    }
+
+    /// <summary>The pressed finger moved: the content follows the drag along the view's movement.</summary>
+    public void Drag()
+    {
+        if (!mPressed || IsLock || !enabled || !gameObject.activeInHierarchy)
+        {
+            return;
+        }
+        if (!mDragStarted)
+        {
+            mDragStarted = true;
+            if (onDragStarted != null)
+            {
+                onDragStarted();
+            }
+        }
+        Vector2 delta = UICamera.currentTouch.delta;
+        Vector3 offset = new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f);
+        if (movement == Movement.Custom)
+        {
+            offset = new Vector3(delta.x * customMovement.x, delta.y * customMovement.y, 0f);
+        }
+        MoveRelative(offset);
     }
 
     /// <summary>Mouse-wheel input: kept in mScroll as NGUI does; no momentum runs here.</summary>

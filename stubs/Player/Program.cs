@@ -1,7 +1,8 @@
 // Stand-in for the Unity player (the host program, not in the repository): builds what the game's
 // first scene holds (a camera tagged UICamera, a UIRoot tagged UIRoot, the object carrying GameMain),
 // then runs frames. Typed commands on standard input stand in for a screen and a finger:
-//   click PATH | tap X Y | input PATH TEXT | wait SECONDS | screen | quit
+//   click PATH | tap X Y | drag X1 Y1 X2 Y2 [PATH] | input PATH TEXT | submit PATH | pause | resume
+//   | wait SECONDS | screen | quit   (see Scene.Help and the README)
 // Options: --server HOST (default 127.0.0.1), --prefs FILE (PlayerPrefs file), --data DIR (the data folder).
 using System;
 using System.Collections.Concurrent;

@@ -20,6 +20,9 @@ public static class Scene
         return new GameObject("GameMain").AddComponent<GameMain>();
     }
 
+    public const string Help = "commands: click PATH | tap X Y | drag X1 Y1 X2 Y2 [PATH] | input PATH TEXT | submit PATH"
+        + " | pause | resume | wait SECONDS | screen | quit  (in a PATH, Name#N is the N-th active Name, from 1)";
+
     /// <summary>Runs one typed command; false ends the session.</summary>
     public static bool Run(string command, ref double waitUntil, double now)
     {
@@ -38,7 +41,29 @@ public static class Scene
             case "click":
                 GameObject target = Find(command.Trim().Substring(6).Trim());
                 if (target == null) Console.WriteLine("no such object");
-                else UICamera.Notify(target, "OnClick", null);
+                else if (Touchable(target)) UICamera.Notify(target, "OnClick", null);
+                break;
+            case "submit":
+                GameObject submitted = Find(command.Trim().Substring(7).Trim());
+                UIInput field2 = submitted == null ? null : submitted.GetComponent<UIInput>();
+                if (field2 == null) Console.WriteLine("no such input");
+                else field2.Submit();
+                break;
+            case "drag":
+                string[] args = command.Trim().Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
+                GameObject pressed = args.Length > 5 ? Find(args[5].Trim()) : null;
+                if (args.Length < 5) Console.WriteLine("drag X1 Y1 X2 Y2 [PATH]");
+                else if (args.Length > 5 && pressed == null) Console.WriteLine("no such object");
+                else if (pressed == null || Touchable(pressed))
+                {
+                    Drag(new Vector2(Number(args[1]), Number(args[2])), new Vector2(Number(args[3]), Number(args[4])), pressed);
+                }
+                break;
+            case "pause":
+                EngineLoop.ApplicationPause(true);
+                break;
+            case "resume":
+                EngineLoop.ApplicationPause(false);
                 break;
             case "input":
                 GameObject field = Find(words[1]);
@@ -47,20 +72,69 @@ public static class Scene
                 else input.value = words.Length > 2 ? words[2] : "";
                 break;
             case "tap":
-                Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0);
+                Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
                 Input.SetMouseButton(0, true);
                 EngineLoop.Tick(0.016f);
                 Input.SetMouseButton(0, false);
                 break;
             default:
-                Console.WriteLine("commands: click PATH | tap X Y | input PATH TEXT | wait SECONDS | screen | quit");
+                Console.WriteLine(Help);
                 break;
         }
         return true;
     }
 
+    private static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>A finger passes through an object whose collider is switched off (a greyed button).</summary>
+    private static bool Touchable(GameObject target)
+    {
+        Collider collider = target.GetComponent<Collider>();
+        return collider == null || collider.enabled;
+    }
+
+    /// <summary>
+    /// A finger pressed at from, moved to to over ten frames and lifted, through Input (the 3D scene
+    /// reads it) and, when it pressed on a UI object, UICamera's OnPress/OnDragStart/OnDrag/OnDragEnd
+    /// to that object, which counts as hovered meanwhile (so the scene leaves the drag to the UI).
+    /// </summary>
+    private static void Drag(Vector2 from, Vector2 to, GameObject pressed)
+    {
+        const int steps = 10;
+        UICamera.hoveredObject = pressed;
+        Input.mousePosition = from;
+        Input.SetMouseButton(0, true);
+        if (pressed != null) UICamera.Notify(pressed, "OnPress", true);
+        EngineLoop.Tick(0.016f);
+        Vector2 last = from;
+        for (int i = 1; i <= steps; i++)
+        {
+            Vector2 position = Vector2.Lerp(from, to, (float)i / steps);
+            Input.mousePosition = position;
+            if (pressed != null)
+            {
+                if (i == 1) UICamera.Notify(pressed, "OnDragStart", null);
+                UICamera.Notify(pressed, "OnDrag", position - last);
+            }
+            last = position;
+            EngineLoop.Tick(0.016f);
+        }
+        Input.SetMouseButton(0, false);
+        if (pressed != null)
+        {
+            UICamera.Notify(pressed, "OnDragEnd", null);
+            UICamera.Notify(pressed, "OnPress", false);
+        }
+        EngineLoop.Tick(0.016f);
+        UICamera.hoveredObject = null;
+    }
+
     /// <summary>Finds an active object by its path from a scene root, e.g. UIRoot/Default/LoginView/BtnLogin;
-    /// where active and inactive siblings share a name, the active one, as a finger would.</summary>
+    /// where active and inactive siblings share a name, the active one, as a finger would. A step
+    /// Name#N takes the N-th active child of that name, counted from 1 (rows and tiles share names).</summary>
     public static GameObject Find(string path)
     {
         foreach (GameObject root in EngineLoop.Roots)
@@ -78,14 +152,21 @@ public static class Scene
     private static GameObject FindActive(Transform node, string[] names, int depth)
     {
         if (depth == names.Length) return node.gameObject;
+        string name = names[depth];
+        int nth, mark = name.LastIndexOf('#');
+        if (mark > 0 && int.TryParse(name.Substring(mark + 1), out nth) && nth > 0) name = name.Substring(0, mark);
+        else nth = 0;
         for (int i = 0; i < node.childCount; i++)
         {
             Transform child = node.GetChild(i);
-            if (child.name == names[depth] && child.gameObject.activeSelf)
+            if (child.name != name || !child.gameObject.activeSelf) continue;
+            if (nth > 0)
             {
-                GameObject found = FindActive(child, names, depth + 1);
-                if (found != null) return found;
+                if (--nth == 0) return FindActive(child, names, depth + 1);
+                continue;
             }
+            GameObject found = FindActive(child, names, depth + 1);
+            if (found != null) return found;
         }
         return null;
     }

@@ -99,6 +99,24 @@ namespace UnityEngine
             Application.ResetState();
         }
 
+        /// <summary>The app goes to the background (true) or comes back (false): OnApplicationPause on every
+        /// live behaviour of an active object that has it, as Unity sends it.</summary>
+        public static void ApplicationPause(bool pause)
+        {
+            foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+            {
+                if (mb.m_Destroyed || !mb.gameObject.activeInHierarchy)
+                {
+                    continue;
+                }
+                MethodInfo m = ScriptMethods.FindMessageMethod(mb.GetType(), "OnApplicationPause", pause);
+                if (m != null)
+                {
+                    ScriptMethods.Invoke(mb, m, m.GetParameters().Length == 1 ? new object[] { pause } : null);
+                }
+            }
+        }
+
         /// <summary>Runs one frame of deltaTime seconds.</summary>
         public static void Tick(float deltaTime)
         {

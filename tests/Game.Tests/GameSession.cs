@@ -110,6 +110,21 @@ internal static class GameSession
         EngineLoop.Tick(0.02f);
     }
 
+    /// <summary>A finger drag from (x1, y1) to (x2, y2) on the screen; on the UI object at path when given,
+    /// else on the 3D scene (the player's drag command).</summary>
+    internal static void Drag(float x1, float y1, float x2, float y2, string path = null)
+    {
+        Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "drag {0} {1} {2} {3} {4}", x1, y1, x2, y2, path).Trim());
+        EngineLoop.Tick(0.02f);
+    }
+
+    /// <summary>Runs one typed player command.</summary>
+    internal static void Run(string command)
+    {
+        double wait = 0;
+        Scene.Run(command, ref wait, 0);
+    }
+
     internal static void Type(string path, string text)
     {
         double wait = 0;

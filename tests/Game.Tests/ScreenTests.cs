@@ -5,15 +5,17 @@ using Xunit;
 public class ScreenTests
 {
     [Fact]
-    public void MainUIViewShowsWithItsButtons()
+    public void DraggingTheBagScrollsItsRows()
     {
         GameSession.LoggedIn();
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Item");
+        ScrollController bag = GameObject.Find("UIRoot/Default/BackageView/Top/UIScrollView").GetComponent<ScrollController>();
+        float before = bag.rect.y;
 
-        GameObject view = GameObject.Find("UIRoot/Default/MainUIView");
-        Assert.NotNull(view.transform.Find("Bottom/Btn_Task").GetComponent<BoxCollider>());
-        Assert.NotNull(view.transform.Find("Menu/Grid/Btn_VIPView").GetComponent<BoxCollider>());
+        GameSession.Drag(300, 200, 300, 600, "UIRoot/Default/BackageView/Top/UIScrollView");
+
+        Assert.True(bag.rect.y < before);
+        GameSession.Click("UIRoot/Default/BackageView/Top/Btn_Back");
     }
 
     [Fact]
