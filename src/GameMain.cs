@@ -45,6 +45,7 @@ public class GameMain : MonoBehaviour
     public SceneController SceneCtl;
     public ConnectServerLogic connectLogic;
     public ConnectMapServerLogic connectMapLogic;
+    public JumpLogic jumpLogic;
 
     public string ClientVersion = "1.0.0";
     public string resVersion = "1.0.0";
@@ -104,6 +105,8 @@ public class GameMain : MonoBehaviour
 
         connectLogic = new ConnectServerLogic(ClientVersion);
         connectMapLogic = new ConnectMapServerLogic(connectLogic);
+        // Message 2008 (the idle bubble, the task bar, the quests' jumps) lands here for the whole game.
+        jumpLogic = new JumpLogic();
 
         fsm.State = GameState.Loading;
     }
