@@ -233,6 +233,9 @@ public class GameMain : MonoBehaviour
             GameObject scene = ChangeSceneManager.instance.ChangeScene(ChangeSceneManager.HomeScene);
             if (scene != null)
             {
+                // 45 degrees down at the city, 60 away: the distance its 45-80 zoom settles on after
+                // HomeSceneLogic starts 20 further out.
+                PlaceCamera(45f, 60f);
                 homeSceneLogic = scene.GetComponent<HomeSceneLogic>();
                 if (homeSceneLogic == null)
                 {
@@ -288,6 +291,17 @@ public class GameMain : MonoBehaviour
                 miniMapSceneLogic.Init();
             }
         }
+    }
+
+    /// <summary>
+    /// The start pose a scene gives the Main Camera: pitched down by angle, distance away from the
+    /// origin it looks at (SceneController takes its distance from the camera's position).
+    /// </summary>
+    private static void PlaceCamera(float angle, float distance)
+    {
+        Transform camera = MainCamera.transform;
+        camera.rotation = Quaternion.Euler(angle, 0f, 0f);
+        camera.position = camera.rotation * Vector3.back * distance;
     }
 
     /// <summary>

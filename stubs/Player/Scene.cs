@@ -174,7 +174,8 @@ public static class Scene
     /// <summary>
     /// Every active UI object (under the UIRoot) that shows something: its path (usable with click
     /// and input) with its label text, input value, slider value or sprite name; [button] for an
-    /// object that takes clicks and shows nothing itself. The 3D scene is left out.
+    /// object that takes clicks and shows nothing itself. Then what a finger can tap in the 3D scene
+    /// (the colliders seen by the Main Camera, but the ground that drags use): "[tap X Y]" and its path.
     /// </summary>
     public static string Screen()
     {
@@ -182,6 +183,22 @@ public static class Scene
         foreach (GameObject root in EngineLoop.Roots)
         {
             if (root.activeInHierarchy && root.GetComponent<UIRoot>() != null) Describe(root.transform, root.name, text);
+        }
+        Camera camera = Camera.main;
+        if (camera == null) return text.ToString();
+        foreach (GameObject root in EngineLoop.Roots)
+        {
+            if (!root.activeInHierarchy || root.GetComponent<UIRoot>() != null) continue;
+            foreach (Collider collider in root.GetComponentsInChildren<Collider>())
+            {
+                int layer = collider.gameObject.layer;
+                if (!collider.enabled || layer == 0 || layer == LayerMask.NameToLayer("Touch") || layer == LayerMask.NameToLayer("UI")) continue;
+                Vector3 point = camera.WorldToScreenPoint(collider.transform.position);
+                if (point.z <= 0 || point.x < 0 || point.y < 0 || point.x > UnityEngine.Screen.width || point.y > UnityEngine.Screen.height) continue;
+                string path = collider.name;
+                for (Transform up = collider.transform.parent; up != null; up = up.parent) path = up.name + "/" + path;
+                text.AppendLine(string.Format(CultureInfo.InvariantCulture, "[tap {0:0} {1:0}] {2}", point.x, point.y, path));
+            }
         }
         return text.ToString();
     }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Screen, TouchScreenKeyboard and SystemInfo (Unity engine, not in the repository):
-// a screen of settable size (1280x720 by default), no on-screen keyboard, fixed device information.
+// a screen of settable size (a portrait phone, 720x1280 as the game is designed, by default), no on-screen keyboard, fixed device information.
 using System;
 
 namespace UnityEngine
@@ -17,12 +17,12 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
+        public static int width { get; set; } = 720;
+        public static int height { get; set; } = 1280;
         public static float dpi { get; set; } = 96f;
         public static bool fullScreen { get; set; }
         public static int sleepTimeout { get; set; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
         public static bool autorotateToPortrait { get; set; }
         public static bool autorotateToPortraitUpsideDown { get; set; }
         public static bool autorotateToLandscapeLeft { get; set; } = true;

@@ -60,13 +60,63 @@ internal static class GameSession
     }
 
     /// <summary>
-    /// Selects the building on a city plot the way the game's own jumps do (message 2006, as a quest
-    /// or the assistant selects one): the camera moves to it and its ring menu opens.
+    /// Selects the building on a city plot as a finger does: where the plot is off the screen, a
+    /// drag brings it on; then a tap at its screen point (Camera.main.WorldToScreenPoint of the
+    /// plot the building stands on): the camera moves to it and its ring menu opens.
     /// </summary>
     internal static void SelectBuilding(int areaId)
     {
-        Message.instance.Send(2006, areaId, true);
+        Tap(OnScreen(Plot(areaId).transform.position));
+    }
+
+    /// <summary>The city plot with the given area id (GridPosBuiltIn9101, GridPosRes9301...).</summary>
+    internal static GridData Plot(int areaId)
+    {
+        foreach (GridData plot in UnityEngine.Object.FindObjectsOfType<GridData>())
+        {
+            if (plot.Num == areaId && plot.gameObject.activeInHierarchy) return plot;
+        }
+        throw new Xunit.Sdk.XunitException("no plot " + areaId);
+    }
+
+    /// <summary>
+    /// The screen point of a place in the 3D scene, once the camera has settled; where it lies off
+    /// the screen (or under the top and bottom bars), drags of the scene bring it towards the middle first.
+    /// </summary>
+    internal static Vector3 OnScreen(Vector3 world)
+    {
+        Vector3 point = Vector3.zero;
+        for (int i = 0; i < 10; i++)
+        {
+            Settle();
+            point = Camera.main.WorldToScreenPoint(world);
+            Vector2 middle = new Vector2(Screen.width / 2f, Screen.height / 2f);
+            Vector2 off = new Vector2(point.x, point.y) - middle;
+            if (point.z > 0 && Mathf.Abs(off.x) < Screen.width * 0.4f && Mathf.Abs(off.y) < Screen.height * 0.3f) break;
+            Vector2 step = Vector2.ClampMagnitude(off, Screen.height * 0.25f);
+            Drag(middle.x, middle.y, middle.x - step.x, middle.y - step.y);
+        }
+        return point;
+    }
+
+    /// <summary>A finger tap on the 3D scene at a screen point (the player's tap), and the frame that reads its release.</summary>
+    internal static void Tap(Vector3 screenPoint)
+    {
+        Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", screenPoint.x, screenPoint.y));
         EngineLoop.Tick(0.02f);
+    }
+
+    /// <summary>Frames until the scene's camera stops moving (or two seconds pass).</summary>
+    private static void Settle()
+    {
+        Vector3 last = Camera.main.transform.position + Vector3.one;
+        Frames(() =>
+        {
+            Vector3 now = Camera.main.transform.position;
+            bool still = (now - last).magnitude < 0.001f;
+            last = now;
+            return still;
+        }, 2);
     }
 
     /// <summary>Clicks the ring-menu button that shows the given text.</summary>
