@@ -67,7 +67,8 @@ public enum eMapOperate
     CrossMoveCity = 34,
     DeploySiege = 35,
     MoveCity = 36,
-    MapMemberDetails = 37,
+    // MapOperateView's lord-details button: the LordDetails that MapOperate offers and handles.
+    MapMemberDetails = LordDetails,
     Acceleration = 38,
     WareHouseExtract = 39,
     WareHouseStore = 40,

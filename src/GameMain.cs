@@ -263,6 +263,8 @@ public class GameMain : MonoBehaviour
             GameObject scene = ChangeSceneManager.instance.ChangeScene(ChangeSceneManager.WorldMapScene);
             if (scene != null)
             {
+                // 45 degrees down at the map, within its 7.5-11 zoom.
+                PlaceCamera(45f, 9f);
                 mapSceneLogic = scene.GetComponent<MapSceneLogic>();
                 if (mapSceneLogic == null)
                 {

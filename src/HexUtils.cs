@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Hex grid of the world map: flat-topped cells in columns x and rows y, odd columns set half a
-/// row up (towards +z). The offset tables list the cells round a centre as dx,dy pairs, one table
+/// Hex grid of the world map: flat-topped cells in columns x (towards +x) and rows y (towards -z,
+/// as the map's camera bounds (MapSceneLogic) and the rows GetGridArea loads ahead of the camera
+/// have it), odd columns set half a row further down. The offset tables list the cells round a centre as dx,dy pairs, one table
 /// for centres in even columns (evenN) and one for odd columns (radixN); N is the radius, the
 /// centre included. The Circle tables are the centre and two rings (radius 2).
 /// </summary>
@@ -36,13 +37,13 @@ public class HexUtils
     public static void GridToWorld(int x, int y, out float worldX, out float worldZ)
     {
         worldX = GridRadius * 1.5f * x;
-        worldZ = GridRadius * Sqrt3 * (y + 0.5f * (x & 1));
+        worldZ = -GridRadius * Sqrt3 * (y + 0.5f * (x & 1));
     }
 
     public static void WorldToGrid(float worldX, float worldZ, out int x, out int y)
     {
         float q = worldX / (1.5f * GridRadius);
-        float r = worldZ / (Sqrt3 * GridRadius) - q / 2f;
+        float r = -worldZ / (Sqrt3 * GridRadius) - q / 2f;
         int cx, cz;
         CubeRound(q, r, out cx, out cz);
         CubeToOffset(cx, cz, out x, out y);

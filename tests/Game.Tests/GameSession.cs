@@ -99,6 +99,17 @@ internal static class GameSession
         return point;
     }
 
+    /// <summary>
+    /// Taps the world map's tile at map coordinates x, y (HexUtils.GridToWorld gives its place on
+    /// the ground), dragging the map first where the tile is off the screen.
+    /// </summary>
+    internal static void TapTile(int x, int y)
+    {
+        float worldX, worldZ;
+        HexUtils.GridToWorld(x, y, out worldX, out worldZ);
+        Tap(OnScreen(new Vector3(worldX, 0f, worldZ)));
+    }
+
     /// <summary>A finger tap on the 3D scene at a screen point (the player's tap), and the frame that reads its release.</summary>
     internal static void Tap(Vector3 screenPoint)
     {

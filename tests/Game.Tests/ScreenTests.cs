@@ -10,12 +10,13 @@ public class ScreenTests
         GameSession.LoggedIn();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Item");
         ScrollController bag = GameObject.Find("UIRoot/Default/BackageView/Top/UIScrollView").GetComponent<ScrollController>();
-        float before = bag.rect.y;
+        float top = bag.rect.y;
 
         GameSession.Drag(300, 200, 300, 600, "UIRoot/Default/BackageView/Top/UIScrollView");
 
-        Assert.True(bag.rect.y < before);
+        Assert.True(bag.rect.y < top);
         GameSession.Click("UIRoot/Default/BackageView/Top/Btn_Back");
+        Assert.False(UIManager.Instance.IsShowView("BackageView"));
     }
 
     [Fact]
