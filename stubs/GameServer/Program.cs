@@ -26,14 +26,17 @@ namespace GameServerStandIn
             int httpPort = 8080;
             int gamePort = ConnectServerLogic.PORT;
             string state = Path.Combine(AppContext.BaseDirectory, "player.json");
+            string minVersion = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--http-port") httpPort = int.Parse(args[i + 1]);
                 else if (args[i] == "--game-port") gamePort = int.Parse(args[i + 1]);
                 else if (args[i] == "--state") state = args[i + 1];
-                else { Console.Error.WriteLine("usage: GameServer [--http-port N] [--game-port N] [--state FILE]"); return 2; }
+                else if (args[i] == "--min-version") minVersion = args[i + 1];
+                else { Console.Error.WriteLine("usage: GameServer [--http-port N] [--game-port N] [--state FILE] [--min-version X.Y.Z]"); return 2; }
             }
             StandInServer server = new StandInServer(state);
+            server.MinVersion = minVersion;
             server.Start(httpPort, gamePort);
             Console.WriteLine("GameServer: http://127.0.0.1:" + server.HttpPort + "/game/Login, game port 127.0.0.1:" + server.GamePort);
             Thread.Sleep(Timeout.Infinite);
@@ -83,6 +86,8 @@ namespace GameServerStandIn
         {
             public NetworkStream Stream;
             public readonly List<byte[]> Pending = new List<byte[]>();
+            // The account logged in on this connection (1001/1002); null before.
+            public string Account;
         }
 
         // The connection whose request this thread answers (one thread per connection).
@@ -114,7 +119,7 @@ namespace GameServerStandIn
         // type found is answered with an empty body on the same id.
         private static readonly Dictionary<int, string> ReplyTypes = new Dictionary<int, string>
         {
-            {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3002, "QueryTalentRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
+            {1000, "DebugCmdRes"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3002, "QueryTalentRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
             {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
             {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
@@ -151,7 +156,10 @@ namespace GameServerStandIn
 
         private readonly string statePath;
         private readonly object stateLock = new object();
-        private JsonObject state;
+        // Each account's state (the template's fields), by account name; the first one the file names is the test account's.
+        private readonly Dictionary<string, JsonObject> players = new Dictionary<string, JsonObject>();
+        private readonly JsonObject template;
+        private readonly string testAccount;
         private TcpListener httpListener;
         private TcpListener gameListener;
         private volatile bool running;
@@ -162,13 +170,21 @@ namespace GameServerStandIn
         public StandInServer(string statePath)
         {
             this.statePath = statePath;
-            state = JsonNode.Parse(File.ReadAllText(statePath)).AsObject();
+            template = JsonNode.Parse(File.ReadAllText(statePath)).AsObject();
+            LoadPlayers();
+            testAccount = (string)(template["accounts"] as JsonArray)?[0];
         }
 
-        /// <summary>The player state as it stands (a copy), e.g. for tests.</summary>
+        /// <summary>The current connection's account state (the test account's where no account is logged in).</summary>
+        private JsonObject state
+        {
+            get { return current?.Account != null ? players[current.Account] : players[testAccount]; }
+        }
+
+        /// <summary>The test account's state as it stands (a copy), e.g. for tests.</summary>
         public JsonObject State
         {
-            get { lock (stateLock) { return JsonNode.Parse(state.ToJsonString()).AsObject(); } }
+            get { lock (stateLock) { return JsonNode.Parse(players[testAccount].ToJsonString()).AsObject(); } }
         }
 
         public void Start(int httpPort, int gamePort)
@@ -326,7 +342,7 @@ namespace GameServerStandIn
                     Log("request " + id + " failed: " + e);
                     reply = null;
                 }
-                byte[] frame = Frame(id, serial, reply);
+                byte[] frame = reply == NoAnswer ? new byte[0] : Frame(id, serial, reply);
                 lock (stream)
                 {
                     stream.Write(frame, 0, frame.Length);
@@ -385,7 +401,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// Builds the reply for one request. Never 1006 VersionLowPush.
+        /// Builds the reply for one request (NoAnswer: none is sent).
         /// </summary>
         private object Answer(short id, byte[] body)
         {
@@ -394,12 +410,6 @@ namespace GameServerStandIn
                 if (Routes.TryGetValue(id, out MethodInfo route)) return route.Invoke(this, new object[] { id, body });
                 switch (id)
                 {
-                    case (short)ENUM_PROTOCOL.CS_ACCOUNT_LOGIN:
-                        return AccountLogin(Read<AccountLoginRequest>(body));
-                    case (short)ENUM_PROTOCOL.CS_LOGIN:
-                        LoginRequest login = Read<LoginRequest>(body);
-                        Log("1002 login openid=" + Text(login.openid) + " type=" + login.type);
-                        return BuildLoginResponse();
                     case (short)ENUM_PROTOCOL.AL_ALLIANCE_LIST:
                     case (short)ENUM_PROTOCOL.AL_SEARCH_ALLIANCE:
                         return AllianceList(id, body);
@@ -506,96 +516,6 @@ namespace GameServerStandIn
                 FillFromState(id, reply);
                 return reply;
             }
-        }
-
-        /// <summary>
-        /// 1001: type 2 = login (status 2100101 when the account is unknown, so the client registers),
-        /// type 1 = register. The openid is the account name.
-        /// </summary>
-        private object AccountLogin(AccountLoginRequest req)
-        {
-            string account = Text(req.account);
-            JsonArray accounts = state["accounts"] as JsonArray;
-            if (accounts == null)
-            {
-                accounts = new JsonArray();
-                state["accounts"] = accounts;
-            }
-            bool known = false;
-            foreach (JsonNode a in accounts)
-            {
-                if (a != null && a.GetValue<string>() == account) known = true;
-            }
-            AccountLoginResponse res = new AccountLoginResponse();
-            res.type = req.type;
-            if (req.type == 1 && !known)
-            {
-                accounts.Add(account);
-                known = true;
-            }
-            if (known)
-            {
-                res.status = 0;
-                res.openid = Bytes(account);
-            }
-            else
-            {
-                res.status = 2100101;
-            }
-            Log("1001 account=" + account + " type=" + req.type + " -> status " + res.status);
-            return res;
-        }
-
-        /// <summary>
-        /// 1002: every field the client's handler dereferences (result, baseInfo, timestr, pos, tech_status,
-        /// allSkillInfo, ...), the lists it fills the databases from, and anything under "login" in the
-        /// state file (LoginResponse field names).
-        /// </summary>
-        private object BuildLoginResponse()
-        {
-            DateTime now = DateTime.Now;
-            JsonObject j = new JsonObject();
-            j["result"] = new JsonObject { ["no"] = 0 };
-            j["baseInfo"] = new JsonObject
-            {
-                ["uid"] = Num("uid", 10001),
-                ["nickname"] = (string)state["name"] ?? "Lord",
-                ["level"] = Num("level", 1),
-                ["exp"] = Num("exp", 0),
-                ["icon"] = Num("icon", 1),
-            };
-            JsonArray finance = new JsonArray();
-            if (state["resources"] is JsonObject res)
-            {
-                foreach (KeyValuePair<string, JsonNode> kv in res)
-                {
-                    if (int.TryParse(kv.Key, out int type))
-                        finance.Add(new JsonObject { ["type"] = type, ["value"] = kv.Value.GetValue<long>() });
-                }
-            }
-            j["finance"] = finance;
-            j["areas"] = Copy(state["buildings"]) ?? new JsonArray();
-            j["soldiers"] = Copy(state["soldiers"]) ?? new JsonArray();
-            j["items"] = Copy(state["items"]) ?? new JsonArray();
-            JsonObject pos = Copy(state["position"]) as JsonObject ?? new JsonObject { ["x"] = 0, ["y"] = 0 };
-            pos["zoneid"] = Num("zoneid", 1);
-            j["pos"] = pos;
-            j["zoneid"] = Num("zoneid", 1);
-            j["timestr"] = now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            j["serverTime"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-            j["tech_status"] = new JsonObject();
-            j["allSkillInfo"] = new JsonObject { ["miUpID"] = 0, ["miUpType"] = 0, ["miUpTime"] = 0 };
-            j["exile"] = Num("exile", 0);
-            j["map_version"] = Num("map_version", 1);
-            j["clientstatuss"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Num("agreement", 1) });
-            if (state["login"] is JsonObject extra)
-            {
-                foreach (KeyValuePair<string, JsonNode> kv in extra)
-                    j[kv.Key] = Copy(kv.Value);
-            }
-            LoginResponse response = new LoginResponse();
-            Fill(response, j);
-            return response;
         }
 
         /// <summary>What the state file holds for the ids it answers (besides the echo).</summary>
