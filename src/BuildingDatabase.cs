@@ -570,10 +570,10 @@ public class BuildingDatabase
     public void BuildRef(BuildingRes data)
     {
         BuildRequestCommand command = (BuildRequestCommand)data.option;
-        DatabaseManager.BuildQueueDatabase.SetQueue(data.areaID, data.bid, data.free);
         BuildingData building;
         // These commands act on a building that already exists, so it is only looked up. Every
-        // other command creates the plot entry or overwrites its building ID with data.bid.
+        // other command creates the plot entry or overwrites its building ID with data.bid; the
+        // answer's job is put on the building after that, so a new building shows its state.
         if (command == BuildRequestCommand.LevelUp || command == BuildRequestCommand.CancleLevelUp || command == BuildRequestCommand.LevelUpItem
             || command == BuildRequestCommand.Destroy || command == BuildRequestCommand.DestroyItem || command == BuildRequestCommand.DestroySpeed
             || command == BuildRequestCommand.CancleBuild || command == BuildRequestCommand.DistributionFarmer)
@@ -584,6 +584,7 @@ public class BuildingDatabase
         {
             building = SetBuilding(data.areaID, data.bid);
         }
+        DatabaseManager.BuildQueueDatabase.SetQueue(data.areaID, data.bid, data.free);
 
         if (data.resource != null)
         {

@@ -323,6 +323,25 @@ public class BuildingPaoLogic
     }
 
     /// <summary>
+    /// 可获取收入
+    /// </summary>
+    public void CheckRevenue()
+    {
+        if (buildingDatabase.isRevenuePao && GuideManager.instance.IsGuide == false)
+        {
+            if (revenuePao == null)
+            {
+                revenuePao = CreatePao();
+                revenuePao.SetData(this.buildingData, BuildingPaoType.Revenue, "HarvestFrame", "Jd_libao", string.Empty, mTransform, 1f, new Vector3(0f, 3f, 0f), 0.75f);
+            }
+        }
+        else
+        {
+            DestroyPao(ref revenuePao);
+        }
+    }
+
+    /// <summary>
     /// 酒馆可领取宝箱
     /// </summary>
     public void CheckPub()

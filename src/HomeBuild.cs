@@ -112,6 +112,10 @@ public class HomeBuild : MonoBehaviour
         {
             timeLogic.CheckSmithy();
         }
+        else if (buildingData.Type == eBuildingType.Castle)
+        {
+            timeLogic.CheckRevenue();
+        }
     }
 
     void FixedUpdate()
@@ -254,6 +258,12 @@ public class HomeBuild : MonoBehaviour
         if (buildingData.Type == eBuildingType.DragonCamp)
         {
             effectLogic.CheckDragonCamp();
+
+            return;
+        }
+        if (buildingData.Type == eBuildingType.Castle)
+        {
+            paoLogic.CheckRevenue();
 
             return;
         }

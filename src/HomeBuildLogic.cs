@@ -114,6 +114,7 @@ public class HomeBuildLogic : IMessage
         Message.instance.Add(5000, this);
         Message.instance.Add(5001, this);
         Message.instance.Add(7118, this);
+        Message.instance.Add(7106, this);
     }
 
     public void RecvMsg(int cmd, params object[] data)
@@ -200,6 +201,10 @@ public class HomeBuildLogic : IMessage
         else if (cmd == 9015)
         {
             IsRank(eBuildingType.Rank);
+        }
+        else if (cmd == 7106)
+        {
+            JumpToBuild(eBuildingType.Castle, false);
         }
         else if (cmd == 2012)
         {
@@ -1067,6 +1072,7 @@ public class HomeBuildLogic : IMessage
         Message.instance.Remove(5000, this);
         Message.instance.Remove(5001, this);
         Message.instance.Remove(7118, this);
+        Message.instance.Remove(7106, this);
         Message.instance.Remove(2013, this);
         sceneCtl = null;
         sceneLand = null;

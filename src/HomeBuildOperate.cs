@@ -80,6 +80,10 @@ public class HomeBuildOperate
 
 			switch (buildingData.Type)
 			{
+			case eBuildingType.Castle:
+				//城堡 每日收益
+				list.Add(eBuildSelect.EveryDayTask);
+				break;
 			case eBuildingType.Arsenal:
 				list.Add(DatabaseManager.GuardDatabase.isFullArrow ? (eBuildSelect.ArrowFull): (eBuildSelect.AddArrow));
 				break;

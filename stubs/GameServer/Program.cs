@@ -422,44 +422,6 @@ namespace GameServerStandIn
                         if (!(state["replies"] is JsonObject tentReplies)) state["replies"] = tentReplies = new JsonObject();
                         tentReplies["8870"] = new JsonObject { ["info"] = tentInfo };
                         break;
-                    case (short)ENUM_PROTOCOL.CS_BUILD_OPER:
-                        {
-                            // The answer's bid is the building the state holds on the plot; the job an option
-                            // starts (status and needtime from "build_oper" by option) is the answer's free and
-                            // is kept with the login's buidwork. On an empty plot the job's "buildings" names the
-                            // building a type starts as (by btype), and the state keeps it on the plot.
-                            Building oper = Read<Building>(body);
-                            JsonObject job = (state["build_oper"] as JsonObject)?[oper.option.ToString()] as JsonObject;
-                            int operBid = 0;
-                            if (!(state["buildings"] is JsonArray operBuildings)) state["buildings"] = operBuildings = new JsonArray();
-                            foreach (JsonNode b in operBuildings)
-                            {
-                                if ((int)b["areaID"] == oper.areaID) operBid = (int)b["buildingID"];
-                            }
-                            if (operBid == 0 && job?["buildings"]?[oper.btype.ToString()] is JsonNode first)
-                            {
-                                operBid = (int)first;
-                                operBuildings.Add(new JsonObject { ["areaID"] = oper.areaID, ["buildingID"] = operBid });
-                            }
-                            JsonObject operReply = new JsonObject { ["bid"] = operBid };
-                            if (job != null)
-                            {
-                                int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-                                int need = (int)job["needtime"];
-                                JsonObject work = new JsonObject
-                                {
-                                    ["areaID"] = oper.areaID, ["bid"] = operBid, ["status"] = (int)job["status"],
-                                    ["begintime"] = now, ["endtime"] = now + need, ["needtime"] = need, ["farmer"] = oper.farmer,
-                                };
-                                if (!(state["login"] is JsonObject operLogin)) state["login"] = operLogin = new JsonObject();
-                                if (!(operLogin["buidwork"] is JsonArray works)) operLogin["buidwork"] = works = new JsonArray();
-                                works.Add(Copy(work));
-                                operReply["free"] = work;
-                            }
-                            if (!(state["replies"] is JsonObject operReplies)) state["replies"] = operReplies = new JsonObject();
-                            operReplies["1102"] = operReply;
-                        }
-                        break;
                     case (short)ENUM_PROTOCOL.CS_ITEMS_USE:
                         // The item used is the answer's cost, and the state keeps the count left.
                         Item used = Read<ItemsUse>(body).item;
@@ -593,6 +555,7 @@ namespace GameServerStandIn
                 foreach (KeyValuePair<string, JsonNode> kv in extra)
                     j[kv.Key] = Copy(kv.Value);
             }
+            BuildingsAtLogin(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;
