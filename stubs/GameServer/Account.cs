@@ -161,6 +161,7 @@ namespace GameServerStandIn
                 foreach (KeyValuePair<string, JsonNode> kv in extra)
                     j[kv.Key] = Copy(kv.Value);
             }
+            BuildingsAtLogin(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;
