@@ -593,6 +593,7 @@ namespace GameServerStandIn
                 foreach (KeyValuePair<string, JsonNode> kv in extra)
                     j[kv.Key] = Copy(kv.Value);
             }
+            LoginArmy(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;

@@ -1,0 +1,281 @@
+// Part of the game server stand-in (not in the repository): the army, hospital, technology, city
+// defence and siege answers. Training, healing and research jobs are kept in the account's state with
+// their end times; costs and times come from the game's own tables (ArmyConfig, TechConfig ...).
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        // The game's tables, read from the data folder as the client reads them.
+        private static readonly ConfigManager ArmyTables = new ConfigManager();
+
+        private static int Now()
+        {
+            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+        }
+
+        /// <summary>The list kept under key in the state (made empty when missing).</summary>
+        private JsonArray StateList(string key)
+        {
+            if (!(state[key] is JsonArray list)) state[key] = list = new JsonArray();
+            return list;
+        }
+
+        /// <summary>The amounts by eProperty type taken from the stored resources; the answer's cost.</summary>
+        private ResourceData Pay(Dictionary<int, long> amounts, int sign = -1)
+        {
+            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            ResourceData data = new ResourceData();
+            foreach (KeyValuePair<int, long> kv in amounts)
+            {
+                if (kv.Value <= 0) continue;
+                long have = res[kv.Key.ToString()]?.GetValue<long>() ?? 0;
+                res[kv.Key.ToString()] = have + sign * kv.Value;
+                data.finance.Add(new FinanceInfo { type = kv.Key, value = (int)kv.Value });
+            }
+            return data;
+        }
+
+        /// <summary>The stored resource amount of an eProperty type.</summary>
+        private long Have(int type)
+        {
+            return state["resources"]?[type.ToString()]?.GetValue<long>() ?? 0;
+        }
+
+        /// <summary>The soldiers of a type held by the account (soldier_num of the "soldiers" entry), changed by add.</summary>
+        private int AddSoldiers(int type, int add)
+        {
+            JsonArray soldiers = StateList("soldiers");
+            foreach (JsonNode s in soldiers)
+            {
+                if ((int)s["soldier_id"] != type) continue;
+                s["soldier_num"] = (int)s["soldier_num"] + add;
+                return (int)s["soldier_num"];
+            }
+            soldiers.Add(new JsonObject { ["soldier_id"] = type, ["soldier_num"] = add });
+            return add;
+        }
+
+        /// <summary>Seconds an item of ItemConfig saves (parameter1), times the count.</summary>
+        private static int ItemSeconds(Item item)
+        {
+            ItemConfig cfg = item == null ? null : ArmyTables.GetConfig<ItemConfig>(item.item_id);
+            return cfg == null ? 0 : cfg.parameter1 * Math.Max(1, item.item_num);
+        }
+
+        /// <summary>Takes the items used from the stored items; the answer's cost.</summary>
+        private ResourceData PayItem(Item item)
+        {
+            ResourceData data = new ResourceData();
+            if (item == null) return data;
+            foreach (JsonNode held in StateList("items"))
+            {
+                if ((int)held["item_id"] == item.item_id) held["item_num"] = (int)held["item_num"] - item.item_num;
+            }
+            data.items.Add(new Item { item_id = item.item_id, item_num = item.item_num });
+            return data;
+        }
+
+        // ---------------------------------------------------------------- training (J033-J035)
+
+        private static ArmyConfig ArmyRow(int armyType)
+        {
+            return ArmyTables.GetConfig<ArmyConfig>(armyType * 1000 + 1);
+        }
+
+        private JsonObject TrainingJob(int bid)
+        {
+            foreach (JsonNode t in StateList("training"))
+            {
+                if ((int)t["bid"] == bid) return t.AsObject();
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 1401: the cost of train_num soldiers (ArmyConfig trainCost, by eProperty) is paid; type 2 keeps a
+        /// job of trainTime a soldier under "training", type 1 pays diamonds for the time and the
+        /// resources (MathUtil.ImmediatelyComplete) and adds the soldiers at once.
+        /// </summary>
+        [Reply(1401)]
+        private object Train(short id, byte[] body)
+        {
+            Training req = Read<Training>(body);
+            TrainingRes res = new TrainingRes
+            {
+                result = new Result(), train_type = req.train_type, soldier_type = req.soldier_type, train_num = (int)req.train_num,
+                bid = req.bid, oper = req.oper,
+            };
+            ArmyConfig cfg = ArmyRow(req.soldier_type);
+            if (cfg == null || req.train_num == 0 || TrainingJob(req.bid) != null)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            Dictionary<int, long> cost = new Dictionary<int, long>();
+            foreach (KeyValuePair<string, List<int>> kv in cfg.trainCost) cost[int.Parse(kv.Key)] = (long)kv.Value[2] * req.train_num;
+            int need = cfg.trainTime * (int)req.train_num;
+            if (req.train_type == 1)
+            {
+                Dictionary<eProperty, int> asDiamonds = new Dictionary<eProperty, int>();
+                foreach (KeyValuePair<int, long> kv in cost) asDiamonds[(eProperty)kv.Key] = (int)kv.Value;
+                cost = new Dictionary<int, long> { [(int)eProperty.Currency] = MathUtil.ImmediatelyComplete(need, asDiamonds) };
+            }
+            foreach (KeyValuePair<int, long> kv in cost)
+            {
+                if (Have(kv.Key) < kv.Value)
+                {
+                    res.result.no = 2;
+                    return res;
+                }
+            }
+            res.cost = Pay(cost);
+            if (req.train_type == 1)
+            {
+                AddSoldiers(req.soldier_type, (int)req.train_num);
+                return res;
+            }
+            int now = Now();
+            StateList("training").Add(new JsonObject
+            {
+                ["bid"] = req.bid, ["soldier_type"] = req.soldier_type, ["num"] = (int)req.train_num,
+                ["begintime"] = now, ["endtime"] = now + need, ["needtime"] = need,
+                ["cost"] = new JsonObject { ["1"] = cost.GetValueOrDefault(1), ["2"] = cost.GetValueOrDefault(2), ["3"] = cost.GetValueOrDefault(3), ["4"] = cost.GetValueOrDefault(4) },
+            });
+            res.begintime = now;
+            res.endtime = now + need;
+            res.needtime = need;
+            res.last_time = now + need;
+            PushWhenTrained(req.bid, now + need);
+            return res;
+        }
+
+        /// <summary>
+        /// 1402: acc_type 1 finishes the job for diamonds (a started minute each), 2 takes the item's
+        /// seconds off; last_time is what is left.
+        /// </summary>
+        [Reply(1402)]
+        private object AccTrain(short id, byte[] body)
+        {
+            AccTraining req = Read<AccTraining>(body);
+            AccTrainingRes res = new AccTrainingRes { result = new Result(), acc_type = req.acc_type, bid = req.bid };
+            JsonObject job = TrainingJob(req.bid);
+            int now = Now();
+            int left = job == null ? 0 : (int)job["endtime"] - now;
+            if (left <= 0)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            if (req.acc_type == 1)
+            {
+                int diamonds = MathUtil.QuickTimeToDiamond(left, left);
+                if (Have((int)eProperty.Currency) < diamonds)
+                {
+                    res.result.no = 2;
+                    return res;
+                }
+                res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
+                left = 0;
+            }
+            else
+            {
+                res.cost = PayItem(req.item);
+                left = Math.Max(0, left - ItemSeconds(req.item));
+            }
+            job["endtime"] = now + left;
+            if (left > 0) PushWhenTrained(req.bid, now + left);
+            res.begintime = (int)job["begintime"];
+            res.endtime = now + left;
+            res.needtime = (int)job["needtime"];
+            res.last_time = left;
+            return res;
+        }
+
+        private readonly List<System.Threading.Timer> trainTimers = new List<System.Threading.Timer>();
+
+        /// <summary>1405 on every connection once the job of the building has reached its end time.</summary>
+        private void PushWhenTrained(int bid, int end)
+        {
+            trainTimers.Add(new System.Threading.Timer(_ =>
+            {
+                lock (stateLock)
+                {
+                    JsonObject job = TrainingJob(bid);
+                    if (job == null || (int)job["endtime"] > Now()) return;
+                    PushAll(1405, new CompleteTrainPush
+                    {
+                        result = new Result(), bid = bid, armyType = (int)job["soldier_type"], armyNum = (int)job["num"],
+                    });
+                }
+            }, null, Math.Max(0, end - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
+        }
+
+        /// <summary>1403: the job goes and its cost comes back (add).</summary>
+        [Reply(1403)]
+        private object CancelTrain(short id, byte[] body)
+        {
+            CancelTraining req = Read<CancelTraining>(body);
+            CancelTrainingRes res = new CancelTrainingRes { result = new Result(), bid = req.bid };
+            JsonObject job = TrainingJob(req.bid);
+            if (job == null)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            StateList("training").Remove(job);
+            Dictionary<int, long> back = new Dictionary<int, long>();
+            foreach (KeyValuePair<string, JsonNode> kv in job["cost"].AsObject()) back[int.Parse(kv.Key)] = kv.Value.GetValue<long>();
+            res.add = Pay(back, 1);
+            return res;
+        }
+
+        /// <summary>1404: a finished job's soldiers join the account's (soldier, bid).</summary>
+        [Reply(1404)]
+        private object ReceiveSoldiers(short id, byte[] body)
+        {
+            RecvSoldier req = Read<RecvSoldier>(body);
+            RecvSoldierRes res = new RecvSoldierRes { result = new Result(), bid = req.bid };
+            JsonObject job = TrainingJob(req.bid);
+            if (job == null || (int)job["endtime"] > Now())
+            {
+                res.result.no = 1;
+                return res;
+            }
+            StateList("training").Remove(job);
+            int type = (int)job["soldier_type"];
+            int num = (int)job["num"];
+            res.current = AddSoldiers(type, num);
+            res.soldier = new Soldier { soldier_id = type, soldier_num = num };
+            return res;
+        }
+
+        /// <summary>1410: the soldiers the account holds.</summary>
+        [Reply(1410)]
+        private object SoldierInfo(short id, byte[] body)
+        {
+            SoldireInfoRes res = new SoldireInfoRes { result = new Result() };
+            Fill(res, new JsonObject { ["soldier"] = Copy(StateList("soldiers")) });
+            return res;
+        }
+
+        /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
+        private void LoginArmy(JsonObject login)
+        {
+            JsonArray list = new JsonArray();
+            foreach (JsonNode t in StateList("training"))
+            {
+                list.Add(new JsonObject
+                {
+                    ["bid"] = Copy(t["bid"]), ["soldier_type"] = Copy(t["soldier_type"]), ["num"] = Copy(t["num"]),
+                    ["last"] = Math.Max(0, (int)t["endtime"] - Now()), ["all"] = Copy(t["needtime"]),
+                });
+            }
+            login["trainstatuslist"] = list;
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs J033-J035: train soldiers in the training camp, speed the training up, collect them.</summary>
+public class ArmyTrainingTests
+{
+    internal const int TrainingCampArea = 9207;
+    private const string View = "UIRoot/Default/TrainSoldierView/";
+
+    [Fact]
+    public void TrainingCampTrainsSpeedsUpAndHandsOverSoldiers()
+    {
+        GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
+        BuildingData camp = DatabaseManager.BuildingDatabase.GetBuilding(TrainingCampArea);
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        int warriors = DatabaseManager.ArmyDatabase.IdleArmys[eArmyType.Warrior].Number;
+
+        // J033: Train in the camp's menu; the first tile (Warrior, 10 gold and 10 s a soldier) is
+        // chosen, the player asks for 8 and trains them.
+        OpenTrainSoldierView();
+        Assert.Contains(View + "Center/Info_bg/Spr_SelectArmy/Label \"Warrior Lv.1\"", Scene.Screen());
+        GameSession.Type(View + "Bottom/ArmyNum/Num", "8");
+        GameSession.Click(View + "Bottom/Prefab_Bottom/Btn_Train");
+        Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
+        Assert.Equal(gold - 80, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        JsonObject job = (JsonObject)((JsonArray)GameSession.Server.State["training"]).Single(t => (int)t["bid"] == camp.buildingID);
+        Assert.Equal(80, (int)job["needtime"]);
+
+        // J034: the camp's menu now offers Speed Up; diamonds finish the 80 s (2 started minutes).
+        GameSession.SelectBuilding(TrainingCampArea);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ItemAccTrain"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")), Scene.Screen());
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
+        Assert.True(GameSession.Frames(() => !DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
+        Assert.Equal(diamonds - 2, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        GameSession.BackHome("ItemAccView", "BuildingView");
+
+        // J035: the camp shows its collect bubble; a tap on it hands the 8 warriors over.
+        Assert.Contains(camp.buildingID, DatabaseManager.BuildingDatabase.trainingPaoList);
+        TapTrainedBubble();
+        Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IdleArmys[eArmyType.Warrior].Number == warriors + 8), Scene.Screen());
+        Assert.DoesNotContain(camp.buildingID, DatabaseManager.BuildingDatabase.trainingPaoList);
+        Assert.Equal(warriors + 8, (int)((JsonArray)GameSession.Server.State["soldiers"]).Single(s => (int)s["soldier_id"] == 201)["soldier_num"]);
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        BackHome();
+    }
+
+    [Fact]
+    public void CancelledTrainingGivesTheGoldBack()
+    {
+        GameSession.LoggedIn();
+        BuildingData camp = DatabaseManager.BuildingDatabase.GetBuilding(TrainingCampArea);
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        OpenTrainSoldierView();
+        GameSession.Type(View + "Bottom/ArmyNum/Num", "5");
+        GameSession.Click(View + "Bottom/Prefab_Bottom/Btn_Train");
+        Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
+        Assert.Equal(gold - 50, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+
+        // J034: Cancel in the menu, confirmed in the dialog: the job is gone and the gold is back.
+        GameSession.SelectBuilding(TrainingCampArea);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Cancel"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")), Scene.Screen());
+        Assert.Contains(LanguageManager.Instance.GetLanguage("CancelTrain"), Scene.Screen());
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => !DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
+        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Empty((JsonArray)GameSession.Server.State["training"]);
+        BackHome();
+    }
+
+    /// <summary>The camp's ring menu, then Train: TrainSoldierView with the soldiers the server holds.</summary>
+    internal static void OpenTrainSoldierView()
+    {
+        GameSession.SelectBuilding(TrainingCampArea);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Train"));
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(View + "Center/Info_bg/Lab_ArmyNum")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
+    }
+
+    /// <summary>Taps the collect bubble the camp shows over the city.</summary>
+    private static void TapTrainedBubble()
+    {
+        Assert.True(GameSession.Frames(() => Bubble() != null), Scene.Screen());
+        UICamera.Notify(Bubble(), "OnClick", null);
+        EngineLoop.Tick(0.02f);
+    }
+
+    private static GameObject Bubble()
+    {
+        foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
+        {
+            if (pao.gameObject.activeInHierarchy && pao.buildingData != null && pao.buildingData.ID == TrainingCampArea
+                && pao.transform.Find("Icon").GetComponent<UISprite>().spriteName == "xunlianshouqu")
+            {
+                return pao.transform.Find("Background").gameObject;
+            }
+        }
+        return null;
+    }
+
+    internal static void BackHome()
+    {
+        GameSession.BackHome("BuildingView", "TrainSoldierView", "ResourceTitleView", "ItemAccView", "DialogView", "FastShopView");
+    }
+}
