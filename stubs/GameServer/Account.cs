@@ -162,6 +162,7 @@ namespace GameServerStandIn
                     j[kv.Key] = Copy(kv.Value);
             }
             BuildingsAtLogin(j);
+            LoginArmy(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;
