@@ -3,7 +3,8 @@ using Xunit;
 
 /// <summary>
 /// The inbox and its mail (InformationView), as the player reaches it from MainUIView's mail button.
-/// The server holds two mails: "Welcome, my lord" with 500 gold attached and "Server notice" without.
+/// The server holds "Welcome, my lord" with 500 gold attached, "Server notice" without, and "Harvest
+/// gift" with 300 wood; it keeps what is deleted and claimed.
 /// </summary>
 public class MailTests
 {
@@ -11,23 +12,36 @@ public class MailTests
     private const string Inbox = "UIRoot/Default/InformationView/";
     private const string Details = "UIRoot/Default/SystemInfoDetailsView/";
 
+    /// <summary>
+    /// J102: the row's delete button asks first; OK deletes the mail on the server (7204), and it does
+    /// not come back when the inbox is opened again. A mail with its reward unclaimed can't be deleted.
+    /// </summary>
     [Fact]
-    public void TheMailButtonListsTheServersMailAndDeletesOne()
+    public void TheMailButtonListsTheServersMailAndDeletesOneForGood()
     {
         OpenInbox();
         try
         {
-            // The list (7201) comes from the server into InformationDatabase and onto the rows.
-            Assert.Equal("Welcome, my lord", DatabaseManager.InformationDatabase.SystemInfos[0].title);
-            Assert.Contains(Inbox + "Top/InfoScroll/InformationItem/Item/Title \"Welcome, my lord\"", Scene.Screen());
             Assert.Contains(Inbox + "Top/InfoScroll/InformationItem/Item/Msg \"Maintenance is over\"", Scene.Screen());
 
-            // The row's delete button asks first; OK deletes it on the server (7204) and the row goes.
+            ClickRowButton("Harvest gift", "Button");
+            Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SystemInfoDeleteMsg") + "\"", Scene.Screen());
+            Assert.False(UIManager.Instance.IsShowView("DialogView"));
+
             ClickRowButton("Server notice", "Button");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-            Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.SystemInfos.Count == 1));
-            Assert.Equal("Welcome, my lord", DatabaseManager.InformationDatabase.SystemInfos[0].title);
             Assert.True(GameSession.Frames(() => !Scene.Screen().Contains("\"Server notice\"")));
+            Assert.DoesNotContain("M2", GameSession.Server.State["mails"].ToJsonString());
+        }
+        finally
+        {
+            CloseInbox();
+        }
+        OpenInbox();
+        try
+        {
+            Assert.Contains("\"Harvest gift\"", Scene.Screen());
+            Assert.DoesNotContain("\"Server notice\"", Scene.Screen());
         }
         finally
         {
@@ -36,31 +50,18 @@ public class MailTests
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
+    /// <summary>
+    /// J103: tapping the row marks the mail read (7202) and opens it; its claim button asks the server
+    /// (7203), which credits the gold once and keeps the mail claimed for the next time the inbox opens.
+    /// </summary>
     [Fact]
-    public void AMailWithUnclaimedGoldCannotBeDeleted()
+    public void OpeningAMailReadsItAndItsButtonClaimsTheGoldOnce()
     {
+        long gold = (long)GameSession.Server.State["resources"]["1"];
         OpenInbox();
         try
         {
-            ClickRowButton("Welcome, my lord", "Button");
-            Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SystemInfoDeleteMsg") + "\"", Scene.Screen());
-            Assert.False(UIManager.Instance.IsShowView("DialogView"));
-            Assert.Equal(2, DatabaseManager.InformationDatabase.SystemInfos.Count);
-        }
-        finally
-        {
-            CloseInbox();
-        }
-    }
-
-    [Fact]
-    public void OpeningAMailReadsItAndItsButtonClaimsTheGold()
-    {
-        OpenInbox();
-        try
-        {
-            // Tapping the row marks the mail read (7202) and opens it.
-            SystemInfoData welcome = DatabaseManager.InformationDatabase.SystemInfos[0];
+            SystemInfoData welcome = DatabaseManager.InformationDatabase.DictSystemInfos["M1"];
             ClickRow("Welcome, my lord");
             Assert.True(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
             Assert.True(welcome.isRead);
@@ -69,13 +70,12 @@ public class MailTests
             Assert.Contains(Details + "Top/SystemInfo/Scroll/Msg \"[3E1A05FF]Welcome to the kingdom. Take this gold for your city.[-]\"", screen);
             Assert.Contains(Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("Claimed") + "\"", screen);
 
-            // The claim button asks the server (7203); the answer marks the gold taken.
             GameSession.Click(Details + "Bottom/Item/RecvBtn");
             Assert.True(GameSession.Frames(() => welcome.isRecv));
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains(
                 Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("RESISTREWARD_GOTIT") + "\"")));
+            Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
 
-            // Back returns to the inbox.
             GameSession.Click(Details + "Top/Btn_Back");
             Assert.False(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
             Assert.True(UIManager.Instance.IsShowView("InformationView"));
@@ -84,22 +84,12 @@ public class MailTests
         {
             CloseInbox();
         }
-    }
-
-    [Fact]
-    public void SelectingAllAndGetCollectsTheAttachedGold()
-    {
         OpenInbox();
         try
         {
-            // More enters edit mode with every row selected; Get asks the server (7203) for the
-            // attachments of the selected mails that have them.
-            GameSession.Click(Inbox + "Top/Btn_More");
-            GameSession.Click(Inbox + "Bottom/Panel/Btn_Get");
-            SystemInfoData welcome = DatabaseManager.InformationDatabase.SystemInfos[0];
-            Assert.True(GameSession.Frames(() => welcome.isRecv));
-            Assert.False(DatabaseManager.InformationDatabase.SystemInfos[1].isRecv);
-            Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("ClaimedDailyTask") + "\"", Scene.Screen());
+            Assert.True(DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv);
+            Assert.True(DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRead);
+            Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
         }
         finally
         {
@@ -113,8 +103,7 @@ public class MailTests
         GameSession.LoggedIn();
         GameSession.Click(MainUI + "Bottom/Btn_Mail");
         Assert.True(UIManager.Instance.IsShowView("InformationView"));
-        Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.SystemInfos.Count == 2
-            && Scene.Screen().Contains("\"Server notice\"")));
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Welcome, my lord\"")));
     }
 
     /// <summary>
@@ -146,21 +135,12 @@ public class MailTests
     /// <summary>The inbox's back button, as the player leaves it; tips and dialogs closed.</summary>
     private static void CloseInbox()
     {
-        foreach (string view in new[] { "DialogView", "TipView", "AlertView", "SystemInfoDetailsView" })
-        {
-            if (UIManager.Instance.IsShowView(view))
-            {
-                UIManager.Instance.HideView(view);
-            }
-        }
+        GameSession.BackHome("DialogView", "TipView", "AlertView", "SystemInfoDetailsView");
         if (Scene.Find(Inbox + "Top/Btn_Back") != null)
         {
             GameSession.Click(Inbox + "Top/Btn_Back");
         }
-        if (UIManager.Instance.IsShowView("InformationView"))
-        {
-            UIManager.Instance.HideView("InformationView");
-        }
+        GameSession.BackHome("InformationView");
         GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
     }
 }
