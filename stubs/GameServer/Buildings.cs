@@ -133,11 +133,6 @@ namespace GameServerStandIn
             return null;
         }
 
-        private static int Now()
-        {
-            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-        }
-
         private static T FromJson<T>(JsonNode json) where T : new()
         {
             T message = new T();

@@ -824,6 +824,12 @@ namespace GameServerStandIn
             return n == null ? null : JsonNode.Parse(n.ToJsonString());
         }
 
+        /// <summary>The server's clock, unix seconds.</summary>
+        private static int Now()
+        {
+            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+        }
+
         private int Num(string key, int fallback)
         {
             JsonNode n = state[key];
