@@ -1,9 +1,14 @@
 // Stand-in for the game server's accounts and lords (not in the repository): one state per account, a new
 // account's lord made from the state file's template, the account and game logins (1001, 1002), the push
-// to a connection whose account logs in elsewhere (1005) and to a client older than --min-version (1006).
+// to a connection whose account logs in elsewhere (1005) and to a client older than --min-version (1006),
+// the account's bindings, a new game, the head photo, the talents, the lord's skills and the guide step;
+// HTTP: POST push (a message pushed by hand), POST upload and GET head/NAME.png (the head photos).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -19,14 +24,18 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The state file is the template of a lord; "accounts" names the accounts that exist at start, each
-        /// with the template's lord unless "players" holds its own state (account name → state).
+        /// with the template's lord and the fields "players" holds for it (account name → its own fields).
         /// </summary>
         private void LoadPlayers()
         {
             foreach (JsonNode name in template["accounts"] as JsonArray ?? new JsonArray())
             {
-                JsonObject own = template["players"]?[(string)name] as JsonObject;
-                players[(string)name] = own != null ? Copy(own).AsObject() : Lord(template);
+                JsonObject lord = Lord(template);
+                if (template["players"]?[(string)name] is JsonObject own)
+                {
+                    foreach (KeyValuePair<string, JsonNode> kv in own) lord[kv.Key] = Copy(kv.Value);
+                }
+                players[(string)name] = lord;
             }
         }
 
@@ -131,6 +140,7 @@ namespace GameServerStandIn
                 ["level"] = Num("level", 1),
                 ["exp"] = Num("exp", 0),
                 ["icon"] = Num("icon", 1),
+                ["mflag"] = Num("mflag", 0),
             };
             JsonArray finance = new JsonArray();
             if (state["resources"] is JsonObject res)
@@ -141,6 +151,8 @@ namespace GameServerStandIn
                         finance.Add(new JsonObject { ["type"] = type, ["value"] = kv.Value.GetValue<long>() });
                 }
             }
+            finance.Add(new JsonObject { ["type"] = (int)eProperty.Exp, ["value"] = Num("exp", 0) });
+            finance.Add(new JsonObject { ["type"] = (int)eProperty.Battle, ["value"] = Num("power", 0) });
             j["finance"] = finance;
             j["areas"] = Copy(state["buildings"]) ?? new JsonArray();
             j["soldiers"] = Copy(state["soldiers"]) ?? new JsonArray();
@@ -152,7 +164,10 @@ namespace GameServerStandIn
             j["timestr"] = now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             j["serverTime"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
             j["tech_status"] = new JsonObject();
-            j["allSkillInfo"] = new JsonObject { ["miUpID"] = 0, ["miUpType"] = 0, ["miUpTime"] = 0 };
+            j["allSkillInfo"] = AllSkills();
+            j["generalendTime"] = Num("generalendTime", 0);
+            long uploaded = state["icon_uploaded"]?.GetValue<long>() ?? 0;
+            j["icon_refresh_last"] = (int)Math.Max(0, uploaded + Num("upload_cooldown", 0) - Now());
             j["exile"] = Num("exile", 0);
             j["map_version"] = Num("map_version", 1);
             j["clientstatuss"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Num("agreement", 1) });
@@ -164,6 +179,486 @@ namespace GameServerStandIn
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;
+        }
+
+        private static long Now()
+        {
+            return DateTimeOffset.Now.ToUnixTimeSeconds();
+        }
+
+        /// <summary>The lord's level, experience and power, for the answers that set them again.</summary>
+        private JsonObject LordValues()
+        {
+            return new JsonObject { ["level"] = Num("level", 1), ["exp"] = Num("exp", 0), ["battle"] = Num("power", 0) };
+        }
+
+        // ---------------------------------------------------------------- bindings, new game
+
+        /// <summary>2704: the login types the account is bound to ("binds": AccountType field names).</summary>
+        [Reply(2704)]
+        private object AccountStatus(short id, byte[] body)
+        {
+            AccountStatusRes res = new AccountStatusRes();
+            SetResultOk(res);
+            Fill(res, new JsonObject { ["infos"] = Copy(state["binds"]) ?? new JsonArray() });
+            return res;
+        }
+
+        /// <summary>2703: the binding of the type asked for is dropped (bind 0); the answer lists them all.</summary>
+        [Reply(2703)]
+        private object AccountUnbind(short id, byte[] body)
+        {
+            int type = Read<AccountUnBind>(body).type;
+            AccountUnBindRes res = new AccountUnBindRes();
+            SetResultOk(res);
+            foreach (JsonNode bind in state["binds"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)bind["type"] == type) bind["bind"] = 0;
+            }
+            Fill(res, new JsonObject { ["infos"] = Copy(state["binds"]) ?? new JsonArray() });
+            return res;
+        }
+
+        /// <summary>2702: the device's openid gets a new lord (its old game, if any, is dropped).</summary>
+        [Reply(2702)]
+        private object NewGame(short id, byte[] body)
+        {
+            string device = Text(Read<NewGame>(body).openid);
+            NewGameRes res = new NewGameRes();
+            res.result = new Result { no = device.Length == 0 ? 1 : 0 };
+            if (device.Length > 0) NewLord(device);
+            return res;
+        }
+
+        // ---------------------------------------------------------------- head photo, talents
+
+        /// <summary>1008: the uploaded photo (its number) is the head; the next upload waits "upload_cooldown" seconds.</summary>
+        [Reply(1008)]
+        private object UploadIcon(short id, byte[] body)
+        {
+            int icon = Read<UploadIcon>(body).icon;
+            UploadIconRes res = new UploadIconRes();
+            bool uploaded = photos.ContainsKey(Num("uid", 0) + "_" + icon + ".png");
+            res.result = new Result { no = uploaded ? 0 : 1 };
+            if (uploaded)
+            {
+                state["icon"] = icon;
+                state["icon_uploaded"] = Now();
+                res.icon = icon;
+                res.last = Num("upload_cooldown", 0);
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// 3004: the talent at the level is switched; it costs the reset book (use_item) or
+        /// ParameterConfig's ChangeTalentCost in diamonds, taken from the stored items or resources.
+        /// </summary>
+        [Reply(3004)]
+        private object ChangeTalent(short id, byte[] body)
+        {
+            ChangeTalent change = Read<ChangeTalent>(body);
+            ChangeTalentRes res = new ChangeTalentRes();
+            JsonObject cost;
+            bool paid;
+            if (change.use_item)
+            {
+                cost = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = 1034701, ["item_num"] = 1 }) };
+                paid = Take(state["items"] as JsonArray, 1034701, 1);
+            }
+            else
+            {
+                int price = int.Parse(Table("ParameterConfig")["ChangeTalentCost"]["value"]);
+                cost = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = price }) };
+                long diamonds = state["resources"]?["5"]?.GetValue<long>() ?? 0;
+                paid = diamonds >= price;
+                if (paid) state["resources"]["5"] = diamonds - price;
+            }
+            res.result = new Result { no = paid ? 0 : 1 };
+            if (!paid) return res;
+            if (!(state["talents"] is JsonArray talents)) state["talents"] = talents = new JsonArray();
+            for (int i = talents.Count - 1; i >= 0; i--)
+            {
+                if ((int)talents[i]["level"] == change.level) talents.RemoveAt(i);
+            }
+            talents.Add(new JsonObject { ["level"] = change.level, ["talent"] = change.talent });
+            Fill(res, new JsonObject { ["level"] = change.level, ["talent"] = change.talent, ["cost"] = cost });
+            return res;
+        }
+
+        /// <summary>Takes num of an item from a stored item list; false when there are not so many.</summary>
+        private static bool Take(JsonArray items, int itemId, int num)
+        {
+            foreach (JsonNode held in items ?? new JsonArray())
+            {
+                if ((int)held["item_id"] == itemId && (int)held["item_num"] >= num)
+                {
+                    held["item_num"] = (int)held["item_num"] - num;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        // ---------------------------------------------------------------- the lord's skills
+
+        /// <summary>The stored skill of a type ("skills": {id, type, con_end, cold_end}; unix seconds).</summary>
+        private JsonObject Skill(int type)
+        {
+            foreach (JsonNode skill in state["skills"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)skill["type"] == type) return (JsonObject)skill;
+            }
+            return null;
+        }
+
+        /// <summary>The login's allSkillInfo: each skill with its effect and cooldown left, and the upgrade running.</summary>
+        private JsonObject AllSkills()
+        {
+            long now = Now();
+            JsonArray list = new JsonArray();
+            foreach (JsonNode skill in state["skills"] as JsonArray ?? new JsonArray())
+            {
+                list.Add(new JsonObject
+                {
+                    ["iSkillID"] = (int)skill["id"], ["iSkillType"] = (int)skill["type"],
+                    ["iConTime"] = Math.Max(0, (long)skill["con_end"] - now), ["iColdTime"] = Math.Max(0, (long)skill["cold_end"] - now),
+                });
+            }
+            JsonObject all = new JsonObject { ["oneSkillInfo"] = list, ["miUpID"] = 0, ["miUpType"] = 0, ["miUpTime"] = 0 };
+            if (state["skill_up"] is JsonObject up)
+            {
+                all["miUpID"] = (int)up["id"];
+                all["miUpType"] = (int)up["type"];
+                all["begintime"] = (int)up["begintime"];
+                all["endtime"] = (int)up["endtime"];
+                all["needtime"] = (int)up["needtime"];
+            }
+            return all;
+        }
+
+        /// <summary>
+        /// 3205: a skill whose cooldown has passed starts its effect (PlayerSkillConfig parameter2 seconds)
+        /// and its cooldown; one still cooling down is refused.
+        /// </summary>
+        [Reply(3205)]
+        private object UseSkill(short id, byte[] body)
+        {
+            int type = Read<UserSkillUseReq>(body).miSkillType;
+            JsonObject skill = Skill(type);
+            UserSkillUseAck ack = new UserSkillUseAck();
+            long now = Now();
+            bool ready = skill != null && (long)skill["cold_end"] <= now;
+            ack.result = new Result { no = ready ? 0 : 1 };
+            if (!ready) return ack;
+            Dictionary<string, string> row = Table("PlayerSkillConfig")[(string)skill["id"].ToString()];
+            skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
+            skill["cold_end"] = now + int.Parse(row["cooldown"]);
+            ack.miSkillType = type;
+            return ack;
+        }
+
+        /// <summary>3202: the next level of the skill starts (its gold and time from PlayerSkillConfig).</summary>
+        [Reply(3202)]
+        private object UpgradeSkill(short id, byte[] body)
+        {
+            UserSkillUpgradeReq req = Read<UserSkillUpgradeReq>(body);
+            JsonObject skill = Skill(req.miSkillType);
+            UserSkillUpgradeAck ack = new UserSkillUpgradeAck();
+            Dictionary<string, Dictionary<string, string>> table = Table("PlayerSkillConfig");
+            string next = skill == null ? "0" : table[skill["id"].ToString()]["next"];
+            long gold = state["resources"]?["1"]?.GetValue<long>() ?? 0;
+            bool ok = next != "0" && state["skill_up"] == null && gold >= int.Parse(table[next]["gold"]);
+            ack.result = new Result { no = ok ? 0 : 1 };
+            if (!ok) return ack;
+            int price = int.Parse(table[next]["gold"]);
+            int need = int.Parse(table[next]["time"]);
+            int now = (int)Now();
+            state["resources"]["1"] = gold - price;
+            JsonObject up = new JsonObject
+            {
+                ["id"] = (int)skill["id"], ["type"] = req.miSkillType, ["begintime"] = now, ["endtime"] = now + need, ["needtime"] = need,
+            };
+            state["skill_up"] = up;
+            JsonObject fill = LordValues();
+            fill["oper"] = 2;
+            fill["skillType"] = req.miSkillType;
+            fill["skillID"] = (int)skill["id"];
+            fill["ctl"] = req.ctl;
+            fill["begintime"] = now;
+            fill["endtime"] = now + need;
+            fill["needtime"] = need;
+            fill["cost"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = price }) };
+            Fill(ack, fill);
+            return ack;
+        }
+
+        /// <summary>
+        /// 3203: the running skill upgrade is finished at once for diamonds (one per minute left) or
+        /// shortened by a speed-up item; once done, 3208 hands over the new level.
+        /// </summary>
+        [Reply(3203)]
+        private object SpeedUpSkill(short id, byte[] body)
+        {
+            UserSkillUpgradeSpeedReq req = Read<UserSkillUpgradeSpeedReq>(body);
+            UserSkillUpgradeSpeedAck ack = new UserSkillUpgradeSpeedAck();
+            JsonObject up = state["skill_up"] as JsonObject;
+            int now = (int)Now();
+            JsonObject cost;
+            bool paid;
+            if (up != null && req.item != null)
+            {
+                cost = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = req.item.item_id, ["item_num"] = req.item.item_num }) };
+                paid = Take(state["items"] as JsonArray, req.item.item_id, req.item.item_num);
+                int seconds = 0;
+                Table("ItemConfig").TryGetValue(req.item.item_id.ToString(), out Dictionary<string, string> item);
+                if (item != null && item.TryGetValue("parameter", out string p)) int.TryParse(p, out seconds);
+                if (paid) up["endtime"] = (int)up["endtime"] - seconds * req.item.item_num;
+            }
+            else
+            {
+                int price = up == null ? 0 : Math.Max(1, ((int)up["endtime"] - now + 59) / 60);
+                cost = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = price }) };
+                long diamonds = state["resources"]?["5"]?.GetValue<long>() ?? 0;
+                paid = up != null && diamonds >= price;
+                if (paid)
+                {
+                    state["resources"]["5"] = diamonds - price;
+                    up["endtime"] = now;
+                }
+            }
+            ack.result = new Result { no = paid ? 0 : 1 };
+            if (!paid) return ack;
+            int last = Math.Max(0, (int)up["endtime"] - now);
+            JsonObject fill = LordValues();
+            fill["oper"] = 2;
+            fill["skillType"] = (int)up["type"];
+            fill["skillID"] = (int)up["id"];
+            fill["last_time"] = last;
+            fill["begintime"] = (int)up["begintime"];
+            fill["endtime"] = (int)up["endtime"];
+            fill["needtime"] = (int)up["needtime"];
+            fill["cost"] = cost;
+            Fill(ack, fill);
+            if (last == 0) FinishSkill();
+            return ack;
+        }
+
+        /// <summary>The running skill upgrade is done: the skill takes its next level and 3208 tells the client.</summary>
+        private void FinishSkill()
+        {
+            JsonObject up = (JsonObject)state["skill_up"];
+            Dictionary<string, string> next = Table("PlayerSkillConfig")[Table("PlayerSkillConfig")[up["id"].ToString()]["next"]];
+            Skill((int)up["type"])["id"] = int.Parse(next["id"]);
+            state.Remove("skill_up");
+            state["exp"] = Num("exp", 0) + int.Parse(next["exp"]);
+            state["power"] = Num("power", 0) + int.Parse(next["fightValue"]);
+            UserSkillCompleteAck done = new UserSkillCompleteAck();
+            SetResultOk(done);
+            JsonObject fill = LordValues();
+            fill["skillType"] = (int)up["type"];
+            fill["skillID"] = int.Parse(next["id"]);
+            Fill(done, fill);
+            Push(3208, done);
+        }
+
+        /// <summary>3204: the running skill upgrade stops and half its gold comes back.</summary>
+        [Reply(3204)]
+        private object CancelSkill(short id, byte[] body)
+        {
+            UserSkillCancelUpdateAck ack = new UserSkillCancelUpdateAck();
+            JsonObject up = state["skill_up"] as JsonObject;
+            ack.result = new Result { no = up == null ? 1 : 0 };
+            if (up == null) return ack;
+            Dictionary<string, Dictionary<string, string>> table = Table("PlayerSkillConfig");
+            int back = int.Parse(table[table[up["id"].ToString()]["next"]]["gold"]) / 2;
+            state["resources"]["1"] = state["resources"]["1"].GetValue<long>() + back;
+            state.Remove("skill_up");
+            Fill(ack, new JsonObject { ["add"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = back }) } });
+            return ack;
+        }
+
+        // ---------------------------------------------------------------- the guide
+
+        /// <summary>3007: the guide step reached is stored ("newbie").</summary>
+        [Reply(3007)]
+        private object SetNewbie(short id, byte[] body)
+        {
+            int nid = Read<SetNewbie>(body).nid;
+            state["newbie"] = nid;
+            SetNewbieRes res = new SetNewbieRes();
+            SetResultOk(res);
+            res.nid = nid;
+            return res;
+        }
+
+        /// <summary>3008: an empty tile beside the castle for the guide's march.</summary>
+        [Reply(3008)]
+        private object EmptyResource(short id, byte[] body)
+        {
+            QueryEmptyResourceRes res = new QueryEmptyResourceRes();
+            SetResultOk(res);
+            res.nid = Read<QueryEmptyResource>(body).nid;
+            res.x = (int?)state["position"]?["x"] + 2 ?? 2;
+            res.y = (int?)state["position"]?["y"] + 2 ?? 2;
+            return res;
+        }
+
+        /// <summary>3009 (skip) and 3010 (end): the guide is done (step 0).</summary>
+        [Reply(3009, 3010)]
+        private object EndNewbie(short id, byte[] body)
+        {
+            state["newbie"] = 0;
+            if (id == 3009)
+            {
+                JumpNewbieRes skipped = new JumpNewbieRes();
+                SetResultOk(skipped);
+                return skipped;
+            }
+            SetNewbieEndRes res = new SetNewbieEndRes();
+            SetResultOk(res);
+            return res;
+        }
+
+        // ---------------------------------------------------------------- tables
+
+        /// <summary>A table of the game's data (src/Resources/Config) by its first column, each row by field name.</summary>
+        private static Dictionary<string, Dictionary<string, string>> Table(string name)
+        {
+            string[] lines = File.ReadAllLines(Path.Combine(UnityEngine.Resources.RootPath, "Config", name + ".txt"));
+            string[] fields = lines[0].Split('|');
+            Dictionary<string, Dictionary<string, string>> rows = new Dictionary<string, Dictionary<string, string>>();
+            for (int i = 2; i < lines.Length; i++)
+            {
+                string[] cells = lines[i].Split('|');
+                if (cells[0].Length == 0) continue;
+                Dictionary<string, string> row = new Dictionary<string, string>();
+                for (int f = 0; f < fields.Length && f < cells.Length; f++) row[fields[f]] = cells[f];
+                rows[cells[0]] = row;
+            }
+            return rows;
+        }
+
+        // ---------------------------------------------------------------- HTTP: push, upload, head
+
+        // The head photos uploaded, by file name (uid_number.png).
+        private readonly Dictionary<string, byte[]> photos = new Dictionary<string, byte[]>();
+
+        // The message type a pushed id's handler reads, where the push names none.
+        private static readonly Dictionary<int, string> PushTypes = new Dictionary<int, string>
+        {
+            {1104, "CopmleteBuildPush"}, {1400, "DeletePush"}, {8750, "UserPropertyPush"}, {8920, "LordUpLevelRewardRes"},
+        };
+
+        /// <summary>
+        /// POST push {"id": N, "message": {...}, "type": "Name" (optional), "account": "name" (optional: else
+        /// every connection)}: the message is filled from the JSON and pushed; a level-up (8920) and the
+        /// owned resources (8750) are kept in the account's state as well. POST upload (multipart: file,
+        /// openid = uid_number) keeps a head photo, GET head/uid_number.png gives it back.
+        /// </summary>
+        private bool Route(string path, string header, byte[] buffer, int start, int end, out string text, out byte[] bytes, out string type)
+        {
+            text = "{\"Result\":200}";
+            bytes = null;
+            type = "application/json";
+            path = path.Split('?')[0].TrimEnd('/');
+            if (path.EndsWith("/push"))
+            {
+                JsonObject push = JsonNode.Parse(Encoding.UTF8.GetString(buffer, start, end - start)).AsObject();
+                short pushId = (short)(int)push["id"];
+                string typeName = (string)push["type"] ?? (PushTypes.TryGetValue(pushId, out string known) ? known : null);
+                object message = Activator.CreateInstance(FindType(typeName));
+                SetResultOk(message);
+                Fill(message, push["message"] as JsonObject ?? new JsonObject());
+                string account = (string)push["account"];
+                lock (stateLock)
+                {
+                    foreach (KeyValuePair<string, JsonObject> p in players)
+                    {
+                        if (account == null || p.Key == account) Keep(p.Value, pushId, push["message"] as JsonObject);
+                    }
+                }
+                byte[] frame = Frame(pushId, 0, message);
+                lock (connections)
+                {
+                    foreach (Connection c in connections)
+                    {
+                        if (account != null && c.Account != account) continue;
+                        try { lock (c.Stream) { c.Stream.Write(frame, 0, frame.Length); } }
+                        catch (IOException e) { Log("push " + pushId + " failed: " + e.Message); }
+                    }
+                }
+                Log("HTTP push " + pushId + " " + typeName + " to " + (account ?? "every connection"));
+                return true;
+            }
+            if (path.EndsWith("/upload"))
+            {
+                Dictionary<string, byte[]> form = Multipart(header, buffer, start, end);
+                string name = Encoding.UTF8.GetString(form["openid"]) + ".png";
+                lock (stateLock) photos[name] = form["file"];
+                Log("HTTP upload " + name + " (" + form["file"].Length + " bytes)");
+                return true;
+            }
+            int head = path.IndexOf("/head/", StringComparison.Ordinal);
+            if (head >= 0)
+            {
+                lock (stateLock) photos.TryGetValue(path.Substring(head + 6), out bytes);
+                bytes = bytes ?? new byte[0];
+                type = "image/png";
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750).</summary>
+        private static void Keep(JsonObject account, short id, JsonObject message)
+        {
+            if (message == null) return;
+            if (id == 8920)
+            {
+                if (message["level"] != null) account["level"] = (int)message["level"];
+                if (message["exp"] != null) account["exp"] = (int)message["exp"];
+            }
+            else if (id == 8750 && message["owned"]?["finance"] is JsonArray owned)
+            {
+                if (!(account["resources"] is JsonObject res)) account["resources"] = res = new JsonObject();
+                foreach (JsonNode f in owned) res[f["type"].ToString()] = f["value"].GetValue<long>();
+            }
+        }
+
+        /// <summary>The parts of a multipart/form-data body by field name.</summary>
+        private static Dictionary<string, byte[]> Multipart(string header, byte[] buffer, int start, int end)
+        {
+            string boundary = header.Substring(header.IndexOf("boundary=", StringComparison.Ordinal) + 9).Split('\r')[0].Trim('"');
+            byte[] mark = Encoding.ASCII.GetBytes("--" + boundary);
+            Dictionary<string, byte[]> parts = new Dictionary<string, byte[]>();
+            int at = Find(buffer, mark, start, end);
+            while (at >= 0)
+            {
+                int partStart = at + mark.Length + 2;
+                int next = Find(buffer, mark, partStart, end);
+                if (next < 0) break;
+                int headEnd = Find(buffer, Encoding.ASCII.GetBytes("\r\n\r\n"), partStart, next);
+                string partHead = Encoding.UTF8.GetString(buffer, partStart, headEnd - partStart);
+                int nameAt = partHead.IndexOf("name=\"", StringComparison.Ordinal) + 6;
+                string name = partHead.Substring(nameAt, partHead.IndexOf('"', nameAt) - nameAt);
+                byte[] data = new byte[next - 2 - (headEnd + 4)];
+                Array.Copy(buffer, headEnd + 4, data, 0, data.Length);
+                parts[name] = data;
+                at = next;
+            }
+            return parts;
+        }
+
+        private static int Find(byte[] data, byte[] pattern, int from, int to)
+        {
+            for (int i = from; i + pattern.Length <= to; i++)
+            {
+                int j = 0;
+                while (j < pattern.Length && data[i + j] == pattern[j]) j++;
+                if (j == pattern.Length) return i;
+            }
+            return -1;
         }
     }
 }

@@ -129,7 +129,7 @@ namespace GameServerStandIn
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
             {2063, "AllianceBoxDelRes"}, {2031, "GetAllianceHelpListResponse"}, {2032, "AllianceHelpPlayerResponse"}, {2554, "ContributeInfoRsp"}, {2555, "ContributeRsp"}, {2041, "AllianceShopInfoRes"}, {2092, "ContributeRankRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
             {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
-            {2528, "WarReportClearRes"}, {2704, "AccountStatusRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
+            {2528, "WarReportClearRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
             {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7201, "UserMailListRes"}, {7203, "UserGiveMailRewardRes"}, {7204, "UserDelMailRes"}, {7205, "UserMailSendRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
@@ -261,6 +261,7 @@ namespace GameServerStandIn
                 if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
                     contentLength = int.Parse(line.Substring(15).Trim());
             }
+            if (headerEnd + 4 + contentLength > buffer.Length) Array.Resize(ref buffer, headerEnd + 4 + contentLength);
             while (length < headerEnd + 4 + contentLength)
             {
                 int n = stream.Read(buffer, length, buffer.Length - length);
@@ -272,6 +273,8 @@ namespace GameServerStandIn
             string path = requestLine.Split(' ').Length > 1 ? requestLine.Split(' ')[1] : "/";
             int status = 200;
             string text;
+            string type = "application/json";
+            byte[] bytes = null;
             if (path.TrimEnd('/').EndsWith("game/Login"))
             {
                 Log("HTTP game/Login " + body);
@@ -285,13 +288,14 @@ namespace GameServerStandIn
                 };
                 text = new JsonObject { ["Result"] = 200, ["Data"] = data }.ToJsonString();
             }
-            else
+            else if (!Route(path, header, buffer, headerEnd + 4, length, out text, out bytes, out type))
             {
                 status = 404;
                 text = "{\"Result\":404}";
             }
-            byte[] bytes = Encoding.UTF8.GetBytes(text);
-            string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: application/json\r\nContent-Length: "
+            if (bytes == null) bytes = Encoding.UTF8.GetBytes(text);
+            else if (bytes.Length == 0) status = 404;
+            string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: " + type + "\r\nContent-Length: "
                 + bytes.Length + "\r\nConnection: close\r\n\r\n";
             stream.Write(Encoding.ASCII.GetBytes(head));
             stream.Write(bytes);
@@ -491,7 +495,11 @@ namespace GameServerStandIn
                         break;
                     case (short)ENUM_PROTOCOL.CS_NickName_Modify:
                         NameRequest rename = Read<NameRequest>(body);
-                        if (rename.ready == 1) state["name"] = Text(rename.nickname);
+                        if (rename.ready == 1)
+                        {
+                            state["name"] = Text(rename.nickname);
+                            state["mflag"] = 1;
+                        }
                         break;
                 }
                 if (!ReplyTypes.TryGetValue(id, out string typeName))

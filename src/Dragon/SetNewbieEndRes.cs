@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Dragon
+{
+    /// <summary>
+    /// Reply message to CS_END_NEWBIE (3010): the result and what finishing the guide gives.
+    /// </summary>
+    [Serializable, ProtoContract(Name="SetNewbieEndRes")]
+    public partial class SetNewbieEndRes : IExtensible
+    {
+        private Result _result;
+        [ProtoMember(1, IsRequired=true, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
+        }
+
+        private ResourceData _add = null;
+        [DefaultValue(null), ProtoMember(2, IsRequired=false, Name="add", DataFormat=DataFormat.Default)]
+        public ResourceData add
+        {
+            get { return this._add; }
+            set { this._add = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}
