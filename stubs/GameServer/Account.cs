@@ -176,6 +176,8 @@ namespace GameServerStandIn
                 foreach (KeyValuePair<string, JsonNode> kv in extra)
                     j[kv.Key] = Copy(kv.Value);
             }
+            BuildingsAtLogin(j);
+            LoginArmy(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;
