@@ -143,6 +143,12 @@ public class MainUIView : View, IMessage
         // Registers with BattleDatabase so the queue-count reply (2507) reaches SetQueueInfo.
         DatabaseManager.BattleDatabase.mainUiView = this;
         mainTask.Enable();
+        // A lord level-up that came while another screen was up shows its popup now.
+        if (DatabaseManager.PlayerDatabase.isShowLevelupReward)
+        {
+            DatabaseManager.PlayerDatabase.isShowLevelupReward = false;
+            UIManager.Instance.ShowView("ThaneLevelUpRewardView", DatabaseManager.PlayerDatabase.isShowBtn);
+        }
 
         Message.instance.Add(3003, this);
         Message.instance.Add(7134, this);

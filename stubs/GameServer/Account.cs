@@ -183,11 +183,6 @@ namespace GameServerStandIn
             return response;
         }
 
-        private static long Now()
-        {
-            return DateTimeOffset.Now.ToUnixTimeSeconds();
-        }
-
         /// <summary>The lord's level, experience and power, for the answers that set them again.</summary>
         private JsonObject LordValues()
         {
@@ -270,7 +265,7 @@ namespace GameServerStandIn
             }
             else
             {
-                int price = int.Parse(Table("ParameterConfig")["ChangeTalentCost"]["value"]);
+                int price = Parameter("ChangeTalentCost");
                 cost = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = price }) };
                 long diamonds = state["resources"]?["5"]?.GetValue<long>() ?? 0;
                 paid = diamonds >= price;
@@ -353,7 +348,7 @@ namespace GameServerStandIn
             bool ready = skill != null && (long)skill["cold_end"] <= now;
             ack.result = new Result { no = ready ? 0 : 1 };
             if (!ready) return ack;
-            Dictionary<string, string> row = Table("PlayerSkillConfig")[(string)skill["id"].ToString()];
+            Dictionary<string, string> row = Table("PlayerSkillConfig")[(int)skill["id"]];
             skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
             skill["cold_end"] = now + int.Parse(row["cooldown"]);
             ack.miSkillType = type;
@@ -367,14 +362,14 @@ namespace GameServerStandIn
             UserSkillUpgradeReq req = Read<UserSkillUpgradeReq>(body);
             JsonObject skill = Skill(req.miSkillType);
             UserSkillUpgradeAck ack = new UserSkillUpgradeAck();
-            Dictionary<string, Dictionary<string, string>> table = Table("PlayerSkillConfig");
-            string next = skill == null ? "0" : table[skill["id"].ToString()]["next"];
+            Dictionary<int, Dictionary<string, string>> table = Table("PlayerSkillConfig");
+            string next = skill == null ? "0" : table[(int)skill["id"]]["next"];
             long gold = state["resources"]?["1"]?.GetValue<long>() ?? 0;
-            bool ok = next != "0" && state["skill_up"] == null && gold >= int.Parse(table[next]["gold"]);
+            bool ok = next != "0" && state["skill_up"] == null && gold >= int.Parse(table[int.Parse(next)]["gold"]);
             ack.result = new Result { no = ok ? 0 : 1 };
             if (!ok) return ack;
-            int price = int.Parse(table[next]["gold"]);
-            int need = int.Parse(table[next]["time"]);
+            int price = int.Parse(table[int.Parse(next)]["gold"]);
+            int need = int.Parse(table[int.Parse(next)]["time"]);
             int now = (int)Now();
             state["resources"]["1"] = gold - price;
             JsonObject up = new JsonObject
@@ -413,7 +408,7 @@ namespace GameServerStandIn
                 cost = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = req.item.item_id, ["item_num"] = req.item.item_num }) };
                 paid = Take(state["items"] as JsonArray, req.item.item_id, req.item.item_num);
                 int seconds = 0;
-                Table("ItemConfig").TryGetValue(req.item.item_id.ToString(), out Dictionary<string, string> item);
+                Table("ItemConfig").TryGetValue(req.item.item_id, out Dictionary<string, string> item);
                 if (item != null && item.TryGetValue("parameter", out string p)) int.TryParse(p, out seconds);
                 if (paid) up["endtime"] = (int)up["endtime"] - seconds * req.item.item_num;
             }
@@ -450,7 +445,7 @@ namespace GameServerStandIn
         private void FinishSkill()
         {
             JsonObject up = (JsonObject)state["skill_up"];
-            Dictionary<string, string> next = Table("PlayerSkillConfig")[Table("PlayerSkillConfig")[up["id"].ToString()]["next"]];
+            Dictionary<string, string> next = Table("PlayerSkillConfig")[int.Parse(Table("PlayerSkillConfig")[(int)up["id"]]["next"])];
             Skill((int)up["type"])["id"] = int.Parse(next["id"]);
             state.Remove("skill_up");
             state["exp"] = Num("exp", 0) + int.Parse(next["exp"]);
@@ -472,8 +467,8 @@ namespace GameServerStandIn
             JsonObject up = state["skill_up"] as JsonObject;
             ack.result = new Result { no = up == null ? 1 : 0 };
             if (up == null) return ack;
-            Dictionary<string, Dictionary<string, string>> table = Table("PlayerSkillConfig");
-            int back = int.Parse(table[table[up["id"].ToString()]["next"]]["gold"]) / 2;
+            Dictionary<int, Dictionary<string, string>> table = Table("PlayerSkillConfig");
+            int back = int.Parse(table[int.Parse(table[(int)up["id"]]["next"])]["gold"]) / 2;
             state["resources"]["1"] = state["resources"]["1"].GetValue<long>() + back;
             state.Remove("skill_up");
             Fill(ack, new JsonObject { ["add"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = back }) } });
@@ -520,25 +515,6 @@ namespace GameServerStandIn
             SetNewbieEndRes res = new SetNewbieEndRes();
             SetResultOk(res);
             return res;
-        }
-
-        // ---------------------------------------------------------------- tables
-
-        /// <summary>A table of the game's data (src/Resources/Config) by its first column, each row by field name.</summary>
-        private static Dictionary<string, Dictionary<string, string>> Table(string name)
-        {
-            string[] lines = File.ReadAllLines(Path.Combine(UnityEngine.Resources.RootPath, "Config", name + ".txt"));
-            string[] fields = lines[0].Split('|');
-            Dictionary<string, Dictionary<string, string>> rows = new Dictionary<string, Dictionary<string, string>>();
-            for (int i = 2; i < lines.Length; i++)
-            {
-                string[] cells = lines[i].Split('|');
-                if (cells[0].Length == 0) continue;
-                Dictionary<string, string> row = new Dictionary<string, string>();
-                for (int f = 0; f < fields.Length && f < cells.Length; f++) row[fields[f]] = cells[f];
-                rows[cells[0]] = row;
-            }
-            return rows;
         }
 
         // ---------------------------------------------------------------- HTTP: push, upload, head

@@ -13,11 +13,6 @@ namespace GameServerStandIn
         // The game's tables, read from the data folder as the client reads them.
         private static readonly ConfigManager ArmyTables = new ConfigManager();
 
-        private static int Now()
-        {
-            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-        }
-
         /// <summary>The list kept under key in the state (made empty when missing).</summary>
         private JsonArray StateList(string key)
         {

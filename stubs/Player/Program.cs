@@ -3,7 +3,8 @@
 // then runs frames. Typed commands on standard input stand in for a screen and a finger:
 //   click PATH | tap X Y | drag X1 Y1 X2 Y2 [PATH] | input PATH TEXT | submit PATH | pause | resume
 //   | wait SECONDS | screen | quit   (see Scene.Help and the README)
-// Options: --server HOST (default 127.0.0.1), --prefs FILE (PlayerPrefs file), --data DIR (the data folder).
+// Options: --server HOST (default 127.0.0.1), --prefs FILE (PlayerPrefs file), --data DIR (the data folder),
+// --photo FILE (the picture the phone's gallery gives when the game asks for a photo).
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -23,6 +24,7 @@ public static class Program
                 case "--server": server = args[i + 1]; break;
                 case "--prefs": PlayerPrefs.FilePath = args[i + 1]; break;
                 case "--data": Resources.RootPath = args[i + 1]; break;
+                case "--photo": Gallery.Photo = args[i + 1]; break;
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
         }

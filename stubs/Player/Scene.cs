@@ -17,6 +17,7 @@ public static class Scene
         root.tag = "UIRoot";
         root.AddComponent<UIRoot>();
         camera.transform.parent = root.transform;
+        AndroidJavaObject.Called = Gallery.Answer;
         return new GameObject("GameMain").AddComponent<GameMain>();
     }
 

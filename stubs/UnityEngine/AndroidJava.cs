@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.AndroidJavaObject and AndroidJavaClass (Unity engine, not in the repository):
 // this is not Android; calls do nothing and return default values (a new stand-in object where a Java
-// object is asked for).
+// object is asked for). Called, when set (by the player stand-in), hears each Call as the platform would.
 using System;
 
 namespace UnityEngine
@@ -31,8 +31,12 @@ namespace UnityEngine
             return default(T);
         }
 
+        /// <summary>Hears each Call (method name, arguments), as the platform's side of the call.</summary>
+        public static Action<string, object[]> Called;
+
         public void Call(string methodName, params object[] args)
         {
+            if (Called != null) Called(methodName, args);
         }
 
         public T Call<T>(string methodName, params object[] args)
