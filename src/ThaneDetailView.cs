@@ -2,6 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The lord's own details: head, name, level and experience, battle power, alliance and position,
+/// the lord's equipment slots (each opens EquipmentView for its part, which comes back here) and active
+/// skills (ThaneSkillObj: a ready skill opens ThaneSkillUseView),
 /// with the way to the talents, the settings and the head change. ThaneDetailViewCommand refreshes
 /// it after a head change ("ChangeSucceed") and after gem changes ("UPDATE_INFO").
 /// </summary>
@@ -32,6 +34,15 @@ public class ThaneDetailView : View
         UIEventListener.Get(GetChild("Center/Head")).onClick = OnClickChangeIcon;
         UIEventListener.Get(GetChild("Bottom/Btn_Talent")).onClick = OnClickTalent;
         UIEventListener.Get(GetChild("Bottom/Btn_Setting")).onClick = OnClickSetting;
+        for (int part = (int)EquipmentType.chest; part <= (int)EquipmentType.weapon; part++)
+        {
+            EquipmentType type = (EquipmentType)part;
+            UIEventListener.Get(GetChild("Center/Equips/Equip" + part)).onClick = go =>
+            {
+                UIManager.Instance.HideView("ThaneDetailView");
+                UIManager.Instance.ShowView("EquipmentView", type, 1);
+            };
+        }
     }
 
     protected override void Enable(params object[] data)
@@ -62,6 +73,17 @@ public class ThaneDetailView : View
         mLabPower.text = MathUtil.SetDiamondNum(player.GetPropertyValue(eProperty.Battle));
         mLabAlliance.text = string.IsNullOrEmpty(player.allianceName) ? LanguageManager.Instance.GetLanguage("NotJoinAlliance") : player.allianceName;
         mLabPos.text = string.Format("X:{0} Y:{1}", player.posX, player.posY);
+        // One skill button per skill type the lord holds.
+        for (int type = 1; type <= 5; type++)
+        {
+            PlayerSkillConfig skill = DatabaseManager.TechnologyDatabase.GetCurrentSkill((LordSkillType)type);
+            GameObject slot = GetChild("Center/Skills/Skill" + type);
+            slot.SetActive(skill != null);
+            if (skill != null)
+            {
+                slot.GetComponent<ThaneSkillObj>().SetData(skill);
+            }
+        }
         ChangeFigureSuc();
     }
 
