@@ -22,6 +22,7 @@ namespace GameServerStandIn
         private const int FreeFinishSeconds = 300;  // PlayerDatabase.freeTime without VIP
         private const int TaxSeconds = 86400;
         private const int TaxPerCastleLevel = 1000;
+        private const int BoostSeconds = 86400;  // a production boost lasts a day
 
         private static readonly Dictionary<int, Dictionary<string, string>> BuildingRows = Table("BuildingConfig");
         private static readonly Dictionary<int, Dictionary<string, string>> ItemRows = Table("ItemConfig");
@@ -174,6 +175,7 @@ namespace GameServerStandIn
                     {
                         CopmleteBuildPush push = FinishJob(now);
                         PushAll(1104, push);
+                        PushAll(8760, WorkerCount());
                     }
                     jobTimers.Remove(timer);
                 }
@@ -247,6 +249,7 @@ namespace GameServerStandIn
                         if (!Pay(cost)) return Refused(2);
                         if (plot == null) Plots().Add(plot = new JsonObject { ["areaID"] = req.areaID, ["buildingID"] = bid });
                         plot["buildingID"] = bid;
+                        if (req.farmer > FreeWorkers()) return Refused(3);
                         if (req.option == 9) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 1, Cell(first, "time"), req.farmer));
                         else if (IsMine(bid)) Mine(req.areaID)["since"] = Now();
                         break;
@@ -258,6 +261,7 @@ namespace GameServerStandIn
                         if (next == null || job != null) return Refused(1);
                         cost = RowCost(next);
                         if (req.option == 13) cost = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Diamonds(Cell(next, "time"), cost) } };
+                        if (req.farmer > FreeWorkers()) return Refused(3);
                         if (!Pay(cost)) return Refused(2);
                         if (req.option == 1) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 2, Cell(next, "time"), req.farmer));
                         else plot["buildingID"] = bid = Cell(next, "id");
@@ -332,6 +336,7 @@ namespace GameServerStandIn
             if (cost.Count > 0) res.cost = Finances(cost);
             if (add.Count > 0) res.add = Finances(add);
             if (IsMine(bid)) res.resource = MineInfo(req.areaID, bid);
+            Push(8760, WorkerCount());
             return res;
         }
 
@@ -375,9 +380,12 @@ namespace GameServerStandIn
             int now = Now();
             int since = (int)mine["since"];
             int boost = (int)mine["boost"];
-            double seconds = Math.Max(0, now - since) + Math.Max(0, Math.Min(now, boost) - since);
+            double seconds = Math.Max(0, now - since) + Math.Max(0, Math.Min(now, boost) - Math.Max(since, boost - BoostSeconds));
             int limit = p.Count > 1 ? (int)p[1] : 0;
-            int current = (int)Math.Min(limit, seconds / 3600 * p[0]);
+            // Workers on the mine's own work scale its output: mainFarmerMin of them make the row's.
+            int workers = (int?)Team(8, areaId)?["num"] ?? 0;
+            float rate = workers > 0 ? p[0] * workers / Cell(BuildingRow(bid), "mainFarmerMin") : p[0];
+            int current = (int)Math.Min(limit, seconds / 3600 * rate);
             bool running = Job(areaId) == null;
             return new ResourceInfo { areaID = areaId, current = running ? current : 0, limit = limit, last_time = Math.Max(0, boost - now) };
         }
@@ -447,12 +455,9 @@ namespace GameServerStandIn
                 held["item_num"] = (int)held["item_num"] - 1;
                 cost.items.Add(new Item { item_id = req.item.item_id, item_num = 1 });
             }
-            // The stock made so far is kept: the boost counts from now.
-            ResourceInfo before = MineInfo(req.areaID, bid);
-            List<float> p = Parameters(bid);
+            // The boost counts from now; the stock made before it stays as it is.
             JsonNode mine = Mine(req.areaID);
-            mine["since"] = Now() - (int)(before.current / p[0] * 3600);
-            mine["boost"] = Math.Max(Now(), (int)mine["boost"]) + 86400;
+            mine["boost"] = Math.Max(Now(), (int)mine["boost"]) + BoostSeconds;
             res.cost = cost;
             res.info = MineInfo(req.areaID, bid);
             return res;
@@ -596,11 +601,141 @@ namespace GameServerStandIn
             {
                 if (Cell(BuildingRow((int)p["buildingID"]), "buildingType") == 101) castle = Cell(BuildingRow((int)p["buildingID"]), "level");
             }
-            List<FinanceInfo> tax = new List<FinanceInfo> { new FinanceInfo { type = 1, value = castle * TaxPerCastleLevel } };
+            // The answer's add is what the player holds after the tax (the client sets, not adds, it).
             Change(1, castle * TaxPerCastleLevel);
             state["tax"] = now + TaxSeconds;
             res.last = TaxSeconds;
-            res.add = Finances(tax);
+            res.add = Finances(new List<FinanceInfo> { new FinanceInfo { type = 1, value = (int)Held(1) } });
+            return res;
+        }
+
+        // ------------------------------------------------------------ workers
+
+        /// <summary>All workers: parameter[0] of every farm (148) the city has.</summary>
+        private int AllWorkers()
+        {
+            int all = 0;
+            foreach (JsonNode p in Plots())
+            {
+                int bid = (int)p["buildingID"];
+                if (Cell(BuildingRow(bid), "buildingType") == 148) all += (int)Parameters(bid)[0];
+            }
+            return all;
+        }
+
+        private JsonArray WorkerTeams()
+        {
+            if (!(state["worker_teams"] is JsonArray teams)) state["worker_teams"] = teams = new JsonArray();
+            return teams;
+        }
+
+        /// <summary>The workers not on a job or in a team.</summary>
+        private int FreeWorkers()
+        {
+            int busy = 0;
+            foreach (JsonNode job in Jobs()) busy += (int?)job["farmer"] ?? 0;
+            foreach (JsonNode team in WorkerTeams()) busy += (int)team["num"];
+            return AllWorkers() - busy;
+        }
+
+        private UserFarmerNumRes WorkerCount()
+        {
+            UserFarmerNumRes res = new UserFarmerNumRes { free = FreeWorkers(), all = AllWorkers() };
+            SetResultOk(res);
+            return res;
+        }
+
+        /// <summary>
+        /// The teams: each job's workers (worktype 1, with its end time), then the teams set with 8762
+        /// (worktype as asked, 8 for a building's own work).
+        /// </summary>
+        private List<FarmerTeamInfo> TeamList()
+        {
+            List<FarmerTeamInfo> list = new List<FarmerTeamInfo>();
+            foreach (JsonNode job in Jobs())
+            {
+                int bid = (int)job["bid"];
+                list.Add(new FarmerTeamInfo
+                {
+                    areaid = (int)job["areaID"], worktype = 1, buildtype = Cell(BuildingRow(bid), "buildingType"), buildlv = Cell(BuildingRow(bid), "level"),
+                    num = (int?)job["farmer"] ?? 0, time = (int)job["endtime"], needtime = (int)job["needtime"],
+                });
+            }
+            foreach (JsonNode team in WorkerTeams())
+            {
+                JsonNode plot = Plot((int)team["areaid"]);
+                int bid = plot == null ? 0 : (int)plot["buildingID"];
+                list.Add(new FarmerTeamInfo
+                {
+                    areaid = (int)team["areaid"], worktype = (int)team["worktype"], buildtype = Cell(BuildingRow(bid), "buildingType"),
+                    buildlv = Cell(BuildingRow(bid), "level"), num = (int)team["num"],
+                });
+            }
+            return list;
+        }
+
+        private JsonNode Team(int worktype, int areaId)
+        {
+            foreach (JsonNode team in WorkerTeams())
+            {
+                if ((int)team["areaid"] == areaId && (int)team["worktype"] == worktype) return team;
+            }
+            return null;
+        }
+
+        [Reply(8760)]
+        private object Workers(short id, byte[] body)
+        {
+            return WorkerCount();
+        }
+
+        [Reply(8761)]
+        private object WorkerTeamList(short id, byte[] body)
+        {
+            UserFarmerWorkRes res = new UserFarmerWorkRes();
+            SetResultOk(res);
+            res.list.AddRange(TeamList());
+            return res;
+        }
+
+        /// <summary>8763: how many workers a building has for the work asked (1: its job, other: its own team).</summary>
+        [Reply(8763)]
+        private object WorkersOfBuilding(short id, byte[] body)
+        {
+            UserGetAreaFarmerReq req = Read<UserGetAreaFarmerReq>(body);
+            UserGetAreaFarmerRes res = new UserGetAreaFarmerRes();
+            SetResultOk(res);
+            JsonNode team = req.worktype == 1 ? Job(req.areaid) : Team(req.worktype, req.areaid);
+            res.info = team == null ? 0 : (int?)team[req.worktype == 1 ? "farmer" : "num"] ?? 0;
+            return res;
+        }
+
+        /// <summary>
+        /// 8762: a building's workers for a work become num, at most its row's mainFarmerMax (buildFarmerMax
+        /// for a job) and what is free; the new counts follow as 8760.
+        /// </summary>
+        [Reply(8762)]
+        private object ChangeWorkers(short id, byte[] body)
+        {
+            UserChangeFarmerTeamReq req = Read<UserChangeFarmerTeamReq>(body);
+            UserChangeFarmerTeamRes res = new UserChangeFarmerTeamRes();
+            SetResultOk(res);
+            JsonNode plot = Plot(req.areaid);
+            JsonNode job = req.worktype == 1 ? Job(req.areaid) : null;
+            JsonNode team = req.worktype == 1 ? job : Team(req.worktype, req.areaid);
+            string field = req.worktype == 1 ? "farmer" : "num";
+            int now = team == null ? 0 : (int?)team[field] ?? 0;
+            int bid = plot == null ? 0 : (int)plot["buildingID"];
+            int max = req.worktype == 1 ? Cell(BuildingRow(Cell(BuildingRow(bid), "upgradeTo")) ?? BuildingRow(bid), "buildFarmerMax") : Cell(BuildingRow(bid), "mainFarmerMax");
+            if (bid == 0 || (req.worktype == 1 && job == null) || req.num < 0 || req.num > max || req.num - now > FreeWorkers())
+            {
+                res.result.no = 1;
+                return res;
+            }
+            if (team == null) WorkerTeams().Add(team = new JsonObject { ["areaid"] = req.areaid, ["worktype"] = req.worktype, ["num"] = 0 });
+            team[field] = req.num;
+            res.list.AddRange(TeamList());
+            Push(8760, WorkerCount());
             return res;
         }
 

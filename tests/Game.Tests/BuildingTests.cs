@@ -144,10 +144,167 @@ public class BuildingTests
     }
 
 
+    private const int Sawmill = 9309;
+    private const string RevenueBubble = "BuildingViewPao(Clone)/Icon [sprite] Jd_libao";
+    private const int Quarry = 9308;
+
+    /// <summary>
+    /// J030: while the day's tax is due the castle carries the revenue bubble; "Tax" in its ring
+    /// menu collects it (a thousand gold a castle level) and the revenue popup shows the gold held
+    /// after it and the time to the next; asked again before then, the castle only says it is not
+    /// ready.
+    /// </summary>
+    [Fact]
+    public void TheCastleCollectsTheDailyTaxOnce()
+    {
+        const string popup = "UIRoot/Pupop/RevenueView/Center/";
+        GameSession.LoggedIn();
+        BuildingData castle = DatabaseManager.BuildingDatabase.GetBuilding(9101);
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(RevenueBubble)));
+        Menu(9101, "Tax");
+        Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") != null));
+        string list = GameSession.Label(popup + "Lab_List");
+        string next = GameSession.Label(popup + "Lab_Next");
+        GameSession.Click(popup + "Btn_Ok");
+        bool bubbleGone = GameSession.Frames(() => !Scene.Screen().Contains(RevenueBubble));
+        Menu(9101, "Tax");
+        string again = Scene.Screen();
+        BackHome();
+
+        Assert.Equal("Gold " + (gold + castle.Level * 1000), list);
+        Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
+        Assert.True(bubbleGone);
+        Assert.Equal(gold + castle.Level * 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Contains("\"The revenue is not ready yet\"", again);
+        Assert.Equal(gold + castle.Level * 1000, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.False(UIManager.Instance.IsShowView("RevenueView"));
+    }
+
+    /// <summary>
+    /// J027: a sawmill that has been filling up since long ago carries a harvest bubble; tapping it
+    /// brings its stock (the row's capacity) into the city's wood and empties it on the server.
+    /// </summary>
+    [Fact]
+    public void TappingAFullSawmillsBubbleHarvestsItsWood()
+    {
+        GameSession.LoggedIn();
+        BuildingData sawmill = DatabaseManager.BuildingDatabase.GetBuilding(Sawmill);
+        long wood = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood);
+        Assert.Equal(5000, sawmill.resLimit);
+        Assert.True(GameSession.Frames(() => HarvestBubble(sawmill) != null));
+        GameSession.Click(HarvestBubble(sawmill));
+        bool harvested = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood) == wood + 5000);
+        BackHome();
+
+        Assert.True(harvested);
+        Assert.True(sawmill.ResCurrent < 10);
+        Assert.Equal(wood + 5000, (long)GameSession.Server.State["resources"]["2"]);
+    }
+
+    /// <summary>
+    /// J028: "Boost" on a quarry whose owner holds a stone boost item opens the boost screen; using
+    /// it spends the item and the quarry's boost runs for a day. With no item left the menu offers
+    /// the diamond boost, which a lack of diamonds would stop (its code checks the price).
+    /// </summary>
+    [Fact]
+    public void ABoostItemDoublesAQuarryForADay()
+    {
+        const string increase = "UIRoot/Pupop/ItemIncreaseView/Center/";
+        GameSession.LoggedIn();
+        BuildingData quarry = DatabaseManager.BuildingDatabase.GetBuilding(Quarry);
+        Menu(Quarry, "Boost");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemIncreaseView")));
+        string info = GameSession.Label(increase + "Lab_Info");
+        GameSession.Click(increase + "Btn_Increase");
+        bool boosted = GameSession.Frames(() => quarry.resLastTime > DatabaseManager.SysTime);
+        BackHome();
+
+        Assert.Equal("Double the output of Quarry for 1 day.", info);
+        Assert.True(boosted);
+        Assert.InRange(quarry.resLastTime - DatabaseManager.SysTime, 86000, 86400);
+        Assert.False(DatabaseManager.ItemDatabase.HasItem(1031701));
+        Assert.True((int)GameSession.Server.State["mines"][Quarry.ToString()]["boost"] > DatabaseManager.SysTime);
+    }
+
+    /// <summary>
+    /// J023: "More info" on a sawmill's details lists every level of its row with output and
+    /// capacity, and what owning 3 to 11 sawmills brings; its back button returns to the details.
+    /// </summary>
+    [Fact]
+    public void ASawmillsInfoListsItsLevelsAndRewards()
+    {
+        const string info = "UIRoot/Default/BuildingInfoView/Top/";
+        GameSession.LoggedIn();
+        Menu(Sawmill, "Details");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
+        GameSession.Click("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_MoreInfo");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingInfoView")));
+        string screen = Scene.Screen();
+        GameSession.Click(info + "BtnBack");
+        bool back = GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView"));
+        BackHome();
+
+        Assert.Contains(info + "TitleSprite/TitleLabel \"Sawmill Lv1\"", screen);
+        Assert.Contains(info + "UIScrollView/UITable/InfoBarItem/InfoItem2(Clone)/Lab1 \"Output per hour\"", screen);
+        Assert.Contains(info + "UIScrollView/UITable/InfoBarItem/InfoItem2(Clone)/Lab2 \"5,000\"", screen);
+        Assert.Contains(info + "UIScrollView/UITable/RewardBarItem/InfoRewarItem(Clone)/Lab0 \"11\"", screen);
+        Assert.True(back);
+    }
+
+    /// <summary>
+    /// J025: the castle's level reaches the first locked land, so a bubble stands over it; the
+    /// unlock screen asks its gold, and unlocking takes it and shows the land's plots.
+    /// </summary>
+    [Fact]
+    public void UnlockingTheFirstLockedLandShowsItsPlots()
+    {
+        const string unlock = "UIRoot/Pupop/UnlockGridView/Center/";
+        GameSession.LoggedIn();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        Assert.Null(Scene.Find("UIRoot/Scene/GridUnlockPao9004"));
+        GameSession.Click("UIRoot/Scene/GridUnlockPao9003");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("UnlockGridView")));
+        string screen = Scene.Screen();
+        GameSession.Click(unlock + "Btn_Unlock");
+        bool unlocked = GameSession.Frames(() => !UIManager.Instance.IsShowView("UnlockGridView"));
+        BackHome();
+
+        Assert.Contains(unlock + "Lab_Info \"Unlock 4 plots for resource buildings\"", screen);
+        Assert.Contains(unlock + "Btn_Unlock/Lab_Cost \"Gold 2K\"", screen);
+        Assert.True(unlocked);
+        Assert.Equal(gold - 2000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.False(DatabaseManager.BuildingDatabase.IsLockGrid(9314));
+        Assert.NotNull(Scene.Find("UIRoot/Scene/GridUnlockPao9003") == null ? "gone" : null);
+        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == 9317 && (int)b["buildingID"] == 0);
+    }
+
+    /// <summary>Selects the building on the plot and clicks the ring-menu option with that text.</summary>
+    private static void Menu(int plot, string option)
+    {
+        GameSession.SelectBuilding(plot);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
+        GameSession.ClickMenuOption(option);
+    }
+
+    /// <summary>The path of the harvest bubble over the building, or null.</summary>
+    private static string HarvestBubble(BuildingData building)
+    {
+        int n = 0;
+        foreach (Transform child in Scene.Find("UIRoot/Scene").transform)
+        {
+            BuildingViewPao pao = child.GetComponent<BuildingViewPao>();
+            if (pao == null || !child.gameObject.activeInHierarchy) continue;
+            n++;
+            if (pao.buildingData == building) return "UIRoot/Scene/" + child.name + "#" + n + "/Background";
+        }
+        return null;
+    }
+
     private static void BackHome()
     {
         GameSession.BackHome("BuildingView", "ConstructionView", "BuildingConstructionSecView",
             "BuildingLevelUpView", "BuildingDetailsView", "BuildingInfoView", "ItemAccView", "DialogView",
-            "ResourceTitleView");
+            "ResourceTitleView", "RevenueView", "ItemIncreaseView", "SpeedUpTipView", "UnlockGridView", "TipView");
     }
 }

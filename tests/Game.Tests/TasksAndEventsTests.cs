@@ -188,24 +188,4 @@ public class TasksAndEventsTests
         Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
     }
-
-    /// <summary>
-    /// J073: collecting the day's revenue (3005) opens the revenue popup (a Lua view) with what the
-    /// collection brought and when the next one is due; the city's wood follows the answer.
-    /// </summary>
-    [Fact]
-    public void CollectedRevenueShowsInItsPopup()
-    {
-        const string popup = "UIRoot/Pupop/RevenueView/Center/";
-        GameSession.LoggedIn();
-        // What the daily-revenue option of the city menu (eBuildSelect.EveryDayTask) sends once due.
-        Client.Instance.ClientSender.SendDrawTax();
-        Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") == "Wood 49500"));
-        string next = GameSession.Label(popup + "Lab_Next");
-        GameSession.Click(popup + "Btn_Ok");
-
-        Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
-        Assert.Equal(49500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood));
-        Assert.False(UIManager.Instance.IsShowView("RevenueView"));
-    }
 }
