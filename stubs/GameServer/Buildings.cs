@@ -134,11 +134,6 @@ namespace GameServerStandIn
             return null;
         }
 
-        private static int Now()
-        {
-            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-        }
-
         private static T FromJson<T>(JsonNode json) where T : new()
         {
             T message = new T();

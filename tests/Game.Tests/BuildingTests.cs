@@ -160,7 +160,7 @@ public class BuildingTests
         const string popup = "UIRoot/Pupop/RevenueView/Center/";
         GameSession.LoggedIn();
         BuildingData castle = DatabaseManager.BuildingDatabase.GetBuilding(9101);
-        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        long gold = (long)GameSession.Server.State["resources"]["1"];
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(RevenueBubble)));
         Menu(9101, "Tax");
         Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") != null));
