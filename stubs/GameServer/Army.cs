@@ -263,6 +263,68 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- troops (J036, J037)
+
+        /// <summary>1412: the soldiers named leave the account (never below none).</summary>
+        [Reply(1412)]
+        private object Disband(short id, byte[] body)
+        {
+            UserDisbandSoldierRes res = new UserDisbandSoldierRes { result = new Result() };
+            foreach (Soldier s in Read<UserDisbandSoldierReq>(body).soldiers)
+            {
+                int held = AddSoldiers(s.soldier_id, 0);
+                AddSoldiers(s.soldier_id, -Math.Min(held, s.soldier_num));
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// 1408: the account's soldiers (all idle: no march is kept), the wounded of the hospital and
+        /// the march queues (one, or "march_all").
+        /// </summary>
+        [Reply(1408)]
+        private object ArmyStatus(short id, byte[] body)
+        {
+            int idle = 0;
+            foreach (JsonNode s in StateList("soldiers")) idle += (int)s["soldier_num"];
+            int damaged = 0;
+            foreach (JsonNode s in StateList("wounded")) damaged += (int)s["soldier_num"];
+            QueryArmyStatusRes res = new QueryArmyStatusRes { result = new Result() };
+            Fill(res, new JsonObject
+            {
+                ["all"] = idle + damaged, ["idle"] = idle, ["idle_army"] = Copy(StateList("soldiers")), ["damaged"] = damaged,
+                ["march_num"] = 0, ["march_all"] = Num("march_all", 1), ["all_soldiers_num"] = idle,
+            });
+            return res;
+        }
+
+        /// <summary>The troop sets (formations) kept under "formations": {seq, soldier}.</summary>
+        [Reply(1406, 1407)]
+        private object Formations(short id, byte[] body)
+        {
+            JsonArray formations = StateList("formations");
+            if (id == 1407)
+            {
+                QueryFormationRes list = new QueryFormationRes { result = new Result() };
+                Fill(list, new JsonObject { ["army"] = Copy(formations) });
+                return list;
+            }
+            SetFormation req = Read<SetFormation>(body);
+            JsonArray soldiers = new JsonArray();
+            foreach (Soldier s in req.soldier)
+            {
+                if (s.soldier_num > 0) soldiers.Add(new JsonObject { ["soldier_id"] = s.soldier_id, ["soldier_num"] = s.soldier_num });
+            }
+            for (int i = formations.Count - 1; i >= 0; i--)
+            {
+                if ((int)formations[i]["seq"] == req.seq) formations.RemoveAt(i);
+            }
+            formations.Add(new JsonObject { ["seq"] = req.seq, ["soldier"] = Copy(soldiers) });
+            SetFormationRes res = new SetFormationRes { result = new Result(), seq = req.seq };
+            Fill(res, new JsonObject { ["soldier"] = soldiers });
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -8,20 +9,68 @@ public class ArmyAndTechTests
     private const int MedicalTentArea = 9212;
     private const int MilitaryCampArea = 9213;
 
+    /// <summary>J036: the dragon camp's Troops option shows the soldiers the server holds; a troop set is saved.</summary>
     [Fact]
-    public void MilitaryCampShowsTheTroopsTheServerHolds()
+    public void MilitaryCampShowsTroopsAndSavesATroopSet()
     {
         GameSession.LoggedIn();
+        OpenTroopDetails();
+        string view = "UIRoot/Default/TroopDetailsView/Top/ArmyState/";
+        string held = MathUtil.SetDiamondNum(HeldSoldiers());
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"" + held + "\"")), Scene.Screen());
+        Assert.Contains(view + "Value_IdleArmy \"" + held + "\"", Scene.Screen());
+        Assert.Contains(view + "Value_TroopQueue \"0/1\"", Scene.Screen());
+
+        // Set 2: more warriors than the city holds are asked for; the set keeps those it holds.
+        int warriors = DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior);
+        GameSession.Click("UIRoot/Default/TroopDetailsView/Top/SetTroops/Btn_Set2");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SetTroopView")), Scene.Screen());
+        Assert.Contains("Lab_Title \"Troop set 2\"", Scene.Screen());
+        GameSession.Type("UIRoot/Default/SetTroopView/Center/ArmyScroll/ArmyGrid/201/Num", "999999");
+        GameSession.Click("UIRoot/Default/SetTroopView/Bottom/Btn_Save");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TroopDetailsView")), Scene.Screen());
+        JsonNode set = ((JsonArray)GameSession.Server.State["formations"]).Single(f => (int)f["seq"] == 2);
+        Assert.Equal(201, (int)set["soldier"][0]["soldier_id"]);
+        Assert.Equal(warriors, (int)set["soldier"][0]["soldier_num"]);
+        Assert.Equal(warriors, DatabaseManager.ArmyDatabase.GetFormation(2)[0].soldier_num);
+        Assert.Equal("biandui_light", Scene.Find("UIRoot/Default/TroopDetailsView/Top/SetTroops/Btn_Set2").GetComponent<UISprite>().spriteName);
+        BackHome();
+    }
+
+    /// <summary>J037: Dismiss in the troop details: the soldiers chosen leave the city.</summary>
+    [Fact]
+    public void DismissedSoldiersLeaveTheCity()
+    {
+        GameSession.LoggedIn();
+        int warriors = DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior);
+        OpenTroopDetails();
+        GameSession.Click("UIRoot/Default/TroopDetailsView/Bottom/Btn_GoOut");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GoOutView")), Scene.Screen());
+        // The first row holds the warriors.
+        string row = "UIRoot/Default/GoOutView/Top/ArmyScroll/ArmyGrid/BattleItem(Clone)/";
+        Assert.StartsWith("[FFFFFF]Warrior[-]", GameSession.Label(row + "Info"));
+        GameSession.Type(row + "Num", "20");
+        Assert.Contains("ChangeArmyNum \"Chosen: 20\"", Scene.Screen());
+        GameSession.Click("UIRoot/Default/GoOutView/Bottom/GoOutBtn");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")), Scene.Screen());
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button1");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("GoOutView")), Scene.Screen());
+        Assert.Equal(warriors - 20, DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior));
+        Assert.Equal(warriors - 20, (int)((JsonArray)GameSession.Server.State["soldiers"]).Single(s => (int)s["soldier_id"] == 201)["soldier_num"]);
+        BackHome();
+    }
+
+    private static void OpenTroopDetails()
+    {
         GameSession.SelectBuilding(MilitaryCampArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
-
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_TroopDetails"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TroopDetailsView")), Scene.Screen());
+    }
 
-        string view = "UIRoot/Default/TroopDetailsView/Top/ArmyState/";
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"1,500\"")), Scene.Screen());
-        Assert.Contains(view + "Value_IdleArmy \"1,500\"", Scene.Screen());
-        Assert.Contains(view + "Value_TroopQueue \"0/1\"", Scene.Screen());
-        BackHome();
+    private static int HeldSoldiers()
+    {
+        return ((JsonArray)GameSession.Server.State["soldiers"]).Sum(s => (int)s["soldier_num"]);
     }
 
     [Fact]
@@ -45,7 +94,7 @@ public class ArmyAndTechTests
     private static void BackHome()
     {
         GameSession.BackHome("BuildingView", "DialogView", "AlertView", "TrainSoldierView", "ItemAccView",
-            "TroopDetailsView", "GoOutView", "TechnologyView", "CastleDefenceView", "WarInfoView",
+            "TroopDetailsView", "GoOutView", "SetTroopView", "TechnologyView", "CastleDefenceView", "WarInfoView",
             "SpeedUpTipView");
     }
 }
