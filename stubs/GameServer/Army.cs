@@ -13,11 +13,6 @@ namespace GameServerStandIn
         // The game's tables, read from the data folder as the client reads them.
         private static readonly ConfigManager ArmyTables = new ConfigManager();
 
-        private static int Now()
-        {
-            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-        }
-
         /// <summary>The list kept under key in the state (made empty when missing).</summary>
         private JsonArray StateList(string key)
         {
@@ -198,19 +193,22 @@ namespace GameServerStandIn
 
         private readonly List<System.Threading.Timer> trainTimers = new List<System.Threading.Timer>();
 
-        /// <summary>1405 on every connection once the job of the building has reached its end time.</summary>
+        /// <summary>1405 on the open connections once the account's job of the building has reached its end time.</summary>
         private void PushWhenTrained(int bid, int end)
         {
+            JsonObject account = state;
             trainTimers.Add(new System.Threading.Timer(_ =>
             {
                 lock (stateLock)
                 {
-                    JsonObject job = TrainingJob(bid);
-                    if (job == null || (int)job["endtime"] > Now()) return;
-                    PushAll(1405, new CompleteTrainPush
+                    foreach (JsonNode job in account["training"] as JsonArray ?? new JsonArray())
                     {
-                        result = new Result(), bid = bid, armyType = (int)job["soldier_type"], armyNum = (int)job["num"],
-                    });
+                        if ((int)job["bid"] != bid || (int)job["endtime"] > Now()) continue;
+                        PushAll(1405, new CompleteTrainPush
+                        {
+                            result = new Result(), bid = bid, armyType = (int)job["soldier_type"], armyNum = (int)job["num"],
+                        });
+                    }
                 }
             }, null, Math.Max(0, end - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
         }
