@@ -117,7 +117,7 @@ namespace GameServerStandIn
             {1000, "DebugCmdRes"}, {1001, "AccountLoginResponse"}, {1002, "LoginResponse"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3002, "QueryTalentRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
             {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
-            {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
+            {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
             {1403, "CancelTrainingRes"}, {1404, "RecvSoldierRes"}, {1407, "QueryFormationRes"}, {1408, "QueryArmyStatusRes"},
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
@@ -459,16 +459,6 @@ namespace GameServerStandIn
                             if (!(state["replies"] is JsonObject operReplies)) state["replies"] = operReplies = new JsonObject();
                             operReplies["1102"] = operReply;
                         }
-                        break;
-                    case (short)ENUM_PROTOCOL.CS_ITEMS_USE:
-                        // The item used is the answer's cost, and the state keeps the count left.
-                        Item used = Read<ItemsUse>(body).item;
-                        foreach (JsonNode held in state["items"] as JsonArray ?? new JsonArray())
-                        {
-                            if ((int)held["item_id"] == used.item_id) held["item_num"] = (int)held["item_num"] - used.item_num;
-                        }
-                        if (!(state["replies"] is JsonObject useReplies)) state["replies"] = useReplies = new JsonObject();
-                        useReplies["1301"] = new JsonObject { ["cost"] = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = used.item_id, ["item_num"] = used.item_num }) } };
                         break;
                     case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
                         state["icon"] = Read<ModifyIcon>(body).iconID;

@@ -15,7 +15,7 @@ public class ItemsAndShopTests
         string tile = Bag + "Top/UIScrollView/PropBarItem/Grid/PropItem(Clone)";
         Assert.True(GameSession.Frames(() => Scene.Find(tile) != null));
 
-        ClickBagTile(1010001);
+        BagAndShopTests.ClickBagTile(1010001);
         string details = Scene.Screen();
         GameSession.Click("UIRoot/Pupop/ItemDetailsView/Top/Btn_Back");
         GameSession.Click(Bag + "Top/Btn_Back");
@@ -55,8 +55,9 @@ public class ItemsAndShopTests
         GameSession.LoggedIn();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Item");
         Assert.True(GameSession.Frames(() => Scene.Find(Bag + "Top/UIScrollView/PropBarItem/Grid/PropItem(Clone)") != null));
-        ClickBagTile(1020001);
+        BagAndShopTests.ClickBagTile(1020001);
         Assert.True(UIManager.Instance.IsShowView("CompoundView"));
+        int held = BagAndShopTests.ServerCount(1020001);
         string need = Scene.Find("UIRoot/Secondary/CompoundView/Center/Bottom_SubItem/Spr_Cell/SubItem(Clone)/Lab_Num").GetComponent<UILabel>().text;
 
         GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
@@ -66,37 +67,11 @@ public class ItemsAndShopTests
         GameSession.Click("UIRoot/Secondary/CompoundView/Center/Mask");
         GameSession.Click(Bag + "Top/Btn_Back");
 
-        Assert.Equal("2/5", need);
+        Assert.Equal(held + "/5", need);
         Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("CompoundEnoughTip") + "\"", tip);
-        Assert.Equal(2, DatabaseManager.ItemDatabase.GetItem(1020001).Number);
+        Assert.Equal(held, DatabaseManager.ItemDatabase.GetItem(1020001).Number);
         Assert.False(UIManager.Instance.IsShowView("CompoundView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-    }
-
-    /// <summary>Clicks the bag tile of an item: the tile whose count is the one the server holds for it.</summary>
-    private static void ClickBagTile(int itemId)
-    {
-        string count = null;
-        foreach (var item in GameSession.Server.State["items"].AsArray())
-        {
-            if ((int)item["item_id"] == itemId) count = item["item_num"].ToString();
-        }
-        Transform scroll = Scene.Find(Bag + "Top/UIScrollView").transform;
-        for (int r = 0; r < scroll.childCount; r++)
-        {
-            Transform grid = scroll.GetChild(r).Find("Grid");
-            for (int i = 0; grid != null && scroll.GetChild(r).gameObject.activeSelf && i < grid.childCount; i++)
-            {
-                Transform tile = grid.GetChild(i);
-                if (tile.gameObject.activeSelf && tile.Find("Lab_Num").GetComponent<UILabel>().text == count)
-                {
-                    UICamera.Notify(tile.gameObject, "OnClick", null);
-                    EngineLoop.Tick(0.02f);
-                    return;
-                }
-            }
-        }
-        Assert.Fail("no bag tile for item " + itemId);
     }
 
     /// <summary>J061: the month cards the server holds reach the recharge database after the login.</summary>

@@ -5,12 +5,14 @@ using Xunit;
 public class SpeedUpTests
 {
     private const string Raid = "UIRoot/Pupop/RaidCardView/Center/";
+    private const string Rewards = "UIRoot/Pupop/GetPropsRaidView/Center/";
     private const int RaidCard = 1036801;
 
     /// <summary>
     /// J056: the raid card dialog shows the cards owned and the attacks left (the 3018 answer at
     /// login); one card used on the highest monster open to the player is spent in the item
-    /// database and on the server, and the dialog closes.
+    /// database and on the server, the dialog closes and GetPropsRaidView shows the raid's reward,
+    /// which the player now holds.
     /// </summary>
     [Fact]
     public void RaidCardOnAMonsterSpendsOneCard()
@@ -19,16 +21,26 @@ public class SpeedUpTests
         Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 2));
         int cards = DatabaseManager.ItemDatabase.GetItem(RaidCard).Number;
 
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+
         OpenRaidCards();
         string screen = Scene.Screen();
         GameSession.Click(Raid + "Btn_Use");
         bool spent = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(RaidCard).Number == cards - 1);
+        GameSession.Frames(() => Scene.Find(Rewards + "Grid/Row(Clone)/Grid/RewardPropItem(Clone)") != null, 2);
+        string rewards = Scene.Screen();
+        GameSession.Click(Rewards + "Btn_OK");
 
         Assert.Contains("RaidCardView/Center/HaveNum \"Raid cards owned: " + cards + "\"", screen);
         Assert.Contains("RaidCardView/Center/Last \"Attacks left today: 2\"", screen);
         Assert.Contains("RaidCardView/Center/Slider_Bar/Inp_Value/Lab_Value \"2\"", screen);
         Assert.True(spent);
         Assert.Equal(cards - 1, ServerCount(RaidCard));
+        Assert.Contains("GetPropsRaidView/Center/Grid/Row(Clone)/Lab_Raid \"Raid 1\"", rewards);
+        Assert.Contains("Row(Clone)/Grid/RewardPropItem(Clone)/Lab_Name \"Gold\"", rewards);
+        Assert.Contains("Row(Clone)/Grid/RewardPropItem(Clone)/Lab_Name \"Speed-up 1 min\"", rewards);
+        Assert.Equal(gold + 2000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.False(UIManager.Instance.IsShowView("GetPropsRaidView"));
         Assert.False(UIManager.Instance.IsShowView("RaidCardView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }

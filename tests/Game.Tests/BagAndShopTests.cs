@@ -1,0 +1,171 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs J054, J055 and J057: using and combining bag items, and buying in the shop.</summary>
+public class BagAndShopTests
+{
+    internal const string Bag = "UIRoot/Default/BackageView/";
+    private const string Use = "UIRoot/Pupop/UseItemView/";
+    private const string Shop = "UIRoot/Default/ShopView/";
+    private const string Buy = "UIRoot/Pupop/UIBuyGoodsView/";
+    private const int GoldItem = 1030101;
+
+    /// <summary>
+    /// J054: a gold item (usage 2) opens UseItemView; more than the count held is refused with a
+    /// tip and sends nothing; two used give the gold the server's item table holds for it, on the
+    /// screen's database and on the server, and the bag tile shows what is left.
+    /// </summary>
+    [Fact]
+    public void UsingTwoGoldItemsAddsTheirGold()
+    {
+        GameSession.LoggedIn();
+        OpenBag();
+        int held = ServerCount(GoldItem);
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        long stored = (long)GameSession.Server.State["resources"]["1"];
+
+        ClickBagTile(GoldItem);
+        string dialog = Scene.Screen();
+        GameSession.Type(Use + "Center/Inp_Num", (held + 1).ToString());
+        GameSession.Click(Use + "Center/Btn_Use");
+        string refused = Scene.Screen();
+        GameSession.Type(Use + "Center/Inp_Num", "2");
+        GameSession.Click(Use + "Center/Btn_Use");
+        bool used = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(GoldItem).Number == held - 2);
+        string tip = Scene.Screen();
+        UIManager.Instance.HideView("TipView");
+        GameSession.Click(Bag + "Top/Btn_Back");
+
+        Assert.Contains("UseItemView/Center/Spr_Title/Lab_ItemName \"Gold 10K\"", dialog);
+        Assert.Contains("UseItemView/Center/Lab_Des \"Gives 10,000 gold.\"", dialog);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"You can use 1 to " + held + ".\"", refused);
+        Assert.True(used);
+        Assert.Contains("\"Got 20,000 gold.\"", tip);
+        Assert.Equal(gold + 20000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(stored + 20000, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Equal(held - 2, ServerCount(GoldItem));
+        Assert.False(UIManager.Instance.IsShowView("UseItemView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J055: with enough fragments (recipe 2: three 1020002 for one 1010101) Combine spends them and
+    /// gives the speed-up, in the item database and on the server, with the game's tip.
+    /// </summary>
+    [Fact]
+    public void CombiningFragmentsGivesTheSpeedUp()
+    {
+        GameSession.LoggedIn();
+        OpenBag();
+        int fragments = ServerCount(1020002);
+        int speedUps = ServerCount(1010101);
+
+        ClickBagTile(1020002);
+        string recipe = GameSession.Label("UIRoot/Secondary/CompoundView/Center/Bottom_SubItem/Spr_Cell/SubItem(Clone)/Lab_Num");
+        GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
+        bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == speedUps + 1);
+        string tip = Scene.Screen();
+        UIManager.Instance.HideView("TipView");
+        GameSession.Click(Bag + "Top/Btn_Back");
+
+        Assert.Equal(fragments + "/3", recipe);
+        Assert.True(combined);
+        Assert.Contains("\"Combined: Speed-up 5 min\"", tip);
+        Assert.Equal(fragments - 3, DatabaseManager.ItemDatabase.GetItem(1020002).Number);
+        Assert.Equal(fragments - 3, ServerCount(1020002));
+        Assert.Equal(speedUps + 1, ServerCount(1010101));
+        Assert.False(UIManager.Instance.IsShowView("CompoundView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J057: the bag's Shop tab lists ShopConfig's first shop; Buy opens UIBuyGoodsView with the
+    /// most the diamonds pay for; a count over it is refused; three bought cost three prices in
+    /// diamonds and give three items, on the screen's database and on the server.
+    /// </summary>
+    [Fact]
+    public void BuyingThreeInTheShopSpendsDiamonds()
+    {
+        GameSession.LoggedIn();
+        OpenBag();
+        GameSession.Click(Bag + "Bottom/Grid/Btn_Shop");
+        Assert.True(GameSession.Frames(() => Scene.Find(Shop + "Top/UIScrollView/ShopPropItem/Grid/ShopItem(Clone)") != null));
+        string shop = Scene.Screen();
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        int held = ServerCount(1010001);
+
+        GameSession.Click(Shop + "Top/UIScrollView/ShopPropItem/Grid/ShopItem(Clone)/Btn_Buy");
+        string dialog = Scene.Screen();
+        GameSession.Type(Buy + "Center/Inp_Num", (diamonds / 10 + 1).ToString());
+        GameSession.Click(Buy + "Center/Btn_Buy");
+        string refused = Scene.Screen();
+        GameSession.Type(Buy + "Center/Inp_Num", "3");
+        string price = GameSession.Label(Buy + "Center/Btn_Buy/Lab_Price");
+        GameSession.Click(Buy + "Center/Btn_Buy");
+        bool bought = GameSession.Frames(() => !UIManager.Instance.IsShowView("UIBuyGoodsView"));
+        string tip = Scene.Screen();
+        UIManager.Instance.HideView("TipView");
+        GameSession.Click(Shop + "Top/Btn_Back");
+
+        Assert.Contains("ShopView/Top/Tabs/Tab1/Label \"Speed-ups\"", shop);
+        Assert.Contains("ShopItem(Clone)/Lab_ItemName \"Speed-up 1 min\"", shop);
+        Assert.Contains("ShopItem(Clone)/Btn_Buy/Lab_Price \"10\"", shop);
+        Assert.Contains("ShopItem(Clone)/Spr_New/Lab_new \"Hot\"", shop);
+        Assert.Contains("UIBuyGoodsView/Center/Lab_Max \"You can buy up to " + diamonds / 10 + ".\"", dialog);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"You can buy up to " + diamonds / 10 + ".\"", refused);
+        Assert.Equal("30", price);
+        Assert.True(bought);
+        Assert.Contains("\"Purchase complete.\"", tip);
+        Assert.Equal(diamonds - 30, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        Assert.Equal(diamonds - 30, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Equal(held + 3, DatabaseManager.ItemDatabase.GetItem(1010001).Number);
+        Assert.Equal(held + 3, ServerCount(1010001));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>Opens the bag from the main screen and waits for its tiles.</summary>
+    internal static void OpenBag()
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Item");
+        Assert.True(GameSession.Frames(() => Scene.Find(Bag + "Top/UIScrollView/PropBarItem/Grid/PropItem(Clone)") != null));
+    }
+
+    /// <summary>
+    /// Clicks the bag tile of an item. Rows and tiles share their names, so the tile is the one at
+    /// the item's place in the bag: its row (rows top to bottom) and its place in the row.
+    /// </summary>
+    internal static void ClickBagTile(int itemId)
+    {
+        List<List<ItemData>> bars = DatabaseManager.ItemDatabase.GetPropBarList();
+        int row = bars.FindIndex(r => r.Any(d => d.config.id == itemId));
+        Assert.True(row >= 0, "no item " + itemId + " in the bag");
+        int place = bars[row].FindIndex(d => d.config.id == itemId);
+        Transform scroll = Scene.Find(Bag + "Top/UIScrollView").transform;
+        List<Transform> rows = new List<Transform>();
+        for (int r = 0; r < scroll.childCount; r++)
+        {
+            if (scroll.GetChild(r).gameObject.activeSelf && scroll.GetChild(r).name == "PropBarItem") rows.Add(scroll.GetChild(r));
+        }
+        rows.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
+        Transform grid = rows[row].Find("Grid");
+        List<Transform> tiles = new List<Transform>();
+        for (int i = 0; i < grid.childCount; i++)
+        {
+            if (grid.GetChild(i).gameObject.activeSelf) tiles.Add(grid.GetChild(i));
+        }
+        UICamera.Notify(tiles[place].gameObject, "OnClick", null);
+        EngineLoop.Tick(0.02f);
+    }
+
+    /// <summary>How many of an item the server holds.</summary>
+    internal static int ServerCount(int itemId)
+    {
+        foreach (var item in GameSession.Server.State["items"].AsArray())
+        {
+            if ((int)item["item_id"] == itemId) return (int)item["item_num"];
+        }
+        return 0;
+    }
+}
