@@ -25,4 +25,132 @@ public partial class ClientReceiver
             }
         }
     }
+
+    /// <summary>The equipment the player holds (asked for after the login).</summary>
+    [Packet(6002)]
+    public void EquipmentListRes(short messageId, byte[] data)
+    {
+        Dragon.UserWearEquipment equipment = UnitySocket.Deserialize<Dragon.UserWearEquipment>(data);
+        DatabaseManager.EquipmentDatabase.SetEquipmentData(equipment);
+    }
+
+    /// <summary>The smithy's forge, materials and magic dust (asked for after the login).</summary>
+    [Packet(6020)]
+    public void UserForgeInfoRes(short messageId, byte[] data)
+    {
+        Dragon.UserForgeInfoRes forgeInfo = UnitySocket.Deserialize<Dragon.UserForgeInfoRes>(data);
+        if (forgeInfo != null)
+        {
+            if (forgeInfo.result.no == 0)
+            {
+                DatabaseManager.EquipmentDatabase.SetSmityData(forgeInfo);
+            }
+            else
+            {
+                this.ErrorCode(forgeInfo.result.no);
+            }
+        }
+    }
+
+    /// <summary>A forge started (or, for diamonds, done at once): EquipmentForgeView refreshes.</summary>
+    [Packet(6024)]
+    public void ForgeEquipmentRes(short messageId, byte[] data)
+    {
+        Dragon.ForgeEquipmentRes forge = UnitySocket.Deserialize<Dragon.ForgeEquipmentRes>(data);
+        if (forge != null)
+        {
+            if (forge.result.no == 0)
+            {
+                DatabaseManager.EquipmentDatabase.SetForgeEquipment(forge);
+                Message.instance.Send(MessageID.BuildForgeDetail);
+            }
+            else
+            {
+                this.ErrorCode(forge.result.no);
+            }
+        }
+    }
+
+    [Packet(6025)]
+    public void ForgeEquipmentSpeedRes(short messageId, byte[] data)
+    {
+        Dragon.ForgeEquipmentSpeedRes speed = UnitySocket.Deserialize<Dragon.ForgeEquipmentSpeedRes>(data);
+        if (speed != null)
+        {
+            if (speed.result.no == 0)
+            {
+                DatabaseManager.EquipmentDatabase.ForgeEquipmentSpeedRes(speed);
+            }
+            else
+            {
+                this.ErrorCode(speed.result.no);
+            }
+        }
+    }
+
+    /// <summary>The forge was cancelled: the piece leaves the forge and what it cost comes back.</summary>
+    [Packet(6026)]
+    public void ForgeEquipmentCancelRes(short messageId, byte[] data)
+    {
+        Dragon.ForgeEquipmentCancelRes cancel = UnitySocket.Deserialize<Dragon.ForgeEquipmentCancelRes>(data);
+        if (cancel != null)
+        {
+            if (cancel.result.no == 0)
+            {
+                DatabaseManager.EquipmentDatabase.CancelForgeEquip();
+                DatabaseManager.PlayerDatabase.SetResourceData(cancel.add, true, true);
+                Message.instance.Send(MessageID.BuildForgeCancelDetail);
+            }
+            else
+            {
+                this.ErrorCode(cancel.result.no);
+            }
+        }
+    }
+
+    /// <summary>The server tells that a forge is done: the piece is the player's.</summary>
+    [Packet(6027)]
+    public void ForgeEquipmentCompleteRes(short messageId, byte[] data)
+    {
+        Dragon.ForgeEquipmentCompleteRes done = UnitySocket.Deserialize<Dragon.ForgeEquipmentCompleteRes>(data);
+        if (done != null && done.result.no == 0)
+        {
+            DatabaseManager.EquipmentDatabase.SetForgeCompleteState(done);
+        }
+    }
+
+    /// <summary>Materials combined (6022) or split (6023): MaterialCombineView refreshes on 7110.</summary>
+    [Packet(6022)]
+    public void MaterialComBineRes(short messageId, byte[] data)
+    {
+        Dragon.MaterialComBineRes combine = UnitySocket.Deserialize<Dragon.MaterialComBineRes>(data);
+        if (combine != null)
+        {
+            MaterialRes(combine.result, combine.cost, combine.add);
+        }
+    }
+
+    [Packet(6023)]
+    public void MaterialSplitRes(short messageId, byte[] data)
+    {
+        Dragon.MaterialSplitRes split = UnitySocket.Deserialize<Dragon.MaterialSplitRes>(data);
+        if (split != null)
+        {
+            MaterialRes(split.result, split.cost, split.add);
+        }
+    }
+
+    private void MaterialRes(Dragon.Result result, Dragon.ResourceData cost, Dragon.ResourceData add)
+    {
+        if (result.no == 0)
+        {
+            DatabaseManager.PlayerDatabase.SetResourceData(cost, false, true);
+            DatabaseManager.PlayerDatabase.SetResourceData(add, true, true);
+            Message.instance.Send(7110);
+        }
+        else
+        {
+            this.ErrorCode(result.no);
+        }
+    }
 }

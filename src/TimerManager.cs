@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// Timers run from the frame loop (GameMain.Update calls Update). Add returns a code for Remove.
 /// A timer fires every delay seconds of real time, maxCount times, and passes the number of the
-/// tick (1, 2, ...) to its callback. With immediately set, the first tick comes on the next frame
-/// instead of after the first delay.
+/// tick (1, 2, ...) to its callback. With immediately set, the first tick runs at once, inside Add,
+/// and the next after the first delay.
 /// </summary>
 public class TimerManager
 {
@@ -25,12 +25,15 @@ public class TimerManager
     public int Add(TimerCallBack callBack, float delay, int maxCount = 1, bool immediately = false)
     {
         TimerEntity entity = new TimerEntity(delay, callBack, maxCount);
-        if (immediately)
-        {
-            entity.oldTime -= delay;
-        }
         timers.Add(entity);
         tickCount[entity.code] = 0;
+        if (immediately)
+        {
+            // The first tick runs now, inside Add (ItemAccView reads what it sets right after).
+            tickCount[entity.code] = 1;
+            entity.isRemove = maxCount <= 1;
+            callBack(1);
+        }
         return entity.code;
     }
 

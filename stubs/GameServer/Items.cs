@@ -5,6 +5,7 @@
 // monster gives), "combines" (recipe id -> cost and add) and "shop" (shop id -> item, num, price in
 // diamonds), each a ResourceData in JSON (finance [{type, value}], items [{item_id, item_num}],
 // materials [{id, num}]).
+using System;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -173,7 +174,18 @@ namespace GameServerStandIn
             if (!(state["materials"] is JsonArray materials)) state["materials"] = materials = new JsonArray();
             foreach (JsonNode m in data["materials"] as JsonArray ?? new JsonArray())
             {
+                // A material is also an item of the bag (ItemConfig type 9), held as both.
                 AddCount(materials, "id", (int)m["id"], "num", sign * (int)m["num"]);
+                AddCount(items, "item_id", (int)m["id"], "item_num", sign * (int)m["num"]);
+            }
+            foreach (JsonNode e in data["newequiplist"] as JsonArray ?? new JsonArray())
+            {
+                if (!(state["equipment"] is JsonArray equipment)) state["equipment"] = equipment = new JsonArray();
+                for (int i = equipment.Count - 1; i >= 0; i--)
+                {
+                    if ((long)equipment[i]["id"] == (long)e["id"]) equipment.RemoveAt(i);
+                }
+                if (add) equipment.Add(Copy(e));
             }
         }
 
@@ -197,6 +209,243 @@ namespace GameServerStandIn
                 }
             }
             list.Add(new JsonObject { [key] = id, [amount] = change });
+        }
+
+        // ------------------------------------------------------------ equipment and forge
+        // State: "equipment" [PBNewEquipment: id, cigid, status (1 worn, 2 in the forge)],
+        // "forge_info" (MsgForgeEquipmentInfo of the forge running: time = end, need = seconds),
+        // "forge" (EquipmentNewConfig id -> time in seconds and cost), "material_recipes"
+        // (material id -> up (next tier), need (count for one up), split (tier below), born (count
+        // one split gives)), "speedup_minutes" (item id -> minutes one use takes off a timer),
+        // resources "10" = magic dust.
+
+        private const int ForgeBusy = 2130004;
+        private System.Threading.Timer forgeTimer;
+
+        /// <summary>6002: the equipment the player holds (old equipment is not kept).</summary>
+        [Reply(6002)]
+        private object EquipmentList(short id, byte[] body)
+        {
+            UserWearEquipment list = new UserWearEquipment();
+            Fill(list, new JsonObject { ["newlist"] = Copy(state["equipment"]) ?? new JsonArray() });
+            return list;
+        }
+
+        /// <summary>6020: the forge running (need 0 when none), the materials and the magic dust.</summary>
+        [Reply(6020)]
+        private object ForgeInfo(short id, byte[] body)
+        {
+            UserForgeInfoRes res = new UserForgeInfoRes();
+            SetResultOk(res);
+            Fill(res, new JsonObject
+            {
+                ["info"] = Copy(state["forge_info"]) ?? new JsonObject { ["need"] = 0 },
+                ["material"] = Copy(state["materials"]) ?? new JsonArray(),
+                ["magic"] = (long?)state["resources"]?["10"] ?? 0,
+            });
+            return res;
+        }
+
+        /// <summary>
+        /// 6024: oper 2 forges in the smithy's time (the materials and dust are spent, the piece waits
+        /// in the forge with status 2); oper 1 forges at once for diamonds (a minute's worth a
+        /// diamond, and a diamond for each dust short).
+        /// </summary>
+        [Reply(6024)]
+        private object Forge(short id, byte[] body)
+        {
+            ForgeEquipmentReq forge = Read<ForgeEquipmentReq>(body);
+            ForgeEquipmentRes res = new ForgeEquipmentRes();
+            JsonObject recipe = (state["forge"] as JsonObject)?[forge.id.ToString()] as JsonObject;
+            if (recipe == null)
+            {
+                res.result = new Result { no = NoSuchEntry };
+                return res;
+            }
+            if (state["forge_info"] != null)
+            {
+                res.result = new Result { no = ForgeBusy };
+                return res;
+            }
+            JsonObject cost = Times(recipe["cost"] as JsonObject, 1);
+            int time = (int)recipe["time"];
+            if (forge.oper == 1)
+            {
+                // Dust short of the recipe's is paid in diamonds with the time.
+                long dust = (long?)state["resources"]?["10"] ?? 0;
+                JsonArray finance = new JsonArray();
+                long diamonds = (time + 59) / 60;
+                foreach (JsonNode f in cost["finance"] as JsonArray ?? new JsonArray())
+                {
+                    long need = (long)f["value"];
+                    if ((int)f["type"] == 10 && need > dust)
+                    {
+                        diamonds += need - dust;
+                        need = dust;
+                    }
+                    finance.Add(new JsonObject { ["type"] = (int)f["type"], ["value"] = need });
+                }
+                finance.Add(new JsonObject { ["type"] = 5, ["value"] = diamonds });
+                cost["finance"] = finance;
+                cost = Times(cost, 1);
+            }
+            if (!Holds(cost))
+            {
+                res.result = new Result { no = LackItems };
+                return res;
+            }
+            Change(cost, false);
+            long equipId = ((long?)state["next_equip_id"] ?? 1) ;
+            state["next_equip_id"] = equipId + 1;
+            JsonObject equip = new JsonObject { ["id"] = equipId, ["cigid"] = forge.id, ["status"] = forge.oper == 1 ? 0 : 2 };
+            SetResultOk(res);
+            JsonObject reply = new JsonObject { ["oper"] = forge.oper, ["cost"] = cost };
+            if (forge.oper == 1)
+            {
+                JsonObject add = Times(new JsonObject { ["newequiplist"] = new JsonArray(equip) }, 1);
+                Change(add, true);
+                reply["add"] = add;
+            }
+            else
+            {
+                Change(new JsonObject { ["newequiplist"] = new JsonArray(Copy(equip)) }, true);
+                int end = (int)DateTimeOffset.Now.ToUnixTimeSeconds() + time;
+                state["forge_info"] = new JsonObject { ["time"] = end, ["need"] = time, ["equip"] = equip, ["cigid"] = forge.id };
+                reply["info"] = Copy(state["forge_info"]);
+                ForgeDoneAt(end);
+            }
+            Fill(res, reply);
+            return res;
+        }
+
+        /// <summary>
+        /// 6025: oper 2 uses speed-up items (their minutes off the forge), oper 1 finishes it for
+        /// diamonds (a minute's worth a diamond); lasttime is what is left, and a finished forge is
+        /// pushed as 6027.
+        /// </summary>
+        [Reply(6025)]
+        private object ForgeSpeed(short id, byte[] body)
+        {
+            ForgeEquipmentSpeedReq speed = Read<ForgeEquipmentSpeedReq>(body);
+            ForgeEquipmentSpeedRes res = new ForgeEquipmentSpeedRes();
+            JsonObject info = state["forge_info"] as JsonObject;
+            if (info == null)
+            {
+                res.result = new Result { no = NoSuchEntry };
+                return res;
+            }
+            int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            int left = Math.Max(0, (int)info["time"] - now);
+            JsonObject cost;
+            if (speed.oper == 2 && speed.item != null)
+            {
+                int minutes = (int?)(state["speedup_minutes"] as JsonObject)?[speed.item.item_id.ToString()] ?? 0;
+                cost = Times(new JsonObject { ["items"] = new JsonArray(ItemEntry(speed.item.item_id, speed.item.item_num)) }, 1);
+                left = Math.Max(0, left - minutes * 60 * speed.item.item_num);
+            }
+            else
+            {
+                cost = Times(new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = (left + 59) / 60 }) }, 1);
+                left = 0;
+            }
+            if (!Holds(cost))
+            {
+                res.result = new Result { no = speed.oper == 2 ? LackItems : LackDiamonds };
+                return res;
+            }
+            Change(cost, false);
+            info["time"] = now + left;
+            SetResultOk(res);
+            Fill(res, new JsonObject { ["oper"] = speed.oper, ["lasttime"] = left, ["cost"] = cost });
+            if (left == 0) Push(6027, ForgeDone());
+            else ForgeDoneAt(now + left);
+            return res;
+        }
+
+        /// <summary>6026: the forge is dropped and what it cost comes back.</summary>
+        [Reply(6026)]
+        private object ForgeCancel(short id, byte[] body)
+        {
+            ForgeEquipmentCancelRes res = new ForgeEquipmentCancelRes();
+            JsonObject info = state["forge_info"] as JsonObject;
+            if (info == null)
+            {
+                res.result = new Result { no = NoSuchEntry };
+                return res;
+            }
+            state.Remove("forge_info");
+            Change(new JsonObject { ["newequiplist"] = new JsonArray(Copy(info["equip"])) }, false);
+            JsonObject add = Times((state["forge"] as JsonObject)?[info["cigid"].ToString()]?["cost"] as JsonObject, 1);
+            Change(add, true);
+            SetResultOk(res);
+            Fill(res, new JsonObject { ["add"] = add });
+            return res;
+        }
+
+        /// <summary>Ends the forge running: the piece leaves the forge (status 0); the 6027 push that tells it.</summary>
+        private ForgeEquipmentCompleteRes ForgeDone()
+        {
+            JsonObject info = (JsonObject)state["forge_info"];
+            state.Remove("forge_info");
+            JsonObject equip = Copy(info["equip"]).AsObject();
+            equip["status"] = 0;
+            JsonObject add = Times(new JsonObject { ["newequiplist"] = new JsonArray(equip) }, 1);
+            Change(add, true);
+            ForgeEquipmentCompleteRes done = new ForgeEquipmentCompleteRes();
+            SetResultOk(done);
+            Fill(done, new JsonObject { ["add"] = add });
+            return done;
+        }
+
+        /// <summary>At the forge's end time the piece is done, and 6027 goes to the player.</summary>
+        private void ForgeDoneAt(int end)
+        {
+            forgeTimer?.Dispose();
+            int due = Math.Max(0, end - (int)DateTimeOffset.Now.ToUnixTimeSeconds()) * 1000;
+            forgeTimer = new System.Threading.Timer(_ =>
+            {
+                lock (stateLock)
+                {
+                    if (state["forge_info"] is JsonObject info && (int)info["time"] == end) PushAll(6027, ForgeDone());
+                }
+            }, null, due, System.Threading.Timeout.Infinite);
+        }
+
+        /// <summary>6022: need of a material make one of the tier above.</summary>
+        [Reply(6022)]
+        private object MaterialCombine(short id, byte[] body)
+        {
+            return Material(Read<MaterialComBineReq>(body).id, true, new MaterialComBineRes());
+        }
+
+        /// <summary>6023: one material splits into born of the tier below.</summary>
+        [Reply(6023)]
+        private object MaterialSplit(short id, byte[] body)
+        {
+            return Material(Read<MaterialSplitReq>(body).id, false, new MaterialSplitRes());
+        }
+
+        private object Material(int materialId, bool combine, object res)
+        {
+            JsonObject recipe = (state["material_recipes"] as JsonObject)?[materialId.ToString()] as JsonObject;
+            int to = (int?)recipe?[combine ? "up" : "split"] ?? 0;
+            if (to == 0)
+            {
+                res.GetType().GetProperty("result").SetValue(res, new Result { no = NoSuchEntry });
+                return res;
+            }
+            JsonObject cost = Times(new JsonObject { ["materials"] = new JsonArray(new JsonObject { ["id"] = materialId, ["num"] = combine ? (int)recipe["need"] : 1 }) }, 1);
+            if (!Holds(cost))
+            {
+                res.GetType().GetProperty("result").SetValue(res, new Result { no = LackItems });
+                return res;
+            }
+            JsonObject add = Times(new JsonObject { ["materials"] = new JsonArray(new JsonObject { ["id"] = to, ["num"] = combine ? 1 : (int)recipe["born"] }) }, 1);
+            Change(cost, false);
+            Change(add, true);
+            SetResultOk(res);
+            Fill(res, new JsonObject { ["cost"] = cost, ["add"] = add });
+            return res;
         }
     }
 }
