@@ -26,7 +26,7 @@ namespace GameServerStandIn
             int itemId = use.item.item_id;
             int num = use.item.item_num;
             ItemsUseRes res = new ItemsUseRes();
-            if (num < 1 || Held(itemId) < num)
+            if (num < 1 || HeldItem(itemId) < num)
             {
                 res.result = new Result { no = LackItems };
                 return res;
@@ -115,7 +115,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>How many of an item the player holds.</summary>
-        private int Held(int itemId)
+        private int HeldItem(int itemId)
         {
             foreach (JsonNode held in state["items"] as JsonArray ?? new JsonArray())
             {
@@ -147,7 +147,7 @@ namespace GameServerStandIn
             }
             foreach (JsonNode i in data["items"] as JsonArray ?? new JsonArray())
             {
-                if (Held((int)i["item_id"]) < (int)i["item_num"]) return false;
+                if (HeldItem((int)i["item_id"]) < (int)i["item_num"]) return false;
             }
             foreach (JsonNode m in data["materials"] as JsonArray ?? new JsonArray())
             {
