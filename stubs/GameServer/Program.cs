@@ -122,7 +122,7 @@ namespace GameServerStandIn
             {1000, "DebugCmdRes"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3002, "QueryTalentRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
             {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
-            {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
+            {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
             {1403, "CancelTrainingRes"}, {1404, "RecvSoldierRes"}, {1407, "QueryFormationRes"}, {1408, "QueryArmyStatusRes"},
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
@@ -131,7 +131,7 @@ namespace GameServerStandIn
             {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
             {2528, "WarReportClearRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
-            {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
+            {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
             {7602, "UserShowGiftRes"}, {7902, "PlayBoxAck"}, {7903, "BoxDeleteAck"}, {8100, "HospDeadMsgRes"},
             {8102, "DelHospDeadMsgRes"}, {8200, "UserDragonInfoAck"}, {8201, "UserGetEggAck"}, {8202, "UserUseEggAck"},
@@ -435,16 +435,6 @@ namespace GameServerStandIn
                         tentLogin["madicalTent"] = new JsonArray(Copy(tentInfo));
                         if (!(state["replies"] is JsonObject tentReplies)) state["replies"] = tentReplies = new JsonObject();
                         tentReplies["8870"] = new JsonObject { ["info"] = tentInfo };
-                        break;
-                    case (short)ENUM_PROTOCOL.CS_ITEMS_USE:
-                        // The item used is the answer's cost, and the state keeps the count left.
-                        Item used = Read<ItemsUse>(body).item;
-                        foreach (JsonNode held in state["items"] as JsonArray ?? new JsonArray())
-                        {
-                            if ((int)held["item_id"] == used.item_id) held["item_num"] = (int)held["item_num"] - used.item_num;
-                        }
-                        if (!(state["replies"] is JsonObject useReplies)) state["replies"] = useReplies = new JsonObject();
-                        useReplies["1301"] = new JsonObject { ["cost"] = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = used.item_id, ["item_num"] = used.item_num }) } };
                         break;
                     case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
                         state["icon"] = Read<ModifyIcon>(body).iconID;
