@@ -624,14 +624,6 @@ namespace GameServerStandIn
                 case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
                     FillAlliance(id, reply);
                     break;
-                case (short)ENUM_PROTOCOL.CS_VIP_INFO_REQ:
-                    // UserVipInfoRes: lv, exp, time (VIP end, unix seconds), show, sign (days logged in).
-                    if (state["vip"] is JsonObject vip) Fill(reply, vip);
-                    break;
-                case (short)ENUM_PROTOCOL.CS_MONTHCARD_INFO_REQ:
-                    // OnceMonthCard: id (MonthCardConfig), last (days left), max (days bought), give (claimed today).
-                    if (state["monthcards"] is JsonArray cards) Fill(reply, new JsonObject { ["cardlist"] = Copy(cards) });
-                    break;
                 case (short)ENUM_PROTOCOL.CS_QUERY_TALENT:
                     // The active talents the state keeps (3003 adds them).
                     if (state["talents"] is JsonArray heldTalents) Fill(reply, new JsonObject { ["talents"] = Copy(heldTalents) });

@@ -40,7 +40,6 @@ public class DailyAndEventsTests
     public void ReachedDailyChestIsClaimedAndShowsOpen()
     {
         GameSession.LoggedIn();
-        Client.Instance.ClientSender.SendTaskList();
         Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
         Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest1") != null));
@@ -71,7 +70,6 @@ public class DailyAndEventsTests
     public void DailyChestAboveThePointsTellsTheScoreNeeded()
     {
         GameSession.LoggedIn();
-        Client.Instance.ClientSender.SendTaskList();
         Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
         Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest2") != null));
@@ -103,7 +101,8 @@ public class DailyAndEventsTests
     public void SixDayGoalRewardIsClaimedFromTheEvent()
     {
         GameSession.LoggedIn();
-        Client.Instance.ClientSender.UserActivityReq();
+        // The events ship, the first plot of OtherBuildingConfig.
+        GameSession.SelectBuilding(1);
         const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
         Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
         GameSession.Click(item);
@@ -137,7 +136,8 @@ public class DailyAndEventsTests
     public void UnreachedSixDayGoalTellsThePointsNeeded()
     {
         GameSession.LoggedIn();
-        Client.Instance.ClientSender.UserActivityReq();
+        // The events ship, the first plot of OtherBuildingConfig.
+        GameSession.SelectBuilding(1);
         const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
         Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
         GameSession.Click(item);

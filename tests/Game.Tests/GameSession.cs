@@ -55,6 +55,11 @@ internal static class GameSession
             Type("UIRoot/Default/LoginView/Center/Frame/Inp_Account", Account);
             Click("UIRoot/Default/LoginView/Center/Frame/Btn_Login");
             Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"));
+            // A day not signed in yet opens the sign-in popup a second after the login; the player closes it.
+            if (Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+            {
+                Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+            }
         }
         return game;
     }

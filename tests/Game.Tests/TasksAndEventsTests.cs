@@ -16,8 +16,7 @@ public class TasksAndEventsTests
     public void FinishedMainTaskIsClaimedFromTheTaskBoard()
     {
         GameSession.LoggedIn();
-        // The task list is the server's (2101); the stand-in answers it when asked.
-        Client.Instance.ClientSender.SendTaskList();
+        // The login carries the task board.
         Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.mainTask.ID == 1001));
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
         Assert.True(GameSession.Frames(() => Scene.Find(Task + "Main/Lbl_MainTask") != null));
@@ -70,8 +69,8 @@ public class TasksAndEventsTests
     {
         const string row = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)/";
         GameSession.LoggedIn();
-        // What a tap on the events building (eBuildingType.Ship) sends for a named lord.
-        Client.Instance.ClientSender.UserActivityReq();
+        // The events ship (eBuildingType.Ship, the first plot of OtherBuildingConfig).
+        GameSession.SelectBuilding(1);
         Assert.True(GameSession.Frames(() => Scene.Find(row + "Spr_Top/Spr_title/Lab_Name") != null));
         string screen = Scene.Screen();
         GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
@@ -85,6 +84,9 @@ public class TasksAndEventsTests
 
     private const string Invite = "UIRoot/Default/FBInviteView/";
 
+    /// <summary>The sign-in ship: the third plot of OtherBuildingConfig, a level plot (GridConfig) with its own menu.</summary>
+    private const int SignInShip = 3;
+
     /// <summary>
     /// J128: the invite building shows both chest rows from the server (8401); a reached chest is
     /// claimed (8403), its diamonds land in the player's purse and the chest shows open.
@@ -93,8 +95,8 @@ public class TasksAndEventsTests
     public void ReachedInviteChestIsClaimedAndOpens()
     {
         GameSession.LoggedIn();
-        // What choosing the invite option of the tavern menu (eBuildSelect.FBInvite) sends.
-        Client.Instance.ClientSender.UserInviteInfoReq();
+        GameSession.SelectBuilding(SignInShip);
+        GameSession.ClickMenuOption("Invite");
         Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Top/UIScrollView/UIGrid/FBInviteItem(Clone)/Lab1") != null));
         Transform levelRow = Scene.Find(Invite + "Top/UIScrollView/UIGrid").transform.GetChild(1);
         Transform chest = levelRow.Find("Progress/Foreground").GetChild(0);
@@ -120,7 +122,8 @@ public class TasksAndEventsTests
     public void InvitingWithoutABoundAccountShowsTheTip()
     {
         GameSession.LoggedIn();
-        Client.Instance.ClientSender.UserInviteInfoReq();
+        GameSession.SelectBuilding(SignInShip);
+        GameSession.ClickMenuOption("Invite");
         Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Bottom/Btn_Invite") != null));
 
         GameSession.Click(Invite + "Bottom/Btn_Invite");
@@ -134,59 +137,38 @@ public class TasksAndEventsTests
     private const string SignIn = "UIRoot/Secondary/ContinueSignInView/Center/";
 
     /// <summary>
-    /// J069: on a day not yet signed the sign-in popup (a Lua view) offers today's reward; signing
-    /// in (7002) pays it and the popup counts one more day.
+    /// J069: the sign-in ship's menu opens the sign-in popup (a Lua view) on a day not yet signed;
+    /// signing in (7002) pays the day's item and counts the day; a second tap asks for nothing more.
     /// </summary>
     [Fact]
-    public void DailySignInPaysTodaysRewardAndCountsTheDay()
+    public void DailySignInPaysTheDaysItemOnce()
     {
         GameSession.LoggedIn();
-        ActivityDatabase activity = DatabaseManager.ActivityDatabase;
-        Assert.True(GameSession.Frames(() => activity.awards != null));
-        // A new day: the list the server sent at login (7001) is not signed yet.
-        activity.isSignIn = false;
-        activity.OpenContinueSignInView();
-        Assert.Equal("Days signed in: 2", GameSession.Label(SignIn + "Lab_Days"));
-        Assert.Equal("Today's reward: x3", GameSession.Label(SignIn + "Lab_Reward"));
-        Assert.Equal("Sign in", GameSession.Label(SignIn + "Btn_Sign/Label"));
-        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        int held = DatabaseManager.ItemDatabase.GetItem(1010001).Number;
+        GameSession.SelectBuilding(SignInShip);
+        GameSession.ClickMenuOption("Sign In");
+        Assert.True(GameSession.Frames(() => GameSession.Label(SignIn + "Lab_Days") != null));
+        string days = GameSession.Label(SignIn + "Lab_Days");
+        string reward = GameSession.Label(SignIn + "Lab_Reward");
+        string button = GameSession.Label(SignIn + "Btn_Sign/Label");
 
         GameSession.Click(SignIn + "Btn_Sign");
         Assert.True(GameSession.Frames(() => GameSession.Label(SignIn + "Lab_Days") == "Days signed in: 3"));
-        string button = GameSession.Label(SignIn + "Btn_Sign/Label");
-        GameSession.Click(SignIn + "Btn_Close");
-
-        Assert.Equal(gold + 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
-        Assert.Equal("Signed in today", button);
-        Assert.True(activity.isSignIn);
-        Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-    }
-
-    /// <summary>
-    /// J069: once today is signed the popup shows it, and the button asks the server for nothing.
-    /// </summary>
-    [Fact]
-    public void SignedDayOffersNoSecondReward()
-    {
-        GameSession.LoggedIn();
-        ActivityDatabase activity = DatabaseManager.ActivityDatabase;
-        Assert.True(GameSession.Frames(() => activity.awards != null));
-        activity.isSignIn = true;
-        activity.OpenContinueSignInView();
-        string days = GameSession.Label(SignIn + "Lab_Days");
-        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
-
         GameSession.Click(SignIn + "Btn_Sign");
         GameSession.Frames(() => false, 0.5);
-        string button = GameSession.Label(SignIn + "Btn_Sign/Label");
+        string signed = GameSession.Label(SignIn + "Btn_Sign/Label");
         string daysAfter = GameSession.Label(SignIn + "Lab_Days");
         GameSession.Click(SignIn + "Btn_Close");
 
-        Assert.Equal("Signed in today", button);
-        Assert.Equal(days, daysAfter);
-        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal("Days signed in: 2", days);
+        Assert.Equal("Today's reward: x3", reward);
+        Assert.Equal("Sign in", button);
+        Assert.Equal("Signed in today", signed);
+        Assert.Equal("Days signed in: 3", daysAfter);
+        Assert.Equal(held + 3, DatabaseManager.ItemDatabase.GetItem(1010001).Number);
+        Assert.Equal(3, (int)GameSession.Server.State["signin"]["count"]);
         Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
     /// <summary>

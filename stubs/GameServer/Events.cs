@@ -1,0 +1,261 @@
+// Stand-in for the game server (not in the repository), continued: tasks, sign-in, activities, invites,
+// VIP, month cards, gifts, bounties, lucky games and the wishing well. Each answer is computed from the
+// request and the player state (stubs/GameServer/player.json); a reward is credited once, into the
+// state's resources and items, and handed to the client as the answer's ResourceData.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>Error number of a claim that is not (or no longer) open: its text is LanguageConfigEN row 2100201.</summary>
+        private const int EventNotClaimable = 2100201;
+
+        /// <summary>The state's object under key, created empty when absent.</summary>
+        private JsonObject EventObject(JsonObject parent, string key)
+        {
+            if (!(parent[key] is JsonObject o)) parent[key] = o = new JsonObject();
+            return o;
+        }
+
+        private JsonArray EventArray(JsonObject parent, string key)
+        {
+            if (!(parent[key] is JsonArray a)) parent[key] = a = new JsonArray();
+            return a;
+        }
+
+        /// <summary>
+        /// Adds a reward (ResourceData field names: finance {type,value}, items {item_id,item_num}) to the
+        /// state's resources and items, and returns it as the message the answer carries.
+        /// </summary>
+        private ResourceData EventCredit(JsonNode reward)
+        {
+            ResourceData data = new ResourceData();
+            if (!(reward is JsonObject r)) return data;
+            JsonObject resources = EventObject(state, "resources");
+            foreach (JsonNode f in r["finance"] as JsonArray ?? new JsonArray())
+            {
+                string type = f["type"].ToString();
+                long held = resources[type] == null ? 0 : resources[type].GetValue<long>();
+                resources[type] = held + f["value"].GetValue<long>();
+            }
+            JsonArray items = EventArray(state, "items");
+            foreach (JsonNode add in r["items"] as JsonArray ?? new JsonArray())
+            {
+                JsonNode have = null;
+                foreach (JsonNode held in items)
+                {
+                    if ((int)held["item_id"] == (int)add["item_id"]) have = held;
+                }
+                if (have == null) items.Add(new JsonObject { ["item_id"] = (int)add["item_id"], ["item_num"] = (int)add["item_num"] });
+                else have["item_num"] = (int)have["item_num"] + (int)add["item_num"];
+            }
+            Fill(data, r);
+            return data;
+        }
+
+        /// <summary>Takes a cost (same form as a reward) from the state; false, and nothing taken, when short.</summary>
+        private bool EventPay(JsonNode cost)
+        {
+            if (!(cost is JsonObject c)) return true;
+            JsonObject resources = EventObject(state, "resources");
+            foreach (JsonNode f in c["finance"] as JsonArray ?? new JsonArray())
+            {
+                JsonNode held = resources[f["type"].ToString()];
+                if (held == null || held.GetValue<long>() < f["value"].GetValue<long>()) return false;
+            }
+            foreach (JsonNode f in c["finance"] as JsonArray ?? new JsonArray())
+            {
+                string type = f["type"].ToString();
+                resources[type] = resources[type].GetValue<long>() - f["value"].GetValue<long>();
+            }
+            return true;
+        }
+
+        private static T EventResult<T>(T reply, int no) where T : class
+        {
+            SetResultOk(reply);
+            if (no != 0) reply.GetType().GetProperty("result").SetValue(reply, new Result { no = no });
+            return reply;
+        }
+
+        // ---------------------------------------------------------------- tasks (2101, 2102)
+
+        /// <summary>
+        /// The task board lives in the login's fields (state "login": task_score, main_task, daily,
+        /// achievement, daily_score_status), so that the login carries it; 2101 lists the same.
+        /// </summary>
+        [Reply(2101)]
+        private object TaskBoard(short id, byte[] body)
+        {
+            JsonObject login = EventObject(state, "login");
+            TaskListRes list = new TaskListRes();
+            JsonObject fill = new JsonObject();
+            foreach (string key in new[] { "task_score", "main_task", "daily", "achievement", "daily_score_status" })
+            {
+                if (login[key] != null) fill[key] = Copy(login[key]);
+            }
+            Fill(list, fill);
+            return list;
+        }
+
+        /// <summary>
+        /// TaskDraw{tid, type}: a main task or achievement whose status is 1 (complete), or a daily chest
+        /// whose points (its tid) the task score reaches and that is not claimed (status 2), is marked
+        /// claimed and pays its reward from "task_rewards" ("type:tid"). Anything else pays nothing.
+        /// </summary>
+        [Reply(2102)]
+        private object TaskClaim(short id, byte[] body)
+        {
+            TaskDraw draw = Read<TaskDraw>(body);
+            JsonObject login = EventObject(state, "login");
+            string list = draw.type == 0 ? "main_task" : draw.type == 1 ? "daily" : draw.type == 2 ? "achievement" : "daily_score_status";
+            TaskDrawRes res = new TaskDrawRes { tid = draw.tid, type = draw.type };
+            foreach (JsonNode task in login[list] as JsonArray ?? new JsonArray())
+            {
+                if ((int)task["tid"] != draw.tid || (int)task["status"] == 2) continue;
+                bool open = draw.type == 3 ? (int?)login["task_score"] >= draw.tid : (int)task["status"] == 1;
+                if (!open) continue;
+                task["status"] = 2;
+                res.add = EventCredit((state["task_rewards"] as JsonObject)?[draw.type + ":" + draw.tid]);
+            }
+            return res;
+        }
+
+        // ---------------------------------------------------------------- sign-in (7001, 7002)
+
+        private static string EventToday()
+        {
+            return DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// "signin": {count (days signed), last (the day of the last sign-in), reward (an item per day)}:
+        /// today counts as signed only when last is today.
+        /// </summary>
+        [Reply(7001)]
+        private object SignList(short id, byte[] body)
+        {
+            JsonObject sign = EventObject(state, "signin");
+            SignListRes res = EventResult(new SignListRes(), 0);
+            res.signed = (string)sign["last"] == EventToday() ? 1 : 0;
+            res.count = (int?)sign["count"] ?? 0;
+            Fill(res, new JsonObject { ["reward"] = Copy(sign["reward"]) ?? new JsonArray() });
+            return res;
+        }
+
+        /// <summary>Signs today in once: the next day's item (by the days signed, round the list) is credited.</summary>
+        [Reply(7002)]
+        private object SignIn(short id, byte[] body)
+        {
+            JsonObject sign = EventObject(state, "signin");
+            JsonArray rewards = EventArray(sign, "reward");
+            if ((string)sign["last"] == EventToday() || rewards.Count == 0) return EventResult(new SignRewardRes(), EventNotClaimable);
+            int count = (int?)sign["count"] ?? 0;
+            sign["last"] = EventToday();
+            sign["count"] = count + 1;
+            SignRewardRes res = EventResult(new SignRewardRes(), 0);
+            res.reward = EventCredit(new JsonObject { ["items"] = new JsonArray(Copy(rewards[count % rewards.Count])) });
+            return res;
+        }
+
+        // ---------------------------------------------------------------- activities (8311, 8313, 8314)
+
+        /// <summary>The running activities: "activities" (ActivityObject field names).</summary>
+        [Reply(8311)]
+        private object ActivityList(short id, byte[] body)
+        {
+            UserActivityRes res = EventResult(new UserActivityRes(), 0);
+            Fill(res, new JsonObject { ["list"] = Copy(state["activities"]) ?? new JsonArray() });
+            return res;
+        }
+
+        /// <summary>An activity's goals and points: "activity_info" by id (ActivityInfoRes field names).</summary>
+        [Reply(8313)]
+        private object ActivityInfo(short id, byte[] body)
+        {
+            int aid = Read<ActivityInfoReq>(body).id;
+            ActivityInfoRes res = EventResult(new ActivityInfoRes(), 0);
+            if ((state["activity_info"] as JsonObject)?[aid.ToString()] is JsonObject info) Fill(res, info);
+            res.id = aid;
+            return res;
+        }
+
+        /// <summary>
+        /// ActivityReceiveRewardReq{id, type (1 the player's goals, else the alliance's), index}: a goal
+        /// completed and not yet received is marked received and pays "activity_rewards" ("id:type:index").
+        /// </summary>
+        [Reply(8314)]
+        private object ActivityReward(short id, byte[] body)
+        {
+            ActivityReceiveRewardReq req = Read<ActivityReceiveRewardReq>(body);
+            JsonObject info = (state["activity_info"] as JsonObject)?[req.id.ToString()] as JsonObject;
+            JsonArray goals = info?[req.type == 1 ? "usertarget" : "alliancetarget"] as JsonArray ?? new JsonArray();
+            foreach (JsonNode goal in goals)
+            {
+                if ((int)goal["index"] != req.index || (int)goal["completestatus"] != 1 || (int)goal["receivestatus"] != 0) continue;
+                goal["receivestatus"] = 1;
+                ActivityReceiveRewardRes res = EventResult(new ActivityReceiveRewardRes { id = req.id, type = req.type }, 0);
+                res.add = EventCredit((state["activity_rewards"] as JsonObject)?[req.id + ":" + req.type + ":" + req.index]);
+                return res;
+            }
+            return EventResult(new ActivityReceiveRewardRes { id = req.id, type = req.type }, EventNotClaimable);
+        }
+
+        // ---------------------------------------------------------------- invites (8401, 8403)
+
+        /// <summary>The invite chests: "invite" (UserInviteInfoAck field names; giftGet 1 taken, 0 open, -1 not reached).</summary>
+        [Reply(8401)]
+        private object InviteInfo(short id, byte[] body)
+        {
+            UserInviteInfoAck res = EventResult(new UserInviteInfoAck(), 0);
+            if (state["invite"] is JsonObject invite) Fill(res, invite);
+            return res;
+        }
+
+        /// <summary>UserInviteGetReq{getType (1 the friends-count chests, else the level chests), getID}: an open chest is taken once and pays "invite_rewards" by id.</summary>
+        [Reply(8403)]
+        private object InviteClaim(short id, byte[] body)
+        {
+            UserInviteGetReq req = Read<UserInviteGetReq>(body);
+            JsonObject invite = EventObject(state, "invite");
+            UserInviteGetAck res = new UserInviteGetAck { getType = req.getType, getID = req.getID };
+            foreach (JsonNode gift in invite[req.getType == 1 ? "numGift" : "levelGift"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)gift["giftID"] != req.getID || (int)gift["giftGet"] != 0) continue;
+                gift["giftGet"] = 1;
+                EventResult(res, 0);
+                res.add = EventCredit((state["invite_rewards"] as JsonObject)?[req.getID.ToString()]);
+                return res;
+            }
+            return EventResult(res, EventNotClaimable);
+        }
+
+        // ---------------------------------------------------------------- VIP and month cards (7301, 7501, 7502)
+
+        /// <summary>UserVipInfoRes from "vip": lv, exp, time (VIP end, unix seconds), show, sign (days logged in).</summary>
+        [Reply(7301)]
+        private object VipInfo(short id, byte[] body)
+        {
+            UserVipInfoRes res = EventResult(new UserVipInfoRes(), 0);
+            if (state["vip"] is JsonObject vip) Fill(res, vip);
+            return res;
+        }
+
+        /// <summary>The month cards: "monthcards" (OnceMonthCard: id, last days left, max days bought, give claimed today).</summary>
+        [Reply(7501)]
+        private object MonthCards(short id, byte[] body)
+        {
+            UserMonthCardRes res = new UserMonthCardRes();
+            foreach (JsonNode card in state["monthcards"] as JsonArray ?? new JsonArray())
+            {
+                res.cardlist.Add(new OnceMonthCard { id = (int)card["id"], last = (int)card["last"], max = (int)card["max"], give = (int)card["give"] });
+            }
+            return res;
+        }
+    }
+}
