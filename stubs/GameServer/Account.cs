@@ -131,6 +131,7 @@ namespace GameServerStandIn
                 ["level"] = Num("level", 1),
                 ["exp"] = Num("exp", 0),
                 ["icon"] = Num("icon", 1),
+                ["mflag"] = Num("mflag", 0),
             };
             JsonArray finance = new JsonArray();
             if (state["resources"] is JsonObject res)

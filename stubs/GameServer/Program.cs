@@ -453,7 +453,8 @@ namespace GameServerStandIn
                         break;
                     case (short)ENUM_PROTOCOL.CS_NickName_Modify:
                         NameRequest rename = Read<NameRequest>(body);
-                        if (rename.ready == 1) state["name"] = Text(rename.nickname);
+                        // mflag: the lord has taken the first (free) rename.
+                        if (rename.ready == 1) { state["name"] = Text(rename.nickname); state["mflag"] = 1; }
                         break;
                 }
                 if (!ReplyTypes.TryGetValue(id, out string typeName))

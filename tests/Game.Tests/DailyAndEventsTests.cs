@@ -94,11 +94,12 @@ public class DailyAndEventsTests
     private const string SixDay = "UIRoot/Secondary/SixDayView/Center/";
 
     /// <summary>
-    /// J070: from the activity centre the six-day event (8313) shows the player's points against
-    /// the first goal and its reward; tapping the reached reward claims it (8314) into the purse.
+    /// J070: from the events ship's activity centre the six-day event (8313) shows the player's points
+    /// against the first goal and its reward; tapping the reached reward claims it once (8314) into the
+    /// purse; the next goal, above the points, is not claimed and the tip names the points it needs.
     /// </summary>
     [Fact]
-    public void SixDayGoalRewardIsClaimedFromTheEvent()
+    public void SixDayGoalRewardIsClaimedOnceReached()
     {
         GameSession.LoggedIn();
         // The events ship, the first plot of OtherBuildingConfig.
@@ -115,6 +116,9 @@ public class DailyAndEventsTests
         GameSession.Frames(() => false, 0.3);
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         string next = GameSession.Label(SixDay + "spr_left/Lab_taskName");
+        GameSession.Click(SixDay + "spr_left/PropItem");
+        string tip = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
+        GameSession.Frames(() => false, 0.5);
         GameSession.Click(SixDay + "Btn_Back");
         GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
 
@@ -124,37 +128,9 @@ public class DailyAndEventsTests
         Assert.Contains(SixDay + "spr_right/Lab_taskName \"Alliance points: 300 / 1K\"", screen);
         Assert.Equal(gold + 1000, after);
         Assert.Equal("My points: 150 / 500", next);
-        Assert.False(UIManager.Instance.IsShowView("SixDayView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-    }
-
-    /// <summary>
-    /// J070: a goal the player's points have not reached is not claimed; the tip names the points
-    /// it needs.
-    /// </summary>
-    [Fact]
-    public void UnreachedSixDayGoalTellsThePointsNeeded()
-    {
-        GameSession.LoggedIn();
-        // The events ship, the first plot of OtherBuildingConfig.
-        GameSession.SelectBuilding(1);
-        const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
-        Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
-        GameSession.Click(item);
-        Assert.True(GameSession.Frames(() => GameSession.Label(SixDay + "spr_left/Lab_taskName") == "My points: 150 / 100"));
-        GameSession.Click(SixDay + "spr_left/Btn_Add");
-        string goal = GameSession.Label(SixDay + "spr_left/Lab_taskName");
-        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
-
-        GameSession.Click(SixDay + "spr_left/PropItem");
-        string tip = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
-        GameSession.Frames(() => false, 0.5);
-        GameSession.Click(SixDay + "Btn_Back");
-        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
-
-        Assert.Equal("My points: 150 / 500", goal);
         Assert.Equal("Reach 500 points for this reward", tip);
-        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(after, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(1, (int)GameSession.Server.State["activity_info"]["30001"]["usertarget"][0]["receivestatus"]);
         Assert.False(UIManager.Instance.IsShowView("SixDayView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }

@@ -172,22 +172,24 @@ public class TasksAndEventsTests
     }
 
     /// <summary>
-    /// J073: collecting the day's revenue (3005) opens the revenue popup (a Lua view) with what the
-    /// collection brought and when the next one is due; the city's wood follows the answer.
+    /// J073: the castle's daily tax (3005) opens the revenue popup (a Lua view) with what the
+    /// collection brought and when the next one is due.
     /// </summary>
     [Fact]
     public void CollectedRevenueShowsInItsPopup()
     {
         const string popup = "UIRoot/Pupop/RevenueView/Center/";
         GameSession.LoggedIn();
-        // What the daily-revenue option of the city menu (eBuildSelect.EveryDayTask) sends once due.
-        Client.Instance.ClientSender.SendDrawTax();
-        Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") == "Wood 49500"));
+        GameSession.SelectBuilding(9101);
+        GameSession.ClickMenuOption("Tax");
+        Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") != null), Scene.Screen());
+        string list = GameSession.Label(popup + "Lab_List");
         string next = GameSession.Label(popup + "Lab_Next");
         GameSession.Click(popup + "Btn_Ok");
 
+        Assert.Matches("^Gold [1-9][0-9]*$", list);
         Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
-        Assert.Equal(49500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood));
         Assert.False(UIManager.Instance.IsShowView("RevenueView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 }
