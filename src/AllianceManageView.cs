@@ -107,10 +107,16 @@ public class AllianceManageView : View
         Client.Instance.ClientSender.AlliancePowerRequired(power);
     }
 
+    /// <summary>
+    /// The screen opened takes this one's place; this one stays where that screen can't open.
+    /// </summary>
     private void Open(string viewName)
     {
-        UIManager.Instance.HideView("AllianceManageView");
         UIManager.Instance.ShowView(viewName);
+        if (UIManager.Instance.IsShowView(viewName))
+        {
+            UIManager.Instance.HideView("AllianceManageView");
+        }
     }
 
     private void OnClickApply(GameObject go)

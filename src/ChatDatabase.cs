@@ -18,7 +18,16 @@ public class ChatDatabase
     public string API_KEY = string.Empty;
 
     public ChatType nowType = ChatType.World;
-    public ChatType LockType;
+    private ChatType lockType;
+
+    /// <summary>
+    /// The channel the player locked; locking it opens it (ChatView compares nowType after setting it).
+    /// </summary>
+    public ChatType LockType
+    {
+        get { return lockType; }
+        set { lockType = value; nowType = value; }
+    }
     public long privateUid;
     public bool isOtherToPrChat;
     public int keyboardHeight;

@@ -158,13 +158,14 @@ namespace Dragon
     }
 
     /// <summary>
-    /// A member's position in the alliance as in the server's position field.
+    /// A member's position in the alliance as in the server's position field (1 leads, as
+    /// AllianceMemberView.ShowMember and DonateItem read it).
     /// </summary>
     public enum eAllianceStatus
     {
-        Member = 1,
+        Leader = 1,
         Assistant = 2,
-        Leader = 3
+        Member = 3
     }
 
     /// <summary>

@@ -95,26 +95,26 @@ public enum AllainceSettingType
 public enum eAlliacnePos
 {
     ViceLeader = 2,
-    Leader = 3
+    Leader = 1
 }
 
 public enum NewType
 {
-    Other_Apply = 0,
-    Agree_Apply = 1,
-    Apply_Exchange = 2,
-    Battle = 3,
-    NewAllianceLeager = 4,
-    NewAlliancemgr = 5,
-    Quit = 6,
-    Kickmember = 7,
-    Removealliancemgr = 8,
-    Authority = 9,
-    BeKicked = 10,
-    Other_Agree_Apply = 11,
-    Battle_Info = 12,
-    Tech_Upgrade = 13,
-    Build_Upgrade = 14
+    Other_Apply = 1,
+    Agree_Apply = 2,
+    Apply_Exchange = 3,
+    Battle = 4,
+    NewAllianceLeager = 5,
+    NewAlliancemgr = 6,
+    Quit = 7,
+    Kickmember = 8,
+    Removealliancemgr = 9,
+    Authority = 10,
+    BeKicked = 11,
+    Other_Agree_Apply = 12,
+    Battle_Info = 13,
+    Tech_Upgrade = 14,
+    Build_Upgrade = 15
 }
 
 public enum ConstructionType

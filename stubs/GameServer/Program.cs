@@ -122,9 +122,9 @@ namespace GameServerStandIn
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
-            {2063, "AllianceBoxDelRes"}, {2031, "GetAllianceHelpListResponse"}, {2032, "AllianceHelpPlayerResponse"}, {2554, "ContributeInfoRsp"}, {2555, "ContributeRsp"}, {2041, "AllianceShopInfoRes"}, {2092, "ContributeRankRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"}, {2307, "GetMessageRes"},
+            {2063, "AllianceBoxDelRes"}, {2031, "GetAllianceHelpListResponse"}, {2032, "AllianceHelpPlayerResponse"}, {2554, "ContributeInfoRsp"}, {2555, "ContributeRsp"}, {2041, "AllianceShopInfoRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"},
             {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
-            {2528, "WarReportClearRes"}, {2704, "AccountStatusRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"}, {2809, "AllianceMembersListRes"},
+            {2528, "WarReportClearRes"}, {2704, "AccountStatusRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
             {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7201, "UserMailListRes"}, {7203, "UserGiveMailRewardRes"}, {7204, "UserDelMailRes"}, {7205, "UserMailSendRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
@@ -652,7 +652,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The player's own alliance, kept under "alliance" in the state with AllianceInfo field names:
-        /// 2002 stores the alliance the request names with the player as its leader (position 3) and only
+        /// 2002 stores the alliance the request names with the player as its leader (position 1) and only
         /// member, 2015 stores the one field its setting_type names, 2010 removes it.
         /// </summary>
         private void StoreAlliance(short id, byte[] body)
@@ -662,7 +662,7 @@ namespace GameServerStandIn
                 CreateAllianceRequest create = Read<CreateAllianceRequest>(body);
                 JsonObject me = new JsonObject
                 {
-                    ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 3, ["is_online"] = true,
+                    ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 1, ["is_online"] = true,
                 };
                 state["alliance"] = new JsonObject
                 {
@@ -681,7 +681,7 @@ namespace GameServerStandIn
                     JsonArray members = joined["member_info"] as JsonArray ?? new JsonArray();
                     members.Add(new JsonObject
                     {
-                        ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 1, ["is_online"] = true,
+                        ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 3, ["is_online"] = true,
                     });
                     joined["member_info"] = members;
                     joined["alliance_member_num"] = members.Count;

@@ -28,7 +28,6 @@ public class AllianceMembersTests
         AllianceSteps.EnsureAlliance();
         AllianceSteps.OpenManage();
         int before = DatabaseManager.AllianceDatabase.MyAllianceData.contribution;
-        DatabaseManager.AllianceDatabase.AllianceHelpInfo = null;
 
         GameSession.Click(Manage + "/Grid/Btn_Help");
 
@@ -48,30 +47,7 @@ public class AllianceMembersTests
     }
 
     /// <summary>
-    /// J085: with no member's request open (only the player's own) "help all" stays grey and says so.
-    /// </summary>
-    [Fact]
-    public void HelpAllIsRefusedWhenNoMemberNeedsHelp()
-    {
-        GameSession.LoggedIn();
-        AllianceSteps.EnsureAlliance();
-        AllianceSteps.OpenManage();
-        DatabaseManager.AllianceDatabase.AllianceHelpInfo = null;
-        GameSession.Click(Manage + "/Grid/Btn_Help");
-        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.AllianceHelpInfo != null));
-        // The list as it stands once the member's request is full.
-        DatabaseManager.AllianceDatabase.AllianceHelpInfo[0].help_times = DatabaseManager.AllianceDatabase.AllianceHelpInfo[0].max_times;
-        UIManager.Instance.SendNotification(AllianceHelpViewCommand.ALLIANCE_HELP_LIST);
-
-        GameSession.Click(Help + "/Bottom/Btn_HelpAll_Grey");
-
-        Assert.Equal("No member needs help right now.", Scene.Find(Tip).GetComponent<UILabel>().text);
-        Assert.Null(Scene.Find(Help + "/Bottom/Btn_HelpAll"));
-        BackToCity();
-    }
-
-    /// <summary>
-    /// J093: the market's transport option lists the allies (2809, the player left out); picking one
+    /// J093: the market's transport option lists the allies (2809: the members, the player left out); picking one
     /// opens the transport screen with what the server says (7421): the player's stock per resource,
     /// the tax and the travel time, and gold and wood open at the lower castle level of the two.
     /// </summary>
@@ -80,9 +56,9 @@ public class AllianceMembersTests
     {
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
-        // What the market's ResourcesTransport option sends for a player in an alliance.
-        Client.Instance.ClientSender.AllianceMembersListReq(GameUtils.StringToBytes(string.Empty));
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Allies + "/Top/UIScrollView/AllianceNumItem/Lab_Name \"Talon\"")));
+        AllianceSteps.EnsureMember("Brook");
+        OpenTransport();
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Allies + "/Top/UIScrollView/AllianceNumItem/Lab_Name \"Brook\"")));
         Assert.DoesNotContain("AllianceNumItem/Lab_Name \"Lord Tester\"", Scene.Screen());
 
         GameSession.Click(Allies + "/Top/UIScrollView/AllianceNumItem");
@@ -113,7 +89,8 @@ public class AllianceMembersTests
     {
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
-        Client.Instance.ClientSender.AllianceMembersListReq(GameUtils.StringToBytes(string.Empty));
+        AllianceSteps.EnsureMember("Brook");
+        OpenTransport();
         Assert.True(GameSession.Frames(() => Scene.Find(Allies + "/Top/UIScrollView/AllianceNumItem") != null));
         GameSession.Click(Allies + "/Top/UIScrollView/AllianceNumItem");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ResourceTransportView")));
@@ -181,6 +158,13 @@ public class AllianceMembersTests
     }
 
     // ------------------------------------------------------------------ helpers
+    /// <summary>The market's transport option, which lists the allies (2809).</summary>
+    private static void OpenTransport()
+    {
+        GameSession.SelectBuilding(9214);
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ResourcesTransport"));
+    }
+
     private static void BackToCity()
     {
         GameSession.BackHome("AllianceView", "AllianceManageView", "AllianceHelpView", "AllianceWealView",

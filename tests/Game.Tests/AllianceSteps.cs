@@ -59,9 +59,80 @@ internal static class AllianceSteps
         BackToCity();
     }
 
-    private static void BackToCity()
+    /// <summary>
+    /// Agrees to the named lord's application: manage → applications → his row's Agree; he is then
+    /// a member of the alliance.
+    /// </summary>
+    internal static void AcceptApplicant(string lord)
+    {
+        OpenManage();
+        GameSession.Click(Manage + "/Grid/Btn_Apply");
+        const string list = "UIRoot/Secondary/AllianceApplyView/Top/ScrollView";
+        Assert.True(GameSession.Frames(() => Row(list, "Panel/NewsLabel", lord, "Panel/Btn_Agree") != null));
+        Tap(Row(list, "Panel/NewsLabel", lord, "Panel/Btn_Agree"));
+        Assert.True(GameSession.Frames(() => IsMember(lord)));
+        GameSession.Click("UIRoot/Secondary/AllianceApplyView/Top/Btn_Back");
+        BackToCity();
+    }
+
+    /// <summary>The named lord is a member: his application is agreed to if he isn't one yet.</summary>
+    internal static void EnsureMember(string lord)
+    {
+        if (!IsMember(lord))
+        {
+            AcceptApplicant(lord);
+        }
+    }
+
+    /// <summary>Removes the named member: alliance → members → his row → Remove → OK.</summary>
+    internal static void Kick(string member)
+    {
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Mail");
+        Tap(Row(Members, "Lab_Name", member, ""));
+        GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Kick");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => !IsMember(member)));
+        BackToCity();
+    }
+
+    internal const string Members = "UIRoot/Secondary/AllianceMemberView/Top/ScrollView/Table";
+
+    internal static bool IsMember(string name)
+    {
+        Dragon.GetAllianceResponse mine = DatabaseManager.AllianceDatabase.MyAllianceData;
+        return mine != null && mine.info.member_info.Exists(m => GameUtils.BytesToString(m.name) == name);
+    }
+
+    /// <summary>
+    /// The child at button of the active row under list (at any depth) whose label at labelPath shows
+    /// text, or null: rows share one name, so the finger picks the row by what it shows.
+    /// </summary>
+    internal static UnityEngine.GameObject Row(string list, string labelPath, string text, string button)
+    {
+        foreach (UILabel label in Scene.Find(list).GetComponentsInChildren<UILabel>(false))
+        {
+            UnityEngine.Transform row = label.transform;
+            for (int depth = labelPath.Split('/').Length; depth > 0; depth--) row = row.parent;
+            if (label.text == text && row.Find(labelPath) == label.transform)
+            {
+                UnityEngine.Transform hit = button.Length == 0 ? row : row.Find(button);
+                return hit != null && hit.gameObject.activeInHierarchy ? hit.gameObject : null;
+            }
+        }
+        return null;
+    }
+
+    internal static void Tap(UnityEngine.GameObject button)
+    {
+        Assert.NotNull(button);
+        UICamera.Notify(button, "OnClick", null);
+        UnityEngine.EngineLoop.Tick(0.02f);
+    }
+
+    internal static void BackToCity()
     {
         GameSession.BackHome("AllianceView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView",
-            "DialogView", "AlertView");
+            "AllianceApplyView", "AllianceMemberView", "AllianceDynamicsView", "DialogView", "AlertView");
     }
 }

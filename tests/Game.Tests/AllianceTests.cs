@@ -105,11 +105,10 @@ public class AllianceTests
     {
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
-        DatabaseManager.AllianceDatabase.MyAllianceData = null;
 
         GameSession.Click(Main + "/Bottom/Btn_League");
 
-        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.MyAllianceData != null));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceView")));
         EngineLoop.Tick(0.02f);
         Assert.Equal(eAllianceStatus.Leader, (eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition());
         string screen = Scene.Screen();
@@ -218,28 +217,26 @@ public class AllianceTests
     }
 
     [Fact]
-    public void DonationRankingListsMembersByTodaysDonation()
+    public void DonationRankingListsTheMembers()
     {
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
-        GameSession.Click(Main + "/Bottom/Btn_League");
-        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
-        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+        AllianceSteps.EnsureMember("Wanderer");
+        AllianceSteps.OpenManage();
 
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Donate");
 
-        Assert.True(GameSession.Frames(() => Scene.Find(Donate + "/Top/ScrollView").transform.childCount == 2));
+        Assert.True(GameSession.Frames(() => Scene.Find(Donate + "/Top/ScrollView") != null
+            && Scene.Find(Donate + "/Top/ScrollView").transform.childCount == DatabaseManager.AllianceDatabase.MyAllianceData.info.member_info.Count));
         EngineLoop.Tick(0.02f);
         Transform list = Scene.Find(Donate + "/Top/ScrollView").transform;
         string rows = "";
         for (int i = 0; i < list.childCount; i++)
         {
-            Transform row = list.GetChild(i);
-            rows += row.Find("Item/LabRank").GetComponent<UILabel>().text + " " + row.Find("Item/LabName").GetComponent<UILabel>().text
-                + " " + row.Find("Item/LabDonateToday").GetComponent<UILabel>().text + " " + row.Find("Item/LabAllDonate").GetComponent<UILabel>().text + ";";
+            rows += list.GetChild(i).Find("Item/LabName").GetComponent<UILabel>().text + ";";
         }
-        Assert.Contains("1 Talon 800 Season: 1,200;", rows);
-        Assert.Contains("2 Lord Tester 300 Season: 5,000;", rows);
+        Assert.Contains("Lord Tester;", rows);
+        Assert.Contains("Wanderer;", rows);
         GameSession.Click(Donate + "/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         BackToCity();

@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using Dragon;
+
+/// <summary>
+/// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
+/// removing and replacing members; the news and applications; a line sent to a channel.
+/// </summary>
+public partial class ClientReceiver
+{
+    /// <summary>
+    /// The alliance after a member's position changed or a member left: kept as the own alliance, and
+    /// the member list, when open, redraws from it.
+    /// </summary>
+    [Packet(2006)]
+    [Packet(2007)]
+    [Packet(2008)]
+    [Packet(2009)]
+    [Packet(2011)]
+    public void AllianceMemberChanged(short messageId, byte[] data)
+    {
+        GetAllianceResponse result = UnitySocket.Deserialize<GetAllianceResponse>(data);
+        if (result == null || !result.have_or_not)
+        {
+            return;
+        }
+        SetMyAlliance(result);
+        if (UIManager.Instance.IsShowView("AllianceMemberView"))
+        {
+            UIManager.Instance.ShowView("AllianceMemberView", result.info, true);
+        }
+        if (UIManager.Instance.IsShowView("AllianceView"))
+        {
+            UIManager.Instance.SendNotification(AllianceViewCommand.ALLIANCE_INFO);
+        }
+    }
+
+    /// <summary>
+    /// The alliance's news and applications: to the alliance screen, and to the news and application
+    /// lists (message 7131).
+    /// </summary>
+    [Packet(2016)]
+    [Packet(2017)]
+    public void AllianceNewsResponse(short messageId, byte[] data)
+    {
+        AllianceNewsResponse result = UnitySocket.Deserialize<AllianceNewsResponse>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (UIManager.Instance.IsShowView("AllianceView"))
+        {
+            UIManager.Instance.SendNotification(AllianceViewCommand.ALLIANCE_NEWS, result.news_info);
+        }
+        Message.instance.Send(7131, result.news_info);
+    }
+
+    /// <summary>
+    /// A world (type 1) or alliance (type 0) line someone sent: kept in its channel and shown in the
+    /// chat when that channel is open (the player's own line scrolls into view).
+    /// </summary>
+    [Packet(2301)]
+    public void WorldChatPush(short messageId, byte[] data)
+    {
+        Dragon.GetMessageRes result = UnitySocket.Deserialize<Dragon.GetMessageRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        ChatType type = result.type == 1 ? ChatType.World : ChatType.Alliance;
+        for (int i = 0; i < result.list.Count; i++)
+        {
+            ChatData chat = ToChatData(result.list[i]);
+            DatabaseManager.ChatDatabase.AddChat(type, chat);
+            Message.instance.Send(MessageID.SHOW_WORLD_OR_ALLIL_ANCE, type, chat, chat.uid == DatabaseManager.PlayerDatabase.Player.uid);
+        }
+    }
+
+    /// <summary>
+    /// The line was taken: the input empties.
+    /// </summary>
+    [Packet(2302)]
+    public void UserChatResponse(short messageId, byte[] data)
+    {
+        Message.instance.Send(MessageID.CLEAR_INPUT_TEXT);
+    }
+}

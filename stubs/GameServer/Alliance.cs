@@ -1,0 +1,229 @@
+// Part of the game server stand-in (not in the repository): the player's alliance members and news,
+// and the world and alliance chat. State: "alliance" (the player's own, AllianceInfo field names; its
+// members may carry valueday/valueseason, their donations today and this season, and "news", its
+// AllianceNewsInfo entries), "lords" (other lords of the server, {uid, name, power, icon}; one with an
+// apply_msg asks to join the player's alliance while he is not in it), "chat" ({"world": [...], "alliance": [...]} in ChatMessage field names).
+using System;
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>
+        /// 2006 makes the member named an officer, 2007 a plain member again, 2008 hands the lead to
+        /// them (the player becomes a member), 2009 removes them, 2011 gives the player the lead (the
+        /// leader becomes a member). The answer is the alliance as it then stands.
+        /// </summary>
+        [Reply(2006, 2007, 2008, 2009, 2011)]
+        private object MemberChange(short id, byte[] body)
+        {
+            long uid = Read<SetViceLeaderRequest>(body).uid;
+            JsonObject a = state["alliance"] as JsonObject;
+            JsonArray members = a?["member_info"] as JsonArray ?? new JsonArray();
+            long me = Num("uid", 10001);
+            for (int i = members.Count - 1; i >= 0; i--)
+            {
+                JsonNode m = members[i];
+                long muid = Long(m["uid"]);
+                if (id == (short)ENUM_PROTOCOL.AL_REPLACE_LEADER)
+                {
+                    if (muid == me) m["position"] = (int)eAllianceStatus.Leader;
+                    else if ((int)m["position"] == (int)eAllianceStatus.Leader) m["position"] = (int)eAllianceStatus.Member;
+                    continue;
+                }
+                if (muid != uid) continue;
+                switch (id)
+                {
+                    case (short)ENUM_PROTOCOL.AL_VICELEADER: m["position"] = (int)eAllianceStatus.Assistant; break;
+                    case (short)ENUM_PROTOCOL.AL_CANCEL_VICELEADER: m["position"] = (int)eAllianceStatus.Member; break;
+                    case (short)ENUM_PROTOCOL.AL_KICK_OUT_ALLIANCE: members.RemoveAt(i); break;
+                    case (short)ENUM_PROTOCOL.AL_CHANGE_LEADER:
+                        m["position"] = (int)eAllianceStatus.Leader;
+                        foreach (JsonNode other in members)
+                        {
+                            if (Long(other["uid"]) == me) other["position"] = (int)eAllianceStatus.Member;
+                        }
+                        break;
+                }
+            }
+            if (a != null)
+            {
+                foreach (JsonNode m in members)
+                {
+                    if ((int)m["position"] == (int)eAllianceStatus.Leader) a["leader"] = Copy(m);
+                }
+                a["alliance_member_num"] = members.Count;
+            }
+            GetAllianceResponse reply = new GetAllianceResponse();
+            FillAlliance((short)ENUM_PROTOCOL.AL_ALLIANCE_INFO, reply);
+            return reply;
+        }
+
+        /// <summary>
+        /// 2016: the alliance's news, and an application (new_type 1, apply_res 0) from each lord with an
+        /// apply_msg. 2017 answers one: the lord joins as a member on yes, the application becomes news
+        /// with the answer (1 yes, 2 no) and the player as the one who gave it; the alliance follows (2001).
+        /// </summary>
+        [Reply(2016, 2017)]
+        private object AllianceNews(short id, byte[] body)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            AllianceNewsResponse reply = new AllianceNewsResponse();
+            if (a == null)
+            {
+                return reply;
+            }
+            if (!(a["news"] is JsonArray news)) a["news"] = news = new JsonArray();
+            JsonArray lords = state["lords"] as JsonArray ?? new JsonArray();
+            int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            JsonArray members = a["member_info"] as JsonArray;
+            if (id == (short)ENUM_PROTOCOL.AL_ALLOW_ALLIANCE_APPLY)
+            {
+                AllowAllianceApplyRequest answer = Read<AllowAllianceApplyRequest>(body);
+                JsonNode lord = Applicant(lords, members, answer.uid);
+                if (lord != null)
+                {
+                    news.Add(new JsonObject
+                    {
+                        ["new_type"] = 1, ["a_name"] = Copy(lord["name"]), ["a_uid"] = answer.uid, ["a_icon"] = Copy(lord["icon"]),
+                        ["b_name"] = (string)state["name"] ?? "", ["b_uid"] = Num("uid", 10001), ["apply_res"] = answer.apply_res ? 1 : 2, ["time"] = now,
+                    });
+                    if (answer.apply_res)
+                    {
+                        members.Add(new JsonObject
+                        {
+                            ["uid"] = answer.uid, ["name"] = Copy(lord["name"]), ["power"] = Copy(lord["power"]), ["header"] = Copy(lord["icon"]),
+                            ["position"] = (int)eAllianceStatus.Member, ["is_online"] = true,
+                        });
+                        a["alliance_member_num"] = members.Count;
+                        news.Add(new JsonObject { ["new_type"] = 2, ["a_name"] = Copy(lord["name"]), ["a_uid"] = answer.uid, ["time"] = now });
+                    }
+                    else
+                    {
+                        lord.AsObject().Remove("apply_msg");
+                    }
+                    GetAllianceResponse changed = new GetAllianceResponse();
+                    FillAlliance((short)ENUM_PROTOCOL.AL_ALLIANCE_INFO, changed);
+                    Push((short)ENUM_PROTOCOL.AL_ALLIANCE_INFO, changed);
+                }
+            }
+            JsonArray list = Copy(news).AsArray();
+            foreach (JsonNode lord in lords)
+            {
+                if (Applicant(lords, members, Long(lord["uid"])) == null) continue;
+                list.Add(new JsonObject
+                {
+                    ["new_type"] = 1, ["a_name"] = Copy(lord["name"]), ["a_uid"] = Copy(lord["uid"]), ["a_icon"] = Copy(lord["icon"]),
+                    ["apply_msg"] = Copy(lord["apply_msg"]), ["apply_res"] = 0, ["time"] = now,
+                });
+            }
+            Fill(reply, new JsonObject { ["news_info"] = list });
+            return reply;
+        }
+
+        private static long Long(JsonNode n)
+        {
+            return long.Parse(n.ToJsonString());
+        }
+
+        /// <summary>
+        /// The lord with that uid if he asks to join: he has an apply_msg and is not a member yet (one
+        /// removed, or whose alliance ended, asks again; one refused doesn't).
+        /// </summary>
+        private static JsonNode Applicant(JsonArray lords, JsonArray members, long uid)
+        {
+            foreach (JsonNode m in members ?? new JsonArray())
+            {
+                if (Long(m["uid"]) == uid) return null;
+            }
+            foreach (JsonNode lord in lords)
+            {
+                if (Long(lord["uid"]) == uid && lord["apply_msg"] != null) return lord;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The alliance's members (2809) with their donations today and this season (2092), most today first.
+        /// </summary>
+        [Reply(2809, 2092)]
+        private object AllianceMembers(short id, byte[] body)
+        {
+            JsonArray members = (state["alliance"] as JsonObject)?["member_info"] as JsonArray ?? new JsonArray();
+            JsonArray list = new JsonArray();
+            foreach (JsonNode m in members)
+            {
+                JsonObject row = new JsonObject { ["uid"] = Copy(m["uid"]), ["name"] = Copy(m["name"]), ["icon"] = Copy(m["header"]) ?? 1 };
+                if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_CONTRIBUTE_RANK)
+                {
+                    row["valueday"] = Copy(m["valueday"]) ?? 0;
+                    row["valueseason"] = Copy(m["valueseason"]) ?? 0;
+                    row["postion"] = Copy(m["position"]);
+                    row["battlevalue"] = Copy(m["power"]) ?? 0;
+                    int at = 0;
+                    while (at < list.Count && (int)list[at]["valueday"] >= (int)row["valueday"]) at++;
+                    list.Insert(at, row);
+                }
+                else
+                {
+                    list.Add(row);
+                }
+            }
+            if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_CONTRIBUTE_RANK)
+            {
+                ContributeRankRes rank = new ContributeRankRes();
+                SetResultOk(rank);
+                Fill(rank, new JsonObject { ["contributeinfolist"] = list });
+                return rank;
+            }
+            AllianceMembersListRes reply = new AllianceMembersListRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["members"] = list });
+            return reply;
+        }
+
+        /// <summary>
+        /// 2307: the newest lines of the world (type 1) or alliance (type 0) channel, or those older than
+        /// the messageid asked for. 2302 keeps a world or alliance line the player sent and sends it to
+        /// everyone (2301) in that form.
+        /// </summary>
+        [Reply(2302, 2307)]
+        private object Chat(short id, byte[] body)
+        {
+            if (!(state["chat"] is JsonObject chat)) state["chat"] = chat = new JsonObject();
+            if (id == (short)ENUM_PROTOCOL.CS_USER_CHAT)
+            {
+                UserChat line = Read<UserChat>(body);
+                if (line.type != (int)ChatType.World && line.type != (int)ChatType.Alliance) return null;
+                string channel = line.type == (int)ChatType.World ? "world" : "alliance";
+                if (!(chat[channel] is JsonArray lines)) chat[channel] = lines = new JsonArray();
+                long last = lines.Count == 0 ? 500 : Long(lines[lines.Count - 1]["messageid"]);
+                JsonObject sent = new JsonObject
+                {
+                    ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1),
+                    ["message"] = Text(line.message), ["timestamp"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["messageid"] = last + 1,
+                    ["childtype"] = line.childtype, ["alliancename"] = (string)(state["alliance"] as JsonObject)?["a_name"] ?? "",
+                };
+                lines.Add(sent);
+                Dragon.GetMessageRes push = new Dragon.GetMessageRes();
+                Fill(push, new JsonObject { ["type"] = line.type == (int)ChatType.World ? 1 : 0, ["list"] = new JsonArray(Copy(sent)) });
+                PushAll(2301, push);
+                return null;
+            }
+            GetMessageReq ask = Read<GetMessageReq>(body);
+            JsonArray held = chat[ask.type == 1 ? "world" : "alliance"] as JsonArray ?? new JsonArray();
+            JsonArray page = new JsonArray();
+            foreach (JsonNode l in held)
+            {
+                if (ask.messageid == 0 || Long(l["messageid"]) < ask.messageid) page.Add(Copy(l));
+            }
+            while (page.Count > 20) page.RemoveAt(0);
+            Dragon.GetMessageRes reply = new Dragon.GetMessageRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["type"] = ask.type, ["messageid"] = ask.messageid, ["list"] = page });
+            return reply;
+        }
+    }
+}
