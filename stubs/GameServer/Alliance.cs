@@ -1,7 +1,7 @@
 // Part of the game server stand-in (not in the repository): the player's alliance members and news,
 // and the world and alliance chat. State: "alliance" (the player's own, AllianceInfo field names; its
 // members may carry valueday/valueseason, their donations today and this season, and "news", its
-// AllianceNewsInfo entries), "lords" (other lords of the server, {uid, name, power, icon}; one with an
+// AllianceNewsInfo entries), "lords" (other lords of the server, {uid, nickname, power, icon, ...}; one with an
 // apply_msg asks to join the player's alliance while he is not in it), "chat" ({"world": [...], "alliance": [...]} in ChatMessage field names).
 using System;
 using System.Text.Json.Nodes;
@@ -87,18 +87,18 @@ namespace GameServerStandIn
                 {
                     news.Add(new JsonObject
                     {
-                        ["new_type"] = 1, ["a_name"] = Copy(lord["name"]), ["a_uid"] = answer.uid, ["a_icon"] = Copy(lord["icon"]),
+                        ["new_type"] = 1, ["a_name"] = Copy(lord["nickname"]), ["a_uid"] = answer.uid, ["a_icon"] = Copy(lord["icon"]),
                         ["b_name"] = (string)state["name"] ?? "", ["b_uid"] = Num("uid", 10001), ["apply_res"] = answer.apply_res ? 1 : 2, ["time"] = now,
                     });
                     if (answer.apply_res)
                     {
                         members.Add(new JsonObject
                         {
-                            ["uid"] = answer.uid, ["name"] = Copy(lord["name"]), ["power"] = Copy(lord["power"]), ["header"] = Copy(lord["icon"]),
+                            ["uid"] = answer.uid, ["name"] = Copy(lord["nickname"]), ["power"] = Copy(lord["power"]), ["header"] = Copy(lord["icon"]),
                             ["position"] = (int)eAllianceStatus.Member, ["is_online"] = true,
                         });
                         a["alliance_member_num"] = members.Count;
-                        news.Add(new JsonObject { ["new_type"] = 2, ["a_name"] = Copy(lord["name"]), ["a_uid"] = answer.uid, ["time"] = now });
+                        news.Add(new JsonObject { ["new_type"] = 2, ["a_name"] = Copy(lord["nickname"]), ["a_uid"] = answer.uid, ["time"] = now });
                     }
                     else
                     {
@@ -115,7 +115,7 @@ namespace GameServerStandIn
                 if (Applicant(lords, members, Long(lord["uid"])) == null) continue;
                 list.Add(new JsonObject
                 {
-                    ["new_type"] = 1, ["a_name"] = Copy(lord["name"]), ["a_uid"] = Copy(lord["uid"]), ["a_icon"] = Copy(lord["icon"]),
+                    ["new_type"] = 1, ["a_name"] = Copy(lord["nickname"]), ["a_uid"] = Copy(lord["uid"]), ["a_icon"] = Copy(lord["icon"]),
                     ["apply_msg"] = Copy(lord["apply_msg"]), ["apply_res"] = 0, ["time"] = now,
                 });
             }
