@@ -34,6 +34,7 @@ public class FingerTests
         try
         {
             Player lord = DatabaseManager.PlayerDatabase.Player;
+            Assert.False(UIManager.Instance.IsShowView("MapOperateView"));
             GameSession.TapTile(lord.posX, lord.posY);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             string menu = Scene.Screen();
@@ -41,18 +42,21 @@ public class FingerTests
             Assert.Contains("MapOperateView/Frame/Btn_LordDetails/Label \"Details\"", menu);
             Assert.Contains("MapOperateView/Frame/Btn_Defend/Label \"Protection\"", menu);
 
-            // A drag from low on the screen upwards looks further up the map (lower rows), and the
-            // map follows: the rows now in view are the ones asked for.
+            // A drag from low on the screen upwards looks further up the map (lower rows): the map
+            // follows, and the rows now in view are the ones asked for. A drag back, near the castle again.
             Vector3 before = GameMain.instance.SceneCtl.Point;
             GameSession.Drag(360, 500, 360, 900);
             GameSession.Frames(() => false, 1);
             Vector3 after = GameMain.instance.SceneCtl.Point;
             int x, y;
             HexUtils.WorldToGrid(after.x, after.z, out x, out y);
+            int asked = DatabaseManager.MapDatabase.mapPosY;
+            GameSession.Drag(360, 900, 360, 500);
+            GameSession.Frames(() => false, 1);
 
             Assert.True(after.z < before.z - 1, before + " -> " + after);
             Assert.True(y > lord.posY);
-            Assert.Equal(y, DatabaseManager.MapDatabase.mapPosY);
+            Assert.Equal(y, asked);
         }
         finally
         {

@@ -67,11 +67,32 @@ internal static class GameSession
     /// <summary>
     /// Selects the building on a city plot as a finger does: where the plot is off the screen, a
     /// drag brings it on; then a tap at its screen point (Camera.main.WorldToScreenPoint of the
-    /// plot the building stands on): the camera moves to it and its ring menu opens.
+    /// plot the building stands on): the camera moves to it and its ring menu opens. Where that
+    /// first tap only collects what the building holds (harvest, trained soldiers), a second one.
     /// </summary>
     internal static void SelectBuilding(int areaId)
     {
+        string views = Views();
         Tap(OnScreen(Plot(areaId).transform.position));
+        if (!Frames(() => UIManager.Instance.IsShowView("BuildingView"), 0.5) && Views() == views)
+        {
+            Tap(OnScreen(Plot(areaId).transform.position));
+        }
+    }
+
+    /// <summary>The screens up (the Views under UIRoot's layers; the wait mask left out).</summary>
+    private static string Views()
+    {
+        var names = new System.Text.StringBuilder();
+        foreach (Transform layer in GameObject.Find("UIRoot").transform)
+        {
+            if (layer.name == "Scene" || !layer.gameObject.activeSelf) continue;
+            foreach (Transform view in layer)
+            {
+                if (view.gameObject.activeSelf && view.GetComponent<View>() != null && view.name != "WaitView") names.Append(view.name).Append(' ');
+            }
+        }
+        return names.ToString();
     }
 
     /// <summary>The city plot with the given area id (GridPosBuiltIn9101, GridPosRes9301...).</summary>
@@ -106,13 +127,21 @@ internal static class GameSession
 
     /// <summary>
     /// Taps the world map's tile at map coordinates x, y (HexUtils.GridToWorld gives its place on
-    /// the ground), dragging the map first where the tile is off the screen.
+    /// the ground). Where the tile is off the screen, the map is dragged first, and the tiles that
+    /// come into view with it (asked for as the finger lifts) are given a moment to arrive.
     /// </summary>
     internal static void TapTile(int x, int y)
     {
         float worldX, worldZ;
         HexUtils.GridToWorld(x, y, out worldX, out worldZ);
-        Tap(OnScreen(new Vector3(worldX, 0f, worldZ)));
+        Vector3 start = GameMain.instance.SceneCtl.Point;
+        Vector3 point = OnScreen(new Vector3(worldX, 0f, worldZ));
+        if (GameMain.instance.SceneCtl.Point != start)
+        {
+            Frames(() => DatabaseManager.MapDatabase.GetMapData(x, y, true) != null, 1);
+            point = Camera.main.WorldToScreenPoint(new Vector3(worldX, 0f, worldZ));
+        }
+        Tap(point);
     }
 
     /// <summary>A finger tap on the 3D scene at a screen point (the player's tap), and the frame that reads its release.</summary>
