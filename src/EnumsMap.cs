@@ -299,9 +299,12 @@ public enum eResourceType
     DiamondMine = 9
 }
 
+/// <summary>
+/// MapResource.mine_type: 0 is a plain field and 1 the market merchant's spot (MapOperate.cs:101).
+/// </summary>
 public enum eResType
 {
-    PickResource = 0
+    PickResource = 2
 }
 
 public enum eUnitKind

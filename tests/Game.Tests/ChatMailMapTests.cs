@@ -8,8 +8,13 @@ public class ChatMailMapTests
 {
     private const string MainUI = "UIRoot/Default/MainUIView/";
 
+    /// <summary>
+    /// J107: the map button enters the world map; the tiles around the castle come from the server
+    /// (2501) into MapDatabase: the own castle, a lord of an alliance and one without, resources,
+    /// monsters and a dragon nest, each on its tile.
+    /// </summary>
     [Fact]
-    public void TheMapButtonEntersTheWorldMapAndLoadsTheOwnCastleTile()
+    public void TheMapButtonEntersTheWorldMapAndLoadsTheTilesAroundTheCastle()
     {
         GameSession.LoggedIn();
         try
@@ -17,11 +22,20 @@ public class ChatMailMapTests
             GameSession.Click(MainUI + "BottomLeft/Btn_Map");
             Assert.Equal(3, GameMain.instance.fsm.State);
 
-            // The tiles around the castle come from the server (2501) into MapDatabase.
-            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(300, 400) != null));
+            Assert.True(GameSession.Frames(() => Tile(304, 405) == eMapType.DragonNest && Tile(301, 404) == eMapType.Monster
+                && Tile(300, 400) == eMapType.User && Tile(296, 397) == eMapType.User));
             MapData castle = DatabaseManager.MapDatabase.GetMapData(300, 400);
-            Assert.Equal(eMapType.User, castle.type);
             Assert.Equal((string)GameSession.Server.State["name"], castle.mapUser.nickname);
+            MapData hawk = DatabaseManager.MapDatabase.GetMapData(303, 402);
+            Assert.Equal("Hawk Lord", hawk.mapUser.nickname);
+            Assert.Equal("SHK", hawk.mapUser.gname);
+            MapData wolf = DatabaseManager.MapDatabase.GetMapData(296, 397);
+            Assert.Equal("Iron Wolf", wolf.mapUser.nickname);
+            Assert.Equal(string.Empty, wolf.mapUser.gname);
+            Assert.True(wolf.mapUser.isCanAtt);
+            MapData gold = DatabaseManager.MapDatabase.GetMapData(302, 398);
+            Assert.Equal(eMapType.Resource, gold.type);
+            Assert.Equal("Gold mine", gold.mapRes.resName);
             Assert.Contains(MainUI + "BottomLeft/Btn_Map/Label \"" + LanguageManager.Instance.GetLanguage("City") + "\"", Scene.Screen());
         }
         finally
@@ -29,6 +43,29 @@ public class ChatMailMapTests
             BackToCity();
         }
         Assert.Equal(2, GameMain.instance.fsm.State);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J106: the inbox's military tab asks the server for the attacks on the player (2503); with none
+    /// stored the list is empty and says so.
+    /// </summary>
+    [Fact]
+    public void TheMilitaryTabShowsTheServersWarSituation()
+    {
+        GameSession.LoggedIn();
+        try
+        {
+            GameSession.Click(MainUI + "Bottom/Btn_Mail");
+            GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_MilitaryInfo");
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty") == "No troops are marching on you."));
+            Assert.Empty(DatabaseManager.MilitaryDatabase.MilitaryDic);
+            GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+        }
+        finally
+        {
+            GameSession.BackHome("MilitaryInfoView", "InformationView");
+        }
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
@@ -61,6 +98,13 @@ public class ChatMailMapTests
             GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
         }
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>What the map holds on a tile (-1: nothing).</summary>
+    private static eMapType Tile(int x, int y)
+    {
+        MapData tile = DatabaseManager.MapDatabase.GetMapData(x, y);
+        return tile == null ? (eMapType)(-1) : tile.type;
     }
 
     /// <summary>
