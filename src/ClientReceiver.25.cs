@@ -68,4 +68,78 @@ public partial class ClientReceiver
         }
         DatabaseManager.FriendDatabase.SetAddFriend(result.applySendList);
     }
+
+    /// <summary>
+    /// A march went out (BattleView, SpyView): the soldiers sent leave the idle army, the march is kept
+    /// in BattleDatabase and what it cost is paid.
+    /// </summary>
+    [Packet(2502)]
+    public void GoForBattleRes(short messageId, byte[] data)
+    {
+        GoForBattleRes result = UnitySocket.Deserialize<GoForBattleRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        if (result.info != null)
+        {
+            DatabaseManager.ArmyDatabase.GotoBattle(result.info.gather.soldier);
+            DatabaseManager.BattleDatabase.SetBattleData(result.info);
+        }
+        if (result.cost != null)
+        {
+            DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false);
+        }
+    }
+
+    /// <summary>
+    /// The march pushes and answers of the player's own server come on the main socket and are read as
+    /// the map server's are.
+    /// </summary>
+    [Packet(2521)]
+    public void MarchInfoPushMain(short messageId, byte[] data)
+    {
+        MarchInfoPush(messageId, data);
+    }
+
+    [Packet(2506)]
+    public void CallBackMarchResMain(short messageId, byte[] data)
+    {
+        CallBackMarchRes(messageId, data);
+    }
+
+    [Packet(2508)]
+    public void AccCallBackMarchResMain(short messageId, byte[] data)
+    {
+        AccCallBackMarchRes(messageId, data);
+    }
+
+    [Packet(3016)]
+    public void BroadBattleMain(short messageId, byte[] data)
+    {
+        BroadBattle(messageId, data);
+    }
+
+    [Packet(2520)]
+    public void MapUserPushMain(short messageId, byte[] data)
+    {
+        MapUserPush(messageId, data);
+    }
+
+    [Packet(2560)]
+    public void MapResourcePushMain(short messageId, byte[] data)
+    {
+        MapResourcePush(messageId, data);
+    }
+
+    [Packet(3019)]
+    public void MapMonsterPushMain(short messageId, byte[] data)
+    {
+        MapMonsterPush(messageId, data);
+    }
 }
