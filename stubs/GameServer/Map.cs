@@ -1,6 +1,9 @@
 // Stand-in for the game server's world map: the war situation (2503), the tiles around a point (2501) with
 // the own castle, the other lords ("lords"), resources, monsters and dragon nests the state holds, marches
-// and the reports made from them.
+// and the reports made from them. A march ("marches": gfbID, eventType, start, end, begin, need, army, gain)
+// takes the distance over the speed of its slowest soldier (ArmyConfig); on arrival it collects what its load
+// carries from a resource, or fights plainly (a monster goes, nobody dies) and leaves a report ("reports"),
+// then turns home; at home its soldiers and what it carries are the account's again.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -78,6 +81,255 @@ namespace GameServerStandIn
             QueryMapInfoRes res = new QueryMapInfoRes();
             SetResultOk(res);
             Fill(res, reply);
+            return res;
+        }
+
+        // Timers of the marches' arrivals and returns.
+        private readonly List<System.Threading.Timer> marchTimers = new List<System.Threading.Timer>();
+
+        private static readonly Dictionary<int, int> BackOf = new Dictionary<int, int>
+        {
+            { (int)BattleEvent.Player_Go, (int)BattleEvent.Player_Back }, { (int)BattleEvent.Resource_Go, (int)BattleEvent.Resource_Back },
+            { (int)BattleEvent.Spy_Player_Go, (int)BattleEvent.Spy_Player_Back }, { (int)BattleEvent.Spy_Resource_Go, (int)BattleEvent.Spy_Resource_Back },
+            { (int)BattleEvent.Monster_Go, (int)BattleEvent.Monster_Back }, { (int)BattleEvent.PickResource_Go, (int)BattleEvent.PickResource_Back },
+            { (int)BattleEvent.AllianceBase_Go, (int)BattleEvent.AllianceBase_Back },
+        };
+
+        /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
+        private JsonNode RowAt(string key, int x, int y)
+        {
+            foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
+            {
+                JsonNode at = row["pos"] ?? row;
+                if ((int)(at["x"] ?? at["iX"]) == x && (int)(at["y"] ?? at["iY"]) == y) return row;
+            }
+            return null;
+        }
+
+        /// <summary>A march as the client reads it (GoForBattleInfo field names), its time left from now.</summary>
+        private JsonObject MarchInfo(JsonNode march)
+        {
+            return new JsonObject
+            {
+                ["gfbID"] = (string)march["gfbID"], ["start"] = Copy(march["start"]), ["end"] = Copy(march["end"]),
+                ["last"] = Math.Max(0, (int)march["begin"] + (int)march["need"] - Now()), ["need"] = (int)march["need"],
+                ["eventType"] = (int)march["eventType"], ["defencer"] = Copy(march["defencer"]) ?? 0,
+                ["gather"] = new JsonObject
+                {
+                    ["key"] = (string)march["gfbID"], ["uid"] = state["uid"]?.DeepClone() ?? 10001, ["nickname"] = (string)state["name"] ?? "",
+                    ["icon"] = Num("icon", 1), ["soldier"] = Copy(march["army"]), ["x"] = (int)march["start"]["x"], ["y"] = (int)march["start"]["y"],
+                },
+            };
+        }
+
+        private GoForBattleInfo MarchMessage(JsonNode march)
+        {
+            GoForBattleInfo info = new GoForBattleInfo();
+            Fill(info, MarchInfo(march));
+            return info;
+        }
+
+        /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then.</summary>
+        private void WhenMarchEnds(string gfbID, int end)
+        {
+            marchTimers.Add(new System.Threading.Timer(_ =>
+            {
+                lock (stateLock)
+                {
+                    foreach (JsonNode march in StateList("marches"))
+                    {
+                        if ((string)march["gfbID"] == gfbID && (int)march["begin"] + (int)march["need"] <= Now())
+                        {
+                            MarchEnds(march);
+                            return;
+                        }
+                    }
+                }
+            }, null, Math.Max(0, end - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
+        }
+
+        /// <summary>
+        /// At the target: a resource gives what the load carries (and keeps the rest), a monster is beaten
+        /// and leaves the map, a lord is fought or scouted; a report is kept and the march turns home (2521
+        /// type 2). At home: the soldiers and what the march carries are the account's, the march goes
+        /// (2521 type 3).
+        /// </summary>
+        private void MarchEnds(JsonNode march)
+        {
+            int ev = (int)march["eventType"];
+            int x = (int)march["end"]["x"], y = (int)march["end"]["y"];
+            if (!BackOf.ContainsKey(ev))
+            {
+                foreach (JsonNode s in march["army"] as JsonArray) AddSoldiers((int)s["armyType"], (int)s["armyNum"]);
+                if (march["gain"] is JsonObject gain)
+                {
+                    Dictionary<int, long> got = new Dictionary<int, long>();
+                    foreach (KeyValuePair<string, JsonNode> kv in gain) got[int.Parse(kv.Key)] = (long)kv.Value;
+                    Pay(got, 1);
+                }
+                StateList("marches").Remove(march);
+                PushAll(2521, new MarchInfoPush { type = 3, info = MarchMessage(march) });
+                return;
+            }
+            JsonObject report = new JsonObject
+            {
+                ["gfbID"] = (string)march["gfbID"], ["eventType"] = ev, ["time"] = Now(), ["x"] = x, ["y"] = y, ["army"] = Copy(march["army"]),
+            };
+            if (ev == (int)BattleEvent.Resource_Go && RowAt("map_resources", x, y) is JsonNode res)
+            {
+                long load = 0;
+                foreach (JsonNode s in march["army"] as JsonArray)
+                {
+                    ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>((int)s["armyID"]);
+                    load += (long)(cfg?.weight ?? 0) * (int)s["armyNum"];
+                }
+                long take = Math.Min(load, (long)res["current"]);
+                res["current"] = (long)res["current"] - take;
+                march["gain"] = new JsonObject { [((int)res["type"]).ToString()] = take };
+                report["gain"] = Copy(march["gain"]);
+            }
+            else if (ev == (int)BattleEvent.Monster_Go && RowAt("map_monsters", x, y) is JsonNode monster)
+            {
+                StateList("map_monsters").Remove(monster);
+                report["monster_id"] = (int)monster["monster_id"];
+                report["win"] = true;
+                PushAll(3019, new MapMonsterPush { type = 2, monster = ToMonster(monster) });
+            }
+            else if (RowAt("lords", x, y) is JsonNode lord)
+            {
+                report["defencer"] = Copy(lord);
+            }
+            StateList(ev == (int)BattleEvent.Spy_Player_Go || ev == (int)BattleEvent.Spy_Resource_Go ? "spy_reports" : "reports").Add(report);
+            march["eventType"] = BackOf[ev];
+            march["need"] = Math.Max(1, Now() - (int)march["begin"]);
+            march["begin"] = Now();
+            JsonNode from = march["start"].DeepClone();
+            march["start"] = march["end"].DeepClone();
+            march["end"] = from;
+            PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
+            WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
+        }
+
+        private static MapMonster ToMonster(JsonNode row)
+        {
+            MapMonster m = new MapMonster();
+            Fill(m, row.AsObject());
+            return m;
+        }
+
+        /// <summary>
+        /// 2502: a march from the castle to the tile asked (pos), of the soldiers sent (none: a scout), the
+        /// kind by the type the client gives (2 a castle, 3 a resource, 4 a monster, 5 a pick-up, 8 an
+        /// alliance building). It needs soldiers the account holds idle (error 2502001) and a target on the
+        /// tile (error 2502002). Its time is the distance over the slowest soldier's speed (scouts go at 60
+        /// tiles an hour); the soldiers leave the idle army.
+        /// </summary>
+        [Reply(2502)]
+        private object GoForBattle(short id, byte[] body)
+        {
+            GoForBattle req = Read<GoForBattle>(body);
+            GoForBattleRes res = new GoForBattleRes();
+            res.result = new Result();
+            int x = req.pos != null ? req.pos.x : 0, y = req.pos != null ? req.pos.y : 0;
+            bool scout = req.army.Count == 0;
+            int ev;
+            switch (req.type)
+            {
+                case 2: ev = scout ? (int)BattleEvent.Spy_Player_Go : (int)BattleEvent.Player_Go; break;
+                case 3: ev = scout ? (int)BattleEvent.Spy_Resource_Go : (int)BattleEvent.Resource_Go; break;
+                case 4: ev = (int)BattleEvent.Monster_Go; break;
+                case 5: ev = (int)BattleEvent.PickResource_Go; break;
+                default: ev = (int)BattleEvent.AllianceBase_Go; break;
+            }
+            if (req.pos == null)
+            {
+                // A scout (SpyView) names the tile by its mid only.
+                string mid = Text(req.mid);
+                foreach (string key in new[] { "lords", "map_resources", "map_monsters" })
+                {
+                    foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
+                    {
+                        string rowMid = (string)row["mid"] ?? "c" + row["uid"];
+                        if (rowMid != mid) continue;
+                        JsonNode at = row["pos"] ?? row;
+                        x = (int)at["x"];
+                        y = (int)at["y"];
+                    }
+                }
+            }
+            bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null;
+            if (!target)
+            {
+                res.result.no = 2502002;
+                return res;
+            }
+            int speed = scout ? 60 : int.MaxValue;
+            foreach (BattleSoldier s in req.army)
+            {
+                int have = 0;
+                foreach (JsonNode held in StateList("soldiers"))
+                {
+                    if ((int)held["soldier_id"] == s.armyType) have = (int)held["soldier_num"];
+                }
+                if (s.armyNum <= 0 || s.armyNum > have)
+                {
+                    res.result.no = 2502001;
+                    return res;
+                }
+                speed = Math.Min(speed, ArmyTables.GetConfig<ArmyConfig>(s.armyID)?.speed ?? 10);
+            }
+            JsonArray army = new JsonArray();
+            foreach (BattleSoldier s in req.army)
+            {
+                AddSoldiers(s.armyType, -s.armyNum);
+                army.Add(new JsonObject { ["armyType"] = s.armyType, ["armyID"] = s.armyID, ["armyNum"] = s.armyNum });
+            }
+            JsonNode own = state["position"];
+            JsonObject march = new JsonObject
+            {
+                ["gfbID"] = "g" + Now() + "_" + StateList("marches").Count, ["eventType"] = ev,
+                ["start"] = new JsonObject { ["x"] = (int)own["x"], ["y"] = (int)own["y"] }, ["end"] = new JsonObject { ["x"] = x, ["y"] = y },
+                ["begin"] = Now(), ["need"] = MathUtil.BattleTime((int)own["x"], (int)own["y"], x, y, speed), ["army"] = army,
+                ["defencer"] = req.uid,
+            };
+            StateList("marches").Add(march);
+            res.info = MarchMessage(march);
+            WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
+            return res;
+        }
+
+        /// <summary>2506: a march still going turns home now, as far from home as it has come.</summary>
+        [Reply(2506)]
+        private object CallBackMarch(short id, byte[] body)
+        {
+            string gfbID = Text(Read<CallBackMarch>(body).gfbID);
+            CallBackMarchRes res = new CallBackMarchRes();
+            res.result = new Result();
+            foreach (JsonNode march in StateList("marches"))
+            {
+                if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
+                int gone = Math.Max(1, Now() - (int)march["begin"]);
+                march["eventType"] = BackOf[(int)march["eventType"]];
+                march["need"] = gone;
+                march["begin"] = Now();
+                JsonNode home = march["start"].DeepClone();
+                march["start"] = march["end"].DeepClone();
+                march["end"] = home;
+                res.info = MarchMessage(march);
+                WhenMarchEnds(gfbID, Now() + gone);
+                return res;
+            }
+            res.result.no = 2506001;
+            return res;
+        }
+
+        /// <summary>2522: the player's marches.</summary>
+        [Reply(2522)]
+        private object MarchList(short id, byte[] body)
+        {
+            UserBattleMarchListRes res = new UserBattleMarchListRes();
+            res.result = new Result();
+            foreach (JsonNode march in StateList("marches")) res.info.Add(MarchMessage(march));
             return res;
         }
     }
