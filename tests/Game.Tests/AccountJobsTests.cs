@@ -31,4 +31,31 @@ public class AccountJobsTests
         Assert.Contains(Account + "Top/Spr_bar2/Btn_NewGame/Label \"New Game\"", screen);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
+
+    [Fact]
+    public void UsingALordSkillStartsItsCooldownAndASecondUseIsRefused()
+    {
+        GameSession.LoggedIn();
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Center/Skills/Skill2");
+        string asked = Scene.Screen();
+        GameSession.Click(Use + "ButtonUse");
+        bool used = GameSession.Frames(() => Scene.Find(Use + "ButtonUse") == null);
+        long coldEnd = 0;
+        foreach (var skill in GameSession.Server.State["skills"].AsArray())
+        {
+            if ((int)skill["type"] == 2) coldEnd = (long)skill["cold_end"];
+        }
+        // Once more: the skill is cooling down, so the game says so and opens nothing.
+        GameSession.Click(Detail + "Center/Skills/Skill2");
+        string again = Scene.Screen();
+        GameSession.Click(Detail + "Top/Btn_Back");
+
+        Assert.Contains(Use + "TitleBg/Label \"Plenty\"", asked);
+        Assert.True(used);
+        Assert.True(coldEnd > DateTimeOffset.Now.ToUnixTimeSeconds());
+        Assert.DoesNotContain(Use + "ButtonUse", again);
+        Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SKILL_NOT_COOLDOWN") + "\"", again);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
 }
