@@ -107,6 +107,7 @@ public partial class ClientReceiver
             if (ack.result.no == 0)
             {
                 DatabaseManager.TechnologyDatabase.TechnologySkillUpRes(ack, TechnologyType.Skill);
+                Message.instance.Send(8037);
             }
             else
             {

@@ -34,6 +34,7 @@ public class ThaneDetailView : View
         UIEventListener.Get(GetChild("Center/Head")).onClick = OnClickChangeIcon;
         UIEventListener.Get(GetChild("Bottom/Btn_Talent")).onClick = OnClickTalent;
         UIEventListener.Get(GetChild("Bottom/Btn_Setting")).onClick = OnClickSetting;
+        UIEventListener.Get(GetChild("Bottom/Btn_Skill")).onClick = OnClickSkill;
         for (int part = (int)EquipmentType.chest; part <= (int)EquipmentType.weapon; part++)
         {
             EquipmentType type = (EquipmentType)part;
@@ -105,6 +106,12 @@ public class ThaneDetailView : View
     {
         UIManager.Instance.HideView("ThaneDetailView");
         UIManager.Instance.ShowView("ThaneTalentView");
+    }
+
+    private void OnClickSkill(GameObject go)
+    {
+        UIManager.Instance.HideView("ThaneDetailView");
+        UIManager.Instance.ShowView("ThaneSkillView");
     }
 
     private void OnClickSetting(GameObject go)
