@@ -134,6 +134,24 @@ public partial class ClientReceiver
         }
     }
 
+    /// <summary>A lord skill's research is done: the skill takes its new level.</summary>
+    [Packet(3208)]
+    public void UserSkillCompleteAck(short messageId, byte[] data)
+    {
+        UserSkillCompleteAck ack = UnitySocket.Deserialize<UserSkillCompleteAck>(data);
+        if (ack != null)
+        {
+            if (ack.result.no == 0)
+            {
+                DatabaseManager.TechnologyDatabase.CompleteTechSkillUpRes(ack, TechnologyType.Skill);
+            }
+            else
+            {
+                ErrorCode(ack.result.no);
+            }
+        }
+    }
+
     [Packet(3204)]
     public void UserSkillCancelUpdateAck(short messageId, byte[] data)
     {

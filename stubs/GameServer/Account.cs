@@ -391,8 +391,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 3203: the running skill upgrade is finished at once for diamonds (one per minute left) or
-        /// shortened by a speed-up item; once done, 3208 hands over the new level.
+        /// 3203: the running skill upgrade is finished at once, free in its last FreeFinishSeconds, else for
+        /// diamonds (as the game counts them), or shortened by a speed-up item; once done, 3208 hands over
+        /// the new level.
         /// </summary>
         [Reply(3203)]
         private object SpeedUpSkill(short id, byte[] body)
@@ -414,7 +415,8 @@ namespace GameServerStandIn
             }
             else
             {
-                int price = up == null ? 0 : Math.Max(1, ((int)up["endtime"] - now + 59) / 60);
+                int left = up == null ? 0 : Math.Max(0, (int)up["endtime"] - now);
+                int price = left <= FreeFinishSeconds ? 0 : MathUtil.QuickTimeToDiamond(left, left);
                 cost = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = price }) };
                 long diamonds = state["resources"]?["5"]?.GetValue<long>() ?? 0;
                 paid = up != null && diamonds >= price;

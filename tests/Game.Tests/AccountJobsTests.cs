@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -57,5 +58,39 @@ public class AccountJobsTests
         Assert.DoesNotContain(Use + "ButtonUse", again);
         Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SKILL_NOT_COOLDOWN") + "\"", again);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    [Fact]
+    public void ASkillUpgradeRunsInTheLaboratoryAndATapOnItFinishesItFreeInItsLastMinutes()
+    {
+        const string Skills = "UIRoot/Default/ThaneSkillView/Center/Skill1/";
+        GameSession.LoggedIn();
+        long gold = (long)GameSession.Server.State["resources"]["1"];
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Bottom/Btn_Skill");
+        Assert.Contains(Skills + "Lbl_Cost \"2,000  00:02:00\"", Scene.Screen());
+        GameSession.Click(Skills + "Btn_Upgrade");
+        bool started = GameSession.Frames(() => GameSession.Label(Skills + "Btn_Upgrade/Label") == "Researching");
+        int running = (int)GameSession.Server.State["skill_up"]["id"];
+        // A second skill waits: the laboratory researches one thing at a time.
+        GameSession.Click("UIRoot/Default/ThaneSkillView/Center/Skill2/Btn_Upgrade");
+        string busy = Scene.Screen();
+        GameSession.Click("UIRoot/Default/ThaneSkillView/Top/Btn_Back");
+        GameSession.Click(Detail + "Top/Btn_Back");
+
+        Assert.True(started, Scene.Screen());
+        Assert.Equal(1001, running);
+        Assert.Equal(gold - 2000, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SKILL_UPGRADE_BUSY") + "\"", busy);
+
+        // Two minutes left, within the free time: a tap on the academy finishes it (3203, then 3208).
+        GameSession.SelectBuilding(9103);
+        bool done = GameSession.Frames(() => DatabaseManager.TechnologyDatabase.GetCurrentSkill((LordSkillType)1).level == 2);
+        GameSession.BackHome("BuildingView", "DialogView");
+
+        Assert.True(done, Scene.Screen());
+        Assert.Null(GameSession.Server.State["skill_up"]);
+        Assert.Equal(1002, (int)GameSession.Server.State["skills"][0]["id"]);
+        Assert.Equal(0, DatabaseManager.TechnologyDatabase.curUpgradeId);
     }
 }
