@@ -184,7 +184,13 @@ namespace GameServerStandIn
         /// <summary>The test account's state as it stands (a copy), e.g. for tests.</summary>
         public JsonObject State
         {
-            get { lock (stateLock) { return JsonNode.Parse(players[testAccount].ToJsonString()).AsObject(); } }
+            get { return StateOf(testAccount); }
+        }
+
+        /// <summary>An account's state as it stands (a copy; null for an unknown account).</summary>
+        public JsonObject StateOf(string account)
+        {
+            lock (stateLock) { return players.TryGetValue(account, out JsonObject s) ? JsonNode.Parse(s.ToJsonString()).AsObject() : null; }
         }
 
         public void Start(int httpPort, int gamePort)

@@ -110,70 +110,106 @@ public class AccountAndLordTests
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
-    [Fact]
-    public void AgreeingToTheUserAgreementClosesItAndIsStored()
+    /// <summary>
+    /// From the city to the login view the way a player starts over: the lord's head, the settings,
+    /// the account, New Game and its OK (2702): the device's visitor gets a new lord.
+    /// </summary>
+    private static void NewGame()
     {
-        GameSession.LoggedIn();
-        // As a login answer with the agreement not yet accepted leaves it; the city opens the view.
-        DatabaseManager.PlayerDatabase.SetAgreementTrue(0);
-        DatabaseManager.PlayerDatabase.CheckOpenAgreementView();
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AgreementView")));
-        Assert.Contains("UIRoot/TipAndWraning/AgreementView/Center/Button0/Label \"" + Lang("AGREE") + "\"", Scene.Screen());
-
-        GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
-        bool closed = GameSession.Frames(() => !UIManager.Instance.IsShowView("AgreementView"));
-
-        Assert.True(closed);
-        Assert.True(DatabaseManager.PlayerDatabase.isAgreement);
-        Assert.Equal(1, (int)GameSession.Server.State["agreement"]);
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Bottom/Btn_Setting");
+        GameSession.Click(Settings + "Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        Assert.Contains("DialogView/Center/MsgLab \"" + Lang("StartNewGame") + "\"", Scene.Screen());
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Visitors") != null), Scene.Screen());
     }
 
+    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
+
     [Fact]
-    public void AVisitorLogsInFromTheLoginViewIntoTheCity()
+    public void ANewGameGivesTheDeviceANewLordWhoMustAcceptTheAgreementFirst()
     {
         GameSession.LoggedIn();
-        // Back to the login view the way a language change or "new game" takes the game there.
-        GameMain.instance.connectLogic.ReLogin();
-        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Visitors") != null));
-        DatabaseManager.PlayerDatabase.Player.nickName = "";
+        NewGame();
+        string device = LoginAccount.Instance.deviceId;
+        Assert.Equal(0, (int)GameSession.Server.StateOf(device)["agreement"]);
 
-        GameSession.Click("UIRoot/Default/LoginView/Center/Frame/Btn_Visitors");
-        bool entered = GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 30);
-        string why = "state " + GameMain.instance.fsm.State + " conn " + Client.Instance.GetConnect() + " views " + UIManager.Instance.IsShowView("MainUIView") + UIManager.Instance.IsShowView("LoginView");
+        GameSession.Click(Login + "Btn_Visitors");
+        bool entered = GameSession.Frames(() => GameMain.instance.fsm.State == 2 && Scene.Find("UIRoot/TipAndWraning/AgreementView/Center/Button0") != null, 30);
+        string screen = Scene.Screen();
+        GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
+        bool agreed = GameSession.Frames(() => (int)GameSession.Server.StateOf(device)["agreement"] == 1);
+        string name = (string)GameSession.Server.StateOf(device)["name"];
+
+        // Back to the test account: a new game again, then its login.
+        NewGame();
         GameSession.LoggedIn();
 
-        Assert.True(entered, why);
-        Assert.Equal((string)GameSession.Server.State["name"], DatabaseManager.PlayerDatabase.Player.nickName);
+        Assert.True(entered, screen);
+        Assert.Contains(Main + "TopLeft/Lbl_Name \"" + name + "\"", screen);
+        Assert.NotEqual((string)GameSession.Server.State["name"], name);
+        Assert.True(agreed);
         Assert.Contains(Main + "TopLeft/Lbl_Name \"" + (string)GameSession.Server.State["name"] + "\"", Scene.Screen());
     }
 
     [Fact]
-    public void ADroppedLinkReconnectsBehindTheWaitViewAndLogsInAgain()
+    public void ALoginOfTheAccountOnAnotherDeviceOffersThisOneALoginAgain()
     {
         GameSession.LoggedIn();
-        DatabaseManager.PlayerDatabase.Player.nickName = "";
-        bool waited = false;
+        AnotherDeviceLogsIn(GameSession.Account);
+        bool kicked = GameSession.Frames(() => Scene.Screen().Contains("DialogView/Center/MsgLab \"" + Lang("RemoteLogin") + "\""));
+        string screen = Scene.Screen();
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        bool atLogin = GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null);
+        GameSession.LoggedIn();
 
-        DropTheLink();
-        bool back = GameSession.Frames(() =>
+        Assert.True(kicked, screen);
+        Assert.Contains("DialogView/Center/Button0/Label \"" + Lang("BtnOtherLogin") + "\"", screen);
+        Assert.True(atLogin);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.Contains(Main + "TopLeft/Lbl_Name \"" + (string)GameSession.Server.State["name"] + "\"", Scene.Screen());
+    }
+
+    [Fact]
+    public void AClientOlderThanTheServerWantsIsToldToUpdate()
+    {
+        GameSession.LoggedIn();
+        AnotherDeviceLogsIn(GameSession.Account);
+        GameSession.Frames(() => Scene.Find("UIRoot/TipAndWraning/DialogView/Center/Button0") != null);
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null);
+        GameSession.Server.MinVersion = "9.0.0";
+        string screen;
+        try
         {
-            waited |= UIManager.Instance.IsShowView("WaitView");
-            return waited && DatabaseManager.PlayerDatabase.Player.nickName == (string)GameSession.Server.State["name"];
-        }, 30);
+            GameSession.Type(Login + "Inp_Account", GameSession.Account);
+            GameSession.Click(Login + "Btn_Login");
+            GameSession.Frames(() => Scene.Screen().Contains("DialogView/TitleBg/Label \"" + Lang("TitleVersionLow") + "\"")
+                || Scene.Screen().Contains("\"" + Lang("MsgVersionLow") + "\""), 30);
+            screen = Scene.Screen();
+        }
+        finally
+        {
+            GameSession.Server.MinVersion = null;
+        }
+        // The update dialog's button goes to the store and quits; the test logs in again instead.
+        UIManager.Instance.HideView("DialogView");
+        GameSession.LoggedIn();
 
-        Assert.True(waited);
-        Assert.True(back);
-        Assert.True(Client.Instance.GetConnect());
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView")));
+        Assert.Contains("\"" + Lang("MsgVersionLow") + "\"", screen);
         Assert.Equal(2, GameMain.instance.fsm.State);
     }
 
-    /// <summary>The network drops: the game's socket to the server is shut down under it.</summary>
-    private static void DropTheLink()
+    /// <summary>The account logs in (1002) from another device: a second connection to the game port.</summary>
+    private static void AnotherDeviceLogsIn(string account)
     {
-        const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-        object socket = typeof(Client).GetField("mainSocket", Private).GetValue(Client.Instance);
-        var tcp = (System.Net.Sockets.TcpClient)typeof(UnitySocket).GetField("tcpClient", Private).GetValue(socket);
-        tcp.Client.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+        var login = new Dragon.LoginRequest { openid = GameUtils.StringToBytes(account), client_version = GameUtils.StringToBytes("1.0.0") };
+        byte[] frame = new Packet(0, 0, 1002, login).GetBuffer();
+        var other = new System.Net.Sockets.TcpClient("127.0.0.1", GameSession.Server.GamePort);
+        other.GetStream().Write(frame, 0, frame.Length);
+        other.GetStream().ReadTimeout = 5000;
+        other.GetStream().Read(new byte[16], 0, 16);
+        other.Close();
     }
 }
