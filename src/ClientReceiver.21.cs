@@ -33,4 +33,75 @@ public partial class ClientReceiver
 			DatabaseManager.ArmyDatabase.QueryFormationRes(result.army);
 		}
 	}
+
+	/// <summary>The hospital's state (HospitalState, sent when HospitalView opens).</summary>
+	[Packet(1901)]
+	public void HospitalRes(short messageId, byte[] data)
+	{
+		HospitalRes result = UnitySocket.Deserialize<HospitalRes>(data);
+		if (result != null && result.result.no == 0)
+		{
+			DatabaseManager.HospitalDatabase.RefreshHospital(result.status);
+		}
+	}
+
+	/// <summary>Wounded of one kind healed at once (CureSolider): paid, back in the army.</summary>
+	[Packet(1902)]
+	public void CureSoldierRes(short messageId, byte[] data)
+	{
+		CureSoldierRes result = UnitySocket.Deserialize<CureSoldierRes>(data);
+		if (result != null)
+		{
+			if (result.result.no == 0)
+			{
+				DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false, true);
+				DatabaseManager.HospitalDatabase.GetCuredSoldier(result.soldier, result.status, result.battle);
+			}
+			else
+			{
+				ErrorCode(result.result.no);
+			}
+		}
+	}
+
+	/// <summary>Every wounded soldier healed at once (CureAllSolider).</summary>
+	[Packet(1903)]
+	public void CureAllSoldierRes(short messageId, byte[] data)
+	{
+		CureAllSoldierRes result = UnitySocket.Deserialize<CureAllSoldierRes>(data);
+		if (result != null)
+		{
+			if (result.result.no == 0)
+			{
+				DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false, true);
+				DatabaseManager.HospitalDatabase.GetCuredSoldier(result.soldiers, result.status, result.battle);
+			}
+			else
+			{
+				ErrorCode(result.result.no);
+			}
+		}
+	}
+
+	/// <summary>The soldiers the hospital has healed, collected from its bubble (GetAutoCureCompleteSolider).</summary>
+	[Packet(1904)]
+	public void DrawCureSoldierRes(short messageId, byte[] data)
+	{
+		DrawCureSoldierRes result = UnitySocket.Deserialize<DrawCureSoldierRes>(data);
+		if (result != null && result.result.no == 0)
+		{
+			DatabaseManager.HospitalDatabase.GetCuredSoldierBack(result.soldiers, result.status, result.battle);
+		}
+	}
+
+	/// <summary>The kind the hospital heals first, changed (HospitalChangeType).</summary>
+	[Packet(1906)]
+	public void HospitalChangeTypeRes(short messageId, byte[] data)
+	{
+		HospitalChangeTypeRes result = UnitySocket.Deserialize<HospitalChangeTypeRes>(data);
+		if (result != null && result.result.no == 0)
+		{
+			DatabaseManager.HospitalDatabase.RefreshHospital(result.status);
+		}
+	}
 }

@@ -277,7 +277,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 1408: the account's soldiers (all idle: no march is kept), the wounded of the hospital and
+        /// 1408: the account's soldiers (all idle: no march is kept), those in the hospital and
         /// the march queues (one, or "march_all").
         /// </summary>
         [Reply(1408)]
@@ -286,7 +286,9 @@ namespace GameServerStandIn
             int idle = 0;
             foreach (JsonNode s in StateList("soldiers")) idle += (int)s["soldier_num"];
             int damaged = 0;
+            Heal();
             foreach (JsonNode s in StateList("wounded")) damaged += (int)s["soldier_num"];
+            foreach (JsonNode s in StateList("healed")) damaged += (int)s["soldier_num"];
             QueryArmyStatusRes res = new QueryArmyStatusRes { result = new Result() };
             Fill(res, new JsonObject
             {
@@ -323,6 +325,187 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- hospital (J039)
+
+        // The hospital keeps "wounded" (Soldier list), "healed" (healed, not yet collected), "cure_times"
+        // ({soldier_id, times}) and "healing" {type, since}: it heals one soldier of type every
+        // trainTime seconds (ArmyConfig), the kind chosen first (1906), else the lowest kind wounded.
+
+        private JsonObject Healing()
+        {
+            if (!(state["healing"] is JsonObject healing)) state["healing"] = healing = new JsonObject { ["type"] = 0, ["since"] = Now() };
+            return healing;
+        }
+
+        private static int HealSeconds(int type)
+        {
+            ArmyConfig cfg = ArmyRow(type);
+            return cfg == null ? 0 : Math.Max(1, cfg.trainTime);
+        }
+
+        /// <summary>The soldiers of a kind in one of the hospital lists, changed by add (kinds at 0 leave the list).</summary>
+        private int HospitalCount(string list, int type, int add = 0)
+        {
+            JsonArray soldiers = StateList(list);
+            foreach (JsonNode s in soldiers)
+            {
+                if ((int)s["soldier_id"] != type) continue;
+                int num = (int)s["soldier_num"] + add;
+                if (num <= 0) soldiers.Remove(s);
+                else s["soldier_num"] = num;
+                return Math.Max(0, num);
+            }
+            if (add > 0) soldiers.Add(new JsonObject { ["soldier_id"] = type, ["soldier_num"] = add });
+            return Math.Max(0, add);
+        }
+
+        /// <summary>The soldiers healed since the last look move from "wounded" to "healed".</summary>
+        private void Heal()
+        {
+            JsonObject healing = Healing();
+            int now = Now();
+            while (true)
+            {
+                int type = (int)healing["type"];
+                if (type == 0 || HospitalCount("wounded", type) == 0)
+                {
+                    type = 0;
+                    foreach (JsonNode w in StateList("wounded")) if (type == 0 || (int)w["soldier_id"] < type) type = (int)w["soldier_id"];
+                    healing["type"] = type;
+                    healing["since"] = Math.Max((int)healing["since"], now - 1);
+                    if (type == 0) return;
+                }
+                int each = HealSeconds(type);
+                int done = Math.Min(((now - (int)healing["since"]) / each), HospitalCount("wounded", type));
+                if (done <= 0) return;
+                HospitalCount("wounded", type, -done);
+                HospitalCount("healed", type, done);
+                healing["since"] = (int)healing["since"] + done * each;
+            }
+        }
+
+        private int CureTimes(int type)
+        {
+            foreach (JsonNode t in StateList("cure_times")) if ((int)t["soldier_id"] == type) return (int)t["times"];
+            return 0;
+        }
+
+        /// <summary>The gold to heal num of a kind at once, as HospitalDatabase.CureArmyCost reckons it.</summary>
+        private long CureGold(int type, int num)
+        {
+            ArmyConfig cfg = ArmyRow(type);
+            if (cfg == null) return 0;
+            int per = Math.Min(1 + CureTimes(type), int.Parse(LanguageManager.Instance.GetParameter("HospitalTreatParam_1")));
+            List<object> divisors = (List<object>)MiniJSON.Json.Deserialize(LanguageManager.Instance.GetParameter("healResParm"));
+            return (long)cfg.trainCost["1"][2] * num * per / int.Parse(LanguageManager.Instance.GetParameter("HospitalTreatParam_2")) / (long)divisors[0];
+        }
+
+        /// <summary>Heals num of a kind (at most those still wounded) at once: paid in gold, back with the army, counted in cure_times.</summary>
+        private int CureNow(int type, int num, ResourceData cost)
+        {
+            num = Math.Min(num, HospitalCount("wounded", type));
+            long gold = CureGold(type, num);
+            if (num <= 0 || Have((int)eProperty.Gold) < gold) return 0;
+            cost.finance.AddRange(Pay(new Dictionary<int, long> { [(int)eProperty.Gold] = gold }).finance);
+            HospitalCount("wounded", type, -num);
+            AddSoldiers(type, num);
+            bool counted = false;
+            foreach (JsonNode t in StateList("cure_times"))
+            {
+                if ((int)t["soldier_id"] == type) { t["times"] = (int)t["times"] + 1; counted = true; }
+            }
+            if (!counted) StateList("cure_times").Add(new JsonObject { ["soldier_id"] = type, ["times"] = 1 });
+            return num;
+        }
+
+        private JsonObject HospitalState()
+        {
+            Heal();
+            JsonObject healing = Healing();
+            int type = (int)healing["type"];
+            int all = 0;
+            foreach (JsonNode w in StateList("wounded")) all += (int)w["soldier_num"] * HealSeconds((int)w["soldier_id"]);
+            return new JsonObject
+            {
+                ["soldiers"] = Copy(StateList("wounded")), ["allSoldiers"] = Copy(StateList("wounded")), ["autocures"] = Copy(StateList("healed")),
+                ["autocure"] = new JsonObject { ["soldier_id"] = type, ["last_time"] = type == 0 ? 0 : HealSeconds(type) - (Now() - (int)healing["since"]) },
+                ["ctimes"] = Copy(StateList("cure_times")), ["cure_one_need_time"] = type == 0 ? 0 : HealSeconds(type),
+                ["all_cured_need_time"] = all,
+            };
+        }
+
+        private HospitalStatus HospitalStatus()
+        {
+            HospitalStatus status = new HospitalStatus();
+            Fill(status, HospitalState());
+            return status;
+        }
+
+        /// <summary>1901 the state; 1906 heals the kind asked for first.</summary>
+        [Reply(1901, 1906)]
+        private object Hospital(short id, byte[] body)
+        {
+            if (id == 1906)
+            {
+                Heal();
+                int type = Read<HospitalChangeTypeReq>(body).soldierType;
+                if (HospitalCount("wounded", type) > 0)
+                {
+                    Healing()["type"] = type;
+                    Healing()["since"] = Now();
+                }
+                return new HospitalChangeTypeRes { result = new Result(), status = HospitalStatus() };
+            }
+            return new HospitalRes { result = new Result(), status = HospitalStatus() };
+        }
+
+        /// <summary>1902: the wounded of one kind healed at once for gold.</summary>
+        [Reply(1902)]
+        private object Cure(short id, byte[] body)
+        {
+            Heal();
+            Soldier soldier = Read<CureSoldier>(body).soldier;
+            CureSoldierRes res = new CureSoldierRes { result = new Result(), soldier = soldier, cost = new ResourceData() };
+            if (soldier == null || (soldier.soldier_num = CureNow(soldier.soldier_id, soldier.soldier_num, res.cost)) == 0) res.result.no = 1;
+            res.status = HospitalStatus();
+            return res;
+        }
+
+        /// <summary>1903: all wounded healed at once for gold (nothing when the gold is short).</summary>
+        [Reply(1903)]
+        private object CureAll(short id, byte[] body)
+        {
+            Heal();
+            CureAllSoldierRes res = new CureAllSoldierRes { result = new Result(), cost = new ResourceData() };
+            long gold = 0;
+            foreach (JsonNode w in StateList("wounded")) gold += CureGold((int)w["soldier_id"], (int)w["soldier_num"]);
+            if (gold > Have((int)eProperty.Gold) || StateList("wounded").Count == 0) res.result.no = 1;
+            foreach (JsonNode w in res.result.no == 0 ? Copy(StateList("wounded")).AsArray() : new JsonArray())
+            {
+                int type = (int)w["soldier_id"], num = (int)w["soldier_num"];
+                CureNow(type, num, res.cost);
+                res.soldiers.Add(new Soldier { soldier_id = type, soldier_num = num });
+            }
+            res.status = HospitalStatus();
+            return res;
+        }
+
+        /// <summary>1904: the healed soldiers rejoin the army.</summary>
+        [Reply(1904)]
+        private object DrawCured(short id, byte[] body)
+        {
+            Heal();
+            DrawCureSoldierRes res = new DrawCureSoldierRes { result = new Result() };
+            foreach (JsonNode h in StateList("healed"))
+            {
+                AddSoldiers((int)h["soldier_id"], (int)h["soldier_num"]);
+                res.soldiers.Add(new Soldier { soldier_id = (int)h["soldier_id"], soldier_num = (int)h["soldier_num"] });
+            }
+            StateList("healed").Clear();
+            res.status = HospitalStatus();
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {
@@ -336,6 +519,7 @@ namespace GameServerStandIn
                 });
             }
             login["trainstatuslist"] = list;
+            login["hospital_status"] = HospitalState();
         }
     }
 }

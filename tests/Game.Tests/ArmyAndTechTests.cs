@@ -16,9 +16,9 @@ public class ArmyAndTechTests
         GameSession.LoggedIn();
         OpenTroopDetails();
         string view = "UIRoot/Default/TroopDetailsView/Top/ArmyState/";
-        string held = MathUtil.SetDiamondNum(HeldSoldiers());
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"" + held + "\"")), Scene.Screen());
-        Assert.Contains(view + "Value_IdleArmy \"" + held + "\"", Scene.Screen());
+        // All soldiers: those in the city and those in the hospital (wounded or healed, not yet back).
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"" + MathUtil.SetDiamondNum(Held("soldiers") + Held("wounded") + Held("healed")) + "\"")), Scene.Screen());
+        Assert.Contains(view + "Value_IdleArmy \"" + MathUtil.SetDiamondNum(Held("soldiers")) + "\"", Scene.Screen());
         Assert.Contains(view + "Value_TroopQueue \"0/1\"", Scene.Screen());
 
         // Set 2: more warriors than the city holds are asked for; the set keeps those it holds.
@@ -68,9 +68,10 @@ public class ArmyAndTechTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TroopDetailsView")), Scene.Screen());
     }
 
-    private static int HeldSoldiers()
+    /// <summary>The soldiers in one of the server's lists (soldiers, wounded, healed).</summary>
+    private static int Held(string list)
     {
-        return ((JsonArray)GameSession.Server.State["soldiers"]).Sum(s => (int)s["soldier_num"]);
+        return ((JsonArray)GameSession.Server.State[list] ?? new JsonArray()).Sum(s => (int)s["soldier_num"]);
     }
 
     [Fact]
