@@ -44,6 +44,7 @@ public class RechargeDatabase
             data.curCardCount = cur;
             data.allCardCount = max;
             data.isGet = isGet;
+            this.monthcardData[id] = data;
         }
     }
 

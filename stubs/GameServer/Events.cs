@@ -257,5 +257,25 @@ namespace GameServerStandIn
             }
             return res;
         }
+        /// <summary>
+        /// UserGiveMonthCardRewardReq{id}: a card with days left whose reward is not taken today pays its
+        /// "reward" (in the card's state) once and counts as given.
+        /// </summary>
+        [Reply(7502)]
+        private object MonthCardReward(short id, byte[] body)
+        {
+            int cardId = Read<UserGiveMonthCardRewardReq>(body).id;
+            foreach (JsonNode card in state["monthcards"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)card["id"] != cardId || (int)card["last"] <= 0 || (int)card["give"] != 0) continue;
+                card["give"] = 1;
+                UserGiveMonthCardRewardRes res = EventResult(new UserGiveMonthCardRewardRes(), 0);
+                res.card = new OnceMonthCard { id = cardId, last = (int)card["last"], max = (int)card["max"], give = 1 };
+                res.add = EventCredit(card["reward"]);
+                return res;
+            }
+            return EventResult(new UserGiveMonthCardRewardRes(), EventNotClaimable);
+        }
     }
 }
+

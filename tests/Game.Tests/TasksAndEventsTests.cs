@@ -42,15 +42,17 @@ public class TasksAndEventsTests
     {
         const string board = "UIRoot/Default/RankboardView/";
         GameSession.LoggedIn();
-        UIManager.Instance.ShowView<RankboardView>("RankboardView");
+        // The lord's head, the settings of the lord's details, then the rank row's button.
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_Rank/Btn_GoTo");
         string mine = board + "Bottom/Panel/PersonBottom/PersomObj/";
         Assert.True(GameSession.Frames(() => Scene.Find(mine + "LabRank") != null
             && Scene.Find(mine + "LabRank").GetComponent<UILabel>().text == "3"
-            && Scene.Screen().Contains("PersonItem/LabName")));
+            && Scene.Screen().Contains("PersonItem/LabName") && Scene.Screen().Contains("AllianceItem/LabAllianceName")), Scene.Screen());
         string screen = Scene.Screen();
         GameSession.Click(board + "TopLeft/Btn_Back");
-        UIManager.Instance.HideView("AccountSettingsView");
-        UIManager.Instance.ShowView("MainUIView");
+        GameSession.BackHome("AccountSettingsView", "ThaneDetailView");
 
         Assert.Contains(mine + "LabName \"" + DatabaseManager.PlayerDatabase.Player.nickName + "\"", screen);
         Assert.Contains(mine + "LabChange \"2\"", screen);
