@@ -131,7 +131,7 @@ public class AllianceTests
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Center/DescriptionBg/ModifyDes/Input_Short") != null));
 
         GameSession.Type(Home + "/Center/DescriptionBg/ModifyDes/Input_Short", "We hold the north");
-        Scene.Find(Home + "/Center/DescriptionBg/ModifyDes/Input_Short").GetComponent<UIInput>().Submit();
+        GameSession.Run("submit " + Home + "/Center/DescriptionBg/ModifyDes/Input_Short");
 
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Home + "/Center/DescriptionBg/ScrollView/Description \"We hold the north\"")));
         Assert.Equal("We hold the north", (string)GameSession.Server.State["alliance"]["declaration"]);
