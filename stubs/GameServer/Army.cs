@@ -13,11 +13,6 @@ namespace GameServerStandIn
         // The game's tables, read from the data folder as the client reads them.
         private static readonly ConfigManager ArmyTables = new ConfigManager();
 
-        private static int Now()
-        {
-            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-        }
-
         /// <summary>The list kept under key in the state (made empty when missing).</summary>
         private JsonArray StateList(string key)
         {
@@ -198,19 +193,22 @@ namespace GameServerStandIn
 
         private readonly List<System.Threading.Timer> trainTimers = new List<System.Threading.Timer>();
 
-        /// <summary>1405 on every connection once the job of the building has reached its end time.</summary>
+        /// <summary>1405 on the open connections once the account's job of the building has reached its end time.</summary>
         private void PushWhenTrained(int bid, int end)
         {
+            JsonObject account = state;
             trainTimers.Add(new System.Threading.Timer(_ =>
             {
                 lock (stateLock)
                 {
-                    JsonObject job = TrainingJob(bid);
-                    if (job == null || (int)job["endtime"] > Now()) return;
-                    PushAll(1405, new CompleteTrainPush
+                    foreach (JsonNode job in account["training"] as JsonArray ?? new JsonArray())
                     {
-                        result = new Result(), bid = bid, armyType = (int)job["soldier_type"], armyNum = (int)job["num"],
-                    });
+                        if ((int)job["bid"] != bid || (int)job["endtime"] > Now()) continue;
+                        PushAll(1405, new CompleteTrainPush
+                        {
+                            result = new Result(), bid = bid, armyType = (int)job["soldier_type"], armyNum = (int)job["num"],
+                        });
+                    }
                 }
             }, null, Math.Max(0, end - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
         }
@@ -260,6 +258,68 @@ namespace GameServerStandIn
         {
             SoldireInfoRes res = new SoldireInfoRes { result = new Result() };
             Fill(res, new JsonObject { ["soldier"] = Copy(StateList("soldiers")) });
+            return res;
+        }
+
+        // ---------------------------------------------------------------- troops (J036, J037)
+
+        /// <summary>1412: the soldiers named leave the account (never below none).</summary>
+        [Reply(1412)]
+        private object Disband(short id, byte[] body)
+        {
+            UserDisbandSoldierRes res = new UserDisbandSoldierRes { result = new Result() };
+            foreach (Soldier s in Read<UserDisbandSoldierReq>(body).soldiers)
+            {
+                int held = AddSoldiers(s.soldier_id, 0);
+                AddSoldiers(s.soldier_id, -Math.Min(held, s.soldier_num));
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// 1408: the account's soldiers (all idle: no march is kept), the wounded of the hospital and
+        /// the march queues (one, or "march_all").
+        /// </summary>
+        [Reply(1408)]
+        private object ArmyStatus(short id, byte[] body)
+        {
+            int idle = 0;
+            foreach (JsonNode s in StateList("soldiers")) idle += (int)s["soldier_num"];
+            int damaged = 0;
+            foreach (JsonNode s in StateList("wounded")) damaged += (int)s["soldier_num"];
+            QueryArmyStatusRes res = new QueryArmyStatusRes { result = new Result() };
+            Fill(res, new JsonObject
+            {
+                ["all"] = idle + damaged, ["idle"] = idle, ["idle_army"] = Copy(StateList("soldiers")), ["damaged"] = damaged,
+                ["march_num"] = 0, ["march_all"] = Num("march_all", 1), ["all_soldiers_num"] = idle,
+            });
+            return res;
+        }
+
+        /// <summary>The troop sets (formations) kept under "formations": {seq, soldier}.</summary>
+        [Reply(1406, 1407)]
+        private object Formations(short id, byte[] body)
+        {
+            JsonArray formations = StateList("formations");
+            if (id == 1407)
+            {
+                QueryFormationRes list = new QueryFormationRes { result = new Result() };
+                Fill(list, new JsonObject { ["army"] = Copy(formations) });
+                return list;
+            }
+            SetFormation req = Read<SetFormation>(body);
+            JsonArray soldiers = new JsonArray();
+            foreach (Soldier s in req.soldier)
+            {
+                if (s.soldier_num > 0) soldiers.Add(new JsonObject { ["soldier_id"] = s.soldier_id, ["soldier_num"] = s.soldier_num });
+            }
+            for (int i = formations.Count - 1; i >= 0; i--)
+            {
+                if ((int)formations[i]["seq"] == req.seq) formations.RemoveAt(i);
+            }
+            formations.Add(new JsonObject { ["seq"] = req.seq, ["soldier"] = Copy(soldiers) });
+            SetFormationRes res = new SetFormationRes { result = new Result(), seq = req.seq };
+            Fill(res, new JsonObject { ["soldier"] = soldiers });
             return res;
         }
 

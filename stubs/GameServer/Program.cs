@@ -122,16 +122,16 @@ namespace GameServerStandIn
             {1000, "DebugCmdRes"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3002, "QueryTalentRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
             {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
-            {1301, "ItemsUseRes"}, {1302, "ItemCombineRes"}, {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
+            {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
             {1403, "CancelTrainingRes"}, {1404, "RecvSoldierRes"}, {1407, "QueryFormationRes"}, {1408, "QueryArmyStatusRes"},
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
             {2063, "AllianceBoxDelRes"}, {2031, "GetAllianceHelpListResponse"}, {2032, "AllianceHelpPlayerResponse"}, {2554, "ContributeInfoRsp"}, {2555, "ContributeRsp"}, {2041, "AllianceShopInfoRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"},
             {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
-            {2528, "WarReportClearRes"}, {2704, "AccountStatusRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"},
+            {2528, "WarReportClearRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
-            {6020, "UserForgeInfoRes"}, {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
+            {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
             {7602, "UserShowGiftRes"}, {7902, "PlayBoxAck"}, {7903, "BoxDeleteAck"}, {8100, "HospDeadMsgRes"},
             {8102, "DelHospDeadMsgRes"}, {8200, "UserDragonInfoAck"}, {8201, "UserGetEggAck"}, {8202, "UserUseEggAck"},
@@ -261,6 +261,7 @@ namespace GameServerStandIn
                 if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
                     contentLength = int.Parse(line.Substring(15).Trim());
             }
+            if (headerEnd + 4 + contentLength > buffer.Length) Array.Resize(ref buffer, headerEnd + 4 + contentLength);
             while (length < headerEnd + 4 + contentLength)
             {
                 int n = stream.Read(buffer, length, buffer.Length - length);
@@ -272,6 +273,8 @@ namespace GameServerStandIn
             string path = requestLine.Split(' ').Length > 1 ? requestLine.Split(' ')[1] : "/";
             int status = 200;
             string text;
+            string type = "application/json";
+            byte[] bytes = null;
             if (path.TrimEnd('/').EndsWith("game/Login"))
             {
                 Log("HTTP game/Login " + body);
@@ -285,13 +288,14 @@ namespace GameServerStandIn
                 };
                 text = new JsonObject { ["Result"] = 200, ["Data"] = data }.ToJsonString();
             }
-            else
+            else if (!Route(path, header, buffer, headerEnd + 4, length, out text, out bytes, out type))
             {
                 status = 404;
                 text = "{\"Result\":404}";
             }
-            byte[] bytes = Encoding.UTF8.GetBytes(text);
-            string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: application/json\r\nContent-Length: "
+            if (bytes == null) bytes = Encoding.UTF8.GetBytes(text);
+            else if (bytes.Length == 0) status = 404;
+            string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: " + type + "\r\nContent-Length: "
                 + bytes.Length + "\r\nConnection: close\r\n\r\n";
             stream.Write(Encoding.ASCII.GetBytes(head));
             stream.Write(bytes);
@@ -432,16 +436,6 @@ namespace GameServerStandIn
                         if (!(state["replies"] is JsonObject tentReplies)) state["replies"] = tentReplies = new JsonObject();
                         tentReplies["8870"] = new JsonObject { ["info"] = tentInfo };
                         break;
-                    case (short)ENUM_PROTOCOL.CS_ITEMS_USE:
-                        // The item used is the answer's cost, and the state keeps the count left.
-                        Item used = Read<ItemsUse>(body).item;
-                        foreach (JsonNode held in state["items"] as JsonArray ?? new JsonArray())
-                        {
-                            if ((int)held["item_id"] == used.item_id) held["item_num"] = (int)held["item_num"] - used.item_num;
-                        }
-                        if (!(state["replies"] is JsonObject useReplies)) state["replies"] = useReplies = new JsonObject();
-                        useReplies["1301"] = new JsonObject { ["cost"] = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = used.item_id, ["item_num"] = used.item_num }) } };
-                        break;
                     case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
                         state["icon"] = Read<ModifyIcon>(body).iconID;
                         break;
@@ -453,7 +447,11 @@ namespace GameServerStandIn
                         break;
                     case (short)ENUM_PROTOCOL.CS_NickName_Modify:
                         NameRequest rename = Read<NameRequest>(body);
-                        if (rename.ready == 1) state["name"] = Text(rename.nickname);
+                        if (rename.ready == 1)
+                        {
+                            state["name"] = Text(rename.nickname);
+                            state["mflag"] = 1;
+                        }
                         break;
                 }
                 if (!ReplyTypes.TryGetValue(id, out string typeName))
@@ -505,14 +503,6 @@ namespace GameServerStandIn
                 case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                 case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
                     FillAlliance(id, reply);
-                    break;
-                case (short)ENUM_PROTOCOL.CS_VIP_INFO_REQ:
-                    // UserVipInfoRes: lv, exp, time (VIP end, unix seconds), show, sign (days logged in).
-                    if (state["vip"] is JsonObject vip) Fill(reply, vip);
-                    break;
-                case (short)ENUM_PROTOCOL.CS_MONTHCARD_INFO_REQ:
-                    // OnceMonthCard: id (MonthCardConfig), last (days left), max (days bought), give (claimed today).
-                    if (state["monthcards"] is JsonArray cards) Fill(reply, new JsonObject { ["cardlist"] = Copy(cards) });
                     break;
                 case (short)ENUM_PROTOCOL.CS_QUERY_TALENT:
                     // The active talents the state keeps (3003 adds them).
@@ -822,6 +812,12 @@ namespace GameServerStandIn
         private static JsonNode Copy(JsonNode n)
         {
             return n == null ? null : JsonNode.Parse(n.ToJsonString());
+        }
+
+        /// <summary>The server's clock, unix seconds.</summary>
+        private static int Now()
+        {
+            return (int)DateTimeOffset.Now.ToUnixTimeSeconds();
         }
 
         private int Num(string key, int fallback)
