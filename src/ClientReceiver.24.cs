@@ -3,7 +3,8 @@ using Dragon;
 
 /// <summary>
 /// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
-/// removing and replacing members; the news and applications; a line sent to a channel.
+/// removing and replacing members; the news and applications; the lords to invite; a line sent to a
+/// channel.
 /// </summary>
 public partial class ClientReceiver
 {
@@ -52,6 +53,22 @@ public partial class ClientReceiver
             UIManager.Instance.SendNotification(AllianceViewCommand.ALLIANCE_NEWS, result.news_info);
         }
         Message.instance.Send(7131, result.news_info);
+    }
+
+    /// <summary>
+    /// The lords the alliance may invite, and how long until the list may be refreshed: to the
+    /// invitation screen.
+    /// </summary>
+    [Packet(2801)]
+    [Packet(2802)]
+    public void InviteListRes(short messageId, byte[] data)
+    {
+        InviteListRes result = UnitySocket.Deserialize<InviteListRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        UIManager.Instance.SendNotification(AllianceInviteViewCommand.RECIEVE_INVITE_LIST, result.users, result.time);
     }
 
     /// <summary>

@@ -146,6 +146,43 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// 2801: the lords the alliance may invite (in no alliance, not a member, not invited yet) and the
+        /// seconds until the list may be refreshed; 2802 refreshes it, which waits "invite_refresh" seconds
+        /// before the next; 2804 invites one (kept under the alliance's "invited").
+        /// </summary>
+        [Reply(2801, 2802, 2804)]
+        private object InviteLords(short id, byte[] body)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            if (a == null) return null;
+            if (!(a["invited"] is JsonArray invited)) a["invited"] = invited = new JsonArray();
+            int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            if (id == (short)ENUM_PROTOCOL.CS_INVITE_PLAYER)
+            {
+                invited.Add(Read<InvitePlayer>(body).uid);
+                return null;
+            }
+            int wait = Math.Max(0, ((int?)a["invite_fresh_end"] ?? 0) - now);
+            if (id == (short)ENUM_PROTOCOL.CS_FRESH_INVITE && wait == 0)
+            {
+                wait = Num("invite_refresh", 600);
+                a["invite_fresh_end"] = now + wait;
+            }
+            JsonArray users = new JsonArray();
+            foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                long uid = Long(lord["uid"]);
+                bool taken = lord["gid"] != null;
+                foreach (JsonNode i in invited) taken |= Long(i) == uid;
+                foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray()) taken |= Long(m["uid"]) == uid;
+                if (!taken) users.Add(new JsonObject { ["uid"] = uid, ["name"] = Copy(lord["nickname"]), ["power"] = Copy(lord["power"]) ?? 0, ["header"] = Copy(lord["icon"]) });
+            }
+            InviteListRes reply = new InviteListRes();
+            Fill(reply, new JsonObject { ["users"] = users, ["time"] = wait });
+            return reply;
+        }
+
+        /// <summary>
         /// The alliance's members (2809) with their donations today and this season (2092), most today first.
         /// </summary>
         [Reply(2809, 2092)]

@@ -4,13 +4,14 @@ using Xunit;
 
 /// <summary>
 /// Alliance and chat jobs as the player reaches them: applications (J082), members' positions (J080),
-/// world and alliance chat (J098).
+/// invitations (J083), world and alliance chat (J098).
 /// </summary>
 public class AllianceJobTests
 {
     private const string Apply = "UIRoot/Secondary/AllianceApplyView/Top/ScrollView";
     private const string MemberView = "UIRoot/Secondary/AllianceMemberView";
     private const string Chat = "UIRoot/Default/ChatView";
+    private const string Invite = "UIRoot/Secondary/AllianceInviteView/Top/ScrollView/Grid";
 
     /// <summary>
     /// J082: the applications list the lords asking to join with their message; refusing one answers
@@ -95,6 +96,35 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("AllianceDynamicsItem/Panel/NewsLabel \"Brook\"")));
         Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Brook joined the alliance,", Scene.Screen());
         GameSession.Click("UIRoot/Secondary/AllianceDynamicsView/Top/Btn_Back");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+        AllianceSteps.BackToCity();
+    }
+
+    /// <summary>
+    /// J083: the invitation screen lists the lords in no alliance; inviting one takes him off the list
+    /// the server gives, and a refresh must then wait its time.
+    /// </summary>
+    [Fact]
+    public void InvitedLordLeavesTheListAndTheRefreshWaits()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.OpenManage();
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Invite");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Invite, "Lab_Name", "Lone Rider", "Btn_Invite") != null));
+        Assert.Null(AllianceSteps.Row(Invite, "Lab_Name", "Hawk Lord", ""));
+        Assert.Null(AllianceSteps.Row(Invite, "Lab_Name", "Lord Tester", ""));
+
+        AllianceSteps.Tap(AllianceSteps.Row(Invite, "Lab_Name", "Lone Rider", "Btn_Invite"));
+        Assert.Null(AllianceSteps.Row(Invite, "Lab_Name", "Lone Rider", "Btn_Invite"));
+        GameSession.Click("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_Refresh");
+
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_CoolDown") != null));
+        Assert.Null(AllianceSteps.Row(Invite, "Lab_Name", "Lone Rider", ""));
+        Assert.Null(Scene.Find("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_Refresh"));
+        Assert.Matches("^00:(10:00|09:5[0-9])$", GameSession.Label("UIRoot/Secondary/AllianceInviteView/Bottom/LabRefreshTime"));
+        Assert.Contains("30014", GameSession.Server.State["alliance"]["invited"].ToJsonString());
+        GameSession.Click("UIRoot/Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
     }

@@ -14,6 +14,7 @@ internal static class AllianceSteps
 
     internal static void OpenManage()
     {
+        BackToCity();
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
         GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
@@ -87,6 +88,7 @@ internal static class AllianceSteps
     /// <summary>Removes the named member: alliance → members → his row → Remove → OK.</summary>
     internal static void Kick(string member)
     {
+        BackToCity();
         GameSession.Click(Main + "/Bottom/Btn_League");
         GameSession.Click(Home + "/Bottom/Btns/Btn_Mail");
         Tap(Row(Members, "Lab_Name", member, ""));
@@ -133,6 +135,6 @@ internal static class AllianceSteps
     internal static void BackToCity()
     {
         GameSession.BackHome("AllianceView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView",
-            "AllianceApplyView", "AllianceMemberView", "AllianceDynamicsView", "DialogView", "AlertView");
+            "AllianceApplyView", "AllianceMemberView", "AllianceDynamicsView", "AllianceInviteView", "DialogView", "AlertView");
     }
 }
