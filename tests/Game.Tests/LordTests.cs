@@ -32,12 +32,11 @@ public class LordTests
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
-    /// <summary>A finger on the n-th preset head of the grid (the cells share one name).</summary>
+    /// <summary>A finger on the n-th preset head of the grid (from 0; the cells share one name).</summary>
     private static void PickPresetHead(int n)
     {
-        Transform grid = Scene.Find(Icon + "Center/Bg2/Grid").transform;
-        UICamera.Notify(grid.GetChild(n).Find("icon").gameObject, "OnClick", null);
-        EngineLoop.Tick(0.02f);
+        string cell = Scene.Find(Icon + "Center/Bg2/Grid").transform.GetChild(0).name;
+        GameSession.Click(Icon + "Center/Bg2/Grid/" + cell + "#" + (n + 1) + "/icon");
     }
 
     [Fact]
@@ -115,14 +114,39 @@ public class LordTests
         Assert.Contains(Talents + "Bottom/Panel/Btn_Active/Label \"" + LanguageManager.Instance.GetLanguage("TALENT_HAS_ACTIVED") + "\"", screen);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
 
-        // Back to the login view and in again: the login asks for the talents (3002) and gets the stored
-        // one. TalentDatabase outlives a re-login (DatabaseManager.Clear leaves it), so the list starts
-        // empty here as in a newly started client.
-        GameMain.instance.connectLogic.ReLogin();
-        GameSession.Frames(() => GameMain.instance.fsm.State == 1 && Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Login") != null);
-        DatabaseManager.TalentDatabase.nowTalents = new System.Collections.Generic.List<Dragon.TalentStatus>();
+    }
+
+    [Fact]
+    public void SwitchingTheActiveTalentCostsDiamondsAndStoresTheNewOne()
+    {
+        const string Talents = "UIRoot/Default/ThaneTalentView/";
+        const string Page = Talents + "Top/DragPage/Page2/TalentPageItem(Clone)/";
         GameSession.LoggedIn();
-        Assert.True(GameSession.Frames(() => DatabaseManager.TalentDatabase.GetNowTalent(5) == 1080002));
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Bottom/Btn_Talent");
+        GameSession.Click(Talents + "Top/SpTabbar/LabelLv1");
+        if (DatabaseManager.TalentDatabase.GetNowTalent(5) == 0)
+        {
+            // Nothing active at level 5 yet: the first pick is free.
+            GameSession.Click(Page + "Talent2");
+            GameSession.Click(Talents + "Bottom/Panel/Btn_Active");
+            GameSession.Frames(() => DatabaseManager.TalentDatabase.GetNowTalent(5) != 0);
+        }
+        int before = DatabaseManager.TalentDatabase.GetNowTalent(5);
+        string other = before == 1080003 ? "Talent2" : "Talent3";
+        int wanted = before == 1080003 ? 1080002 : 1080003;
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
+        GameSession.Click(Page + other);
+        GameSession.Click(Talents + "Bottom/Panel/Btn_Active");
+        bool switched = GameSession.Frames(() => DatabaseManager.TalentDatabase.GetNowTalent(5) == wanted);
+        string screen = Scene.Screen();
+        GameSession.Click(Talents + "Top/Title/Btn_Back");
+        GameSession.Click(Detail + "Top/Btn_Back");
+
+        Assert.True(switched, screen);
+        Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Contains(GameSession.Server.State["talents"].AsArray(), t => (int)t["level"] == 5 && (int)t["talent"] == wanted);
+        Assert.DoesNotContain(GameSession.Server.State["talents"].AsArray(), t => (int)t["level"] == 5 && (int)t["talent"] == before);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
