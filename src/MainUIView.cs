@@ -82,6 +82,10 @@ public class MainUIView : View, IMessage
 
         UIEventListener.Get(GetChild("TopLeft/Btn_Attributes")).onClick = OnClickOpenThaneDetail;
         mExp = GetChild("TopLeft/Btn_Attributes/Background/Exp").GetComponent<UISprite>();
+        // The power and experience effects of a finished building fly to the fight value and the exp bar.
+        GameObject fight = GetChild("Top/Fight");
+        ExpAndPowerManager.Instance.Init(fight.transform, mExp.transform, fight.transform, fightNumLab,
+            GetChild("Top/Fight/Lab_Effect").GetComponent<UILabel>(), fight.GetComponent<TweenScale>());
         mLabel_Level = GetChild("TopLeft/Btn_Attributes/Background/Level/Label_Level").GetComponent<UILabel>();
         mLabelPlayerName = GetChild("TopLeft/Lbl_Name").GetComponent<UILabel>();
         GameObject vip = GetChild("TopLeft/Btn_VIP");

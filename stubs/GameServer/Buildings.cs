@@ -189,7 +189,7 @@ namespace GameServerStandIn
             if (status == 2) bid = Cell(BuildingRow(bid), "upgradeTo");
             else if (status == 3) bid = 0;
             if (plot != null) plot["buildingID"] = bid;
-            if (status != 3 && IsMine(bid)) Mine(areaId)["since"] = Now();
+            if (status == 1 && IsMine(bid)) Mine(areaId)["since"] = Now();
             CopmleteBuildPush push = new CopmleteBuildPush { oper = status, areaID = areaId, bid = bid, btype = Cell(BuildingRow(bid), "buildingType") };
             SetResultOk(push);
             return push;
@@ -226,6 +226,7 @@ namespace GameServerStandIn
             SetResultOk(res);
             List<FinanceInfo> cost = new List<FinanceInfo>();
             List<FinanceInfo> add = new List<FinanceInfo>();
+            List<Item> used = new List<Item>();
             switch (req.option)
             {
                 case 9:   // Build
@@ -301,6 +302,7 @@ namespace GameServerStandIn
                         }
                         job["endtime"] = (int)job["endtime"] - Cell(itemRow, "parameter3") * 60 * item.item_num;
                         res.item = item;
+                        used.Add(item);
                         res.bid = bid;
                         res.free = FromJson<UpdateBuilding>(job);
                         ScheduleEnd(req.areaID);
@@ -328,7 +330,8 @@ namespace GameServerStandIn
                     return Refused(1);
             }
             res.bid = bid;
-            if (cost.Count > 0) res.cost = Finances(cost);
+            if (cost.Count > 0 || used.Count > 0) res.cost = Finances(cost);
+            if (used.Count > 0) res.cost.items.AddRange(used);
             if (add.Count > 0) res.add = Finances(add);
             if (IsMine(bid)) res.resource = MineInfo(req.areaID, bid);
             Push(8760, WorkerCount());

@@ -1,7 +1,7 @@
 // Part of the stand-in for the Unity engine (not in the repository): sets a property or field by name from a
 // string (prefab settings, asset files). Conversions: string, int/long/short/byte, float/double, bool,
 // enums (by name or number), Vector2/3/4 and Rect ("1,2,3"), Quaternion (Euler "x,y,z"), Color
-// ("r,g,b[,a]" in 0..1 or "#RRGGBB[AA]").
+// ("r,g,b[,a]" in 0..1 or "#RRGGBB[AA]"), Material (a new one of the named shader).
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -125,6 +125,10 @@ namespace UnityEngine
                 {
                     float[] a = Floats(s);
                     value = Quaternion.Euler(At(a, 0, 0f), At(a, 1, 0f), At(a, 2, 0f));
+                }
+                else if (type == typeof(Material))
+                {
+                    value = new Material(Shader.Find(s.Trim()));
                 }
                 else if (type == typeof(Color) || type == typeof(Color32))
                 {

@@ -1,7 +1,8 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J019 (upgrade a building), J023 (building details) and J018 (construct a building).</summary>
+/// <summary>Jobs J018-J030: construct, upgrade, speed up, cancel, demolish, details, move, unlock land, new buildings, harvest, boost, workers, tax.</summary>
 public class BuildingTests
 {
     private const string LevelUp = "UIRoot/Default/BuildingLevelUpView/";
@@ -47,35 +48,57 @@ public class BuildingTests
     }
 
     /// <summary>
-    /// J019: while a building the next level needs is missing (castle level 6 needs a gold mine at
-    /// level 5), the upgrade screen lists it as unmet, greys both buttons, and "Upgrade" only tells
-    /// the player what is missing: nothing goes to the server and the castle stays as it is.
+    /// J019, J026: castle level 6 needs a gold mine at level 5. While it is missing the upgrade
+    /// screen names it, greys both buttons and "Upgrade" only tells what is missing. A gold mine
+    /// built and upgraded at once ("Build now", four times "Upgrade now") for diamonds reaches level
+    /// 5; then "Upgrade now" takes the castle to level 6, which shows the building it unlocks.
     /// </summary>
     [Fact]
-    public void CastleUpgradeWithoutTheBuildingItNeedsTellsWhatIsMissing()
+    public void TheCastleReachesLevel6WithAGoldMineAtLevel5AndUnlocksTheIronMine()
     {
         GameSession.LoggedIn();
         BuildingData castle = DatabaseManager.BuildingDatabase.GetBuilding(9101);
-        GameSession.SelectBuilding(9101);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
-
-        GameSession.Click("UIRoot/Secondary/BuildingView/Menu/Btn1");
+        Menu(9101, "Upgrade");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
         GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
-        string screen = Scene.Screen();
-        GameSession.Frames(() => false, 0.3);
-        UIManager.Instance.HideView("TipView");
+        string blocked = Scene.Screen();
         BackHome();
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
 
-        Assert.Contains("/num \"Gold Mine  Level5\"", screen);
-        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp [sprite] Btn_gray", screen);
-        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_gray", screen);
-        Assert.Contains("TipView/Center/Move/Sprite/Label \"Requires Gold Mine level 5\"", screen);
-        Assert.Equal(101005, castle.buildingID);
-        Assert.Equal(eBuildingState.Normal, castle.State);
-        Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"]?.AsArray() ?? new System.Text.Json.Nodes.JsonArray(),
-            w => (int)w["areaID"] == 9101);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        BuildNow(GoldMine, "Gold Mine");
+        for (int level = 2; level <= 5; level++)
+        {
+            Menu(GoldMine, "Upgrade");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
+            GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUpQuick");
+            Assert.True(GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(GoldMine).Level == level));
+            BackHome();
+        }
+        Menu(9101, "Upgrade");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
+        string ready = Scene.Screen();
+        GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUpQuick");
+        ConfirmDialog();
+        bool done = GameSession.Frames(() => castle.Level == 6 && castle.State == eBuildingState.Normal);
+        bool unlocked = GameSession.Frames(() => UIManager.Instance.IsShowView("UnlockNewBuildingView"));
+        string news = Scene.Screen();
+        GameSession.Click("UIRoot/Pupop/UnlockNewBuildingView/Center/Mask");
+
+        Assert.Contains("/num \"Gold Mine  Level5\"", blocked);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp [sprite] Btn_gray", blocked);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_gray", blocked);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"Requires Gold Mine level 5\"", blocked);
+        Assert.Equal(117005, DatabaseManager.BuildingDatabase.GetBuilding(GoldMine).buildingID);
+        // A diamond a minute and one per 100 resources: build now 1 + 5, upgrades 2 + 8, 3 + 12,
+        // 4 + 16, 5 + 20, the castle's six minutes 6.
+        Assert.Equal(diamonds - 6 - 10 - 15 - 20 - 25 - 6, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_green", ready);
+        Assert.True(done);
+        Assert.Equal(101006, castle.buildingID);
+        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == 9101 && (int)b["buildingID"] == 101006);
+        Assert.True(unlocked);
+        Assert.Contains("UnlockNewBuildingView/Center/UIScrollView/UIGrid/UnlockBuildItem(Clone)/Lab_name \"Iron Mine\"", news);
+        Assert.False(UIManager.Instance.IsShowView("UnlockNewBuildingView"));
     }
 
     /// <summary>
@@ -87,6 +110,7 @@ public class BuildingTests
     public void CastleDetailsShowItsLevelAndDescription()
     {
         GameSession.LoggedIn();
+        int level = DatabaseManager.BuildingDatabase.GetBuilding(9101).Level;
         GameSession.SelectBuilding(9101);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
 
@@ -97,7 +121,7 @@ public class BuildingTests
         BackHome();
 
         Assert.True(mainHidden);
-        Assert.Contains("BuildingDetailsView/Top/title_name_bg/lblBuildingName \"Castle  Lv.5\"", screen);
+        Assert.Contains("BuildingDetailsView/Top/title_name_bg/lblBuildingName \"Castle  Lv." + level + "\"", screen);
         Assert.Contains("BuildingDetailsView/Bottom/Tween/Lbl_DescribeInfo \"The heart of your city. Upgrade it to unlock new buildings.\"", screen);
         Assert.Contains("BuildingDetailsView/Bottom/Tween/Btn_BuildChangePos/label \"Move\"", screen);
         Assert.Contains("BuildingDetailsView/Bottom/Tween/Btn_MoreInfo/label \"More info\"", screen);
@@ -106,43 +130,218 @@ public class BuildingTests
     }
 
     private const string Construction = "UIRoot/Default/ConstructionView/";
+    private const string Acc = "UIRoot/Pupop/ItemAccView/Center/";
+    private const int SpeedUpItem = 1010101;
+    private const int NewSawmill = 9302;
+    private const int NewGoldMine = 9303;
+    private const int NewQuarry = 9305;
+    private const int GoldMine = 9306;
+    private const int EmptyPlot = 9307;
 
     /// <summary>
-    /// J018: the game's jump to a free plot for a gold mine (message 2007, as a quest does) opens
-    /// the construction screen on the first free resource plot with the mine, its description and
-    /// how many are built of the castle's limit; "Build" and the confirmation's "Build" send the
-    /// request, and the answer puts the new mine under construction on that plot, as the server
-    /// stored it.
+    /// J018: tapping an empty resource plot opens the construction screen on the gold mine; its
+    /// neighbour in the list is the sawmill, with its description and how many the castle allows;
+    /// "Build" and the confirmation's "Build" put a new sawmill under construction on that plot
+    /// for its 500 gold. With that the castle's
+    /// limit is reached, and the next plot's screen names the castle level for one more and builds
+    /// no third sawmill. (Its
+    /// minute of work is within the free time, so the free bubble stands over it at once.)
     /// </summary>
     [Fact]
-    public void BuildingAGoldMineOnAFreePlot()
+    public void BuildingASawmillOnAnEmptyPlotUntilTheCastlesLimit()
     {
         GameSession.LoggedIn();
-        Message.instance.Send(2007, eBuildingType.GoldOre, false);
+        long gold = (long)GameSession.Server.State["resources"]["1"];
+        GameSession.SelectBuilding(NewSawmill);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView")));
-        int plot = DatabaseManager.BuildingDatabase.gridData.Num;
+        string first = GameSession.Label(Construction + "Top/Title_Name/Label_BuildName");
+        GameSession.Click(Construction + "Bottom/Tween/BuildingContainer/Item3");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Construction + "Top/Title_Name/Label_BuildName") == "Sawmill"));
         string screen = Scene.Screen();
         GameSession.Click(Construction + "Bottom/Tween/Btn_Construction");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingConstructionSecView")));
         string confirm = Scene.Screen();
         GameSession.Click("UIRoot/Pupop/BuildingConstructionSecView/Center/Btn_Build");
-        bool built = GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(plot) is BuildingData b && b.buildingID == 117001);
+        BuildingData sawmill = null;
+        bool built = GameSession.Frames(() => (sawmill = DatabaseManager.BuildingDatabase.GetBuilding(NewSawmill)) != null && sawmill.buildingID == 120001);
+        eBuildingState state = sawmill.State;
+        bool freeBubble = GameSession.Frames(() => Bubble(sawmill) != null);
+        BackHome();
+        GameSession.SelectBuilding(EmptyPlot);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView")));
+        GameSession.Click(Construction + "Bottom/Tween/BuildingContainer/Item3");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Construction + "Top/Title_Name/Label_BuildName") == "Sawmill"));
+        string full = Scene.Screen();
+        GameSession.Click(Construction + "Bottom/Tween/Btn_Construction");
+        bool refused = !UIManager.Instance.IsShowView("BuildingConstructionSecView");
         BackHome();
 
-        Assert.Equal(9301, plot);
-        Assert.Contains("ConstructionView/Top/Title_Name/Label_BuildName \"Gold Mine\"", screen);
-        Assert.Contains("ConstructionView/Bottom/Tween/Info_bg/Label_des \"Digs gold for your city.\"", screen);
-        Assert.Contains("ConstructionView/Bottom/Tween/Spr_Condition/Label_Condition \"Built:0/2\"", screen);
+        Assert.Equal("Gold Mine", first);
+        Assert.Contains("ConstructionView/Bottom/Tween/Info_bg/Label_des \"Cuts wood for your city.\"", screen);
+        Assert.Contains("ConstructionView/Bottom/Tween/Spr_Condition/Label_Condition \"Built:1/2\"", screen);
         Assert.Contains("BuildingConstructionSecView/Center/Lbl_Time \"00:01:00\"", confirm);
         Assert.True(built);
-        BuildQueueData job = DatabaseManager.BuildQueueDatabase.GetQueue(plot);
-        Assert.Equal(117001, job.buildingId);
-        Assert.Equal(eBuildingState.Construction, job.buildngtype);
-        Assert.Equal(60, job.needTime);
-        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == plot && (int)b["buildingID"] == 117001);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.Equal(eBuildingState.Construction, state);
+        Assert.Equal(60, DatabaseManager.BuildQueueDatabase.GetQueue(NewSawmill).needTime);
+        Assert.True(freeBubble);
+        Assert.Equal(gold - 500, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == NewSawmill && (int)b["buildingID"] == 120001);
+        Assert.Contains("ConstructionView/Bottom/Tween/Spr_Condition/Label_Condition \"Built:2/2\"", full);
+        Assert.Contains("ConstructionView/Bottom/Tween/Info_bg/Label \"Castle level 7 allows one more\"", full);
+        Assert.Contains("ConstructionView/Bottom/Tween/Btn_Construction [sprite] Btn_gray", full);
+        Assert.True(refused);
+        Assert.DoesNotContain(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == EmptyPlot && (int)b["buildingID"] != 0);
     }
 
+    /// <summary>
+    /// J020: a gold mine under construction for its last minutes carries the free bubble; tapping
+    /// it finishes the mine at once, for nothing, and the server keeps it built.
+    /// </summary>
+    [Fact]
+    public void TheFreeBubbleFinishesANewGoldMine()
+    {
+        GameSession.LoggedIn();
+        BuildingData mine = Build(NewGoldMine, "Gold Mine");
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
+        Assert.True(GameSession.Frames(() => Bubble(mine) != null));
+        GameSession.Click(Bubble(mine));
+        bool done = GameSession.Frames(() => mine.State == eBuildingState.Normal);
+        BackHome();
+
+        Assert.True(done);
+        Assert.Null(DatabaseManager.BuildQueueDatabase.GetQueue(NewGoldMine));
+        Assert.Equal(diamonds, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"].AsArray(), w => (int)w["areaID"] == NewGoldMine);
+    }
+
+    /// <summary>
+    /// J021, J020: a sawmill's upgrade takes ten minutes, past the free time. "Cancel" asks first;
+    /// confirmed, the sawmill is back to normal at its level and the upgrade's 1000 gold come back.
+    /// Upgraded again, "Speed Up" with the five-minute item picked (one is enough to reach the free
+    /// time) spends it and ends the upgrade five minutes sooner; a tap then finishes it for free.
+    /// </summary>
+    [Fact]
+    public void ASawmillsUpgradeCancelledThenSpedUp()
+    {
+        GameSession.LoggedIn();
+        BuildingData sawmill = DatabaseManager.BuildingDatabase.GetBuilding(Sawmill);
+        int level = sawmill.Level;
+        long gold = (long)GameSession.Server.State["resources"]["1"];
+        int items = DatabaseManager.ItemDatabase.GetItem(SpeedUpItem).Number;
+        StartUpgrade(Sawmill);
+        long paid = (long)GameSession.Server.State["resources"]["1"];
+        Menu(Sawmill, "Cancel");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")));
+        string ask = Scene.Screen();
+        ConfirmDialog();
+        bool cancelled = GameSession.Frames(() => sawmill.State == eBuildingState.Normal);
+        BackHome();
+        long refunded = (long)GameSession.Server.State["resources"]["1"];
+        StartUpgrade(Sawmill);
+        int end = sawmill.lastTime;
+        Menu(Sawmill, "Speed Up");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
+        GameSession.Click(Acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
+        string chosen = GameSession.Label(Acc + "Slider_bg/Lab_ShowSpeedTiem");
+        GameSession.Click(Acc + "Btn_Use");
+        ConfirmDialog();
+        bool sped = GameSession.Frames(() => sawmill.lastTime == end - 300);
+        BackHome();
+        GameSession.SelectBuilding(Sawmill);
+        bool done = GameSession.Frames(() => sawmill.Level == level + 1 && sawmill.State == eBuildingState.Normal);
+        BackHome();
+
+        Assert.Equal(gold - 1000, paid);
+        Assert.Contains("\"Stop the upgrade? The resources spent come back.\"", ask);
+        Assert.True(cancelled);
+        Assert.Equal(gold, refunded);
+        Assert.Equal("Saves 00:05:00 (free under 5 min)", chosen);
+        Assert.True(sped);
+        Assert.Equal(items - 1, DatabaseManager.ItemDatabase.GetItem(SpeedUpItem).Number);
+        Assert.True(done);
+        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == Sawmill && (int)b["buildingID"] == sawmill.buildingID);
+        Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"].AsArray(), w => (int)w["areaID"] == Sawmill);
+    }
+
+    /// <summary>
+    /// J022: a quarry's details offer "Demolish"; confirmed, the quarry is being demolished, and,
+    /// its minute being within the free time, a tap on it finishes that and leaves the plot empty,
+    /// on the server too.
+    /// </summary>
+    [Fact]
+    public void DemolishingAQuarryEmptiesItsPlot()
+    {
+        GameSession.LoggedIn();
+        BuildingData quarry = BuildNow(NewQuarry, "Quarry");
+        Menu(NewQuarry, "Details");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
+        GameSession.Click("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_Destroy");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")));
+        string ask = Scene.Screen();
+        ConfirmDialog();
+        bool demolishing = GameSession.Frames(() => quarry.State == eBuildingState.Destroy);
+        BackHome();
+        GameSession.SelectBuilding(NewQuarry);
+        bool gone = GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(NewQuarry).buildingID == 0);
+        BackHome();
+
+        Assert.Contains("\"Demolish this building? This cannot be undone.\"", ask);
+        Assert.True(demolishing);
+        Assert.True(gone);
+        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == NewQuarry && (int)b["buildingID"] == 0);
+    }
+
+    /// <summary>
+    /// J024: "Move" in the castle's details starts moving buildings: tap the sawmill, then an empty
+    /// plot of its kind, confirm for the diamonds asked, and the sawmill stands there; moved back
+    /// the same way it is where it was.
+    /// </summary>
+    [Fact]
+    public void MovingASawmillToAnEmptyPlotAndBack()
+    {
+        GameSession.LoggedIn();
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
+        int sawmill = DatabaseManager.BuildingDatabase.GetBuilding(Sawmill).buildingID;
+        Move(Sawmill, EmptyPlot);
+        int moved = DatabaseManager.BuildingDatabase.GetBuilding(EmptyPlot).buildingID;
+        bool serverMoved = GameSession.Server.State["buildings"].AsArray().Any(b => (int)b["areaID"] == EmptyPlot && (int)b["buildingID"] == sawmill);
+        Move(EmptyPlot, Sawmill);
+
+        Assert.Equal(sawmill, moved);
+        Assert.True(serverMoved);
+        Assert.Equal(sawmill, DatabaseManager.BuildingDatabase.GetBuilding(Sawmill).buildingID);
+        Assert.Equal(0, DatabaseManager.BuildingDatabase.GetBuilding(EmptyPlot).buildingID);
+        Assert.Equal(diamonds - 200, (long)GameSession.Server.State["resources"]["5"]);
+    }
+
+    /// <summary>
+    /// J029: the main screen's workers open the worker list; "Workers" on the quarry sets how many
+    /// work there (at most its row's five, and no more than are free), and the server keeps them.
+    /// </summary>
+    [Fact]
+    public void WorkersAssignedToTheQuarryAreKept()
+    {
+        const string assign = "UIRoot/Pupop/MaintainFarmerView/Center/";
+        GameSession.LoggedIn();
+        int free = DatabaseManager.FarmerDatabase.freeFarmerNum;
+        GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FarmerWorkView")));
+        string list = GameSession.Label("UIRoot/Default/FarmerWorkView/Top/Lab_Farmer");
+        GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
+        Menu(Quarry, "Workers");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MaintainFarmerView")));
+        for (int i = 0; i < 7; i++) GameSession.Click(assign + "Btn_Add");
+        string chosen = GameSession.Label(assign + "Lab_Num");
+        GameSession.Click(assign + "Btn_Ok");
+        bool kept = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free - 5);
+        BackHome();
+
+        Assert.Equal(free + "/" + DatabaseManager.FarmerDatabase.allFarmerNum, list);
+        Assert.Equal("5/5", chosen);
+        Assert.True(kept);
+        Assert.Equal(5, DatabaseManager.FarmerDatabase.GetInfo(Quarry));
+        Assert.Contains(GameSession.Server.State["worker_teams"].AsArray(), t => (int)t["areaid"] == Quarry && (int)t["num"] == 5);
+    }
 
     private const int Sawmill = 9309;
     private const string RevenueBubble = "BuildingViewPao(Clone)/Icon [sprite] Jd_libao";
@@ -183,7 +382,7 @@ public class BuildingTests
 
     /// <summary>
     /// J027: a sawmill that has been filling up since long ago carries a harvest bubble; tapping it
-    /// brings its stock (the row's capacity) into the city's wood and empties it on the server.
+    /// brings its stock (its row's capacity) into the city's wood and empties it on the server.
     /// </summary>
     [Fact]
     public void TappingAFullSawmillsBubbleHarvestsItsWood()
@@ -191,15 +390,16 @@ public class BuildingTests
         GameSession.LoggedIn();
         BuildingData sawmill = DatabaseManager.BuildingDatabase.GetBuilding(Sawmill);
         long wood = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood);
-        Assert.Equal(5000, sawmill.resLimit);
-        Assert.True(GameSession.Frames(() => HarvestBubble(sawmill) != null));
-        GameSession.Click(HarvestBubble(sawmill));
-        bool harvested = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood) == wood + 5000);
+        int limit = (int)sawmill.config.parameter[1];
+        Assert.Equal(limit, sawmill.resLimit);
+        Assert.True(GameSession.Frames(() => Bubble(sawmill) != null));
+        GameSession.Click(Bubble(sawmill));
+        bool harvested = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood) == wood + limit);
         BackHome();
 
         Assert.True(harvested);
         Assert.True(sawmill.ResCurrent < 10);
-        Assert.Equal(wood + 5000, (long)GameSession.Server.State["resources"]["2"]);
+        Assert.Equal(wood + limit, (long)GameSession.Server.State["resources"]["2"]);
     }
 
     /// <summary>
@@ -236,6 +436,7 @@ public class BuildingTests
     {
         const string info = "UIRoot/Default/BuildingInfoView/Top/";
         GameSession.LoggedIn();
+        int level = DatabaseManager.BuildingDatabase.GetBuilding(Sawmill).Level;
         Menu(Sawmill, "Details");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
         GameSession.Click("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_MoreInfo");
@@ -245,7 +446,7 @@ public class BuildingTests
         bool back = GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView"));
         BackHome();
 
-        Assert.Contains(info + "TitleSprite/TitleLabel \"Sawmill Lv1\"", screen);
+        Assert.Contains(info + "TitleSprite/TitleLabel \"Sawmill Lv" + level + "\"", screen);
         Assert.Contains(info + "UIScrollView/UITable/InfoBarItem/InfoItem2(Clone)/Lab1 \"Output per hour\"", screen);
         Assert.Contains(info + "UIScrollView/UITable/InfoBarItem/InfoItem2(Clone)/Lab2 \"5,000\"", screen);
         Assert.Contains(info + "UIScrollView/UITable/RewardBarItem/InfoRewarItem(Clone)/Lab0 \"11\"", screen);
@@ -279,16 +480,91 @@ public class BuildingTests
         Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == 9317 && (int)b["buildingID"] == 0);
     }
 
-    /// <summary>Selects the building on the plot and clicks the ring-menu option with that text.</summary>
+    /// <summary>An empty resource plot's construction screen, turned to the building named, and the confirmation's button.</summary>
+    private static BuildingData Construct(int plot, string name, string button)
+    {
+        GameSession.SelectBuilding(plot);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView")));
+        for (int i = 0; i < 4 && GameSession.Label(Construction + "Top/Title_Name/Label_BuildName") != name; i++)
+        {
+            string shown = GameSession.Label(Construction + "Top/Title_Name/Label_BuildName");
+            // The list turns one item at a time; the item right of the middle is Item3, then Item4, ...
+            GameSession.Click(Construction + "Bottom/Tween/BuildingContainer/Item" + (3 + i) % 5);
+            GameSession.Frames(() => GameSession.Label(Construction + "Top/Title_Name/Label_BuildName") != shown, 2);
+            GameSession.Frames(() => false, 0.5);
+        }
+        Assert.Equal(name, GameSession.Label(Construction + "Top/Title_Name/Label_BuildName"));
+        GameSession.Click(Construction + "Bottom/Tween/Btn_Construction");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingConstructionSecView")));
+        GameSession.Click("UIRoot/Pupop/BuildingConstructionSecView/Center/" + button);
+        BuildingData building = null;
+        Assert.True(GameSession.Frames(() => (building = DatabaseManager.BuildingDatabase.GetBuilding(plot)) != null && building.buildingID > 0));
+        BackHome();
+        return building;
+    }
+
+    private static BuildingData Build(int plot, string name)
+    {
+        return Construct(plot, name, "Btn_Build");
+    }
+
+    private static BuildingData BuildNow(int plot, string name)
+    {
+        BuildingData building = Construct(plot, name, "Btn_Immediate");
+        Assert.True(GameSession.Frames(() => building.State == eBuildingState.Normal));
+        return building;
+    }
+
+    /// <summary>"Upgrade" in the building's ring menu and the upgrade screen's "Upgrade".</summary>
+    private static void StartUpgrade(int plot)
+    {
+        BuildingData building = DatabaseManager.BuildingDatabase.GetBuilding(plot);
+        Menu(plot, "Upgrade");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
+        GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
+        Assert.True(GameSession.Frames(() => building.State == eBuildingState.Levelup));
+        BackHome();
+    }
+
+    /// <summary>The castle details' "Move", a tap on the building, one on the plot, and the diamond confirmation.</summary>
+    private static void Move(int from, int to)
+    {
+        int before = DatabaseManager.BuildingDatabase.GetBuilding(from).buildingID;
+        Menu(9101, "Details");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
+        GameSession.Click("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_BuildChangePos");
+        Assert.True(GameSession.Frames(() => DatabaseManager.BuildingDatabase.isChangeBuild));
+        GameSession.SelectBuilding(from);
+        GameSession.SelectBuilding(to);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildChangePosView")));
+        GameSession.Click("UIRoot/Pupop/BuildChangePosView/Center/Btn_Change");
+        Assert.True(GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(to) is BuildingData moved && moved.buildingID == before));
+        BackHome();
+    }
+
+    private static void ConfirmDialog()
+    {
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView"), 1))
+        {
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        }
+    }
+
+    /// <summary>Taps the building on the plot and clicks the ring-menu option with that text.</summary>
     private static void Menu(int plot, string option)
     {
         GameSession.SelectBuilding(plot);
+        // A first tap on a mine with stock harvests it, on a building with help to ask asks it.
+        if (!GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView"), 1.5))
+        {
+            GameSession.SelectBuilding(plot);
+        }
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
         GameSession.ClickMenuOption(option);
     }
 
-    /// <summary>The path of the harvest bubble over the building, or null.</summary>
-    private static string HarvestBubble(BuildingData building)
+    /// <summary>The path of the bubble (harvest, free finish) over the building, or null.</summary>
+    private static string Bubble(BuildingData building)
     {
         int n = 0;
         foreach (Transform child in Scene.Find("UIRoot/Scene").transform)
@@ -305,6 +581,7 @@ public class BuildingTests
     {
         GameSession.BackHome("BuildingView", "ConstructionView", "BuildingConstructionSecView",
             "BuildingLevelUpView", "BuildingDetailsView", "BuildingInfoView", "ItemAccView", "DialogView",
-            "ResourceTitleView", "RevenueView", "ItemIncreaseView", "SpeedUpTipView", "UnlockGridView", "TipView");
+            "ResourceTitleView", "RevenueView", "ItemIncreaseView", "SpeedUpTipView", "UnlockGridView", "TipView",
+            "MaintainFarmerView", "FarmerWorkView", "BuildChangePosView");
     }
 }
