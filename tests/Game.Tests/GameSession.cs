@@ -55,6 +55,11 @@ internal static class GameSession
             Type("UIRoot/Default/LoginView/Center/Frame/Inp_Account", Account);
             Click("UIRoot/Default/LoginView/Center/Frame/Btn_Login");
             Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"));
+            // A day not signed in yet opens the sign-in popup a second after the login; the player closes it.
+            if (Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+            {
+                Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+            }
         }
         return game;
     }
@@ -97,6 +102,17 @@ internal static class GameSession
             Drag(middle.x, middle.y, middle.x - step.x, middle.y - step.y);
         }
         return point;
+    }
+
+    /// <summary>
+    /// Taps the world map's tile at map coordinates x, y (HexUtils.GridToWorld gives its place on
+    /// the ground), dragging the map first where the tile is off the screen.
+    /// </summary>
+    internal static void TapTile(int x, int y)
+    {
+        float worldX, worldZ;
+        HexUtils.GridToWorld(x, y, out worldX, out worldZ);
+        Tap(OnScreen(new Vector3(worldX, 0f, worldZ)));
     }
 
     /// <summary>A finger tap on the 3D scene at a screen point (the player's tap), and the frame that reads its release.</summary>
