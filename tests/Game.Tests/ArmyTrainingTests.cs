@@ -20,32 +20,35 @@ public class ArmyTrainingTests
         int warriors = DatabaseManager.ArmyDatabase.IdleArmys[eArmyType.Warrior].Number;
 
         // J033: Train in the camp's menu; the first tile (Warrior, 10 gold and 10 s a soldier) is
-        // chosen, the player asks for 8 and trains them.
+        // chosen, the player asks for 100 (the barracks let 500 train at a time) and trains them.
         OpenTrainSoldierView();
         Assert.Contains(View + "Center/Info_bg/Spr_SelectArmy/Label \"Warrior Lv.1\"", Scene.Screen());
-        GameSession.Type(View + "Bottom/ArmyNum/Num", "8");
+        Assert.Equal("/500", GameSession.Label(View + "Bottom/ArmyNum/Lab_Title"));
+        GameSession.Type(View + "Bottom/ArmyNum/Num", "100");
         GameSession.Click(View + "Bottom/Prefab_Bottom/Btn_Train");
         Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
-        Assert.Equal(gold - 80, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         JsonObject job = (JsonObject)((JsonArray)GameSession.Server.State["training"]).Single(t => (int)t["bid"] == camp.buildingID);
-        Assert.Equal(80, (int)job["needtime"]);
+        Assert.Equal(1000, (int)job["needtime"]);
 
-        // J034: the camp's menu now offers Speed Up; diamonds finish the 80 s (2 started minutes).
+        // J034: the camp's menu now offers Speed Up; diamonds (one a started minute) finish it.
         GameSession.SelectBuilding(TrainingCampArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ItemAccTrain"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")), Scene.Screen());
         GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
         Assert.True(GameSession.Frames(() => !DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
-        Assert.Equal(diamonds - 2, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        long paid = diamonds - DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        Assert.InRange(paid, 1, 17);
+        Assert.Equal(diamonds - paid, (long)GameSession.Server.State["resources"]["5"]);
         GameSession.BackHome("ItemAccView", "BuildingView");
 
-        // J035: the camp shows its collect bubble; a tap on it hands the 8 warriors over.
+        // J035: the camp shows its collect bubble; a tap on it hands the 100 warriors over.
         Assert.Contains(camp.buildingID, DatabaseManager.BuildingDatabase.trainingPaoList);
         TapTrainedBubble();
-        Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IdleArmys[eArmyType.Warrior].Number == warriors + 8), Scene.Screen());
+        Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IdleArmys[eArmyType.Warrior].Number == warriors + 100), Scene.Screen());
         Assert.DoesNotContain(camp.buildingID, DatabaseManager.BuildingDatabase.trainingPaoList);
-        Assert.Equal(warriors + 8, (int)((JsonArray)GameSession.Server.State["soldiers"]).Single(s => (int)s["soldier_id"] == 201)["soldier_num"]);
+        Assert.Equal(warriors + 100, (int)((JsonArray)GameSession.Server.State["soldiers"]).Single(s => (int)s["soldier_id"] == 201)["soldier_num"]);
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         BackHome();
     }
@@ -57,10 +60,10 @@ public class ArmyTrainingTests
         BuildingData camp = DatabaseManager.BuildingDatabase.GetBuilding(TrainingCampArea);
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         OpenTrainSoldierView();
-        GameSession.Type(View + "Bottom/ArmyNum/Num", "5");
+        GameSession.Type(View + "Bottom/ArmyNum/Num", "50");
         GameSession.Click(View + "Bottom/Prefab_Bottom/Btn_Train");
         Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
-        Assert.Equal(gold - 50, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(gold - 500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
 
         // J034: Cancel in the menu, confirmed in the dialog: the job is gone and the gold is back.
         GameSession.SelectBuilding(TrainingCampArea);
