@@ -104,4 +104,42 @@ public partial class ClientReceiver
 			DatabaseManager.HospitalDatabase.RefreshHospital(result.status);
 		}
 	}
+
+	/// <summary>The arsenal's bolts refilled (SendAddArrow), paid in gold.</summary>
+	[Packet(1801)]
+	public void AddBoltRes(short messageId, byte[] data)
+	{
+		AddBoltRes result = UnitySocket.Deserialize<AddBoltRes>(data);
+		if (result != null)
+		{
+			if (result.result.no == 0)
+			{
+				DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false, true);
+				DatabaseManager.GuardDatabase.SetFullArrow(result.bolt.current, result.bolt.limit);
+			}
+			else
+			{
+				ErrorCode(result.result.no);
+			}
+		}
+	}
+
+	/// <summary>A quick-shop item bought for diamonds and used at once (SendFastShopBuyReq, FastShopView).</summary>
+	[Packet(5001)]
+	public void ShopQuickBuyRes(short messageId, byte[] data)
+	{
+		ShopQuickBuyRes result = UnitySocket.Deserialize<ShopQuickBuyRes>(data);
+		if (result != null)
+		{
+			if (result.result.no == 0)
+			{
+				DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false, true);
+				DatabaseManager.PlayerDatabase.SetResourceData(result.add, true, true);
+			}
+			else
+			{
+				ErrorCode(result.result.no);
+			}
+		}
+	}
 }

@@ -77,7 +77,7 @@ public class GuardDatabase
                 UIManager.Instance.ShowView("FastShopView", eShopType.FastShopGold, (long)costGold, 0, true, false);
             }
         };
-        UIManager.CostResTip(title, msg, costGold, onok);
+        UIManager.CostResTip(title, msg, costGold, onok, eProperty.Gold);
     }
 
     public int AddArrowCostGold()

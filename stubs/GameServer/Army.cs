@@ -506,6 +506,61 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- bolts and the quick shop (J045, J032)
+
+        /// <summary>The arsenal's bolts, "bolts" {current, limit}; the limit is the arsenal row's parameter.</summary>
+        private JsonObject Bolts()
+        {
+            if (!(state["bolts"] is JsonObject bolts)) state["bolts"] = bolts = new JsonObject { ["current"] = 0, ["limit"] = 0 };
+            foreach (JsonNode b in StateList("buildings"))
+            {
+                BuildingConfig cfg = ArmyTables.GetConfig<BuildingConfig>((int)b["buildingID"]);
+                if (cfg != null && cfg.buildingType == (int)eBuildingType.Arsenal && cfg.parameter.Count > 0) bolts["limit"] = (int)cfg.parameter[0];
+            }
+            return bolts;
+        }
+
+        /// <summary>1801: the missing bolts, ArmyConfig 206's gold each, fill the arsenal.</summary>
+        [Reply(1801)]
+        private object AddBolts(short id, byte[] body)
+        {
+            JsonObject bolts = Bolts();
+            int lack = Math.Max(0, (int)bolts["limit"] - (int)bolts["current"]);
+            long gold = (long)lack * ArmyRow((int)eArmyType.Arrow).trainCost["1"][2];
+            AddBoltRes res = new AddBoltRes { result = new Result() };
+            if (lack == 0 || Have((int)eProperty.Gold) < gold)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Gold] = gold });
+            bolts["current"] = (int)bolts["limit"];
+            res.bolt = new BoltStatus { current = (int)bolts["current"], limit = (int)bolts["limit"] };
+            return res;
+        }
+
+        /// <summary>
+        /// 5001: num of a ShopQuickConfig row (shopid) for its diamonds (expend); a resource pack
+        /// (ItemConfig parameter1 the eProperty, parameter4 the amount) is added at once.
+        /// </summary>
+        [Reply(5001)]
+        private object QuickBuy(short id, byte[] body)
+        {
+            ShopQuickBuyReq req = Read<ShopQuickBuyReq>(body);
+            ShopQuickBuyRes res = new ShopQuickBuyRes { result = new Result() };
+            ShopQuickConfig quick = ArmyTables.GetConfig<ShopQuickConfig>(req.shopid);
+            ItemConfig item = quick == null ? null : ArmyTables.GetConfig<ItemConfig>(quick.item);
+            int num = Math.Max(1, req.num);
+            if (item == null || Have((int)eProperty.Currency) < (long)quick.expend * num)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = (long)quick.expend * num });
+            res.add = Pay(new Dictionary<int, long> { [item.parameter1] = (long)item.parameter4 * num }, 1);
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {
@@ -520,6 +575,7 @@ namespace GameServerStandIn
             }
             login["trainstatuslist"] = list;
             login["hospital_status"] = HospitalState();
+            login["bolt_status"] = Copy(Bolts());
         }
     }
 }
