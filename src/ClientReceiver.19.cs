@@ -107,6 +107,7 @@ public partial class ClientReceiver
             if (ack.result.no == 0)
             {
                 DatabaseManager.TechnologyDatabase.TechnologySkillUpRes(ack, TechnologyType.Skill);
+                Message.instance.Send(8037);
             }
             else
             {
@@ -125,6 +126,24 @@ public partial class ClientReceiver
             {
                 DatabaseManager.TechnologyDatabase.AccTechnologySkillUpRes(ack, TechnologyType.Skill);
                 Message.instance.Send(7115);
+            }
+            else
+            {
+                ErrorCode(ack.result.no);
+            }
+        }
+    }
+
+    /// <summary>A lord skill's research is done: the skill takes its new level.</summary>
+    [Packet(3208)]
+    public void UserSkillCompleteAck(short messageId, byte[] data)
+    {
+        UserSkillCompleteAck ack = UnitySocket.Deserialize<UserSkillCompleteAck>(data);
+        if (ack != null)
+        {
+            if (ack.result.no == 0)
+            {
+                DatabaseManager.TechnologyDatabase.CompleteTechSkillUpRes(ack, TechnologyType.Skill);
             }
             else
             {
