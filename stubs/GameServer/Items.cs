@@ -220,7 +220,7 @@ namespace GameServerStandIn
         // resources "10" = magic dust.
 
         private const int ForgeBusy = 2130004;
-        private System.Threading.Timer forgeTimer;
+        private readonly System.Collections.Generic.Dictionary<string, System.Threading.Timer> forgeTimers = new System.Collections.Generic.Dictionary<string, System.Threading.Timer>();
 
         /// <summary>6002: the equipment the player holds (old equipment is not kept).</summary>
         [Reply(6002)]
@@ -397,16 +397,28 @@ namespace GameServerStandIn
             return done;
         }
 
-        /// <summary>At the forge's end time the piece is done, and 6027 goes to the player.</summary>
+        /// <summary>At the forge's end time the piece is done, and 6027 goes to the player's connection.</summary>
         private void ForgeDoneAt(int end)
         {
-            forgeTimer?.Dispose();
+            Connection conn = current;
+            string account = conn.Account ?? string.Empty;
+            if (forgeTimers.TryGetValue(account, out System.Threading.Timer old)) old.Dispose();
             int due = Math.Max(0, end - (int)DateTimeOffset.Now.ToUnixTimeSeconds()) * 1000;
-            forgeTimer = new System.Threading.Timer(_ =>
+            forgeTimers[account] = new System.Threading.Timer(_ =>
             {
                 lock (stateLock)
                 {
-                    if (state["forge_info"] is JsonObject info && (int)info["time"] == end) PushAll(6027, ForgeDone());
+                    current = conn;
+                    try
+                    {
+                        if (state["forge_info"] is JsonObject info && (int)info["time"] == end)
+                        {
+                            byte[] frame = Frame(6027, 0, ForgeDone());
+                            lock (conn.Stream) { conn.Stream.Write(frame, 0, frame.Length); }
+                        }
+                    }
+                    catch (Exception e) { Log("forge end failed: " + e.Message); }
+                    finally { current = null; }
                 }
             }, null, due, System.Threading.Timeout.Infinite);
         }

@@ -1,0 +1,132 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs J048, J050 and J058: forging at the smithy, its materials and its speed-ups.</summary>
+public class EquipmentTests
+{
+    private const int Smithy = 9201;
+    private const string Shop = "UIRoot/Default/EquipShopView/Top/";
+    private const string Forge = "UIRoot/Default/EquipmentForgeView/";
+    private const string Acc = "UIRoot/Pupop/ItemAccView/Center/";
+    private const int Sword = 1100101;
+    private const int Shard = 1200101;
+    private const int Ingot = 1200102;
+
+    /// <summary>
+    /// J048 and J058: the smithy's Forge option lists the first quality of each equipment by slot;
+    /// a recipe short of materials can't be forged (grey button); the Iron Sword is forged (its
+    /// materials and dust spent), a 5-minute item takes 5 minutes off the forge, diamonds (one a
+    /// minute left, 5 for the 4:45 or so) finish it, and the server's 6027 hands the sword over.
+    /// </summary>
+    [Fact]
+    public void ForgingASwordWithASpeedUpAndDiamonds()
+    {
+        GameSession.LoggedIn();
+        int shards = Materials(Shard);
+        long dust = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust);
+        int items = BagAndShopTests.ServerCount(1010101);
+
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Forge");
+        string weapons = Scene.Screen();
+        GameSession.Click(Shop + "Tabs/Tab4");
+        string helmets = Scene.Screen();
+        GameSession.Click(Shop + "Tabs/Tab1");
+        GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
+        string recipe = Scene.Screen();
+        GameSession.Click(Forge + "Top/QualityQueue/QualityIcon2");
+        bool steelGrey = Scene.Find(Forge + "Bottom/BtnForgeGrey") != null && Scene.Find(Forge + "Bottom/BtnForge") == null;
+        GameSession.Click(Forge + "Top/QualityQueue/QualityIcon1");
+        GameSession.Click(Forge + "Bottom/BtnForge");
+        bool forging = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.endTimer > DatabaseManager.SysTime);
+        int end = (int)GameSession.Server.State["forge_info"]["time"];
+
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Speed Up");
+        GameSession.Click(Acc + "Slider_bg/Slider_Bar/Btn_Cut");
+        GameSession.Click(Acc + "Btn_Use");
+        bool used = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == items - 1);
+        int endAfter = (int)GameSession.Server.State["forge_info"]["time"];
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Speed Up");
+        GameSession.Click(Acc + "Btn_UseDiamond");
+        bool done = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Sword && e.status == 0));
+        UIManager.Instance.HideView("TipView");
+        GameSession.BackHome("ItemAccView", "BuildingView");
+
+        Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Sword\"", weapons);
+        Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Helmet\"", helmets);
+        Assert.DoesNotContain("\"Iron Sword\"", helmets);
+        Assert.Contains("MaterialList/Material1/num \"[F7DEA2]" + shards + "[F7DEA2]/2\"", recipe);
+        Assert.Contains("ItemNeedShowed/LabelValue \"[F7DEA2]" + dust + "[F7DEA2]/10\"", recipe);
+        Assert.Contains("Bottom/LabTime \"00:10:00\"", recipe);
+        Assert.True(steelGrey);
+        Assert.True(forging);
+        Assert.Equal(shards - 2, Materials(Shard));
+        Assert.Equal(dust - 10, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust));
+        Assert.True(used);
+        Assert.Equal(end - 300, endAfter);
+        Assert.Equal(items - 1, BagAndShopTests.ServerCount(1010101));
+        Assert.True(done);
+        Assert.Equal(diamonds - 5, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        Assert.Equal(diamonds - 5, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Equal(0, DatabaseManager.EquipmentDatabase.endTimer);
+        JsonObject state = GameSession.Server.State;
+        Assert.Null(state["forge_info"]);
+        Assert.Contains(state["equipment"].AsArray(), e => (int)e["cigid"] == Sword && (int)e["status"] == 0);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J048: a forge cancelled from its screen gives back its materials and dust, and leaves
+    /// nothing in the forge, on the screen's database and on the server.
+    /// </summary>
+    [Fact]
+    public void CancellingAForgeGivesItsCostBack()
+    {
+        GameSession.LoggedIn();
+        int shards = Materials(Shard);
+        int ingots = Materials(Ingot);
+        long dust = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust);
+
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Forge");
+        GameSession.Click(Shop + "Tabs/Tab4");
+        GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
+        GameSession.Click(Forge + "Bottom/BtnForge");
+        bool forging = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.endTimer > DatabaseManager.SysTime);
+        bool spent = Materials(Ingot) == ingots - 1 && Materials(Shard) == shards - 1;
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Forge");
+        GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
+        GameSession.Click(Forge + "Bottom/BtnCancle");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        bool cancelled = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.endTimer == 0);
+        string screen = Scene.Screen();
+        GameSession.Click(Forge + "Top/Btn_Back");
+        GameSession.Click(Shop + "Btn_Back");
+
+        Assert.True(forging);
+        Assert.True(spent);
+        Assert.True(cancelled);
+        Assert.Contains("EquipmentForgeView/Bottom/BtnForge/Label \"Forge\"", screen);
+        Assert.Equal(shards, Materials(Shard));
+        Assert.Equal(ingots, Materials(Ingot));
+        Assert.Equal(dust, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust));
+        Assert.DoesNotContain(DatabaseManager.EquipmentDatabase.GetAllNewEquipList(), e => e.status == 2);
+        JsonObject state = GameSession.Server.State;
+        Assert.Null(state["forge_info"]);
+        Assert.DoesNotContain(state["equipment"].AsArray(), e => (int)e["status"] == 2);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>How many of a forge material the player holds (the 6020 answer after the login has come).</summary>
+    private static int Materials(int id)
+    {
+        Assert.True(GameSession.Frames(() => DatabaseManager.EquipmentDatabase.mMaterial.Count > 0));
+        return DatabaseManager.EquipmentDatabase.GetForgeMaterialData(id);
+    }
+}
