@@ -153,4 +153,37 @@ public partial class ClientReceiver
             this.ErrorCode(result.no);
         }
     }
+
+    /// <summary>
+    /// A piece put on or taken off (SendDealEquipmentReq): the answer is the equipment as it now
+    /// stands; 3013 takes EquipmentView back to the lord's screen.
+    /// </summary>
+    [Packet(6001)]
+    public void DealEquipmentRes(short messageId, byte[] data)
+    {
+        Dragon.UserWearEquipment equipment = UnitySocket.Deserialize<Dragon.UserWearEquipment>(data);
+        DatabaseManager.EquipmentDatabase.SetEquipmentData(equipment);
+        Message.instance.Send(3013);
+    }
+
+    /// <summary>Old equipment taken apart (SplitEquipmentReq): the pieces go, their dust comes.</summary>
+    [Packet(6021)]
+    public void SplitEquipmentRes(short messageId, byte[] data)
+    {
+        Dragon.SplitEquipmentRes split = UnitySocket.Deserialize<Dragon.SplitEquipmentRes>(data);
+        if (split != null)
+        {
+            if (split.result.no == 0)
+            {
+                DatabaseManager.EquipmentDatabase.DecomposeEquipData(split.id);
+                DatabaseManager.EquipmentDatabase.DecomposeEquipList.Clear();
+                DatabaseManager.PlayerDatabase.SetResourceData(split.add, true, true);
+                Message.instance.Send(7110);
+            }
+            else
+            {
+                this.ErrorCode(split.result.no);
+            }
+        }
+    }
 }

@@ -222,12 +222,12 @@ namespace GameServerStandIn
         private const int ForgeBusy = 2130004;
         private readonly System.Collections.Generic.Dictionary<string, System.Threading.Timer> forgeTimers = new System.Collections.Generic.Dictionary<string, System.Threading.Timer>();
 
-        /// <summary>6002: the equipment the player holds (old equipment is not kept).</summary>
+        /// <summary>6002: the equipment the player holds ("old_equipment": PBEquipment, id = EquipmentConfig id).</summary>
         [Reply(6002)]
         private object EquipmentList(short id, byte[] body)
         {
             UserWearEquipment list = new UserWearEquipment();
-            Fill(list, new JsonObject { ["newlist"] = Copy(state["equipment"]) ?? new JsonArray() });
+            Fill(list, new JsonObject { ["newlist"] = Copy(state["equipment"]) ?? new JsonArray(), ["oldlist"] = Copy(state["old_equipment"]) ?? new JsonArray() });
             return list;
         }
 
@@ -421,6 +421,78 @@ namespace GameServerStandIn
                     finally { current = null; }
                 }
             }, null, due, System.Threading.Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// 6001: type 1 puts a piece on (newid: new equipment, optId: old), taking off the one worn
+        /// in its slot ("equipment_slots": config id -> slot), type 2 takes it off; the answer is
+        /// the equipment as it now stands.
+        /// </summary>
+        [Reply(6001)]
+        private object DealEquipment(short id, byte[] body)
+        {
+            DealEquipmentReq deal = Read<DealEquipmentReq>(body);
+            JsonObject slots = state["equipment_slots"] as JsonObject ?? new JsonObject();
+            bool isNew = deal.newid != 0;
+            JsonArray list = (isNew ? state["equipment"] : state["old_equipment"]) as JsonArray ?? new JsonArray();
+            string key = isNew ? "cigid" : "id";
+            string worn = isNew ? "status" : "iswear";
+            JsonNode piece = null;
+            foreach (JsonNode e in list)
+            {
+                if (isNew ? (long)e["id"] == deal.newid : (int)e["id"] == deal.optId) piece = e;
+            }
+            if (piece != null)
+            {
+                int slot = (int?)slots[piece[key].ToString()] ?? 0;
+                foreach (JsonNode e in list)
+                {
+                    if (deal.type == 1 && e != piece && (int)e[worn] == 1 && ((int?)slots[e[key].ToString()] ?? 0) == slot) e[worn] = 0;
+                }
+                piece[worn] = deal.type == 1 ? 1 : 0;
+            }
+            return EquipmentList(id, body);
+        }
+
+        /// <summary>6021: the old pieces named are taken apart for their dust ("decompose_dust": config id -> dust).</summary>
+        [Reply(6021)]
+        private object SplitEquipment(short id, byte[] body)
+        {
+            SplitEquipmentReq split = Read<SplitEquipmentReq>(body);
+            SplitEquipmentRes res = new SplitEquipmentRes();
+            JsonArray list = state["old_equipment"] as JsonArray ?? new JsonArray();
+            long dust = 0;
+            foreach (int piece in split.id)
+            {
+                int at = -1;
+                for (int i = 0; i < list.Count; i++)
+                {
+                    if ((int)list[i]["id"] == piece && (int)list[i]["iswear"] == 0) at = i;
+                }
+                if (at < 0)
+                {
+                    res.result = new Result { no = NoSuchEntry };
+                    return res;
+                }
+            }
+            foreach (int piece in split.id)
+            {
+                for (int i = 0; i < list.Count; i++)
+                {
+                    if ((int)list[i]["id"] == piece && (int)list[i]["iswear"] == 0)
+                    {
+                        list.RemoveAt(i);
+                        dust += (long?)(state["decompose_dust"] as JsonObject)?[piece.ToString()] ?? 0;
+                        break;
+                    }
+                }
+            }
+            JsonObject add = Times(new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 10, ["value"] = dust }) }, 1);
+            Change(add, true);
+            SetResultOk(res);
+            res.id.AddRange(split.id);
+            Fill(res, new JsonObject { ["add"] = add });
+            return res;
         }
 
         /// <summary>6022: need of a material make one of the tier above.</summary>

@@ -3,7 +3,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J048, J050 and J058: forging at the smithy, its materials and its speed-ups.</summary>
+/// <summary>Jobs J048, J049, J050 and J058: forging at the smithy, its materials, dust and speed-ups.</summary>
 public class EquipmentTests
 {
     private const int Smithy = 9201;
@@ -120,6 +120,98 @@ public class EquipmentTests
         JsonObject state = GameSession.Server.State;
         Assert.Null(state["forge_info"]);
         Assert.DoesNotContain(state["equipment"].AsArray(), e => (int)e["status"] == 2);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J050: a material of the forge screen opens MaterialCombineView on its tier line; four iron
+    /// shards combine into an ingot and an ingot splits back into four shards (on the screen, in
+    /// the material list and on the server); the steel tier, held at none, offers neither.
+    /// </summary>
+    [Fact]
+    public void MaterialsCombineAndSplitAlongTheirTiers()
+    {
+        const string Mat = "UIRoot/Pupop/MaterialCombineView/Center/";
+        GameSession.LoggedIn();
+        int shards = Materials(Shard);
+        int ingots = Materials(Ingot);
+
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Forge");
+        GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
+        GameSession.Click(Forge + "Center/CenterObjPos/MaterialList/Material1");
+        string opened = Scene.Screen();
+        GameSession.Click(Mat + "Btn_Combine");
+        bool combined = GameSession.Frames(() => Materials(Ingot) == ingots + 1);
+        string afterCombine = Scene.Screen();
+        GameSession.Click(Mat + "QualityQueue/QualityIcon2");
+        string ingotTier = Scene.Screen();
+        GameSession.Click(Mat + "Btn_Decompose");
+        bool split = GameSession.Frames(() => Materials(Ingot) == ingots);
+        GameSession.Click(Mat + "QualityQueue/QualityIcon3");
+        string steelTier = Scene.Screen();
+        GameSession.Click(Mat + "Btn_Back");
+        GameSession.Click(Forge + "Top/Btn_Back");
+        GameSession.Click(Shop + "Btn_Back");
+
+        Assert.Contains("MaterialCombineView/Center/LabSource \"Iron shard\"", opened);
+        Assert.Contains("QualityIcon1/LabNum \"" + shards + "\"", opened);
+        Assert.Contains("MaterialCombineView/Center/Btn_Combine [sprite] Btn_green", opened);
+        Assert.Contains("MaterialCombineView/Center/Btn_Decompose [sprite] Btn_gray", opened);
+        Assert.True(combined);
+        Assert.Contains("QualityIcon1/LabNum \"" + (shards - 4) + "\"", afterCombine);
+        Assert.Contains("QualityIcon2/LabNum \"" + (ingots + 1) + "\"", afterCombine);
+        Assert.Contains("MaterialCombineView/Center/Btn_Decompose [sprite] Btn_green", ingotTier);
+        Assert.True(split);
+        Assert.Equal(shards, Materials(Shard));
+        Assert.Equal(shards, BagAndShopTests.ServerCount(Shard));
+        Assert.Equal(ingots, BagAndShopTests.ServerCount(Ingot));
+        Assert.Contains("MaterialCombineView/Center/Btn_Combine [sprite] Btn_gray", steelTier);
+        Assert.Contains("MaterialCombineView/Center/Btn_Decompose [sprite] Btn_gray", steelTier);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J049: the Steel Sword needs more dust than the player holds, so its dust opens
+    /// EquipmentDecomposeView: the old pieces not worn are listed; Decompose with none picked is
+    /// refused; a picked Rusty Dagger shows its 15 dust and, taken apart, is gone and its dust is
+    /// the player's (on the screen's database and on the server).
+    /// </summary>
+    [Fact]
+    public void TakingApartADaggerGivesItsDust()
+    {
+        const string Dec = "UIRoot/Default/EquipmentDecomposeView/";
+        GameSession.LoggedIn();
+        Assert.True(GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetEquipListByType(0).Count > 0));
+        int daggers = DatabaseManager.EquipmentDatabase.GetEquipListByType(0).Count(e => e.id == 10201101);
+        long dust = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust);
+
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Forge");
+        GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
+        GameSession.Click(Forge + "Top/QualityQueue/QualityIcon2");
+        GameSession.Click(Forge + "Bottom/PropBg/ItemNeedShowed");
+        string list = Scene.Screen();
+        GameSession.Click(Dec + "Bottom/Btn_Decompose");
+        string refused = Scene.Screen();
+        GameSession.Click(Dec + "Center/ScrollView/Grid/DecomposeEquipItem(Clone)");
+        string picked = GameSession.Label(Dec + "Bottom/Lab_Dust");
+        GameSession.Click(Dec + "Bottom/Btn_Decompose");
+        bool done = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust) == dust + 15);
+        string after = GameSession.Label(Dec + "Bottom/Lab_Dust");
+        UIManager.Instance.HideView("TipView");
+        GameSession.Click(Dec + "Top/Btn_Back");
+        GameSession.Click(Forge + "Top/Btn_Back");
+        GameSession.Click(Shop + "Btn_Back");
+
+        Assert.Equal(daggers, list.Split('\n').Count(l => l.EndsWith("DecomposeEquipItem(Clone) [button]")));
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"Pick the pieces to take apart.\"", refused);
+        Assert.Equal("Dust from the pieces picked: 15", picked);
+        Assert.True(done);
+        Assert.Equal("Dust from the pieces picked: 0", after);
+        Assert.Equal(daggers - 1, DatabaseManager.EquipmentDatabase.GetEquipListByType(0).Count(e => e.id == 10201101));
+        Assert.Equal(daggers - 1, GameSession.Server.State["old_equipment"].AsArray().Count(e => (int)e["id"] == 10201101));
+        Assert.Equal(dust + 15, (long)GameSession.Server.State["resources"]["10"]);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
