@@ -26,4 +26,48 @@ public partial class ClientReceiver
         DatabaseManager.PlayerDatabase.SetResourceData(res.add, true);
         Message.instance.Send(9054, new object[] { false });
     }
+
+    /// <summary>
+    /// The wishing well's state: whether a free wish is left (the well's bubble); when the player asked
+    /// from the well's menu (ActivityDatabase.isShowWish) WishPoolView opens and draws it.
+    /// </summary>
+    [Packet(6008)]
+    public void WishPollFreshRes(short messageId, byte[] data)
+    {
+        WishPollFreshRes res = UnitySocket.Deserialize<WishPollFreshRes>(data);
+        if (res == null || res.info == null)
+        {
+            return;
+        }
+        DatabaseManager.BuildingDatabase.isFreeWish = res.info.freetimes + res.info.itemtimes > 0;
+        if (DatabaseManager.ActivityDatabase.isShowWish)
+        {
+            DatabaseManager.ActivityDatabase.isShowWish = false;
+            UIManager.Instance.ShowView("WishPoolView");
+            Message.instance.Send(MessageID.WishPoolWindow, res.info, false, eProperty.Gold);
+        }
+    }
+
+    /// <summary>
+    /// A wish: the resource it brought into the purse (and the diamonds it cost out of it), then
+    /// WishPoolView plays the reward for the resource type wished for (101 gold .. 104 iron).
+    /// </summary>
+    [Packet(6009)]
+    public void WishRes(short messageId, byte[] data)
+    {
+        WishRes res = UnitySocket.Deserialize<WishRes>(data);
+        if (res == null)
+        {
+            return;
+        }
+        if (res.result.no != 0)
+        {
+            ErrorCode(res.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(res.cost, false, false);
+        DatabaseManager.PlayerDatabase.SetResourceData(res.add, true);
+        DatabaseManager.BuildingDatabase.isFreeWish = res.info.freetimes + res.info.itemtimes > 0;
+        Message.instance.Send(MessageID.WishPoolWindow, res.info, true, (eProperty)(res.type - 100));
+    }
 }

@@ -40,8 +40,7 @@ namespace GameServerStandIn
             foreach (JsonNode f in r["finance"] as JsonArray ?? new JsonArray())
             {
                 string type = f["type"].ToString();
-                long held = resources[type] == null ? 0 : resources[type].GetValue<long>();
-                resources[type] = held + f["value"].GetValue<long>();
+                resources[type] = EventLong(resources[type]) + EventLong(f["value"]);
             }
             JsonArray items = EventArray(state, "items");
             foreach (JsonNode add in r["items"] as JsonArray ?? new JsonArray())
@@ -65,15 +64,19 @@ namespace GameServerStandIn
             JsonObject resources = EventObject(state, "resources");
             foreach (JsonNode f in c["finance"] as JsonArray ?? new JsonArray())
             {
-                JsonNode held = resources[f["type"].ToString()];
-                if (held == null || held.GetValue<long>() < f["value"].GetValue<long>()) return false;
+                if (EventLong(resources[f["type"].ToString()]) < EventLong(f["value"])) return false;
             }
             foreach (JsonNode f in c["finance"] as JsonArray ?? new JsonArray())
             {
                 string type = f["type"].ToString();
-                resources[type] = resources[type].GetValue<long>() - f["value"].GetValue<long>();
+                resources[type] = EventLong(resources[type]) - EventLong(f["value"]);
             }
             return true;
+        }
+
+        private static long EventLong(JsonNode n)
+        {
+            return n == null ? 0 : long.Parse(n.ToJsonString(), CultureInfo.InvariantCulture);
         }
 
         private static T EventResult<T>(T reply, int no) where T : class
@@ -275,6 +278,74 @@ namespace GameServerStandIn
                 return res;
             }
             return EventResult(new UserGiveMonthCardRewardRes(), EventNotClaimable);
+        }
+
+        // ---------------------------------------------------------------- wishing well (6008, 6009)
+
+        /// <summary>"wish": the wishes of the day (WishPoorInfo field names) and "day", the day they count for.</summary>
+        private JsonObject EventWishes()
+        {
+            JsonObject wish = EventObject(state, "wish");
+            if ((string)wish["day"] != EventToday())
+            {
+                state["wish"] = wish = new JsonObject { ["day"] = EventToday(), ["freetimes"] = 1 };
+            }
+            return wish;
+        }
+
+        private WishPoorInfo EventWishInfo(JsonObject wish)
+        {
+            WishPoorInfo info = new WishPoorInfo();
+            JsonObject fields = Copy(wish).AsObject();
+            fields.Remove("day");
+            Fill(info, fields);
+            return info;
+        }
+
+        [Reply(6008)]
+        private object WishPool(short id, byte[] body)
+        {
+            return new WishPollFreshRes { result = new Result(), info = EventWishInfo(EventWishes()) };
+        }
+
+        /// <summary>
+        /// WishReq{type 101 gold .. 104 iron}: the well (BuildingConfig parameter by type) pays its amount
+        /// of that resource; a free wish first, else diamonds, 2 more for each paid wish of that type today
+        /// (at most 200). A resource the well's level does not give, or too few diamonds, pays nothing.
+        /// </summary>
+        [Reply(6009)]
+        private object Wish(short id, byte[] body)
+        {
+            int type = Read<WishReq>(body).type;
+            JsonObject wish = EventWishes();
+            Dictionary<string, string> well = null;
+            foreach (JsonNode plot in state["buildings"] as JsonArray ?? new JsonArray())
+            {
+                Dictionary<string, string> row = BuildingRow((int)plot["buildingID"]);
+                if (row != null && row["buildingType"] == "128") well = row;
+            }
+            string[] amounts = well == null ? new string[0] : well["parameter"].Trim('[', ']').Split(',');
+            int amount = type >= 101 && type - 101 < amounts.Length ? (int)float.Parse(amounts[type - 101], CultureInfo.InvariantCulture) : 0;
+            string times = new[] { "cointimes", "woodtimes", "stonetimes", "steeltimes" }[Math.Clamp(type - 101, 0, 3)];
+            WishRes res = new WishRes { type = type };
+            if (amount <= 0) return EventResult(res, EventNotClaimable);
+            if ((int?)wish["freetimes"] > 0)
+            {
+                wish["freetimes"] = (int)wish["freetimes"] - 1;
+            }
+            else
+            {
+                int price = Math.Min(((int?)wish[times] ?? 0) * 2 + 2, 200);
+                JsonObject cost = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = price }) };
+                if (!EventPay(cost)) return EventResult(res, EventNotClaimable);
+                wish[times] = ((int?)wish[times] ?? 0) + 1;
+                res.cost = new ResourceData();
+                Fill(res.cost, cost);
+            }
+            EventResult(res, 0);
+            res.add = EventCredit(new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = type - 100, ["value"] = amount }) });
+            res.info = EventWishInfo(wish);
+            return res;
         }
     }
 }
