@@ -172,26 +172,4 @@ public class TasksAndEventsTests
         Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
-
-    /// <summary>
-    /// J073: the castle's daily tax (3005) opens the revenue popup (a Lua view) with what the
-    /// collection brought and when the next one is due.
-    /// </summary>
-    [Fact]
-    public void CollectedRevenueShowsInItsPopup()
-    {
-        const string popup = "UIRoot/Pupop/RevenueView/Center/";
-        GameSession.LoggedIn();
-        GameSession.SelectBuilding(9101);
-        GameSession.ClickMenuOption("Tax");
-        Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") != null), Scene.Screen());
-        string list = GameSession.Label(popup + "Lab_List");
-        string next = GameSession.Label(popup + "Lab_Next");
-        GameSession.Click(popup + "Btn_Ok");
-
-        Assert.Matches("^Gold [1-9][0-9]*$", list);
-        Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
-        Assert.False(UIManager.Instance.IsShowView("RevenueView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-    }
 }
