@@ -70,4 +70,55 @@ public partial class ClientReceiver
         DatabaseManager.BuildingDatabase.isFreeWish = res.info.freetimes + res.info.itemtimes > 0;
         Message.instance.Send(MessageID.WishPoolWindow, res.info, true, (eProperty)(res.type - 100));
     }
+
+    /// <summary>
+    /// The bounty board into MissionDatabase; when the player asked at the pub (SendBarRequest(true))
+    /// the bounty screen opens on it.
+    /// </summary>
+    [Packet(4001)]
+    public void MissionbarInfoRes(short messageId, byte[] data)
+    {
+        MissionbarInfoRes res = UnitySocket.Deserialize<MissionbarInfoRes>(data);
+        if (res == null)
+        {
+            return;
+        }
+        if (res.result.no != 0)
+        {
+            ErrorCode(res.result.no);
+            return;
+        }
+        DatabaseManager.MissionDatabase.ReceiveMissionData(res);
+        if (DatabaseManager.MissionDatabase.isSend)
+        {
+            DatabaseManager.MissionDatabase.isSend = false;
+            UIManager.Instance.ShowView("RewardView");
+        }
+    }
+
+    /// <summary>The time-limited recharge gifts on offer, and the one shown now.</summary>
+    [Packet(7601)]
+    public void UserRechargeGiftInfoRes(short messageId, byte[] data)
+    {
+        UserRechargeGiftInfoRes res = UnitySocket.Deserialize<UserRechargeGiftInfoRes>(data);
+        if (res != null && res.result.no == 0)
+        {
+            DatabaseManager.GiftDatabase.SetGiftList(res.list);
+            if (res.show != 0)
+            {
+                DatabaseManager.GiftDatabase.SetNowShowGift(res.show);
+            }
+        }
+    }
+
+    /// <summary>The gift the main screen shows and the seconds it stays.</summary>
+    [Packet(7602)]
+    public void UserShowGiftRes(short messageId, byte[] data)
+    {
+        UserShowGiftRes res = UnitySocket.Deserialize<UserShowGiftRes>(data);
+        if (res != null && res.result.no == 0)
+        {
+            DatabaseManager.GiftDatabase.SetNowShowGift(res.show, res.time);
+        }
+    }
 }

@@ -347,6 +347,34 @@ namespace GameServerStandIn
             res.info = EventWishInfo(wish);
             return res;
         }
+
+        // ---------------------------------------------------------------- gifts (7601, 7602), bounties (4001)
+
+        /// <summary>"gifts": the recharge gifts on offer (list of GiftMapInfo {id, time}) and the one shown (show, time).</summary>
+        [Reply(7601)]
+        private object RechargeGifts(short id, byte[] body)
+        {
+            UserRechargeGiftInfoRes res = EventResult(new UserRechargeGiftInfoRes(), 0);
+            if (state["gifts"] is JsonObject gifts) Fill(res, new JsonObject { ["list"] = Copy(gifts["list"]) ?? new JsonArray(), ["show"] = Copy(gifts["show"]) ?? 0 });
+            return res;
+        }
+
+        [Reply(7602)]
+        private object ShownGift(short id, byte[] body)
+        {
+            UserShowGiftRes res = EventResult(new UserShowGiftRes(), 0);
+            if (state["gifts"] is JsonObject gifts) Fill(res, new JsonObject { ["show"] = Copy(gifts["show"]) ?? 0, ["time"] = Copy(gifts["time"]) ?? 0 });
+            return res;
+        }
+
+        /// <summary>"bounties": the bounty board (MissionbarInfoRes field names: missionbarOne {mindex, mid}, completenum, reftime...).</summary>
+        [Reply(4001)]
+        private object Bounties(short id, byte[] body)
+        {
+            MissionbarInfoRes res = EventResult(new MissionbarInfoRes(), 0);
+            if (state["bounties"] is JsonObject board) Fill(res, board);
+            return res;
+        }
     }
 }
 
