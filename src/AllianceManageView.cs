@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Alliance management menu: recruitment switch, power threshold, and the screens for applications,
-/// dynamics, invitations, donations, help and the alliance's name, declaration, flag and language.
+/// dynamics, invitations, donations, help, technology and the alliance's name, declaration, flag and language.
 /// AllianceView opens it and then sends "Show_Alliance_Set" with the player's position, the
 /// recruitment flag, the power threshold and the member count.
 /// </summary>
@@ -43,6 +43,7 @@ public class AllianceManageView : View
         UIEventListener.Get(GetChild("Grid/Btn_Invite")).onClick = OnClickInvite;
         UIEventListener.Get(GetChild("Grid/Btn_Donate")).onClick = OnClickDonate;
         UIEventListener.Get(GetChild("Grid/Btn_Help")).onClick = OnClickHelp;
+        UIEventListener.Get(GetChild("Grid/Btn_Technology")).onClick = OnClickTechnology;
         UIEventListener.Get(GetChild("Grid/Btn_ModifyTitle")).onClick = OnClickModifyTitle;
         UIEventListener.Get(GetChild("Grid/Btn_ModifyShortName")).onClick = OnClickModifyShortName;
         UIEventListener.Get(GetChild("Grid/Btn_ModifyDeclaration")).onClick = OnClickModifyDeclaration;
@@ -143,6 +144,15 @@ public class AllianceManageView : View
     private void OnClickHelp(GameObject go)
     {
         Open("AllianceHelpView");
+    }
+
+    /// <summary>
+    /// The technology screen opens with the server's answer (AllianceTechnologyDatabase.RequsetAllianceTech),
+    /// which takes this one's place.
+    /// </summary>
+    private void OnClickTechnology(GameObject go)
+    {
+        Client.Instance.ClientSender.RequestAllianceTech();
     }
 
     private void OpenModify(GameConstans.eModifySettingViewType type)

@@ -3,7 +3,7 @@ using Dragon;
 
 /// <summary>
 /// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
-/// removing and replacing members; the news and applications; the lords to invite; a line sent to a
+/// removing and replacing members; the news and applications; technology; the lords to invite; a line sent to a
 /// channel.
 /// </summary>
 public partial class ClientReceiver
@@ -53,6 +53,39 @@ public partial class ClientReceiver
             UIManager.Instance.SendNotification(AllianceViewCommand.ALLIANCE_NEWS, result.news_info);
         }
         Message.instance.Send(7131, result.news_info);
+    }
+
+    /// <summary>
+    /// The alliance's technology (2051), or after an upgrade started (2053): kept, and the technology
+    /// screen opens or redraws.
+    /// </summary>
+    [Packet(2051)]
+    [Packet(2053)]
+    public void AllianceTechInfoRes(short messageId, byte[] data)
+    {
+        AllianceTechStruct tech = messageId == (short)ENUM_PROTOCOL.AL_ALLIANCE_TECH_INFO
+            ? UnitySocket.Deserialize<AllianceTechInfoRes>(data)?.allianceTechStruct
+            : UnitySocket.Deserialize<AllianceTechUpgradeRes>(data)?.allianceTechStruct;
+        if (tech == null)
+        {
+            return;
+        }
+        DatabaseManager.AllianceTechnologyDatabase.RequsetAllianceTech(tech.allianceScore, tech.techVoteType, tech.oneTechInfo, tech.techUpID, tech.techUpTime, tech.resType);
+    }
+
+    /// <summary>
+    /// The votes after the player voted: the technology screen shows them.
+    /// </summary>
+    [Packet(2052)]
+    public void AllianceVoteRes(short messageId, byte[] data)
+    {
+        AllianceVoteRes result = UnitySocket.Deserialize<AllianceVoteRes>(data);
+        if (result == null || result.allianceTechStruct == null)
+        {
+            return;
+        }
+        AllianceTechStruct tech = result.allianceTechStruct;
+        DatabaseManager.AllianceTechnologyDatabase.UpdateVoteCount(tech.allianceScore, tech.techVoteType, tech.oneTechInfo, tech.techUpID, tech.techUpTime);
     }
 
     /// <summary>

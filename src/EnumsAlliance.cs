@@ -76,7 +76,7 @@ public enum AllianceTechnology
 public enum AlliancePosition
 {
     deputy_leader = 2,
-    grand_leader = 3
+    grand_leader = 1
 }
 
 public enum AllainceSettingType

@@ -146,6 +146,68 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// The alliance's technology, kept under its "tech" (made from "alliance_tech" at first): credits
+        /// ("score"), the technologies at their level ({techID, voteNum}), the type the player voted for,
+        /// the one being researched and when that ends. 2052 moves the player's vote to the type asked
+        /// for; 2053 starts the research of the type asked for when none runs and the credits pay its
+        /// AllianceTechConfig point, which takes its time; once over, the technology is at its next level.
+        /// </summary>
+        [Reply(2051, 2052, 2053)]
+        private object AllianceTech(short id, byte[] body)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            if (a == null) return null;
+            if (!(a["tech"] is JsonObject tech)) a["tech"] = tech = Copy(state["alliance_tech"]) as JsonObject ?? new JsonObject();
+            if (!(tech["techs"] is JsonArray techs)) tech["techs"] = techs = new JsonArray();
+            int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            int up = (int?)tech["up_id"] ?? 0;
+            foreach (JsonNode t in techs)
+            {
+                if (up != 0 && (int)t["techID"] == up && (int)tech["up_end"] <= now)
+                {
+                    t["techID"] = ArmyTables.GetConfig<AllianceTechConfig>(up).next;
+                    tech["up_id"] = up = 0;
+                }
+            }
+            if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_VOTE)
+            {
+                int type = Read<AllianceVote>(body).techType;
+                int before = (int?)tech["vote_type"] ?? 0;
+                foreach (JsonNode t in techs)
+                {
+                    int techType = ArmyTables.GetConfig<AllianceTechConfig>((int)t["techID"]).type;
+                    int votes = (int?)t["voteNum"] ?? 0;
+                    if (techType == before) votes--;
+                    if (techType == type) votes++;
+                    t["voteNum"] = Math.Max(0, votes);
+                }
+                tech["vote_type"] = type;
+            }
+            else if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_TECH_UPGRADE)
+            {
+                int type = Read<AllianceTechUpgrade>(body).techType;
+                foreach (JsonNode t in techs)
+                {
+                    AllianceTechConfig cfg = ArmyTables.GetConfig<AllianceTechConfig>((int)t["techID"]);
+                    if (cfg.type != type || up != 0 || cfg.next == 0 || ((int?)tech["score"] ?? 0) < cfg.point) continue;
+                    tech["score"] = (int)tech["score"] - cfg.point;
+                    tech["up_id"] = up = cfg.id;
+                    tech["up_end"] = now + cfg.time;
+                }
+            }
+            JsonObject info = new JsonObject
+            {
+                ["allianceScore"] = (int?)tech["score"] ?? 0, ["techVoteType"] = (int?)tech["vote_type"] ?? 0, ["oneTechInfo"] = Copy(techs),
+                ["techUpID"] = up, ["techUpTime"] = up == 0 ? 0 : (int)tech["up_end"] - now, ["resType"] = id == (short)ENUM_PROTOCOL.AL_ALLIANCE_TECH_INFO ? 0 : 1,
+            };
+            object reply = id == (short)ENUM_PROTOCOL.AL_ALLIANCE_TECH_INFO ? new AllianceTechInfoRes()
+                : id == (short)ENUM_PROTOCOL.AL_ALLIANCE_VOTE ? new AllianceVoteRes() : (object)new AllianceTechUpgradeRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["allianceTechStruct"] = info });
+            return reply;
+        }
+
+        /// <summary>
         /// 2801: the lords the alliance may invite (in no alliance, not a member, not invited yet) and the
         /// seconds until the list may be refreshed; 2802 refreshes it, which waits "invite_refresh" seconds
         /// before the next; 2804 invites one (kept under the alliance's "invited").

@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Alliance and chat jobs as the player reaches them: applications (J082), members' positions (J080),
-/// invitations (J083), world and alliance chat (J098).
+/// invitations (J083), technology (J090), world and alliance chat (J098).
 /// </summary>
 public class AllianceJobTests
 {
@@ -125,6 +125,44 @@ public class AllianceJobTests
         Assert.Matches("^00:(10:00|09:5[0-9])$", GameSession.Label("UIRoot/Secondary/AllianceInviteView/Bottom/LabRefreshTime"));
         Assert.Contains("30014", GameSession.Server.State["alliance"]["invited"].ToJsonString());
         GameSession.Click("UIRoot/Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+        AllianceSteps.BackToCity();
+    }
+
+    /// <summary>
+    /// J090: the manage screen's technology button opens the alliance's technology with its credits;
+    /// a technology the credits don't pay is refused, a vote shows on its tile, and research takes the
+    /// credits and runs its time.
+    /// </summary>
+    [Fact]
+    public void TechnologyVotesAndResearchesWithTheAlliancesCredits()
+    {
+        const string tech = "UIRoot/Secondary/AllianceTechnologyView/";
+        const string detail = tech + "Center/TechDetail/BackGround/";
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.OpenManage();
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Technology");
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "500"));
+        Assert.False(UIManager.Instance.IsShowView("AllianceManageView"));
+        Assert.Equal("[FF434A]5,000[-]", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item3/PriceInfo/LblPrice"));
+
+        GameSession.Click(tech + "Top/Scroll View/AllianceItemGroup/Item3");
+        GameSession.Click(detail + "Btn_Research");
+        Assert.Equal("Not enough alliance credits.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
+        GameSession.Click(detail + "Btn_Back");
+
+        GameSession.Click(tech + "Top/Scroll View/AllianceItemGroup/Item1");
+        Assert.Equal("Gathering Drills Lv.1", GameSession.Label(detail + "Lbl_Title"));
+        GameSession.Click(detail + "Btn_Vote");
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Vote/Lbl_Vote") == "1"));
+        GameSession.Click(detail + "Btn_Research");
+
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "400"));
+        Assert.Equal("Researching Gathering Drills Lv.1", GameSession.Label(tech + "Top/TipBG/Update/Lbl_UpdateTip"));
+        Assert.Equal("Researching", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Lbl_UpdateTip"));
+        Assert.Equal(1071, (int)GameSession.Server.State["alliance"]["tech"]["up_id"]);
+        GameSession.Click(tech + "Top/BtnBack");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
     }

@@ -135,6 +135,6 @@ internal static class AllianceSteps
     internal static void BackToCity()
     {
         GameSession.BackHome("AllianceView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView",
-            "AllianceApplyView", "AllianceMemberView", "AllianceDynamicsView", "AllianceInviteView", "DialogView", "AlertView");
+            "AllianceApplyView", "AllianceMemberView", "AllianceDynamicsView", "AllianceInviteView", "AllianceTechnologyView", "DialogView", "AlertView");
     }
 }
