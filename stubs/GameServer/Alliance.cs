@@ -62,8 +62,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2016: the alliance's news, and an application (new_type 1, apply_res 0) from each lord with an
-        /// apply_msg. 2017 answers one: the lord joins as a member on yes, the application becomes news
+        /// 2016: an application (new_type 1, apply_res 0) from each lord with an apply_msg, then the
+        /// alliance's news, newest first. 2017 answers one: the lord joins as a member on yes, the application becomes news
         /// with the answer (1 yes, 2 no) and the player as the one who gave it; the alliance follows (2001).
         /// </summary>
         [Reply(2016, 2017)]
@@ -109,7 +109,7 @@ namespace GameServerStandIn
                     Push((short)ENUM_PROTOCOL.AL_ALLIANCE_INFO, changed);
                 }
             }
-            JsonArray list = Copy(news).AsArray();
+            JsonArray list = new JsonArray();
             foreach (JsonNode lord in lords)
             {
                 if (Applicant(lords, members, Long(lord["uid"])) == null) continue;
@@ -119,6 +119,7 @@ namespace GameServerStandIn
                     ["apply_msg"] = Copy(lord["apply_msg"]), ["apply_res"] = 0, ["time"] = now,
                 });
             }
+            for (int i = news.Count - 1; i >= 0; i--) list.Add(Copy(news[i]));
             Fill(reply, new JsonObject { ["news_info"] = list });
             return reply;
         }
@@ -204,6 +205,33 @@ namespace GameServerStandIn
                 : id == (short)ENUM_PROTOCOL.AL_ALLIANCE_VOTE ? new AllianceVoteRes() : (object)new AllianceTechUpgradeRes();
             SetResultOk(reply);
             Fill(reply, new JsonObject { ["allianceTechStruct"] = info });
+            return reply;
+        }
+
+        /// <summary>
+        /// 7205: an alliance mail (answering a type-6 mail, or to all members) is kept under the alliance's
+        /// "mail" ({to, title, content, time}; to 0: all); one to a lord who is not a member is refused (2310103).
+        /// </summary>
+        [Reply(7205)]
+        private object AllianceMail(short id, byte[] body)
+        {
+            UserMailSendReq send = Read<UserMailSendReq>(body);
+            JsonObject a = state["alliance"] as JsonObject;
+            UserMailSendRes reply = new UserMailSendRes();
+            SetResultOk(reply);
+            bool member = false;
+            foreach (JsonNode m in a?["member_info"] as JsonArray ?? new JsonArray()) member |= Long(m["uid"]) == send.uid;
+            if (a == null || (send.SendType == (int)SendType.SingleSend && !member))
+            {
+                reply.result.no = 2310103;
+                return reply;
+            }
+            if (!(a["mail"] is JsonArray mail)) a["mail"] = mail = new JsonArray();
+            mail.Add(new JsonObject
+            {
+                ["to"] = send.SendType == (int)SendType.SingleSend ? send.uid : 0, ["title"] = Text(send.sName), ["content"] = Text(send.sContent),
+                ["time"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(),
+            });
             return reply;
         }
 

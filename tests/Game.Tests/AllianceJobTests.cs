@@ -4,13 +4,14 @@ using Xunit;
 
 /// <summary>
 /// Alliance and chat jobs as the player reaches them: applications (J082), members' positions (J080),
-/// invitations (J083), technology (J090), world and alliance chat (J098).
+/// invitations (J083), technology (J090), alliance mail (J091), world and alliance chat (J098).
 /// </summary>
 public class AllianceJobTests
 {
     private const string Apply = "UIRoot/Secondary/AllianceApplyView/Top/ScrollView";
     private const string MemberView = "UIRoot/Secondary/AllianceMemberView";
     private const string Chat = "UIRoot/Default/ChatView";
+    private const string Inbox = "UIRoot/Default/InformationView/Top/InfoScroll";
     private const string Invite = "UIRoot/Secondary/AllianceInviteView/Top/ScrollView/Grid";
 
     /// <summary>
@@ -165,6 +166,58 @@ public class AllianceJobTests
         GameSession.Click(tech + "Top/BtnBack");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
+    }
+
+    /// <summary>
+    /// J091: an alliance mail (type 6) opens in the alliance mail screen; its reply goes to the member
+    /// who sent it, and the screen goes back to the inbox.
+    /// </summary>
+    [Fact]
+    public void AllianceMailIsAnsweredToItsSender()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+
+        ReplyToAllianceMail("On my way");
+
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("InformationView")));
+        Assert.False(UIManager.Instance.IsShowView("AllianceMailView"));
+        string sent = GameSession.Server.State["alliance"]["mail"].ToJsonString();
+        Assert.Contains("\"to\":30012", sent);
+        Assert.Contains("\"content\":\"On my way\"", sent);
+        Assert.Contains("\"title\":\"RE:Brook\"", sent);
+        GameSession.BackHome("InformationView");
+    }
+
+    /// <summary>J091: a reply to a lord who is no longer a member is refused with the code's tip.</summary>
+    [Fact]
+    public void AllianceMailToANonMemberIsRefused()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        AllianceSteps.Kick("Brook");
+
+        ReplyToAllianceMail("Are you still there");
+
+        Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "Mail can only go to members of your alliance."));
+        Assert.DoesNotContain("Are you still there", GameSession.Server.State["alliance"].ToJsonString());
+        GameSession.BackHome("InformationView", "AllianceMailView");
+        AllianceSteps.EnsureMember("Brook");
+    }
+
+    /// <summary>Mail → the alliance mail from Brook → Reply → the text → Send.</summary>
+    private static void ReplyToAllianceMail(string text)
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", "") != null));
+        AllianceSteps.Tap(AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", ""));
+        Assert.Equal("Bring your troops to the north gate at dawn.", GameSession.Label("UIRoot/Secondary/AllianceMailInfoView/Center/scrollView/LabWidget/Label_Content"));
+        GameSession.Click("UIRoot/Secondary/AllianceMailInfoView/Bottom/Btn_Send");
+        Assert.Equal("RE:Brook", Scene.Find("UIRoot/Default/AllianceMailView/Center/Inp_Title").GetComponent<UIInput>().value);
+        GameSession.Type("UIRoot/Default/AllianceMailView/Center/Inp_Content", text);
+        GameSession.Click("UIRoot/Default/AllianceMailView/Bottom/Btn_Send");
     }
 
     /// <summary>

@@ -119,7 +119,10 @@ internal static class AllianceSteps
             if (label.text == text && row.Find(labelPath) == label.transform)
             {
                 UnityEngine.Transform hit = button.Length == 0 ? row : row.Find(button);
-                return hit != null && hit.gameObject.activeInHierarchy ? hit.gameObject : null;
+                if (hit != null && hit.gameObject.activeInHierarchy)
+                {
+                    return hit.gameObject;
+                }
             }
         }
         return null;
