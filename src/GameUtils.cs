@@ -253,7 +253,8 @@ public class GameUtils
         return data;
     }
 
-    private static HashAlgorithm hash = HashAlgorithm.Create();
+    // HashAlgorithm.Create() gave the runtime's default algorithm, SHA-1 on Mono; .NET has no default, so it is named.
+    private static HashAlgorithm hash = SHA1.Create();
 
     public static string GetHashCode(byte[] bytes)
     {

@@ -19,11 +19,11 @@ public class ChatMailMapTests
         GameSession.LoggedIn();
         try
         {
-            GameSession.Click(MainUI + "BottomLeft/Btn_Map");
+            WorldMapTests.EnterMap();
             Assert.Equal(3, GameMain.instance.fsm.State);
 
-            Assert.True(GameSession.Frames(() => Tile(304, 405) == eMapType.DragonNest && Tile(301, 404) == eMapType.Monster
-                && Tile(300, 400) == eMapType.User && Tile(296, 397) == eMapType.User));
+            Assert.True(GameSession.Frames(() => Tile(304, 405) == eMapType.DragonNest && Tile(300, 400) == eMapType.User
+                && Tile(296, 397) == eMapType.User));
             MapData castle = DatabaseManager.MapDatabase.GetMapData(300, 400);
             Assert.Equal((string)GameSession.Server.State["name"], castle.mapUser.nickname);
             MapData hawk = DatabaseManager.MapDatabase.GetMapData(303, 402);
@@ -36,6 +36,12 @@ public class ChatMailMapTests
             MapData gold = DatabaseManager.MapDatabase.GetMapData(302, 398);
             Assert.Equal(eMapType.Resource, gold.type);
             Assert.Equal("Gold mine", gold.mapRes.resName);
+            // A monster is kept while it is in view: a drag brings the knight's tile on the screen.
+            float x, z;
+            HexUtils.GridToWorld(301, 404, out x, out z);
+            GameSession.OnScreen(new Vector3(x, 0f, z));
+            Assert.True(GameSession.Frames(() => Tile(301, 404) == eMapType.Monster));
+            Assert.Equal("Knight Lv.1", DatabaseManager.MapDatabase.GetMapData(301, 404).mapMonster.Name);
             Assert.Contains(MainUI + "BottomLeft/Btn_Map/Label \"" + LanguageManager.Instance.GetLanguage("City") + "\"", Scene.Screen());
         }
         finally
