@@ -62,8 +62,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2016: the alliance's news, and an application (new_type 1, apply_res 0) from each lord with an
-        /// apply_msg. 2017 answers one: the lord joins as a member on yes, the application becomes news
+        /// 2016: an application (new_type 1, apply_res 0) from each lord with an apply_msg, then the
+        /// alliance's news, newest first. 2017 answers one: the lord joins as a member on yes, the application becomes news
         /// with the answer (1 yes, 2 no) and the player as the one who gave it; the alliance follows (2001).
         /// </summary>
         [Reply(2016, 2017)]
@@ -109,7 +109,7 @@ namespace GameServerStandIn
                     Push((short)ENUM_PROTOCOL.AL_ALLIANCE_INFO, changed);
                 }
             }
-            JsonArray list = Copy(news).AsArray();
+            JsonArray list = new JsonArray();
             foreach (JsonNode lord in lords)
             {
                 if (Applicant(lords, members, Long(lord["uid"])) == null) continue;
@@ -119,6 +119,7 @@ namespace GameServerStandIn
                     ["apply_msg"] = Copy(lord["apply_msg"]), ["apply_res"] = 0, ["time"] = now,
                 });
             }
+            for (int i = news.Count - 1; i >= 0; i--) list.Add(Copy(news[i]));
             Fill(reply, new JsonObject { ["news_info"] = list });
             return reply;
         }
@@ -143,6 +144,132 @@ namespace GameServerStandIn
                 if (Long(lord["uid"]) == uid && lord["apply_msg"] != null) return lord;
             }
             return null;
+        }
+
+        /// <summary>
+        /// The alliance's technology, kept under its "tech" (made from "alliance_tech" at first): credits
+        /// ("score"), the technologies at their level ({techID, voteNum}), the type the player voted for,
+        /// the one being researched and when that ends. 2052 moves the player's vote to the type asked
+        /// for; 2053 starts the research of the type asked for when none runs and the credits pay its
+        /// AllianceTechConfig point, which takes its time; once over, the technology is at its next level.
+        /// </summary>
+        [Reply(2051, 2052, 2053)]
+        private object AllianceTech(short id, byte[] body)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            if (a == null) return null;
+            if (!(a["tech"] is JsonObject tech)) a["tech"] = tech = Copy(state["alliance_tech"]) as JsonObject ?? new JsonObject();
+            if (!(tech["techs"] is JsonArray techs)) tech["techs"] = techs = new JsonArray();
+            int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            int up = (int?)tech["up_id"] ?? 0;
+            foreach (JsonNode t in techs)
+            {
+                if (up != 0 && (int)t["techID"] == up && (int)tech["up_end"] <= now)
+                {
+                    t["techID"] = ArmyTables.GetConfig<AllianceTechConfig>(up).next;
+                    tech["up_id"] = up = 0;
+                }
+            }
+            if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_VOTE)
+            {
+                int type = Read<AllianceVote>(body).techType;
+                int before = (int?)tech["vote_type"] ?? 0;
+                foreach (JsonNode t in techs)
+                {
+                    int techType = ArmyTables.GetConfig<AllianceTechConfig>((int)t["techID"]).type;
+                    int votes = (int?)t["voteNum"] ?? 0;
+                    if (techType == before) votes--;
+                    if (techType == type) votes++;
+                    t["voteNum"] = Math.Max(0, votes);
+                }
+                tech["vote_type"] = type;
+            }
+            else if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_TECH_UPGRADE)
+            {
+                int type = Read<AllianceTechUpgrade>(body).techType;
+                foreach (JsonNode t in techs)
+                {
+                    AllianceTechConfig cfg = ArmyTables.GetConfig<AllianceTechConfig>((int)t["techID"]);
+                    if (cfg.type != type || up != 0 || cfg.next == 0 || ((int?)tech["score"] ?? 0) < cfg.point) continue;
+                    tech["score"] = (int)tech["score"] - cfg.point;
+                    tech["up_id"] = up = cfg.id;
+                    tech["up_end"] = now + cfg.time;
+                }
+            }
+            JsonObject info = new JsonObject
+            {
+                ["allianceScore"] = (int?)tech["score"] ?? 0, ["techVoteType"] = (int?)tech["vote_type"] ?? 0, ["oneTechInfo"] = Copy(techs),
+                ["techUpID"] = up, ["techUpTime"] = up == 0 ? 0 : (int)tech["up_end"] - now, ["resType"] = id == (short)ENUM_PROTOCOL.AL_ALLIANCE_TECH_INFO ? 0 : 1,
+            };
+            object reply = id == (short)ENUM_PROTOCOL.AL_ALLIANCE_TECH_INFO ? new AllianceTechInfoRes()
+                : id == (short)ENUM_PROTOCOL.AL_ALLIANCE_VOTE ? new AllianceVoteRes() : (object)new AllianceTechUpgradeRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["allianceTechStruct"] = info });
+            return reply;
+        }
+
+        /// <summary>
+        /// 7205: an alliance mail (answering a type-6 mail, or to all members) is kept under the alliance's
+        /// "mail" ({to, title, content, time}; to 0: all); one to a lord who is not a member is refused (2310103).
+        /// </summary>
+        [Reply(7205)]
+        private object AllianceMail(short id, byte[] body)
+        {
+            UserMailSendReq send = Read<UserMailSendReq>(body);
+            JsonObject a = state["alliance"] as JsonObject;
+            UserMailSendRes reply = new UserMailSendRes();
+            SetResultOk(reply);
+            bool member = false;
+            foreach (JsonNode m in a?["member_info"] as JsonArray ?? new JsonArray()) member |= Long(m["uid"]) == send.uid;
+            if (a == null || (send.SendType == (int)SendType.SingleSend && !member))
+            {
+                reply.result.no = 2310103;
+                return reply;
+            }
+            if (!(a["mail"] is JsonArray mail)) a["mail"] = mail = new JsonArray();
+            mail.Add(new JsonObject
+            {
+                ["to"] = send.SendType == (int)SendType.SingleSend ? send.uid : 0, ["title"] = Text(send.sName), ["content"] = Text(send.sContent),
+                ["time"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(),
+            });
+            return reply;
+        }
+
+        /// <summary>
+        /// 2801: the lords the alliance may invite (in no alliance, not a member, not invited yet) and the
+        /// seconds until the list may be refreshed; 2802 refreshes it, which waits "invite_refresh" seconds
+        /// before the next; 2804 invites one (kept under the alliance's "invited").
+        /// </summary>
+        [Reply(2801, 2802, 2804)]
+        private object InviteLords(short id, byte[] body)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            if (a == null) return null;
+            if (!(a["invited"] is JsonArray invited)) a["invited"] = invited = new JsonArray();
+            int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            if (id == (short)ENUM_PROTOCOL.CS_INVITE_PLAYER)
+            {
+                invited.Add(Read<InvitePlayer>(body).uid);
+                return null;
+            }
+            int wait = Math.Max(0, ((int?)a["invite_fresh_end"] ?? 0) - now);
+            if (id == (short)ENUM_PROTOCOL.CS_FRESH_INVITE && wait == 0)
+            {
+                wait = Num("invite_refresh", 600);
+                a["invite_fresh_end"] = now + wait;
+            }
+            JsonArray users = new JsonArray();
+            foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                long uid = Long(lord["uid"]);
+                bool taken = lord["gid"] != null;
+                foreach (JsonNode i in invited) taken |= Long(i) == uid;
+                foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray()) taken |= Long(m["uid"]) == uid;
+                if (!taken) users.Add(new JsonObject { ["uid"] = uid, ["name"] = Copy(lord["nickname"]), ["power"] = Copy(lord["power"]) ?? 0, ["header"] = Copy(lord["icon"]) });
+            }
+            InviteListRes reply = new InviteListRes();
+            Fill(reply, new JsonObject { ["users"] = users, ["time"] = wait });
+            return reply;
         }
 
         /// <summary>

@@ -128,10 +128,10 @@ namespace GameServerStandIn
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
             {2063, "AllianceBoxDelRes"}, {2031, "GetAllianceHelpListResponse"}, {2032, "AllianceHelpPlayerResponse"}, {2554, "ContributeInfoRsp"}, {2555, "ContributeRsp"}, {2041, "AllianceShopInfoRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"},
-            {2309, "DeleteMessageRes"}, {2501, "QueryMapInfoRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"}, {2522, "UserBattleMarchListRes"},
+            {2309, "DeleteMessageRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"},
             {2528, "WarReportClearRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
-            {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"}, {7205, "UserMailSendRes"},
+            {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
             {7602, "UserShowGiftRes"}, {7902, "PlayBoxAck"}, {7903, "BoxDeleteAck"}, {8100, "HospDeadMsgRes"},
             {8102, "DelHospDeadMsgRes"}, {8200, "UserDragonInfoAck"}, {8201, "UserGetEggAck"}, {8202, "UserUseEggAck"},
@@ -184,7 +184,13 @@ namespace GameServerStandIn
         /// <summary>The test account's state as it stands (a copy), e.g. for tests.</summary>
         public JsonObject State
         {
-            get { lock (stateLock) { return JsonNode.Parse(players[testAccount].ToJsonString()).AsObject(); } }
+            get { return StateOf(testAccount); }
+        }
+
+        /// <summary>An account's state as it stands (a copy; null for an unknown account).</summary>
+        public JsonObject StateOf(string account)
+        {
+            lock (stateLock) { return players.TryGetValue(account, out JsonObject s) ? JsonNode.Parse(s.ToJsonString()).AsObject() : null; }
         }
 
         public void Start(int httpPort, int gamePort)
