@@ -72,27 +72,14 @@ internal static class GameSession
     /// </summary>
     internal static void SelectBuilding(int areaId)
     {
-        string views = Views();
+        BuildingData building = DatabaseManager.BuildingDatabase.GetBuilding(areaId);
+        bool collects = building != null && building.buildingID > 0
+            && (building.IsHarvest || DatabaseManager.BuildingDatabase.trainingPaoList.Contains(building.buildingID));
         Tap(OnScreen(Plot(areaId).transform.position));
-        if (!Frames(() => UIManager.Instance.IsShowView("BuildingView"), 0.5) && Views() == views)
+        if (collects && !Frames(() => UIManager.Instance.IsShowView("BuildingView"), 0.5))
         {
             Tap(OnScreen(Plot(areaId).transform.position));
         }
-    }
-
-    /// <summary>The screens up (the Views under UIRoot's layers; the wait mask left out).</summary>
-    private static string Views()
-    {
-        var names = new System.Text.StringBuilder();
-        foreach (Transform layer in GameObject.Find("UIRoot").transform)
-        {
-            if (layer.name == "Scene" || !layer.gameObject.activeSelf) continue;
-            foreach (Transform view in layer)
-            {
-                if (view.gameObject.activeSelf && view.GetComponent<View>() != null && view.name != "WaitView") names.Append(view.name).Append(' ');
-            }
-        }
-        return names.ToString();
     }
 
     /// <summary>The city plot with the given area id (GridPosBuiltIn9101, GridPosRes9301...).</summary>
