@@ -240,7 +240,7 @@ namespace GameServerStandIn
             if (uploaded)
             {
                 state["icon"] = icon;
-                state["icon_uploaded"] = Now();
+                state["icon_uploaded"] = (long)Now();
                 res.icon = icon;
                 res.last = Num("upload_cooldown", 0);
             }
@@ -297,6 +297,48 @@ namespace GameServerStandIn
             return false;
         }
 
+        // ---------------------------------------------------------------- profiles
+
+        /// <summary>
+        /// 1121: the profile of the lord with the uid asked for (any account of this server): name,
+        /// alliance, levels (the castle's from its building id), power and the signature kept by 1122.
+        /// </summary>
+        [Reply(1121)]
+        private object CheckPlayer(short id, byte[] body)
+        {
+            long uid = Read<CheckPlayerInfoReq>(body).llUID;
+            CheckPlayerInfoAck ack = new CheckPlayerInfoAck();
+            JsonObject lord = null;
+            foreach (JsonObject p in players.Values)
+            {
+                if (p["uid"].ToString() == uid.ToString()) lord = p;
+            }
+            ack.result = new Result { no = lord == null ? 1 : 0 };
+            if (lord == null) return ack;
+            int castle = 0;
+            foreach (JsonNode b in lord["buildings"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)b["buildingID"] / 1000 == (int)eBuildingType.Castle) castle = (int)b["buildingID"] % 1000;
+            }
+            Fill(ack, new JsonObject
+            {
+                ["llUID"] = uid, ["snickname"] = (string)lord["name"], ["sAllianceName"] = (string)lord["alliance"]?["a_name"] ?? "",
+                ["iCityLvl"] = castle, ["iUserLvl"] = (int?)lord["level"] ?? 1, ["iIcon"] = (int?)lord["icon"] ?? 1,
+                ["sSign"] = (string)lord["sign"] ?? "", ["iFightNum"] = (int?)lord["power"] ?? 0,
+            });
+            return ack;
+        }
+
+        /// <summary>1122: the signature is kept.</summary>
+        [Reply(1122)]
+        private object ChangeSign(short id, byte[] body)
+        {
+            state["sign"] = Text(Read<ChangeSignReq>(body).sSign);
+            ChangeSignAck ack = new ChangeSignAck();
+            SetResultOk(ack);
+            return ack;
+        }
+
         // ---------------------------------------------------------------- the lord's skills
 
         /// <summary>The stored skill of a type ("skills": {id, type, con_end, cold_end}; unix seconds).</summary>
@@ -350,7 +392,7 @@ namespace GameServerStandIn
             if (!ready) return ack;
             Dictionary<string, string> row = Table("PlayerSkillConfig")[(int)skill["id"]];
             skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
-            skill["cold_end"] = now + int.Parse(row["cooldown"]);
+            skill["cold_end"] = (long)now + int.Parse(row["cooldown"]);
             ack.miSkillType = type;
             return ack;
         }
