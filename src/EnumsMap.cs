@@ -67,7 +67,8 @@ public enum eMapOperate
     CrossMoveCity = 34,
     DeploySiege = 35,
     MoveCity = 36,
-    MapMemberDetails = 37,
+    // MapOperateView's lord-details button: the LordDetails that MapOperate offers and handles.
+    MapMemberDetails = LordDetails,
     Acceleration = 38,
     WareHouseExtract = 39,
     WareHouseStore = 40,
@@ -299,9 +300,12 @@ public enum eResourceType
     DiamondMine = 9
 }
 
+/// <summary>
+/// MapResource.mine_type: 0 is a plain field and 1 the market merchant's spot (MapOperate.cs:101).
+/// </summary>
 public enum eResType
 {
-    PickResource = 0
+    PickResource = 2
 }
 
 public enum eUnitKind
