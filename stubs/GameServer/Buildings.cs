@@ -155,23 +155,29 @@ namespace GameServerStandIn
             return job;
         }
 
-        /// <summary>At the job's end time the server finishes it and pushes 1104 to the open connections.</summary>
+        /// <summary>At the job's end time the server finishes it and pushes 1104 (and the workers, 8760) to the connection that started it.</summary>
         private void ScheduleEnd(int areaId)
         {
             JsonNode job = Job(areaId);
             int due = (int)job["endtime"];
+            Connection owner = current;
             Timer timer = null;
             timer = new Timer(_ =>
             {
                 lock (stateLock)
                 {
+                    current = owner;
                     JsonNode now = Job(areaId);
                     if (now != null && (int)now["endtime"] == due)
                     {
                         CopmleteBuildPush push = FinishJob(now);
-                        PushAll(1104, push);
-                        PushAll(8760, WorkerCount());
+                        foreach (byte[] frame in new[] { Frame(1104, 0, push), Frame(8760, 0, WorkerCount()) })
+                        {
+                            try { lock (owner.Stream) { owner.Stream.Write(frame, 0, frame.Length); } }
+                            catch (Exception e) { Log("push 1104 failed: " + e.Message); }
+                        }
                     }
+                    current = null;
                     jobTimers.Remove(timer);
                 }
             }, null, Math.Max(0, due - Now()) * 1000L, Timeout.Infinite);

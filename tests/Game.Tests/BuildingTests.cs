@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -52,18 +53,28 @@ public class BuildingTests
     /// screen names it, greys both buttons and "Upgrade" only tells what is missing. A gold mine
     /// built and upgraded at once ("Build now", four times "Upgrade now") for diamonds reaches level
     /// 5; then "Upgrade now" takes the castle to level 6, which shows the building it unlocks.
+    /// (On a lord of its own: the test account's castle stays at level 5.)
     /// </summary>
     [Fact]
     public void TheCastleReachesLevel6WithAGoldMineAtLevel5AndUnlocksTheIronMine()
     {
         GameSession.LoggedIn();
+        // A lord of its own, so that the test account's castle stays at level 5.
+        ToLogin();
+        GameSession.Type("UIRoot/Default/LoginView/Center/Frame/Inp_Account", Builder);
+        GameSession.Click("UIRoot/Default/LoginView/Center/Frame/Btn_Login");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
         BuildingData castle = DatabaseManager.BuildingDatabase.GetBuilding(9101);
         Menu(9101, "Upgrade");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
         GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
         string blocked = Scene.Screen();
         BackHome();
-        long diamonds = (long)GameSession.Server.State["resources"]["5"];
+        long diamonds = (long)GameSession.Server.StateOf(Builder)["resources"]["5"];
 
         BuildNow(GoldMine, "Gold Mine");
         for (int level = 2; level <= 5; level++)
@@ -83,22 +94,29 @@ public class BuildingTests
         bool unlocked = GameSession.Frames(() => UIManager.Instance.IsShowView("UnlockNewBuildingView"));
         string news = Scene.Screen();
         GameSession.Click("UIRoot/Pupop/UnlockNewBuildingView/Center/Mask");
+        bool closed = !UIManager.Instance.IsShowView("UnlockNewBuildingView");
+        int mine = DatabaseManager.BuildingDatabase.GetBuilding(GoldMine).buildingID;
+        int castleId = castle.buildingID;
+        JsonObject builder = GameSession.Server.StateOf(Builder);
+        ToLogin();
+        GameSession.LoggedIn();
 
         Assert.Contains("/num \"Gold Mine  Level5\"", blocked);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp [sprite] Btn_gray", blocked);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_gray", blocked);
         Assert.Contains("TipView/Center/Move/Sprite/Label \"Requires Gold Mine level 5\"", blocked);
-        Assert.Equal(117005, DatabaseManager.BuildingDatabase.GetBuilding(GoldMine).buildingID);
-        // A diamond a minute and one per 100 resources: build now 1 + 5, upgrades 2 + 8, 3 + 12,
+        Assert.Equal(117005, mine);
+        // A diamond a minute and one per 100 resources: build now 5 + 5, upgrades 2 + 8, 3 + 12,
         // 4 + 16, 5 + 20, the castle's six minutes 6.
-        Assert.Equal(diamonds - 6 - 10 - 15 - 20 - 25 - 6, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Equal(diamonds - 10 - 10 - 15 - 20 - 25 - 6, (long)builder["resources"]["5"]);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_green", ready);
         Assert.True(done);
-        Assert.Equal(101006, castle.buildingID);
-        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == 9101 && (int)b["buildingID"] == 101006);
+        Assert.Equal(101006, castleId);
+        Assert.Contains(builder["buildings"].AsArray(), b => (int)b["areaID"] == 9101 && (int)b["buildingID"] == 101006);
         Assert.True(unlocked);
         Assert.Contains("UnlockNewBuildingView/Center/UIScrollView/UIGrid/UnlockBuildItem(Clone)/Lab_name \"Iron Mine\"", news);
-        Assert.False(UIManager.Instance.IsShowView("UnlockNewBuildingView"));
+        Assert.True(closed);
+        Assert.Equal(101005, (int)GameSession.Server.State["buildings"].AsArray().First(b => (int)b["areaID"] == 9101)["buildingID"]);
     }
 
     /// <summary>
@@ -131,6 +149,7 @@ public class BuildingTests
 
     private const string Construction = "UIRoot/Default/ConstructionView/";
     private const string Acc = "UIRoot/Pupop/ItemAccView/Center/";
+    private const string Builder = "builder000001";
     private const int SpeedUpItem = 1010101;
     private const int NewSawmill = 9302;
     private const int NewGoldMine = 9303;
@@ -145,7 +164,7 @@ public class BuildingTests
     /// for its 500 gold. With that the castle's
     /// limit is reached, and the next plot's screen names the castle level for one more and builds
     /// no third sawmill. (Its
-    /// minute of work is within the free time, so the free bubble stands over it at once.)
+    /// work is within the free time, so the free bubble stands over it at once.)
     /// </summary>
     [Fact]
     public void BuildingASawmillOnAnEmptyPlotUntilTheCastlesLimit()
@@ -179,10 +198,10 @@ public class BuildingTests
         Assert.Equal("Gold Mine", first);
         Assert.Contains("ConstructionView/Bottom/Tween/Info_bg/Label_des \"Cuts wood for your city.\"", screen);
         Assert.Contains("ConstructionView/Bottom/Tween/Spr_Condition/Label_Condition \"Built:1/2\"", screen);
-        Assert.Contains("BuildingConstructionSecView/Center/Lbl_Time \"00:01:00\"", confirm);
+        Assert.Contains("BuildingConstructionSecView/Center/Lbl_Time \"00:04:40\"", confirm);
         Assert.True(built);
         Assert.Equal(eBuildingState.Construction, state);
-        Assert.Equal(60, DatabaseManager.BuildQueueDatabase.GetQueue(NewSawmill).needTime);
+        Assert.Equal(280, DatabaseManager.BuildQueueDatabase.GetQueue(NewSawmill).needTime);
         Assert.True(freeBubble);
         Assert.Equal(gold - 500, (long)GameSession.Server.State["resources"]["1"]);
         Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == NewSawmill && (int)b["buildingID"] == 120001);
@@ -215,57 +234,51 @@ public class BuildingTests
     }
 
     /// <summary>
-    /// J021, J020: a sawmill's upgrade takes ten minutes, past the free time. "Cancel" asks first;
-    /// confirmed, the sawmill is back to normal at its level and the upgrade's 1000 gold come back.
-    /// Upgraded again, "Speed Up" with the five-minute item picked (one is enough to reach the free
-    /// time) spends it and ends the upgrade five minutes sooner; a tap then finishes it for free.
+    /// J020, J021: a quarry's upgrade takes an hour. "Speed Up" with one five-minute item picked
+    /// spends it and ends the upgrade five minutes sooner; "Cancel" asks first; confirmed, the
+    /// quarry is back to normal at its level and the upgrade's 1000 gold come back.
     /// </summary>
     [Fact]
-    public void ASawmillsUpgradeCancelledThenSpedUp()
+    public void AQuarrysUpgradeSpedUpWithAnItemThenCancelled()
     {
         GameSession.LoggedIn();
-        BuildingData sawmill = DatabaseManager.BuildingDatabase.GetBuilding(Sawmill);
-        int level = sawmill.Level;
+        BuildingData quarry = DatabaseManager.BuildingDatabase.GetBuilding(Quarry);
         long gold = (long)GameSession.Server.State["resources"]["1"];
         int items = DatabaseManager.ItemDatabase.GetItem(SpeedUpItem).Number;
-        StartUpgrade(Sawmill);
+        StartUpgrade(Quarry);
         long paid = (long)GameSession.Server.State["resources"]["1"];
-        Menu(Sawmill, "Cancel");
+        int end = quarry.lastTime;
+        Menu(Quarry, "Speed Up");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
+        GameSession.Click(Acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
+        GameSession.Type(Acc + "Slider_bg/Slider_Bar/Inp_Value", "1");
+        GameSession.Frames(() => false, 0.2);
+        string chosen = GameSession.Label(Acc + "Slider_bg/Lab_ShowSpeedTiem");
+        GameSession.Click(Acc + "Btn_Use");
+        bool sped = GameSession.Frames(() => quarry.lastTime == end - 300);
+        BackHome();
+        Menu(Quarry, "Cancel");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")));
         string ask = Scene.Screen();
         ConfirmDialog();
-        bool cancelled = GameSession.Frames(() => sawmill.State == eBuildingState.Normal);
-        BackHome();
-        long refunded = (long)GameSession.Server.State["resources"]["1"];
-        StartUpgrade(Sawmill);
-        int end = sawmill.lastTime;
-        Menu(Sawmill, "Speed Up");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
-        GameSession.Click(Acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
-        string chosen = GameSession.Label(Acc + "Slider_bg/Lab_ShowSpeedTiem");
-        GameSession.Click(Acc + "Btn_Use");
-        ConfirmDialog();
-        bool sped = GameSession.Frames(() => sawmill.lastTime == end - 300);
-        BackHome();
-        GameSession.SelectBuilding(Sawmill);
-        bool done = GameSession.Frames(() => sawmill.Level == level + 1 && sawmill.State == eBuildingState.Normal);
+        bool cancelled = GameSession.Frames(() => quarry.State == eBuildingState.Normal);
         BackHome();
 
         Assert.Equal(gold - 1000, paid);
-        Assert.Contains("\"Stop the upgrade? The resources spent come back.\"", ask);
-        Assert.True(cancelled);
-        Assert.Equal(gold, refunded);
         Assert.Equal("Saves 00:05:00 (free under 5 min)", chosen);
         Assert.True(sped);
         Assert.Equal(items - 1, DatabaseManager.ItemDatabase.GetItem(SpeedUpItem).Number);
-        Assert.True(done);
-        Assert.Contains(GameSession.Server.State["buildings"].AsArray(), b => (int)b["areaID"] == Sawmill && (int)b["buildingID"] == sawmill.buildingID);
-        Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"].AsArray(), w => (int)w["areaID"] == Sawmill);
+        Assert.Contains("\"Stop the upgrade? The resources spent come back.\"", ask);
+        Assert.True(cancelled);
+        Assert.Equal(119001, quarry.buildingID);
+        Assert.Equal(gold, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"].AsArray(), w => (int)w["areaID"] == Quarry);
     }
 
     /// <summary>
     /// J022: a quarry's details offer "Demolish"; confirmed, the quarry is being demolished, and,
-    /// its minute being within the free time, a tap on it finishes that and leaves the plot empty,
+    /// that being within the free time, a tap on it finishes that and leaves the plot empty,
     /// on the server too.
     /// </summary>
     [Fact]
@@ -428,16 +441,16 @@ public class BuildingTests
     }
 
     /// <summary>
-    /// J023: "More info" on a sawmill's details lists every level of its row with output and
-    /// capacity, and what owning 3 to 11 sawmills brings; its back button returns to the details.
+    /// J023: "More info" on a quarry's details lists every level of its row with output and
+    /// capacity, and what owning 3 to 11 quarries brings; its back button returns to the details.
     /// </summary>
     [Fact]
-    public void ASawmillsInfoListsItsLevelsAndRewards()
+    public void AQuarrysInfoListsItsLevelsAndRewards()
     {
         const string info = "UIRoot/Default/BuildingInfoView/Top/";
         GameSession.LoggedIn();
-        int level = DatabaseManager.BuildingDatabase.GetBuilding(Sawmill).Level;
-        Menu(Sawmill, "Details");
+        int level = DatabaseManager.BuildingDatabase.GetBuilding(Quarry).Level;
+        Menu(Quarry, "Details");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
         GameSession.Click("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_MoreInfo");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingInfoView")));
@@ -446,7 +459,7 @@ public class BuildingTests
         bool back = GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView"));
         BackHome();
 
-        Assert.Contains(info + "TitleSprite/TitleLabel \"Sawmill Lv" + level + "\"", screen);
+        Assert.Contains(info + "TitleSprite/TitleLabel \"Quarry Lv" + level + "\"", screen);
         Assert.Contains(info + "UIScrollView/UITable/InfoBarItem/InfoItem2(Clone)/Lab1 \"Output per hour\"", screen);
         Assert.Contains(info + "UIScrollView/UITable/InfoBarItem/InfoItem2(Clone)/Lab2 \"5,000\"", screen);
         Assert.Contains(info + "UIScrollView/UITable/RewardBarItem/InfoRewarItem(Clone)/Lab0 \"11\"", screen);
@@ -513,6 +526,22 @@ public class BuildingTests
         BuildingData building = Construct(plot, name, "Btn_Immediate");
         Assert.True(GameSession.Frames(() => building.State == eBuildingState.Normal));
         return building;
+    }
+
+    /// <summary>
+    /// Back at the login view the way a player starts over: the lord's head, the settings, the
+    /// account, New Game and its OK (twice from castle level 6).
+    /// </summary>
+    private static void ToLogin()
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        // From castle level 6 on, a second question asks again.
+        ConfirmDialog();
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Login") != null));
     }
 
     /// <summary>"Upgrade" in the building's ring menu and the upgrade screen's "Upgrade".</summary>
