@@ -395,7 +395,8 @@ public class BuildingTests
 
     /// <summary>
     /// J027: a sawmill that has been filling up since long ago carries a harvest bubble; tapping it
-    /// brings its stock (its row's capacity) into the city's wood and empties it on the server.
+    /// brings its stock (its row's capacity) into the city's wood, shown over the sawmill, and
+    /// empties it on the server.
     /// </summary>
     [Fact]
     public void TappingAFullSawmillsBubbleHarvestsItsWood()
@@ -408,9 +409,11 @@ public class BuildingTests
         Assert.True(GameSession.Frames(() => Bubble(sawmill) != null));
         GameSession.Click(Bubble(sawmill));
         bool harvested = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood) == wood + limit);
+        string tip = Scene.Screen();
         BackHome();
 
         Assert.True(harvested);
+        Assert.Contains("ResourceHarvestTip(Clone)/Lbl_Tip \"[3CDC14]+" + limit + "[-]\"", tip);
         Assert.True(sawmill.ResCurrent < 10);
         Assert.Equal(wood + limit, (long)GameSession.Server.State["resources"]["2"]);
     }
