@@ -561,6 +561,76 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- guards (J038)
+
+        // "guards": the soldiers in the imperial guard legion (Soldier list), at most "guard_limit" in all.
+
+        /// <summary>8930: the legion (its limit follows as the 8933 push).</summary>
+        [Reply(8930)]
+        private object GuardLegion(short id, byte[] body)
+        {
+            PushTrainLegionInfo push = new PushTrainLegionInfo { result = new Result() };
+            push.legionInfo.Add(new LegionInfo { soldierMaxLimit = Num("guard_limit", 0) });
+            Push(8933, push);
+            return new TrainLegionInfoRes { result = new Result() };
+        }
+
+        /// <summary>
+        /// 8931: each kind's guards become the number asked for, taken from or given back to the idle
+        /// soldiers; change is the idle count of each kind after it.
+        /// </summary>
+        [Reply(8931)]
+        private object SetGuards(short id, byte[] body)
+        {
+            SetTrainLegionSoldiersReq req = Read<SetTrainLegionSoldiersReq>(body);
+            SetTrainLegionSoldiersRes res = new SetTrainLegionSoldiersRes { result = new Result() };
+            int total = 0;
+            foreach (BattleSoldier s in req.soldiers)
+            {
+                int guards = HospitalCount("guards", s.armyType);
+                if (s.armyNum < 0 || s.armyNum - guards > AddSoldiers(s.armyType, 0)) res.result.no = 1;
+                total += s.armyNum;
+            }
+            if (total > Num("guard_limit", 0)) res.result.no = 2;
+            if (res.result.no != 0) return res;
+            foreach (BattleSoldier s in req.soldiers)
+            {
+                int delta = s.armyNum - HospitalCount("guards", s.armyType);
+                HospitalCount("guards", s.armyType, delta);
+                res.change.Add(new Soldier { soldier_id = s.armyType, soldier_num = AddSoldiers(s.armyType, -delta) });
+            }
+            return res;
+        }
+
+        /// <summary>8932: the legion's auto-fill switch, kept as "guard_auto".</summary>
+        [Reply(8932)]
+        private object GuardAuto(short id, byte[] body)
+        {
+            state["guard_auto"] = Read<SetTrainLegionSateReq>(body).value;
+            return new SetTrainLegionSateRes { result = new Result() };
+        }
+
+        /// <summary>1413: type 0 the soldiers, 1 the wall's soldiers (see 8701), 2 the guards of each kind and the legion's limit.</summary>
+        [Reply(1413)]
+        private object SoldierNumbers(short id, byte[] body)
+        {
+            SoldireNumReq req = Read<SoldireNumReq>(body);
+            SoldireNumRes res = new SoldireNumRes { result = new Result(), reqtype = req.reqtype };
+            string list = req.reqtype == 2 ? "guards" : req.reqtype == 1 ? "wall_soldiers" : "soldiers";
+            Fill(res, new JsonObject { ["soldiers"] = Copy(StateList(list)) });
+            foreach (JsonNode s in StateList(list)) res.soldierNum += (int)s["soldier_num"];
+            if (req.reqtype == 2)
+            {
+                // Every kind the city holds, with none guarding where the legion has none of it.
+                foreach (JsonNode s in StateList("soldiers"))
+                {
+                    if (HospitalCount("guards", (int)s["soldier_id"]) == 0) res.soldiers.Add(new Soldier { soldier_id = (int)s["soldier_id"] });
+                }
+            }
+            res.limit = req.reqtype == 2 ? Num("guard_limit", 0) : 0;
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {
