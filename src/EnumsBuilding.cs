@@ -45,7 +45,7 @@ public enum eBuildingType
     DragonCamp = 138,
     Overlook = 139,
     Training_1 = 140,
-    DefenseBuilding = 141,
+    DefenseBuilding = Wall,
     DefenceTower = 142,
     Embassy = 143,
     CoreTent = 144,

@@ -610,13 +610,13 @@ namespace GameServerStandIn
             return new SetTrainLegionSateRes { result = new Result() };
         }
 
-        /// <summary>1413: type 0 the soldiers, 1 the wall's soldiers (see 8701), 2 the guards of each kind and the legion's limit.</summary>
+        /// <summary>1413: type 0 and 1 the idle soldiers (1: those the wall may take), 2 the guards of each kind and the legion's limit.</summary>
         [Reply(1413)]
         private object SoldierNumbers(short id, byte[] body)
         {
             SoldireNumReq req = Read<SoldireNumReq>(body);
             SoldireNumRes res = new SoldireNumRes { result = new Result(), reqtype = req.reqtype };
-            string list = req.reqtype == 2 ? "guards" : req.reqtype == 1 ? "wall_soldiers" : "soldiers";
+            string list = req.reqtype == 2 ? "guards" : "soldiers";
             Fill(res, new JsonObject { ["soldiers"] = Copy(StateList(list)) });
             foreach (JsonNode s in StateList(list)) res.soldierNum += (int)s["soldier_num"];
             if (req.reqtype == 2)
@@ -628,6 +628,55 @@ namespace GameServerStandIn
                 }
             }
             res.limit = req.reqtype == 2 ? Num("guard_limit", 0) : 0;
+            return res;
+        }
+
+        // ---------------------------------------------------------------- the wall (J044)
+
+        // "wall_soldiers": the soldiers stationed on the wall, at most the wall row's parameter[2];
+        // "wall": its {curhp, maxhp, endtime, breaktime}.
+
+        private int WallCapacity()
+        {
+            foreach (JsonNode b in StateList("buildings"))
+            {
+                BuildingConfig cfg = ArmyTables.GetConfig<BuildingConfig>((int)b["buildingID"]);
+                if (cfg != null && cfg.buildingType == (int)eBuildingType.Wall && cfg.parameter.Count > 2) return (int)cfg.parameter[2];
+            }
+            return 0;
+        }
+
+        /// <summary>8701: the wall's soldiers and state.</summary>
+        [Reply(8701)]
+        private object WallSoldiers(short id, byte[] body)
+        {
+            UserWallSoldierInfoRes res = new UserWallSoldierInfoRes { result = new Result() };
+            JsonObject wall = state["wall"] as JsonObject ?? new JsonObject();
+            Fill(res, new JsonObject { ["soldiers"] = Copy(StateList("wall_soldiers")), ["wallinfo"] = Copy(wall), ["curhp"] = Copy(wall["curhp"]) });
+            return res;
+        }
+
+        /// <summary>8702: each kind's soldiers on the wall become the number asked for, from or back to the idle ones.</summary>
+        [Reply(8702)]
+        private object StationOnWall(short id, byte[] body)
+        {
+            UserWallSoldierChangeReq req = Read<UserWallSoldierChangeReq>(body);
+            UserWallSoldierChangeRes res = new UserWallSoldierChangeRes { result = new Result() };
+            int total = 0;
+            foreach (Soldier s in req.soldiers)
+            {
+                if (s.soldier_num < 0 || s.soldier_num - HospitalCount("wall_soldiers", s.soldier_id) > AddSoldiers(s.soldier_id, 0)) res.result.no = 1;
+                total += s.soldier_num;
+            }
+            if (total > WallCapacity()) res.result.no = 2;
+            if (res.result.no != 0) return res;
+            foreach (Soldier s in req.soldiers)
+            {
+                int delta = s.soldier_num - HospitalCount("wall_soldiers", s.soldier_id);
+                HospitalCount("wall_soldiers", s.soldier_id, delta);
+                res.change.Add(new Soldier { soldier_id = s.soldier_id, soldier_num = AddSoldiers(s.soldier_id, -delta) });
+            }
+            Fill(res, new JsonObject { ["soldiers"] = Copy(StateList("wall_soldiers")) });
             return res;
         }
 
