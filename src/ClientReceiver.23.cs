@@ -26,4 +26,99 @@ public partial class ClientReceiver
         DatabaseManager.PlayerDatabase.SetResourceData(res.add, true);
         Message.instance.Send(9054, new object[] { false });
     }
+
+    /// <summary>
+    /// The wishing well's state: whether a free wish is left (the well's bubble); when the player asked
+    /// from the well's menu (ActivityDatabase.isShowWish) WishPoolView opens and draws it.
+    /// </summary>
+    [Packet(6008)]
+    public void WishPollFreshRes(short messageId, byte[] data)
+    {
+        WishPollFreshRes res = UnitySocket.Deserialize<WishPollFreshRes>(data);
+        if (res == null || res.info == null)
+        {
+            return;
+        }
+        DatabaseManager.BuildingDatabase.isFreeWish = res.info.freetimes + res.info.itemtimes > 0;
+        if (DatabaseManager.ActivityDatabase.isShowWish)
+        {
+            DatabaseManager.ActivityDatabase.isShowWish = false;
+            UIManager.Instance.ShowView("WishPoolView");
+            Message.instance.Send(MessageID.WishPoolWindow, res.info, false, eProperty.Gold);
+        }
+    }
+
+    /// <summary>
+    /// A wish: the resource it brought into the purse (and the diamonds it cost out of it), then
+    /// WishPoolView plays the reward for the resource type wished for (101 gold .. 104 iron).
+    /// </summary>
+    [Packet(6009)]
+    public void WishRes(short messageId, byte[] data)
+    {
+        WishRes res = UnitySocket.Deserialize<WishRes>(data);
+        if (res == null)
+        {
+            return;
+        }
+        if (res.result.no != 0)
+        {
+            ErrorCode(res.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(res.cost, false, false);
+        DatabaseManager.PlayerDatabase.SetResourceData(res.add, true);
+        DatabaseManager.BuildingDatabase.isFreeWish = res.info.freetimes + res.info.itemtimes > 0;
+        Message.instance.Send(MessageID.WishPoolWindow, res.info, true, (eProperty)(res.type - 100));
+    }
+
+    /// <summary>
+    /// The bounty board into MissionDatabase; when the player asked at the pub (SendBarRequest(true))
+    /// the bounty screen opens on it.
+    /// </summary>
+    [Packet(4001)]
+    public void MissionbarInfoRes(short messageId, byte[] data)
+    {
+        MissionbarInfoRes res = UnitySocket.Deserialize<MissionbarInfoRes>(data);
+        if (res == null)
+        {
+            return;
+        }
+        if (res.result.no != 0)
+        {
+            ErrorCode(res.result.no);
+            return;
+        }
+        DatabaseManager.MissionDatabase.ReceiveMissionData(res);
+        if (DatabaseManager.MissionDatabase.isSend)
+        {
+            DatabaseManager.MissionDatabase.isSend = false;
+            UIManager.Instance.ShowView("RewardView");
+        }
+    }
+
+    /// <summary>The time-limited recharge gifts on offer, and the one shown now.</summary>
+    [Packet(7601)]
+    public void UserRechargeGiftInfoRes(short messageId, byte[] data)
+    {
+        UserRechargeGiftInfoRes res = UnitySocket.Deserialize<UserRechargeGiftInfoRes>(data);
+        if (res != null && res.result.no == 0)
+        {
+            DatabaseManager.GiftDatabase.SetGiftList(res.list);
+            if (res.show != 0)
+            {
+                DatabaseManager.GiftDatabase.SetNowShowGift(res.show);
+            }
+        }
+    }
+
+    /// <summary>The gift the main screen shows and the seconds it stays.</summary>
+    [Packet(7602)]
+    public void UserShowGiftRes(short messageId, byte[] data)
+    {
+        UserShowGiftRes res = UnitySocket.Deserialize<UserShowGiftRes>(data);
+        if (res != null && res.result.no == 0)
+        {
+            DatabaseManager.GiftDatabase.SetNowShowGift(res.show, res.time);
+        }
+    }
 }
