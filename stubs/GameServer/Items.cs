@@ -295,7 +295,7 @@ namespace GameServerStandIn
                 return res;
             }
             Change(cost, false);
-            long equipId = ((long?)state["next_equip_id"] ?? 1) ;
+            long equipId = (long?)state["next_equip_id"] ?? 1;
             state["next_equip_id"] = equipId + 1;
             JsonObject equip = new JsonObject { ["id"] = equipId, ["cigid"] = forge.id, ["status"] = forge.oper == 1 ? 0 : 2 };
             SetResultOk(res);

@@ -3,7 +3,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J048, J049, J050 and J058: forging at the smithy, its materials, dust and speed-ups.</summary>
+/// <summary>Jobs J047 to J050 and J058: the lord's equipment, forging at the smithy, its materials, dust and speed-ups.</summary>
 public class EquipmentTests
 {
     private const int Smithy = 9201;
@@ -212,6 +212,45 @@ public class EquipmentTests
         Assert.Equal(daggers - 1, DatabaseManager.EquipmentDatabase.GetEquipListByType(0).Count(e => e.id == 10201101));
         Assert.Equal(daggers - 1, GameSession.Server.State["old_equipment"].AsArray().Count(e => (int)e["id"] == 10201101));
         Assert.Equal(dust + 15, (long)GameSession.Server.State["resources"]["10"]);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J047: the lord's head slot opens EquipmentView with the helmets held; Equip puts the Iron
+    /// Helmet on (worn on the server and in the database) and goes back to the lord's screen; the
+    /// helmet's row then offers Take off, which takes it off again.
+    /// </summary>
+    [Fact]
+    public void TheLordPutsOnAHelmetAndTakesItOff()
+    {
+        const string List = "UIRoot/Default/EquipmentView/Top/";
+        const string Row = List + "ScrollView/EquipmentItem/Bg/";
+        const int Helmet = 1400101;
+        GameSession.LoggedIn();
+        Assert.True(GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Helmet)));
+
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.head);
+        string heads = Scene.Screen();
+        GameSession.Click(Row + "BtnEquip");
+        bool worn = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Helmet && e.status == 1));
+        bool back = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneDetailView") && !UIManager.Instance.IsShowView("EquipmentView"));
+        bool stored = GameSession.Server.State["equipment"].AsArray().Any(e => (int)e["cigid"] == Helmet && (int)e["status"] == 1);
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.head);
+        string wornRow = GameSession.Label(Row + "BtnEquip/Label");
+        GameSession.Click(Row + "BtnEquip");
+        bool off = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Helmet && e.status == 0));
+        GameSession.BackHome("ThaneDetailView", "EquipmentView");
+
+        Assert.Contains("EquipmentView/Top/Title \"Head\"", heads);
+        Assert.Contains("EquipmentItem/Bg/name \"Iron Helmet\"", heads);
+        Assert.Contains("EquipmentItem/Bg/BtnEquip/Label \"Equip\"", heads);
+        Assert.True(worn);
+        Assert.True(back);
+        Assert.True(stored);
+        Assert.Equal("Take off", wornRow);
+        Assert.True(off);
+        Assert.Contains(GameSession.Server.State["equipment"].AsArray(), e => (int)e["cigid"] == Helmet && (int)e["status"] == 0);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
