@@ -186,4 +186,24 @@ public partial class ClientReceiver
             }
         }
     }
+
+    /// <summary>Four gems made into one of the next level (ComposeView shows the new one's name).</summary>
+    [Packet(6004)]
+    public void CombineGemstoneRes(short messageId, byte[] data)
+    {
+        Dragon.CombineGemstoneRes combine = UnitySocket.Deserialize<Dragon.CombineGemstoneRes>(data);
+        if (combine != null)
+        {
+            if (combine.result.no == 0)
+            {
+                DatabaseManager.PlayerDatabase.SetResourceData(combine.cost, false, true);
+                DatabaseManager.PlayerDatabase.SetResourceData(combine.add, true, true);
+                Message.instance.Send(MessageID.PKGEMSTONE_COMBINE_RES);
+            }
+            else
+            {
+                this.ErrorCode(combine.result.no);
+            }
+        }
+    }
 }

@@ -211,6 +211,31 @@ namespace GameServerStandIn
             list.Add(new JsonObject { [key] = id, [amount] = change });
         }
 
+        /// <summary>6004: four gems of a level make one of the next ("gem_levels": gem id -> the next level's).</summary>
+        [Reply(6004)]
+        private object CombineGems(short id, byte[] body)
+        {
+            CombineGemstoneReq combine = Read<CombineGemstoneReq>(body);
+            CombineGemstoneRes res = new CombineGemstoneRes();
+            if (((int?)(state["gem_levels"] as JsonObject)?[combine.gemstoneid.ToString()] ?? 0) != combine.combinestoneid)
+            {
+                res.result = new Result { no = NoSuchEntry };
+                return res;
+            }
+            JsonObject cost = Times(new JsonObject { ["items"] = new JsonArray(ItemEntry(combine.gemstoneid, 4)) }, 1);
+            if (!Holds(cost))
+            {
+                res.result = new Result { no = LackItems };
+                return res;
+            }
+            JsonObject add = Times(new JsonObject { ["items"] = new JsonArray(ItemEntry(combine.combinestoneid, 1)) }, 1);
+            Change(cost, false);
+            Change(add, true);
+            SetResultOk(res);
+            Fill(res, new JsonObject { ["cost"] = cost, ["add"] = add });
+            return res;
+        }
+
         // ------------------------------------------------------------ equipment and forge
         // State: "equipment" [PBNewEquipment: id, cigid, status (1 worn, 2 in the forge)],
         // "forge_info" (MsgForgeEquipmentInfo of the forge running: time = end, need = seconds),

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J054, J055 and J057: using and combining bag items, and buying in the shop.</summary>
+/// <summary>Jobs J051, J054, J055 and J057: using and combining bag items and gems, and buying in the shop.</summary>
 public class BagAndShopTests
 {
     internal const string Bag = "UIRoot/Default/BackageView/";
@@ -123,6 +123,61 @@ public class BagAndShopTests
         Assert.Equal(held + 3, DatabaseManager.ItemDatabase.GetItem(1010001).Number);
         Assert.Equal(held + 3, ServerCount(1010001));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// J051: a gem in the bag opens its details, whose Combine opens ComposeView with a row per gem
+    /// level held; four Ruby Lv.1 make a Ruby Lv.2 (in the item database and on the server, with the
+    /// game's tip); a level held fewer than four times gives the shortage tip and sends nothing.
+    /// </summary>
+    [Fact]
+    public void FourRubiesCombineIntoTheNextLevel()
+    {
+        const string Compose = "UIRoot/Default/ComposeView/Top/";
+        GameSession.LoggedIn();
+        OpenBag();
+        int level1 = ServerCount(1034101);
+        int level2 = ServerCount(1034102);
+
+        ClickBagTile(1034101);
+        GameSession.Click("UIRoot/Pupop/ItemDetailsView/Center/Btn_Compound");
+        string rows = Scene.Screen();
+        ClickComposeRow("Ruby Lv.3");
+        string refused = Scene.Screen();
+        UIManager.Instance.HideView("TipView");
+        ClickComposeRow("Ruby Lv.2");
+        bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1034102).Number == level2 + 1);
+        string tip = Scene.Screen();
+        UIManager.Instance.HideView("TipView");
+        GameSession.Click(Compose + "Btn_Back");
+        GameSession.BackHome("BackageView", "ItemDetailsView");
+
+        Assert.Contains("ComposeItem/Lab_Count \"Ruby Lv.1: " + level1 + "/4\"", rows);
+        Assert.Contains("ComposeItem/Lab_Count \"Ruby Lv.2: " + level2 + "/4\"", rows);
+        Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("CompoundEnoughTip") + "\"", refused);
+        Assert.True(combined);
+        Assert.Contains("\"Combined: Ruby Lv.2\"", tip);
+        Assert.Equal(level1 - 4, DatabaseManager.ItemDatabase.GetItem(1034101).Number);
+        Assert.Equal(level1 - 4, ServerCount(1034101));
+        Assert.Equal(level2 + 1, ServerCount(1034102));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>Clicks the combine button of the ComposeView row that makes the named gem.</summary>
+    private static void ClickComposeRow(string makes)
+    {
+        Transform scroll = Scene.Find("UIRoot/Default/ComposeView/Top/UIScrollView").transform;
+        for (int i = 0; i < scroll.childCount; i++)
+        {
+            Transform row = scroll.GetChild(i);
+            if (row.gameObject.activeSelf && row.Find("Lab_Name") != null && row.Find("Lab_Name").GetComponent<UILabel>().text == makes)
+            {
+                UICamera.Notify(row.Find("Spr_Btn").gameObject, "OnClick", null);
+                EngineLoop.Tick(0.02f);
+                return;
+            }
+        }
+        Assert.Fail("no compose row for " + makes);
     }
 
     /// <summary>Opens the bag from the main screen and waits for its tiles.</summary>
