@@ -153,7 +153,8 @@ public static class MessageID
     public const int MSG_SPEED_UP = 9005;
     public const int MSG_DIALOG_ADD_TARGET_GUIDE = 20701;
     public const int OnCloseView = 20702;
-    public const int OnGetMissionAll = 20703;
+    /// <summary>MissionDatabase sends 6007 (the sorted bounties) to RewardView.</summary>
+    public const int OnGetMissionAll = 6007;
     public const int OnMissionComplete = 20704;
     public const int OnMissionbuy = 20705;
 

@@ -2,6 +2,12 @@
 // VIP, month cards, gifts, bounties, lucky games and the wishing well. Each answer is computed from the
 // request and the player state (stubs/GameServer/player.json); a reward is credited once, into the
 // state's resources and items, and handed to the client as the answer's ResourceData.
+// State keys: "login" task_score, main_task, daily, achievement, daily_score_status (the task board, which
+// the login carries); "task_rewards" ("type:tid" -> reward); "signin" {count, last, reward}; "activities";
+// "activity_info" (by activity id); "activity_rewards" ("id:type:index" -> reward); "invite";
+// "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each with the "reward" of a day); "wish"
+// (today's wishes); "gifts" {list, show, time}; "bounties" (the bounty board); "mflag" (1: the lord has
+// taken the free first rename, read by the login).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -97,6 +97,7 @@ public class DailyAndEventsTests
     /// J070: from the events ship's activity centre the six-day event (8313) shows the player's points
     /// against the first goal and its reward; tapping the reached reward claims it once (8314) into the
     /// purse; the next goal, above the points, is not claimed and the tip names the points it needs.
+    /// The help button shows the event's help text.
     /// </summary>
     [Fact]
     public void SixDayGoalRewardIsClaimedOnceReached()
@@ -119,9 +120,15 @@ public class DailyAndEventsTests
         GameSession.Click(SixDay + "spr_left/PropItem");
         string tip = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
         GameSession.Frames(() => false, 0.5);
+        GameSession.Click(SixDay + "Btn_Help");
+        string help = GameSession.Label("UIRoot/TipAndWraning/SixDayHelpView/Center/MsgLab");
+        GameSession.Click("UIRoot/TipAndWraning/SixDayHelpView/Center/Mask");
+        bool helpClosed = !UIManager.Instance.IsShowView("SixDayHelpView");
         GameSession.Click(SixDay + "Btn_Back");
         GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
 
+        Assert.Equal("Score points by growing your city\nClaim a reward at each goal", help);
+        Assert.True(helpClosed);
         Assert.Contains(SixDay + "Spr_Title1/Label \"Six-Day Conquest\"", screen);
         Assert.Contains(SixDay + "spr_left/PropItem/Spr_Icon [sprite] Icon_Gold", screen);
         Assert.Contains(SixDay + "spr_left/PropItem/Lab_Num \"1,000\"", screen);
