@@ -4,13 +4,14 @@ using Xunit;
 
 /// <summary>
 /// Alliance and chat jobs as the player reaches them: applications (J082), members' positions (J080),
-/// invitations (J083), world and alliance chat (J098).
+/// invitations (J083), technology (J090), alliance mail (J091), world and alliance chat (J098).
 /// </summary>
 public class AllianceJobTests
 {
     private const string Apply = "UIRoot/Secondary/AllianceApplyView/Top/ScrollView";
     private const string MemberView = "UIRoot/Secondary/AllianceMemberView";
     private const string Chat = "UIRoot/Default/ChatView";
+    private const string Inbox = "UIRoot/Default/InformationView/Top/InfoScroll";
     private const string Invite = "UIRoot/Secondary/AllianceInviteView/Top/ScrollView/Grid";
 
     /// <summary>
@@ -127,6 +128,96 @@ public class AllianceJobTests
         GameSession.Click("UIRoot/Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
+    }
+
+    /// <summary>
+    /// J090: the manage screen's technology button opens the alliance's technology with its credits;
+    /// a technology the credits don't pay is refused, a vote shows on its tile, and research takes the
+    /// credits and runs its time.
+    /// </summary>
+    [Fact]
+    public void TechnologyVotesAndResearchesWithTheAlliancesCredits()
+    {
+        const string tech = "UIRoot/Secondary/AllianceTechnologyView/";
+        const string detail = tech + "Center/TechDetail/BackGround/";
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.OpenManage();
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Technology");
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "500"));
+        Assert.False(UIManager.Instance.IsShowView("AllianceManageView"));
+        Assert.Equal("[FF434A]5,000[-]", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item3/PriceInfo/LblPrice"));
+
+        GameSession.Click(tech + "Top/Scroll View/AllianceItemGroup/Item3");
+        GameSession.Click(detail + "Btn_Research");
+        Assert.Equal("Not enough alliance credits.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
+        GameSession.Click(detail + "Btn_Back");
+
+        GameSession.Click(tech + "Top/Scroll View/AllianceItemGroup/Item1");
+        Assert.Equal("Gathering Drills Lv.1", GameSession.Label(detail + "Lbl_Title"));
+        GameSession.Click(detail + "Btn_Vote");
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Vote/Lbl_Vote") == "1"));
+        GameSession.Click(detail + "Btn_Research");
+
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "400"));
+        Assert.Equal("Researching Gathering Drills Lv.1", GameSession.Label(tech + "Top/TipBG/Update/Lbl_UpdateTip"));
+        Assert.Equal("Researching", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Lbl_UpdateTip"));
+        Assert.Equal(1071, (int)GameSession.Server.State["alliance"]["tech"]["up_id"]);
+        GameSession.Click(tech + "Top/BtnBack");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+        AllianceSteps.BackToCity();
+    }
+
+    /// <summary>
+    /// J091: an alliance mail (type 6) opens in the alliance mail screen; its reply goes to the member
+    /// who sent it, and the screen goes back to the inbox.
+    /// </summary>
+    [Fact]
+    public void AllianceMailIsAnsweredToItsSender()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+
+        ReplyToAllianceMail("On my way");
+
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("InformationView")));
+        Assert.False(UIManager.Instance.IsShowView("AllianceMailView"));
+        string sent = GameSession.Server.State["alliance"]["mail"].ToJsonString();
+        Assert.Contains("\"to\":30012", sent);
+        Assert.Contains("\"content\":\"On my way\"", sent);
+        Assert.Contains("\"title\":\"RE:Brook\"", sent);
+        GameSession.BackHome("InformationView");
+    }
+
+    /// <summary>J091: a reply to a lord who is no longer a member is refused with the code's tip.</summary>
+    [Fact]
+    public void AllianceMailToANonMemberIsRefused()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        AllianceSteps.Kick("Brook");
+
+        ReplyToAllianceMail("Are you still there");
+
+        Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "Mail can only go to members of your alliance."));
+        Assert.DoesNotContain("Are you still there", GameSession.Server.State["alliance"].ToJsonString());
+        GameSession.BackHome("InformationView", "AllianceMailView");
+        AllianceSteps.EnsureMember("Brook");
+    }
+
+    /// <summary>Mail → the alliance mail from Brook → Reply → the text → Send.</summary>
+    private static void ReplyToAllianceMail(string text)
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", "") != null));
+        AllianceSteps.Tap(AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", ""));
+        Assert.Equal("Bring your troops to the north gate at dawn.", GameSession.Label("UIRoot/Secondary/AllianceMailInfoView/Center/scrollView/LabWidget/Label_Content"));
+        GameSession.Click("UIRoot/Secondary/AllianceMailInfoView/Bottom/Btn_Send");
+        Assert.Equal("RE:Brook", Scene.Find("UIRoot/Default/AllianceMailView/Center/Inp_Title").GetComponent<UIInput>().value);
+        GameSession.Type("UIRoot/Default/AllianceMailView/Center/Inp_Content", text);
+        GameSession.Click("UIRoot/Default/AllianceMailView/Bottom/Btn_Send");
     }
 
     /// <summary>
