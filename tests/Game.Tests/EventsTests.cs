@@ -28,6 +28,8 @@ public class EventsTests
         string stone = GameSession.Label(Wish + "Bottom/Btn_WishStone/Lbl_LockTip");
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        long storedGold = (long)GameSession.Server.State["resources"]["1"];
+        long storedDiamonds = (long)GameSession.Server.State["resources"]["5"];
 
         GameSession.Click(Wish + "Bottom/Btn_WishGold");
         Assert.True(GameSession.Frames(() => GameSession.Label(Wish + "Bottom/level_bg/Lbl_FreeTimes") == "Free wishes left: 0"));
@@ -52,8 +54,8 @@ public class EventsTests
         Assert.Equal("Spend diamonds to make another wish?", ask);
         Assert.Equal(afterFree + 1000, afterPaid);
         Assert.Equal("4", nextPrice);
-        Assert.Equal(diamonds - 2, (long)GameSession.Server.State["resources"]["5"]);
-        Assert.Equal(afterPaid, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Equal(storedDiamonds - 2, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Equal(storedGold + 2000, (long)GameSession.Server.State["resources"]["1"]);
         Assert.False(UIManager.Instance.IsShowView("WishPoolView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
