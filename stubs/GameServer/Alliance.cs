@@ -4,6 +4,7 @@
 // AllianceNewsInfo entries), "lords" (other lords of the server, {uid, nickname, power, icon, ...}; one with an
 // apply_msg asks to join the player's alliance while he is not in it), "chat" ({"world": [...], "alliance": [...]} in ChatMessage field names).
 using System;
+using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -206,6 +207,56 @@ namespace GameServerStandIn
             SetResultOk(reply);
             Fill(reply, new JsonObject { ["allianceTechStruct"] = info });
             return reply;
+        }
+
+        /// <summary>
+        /// 2031: the open help requests of the members (a lord's "help": help_type, help_id, bid,
+        /// help_level, help_times, max_times). 2032 helps the one named by hid ("H" and the uid; empty:
+        /// every one), each open one once, for "help_reward" contribution a help up to the
+        /// "help_daily_max" of the day (the alliance's daily_help_contribution).
+        /// </summary>
+        [Reply(2031, 2032)]
+        private object AllianceHelp(short id, byte[] body)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            List<JsonNode> open = new List<JsonNode>();
+            foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                bool member = false;
+                foreach (JsonNode m in a?["member_info"] as JsonArray ?? new JsonArray()) member |= Long(m["uid"]) == Long(lord["uid"]);
+                if (member && lord["help"] is JsonObject help && (int)help["help_times"] < (int)help["max_times"]) open.Add(lord);
+            }
+            if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_HELP_LIST)
+            {
+                JsonArray list = new JsonArray();
+                foreach (JsonNode lord in open)
+                {
+                    JsonObject row = Copy(lord["help"]).AsObject();
+                    row["hid"] = "H" + Long(lord["uid"]);
+                    row["uid"] = Copy(lord["uid"]);
+                    row["name"] = Copy(lord["nickname"]);
+                    row["icon"] = Copy(lord["icon"]);
+                    list.Add(row);
+                }
+                GetAllianceHelpListResponse reply = new GetAllianceHelpListResponse();
+                Fill(reply, new JsonObject { ["help_info"] = list });
+                return reply;
+            }
+            string hid = Text(Read<HelpAllianceMemberRequest>(body).hid);
+            int reward = 0;
+            foreach (JsonNode lord in open)
+            {
+                if (hid.Length > 0 && hid != "H" + Long(lord["uid"])) continue;
+                lord["help"]["help_times"] = (int)lord["help"]["help_times"] + 1;
+                reward += Num("help_reward", 10);
+            }
+            int today = (int?)a?["daily_help_contribution"] ?? 0;
+            reward = Math.Max(0, Math.Min(reward, Num("help_daily_max", 100) - today));
+            if (a != null) a["daily_help_contribution"] = today + reward;
+            AllianceHelpPlayerResponse helped = new AllianceHelpPlayerResponse();
+            SetResultOk(helped);
+            helped.rewardContributeValue = reward;
+            return helped;
         }
 
         /// <summary>

@@ -26,12 +26,14 @@ public class AllianceMembersTests
     {
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Wanderer");
         AllianceSteps.OpenManage();
         int before = DatabaseManager.AllianceDatabase.MyAllianceData.contribution;
+        int times = (int)GameSession.Server.State["lords"][0]["help"]["help_times"];
 
         GameSession.Click(Manage + "/Grid/Btn_Help");
 
-        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.AllianceHelpInfo != null));
+        Assert.True(GameSession.Frames(() => Scene.Find(Help + "/Bottom/Btn_HelpAll") != null));
         Assert.Single(DatabaseManager.AllianceDatabase.AllianceHelpInfo);
         Assert.Contains(Help + "/Bottom/Btn_HelpAll/LabHelpAllN \"Help All\"", Scene.Screen());
         Assert.Null(Scene.Find(Help + "/Bottom/Btn_HelpAll_Grey"));
@@ -41,9 +43,32 @@ public class AllianceMembersTests
 
         Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.MyAllianceData.contribution == before + 10));
         Assert.Contains(Help + "/Top/Devote/Lab_ProgressValue \"" + (before + 10) + "/100\"", Scene.Screen());
+        Assert.Equal(times + 1, (int)GameSession.Server.State["lords"][0]["help"]["help_times"]);
         GameSession.Click(Help + "/Top/TitleInfo/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         BackToCity();
+    }
+
+    /// <summary>
+    /// J085: with no member's request open "help all" stays grey and says so.
+    /// </summary>
+    [Fact]
+    public void HelpAllIsRefusedWhenNoMemberNeedsHelp()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Wanderer");
+        AllianceSteps.Kick("Wanderer");
+        AllianceSteps.OpenManage();
+        GameSession.Click(Manage + "/Grid/Btn_Help");
+        Assert.True(GameSession.Frames(() => Scene.Find(Help + "/Bottom/Btn_HelpAll_Grey") != null));
+
+        GameSession.Click(Help + "/Bottom/Btn_HelpAll_Grey");
+
+        Assert.Equal("No member needs help right now.", Scene.Find(Tip).GetComponent<UILabel>().text);
+        Assert.Null(Scene.Find(Help + "/Bottom/Btn_HelpAll"));
+        BackToCity();
+        AllianceSteps.EnsureMember("Wanderer");
     }
 
     /// <summary>
