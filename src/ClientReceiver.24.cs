@@ -126,6 +126,63 @@ public partial class ClientReceiver
     }
 
     /// <summary>
+    /// The last line of each private conversation: kept, and the inbox, which lists the
+    /// conversations, redraws (UserMailList).
+    /// </summary>
+    [Packet(2303)]
+    public void UserPrivateListRes(short messageId, byte[] data)
+    {
+        Dragon.GetMessageRes result = UnitySocket.Deserialize<Dragon.GetMessageRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        ChatDatabase chats = DatabaseManager.ChatDatabase;
+        for (int i = 0; i < result.list.Count; i++)
+        {
+            ChatData chat = ToChatData(result.list[i]);
+            ChatPrivateData talk = chats.GetChatPrivateData(chats.GetChatPrivateUid(chat));
+            if (talk == null || talk.list.Count == 0 || talk.list[talk.list.Count - 1].msgId < chat.msgId)
+            {
+                chats.AddChat(ChatType.Private, chat);
+            }
+        }
+        Message.instance.Send(MessageID.UserMailList);
+    }
+
+    /// <summary>
+    /// Private lines with one lord: a page of the conversation asked for (messageid: older than that
+    /// one, 0 the newest) or a line just sent. Each is kept in its place in the conversation, which the
+    /// chat redraws.
+    /// </summary>
+    [Packet(2304)]
+    public void UserOncePrivateRes(short messageId, byte[] data)
+    {
+        Dragon.GetMessageRes result = UnitySocket.Deserialize<Dragon.GetMessageRes>(data);
+        if (result == null || result.list.Count == 0)
+        {
+            return;
+        }
+        ChatDatabase chats = DatabaseManager.ChatDatabase;
+        long uid = 0;
+        for (int i = 0; i < result.list.Count; i++)
+        {
+            ChatData chat = ToChatData(result.list[i]);
+            uid = chats.GetChatPrivateUid(chat);
+            ChatPrivateData talk = chats.GetChatPrivateData(uid);
+            if (talk == null || talk.list.Count == 0 || talk.list[talk.list.Count - 1].msgId < chat.msgId)
+            {
+                chats.AddChat(ChatType.Private, chat);
+            }
+            else if (!talk.list.Exists(c => c.msgId == chat.msgId))
+            {
+                talk.list.Insert(talk.list.FindIndex(c => c.msgId > chat.msgId), chat);
+            }
+        }
+        Message.instance.Send(MessageID.SHOW_PRIVATE_CHAT, uid, ChatType.Private, result.messageid);
+    }
+
+    /// <summary>
     /// The line was taken: the input empties.
     /// </summary>
     [Packet(2302)]

@@ -131,6 +131,74 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// A private line to a lord, kept under "private" by his uid (ChatMessage field names, accpuid
+        /// the lord) and sent back to the player (2304).
+        /// </summary>
+        private object PrivateLine(UserChat line)
+        {
+            if (!(state["private"] is JsonObject talks)) state["private"] = talks = new JsonObject();
+            if (!(talks[line.uid.ToString()] is JsonArray talk)) talks[line.uid.ToString()] = talk = new JsonArray();
+            string to = "";
+            foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                if (Long(lord["uid"]) == line.uid) to = (string)lord["nickname"];
+            }
+            state["private_last"] = Num("private_last", 0) + 1;
+            JsonObject sent = new JsonObject
+            {
+                ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1), ["message"] = Text(line.message),
+                ["timestamp"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["messageid"] = Num("private_last", 0), ["accpuid"] = line.uid, ["accpnickname"] = to,
+            };
+            talk.Add(sent);
+            Dragon.GetMessageRes push = new Dragon.GetMessageRes();
+            Fill(push, new JsonObject { ["list"] = new JsonArray(Copy(sent)) });
+            Push((short)ENUM_PROTOCOL.CS_USER_ONCE_PRIVATE_MSG, push);
+            return null;
+        }
+
+        /// <summary>2808: the channel the player locked is kept as the login's msg_lock.</summary>
+        [Reply(2808)]
+        private object LockChannel(short id, byte[] body)
+        {
+            if (!(state["login"] is JsonObject login)) state["login"] = login = new JsonObject();
+            login["msg_lock"] = Read<SetMsgLock>(body).msg_lock;
+            return null;
+        }
+
+        /// <summary>2303: the last line of each private conversation.</summary>
+        [Reply(2303)]
+        private object PrivateList(short id, byte[] body)
+        {
+            JsonArray last = new JsonArray();
+            foreach (KeyValuePair<string, JsonNode> talk in state["private"] as JsonObject ?? new JsonObject())
+            {
+                JsonArray lines = talk.Value as JsonArray;
+                if (lines != null && lines.Count > 0) last.Add(Copy(lines[lines.Count - 1]));
+            }
+            Dragon.GetMessageRes reply = new Dragon.GetMessageRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["list"] = last });
+            return reply;
+        }
+
+        /// <summary>2304: the newest private lines with a lord, or those older than the messageid asked for.</summary>
+        [Reply(2304)]
+        private object PrivatePage(short id, byte[] body)
+        {
+            UserOncePrivateReq ask = Read<UserOncePrivateReq>(body);
+            JsonArray page = new JsonArray();
+            foreach (JsonNode l in (state["private"] as JsonObject)?[ask.uid.ToString()] as JsonArray ?? new JsonArray())
+            {
+                if (ask.messageid == 0 || Long(l["messageid"]) < ask.messageid) page.Add(Copy(l));
+            }
+            while (page.Count > 20) page.RemoveAt(0);
+            Dragon.GetMessageRes reply = new Dragon.GetMessageRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["messageid"] = ask.messageid, ["list"] = page });
+            return reply;
+        }
+
+        /// <summary>
         /// The lord with that uid if he asks to join: he has an apply_msg and is not a member yet (one
         /// removed, or whose alliance ended, asks again; one refused doesn't).
         /// </summary>
@@ -365,7 +433,7 @@ namespace GameServerStandIn
         /// <summary>
         /// 2307: the newest lines of the world (type 1) or alliance (type 0) channel, or those older than
         /// the messageid asked for. 2302 keeps a world or alliance line the player sent and sends it to
-        /// everyone (2301) in that form.
+        /// everyone (2301) in that form; a private line goes to PrivateLine.
         /// </summary>
         [Reply(2302, 2307)]
         private object Chat(short id, byte[] body)
@@ -374,6 +442,7 @@ namespace GameServerStandIn
             if (id == (short)ENUM_PROTOCOL.CS_USER_CHAT)
             {
                 UserChat line = Read<UserChat>(body);
+                if (line.type == (int)ChatType.Private) return PrivateLine(line);
                 if (line.type != (int)ChatType.World && line.type != (int)ChatType.Alliance) return null;
                 string channel = line.type == (int)ChatType.World ? "world" : "alliance";
                 if (!(chat[channel] is JsonArray lines)) chat[channel] = lines = new JsonArray();

@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Alliance and chat jobs as the player reaches them: applications (J082), members' positions (J080),
-/// invitations (J083), technology (J090), alliance mail (J091), world and alliance chat (J098).
+/// invitations (J083), technology (J090), alliance mail (J091), world and alliance chat (J098), private chat (J099).
 /// </summary>
 public class AllianceJobTests
 {
@@ -252,6 +252,42 @@ public class AllianceJobTests
         GameSession.Click(Chat + "/Top/Channel/World");
         GameSession.Click(Chat + "/Top/Btn_Back");
         GameSession.BackHome("ChatView");
+    }
+
+    /// <summary>
+    /// J099: a member's Chat opens the private chat with him; a line sent there comes back into the
+    /// conversation and the server keeps it; opening the chat again shows it.
+    /// </summary>
+    [Fact]
+    public void PrivateLineComesBackAndStaysInTheConversation()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
+        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Brook", ""));
+        GameSession.Click(MemberView + "/Center/OperateBtns/Btn_Msg");
+        Assert.Equal(ChatType.Private, DatabaseManager.ChatDatabase.nowType);
+        Assert.Equal("Brook", GameSession.Label(Chat + "/Top/Title/Label"));
+
+        GameSession.Type(Chat + "/Bottom/ChatInput/Input", "Welcome aboard");
+        GameSession.Run("submit " + Chat + "/Bottom/ChatInput/Input");
+
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
+        Assert.Contains("Welcome aboard", GameSession.Server.State["private"]["30012"].ToJsonString());
+        GameSession.Click(Chat + "/Top/Btn_Back");
+        GameSession.BackHome("AllianceMemberView", "AllianceView");
+        Assert.Equal(ChatType.World, DatabaseManager.ChatDatabase.nowType);
+
+        // Opened again, the conversation is asked for (2304) and shows the line.
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
+        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Brook", ""));
+        GameSession.Click(MemberView + "/Center/OperateBtns/Btn_Msg");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
+        GameSession.Click(Chat + "/Top/Btn_Back");
+        GameSession.BackHome("ChatView", "AllianceMemberView", "AllianceView");
     }
 
     private static int Position(long uid)
