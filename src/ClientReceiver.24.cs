@@ -3,7 +3,7 @@ using Dragon;
 
 /// <summary>
 /// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
-/// removing and replacing members; the news and applications; technology; the lords to invite; a line sent to a
+/// removing and replacing members; the news and applications; technology; the shop; the lords to invite; a line sent to a
 /// channel.
 /// </summary>
 public partial class ClientReceiver
@@ -86,6 +86,30 @@ public partial class ClientReceiver
         }
         AllianceTechStruct tech = result.allianceTechStruct;
         DatabaseManager.AllianceTechnologyDatabase.UpdateVoteCount(tech.allianceScore, tech.techVoteType, tech.oneTechInfo, tech.techUpID, tech.techUpTime);
+    }
+
+    /// <summary>
+    /// A purchase in the alliance shop: its items are the player's and its contribution is spent; the
+    /// purchase screen closes (6012) and the shop is asked for again.
+    /// </summary>
+    [Packet(2042)]
+    public void AllianceShopBuyRes(short messageId, byte[] data)
+    {
+        AllianceShopBuyRes result = UnitySocket.Deserialize<AllianceShopBuyRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(result.add, true);
+        PlayerDatabase players = DatabaseManager.PlayerDatabase;
+        players.SetProperty_Ext(eProperty.Contribution, players.Player.GetPropertyValue(eProperty.Contribution) - result.cost);
+        Message.instance.Send(6012);
+        Client.Instance.ClientSender.SendAllianceShopInfo();
     }
 
     /// <summary>

@@ -328,6 +328,49 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// 2041: the alliance shop for the player: his contribution (resource 8), the most of an entry he
+        /// may buy ("alliance_shop_max") and what he bought of each ("alliance_shop" {id, num}). 2042 buys
+        /// num of a ShopGuildConfig entry within that limit for expend each: the items are his.
+        /// </summary>
+        [Reply(2041, 2042)]
+        private object AllianceShop(short id, byte[] body)
+        {
+            if (!(state["alliance_shop"] is JsonArray bought)) state["alliance_shop"] = bought = new JsonArray();
+            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            int max = Num("alliance_shop_max", 5);
+            if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_SHOP_BUY)
+            {
+                AllianceShopBuy buy = Read<AllianceShopBuy>(body);
+                ShopGuildConfig cfg = ArmyTables.GetConfig<ShopGuildConfig>(buy.id);
+                JsonNode held = null;
+                foreach (JsonNode b in bought) if ((int)b["id"] == buy.id) held = b;
+                int before = held == null ? 0 : (int)held["num"];
+                long devote = (long?)res["8"] ?? 0;
+                AllianceShopBuyRes result = new AllianceShopBuyRes();
+                SetResultOk(result);
+                if (cfg == null || buy.num < 1 || before + buy.num > max || devote < (long)cfg.expend * buy.num)
+                {
+                    result.result.no = 1;
+                    return result;
+                }
+                res["8"] = devote - (long)cfg.expend * buy.num;
+                if (held == null) bought.Add(new JsonObject { ["id"] = buy.id, ["num"] = buy.num });
+                else held["num"] = before + buy.num;
+                if (!(state["items"] is JsonArray items)) state["items"] = items = new JsonArray();
+                JsonNode item = null;
+                foreach (JsonNode i in items) if ((int)i["item_id"] == cfg.item) item = i;
+                if (item == null) items.Add(new JsonObject { ["item_id"] = cfg.item, ["item_num"] = cfg.num * buy.num });
+                else item["item_num"] = (int)item["item_num"] + cfg.num * buy.num;
+                result.cost = cfg.expend * buy.num;
+                Fill(result, new JsonObject { ["add"] = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = cfg.item, ["item_num"] = cfg.num * buy.num }) } });
+                return result;
+            }
+            AllianceShopInfoRes info = new AllianceShopInfoRes();
+            Fill(info, new JsonObject { ["devote"] = (long?)res["8"] ?? 0, ["buyMax"] = max, ["allianceShopOne"] = Copy(bought) });
+            return info;
+        }
+
+        /// <summary>
         /// 7205: an alliance mail (answering a type-6 mail, or to all members) is kept under the alliance's
         /// "mail" ({to, title, content, time}; to 0: all); one to a lord who is not a member is refused (2310103).
         /// </summary>

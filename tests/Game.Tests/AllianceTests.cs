@@ -216,6 +216,38 @@ public class AllianceTests
         BackToCity();
     }
 
+    /// <summary>
+    /// J089: an entry the contribution pays opens the purchase screen; buying one takes its cost from
+    /// the contribution, gives the item and counts it against the limit.
+    /// </summary>
+    [Fact]
+    public void ShopPurchaseSpendsContributionForTheItem()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        long devote = (long)GameSession.Server.State["resources"]["8"];
+        ItemData owned = DatabaseManager.ItemDatabase.GetItem(1020001);
+        int before = owned == null ? 0 : owned.Number;
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Shop");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceShopView")));
+        Transform row = Scene.Find(Shop + "/Top/UIScrollView/Grid").transform.GetChild(1);
+        Assert.Equal("50", row.Find("Btn_Buy/Lab_Cost").GetComponent<UILabel>().text);
+
+        AllianceSteps.Tap(row.Find("Btn_Buy").gameObject);
+        Assert.True(UIManager.Instance.IsShowView("UIBuyGoodsView"));
+        GameSession.Click("UIRoot/Pupop/UIBuyGoodsView/Center/Btn_Buy");
+
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("UIBuyGoodsView")
+            && GameSession.Label(Shop + "/Top/Lab_Contribution/Lab_Value") == (devote - 50).ToString()));
+        Assert.Equal(before + 1, DatabaseManager.ItemDatabase.GetItem(1020001).Number);
+        Assert.Equal(devote - 50, (long)GameSession.Server.State["resources"]["8"]);
+        row = Scene.Find(Shop + "/Top/UIScrollView/Grid").transform.GetChild(1);
+        Assert.StartsWith("1/", row.Find("Lab_Num").GetComponent<UILabel>().text);
+        GameSession.Click(Shop + "/Top/Btn_Back");
+        BackToCity();
+    }
+
     [Fact]
     public void DonationRankingListsTheMembers()
     {
@@ -281,7 +313,7 @@ public class AllianceTests
 
     private static void BackToCity()
     {
-        GameSession.BackHome("AllianceView", "AllianceGiftView", "AllianceShopView", "AllianceDonateView",
+        GameSession.BackHome("AllianceView", "AllianceGiftView", "AllianceShopView", "UIBuyGoodsView", "AllianceDonateView",
             "AllianceManageView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView");
     }
 }
