@@ -52,6 +52,7 @@ namespace GameServerStandIn
             lords.AddRange(state["lords"] as JsonArray ?? new JsonArray());
             foreach (JsonNode lord in lords)
             {
+                if (lord["pos"] == null) continue;
                 int x = (int)lord["pos"]["x"], y = (int)lord["pos"]["y"];
                 if (!InRect(q, x, y)) continue;
                 string gid = (string)lord["gid"] ?? "";
@@ -101,6 +102,7 @@ namespace GameServerStandIn
             foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
             {
                 JsonNode at = row["pos"] ?? row;
+                if (at["x"] == null && at["iX"] == null) continue;
                 if ((int)(at["x"] ?? at["iX"]) == x && (int)(at["y"] ?? at["iY"]) == y) return row;
             }
             return null;
@@ -250,8 +252,8 @@ namespace GameServerStandIn
                     foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
                     {
                         string rowMid = (string)row["mid"] ?? "c" + row["uid"];
-                        if (rowMid != mid) continue;
                         JsonNode at = row["pos"] ?? row;
+                        if (rowMid != mid || at["x"] == null) continue;
                         x = (int)at["x"];
                         y = (int)at["y"];
                     }

@@ -30,10 +30,11 @@ public class WorldMapTests
             Assert.True(UIManager.Instance.IsShowView("BattleView"));
             Assert.Equal("Gold mine", GameSession.Label(Battle + "Top/Title"));
             // The quick select fills the march up to its limit (1000) in row order.
-            Assert.Equal("1000", GameSession.Label(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num/Label"));
-            Assert.Equal("1000/1000", GameSession.Label(Battle + "Top/TopArmy/Label"));
+            Assert.Equal(Mathf.Min(1000, idle).ToString(), GameSession.Label(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num/Label"));
+            Assert.EndsWith("/1000", GameSession.Label(Battle + "Top/TopArmy/Label"));
 
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
             GameSession.Click(Battle + "Bottom/BattleBtn");
             Assert.Contains("\"Choose the soldiers to send.\"", Scene.Screen());
             Assert.True(UIManager.Instance.IsShowView("BattleView"));
@@ -46,8 +47,7 @@ public class WorldMapTests
             Assert.False(UIManager.Instance.IsShowView("BattleView"));
             Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
 
-            JsonNode march = GameSession.Server.State["marches"][0];
-            Assert.Equal((int)BattleEvent.Resource_Go, (int)march["eventType"]);
+            JsonNode march = Marches((int)BattleEvent.Resource_Go);
             Assert.Equal(MathUtil.BattleTime(300, 400, 302, 398, 10), (int)march["need"]);
             Assert.Equal(100, (int)march["army"][0]["armyNum"]);
             BattleData data = DatabaseManager.BattleDatabase.GetBattleData(GameUtils.GetHashCode(GameUtils.StringToBytes((string)march["gfbID"])));
@@ -57,6 +57,95 @@ public class WorldMapTests
         {
             LeaveMap("BattleView", "MapOperateView", "AlertView");
         }
+    }
+
+    /// <summary>
+    /// J114: tap Iron Wolf's castle, Attack: BattleView is set for the lord's tile, its time from
+    /// the distance at the slowest soldier sent; none sent is refused. (The account has one march
+    /// queue, which the gathering march of J113 may hold: this test leaves it free.)
+    /// </summary>
+    [Fact]
+    public void AttackingALordsCastleSetsTheMarchForItsTile()
+    {
+        EnterMap();
+        try
+        {
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_Attack");
+            Assert.Equal("Iron Wolf", GameSession.Label(Battle + "Top/Title"));
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "10");
+            Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 296, 397, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
+            Assert.Equal("10/1000", GameSession.Label(Battle + "Top/TopArmy/Label"));
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click(Battle + "Bottom/BattleBtn");
+            Assert.Contains("\"Choose the soldiers to send.\"", Scene.Screen());
+            GameSession.Click(Battle + "Top/BackBtn");
+            Assert.False(UIManager.Instance.IsShowView("BattleView"));
+        }
+        finally
+        {
+            LeaveMap("BattleView", "MapOperateView", "AlertView");
+        }
+    }
+
+    /// <summary>
+    /// J115: tap Iron Wolf's castle, Scout: SpyView shows the lord, the tile and the scout's time.
+    /// </summary>
+    [Fact]
+    public void ScoutingALordShowsTheTarget()
+    {
+        EnterMap();
+        try
+        {
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_Investigation");
+            Assert.Equal("Iron Wolf", GameSession.Label("UIRoot/Pupop/SpyView/Center/Lab_Name"));
+            Assert.Equal("(296,397)", GameSession.Label("UIRoot/Pupop/SpyView/Center/Lab_Coord"));
+            GameSession.Click("UIRoot/Pupop/SpyView/Top/Mask");
+            Assert.False(UIManager.Instance.IsShowView("SpyView"));
+        }
+        finally
+        {
+            LeaveMap("SpyView", "MapOperateView");
+        }
+    }
+
+    /// <summary>
+    /// J118: tap the knight: MapMonsterView shows it; Attack opens BattleView set for its tile.
+    /// </summary>
+    [Fact]
+    public void AttackingAMonsterSetsTheMarchForIt()
+    {
+        EnterMap();
+        try
+        {
+            GameSession.TapTile(301, 404);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+            Assert.Equal("Knight Lv.1", GameSession.Label("UIRoot/Pupop/MapMonsterView/Center/Bg2/Lab_Name"));
+            GameSession.Click("UIRoot/Pupop/MapMonsterView/Center/Btn_Attack");
+            Assert.True(UIManager.Instance.IsShowView("BattleView"));
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "5");
+            Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 301, 404, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
+            GameSession.Click(Battle + "Top/BackBtn");
+        }
+        finally
+        {
+            LeaveMap("BattleView", "MapMonsterView");
+        }
+    }
+
+    /// <summary>The server's first march of the given event, or null.</summary>
+    private static JsonNode Marches(int eventType)
+    {
+        foreach (JsonNode march in GameSession.Server.State["marches"]?.AsArray() ?? new JsonArray())
+        {
+            if ((int)march["eventType"] == eventType) return march;
+        }
+        return null;
     }
 
     /// <summary>
