@@ -3,7 +3,7 @@ using Dragon;
 
 /// <summary>
 /// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
-/// removing and replacing members; the news and applications; technology; the lords to invite; a line sent to a
+/// removing and replacing members; the news and applications; technology; the shop; the lords to invite; a line sent to a
 /// channel.
 /// </summary>
 public partial class ClientReceiver
@@ -89,6 +89,30 @@ public partial class ClientReceiver
     }
 
     /// <summary>
+    /// A purchase in the alliance shop: its items are the player's and its contribution is spent; the
+    /// purchase screen closes (6012) and the shop is asked for again.
+    /// </summary>
+    [Packet(2042)]
+    public void AllianceShopBuyRes(short messageId, byte[] data)
+    {
+        AllianceShopBuyRes result = UnitySocket.Deserialize<AllianceShopBuyRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(result.add, true);
+        PlayerDatabase players = DatabaseManager.PlayerDatabase;
+        players.SetProperty_Ext(eProperty.Contribution, players.Player.GetPropertyValue(eProperty.Contribution) - result.cost);
+        Message.instance.Send(6012);
+        Client.Instance.ClientSender.SendAllianceShopInfo();
+    }
+
+    /// <summary>
     /// The lords the alliance may invite, and how long until the list may be refreshed: to the
     /// invitation screen.
     /// </summary>
@@ -123,6 +147,63 @@ public partial class ClientReceiver
             DatabaseManager.ChatDatabase.AddChat(type, chat);
             Message.instance.Send(MessageID.SHOW_WORLD_OR_ALLIL_ANCE, type, chat, chat.uid == DatabaseManager.PlayerDatabase.Player.uid);
         }
+    }
+
+    /// <summary>
+    /// The last line of each private conversation: kept, and the inbox, which lists the
+    /// conversations, redraws (UserMailList).
+    /// </summary>
+    [Packet(2303)]
+    public void UserPrivateListRes(short messageId, byte[] data)
+    {
+        Dragon.GetMessageRes result = UnitySocket.Deserialize<Dragon.GetMessageRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        ChatDatabase chats = DatabaseManager.ChatDatabase;
+        for (int i = 0; i < result.list.Count; i++)
+        {
+            ChatData chat = ToChatData(result.list[i]);
+            ChatPrivateData talk = chats.GetChatPrivateData(chats.GetChatPrivateUid(chat));
+            if (talk == null || talk.list.Count == 0 || talk.list[talk.list.Count - 1].msgId < chat.msgId)
+            {
+                chats.AddChat(ChatType.Private, chat);
+            }
+        }
+        Message.instance.Send(MessageID.UserMailList);
+    }
+
+    /// <summary>
+    /// Private lines with one lord: a page of the conversation asked for (messageid: older than that
+    /// one, 0 the newest) or a line just sent. Each is kept in its place in the conversation, which the
+    /// chat redraws.
+    /// </summary>
+    [Packet(2304)]
+    public void UserOncePrivateRes(short messageId, byte[] data)
+    {
+        Dragon.GetMessageRes result = UnitySocket.Deserialize<Dragon.GetMessageRes>(data);
+        if (result == null || result.list.Count == 0)
+        {
+            return;
+        }
+        ChatDatabase chats = DatabaseManager.ChatDatabase;
+        long uid = 0;
+        for (int i = 0; i < result.list.Count; i++)
+        {
+            ChatData chat = ToChatData(result.list[i]);
+            uid = chats.GetChatPrivateUid(chat);
+            ChatPrivateData talk = chats.GetChatPrivateData(uid);
+            if (talk == null || talk.list.Count == 0 || talk.list[talk.list.Count - 1].msgId < chat.msgId)
+            {
+                chats.AddChat(ChatType.Private, chat);
+            }
+            else if (!talk.list.Exists(c => c.msgId == chat.msgId))
+            {
+                talk.list.Insert(talk.list.FindIndex(c => c.msgId > chat.msgId), chat);
+            }
+        }
+        Message.instance.Send(MessageID.SHOW_PRIVATE_CHAT, uid, ChatType.Private, result.messageid);
     }
 
     /// <summary>
