@@ -3,6 +3,10 @@
 // to a connection whose account logs in elsewhere (1005) and to a client older than --min-version (1006),
 // the account's bindings, a new game, the head photo, the talents, the lord's skills and the guide step;
 // HTTP: POST push (a message pushed by hand), POST upload and GET head/NAME.png (the head photos).
+// The state file: "accounts" (the accounts at start, the first the tests'), "players" (account -> its own fields
+// over the template), "new_lord" (a new account's fields); per lord: "power", "binds" (AccountType fields),
+// "skills" ({id, type, con_end, cold_end}), "skill_up" (the skill research running), "upload_cooldown",
+// "icon_uploaded", "sign", "mflag" (renamed once), "newbie" (the guide step).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
