@@ -67,6 +67,10 @@ public class TechnologyResearchView : View, IMessage
             case TechnologyType.Army:
                 name = data.armyConfig.name.ToString();
                 level = data.armyConfig.level;
+                if (data.nextArmyConfig != null)
+                {
+                    time = data.nextArmyConfig.upgradeTime;
+                }
                 break;
             case TechnologyType.Skill:
                 name = data.skillConfig.name.ToString();

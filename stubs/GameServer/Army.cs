@@ -680,6 +680,83 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- research (J042, J043)
+
+        /// <summary>
+        /// 1501: the next level of an army kind (ArmyConfig upgradeTo, "army_levels" keeps the level
+        /// reached): oper 2 takes its upgradeTime, oper 1 pays a diamond a started minute of it and
+        /// the level is reached at once.
+        /// </summary>
+        [Reply(1501)]
+        private object ResearchArmy(short id, byte[] body)
+        {
+            TechnologyUp req = Read<TechnologyUp>(body);
+            TechnologyUpRes res = new TechnologyUpRes { result = new Result(), oper = req.oper, armyType = req.armyType, ctl = req.ctl };
+            if (!(state["army_levels"] is JsonObject levels)) state["army_levels"] = levels = new JsonObject();
+            int level = levels[req.armyType.ToString()]?.GetValue<int>() ?? 1;
+            ArmyConfig now = ArmyTables.GetConfig<ArmyConfig>(req.armyType * 1000 + level);
+            ArmyConfig next = now == null ? null : ArmyTables.GetConfig<ArmyConfig>(now.upgradeTo);
+            if (next == null)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.armyID = next.id;
+            res.level = next.level;
+            if (req.oper == 1)
+            {
+                int diamonds = MathUtil.QuickTimeToDiamond(next.upgradeTime, next.upgradeTime);
+                if (Have((int)eProperty.Currency) < diamonds)
+                {
+                    res.result.no = 2;
+                    return res;
+                }
+                res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
+                levels[req.armyType.ToString()] = next.level;
+                return res;
+            }
+            int start = Now();
+            res.begintime = start;
+            res.endtime = start + next.upgradeTime;
+            res.needtime = next.upgradeTime;
+            res.last_time = next.upgradeTime;
+            return res;
+        }
+
+        /// <summary>
+        /// 8712: the next level of a wall technology (WallTechConfig nextLevel of the level the 8711
+        /// answer holds): its gold, wood, stone and iron are paid and its time taken.
+        /// </summary>
+        [Reply(8712)]
+        private object ResearchWall(short id, byte[] body)
+        {
+            UserBuildTechUpgradeReq req = Read<UserBuildTechUpgradeReq>(body);
+            UserBuildTechUpgradeRes res = new UserBuildTechUpgradeRes { result = new Result(), oper = req.oper };
+            WallTechConfig now = null;
+            foreach (JsonNode tech in state["replies"]?["8711"]?["oneSkillInfo"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)tech["techType"] == req.type) now = ArmyTables.GetConfig<WallTechConfig>((int)tech["techID"]);
+            }
+            WallTechConfig next = now == null ? null : ArmyTables.GetConfig<WallTechConfig>(now.nextLevel);
+            Dictionary<int, long> cost = next == null ? null : new Dictionary<int, long>
+            {
+                [(int)eProperty.Gold] = next.gold, [(int)eProperty.Wood] = next.wood, [(int)eProperty.Stone] = next.stone, [(int)eProperty.IronOre] = next.iron,
+            };
+            if (next == null || Have(1) < next.gold || Have(2) < next.wood || Have(3) < next.stone || Have(4) < next.iron)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(cost);
+            res.techID = next.id;
+            res.level = next.level;
+            int start = Now();
+            res.begintime = start;
+            res.endtime = start + next.time;
+            res.needtime = next.time;
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {

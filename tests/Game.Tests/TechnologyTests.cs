@@ -20,12 +20,15 @@ public class TechnologyTests
         EngineLoop.Tick(0.02f);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyResearchView")), Scene.Screen());
         Assert.Contains("TechnologyResearchView/Center/Lbl_Name \"Faerie Dragon\"", Scene.Screen());
+        // Level 2's research time (ArmyConfig 202002: an hour).
+        Assert.Contains("TechnologyResearchView/Center/Lbl_Time \"" + TimerUtil.SecondsToFormatTime(3600) + "\"", Scene.Screen());
         GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
 
-        // The answer (1501) starts the laboratory timer for army type 202, and TechnologyView,
-        // shown again, reports the running research in its bottom bar.
+        // The answer (1501) starts the laboratory timer for army type 202 for that hour, and
+        // TechnologyView, shown again, reports the running research in its bottom bar.
         TechnologyDatabase tech = DatabaseManager.TechnologyDatabase;
-        Assert.True(GameSession.Frames(() => tech.endTimer == 2000000000), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
+        Assert.True(GameSession.Frames(() => tech.endTimer > DatabaseManager.SysTime), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
+        Assert.InRange(tech.endTimer - DatabaseManager.SysTime, 3000, 3600);
         Assert.Equal(202, tech.curUpgradeType);
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TechnologyView/Bottom/Panel/Slider_Bar/Lab_tip \"Researching\"")), Scene.Screen());
 
@@ -58,11 +61,15 @@ public class TechnologyTests
         string research = "UIRoot/Default/TechnologyResearchView/Center/";
         Assert.Contains(research + "Lbl_Name \"Wall Defence\"", Scene.Screen());
         Assert.Contains(research + "Lbl_Time \"" + TimerUtil.SecondsToFormatTime(600) + "\"", Scene.Screen());
+        long wood = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood);
         GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
 
-        // The answer (8712) starts the laboratory timer for the next wall level.
+        // The answer (8712) starts the laboratory timer for the next wall level (WallTechConfig
+        // 1001002: 600 s, 500 wood among its costs).
         TechnologyDatabase tech = DatabaseManager.TechnologyDatabase;
-        Assert.True(GameSession.Frames(() => tech.endTimer == 2000000000), Scene.Screen());
+        Assert.True(GameSession.Frames(() => tech.endTimer > DatabaseManager.SysTime), Scene.Screen());
+        Assert.InRange(tech.endTimer - DatabaseManager.SysTime, 300, 600);
+        Assert.Equal(wood - 500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood));
         Assert.Equal(TechnologyType.WallTech, tech.techType);
         Assert.Equal(1001002, tech.curUpgradeType);
 
@@ -95,11 +102,10 @@ public class TechnologyTests
         return null;
     }
 
-    /// <summary>Selects the academy (message 2006, as the game's jumps do) and taps its research option.</summary>
+    /// <summary>Taps the academy and its research option.</summary>
     private static void OpenTechnologyView()
     {
-        Message.instance.Send(2006, AcademyArea, true);
-        EngineLoop.Tick(0.02f);
+        GameSession.SelectBuilding(AcademyArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Technology"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
