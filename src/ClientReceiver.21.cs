@@ -142,4 +142,30 @@ public partial class ClientReceiver
 			}
 		}
 	}
+
+	/// <summary>
+	/// The alliance asked for help on a timer (RequestSendAllianceHelp, from the help bubble): the
+	/// jobs already asked for, by kind (1 building, 2 technology, 3 skill, 4 wall technology), whose
+	/// bubbles then go.
+	/// </summary>
+	[Packet(2030)]
+	public void SendAllianceHelpResponse(short messageId, byte[] data)
+	{
+		SendAllianceHelpResponse result = UnitySocket.Deserialize<SendAllianceHelpResponse>(data);
+		if (result != null)
+		{
+			if (result.result.no == 0)
+			{
+				DatabaseManager.AllianceDatabase.SetHelp(1, result.a_build_helps);
+				DatabaseManager.AllianceDatabase.SetHelp(2, result.a_tech_helps);
+				DatabaseManager.AllianceDatabase.SetHelp(3, result.a_skill_helps);
+				DatabaseManager.AllianceDatabase.SetHelp(4, result.a_build_tech_helps);
+				UIManager.AlertView(LanguageManager.Instance.GetLanguage("AllianceHelpSent"), 260);
+			}
+			else
+			{
+				ErrorCode(result.result.no);
+			}
+		}
+	}
 }

@@ -757,6 +757,28 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- alliance help (J031)
+
+        private static readonly string[] HelpLists = { "a_build_helps", "a_tech_helps", "a_skill_helps", "a_build_tech_helps" };
+
+        /// <summary>2030: the job (help_id, help_type 1..4) joins the kept "helps" lists, which the answer carries.</summary>
+        [Reply(2030)]
+        private object AskAllianceHelp(short id, byte[] body)
+        {
+            SendAllianceHelpRequest req = Read<SendAllianceHelpRequest>(body);
+            SendAllianceHelpResponse res = new SendAllianceHelpResponse { result = new Result() };
+            if (!(state["helps"] is JsonObject helps)) state["helps"] = helps = new JsonObject();
+            if (state["alliance"] == null || req.help_type < 1 || req.help_type > HelpLists.Length)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            if (!(helps[HelpLists[req.help_type - 1]] is JsonArray list)) helps[HelpLists[req.help_type - 1]] = list = new JsonArray();
+            list.Add(new JsonObject { ["buildid"] = req.help_id });
+            Fill(res, Copy(helps).AsObject());
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {
@@ -772,6 +794,7 @@ namespace GameServerStandIn
             login["trainstatuslist"] = list;
             login["hospital_status"] = HospitalState();
             login["bolt_status"] = Copy(Bolts());
+            foreach (string help in HelpLists) login[help] = Copy(state["helps"]?[help]) ?? new JsonArray();
         }
     }
 }

@@ -1,0 +1,46 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job J031: an upgrade asks the alliance for help from its bubble.</summary>
+public class AllianceHelpBubbleTests
+{
+    private const int DrillGroundArea = 9206;
+
+    [Fact]
+    public void AnUpgradesHelpBubbleAsksTheAllianceOnce()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        BuildingData ground = DatabaseManager.BuildingDatabase.GetBuilding(DrillGroundArea);
+        GameSession.SelectBuilding(DrillGroundArea);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Upgrade"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")), Scene.Screen());
+        GameSession.Click("UIRoot/Default/BuildingLevelUpView/Bottom/Tween/Btn_LevelUp");
+        Assert.True(GameSession.Frames(() => ground.State == eBuildingState.Levelup), Scene.Screen());
+        GameSession.BackHome("BuildingLevelUpView", "BuildingView", "ResourceTitleView");
+
+        // The upgrade's help bubble; a tap asks the alliance (2030) and the bubble goes.
+        Assert.True(GameSession.Frames(() => Bubble() != null), Scene.Screen());
+        UICamera.Notify(Bubble(), "OnClick", null);
+        Assert.True(GameSession.Frames(() => Bubble() == null), Scene.Screen());
+        Assert.False(DatabaseManager.AllianceDatabase.IsHelp(1, DrillGroundArea));
+        Assert.Equal(DrillGroundArea, (int)((JsonArray)GameSession.Server.State["helps"]["a_build_helps"])[0]["buildid"]);
+        GameSession.BackHome("AlertView");
+    }
+
+    private static GameObject Bubble()
+    {
+        foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
+        {
+            Transform background = pao.transform.Find("Background");
+            if (pao.gameObject.activeInHierarchy && pao.buildingData != null && pao.buildingData.ID == DrillGroundArea
+                && background.GetComponent<UISprite>().spriteName == "allianceHelp")
+            {
+                return background.gameObject;
+            }
+        }
+        return null;
+    }
+}
