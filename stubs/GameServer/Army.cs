@@ -779,6 +779,32 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- hospital notices (J041)
+
+        /// <summary>
+        /// The notices of soldiers who died with the hospital full, kept as "hospital_dead"
+        /// (HospitalDead field names): 8100 lists them, 8101 marks one read, 8102 removes one.
+        /// </summary>
+        [Reply(8100, 8101, 8102)]
+        private object HospitalNotices(short id, byte[] body)
+        {
+            JsonArray notices = StateList("hospital_dead");
+            if (id == 8100)
+            {
+                HospDeadMsgRes list = new HospDeadMsgRes { result = new Result() };
+                Fill(list, new JsonObject { ["list"] = Copy(notices) });
+                return list;
+            }
+            string notice = Text(id == 8101 ? Read<ReadHospDeadMsgReq>(body).id : Read<DelHospDeadMsgReq>(body).id);
+            foreach (JsonNode n in notices)
+            {
+                if ((string)n["id"] != notice) continue;
+                if (id == 8101) n["read"] = 1;
+                else { notices.Remove(n); break; }
+            }
+            return id == 8101 ? null : new DelHospDeadMsgRes { result = new Result(), id = Bytes(notice) };
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {
