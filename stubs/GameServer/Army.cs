@@ -805,6 +805,33 @@ namespace GameServerStandIn
             return id == 8101 ? null : new DelHospDeadMsgRes { result = new Result(), id = Bytes(notice) };
         }
 
+        // ---------------------------------------------------------------- medical tent (J040)
+
+        /// <summary>
+        /// 8870: the tent's mode, kept as the login's madicalTent list; a change costs the
+        /// SwitchMadicalTentAttributeCost diamonds unless the tent holds a free change.
+        /// </summary>
+        [Reply(8870)]
+        private object TentMode(short id, byte[] body)
+        {
+            MadicalTentAttributeTypeReq req = Read<MadicalTentAttributeTypeReq>(body);
+            MadicalTentAttributeTypeRes res = new MadicalTentAttributeTypeRes { result = new Result() };
+            if (!(state["login"] is JsonObject login)) state["login"] = login = new JsonObject();
+            JsonNode held = (login["madicalTent"] as JsonArray)?[0];
+            bool free = held != null && (bool)held["isHaveFreeChance"];
+            long diamonds = free ? 0 : int.Parse(LanguageManager.Instance.GetParameter("SwitchMadicalTentAttributeCost"));
+            if (Have((int)eProperty.Currency) < diamonds)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
+            JsonObject info = new JsonObject { ["areaID"] = req.areaID, ["attributeType"] = req.type, ["isHaveFreeChance"] = false };
+            login["madicalTent"] = new JsonArray(Copy(info));
+            Fill(res, new JsonObject { ["info"] = info });
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {

@@ -433,15 +433,6 @@ namespace GameServerStandIn
                     case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                         StoreAlliance(id, body);
                         break;
-                    case (short)ENUM_PROTOCOL.CS_MADICAL_TENT_ATTRIBUTE_TYPE_REQ:
-                        // The tent's mode is kept as the login's madicalTent list and is the answer's info.
-                        MadicalTentAttributeTypeReq tent = Read<MadicalTentAttributeTypeReq>(body);
-                        JsonObject tentInfo = new JsonObject { ["areaID"] = tent.areaID, ["attributeType"] = tent.type, ["isHaveFreeChance"] = false };
-                        if (!(state["login"] is JsonObject tentLogin)) state["login"] = tentLogin = new JsonObject();
-                        tentLogin["madicalTent"] = new JsonArray(Copy(tentInfo));
-                        if (!(state["replies"] is JsonObject tentReplies)) state["replies"] = tentReplies = new JsonObject();
-                        tentReplies["8870"] = new JsonObject { ["info"] = tentInfo };
-                        break;
                     case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
                         state["icon"] = Read<ModifyIcon>(body).iconID;
                         break;

@@ -74,10 +74,12 @@ public class ArmyAndTechTests
         return ((JsonArray)GameSession.Server.State[list] ?? new JsonArray()).Sum(s => (int)s["soldier_num"]);
     }
 
+    /// <summary>J040: the medical tent's mode changes for the SwitchMadicalTentAttributeCost diamonds (100).</summary>
     [Fact]
     public void MedicalTentSwitchesToProtectResources()
     {
         GameSession.LoggedIn();
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         GameSession.SelectBuilding(MedicalTentArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
 
@@ -89,6 +91,8 @@ public class ArmyAndTechTests
         Assert.True(GameSession.Frames(() => tent.eResMode == eResMode.ProtectCurrency));
         JsonArray stored = (JsonArray)GameSession.Server.State["login"]["madicalTent"];
         Assert.Equal((int)eResMode.ProtectCurrency, (int)stored[0]["attributeType"]);
+        Assert.Equal(diamonds - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
         BackHome();
     }
 
