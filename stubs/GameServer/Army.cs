@@ -832,6 +832,67 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- siege square (J046)
+
+        // "apparatus": the machines held (MsgApparatusInfo: type 1030x01 for armyType 30x, num);
+        // "siege_make": the make job {id (ArmyConfig id), num, begintime, end, need}.
+
+        /// <summary>A finished make job's machines join those held.</summary>
+        private void FinishMake()
+        {
+            if (!(state["siege_make"] is JsonObject job) || (int)job["end"] > Now()) return;
+            ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>((int)job["id"]);
+            int type = 1030001 + (cfg.armyType - 300) * 100;
+            JsonArray held = StateList("apparatus");
+            JsonNode kind = null;
+            foreach (JsonNode a in held) if ((int)a["type"] == type) kind = a;
+            if (kind == null) held.Add(kind = new JsonObject { ["type"] = type, ["num"] = 0 });
+            kind["num"] = (int)kind["num"] + (int)job["num"];
+            state.Remove("siege_make");
+        }
+
+        private MsgAllApparatusInfo Apparatus()
+        {
+            FinishMake();
+            MsgAllApparatusInfo info = new MsgAllApparatusInfo();
+            JsonObject fill = new JsonObject { ["apparatus"] = Copy(StateList("apparatus")) };
+            if (state["siege_make"] is JsonObject job) fill["makelist"] = Copy(job);
+            Fill(info, fill);
+            return info;
+        }
+
+        /// <summary>8501: the machines held and the job running.</summary>
+        [Reply(8501)]
+        private object SiegeInfo(short id, byte[] body)
+        {
+            return new UserApparatusInfoRes { result = new Result(), apparatus = Apparatus() };
+        }
+
+        /// <summary>8502: num machines of an ArmyConfig row, its trainCost and trainTime each; one job at a time.</summary>
+        [Reply(8502)]
+        private object MakeSiege(short id, byte[] body)
+        {
+            UserMakeApparatusReq req = Read<UserMakeApparatusReq>(body);
+            UserMakeApparatusRes res = new UserMakeApparatusRes { result = new Result() };
+            FinishMake();
+            ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>(req.id);
+            Dictionary<int, long> cost = new Dictionary<int, long>();
+            if (cfg != null) foreach (KeyValuePair<string, List<int>> kv in cfg.trainCost) cost[int.Parse(kv.Key)] = (long)kv.Value[2] * req.num;
+            bool enough = true;
+            foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
+            if (cfg == null || req.num <= 0 || state["siege_make"] != null || !enough)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(cost);
+            int start = Now();
+            int need = cfg.trainTime * req.num;
+            state["siege_make"] = new JsonObject { ["id"] = cfg.id, ["num"] = req.num, ["begintime"] = start, ["end"] = start + need, ["need"] = need };
+            res.apparatus = Apparatus();
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {
