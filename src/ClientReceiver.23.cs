@@ -121,4 +121,20 @@ public partial class ClientReceiver
             DatabaseManager.GiftDatabase.SetNowShowGift(res.show, res.time);
         }
     }
+
+    /// <summary>
+    /// The lord's protection: the new-player flag, and the seconds left of the attack and scout
+    /// protection, into PlayerDatabase (the VIP time stays as it is).
+    /// </summary>
+    [Packet(4101)]
+    public void ProtectInfoRes(short messageId, byte[] data)
+    {
+        ProtectInfoRes res = UnitySocket.Deserialize<ProtectInfoRes>(data);
+        if (res != null)
+        {
+            PlayerDatabase player = DatabaseManager.PlayerDatabase;
+            int vipLeft = player.vipTIme > 0 ? player.vipTIme - DatabaseManager.SysTime : 0;
+            player.SetTime(res.attTime, res.spyTime, vipLeft, res.createTime, res.isProtectNew);
+        }
+    }
 }

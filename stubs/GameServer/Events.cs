@@ -381,6 +381,21 @@ namespace GameServerStandIn
             if (state["bounties"] is JsonObject board) Fill(res, board);
             return res;
         }
+
+        /// <summary>"protect": createTime, isProtectNew, and the unix times the attack (attEnd) and scout (spyEnd) protection end.</summary>
+        [Reply(4101)]
+        private object Protection(short id, byte[] body)
+        {
+            JsonObject protect = EventObject(state, "protect");
+            int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+            return new ProtectInfoRes
+            {
+                createTime = (int?)protect["createTime"] ?? 0,
+                isProtectNew = (bool?)protect["isProtectNew"] ?? false,
+                attTime = Math.Max(0, ((int?)protect["attEnd"] ?? 0) - now),
+                spyTime = Math.Max(0, ((int?)protect["spyEnd"] ?? 0) - now),
+            };
+        }
     }
 }
 
