@@ -15,7 +15,7 @@ public class DailyAndEventsTests
     [Fact]
     public void HelpPopupBulletsEachParagraphAndClosesOnTheMask()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         // What the help button of the city-select market screen does.
         UIManager.HelpViewShow("Pick a city<br>Trade with it", string.Empty);
         string title = GameSession.Label(Help + "TitleBg/Lbl_Title");
@@ -39,7 +39,7 @@ public class DailyAndEventsTests
     [Fact]
     public void ReachedDailyChestIsClaimedAndShowsOpen()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
         Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest1") != null));
@@ -69,7 +69,7 @@ public class DailyAndEventsTests
     [Fact]
     public void DailyChestAboveThePointsTellsTheScoreNeeded()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
         Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest2") != null));
@@ -102,7 +102,7 @@ public class DailyAndEventsTests
     [Fact]
     public void SixDayGoalRewardIsClaimedOnceReached()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         // The events ship, the first plot of OtherBuildingConfig.
         GameSession.SelectBuilding(1);
         const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";

@@ -19,7 +19,7 @@ public class EventsTests
     [Fact]
     public void WishingWellPaysItsResourceFreeThenForDiamonds()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         GameSession.SelectBuilding(Well);
         GameSession.ClickMenuOption("Make a Wish");
         Assert.True(GameSession.Frames(() => GameSession.Label(Wish + "Bottom/level_bg/Lbl_FreeTimes") != null), Scene.Screen());

@@ -11,7 +11,7 @@ public class RechargeTests
 
     private static void OpenShop()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         GameSession.Click("UIRoot/Default/MainUIView/Top/Btn_Diamond");
         Assert.True(GameSession.Frames(() => GameSession.Label(Shop + "Center/Card1/Lab_Days") != null), Scene.Screen());
     }
@@ -87,7 +87,7 @@ public class RechargeTests
     [Fact]
     public void VipScreenShowsTheServersVipLevelAndPoints()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_VIP");
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/VIPView") != null));
         string screen = Scene.Screen();

@@ -15,7 +15,7 @@ public class TasksAndEventsTests
     [Fact]
     public void FinishedMainTaskIsClaimedFromTheTaskBoard()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         // The login carries the task board.
         Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.mainTask.ID == 1001));
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
@@ -41,7 +41,7 @@ public class TasksAndEventsTests
     public void LeaderboardShowsTheTopLordsAndThePlayersPlace()
     {
         const string board = "UIRoot/Default/RankboardView/";
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         // The lord's head, the settings of the lord's details, then the rank row's button.
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
@@ -70,7 +70,7 @@ public class TasksAndEventsTests
     public void ActivityCentreListsTheRunningEvents()
     {
         const string row = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)/";
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         // The events ship (eBuildingType.Ship, the first plot of OtherBuildingConfig).
         GameSession.SelectBuilding(1);
         Assert.True(GameSession.Frames(() => Scene.Find(row + "Spr_Top/Spr_title/Lab_Name") != null));
@@ -96,7 +96,7 @@ public class TasksAndEventsTests
     [Fact]
     public void ReachedInviteChestIsClaimedAndOpens()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         GameSession.SelectBuilding(SignInShip);
         GameSession.ClickMenuOption("Invite");
         Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Top/UIScrollView/UIGrid/FBInviteItem(Clone)/Lab1") != null));
@@ -123,7 +123,7 @@ public class TasksAndEventsTests
     [Fact]
     public void InvitingWithoutABoundAccountShowsTheTip()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         GameSession.SelectBuilding(SignInShip);
         GameSession.ClickMenuOption("Invite");
         Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Bottom/Btn_Invite") != null));
@@ -145,7 +145,7 @@ public class TasksAndEventsTests
     [Fact]
     public void DailySignInPaysTheDaysItemOnce()
     {
-        GameSession.LoggedIn();
+        EventSteps.InCity();
         int held = DatabaseManager.ItemDatabase.GetItem(1010001).Number;
         GameSession.SelectBuilding(SignInShip);
         GameSession.ClickMenuOption("Sign In");
