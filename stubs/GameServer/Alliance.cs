@@ -4,6 +4,7 @@
 // AllianceNewsInfo entries), "lords" (other lords of the server, {uid, nickname, power, icon, ...}; one with an
 // apply_msg asks to join the player's alliance while he is not in it), "chat" ({"world": [...], "alliance": [...]} in ChatMessage field names).
 using System;
+using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -130,6 +131,74 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// A private line to a lord, kept under "private" by his uid (ChatMessage field names, accpuid
+        /// the lord) and sent back to the player (2304).
+        /// </summary>
+        private object PrivateLine(UserChat line)
+        {
+            if (!(state["private"] is JsonObject talks)) state["private"] = talks = new JsonObject();
+            if (!(talks[line.uid.ToString()] is JsonArray talk)) talks[line.uid.ToString()] = talk = new JsonArray();
+            string to = "";
+            foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                if (Long(lord["uid"]) == line.uid) to = (string)lord["nickname"];
+            }
+            state["private_last"] = Num("private_last", 0) + 1;
+            JsonObject sent = new JsonObject
+            {
+                ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1), ["message"] = Text(line.message),
+                ["timestamp"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["messageid"] = Num("private_last", 0), ["accpuid"] = line.uid, ["accpnickname"] = to,
+            };
+            talk.Add(sent);
+            Dragon.GetMessageRes push = new Dragon.GetMessageRes();
+            Fill(push, new JsonObject { ["list"] = new JsonArray(Copy(sent)) });
+            Push((short)ENUM_PROTOCOL.CS_USER_ONCE_PRIVATE_MSG, push);
+            return null;
+        }
+
+        /// <summary>2808: the channel the player locked is kept as the login's msg_lock.</summary>
+        [Reply(2808)]
+        private object LockChannel(short id, byte[] body)
+        {
+            if (!(state["login"] is JsonObject login)) state["login"] = login = new JsonObject();
+            login["msg_lock"] = Read<SetMsgLock>(body).msg_lock;
+            return null;
+        }
+
+        /// <summary>2303: the last line of each private conversation.</summary>
+        [Reply(2303)]
+        private object PrivateList(short id, byte[] body)
+        {
+            JsonArray last = new JsonArray();
+            foreach (KeyValuePair<string, JsonNode> talk in state["private"] as JsonObject ?? new JsonObject())
+            {
+                JsonArray lines = talk.Value as JsonArray;
+                if (lines != null && lines.Count > 0) last.Add(Copy(lines[lines.Count - 1]));
+            }
+            Dragon.GetMessageRes reply = new Dragon.GetMessageRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["list"] = last });
+            return reply;
+        }
+
+        /// <summary>2304: the newest private lines with a lord, or those older than the messageid asked for.</summary>
+        [Reply(2304)]
+        private object PrivatePage(short id, byte[] body)
+        {
+            UserOncePrivateReq ask = Read<UserOncePrivateReq>(body);
+            JsonArray page = new JsonArray();
+            foreach (JsonNode l in (state["private"] as JsonObject)?[ask.uid.ToString()] as JsonArray ?? new JsonArray())
+            {
+                if (ask.messageid == 0 || Long(l["messageid"]) < ask.messageid) page.Add(Copy(l));
+            }
+            while (page.Count > 20) page.RemoveAt(0);
+            Dragon.GetMessageRes reply = new Dragon.GetMessageRes();
+            SetResultOk(reply);
+            Fill(reply, new JsonObject { ["messageid"] = ask.messageid, ["list"] = page });
+            return reply;
+        }
+
+        /// <summary>
         /// The lord with that uid if he asks to join: he has an apply_msg and is not a member yet (one
         /// removed, or whose alliance ended, asks again; one refused doesn't).
         /// </summary>
@@ -206,6 +275,99 @@ namespace GameServerStandIn
             SetResultOk(reply);
             Fill(reply, new JsonObject { ["allianceTechStruct"] = info });
             return reply;
+        }
+
+        /// <summary>
+        /// 2031: the open help requests of the members (a lord's "help": help_type, help_id, bid,
+        /// help_level, help_times, max_times). 2032 helps the one named by hid ("H" and the uid; empty:
+        /// every one), each open one once, for "help_reward" contribution a help up to the
+        /// "help_daily_max" of the day (the alliance's daily_help_contribution).
+        /// </summary>
+        [Reply(2031, 2032)]
+        private object AllianceHelp(short id, byte[] body)
+        {
+            JsonObject a = state["alliance"] as JsonObject;
+            List<JsonNode> open = new List<JsonNode>();
+            foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                bool member = false;
+                foreach (JsonNode m in a?["member_info"] as JsonArray ?? new JsonArray()) member |= Long(m["uid"]) == Long(lord["uid"]);
+                if (member && lord["help"] is JsonObject help && (int)help["help_times"] < (int)help["max_times"]) open.Add(lord);
+            }
+            if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_HELP_LIST)
+            {
+                JsonArray list = new JsonArray();
+                foreach (JsonNode lord in open)
+                {
+                    JsonObject row = Copy(lord["help"]).AsObject();
+                    row["hid"] = "H" + Long(lord["uid"]);
+                    row["uid"] = Copy(lord["uid"]);
+                    row["name"] = Copy(lord["nickname"]);
+                    row["icon"] = Copy(lord["icon"]);
+                    list.Add(row);
+                }
+                GetAllianceHelpListResponse reply = new GetAllianceHelpListResponse();
+                Fill(reply, new JsonObject { ["help_info"] = list });
+                return reply;
+            }
+            string hid = Text(Read<HelpAllianceMemberRequest>(body).hid);
+            int reward = 0;
+            foreach (JsonNode lord in open)
+            {
+                if (hid.Length > 0 && hid != "H" + Long(lord["uid"])) continue;
+                lord["help"]["help_times"] = (int)lord["help"]["help_times"] + 1;
+                reward += Num("help_reward", 10);
+            }
+            int today = (int?)a?["daily_help_contribution"] ?? 0;
+            reward = Math.Max(0, Math.Min(reward, Num("help_daily_max", 100) - today));
+            if (a != null) a["daily_help_contribution"] = today + reward;
+            AllianceHelpPlayerResponse helped = new AllianceHelpPlayerResponse();
+            SetResultOk(helped);
+            helped.rewardContributeValue = reward;
+            return helped;
+        }
+
+        /// <summary>
+        /// 2041: the alliance shop for the player: his contribution (resource 8), the most of an entry he
+        /// may buy ("alliance_shop_max") and what he bought of each ("alliance_shop" {id, num}). 2042 buys
+        /// num of a ShopGuildConfig entry within that limit for expend each: the items are his.
+        /// </summary>
+        [Reply(2041, 2042)]
+        private object AllianceShop(short id, byte[] body)
+        {
+            if (!(state["alliance_shop"] is JsonArray bought)) state["alliance_shop"] = bought = new JsonArray();
+            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            int max = Num("alliance_shop_max", 5);
+            if (id == (short)ENUM_PROTOCOL.AL_ALLIANCE_SHOP_BUY)
+            {
+                AllianceShopBuy buy = Read<AllianceShopBuy>(body);
+                ShopGuildConfig cfg = ArmyTables.GetConfig<ShopGuildConfig>(buy.id);
+                JsonNode held = null;
+                foreach (JsonNode b in bought) if ((int)b["id"] == buy.id) held = b;
+                int before = held == null ? 0 : (int)held["num"];
+                long devote = (long?)res["8"] ?? 0;
+                AllianceShopBuyRes result = new AllianceShopBuyRes();
+                SetResultOk(result);
+                if (cfg == null || buy.num < 1 || before + buy.num > max || devote < (long)cfg.expend * buy.num)
+                {
+                    result.result.no = 1;
+                    return result;
+                }
+                res["8"] = devote - (long)cfg.expend * buy.num;
+                if (held == null) bought.Add(new JsonObject { ["id"] = buy.id, ["num"] = buy.num });
+                else held["num"] = before + buy.num;
+                if (!(state["items"] is JsonArray items)) state["items"] = items = new JsonArray();
+                JsonNode item = null;
+                foreach (JsonNode i in items) if ((int)i["item_id"] == cfg.item) item = i;
+                if (item == null) items.Add(new JsonObject { ["item_id"] = cfg.item, ["item_num"] = cfg.num * buy.num });
+                else item["item_num"] = (int)item["item_num"] + cfg.num * buy.num;
+                result.cost = cfg.expend * buy.num;
+                Fill(result, new JsonObject { ["add"] = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = cfg.item, ["item_num"] = cfg.num * buy.num }) } });
+                return result;
+            }
+            AllianceShopInfoRes info = new AllianceShopInfoRes();
+            Fill(info, new JsonObject { ["devote"] = (long?)res["8"] ?? 0, ["buyMax"] = max, ["allianceShopOne"] = Copy(bought) });
+            return info;
         }
 
         /// <summary>
@@ -314,7 +476,7 @@ namespace GameServerStandIn
         /// <summary>
         /// 2307: the newest lines of the world (type 1) or alliance (type 0) channel, or those older than
         /// the messageid asked for. 2302 keeps a world or alliance line the player sent and sends it to
-        /// everyone (2301) in that form.
+        /// everyone (2301) in that form; a private line goes to PrivateLine.
         /// </summary>
         [Reply(2302, 2307)]
         private object Chat(short id, byte[] body)
@@ -323,6 +485,7 @@ namespace GameServerStandIn
             if (id == (short)ENUM_PROTOCOL.CS_USER_CHAT)
             {
                 UserChat line = Read<UserChat>(body);
+                if (line.type == (int)ChatType.Private) return PrivateLine(line);
                 if (line.type != (int)ChatType.World && line.type != (int)ChatType.Alliance) return null;
                 string channel = line.type == (int)ChatType.World ? "world" : "alliance";
                 if (!(chat[channel] is JsonArray lines)) chat[channel] = lines = new JsonArray();
