@@ -328,6 +328,44 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// 2555: a donation of the AllianceDonateConfig level asked for: its gold (or diamonds) for its
+        /// contribution, which the player's member record counts today and this season (2092), and its
+        /// alliance points for the alliance's technology credits.
+        /// </summary>
+        [Reply(2555)]
+        private object Donate(short id, byte[] body)
+        {
+            AllianceDonateConfig cfg = ArmyTables.GetConfig<AllianceDonateConfig>(Read<ContributeReq>(body).level);
+            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            ContributeRsp reply = new ContributeRsp();
+            SetResultOk(reply);
+            JsonObject a = state["alliance"] as JsonObject;
+            string type = cfg != null && cfg.goldCost > 0 ? "1" : "5";
+            int cost = cfg == null ? 0 : cfg.goldCost > 0 ? cfg.goldCost : cfg.gemCost;
+            if (cfg == null || a == null || ((long?)res[type] ?? 0) < cost)
+            {
+                reply.result.no = 1;
+                return reply;
+            }
+            res[type] = (long)res[type] - cost;
+            res["8"] = ((long?)res["8"] ?? 0) + cfg.contribution;
+            foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray())
+            {
+                if (Long(m["uid"]) != Num("uid", 10001)) continue;
+                m["valueday"] = ((int?)m["valueday"] ?? 0) + cfg.contribution;
+                m["valueseason"] = ((int?)m["valueseason"] ?? 0) + cfg.contribution;
+            }
+            if (!(a["tech"] is JsonObject tech)) a["tech"] = tech = Copy(state["alliance_tech"]) as JsonObject ?? new JsonObject();
+            tech["score"] = ((int?)tech["score"] ?? 0) + cfg.alliancePoint;
+            Fill(reply, new JsonObject
+            {
+                ["cost"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = int.Parse(type), ["value"] = cost }) },
+                ["add"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 8, ["value"] = cfg.contribution }) },
+            });
+            return reply;
+        }
+
+        /// <summary>
         /// 2041: the alliance shop for the player: his contribution (resource 8), the most of an entry he
         /// may buy ("alliance_shop_max") and what he bought of each ("alliance_shop" {id, num}). 2042 buys
         /// num of a ShopGuildConfig entry within that limit for expend each: the items are his.

@@ -144,7 +144,9 @@ public class AllianceJobTests
         AllianceSteps.EnsureAlliance();
         AllianceSteps.OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Technology");
-        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "500"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceTechnologyView")));
+        int credits = (int)GameSession.Server.State["alliance"]["tech"]["score"];
+        Assert.Equal(MathUtil.SetDiamondNum(credits), GameSession.Label(tech + "Top/TipBG/Lbl_Score"));
         Assert.False(UIManager.Instance.IsShowView("AllianceManageView"));
         Assert.Equal("[FF434A]5,000[-]", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item3/PriceInfo/LblPrice"));
 
@@ -159,7 +161,7 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Vote/Lbl_Vote") == "1"));
         GameSession.Click(detail + "Btn_Research");
 
-        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "400"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == MathUtil.SetDiamondNum(credits - 100)));
         Assert.Equal("Researching Gathering Drills Lv.1", GameSession.Label(tech + "Top/TipBG/Update/Lbl_UpdateTip"));
         Assert.Equal("Researching", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Lbl_UpdateTip"));
         Assert.Equal(1071, (int)GameSession.Server.State["alliance"]["tech"]["up_id"]);
@@ -210,6 +212,7 @@ public class AllianceJobTests
     /// <summary>Mail → the alliance mail from Brook → Reply → the text → Send.</summary>
     private static void ReplyToAllianceMail(string text)
     {
+        AllianceSteps.BackToCity();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", "") != null));
         AllianceSteps.Tap(AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", ""));
