@@ -142,4 +142,18 @@ public partial class ClientReceiver
     {
         MapMonsterPush(messageId, data);
     }
+
+    /// <summary>
+    /// The server's amounts of the player's resources after it changed them (a mail's attachment
+    /// claimed, a march home with what it gathered).
+    /// </summary>
+    [Packet(2516)]
+    public void FinanceInfoPush(short messageId, byte[] data)
+    {
+        FinanceInfoPush result = UnitySocket.Deserialize<FinanceInfoPush>(data);
+        if (result != null)
+        {
+            DatabaseManager.PlayerDatabase.SetPropertys(result.finance);
+        }
+    }
 }

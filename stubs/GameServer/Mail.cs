@@ -61,6 +61,7 @@ namespace GameServerStandIn
                 }
                 res.sMailID.Add(Bytes(mid));
             }
+            if (res.sMailID.Count > 0) Push(2516, Finances());
             return res;
         }
 
@@ -79,6 +80,7 @@ namespace GameServerStandIn
                 mails.RemoveAt(i);
                 res.sMailID.Add(Bytes(mid));
             }
+            if (res.sMailID.Count > 0) Push(2516, Finances());
             return res;
         }
 
@@ -178,6 +180,17 @@ namespace GameServerStandIn
             JsonArray list = (JsonArray)Friends()["list"];
             list.Remove(Find(list, Read<FriendDeleteReq>(body).iUID));
             return null;
+        }
+
+        /// <summary>The account's resource amounts, as the 2516 push tells them.</summary>
+        private FinanceInfoPush Finances()
+        {
+            FinanceInfoPush push = new FinanceInfoPush();
+            foreach (KeyValuePair<string, JsonNode> kv in state["resources"] as JsonObject ?? new JsonObject())
+            {
+                push.finance.Add(new FinanceInfo { type = int.Parse(kv.Key), value = (int)long.Parse(kv.Value.ToJsonString()) });
+            }
+            return push;
         }
     }
 }

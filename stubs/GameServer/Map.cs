@@ -168,6 +168,7 @@ namespace GameServerStandIn
                     Dictionary<int, long> got = new Dictionary<int, long>();
                     foreach (KeyValuePair<string, JsonNode> kv in gain) got[int.Parse(kv.Key)] = (long)kv.Value;
                     Pay(got, 1);
+                    PushAll(2516, Finances());
                 }
                 StateList("marches").Remove(march);
                 PushAll(2521, new MarchInfoPush { type = 3, info = MarchMessage(march) });

@@ -75,6 +75,8 @@ public class MailTests
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains(
                 Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("RESISTREWARD_GOTIT") + "\"")));
             Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
+            // The server tells the city its gold (2516).
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 500));
 
             GameSession.Click(Details + "Top/Btn_Back");
             Assert.False(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
