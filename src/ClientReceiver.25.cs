@@ -156,4 +156,45 @@ public partial class ClientReceiver
             DatabaseManager.PlayerDatabase.SetPropertys(result.finance);
         }
     }
+
+    /// <summary>
+    /// A tile went into the collection folder: MapOperateView switches its favourite buttons (8030).
+    /// </summary>
+    [Packet(7108)]
+    public void FaroriteRes(short messageId, byte[] data)
+    {
+        FaroriteRes result = UnitySocket.Deserialize<FaroriteRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.UpdateCollectionFolderPos(DatabaseManager.PlayerDatabase.collectionFolderPos, result.info);
+        Message.instance.Send(8030, true);
+    }
+
+    /// <summary>
+    /// A tile left the collection folder (type 0, the positions; otherwise the enemies).
+    /// </summary>
+    [Packet(7109)]
+    public void FaroriteRemoveRes(short messageId, byte[] data)
+    {
+        FaroriteRemoveRes result = UnitySocket.Deserialize<FaroriteRemoveRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        PlayerDatabase player = DatabaseManager.PlayerDatabase;
+        player.UpdateCollectionFolderPos(result.type == 0 ? player.collectionFolderPos : player.collectionFolderEnemy, null, false, result.x, result.y);
+        Message.instance.Send(8030, false);
+    }
 }

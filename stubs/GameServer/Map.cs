@@ -335,5 +335,51 @@ namespace GameServerStandIn
             foreach (JsonNode march in StateList("marches")) res.info.Add(MarchMessage(march));
             return res;
         }
+
+        /// <summary>
+        /// 7108: the tile is kept in the collection folder ("favorites", PBFarorite field names) with what
+        /// stands on it: a lord's castle (type 2, the lord) or a place (type 1); a tile kept twice is
+        /// refused (error 7108001).
+        /// </summary>
+        [Reply(7108)]
+        private object Favorite(short id, byte[] body)
+        {
+            FaroriteReq req = Read<FaroriteReq>(body);
+            FaroriteRes res = new FaroriteRes { result = new Result() };
+            foreach (JsonNode f in StateList("favorites"))
+            {
+                if ((int)f["x"] == req.x && (int)f["y"] == req.y)
+                {
+                    res.result.no = 7108001;
+                    return res;
+                }
+            }
+            JsonObject row = new JsonObject { ["x"] = req.x, ["y"] = req.y, ["type"] = 1, ["time"] = Now() };
+            if (RowAt("lords", req.x, req.y) is JsonNode lord)
+            {
+                row["type"] = 2;
+                row["uid"] = Copy(lord["uid"]);
+                row["playernme"] = (string)lord["nickname"];
+                row["icon"] = (int?)lord["icon"] ?? 1;
+                row["level"] = (int?)lord["level"] ?? 1;
+            }
+            StateList("favorites").Add(row);
+            res.info = new PBFarorite();
+            Fill(res.info, Copy(row).AsObject());
+            return res;
+        }
+
+        /// <summary>7109: the tile leaves the collection folder.</summary>
+        [Reply(7109)]
+        private object FavoriteRemove(short id, byte[] body)
+        {
+            FaroriteRemoveReq req = Read<FaroriteRemoveReq>(body);
+            JsonArray favorites = StateList("favorites");
+            for (int i = favorites.Count - 1; i >= 0; i--)
+            {
+                if ((int)favorites[i]["x"] == req.x && (int)favorites[i]["y"] == req.y) favorites.RemoveAt(i);
+            }
+            return new FaroriteRemoveRes { result = new Result(), type = req.type, x = req.x, y = req.y };
+        }
     }
 }

@@ -138,6 +138,37 @@ public class WorldMapTests
         }
     }
 
+    /// <summary>
+    /// J109: the favourite button of Iron Wolf's menu keeps his castle in the collection folder on
+    /// the server and turns into the remove button; that one takes it out again.
+    /// </summary>
+    [Fact]
+    public void ALordsCastleIsBookmarkedAndUnbookmarked()
+    {
+        EnterMap();
+        try
+        {
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            Assert.Null(Scene.Find(Menu + "Btn_NotCollection"));
+            GameSession.Click(Menu + "Btn_Collection");
+            Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_NotCollection") != null));
+            JsonNode kept = GameSession.Server.State["favorites"][0];
+            Assert.Equal("Iron Wolf", (string)kept["playernme"]);
+            Assert.Equal(296, (int)kept["x"]);
+            Assert.True(DatabaseManager.PlayerDatabase.CheckCollectionFolder(296, 397));
+
+            GameSession.Click(Menu + "Btn_NotCollection");
+            Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_Collection") != null));
+            Assert.Empty(GameSession.Server.State["favorites"].AsArray());
+            Assert.False(DatabaseManager.PlayerDatabase.CheckCollectionFolder(296, 397));
+        }
+        finally
+        {
+            LeaveMap("MapOperateView");
+        }
+    }
+
     /// <summary>The server's first march of the given event, or null.</summary>
     private static JsonNode Marches(int eventType)
     {
