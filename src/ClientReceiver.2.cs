@@ -837,6 +837,9 @@ public partial class ClientReceiver
             {
                 DatabaseManager.PVEDataBase.SetPVEInfo(ack.list[i].id, ack.list[i]);
             }
+            // The city can stand before the gates arrive: its dark door opens or shuts with them.
+            HomeSceneLogic home = UnityEngine.Object.FindObjectOfType<HomeSceneLogic>();
+            if (home != null) home.checkBuildBlackDoorGuide();
         }
     }
 

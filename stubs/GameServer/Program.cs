@@ -146,7 +146,7 @@ namespace GameServerStandIn
             {8508, "UserCancelUpLvApparatusRes"}, {8509, "UserAddWeaponRecoveRes"}, {8701, "UserWallSoldierInfoRes"},
             {8702, "UserWallSoldierChangeRes"}, {8703, "UserResetBreakWallRes"}, {8704, "UserAddWallHpRes"},
             {8711, "UserBuildTechInfoRes"}, {8712, "UserBuildTechUpgradeRes"}, {8713, "UserBuildTechUpgradeSpeedRes"},
-            {8714, "UserBuildTechCancelUpdateRes"}, {8721, "UserDarkDoorInfoRes"}, {8722, "UserDarkDoorBattleRes"},
+            {8714, "UserBuildTechCancelUpdateRes"},
             {8760, "UserFarmerNumRes"}, {8761, "UserFarmerWorkRes"}, {8762, "UserChangeFarmerTeamRes"},
             {8763, "UserGetAreaFarmerRes"}, {8870, "MadicalTentAttributeTypeRes"}, {8900, "ClientStatueRes"},
             {8930, "TrainLegionInfoRes"}, {8931, "SetTrainLegionSoldiersRes"}, {8932, "SetTrainLegionSateRes"},
