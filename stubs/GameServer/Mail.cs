@@ -57,7 +57,7 @@ namespace GameServerStandIn
                 foreach (JsonNode f in m["tReward"]["finance"] as JsonArray ?? new JsonArray())
                 {
                     string type = ((int)f["type"]).ToString();
-                    resources[type] = JsonNode.Parse((((long?)resources[type] ?? 0) + (long)f["value"]).ToString());
+                    resources[type] = JsonNode.Parse(((resources[type] == null ? 0 : long.Parse(resources[type].ToJsonString())) + (long)f["value"]).ToString());
                 }
                 res.sMailID.Add(Bytes(mid));
             }

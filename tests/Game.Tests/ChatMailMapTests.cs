@@ -22,26 +22,18 @@ public class ChatMailMapTests
             WorldMapTests.EnterMap();
             Assert.Equal(3, GameMain.instance.fsm.State);
 
-            Assert.True(GameSession.Frames(() => Tile(304, 405) == eMapType.DragonNest && Tile(300, 400) == eMapType.User
-                && Tile(296, 397) == eMapType.User));
-            MapData castle = DatabaseManager.MapDatabase.GetMapData(300, 400);
+            MapData castle = Seen(300, 400, eMapType.User);
             Assert.Equal((string)GameSession.Server.State["name"], castle.mapUser.nickname);
-            MapData hawk = DatabaseManager.MapDatabase.GetMapData(303, 402);
+            MapData hawk = Seen(303, 402, eMapType.User);
             Assert.Equal("Hawk Lord", hawk.mapUser.nickname);
             Assert.Equal("SHK", hawk.mapUser.gname);
-            MapData wolf = DatabaseManager.MapDatabase.GetMapData(296, 397);
+            MapData wolf = Seen(296, 397, eMapType.User);
             Assert.Equal("Iron Wolf", wolf.mapUser.nickname);
             Assert.Equal(string.Empty, wolf.mapUser.gname);
             Assert.True(wolf.mapUser.isCanAtt);
-            MapData gold = DatabaseManager.MapDatabase.GetMapData(302, 398);
-            Assert.Equal(eMapType.Resource, gold.type);
-            Assert.Equal("Gold mine", gold.mapRes.resName);
-            // A monster is kept while it is in view: a drag brings the knight's tile on the screen.
-            float x, z;
-            HexUtils.GridToWorld(301, 404, out x, out z);
-            GameSession.OnScreen(new Vector3(x, 0f, z));
-            Assert.True(GameSession.Frames(() => Tile(301, 404) == eMapType.Monster));
-            Assert.Equal("Knight Lv.1", DatabaseManager.MapDatabase.GetMapData(301, 404).mapMonster.Name);
+            Assert.Equal("Gold mine", Seen(302, 398, eMapType.Resource).mapRes.resName);
+            Seen(304, 405, eMapType.DragonNest);
+            Assert.Equal("Knight Lv.1", Seen(301, 404, eMapType.Monster).mapMonster.Name);
             Assert.Contains(MainUI + "BottomLeft/Btn_Map/Label \"" + LanguageManager.Instance.GetLanguage("City") + "\"", Scene.Screen());
         }
         finally
@@ -104,6 +96,19 @@ public class ChatMailMapTests
             GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
         }
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    /// <summary>
+    /// The tile once a drag has brought it on the screen (the map asks for what lies around the view,
+    /// and keeps a monster only while it is in view), of the given kind.
+    /// </summary>
+    private static MapData Seen(int x, int y, eMapType type)
+    {
+        float wx, wz;
+        HexUtils.GridToWorld(x, y, out wx, out wz);
+        GameSession.OnScreen(new Vector3(wx, 0f, wz));
+        Assert.True(GameSession.Frames(() => Tile(x, y) == type), "no " + type + " at " + x + "," + y);
+        return DatabaseManager.MapDatabase.GetMapData(x, y);
     }
 
     /// <summary>What the map holds on a tile (-1: nothing).</summary>

@@ -61,17 +61,16 @@ public class MailTests
         OpenInbox();
         try
         {
-            SystemInfoData welcome = DatabaseManager.InformationDatabase.DictSystemInfos["M1"];
             ClickRow("Welcome, my lord");
             Assert.True(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
-            Assert.True(welcome.isRead);
+            Assert.True(GameSession.Frames(() => Mail("M1")["nRead"] != null));
             string screen = Scene.Screen();
             Assert.Contains(Details + "Top/Title/Label \"Welcome, my lord\"", screen);
             Assert.Contains(Details + "Top/SystemInfo/Scroll/Msg \"[3E1A05FF]Welcome to the kingdom. Take this gold for your city.[-]\"", screen);
             Assert.Contains(Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("Claimed") + "\"", screen);
 
             GameSession.Click(Details + "Bottom/Item/RecvBtn");
-            Assert.True(GameSession.Frames(() => welcome.isRecv));
+            Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv));
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains(
                 Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("RESISTREWARD_GOTIT") + "\"")));
             Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
@@ -90,13 +89,23 @@ public class MailTests
         try
         {
             Assert.True(DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv);
-            Assert.True(DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRead);
+            Assert.Equal(1, (int)Mail("M1")["nRead"]);
             Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
         }
         finally
         {
             CloseInbox();
         }
+    }
+
+    /// <summary>The mail with the given id as the server keeps it.</summary>
+    private static System.Text.Json.Nodes.JsonNode Mail(string id)
+    {
+        foreach (System.Text.Json.Nodes.JsonNode mail in GameSession.Server.State["mails"].AsArray())
+        {
+            if ((string)mail["sMailID"] == id) return mail;
+        }
+        return null;
     }
 
     /// <summary>The mail button, then the server's list in the inbox.</summary>
