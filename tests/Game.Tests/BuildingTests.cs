@@ -170,6 +170,7 @@ public class BuildingTests
     public void BuildingASawmillOnAnEmptyPlotUntilTheCastlesLimit()
     {
         GameSession.LoggedIn();
+        ClockInStep();
         long gold = (long)GameSession.Server.State["resources"]["1"];
         GameSession.SelectBuilding(NewSawmill);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView")));
@@ -220,6 +221,7 @@ public class BuildingTests
     public void TheFreeBubbleFinishesANewGoldMine()
     {
         GameSession.LoggedIn();
+        ClockInStep();
         BuildingData mine = Build(NewGoldMine, "Gold Mine");
         long diamonds = (long)GameSession.Server.State["resources"]["5"];
         Assert.True(GameSession.Frames(() => Bubble(mine) != null));
@@ -244,6 +246,7 @@ public class BuildingTests
         GameSession.LoggedIn();
         BuildingData quarry = DatabaseManager.BuildingDatabase.GetBuilding(Quarry);
         long gold = (long)GameSession.Server.State["resources"]["1"];
+        long shown = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         int items = DatabaseManager.ItemDatabase.GetItem(SpeedUpItem).Number;
         StartUpgrade(Quarry);
         long paid = (long)GameSession.Server.State["resources"]["1"];
@@ -272,7 +275,7 @@ public class BuildingTests
         Assert.True(cancelled);
         Assert.Equal(119001, quarry.buildingID);
         Assert.Equal(gold, (long)GameSession.Server.State["resources"]["1"]);
-        Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(shown, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"].AsArray(), w => (int)w["areaID"] == Quarry);
     }
 
@@ -285,6 +288,7 @@ public class BuildingTests
     public void DemolishingAQuarryEmptiesItsPlot()
     {
         GameSession.LoggedIn();
+        ClockInStep();
         BuildingData quarry = BuildNow(NewQuarry, "Quarry");
         Menu(NewQuarry, "Details");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
@@ -572,6 +576,17 @@ public class BuildingTests
         GameSession.Click("UIRoot/Pupop/BuildChangePosView/Center/Btn_Change");
         Assert.True(GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(to) is BuildingData moved && moved.buildingID == before));
         BackHome();
+    }
+
+    /// <summary>
+    /// Logged in again (the login answer sets the client's clock to the server's: frames run
+    /// faster than the clock, and nothing else sets it on the game connection), so that a timer's
+    /// last minutes read as the server counts them.
+    /// </summary>
+    private static void ClockInStep()
+    {
+        ToLogin();
+        GameSession.LoggedIn();
     }
 
     private static void ConfirmDialog()
