@@ -3,6 +3,10 @@
 // to a connection whose account logs in elsewhere (1005) and to a client older than --min-version (1006),
 // the account's bindings, a new game, the head photo, the talents, the lord's skills and the guide step;
 // HTTP: POST push (a message pushed by hand), POST upload and GET head/NAME.png (the head photos).
+// The state file: "accounts" (the accounts at start, the first the tests'), "players" (account -> its own fields
+// over the template), "new_lord" (a new account's fields); per lord: "power", "binds" (AccountType fields),
+// "skills" ({id, type, con_end, cold_end}), "skill_up" (the skill research running), "upload_cooldown",
+// "icon_uploaded", "sign", "mflag" (renamed once), "newbie" (the guide step).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -240,7 +244,7 @@ namespace GameServerStandIn
             if (uploaded)
             {
                 state["icon"] = icon;
-                state["icon_uploaded"] = Now();
+                state["icon_uploaded"] = (long)Now();
                 res.icon = icon;
                 res.last = Num("upload_cooldown", 0);
             }
@@ -297,6 +301,48 @@ namespace GameServerStandIn
             return false;
         }
 
+        // ---------------------------------------------------------------- profiles
+
+        /// <summary>
+        /// 1121: the profile of the lord with the uid asked for (any account of this server): name,
+        /// alliance, levels (the castle's from its building id), power and the signature kept by 1122.
+        /// </summary>
+        [Reply(1121)]
+        private object CheckPlayer(short id, byte[] body)
+        {
+            long uid = Read<CheckPlayerInfoReq>(body).llUID;
+            CheckPlayerInfoAck ack = new CheckPlayerInfoAck();
+            JsonObject lord = null;
+            foreach (JsonObject p in players.Values)
+            {
+                if (p["uid"].ToString() == uid.ToString()) lord = p;
+            }
+            ack.result = new Result { no = lord == null ? 1 : 0 };
+            if (lord == null) return ack;
+            int castle = 0;
+            foreach (JsonNode b in lord["buildings"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)b["buildingID"] / 1000 == (int)eBuildingType.Castle) castle = (int)b["buildingID"] % 1000;
+            }
+            Fill(ack, new JsonObject
+            {
+                ["llUID"] = uid, ["snickname"] = (string)lord["name"], ["sAllianceName"] = (string)lord["alliance"]?["a_name"] ?? "",
+                ["iCityLvl"] = castle, ["iUserLvl"] = (int?)lord["level"] ?? 1, ["iIcon"] = (int?)lord["icon"] ?? 1,
+                ["sSign"] = (string)lord["sign"] ?? "", ["iFightNum"] = (int?)lord["power"] ?? 0,
+            });
+            return ack;
+        }
+
+        /// <summary>1122: the signature is kept.</summary>
+        [Reply(1122)]
+        private object ChangeSign(short id, byte[] body)
+        {
+            state["sign"] = Text(Read<ChangeSignReq>(body).sSign);
+            ChangeSignAck ack = new ChangeSignAck();
+            SetResultOk(ack);
+            return ack;
+        }
+
         // ---------------------------------------------------------------- the lord's skills
 
         /// <summary>The stored skill of a type ("skills": {id, type, con_end, cold_end}; unix seconds).</summary>
@@ -350,7 +396,7 @@ namespace GameServerStandIn
             if (!ready) return ack;
             Dictionary<string, string> row = Table("PlayerSkillConfig")[(int)skill["id"]];
             skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
-            skill["cold_end"] = now + int.Parse(row["cooldown"]);
+            skill["cold_end"] = (long)now + int.Parse(row["cooldown"]);
             ack.miSkillType = type;
             return ack;
         }

@@ -121,13 +121,13 @@ namespace GameServerStandIn
         {
             {1000, "DebugCmdRes"}, {1003, "NameResponse"}, {1004, "ModifyIconRes"}, {3002, "QueryTalentRes"}, {3003, "ActiveTalentRes"}, {1009, "MigrateLoginRes"},
             {1010, "MigrateMoveCityRes"}, {1011, "BindingInviteAck"}, {1101, "OpenPayListRes"}, {1102, "BuildingRes"},
-            {1121, "CheckPlayerInfoAck"}, {1122, "ChangeSignAck"}, {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
+            {1201, "DrawResourceRes"}, {1202, "AccResourceRes"},
             {1401, "TrainingRes"}, {1402, "AccTrainingRes"},
             {1403, "CancelTrainingRes"}, {1404, "RecvSoldierRes"}, {1407, "QueryFormationRes"}, {1408, "QueryArmyStatusRes"},
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
-            {2063, "AllianceBoxDelRes"}, {2031, "GetAllianceHelpListResponse"}, {2032, "AllianceHelpPlayerResponse"}, {2554, "ContributeInfoRsp"}, {2555, "ContributeRsp"}, {2041, "AllianceShopInfoRes"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"},
+            {2063, "AllianceBoxDelRes"}, {2554, "ContributeInfoRsp"}, {2085, "AllianceBuildPlusAck"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"}, {2306, "AllianceAssInfoRes"},
             {2309, "DeleteMessageRes"}, {2512, "QueryLordInfoRes"}, {2507, "BattleNumInfoRes"},
             {2528, "WarReportClearRes"}, {2706, "SystenTimeRes"}, {2529, "WarReportBattleDetailResp"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4001, "MissionbarInfoRes"}, {4101, "ProtectInfoRes"},
@@ -433,15 +433,6 @@ namespace GameServerStandIn
                     case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                         StoreAlliance(id, body);
                         break;
-                    case (short)ENUM_PROTOCOL.CS_MADICAL_TENT_ATTRIBUTE_TYPE_REQ:
-                        // The tent's mode is kept as the login's madicalTent list and is the answer's info.
-                        MadicalTentAttributeTypeReq tent = Read<MadicalTentAttributeTypeReq>(body);
-                        JsonObject tentInfo = new JsonObject { ["areaID"] = tent.areaID, ["attributeType"] = tent.type, ["isHaveFreeChance"] = false };
-                        if (!(state["login"] is JsonObject tentLogin)) state["login"] = tentLogin = new JsonObject();
-                        tentLogin["madicalTent"] = new JsonArray(Copy(tentInfo));
-                        if (!(state["replies"] is JsonObject tentReplies)) state["replies"] = tentReplies = new JsonObject();
-                        tentReplies["8870"] = new JsonObject { ["info"] = tentInfo };
-                        break;
                     case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
                         state["icon"] = Read<ModifyIcon>(body).iconID;
                         break;
@@ -668,7 +659,7 @@ namespace GameServerStandIn
             JsonObject a = state["alliance"] as JsonObject;
             if (id != (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING)
             {
-                Fill(reply, new JsonObject { ["have_or_not"] = a != null, ["info"] = Copy(a) });
+                Fill(reply, new JsonObject { ["have_or_not"] = a != null, ["info"] = Copy(a), ["contribution"] = Copy(a?["daily_help_contribution"]) });
             }
             else if (a != null)
             {

@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Alliance and chat jobs as the player reaches them: applications (J082), members' positions (J080),
-/// invitations (J083), technology (J090), alliance mail (J091), world and alliance chat (J098).
+/// invitations (J083), technology (J090), alliance mail (J091), world and alliance chat (J098), private chat (J099).
 /// </summary>
 public class AllianceJobTests
 {
@@ -144,7 +144,9 @@ public class AllianceJobTests
         AllianceSteps.EnsureAlliance();
         AllianceSteps.OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Technology");
-        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "500"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceTechnologyView")));
+        int credits = (int)GameSession.Server.State["alliance"]["tech"]["score"];
+        Assert.Equal(MathUtil.SetDiamondNum(credits), GameSession.Label(tech + "Top/TipBG/Lbl_Score"));
         Assert.False(UIManager.Instance.IsShowView("AllianceManageView"));
         Assert.Equal("[FF434A]5,000[-]", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item3/PriceInfo/LblPrice"));
 
@@ -159,7 +161,7 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Vote/Lbl_Vote") == "1"));
         GameSession.Click(detail + "Btn_Research");
 
-        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == "400"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(tech + "Top/TipBG/Lbl_Score") == MathUtil.SetDiamondNum(credits - 100)));
         Assert.Equal("Researching Gathering Drills Lv.1", GameSession.Label(tech + "Top/TipBG/Update/Lbl_UpdateTip"));
         Assert.Equal("Researching", GameSession.Label(tech + "Top/Scroll View/AllianceItemGroup/Item1/Lbl_UpdateTip"));
         Assert.Equal(1071, (int)GameSession.Server.State["alliance"]["tech"]["up_id"]);
@@ -210,6 +212,7 @@ public class AllianceJobTests
     /// <summary>Mail → the alliance mail from Brook → Reply → the text → Send.</summary>
     private static void ReplyToAllianceMail(string text)
     {
+        AllianceSteps.BackToCity();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", "") != null));
         AllianceSteps.Tap(AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", ""));
@@ -252,6 +255,42 @@ public class AllianceJobTests
         GameSession.Click(Chat + "/Top/Channel/World");
         GameSession.Click(Chat + "/Top/Btn_Back");
         GameSession.BackHome("ChatView");
+    }
+
+    /// <summary>
+    /// J099: a member's Chat opens the private chat with him; a line sent there comes back into the
+    /// conversation and the server keeps it; opening the chat again shows it.
+    /// </summary>
+    [Fact]
+    public void PrivateLineComesBackAndStaysInTheConversation()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
+        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Brook", ""));
+        GameSession.Click(MemberView + "/Center/OperateBtns/Btn_Msg");
+        Assert.Equal(ChatType.Private, DatabaseManager.ChatDatabase.nowType);
+        Assert.Equal("Brook", GameSession.Label(Chat + "/Top/Title/Label"));
+
+        GameSession.Type(Chat + "/Bottom/ChatInput/Input", "Welcome aboard");
+        GameSession.Run("submit " + Chat + "/Bottom/ChatInput/Input");
+
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
+        Assert.Contains("Welcome aboard", GameSession.Server.State["private"]["30012"].ToJsonString());
+        GameSession.Click(Chat + "/Top/Btn_Back");
+        GameSession.BackHome("AllianceMemberView", "AllianceView");
+        Assert.Equal(ChatType.World, DatabaseManager.ChatDatabase.nowType);
+
+        // Opened again, the conversation is asked for (2304) and shows the line.
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
+        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Brook", ""));
+        GameSession.Click(MemberView + "/Center/OperateBtns/Btn_Msg");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
+        GameSession.Click(Chat + "/Top/Btn_Back");
+        GameSession.BackHome("ChatView", "AllianceMemberView", "AllianceView");
     }
 
     private static int Position(long uid)
