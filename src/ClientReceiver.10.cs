@@ -33,7 +33,8 @@ public partial class ClientReceiver
     }
 
     /// <summary>
-    /// The new alliance: the finder and the create form close and the alliance screen opens.
+    /// The new alliance: the finder and the create form close and the alliance screen opens; below the
+    /// castle level of free founding its price is paid in diamonds, as the server does.
     /// </summary>
     [Packet(2002)]
     public void CreateAllianceResponse(short messageId, byte[] data)
@@ -44,6 +45,12 @@ public partial class ClientReceiver
             return;
         }
         SetMyAlliance(result);
+        // Below the castle level of free founding the alliance cost its price in diamonds.
+        if (DatabaseManager.BuildingDatabase.CastleBuilding.Level < DatabaseManager.AllianceDatabase.getFreeCreateLimit())
+        {
+            PlayerDatabase players = DatabaseManager.PlayerDatabase;
+            players.SetProperty_Ext(eProperty.Currency, players.Player.GetPropertyValue(eProperty.Currency) - DatabaseManager.AllianceDatabase.getCreateConsum());
+        }
         UIManager.Instance.HideView("CreateAllianceView");
         UIManager.Instance.HideView("JoinAllianceView");
         DatabaseManager.AllianceDatabase.isOpenAllianceView = true;

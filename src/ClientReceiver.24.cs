@@ -130,7 +130,8 @@ public partial class ClientReceiver
 
     /// <summary>
     /// A world (type 1) or alliance (type 0) line someone sent: kept in its channel and shown in the
-    /// chat when that channel is open (the player's own line scrolls into view).
+    /// chat when that channel is open (the player's own line scrolls into view); a system notice also
+    /// scrolls across the screen (ChatNoticeView).
     /// </summary>
     [Packet(2301)]
     public void WorldChatPush(short messageId, byte[] data)
@@ -146,6 +147,11 @@ public partial class ClientReceiver
             ChatData chat = ToChatData(result.list[i]);
             DatabaseManager.ChatDatabase.AddChat(type, chat);
             Message.instance.Send(MessageID.SHOW_WORLD_OR_ALLIL_ANCE, type, chat, chat.uid == DatabaseManager.PlayerDatabase.Player.uid);
+            if (chat.extType == ChatExtType.SysNotice0 || chat.extType == ChatExtType.SysNotice1)
+            {
+                DatabaseManager.ChatDatabase.AddNotice(chat.message);
+                UIManager.Instance.ShowView("ChatNoticeView");
+            }
         }
     }
 

@@ -1,8 +1,11 @@
-// Part of the game server stand-in (not in the repository): the player's alliance members and news,
-// and the world and alliance chat. State: "alliance" (the player's own, AllianceInfo field names; its
-// members may carry valueday/valueseason, their donations today and this season, and "news", its
-// AllianceNewsInfo entries), "lords" (other lords of the server, {uid, nickname, power, icon, ...}; one with an
-// apply_msg asks to join the player's alliance while he is not in it), "chat" ({"world": [...], "alliance": [...]} in ChatMessage field names).
+// Part of the game server stand-in (not in the repository): the player's alliance (members, news and
+// applications, invitations, technology, help, shop, donations, mail) and the chat (world, alliance, private,
+// system notices). State: "alliance" (the player's own, AllianceInfo field names; its members may carry
+// valueday/valueseason, their donations today and this season; also "news", "invited", "tech", "mail",
+// daily_help_contribution), "lords" (the other lords, {uid, nickname, power, icon, ...}; one with an
+// apply_msg asks to join the player's alliance while he is not in it; "help" his open help request),
+// "alliance_tech" (a new alliance's technology), "alliance_shop" (what the player bought), "chat"
+// ({"world": [...], "alliance": [...]} in ChatMessage field names) and "private" (lines by the lord's uid).
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -325,6 +328,41 @@ namespace GameServerStandIn
             SetResultOk(helped);
             helped.rewardContributeValue = reward;
             return helped;
+        }
+
+        /// <summary>
+        /// A system notice (childtype SysNotice0) kept in the world channel and sent to everyone (2301).
+        /// </summary>
+        private void Notice(string text)
+        {
+            if (!(state["chat"] is JsonObject chat)) state["chat"] = chat = new JsonObject();
+            if (!(chat["world"] is JsonArray lines)) chat["world"] = lines = new JsonArray();
+            JsonObject notice = new JsonObject
+            {
+                ["message"] = text, ["timestamp"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["childtype"] = (int)ChatExtType.SysNotice0,
+                ["messageid"] = lines.Count == 0 ? 501 : Long(lines[lines.Count - 1]["messageid"]) + 1,
+            };
+            lines.Add(notice);
+            Dragon.GetMessageRes push = new Dragon.GetMessageRes();
+            Fill(push, new JsonObject { ["type"] = 1, ["list"] = new JsonArray(Copy(notice)) });
+            PushAll(2301, push);
+        }
+
+        /// <summary>
+        /// Founding an alliance (2002) below the castle level of free founding (freeBuildGuildCastleLevel)
+        /// costs buildGuildPrice diamonds; the castle is the building on plot 9101 (its id's last three
+        /// digits are its level).
+        /// </summary>
+        private void PayAllianceCreation()
+        {
+            int castle = 0;
+            foreach (JsonNode b in state["buildings"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)b["areaID"] == 9101) castle = (int)b["buildingID"] % 1000;
+            }
+            if (castle >= int.Parse(LanguageManager.Instance.GetParameter("freeBuildGuildCastleLevel"))) return;
+            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            res["5"] = ((long?)res["5"] ?? 0) - int.Parse(LanguageManager.Instance.GetParameter("buildGuildPrice"));
         }
 
         /// <summary>

@@ -538,6 +538,7 @@ namespace GameServerStandIn
             if (id == (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE)
             {
                 CreateAllianceRequest create = Read<CreateAllianceRequest>(body);
+                PayAllianceCreation();
                 JsonObject me = new JsonObject
                 {
                     ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 1, ["is_online"] = true,
@@ -548,6 +549,7 @@ namespace GameServerStandIn
                     ["declaration"] = Text(create.declaration), ["allianceLanguage"] = create.language, ["flag"] = 1,
                     ["leader"] = Copy(me), ["member_info"] = new JsonArray(me), ["alliance_member_num"] = 1,
                 };
+                Notice((string)state["name"] + " founded the alliance " + Text(create.a_name) + ".");
             }
             else if (id == (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE)
             {

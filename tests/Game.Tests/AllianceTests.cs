@@ -22,9 +22,17 @@ public class AllianceTests
     {
         GameSession.LoggedIn();
         AllianceSteps.Leave();
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        long stored = (long)GameSession.Server.State["resources"]["5"];
 
         AllianceSteps.Found("Iron Wolves", "IWF");
 
+        // The castle is below the level of free founding: it costs its price in diamonds.
+        Assert.Equal(diamonds - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        Assert.Equal(stored - 100, (long)GameSession.Server.State["resources"]["5"]);
+        // The founding is announced to the server: a system notice scrolls across and stays in world chat.
+        Assert.Equal("Lord Tester founded the alliance Iron Wolves.", GameSession.Label("UIRoot/Guide/ChatNoticeView/Top/Msg"));
+        Assert.Equal("Lord Tester founded the alliance Iron Wolves.", DatabaseManager.ChatDatabase.GetMsgData(ChatType.World, -1, 0).message);
         Assert.Equal("Iron Wolves", (string)GameSession.Server.State["alliance"]["a_name"]);
         Assert.Equal("Iron Wolves", DatabaseManager.PlayerDatabase.Player.allianceName);
         Assert.False(UIManager.Instance.IsShowView("JoinAllianceView"));
