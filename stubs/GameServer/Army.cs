@@ -680,6 +680,219 @@ namespace GameServerStandIn
             return res;
         }
 
+        // ---------------------------------------------------------------- research (J042, J043)
+
+        /// <summary>
+        /// 1501: the next level of an army kind (ArmyConfig upgradeTo, "army_levels" keeps the level
+        /// reached): oper 2 takes its upgradeTime, oper 1 pays a diamond a started minute of it and
+        /// the level is reached at once.
+        /// </summary>
+        [Reply(1501)]
+        private object ResearchArmy(short id, byte[] body)
+        {
+            TechnologyUp req = Read<TechnologyUp>(body);
+            TechnologyUpRes res = new TechnologyUpRes { result = new Result(), oper = req.oper, armyType = req.armyType, ctl = req.ctl };
+            if (!(state["army_levels"] is JsonObject levels)) state["army_levels"] = levels = new JsonObject();
+            int level = levels[req.armyType.ToString()]?.GetValue<int>() ?? 1;
+            ArmyConfig now = ArmyTables.GetConfig<ArmyConfig>(req.armyType * 1000 + level);
+            ArmyConfig next = now == null ? null : ArmyTables.GetConfig<ArmyConfig>(now.upgradeTo);
+            if (next == null)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.armyID = next.id;
+            res.level = next.level;
+            if (req.oper == 1)
+            {
+                int diamonds = MathUtil.QuickTimeToDiamond(next.upgradeTime, next.upgradeTime);
+                if (Have((int)eProperty.Currency) < diamonds)
+                {
+                    res.result.no = 2;
+                    return res;
+                }
+                res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
+                levels[req.armyType.ToString()] = next.level;
+                return res;
+            }
+            int start = Now();
+            res.begintime = start;
+            res.endtime = start + next.upgradeTime;
+            res.needtime = next.upgradeTime;
+            res.last_time = next.upgradeTime;
+            return res;
+        }
+
+        /// <summary>
+        /// 8712: the next level of a wall technology (WallTechConfig nextLevel of the level the 8711
+        /// answer holds): its gold, wood, stone and iron are paid and its time taken.
+        /// </summary>
+        [Reply(8712)]
+        private object ResearchWall(short id, byte[] body)
+        {
+            UserBuildTechUpgradeReq req = Read<UserBuildTechUpgradeReq>(body);
+            UserBuildTechUpgradeRes res = new UserBuildTechUpgradeRes { result = new Result(), oper = req.oper };
+            WallTechConfig now = null;
+            foreach (JsonNode tech in state["replies"]?["8711"]?["oneSkillInfo"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)tech["techType"] == req.type) now = ArmyTables.GetConfig<WallTechConfig>((int)tech["techID"]);
+            }
+            WallTechConfig next = now == null ? null : ArmyTables.GetConfig<WallTechConfig>(now.nextLevel);
+            Dictionary<int, long> cost = next == null ? null : new Dictionary<int, long>
+            {
+                [(int)eProperty.Gold] = next.gold, [(int)eProperty.Wood] = next.wood, [(int)eProperty.Stone] = next.stone, [(int)eProperty.IronOre] = next.iron,
+            };
+            if (next == null || Have(1) < next.gold || Have(2) < next.wood || Have(3) < next.stone || Have(4) < next.iron)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(cost);
+            res.techID = next.id;
+            res.level = next.level;
+            int start = Now();
+            res.begintime = start;
+            res.endtime = start + next.time;
+            res.needtime = next.time;
+            return res;
+        }
+
+        // ---------------------------------------------------------------- alliance help (J031)
+
+        private static readonly string[] HelpLists = { "a_build_helps", "a_tech_helps", "a_skill_helps", "a_build_tech_helps" };
+
+        /// <summary>2030: the job (help_id, help_type 1..4) joins the kept "helps" lists, which the answer carries.</summary>
+        [Reply(2030)]
+        private object AskAllianceHelp(short id, byte[] body)
+        {
+            SendAllianceHelpRequest req = Read<SendAllianceHelpRequest>(body);
+            SendAllianceHelpResponse res = new SendAllianceHelpResponse { result = new Result() };
+            if (!(state["helps"] is JsonObject helps)) state["helps"] = helps = new JsonObject();
+            if (state["alliance"] == null || req.help_type < 1 || req.help_type > HelpLists.Length)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            if (!(helps[HelpLists[req.help_type - 1]] is JsonArray list)) helps[HelpLists[req.help_type - 1]] = list = new JsonArray();
+            list.Add(new JsonObject { ["buildid"] = req.help_id });
+            Fill(res, Copy(helps).AsObject());
+            return res;
+        }
+
+        // ---------------------------------------------------------------- hospital notices (J041)
+
+        /// <summary>
+        /// The notices of soldiers who died with the hospital full, kept as "hospital_dead"
+        /// (HospitalDead field names): 8100 lists them, 8101 marks one read, 8102 removes one.
+        /// </summary>
+        [Reply(8100, 8101, 8102)]
+        private object HospitalNotices(short id, byte[] body)
+        {
+            JsonArray notices = StateList("hospital_dead");
+            if (id == 8100)
+            {
+                HospDeadMsgRes list = new HospDeadMsgRes { result = new Result() };
+                Fill(list, new JsonObject { ["list"] = Copy(notices) });
+                return list;
+            }
+            string notice = Text(id == 8101 ? Read<ReadHospDeadMsgReq>(body).id : Read<DelHospDeadMsgReq>(body).id);
+            foreach (JsonNode n in notices)
+            {
+                if ((string)n["id"] != notice) continue;
+                if (id == 8101) n["read"] = 1;
+                else { notices.Remove(n); break; }
+            }
+            return id == 8101 ? null : new DelHospDeadMsgRes { result = new Result(), id = Bytes(notice) };
+        }
+
+        // ---------------------------------------------------------------- medical tent (J040)
+
+        /// <summary>
+        /// 8870: the tent's mode, kept as the login's madicalTent list; a change costs the
+        /// SwitchMadicalTentAttributeCost diamonds unless the tent holds a free change.
+        /// </summary>
+        [Reply(8870)]
+        private object TentMode(short id, byte[] body)
+        {
+            MadicalTentAttributeTypeReq req = Read<MadicalTentAttributeTypeReq>(body);
+            MadicalTentAttributeTypeRes res = new MadicalTentAttributeTypeRes { result = new Result() };
+            if (!(state["login"] is JsonObject login)) state["login"] = login = new JsonObject();
+            JsonNode held = (login["madicalTent"] as JsonArray)?[0];
+            bool free = held != null && (bool)held["isHaveFreeChance"];
+            long diamonds = free ? 0 : int.Parse(LanguageManager.Instance.GetParameter("SwitchMadicalTentAttributeCost"));
+            if (Have((int)eProperty.Currency) < diamonds)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
+            JsonObject info = new JsonObject { ["areaID"] = req.areaID, ["attributeType"] = req.type, ["isHaveFreeChance"] = false };
+            login["madicalTent"] = new JsonArray(Copy(info));
+            Fill(res, new JsonObject { ["info"] = info });
+            return res;
+        }
+
+        // ---------------------------------------------------------------- siege square (J046)
+
+        // "apparatus": the machines held (MsgApparatusInfo: type 1030x01 for armyType 30x, num);
+        // "siege_make": the make job {id (ArmyConfig id), num, begintime, end, need}.
+
+        /// <summary>A finished make job's machines join those held.</summary>
+        private void FinishMake()
+        {
+            if (!(state["siege_make"] is JsonObject job) || (int)job["end"] > Now()) return;
+            ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>((int)job["id"]);
+            int type = 1030001 + (cfg.armyType - 300) * 100;
+            JsonArray held = StateList("apparatus");
+            JsonNode kind = null;
+            foreach (JsonNode a in held) if ((int)a["type"] == type) kind = a;
+            if (kind == null) held.Add(kind = new JsonObject { ["type"] = type, ["num"] = 0 });
+            kind["num"] = (int)kind["num"] + (int)job["num"];
+            state.Remove("siege_make");
+        }
+
+        private MsgAllApparatusInfo Apparatus()
+        {
+            FinishMake();
+            MsgAllApparatusInfo info = new MsgAllApparatusInfo();
+            JsonObject fill = new JsonObject { ["apparatus"] = Copy(StateList("apparatus")) };
+            if (state["siege_make"] is JsonObject job) fill["makelist"] = Copy(job);
+            Fill(info, fill);
+            return info;
+        }
+
+        /// <summary>8501: the machines held and the job running.</summary>
+        [Reply(8501)]
+        private object SiegeInfo(short id, byte[] body)
+        {
+            return new UserApparatusInfoRes { result = new Result(), apparatus = Apparatus() };
+        }
+
+        /// <summary>8502: num machines of an ArmyConfig row, its trainCost and trainTime each; one job at a time.</summary>
+        [Reply(8502)]
+        private object MakeSiege(short id, byte[] body)
+        {
+            UserMakeApparatusReq req = Read<UserMakeApparatusReq>(body);
+            UserMakeApparatusRes res = new UserMakeApparatusRes { result = new Result() };
+            FinishMake();
+            ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>(req.id);
+            Dictionary<int, long> cost = new Dictionary<int, long>();
+            if (cfg != null) foreach (KeyValuePair<string, List<int>> kv in cfg.trainCost) cost[int.Parse(kv.Key)] = (long)kv.Value[2] * req.num;
+            bool enough = true;
+            foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
+            if (cfg == null || req.num <= 0 || state["siege_make"] != null || !enough)
+            {
+                res.result.no = 1;
+                return res;
+            }
+            res.cost = Pay(cost);
+            int start = Now();
+            int need = cfg.trainTime * req.num;
+            state["siege_make"] = new JsonObject { ["id"] = cfg.id, ["num"] = req.num, ["begintime"] = start, ["end"] = start + need, ["need"] = need };
+            res.apparatus = Apparatus();
+            return res;
+        }
+
         /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
         private void LoginArmy(JsonObject login)
         {
@@ -695,6 +908,7 @@ namespace GameServerStandIn
             login["trainstatuslist"] = list;
             login["hospital_status"] = HospitalState();
             login["bolt_status"] = Copy(Bolts());
+            foreach (string help in HelpLists) login[help] = Copy(state["helps"]?[help]) ?? new JsonArray();
         }
     }
 }
