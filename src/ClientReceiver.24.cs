@@ -3,7 +3,7 @@ using Dragon;
 
 /// <summary>
 /// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
-/// removing and replacing members; the news and applications; technology; the shop; the lords to invite; a line sent to a
+/// removing and replacing members; the news and applications; technology; the shop; the welfare claim; the lords to invite; a line sent to a
 /// channel.
 /// </summary>
 public partial class ClientReceiver
@@ -110,6 +110,31 @@ public partial class ClientReceiver
         players.SetProperty_Ext(eProperty.Contribution, players.Player.GetPropertyValue(eProperty.Contribution) - result.cost);
         Message.instance.Send(6012);
         Client.Instance.ClientSender.SendAllianceShopInfo();
+    }
+
+    /// <summary>
+    /// The day's welfare claimed: its gift is the player's and its contribution spent; the welfare
+    /// screen redraws its claim area (8009) and the welfare is asked for again.
+    /// </summary>
+    [Packet(2556)]
+    public void DrawContributionRsp(short messageId, byte[] data)
+    {
+        DrawContributionRsp result = UnitySocket.Deserialize<DrawContributionRsp>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        PlayerDatabase players = DatabaseManager.PlayerDatabase;
+        players.SetResourceData(result.add_resource, true);
+        long score = players.Player.GetPropertyValue(eProperty.Contribution) - result.cost_score;
+        players.SetProperty_Ext(eProperty.Contribution, score);
+        Message.instance.Send(8009, (int)score);
+        Client.Instance.ClientSender.RequestAllianceWeal();
     }
 
     /// <summary>

@@ -366,6 +366,45 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names). 2556
+        /// claims the day's gift when the contribution reaches gift_need and a claim is left: the gift is
+        /// his, gift_need contribution is spent and one claim fewer is left.
+        /// </summary>
+        [Reply(2554, 2556)]
+        private object Welfare(short id, byte[] body)
+        {
+            if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
+            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_CONTRIBUTE_DRAW)
+            {
+                DrawContributionRsp draw = new DrawContributionRsp();
+                SetResultOk(draw);
+                int need = (int?)welfare["gift_need"] ?? 0;
+                int times = (int?)welfare["gitf_times"] ?? 0;
+                long devote = (long?)res["8"] ?? 0;
+                if (times <= 0 || devote < need)
+                {
+                    draw.result.no = 1;
+                    return draw;
+                }
+                welfare["gitf_times"] = times - 1;
+                res["8"] = devote - need;
+                foreach (JsonNode f in welfare["gifts"]?["finance"] as JsonArray ?? new JsonArray())
+                {
+                    string type = ((int)f["type"]).ToString();
+                    res[type] = ((long?)res[type] ?? 0) + (long)f["value"];
+                }
+                draw.cost_score = need;
+                Fill(draw, new JsonObject { ["add_resource"] = Copy(welfare["gifts"]) });
+                return draw;
+            }
+            ContributeInfoRsp info = new ContributeInfoRsp();
+            Fill(info, welfare);
+            info.cscore = (int)((long?)res["8"] ?? 0);
+            return info;
+        }
+
+        /// <summary>
         /// 2555: a donation of the AllianceDonateConfig level asked for: its gold (or diamonds) for its
         /// contribution, which the player's member record counts today and this season (2092), and its
         /// alliance points for the alliance's technology credits.

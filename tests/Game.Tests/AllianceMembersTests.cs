@@ -149,7 +149,6 @@ public class AllianceMembersTests
 
         Assert.True(GameSession.Frames(() => Scene.Find(Weal + "/Top/Btn_Devote1") != null));
         Assert.False(UIManager.Instance.IsShowView("AllianceView"));
-        Assert.Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 1\"", Scene.Screen());
         Assert.Contains(Weal + "/Top/Btn_Devote1/Lbl_DevoteCost \"1000\"", Scene.Screen());
 
         GameSession.Click(Weal + "/Top/Btn_Devote1");
@@ -157,6 +156,37 @@ public class AllianceMembersTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) == contribution + 20));
         Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/BgProperty/Lbl_Devote \"" + MathUtil.SetDiamondNum(contribution + 20) + "\"")));
+        BackToCity();
+    }
+
+    /// <summary>
+    /// J086: with the contribution the day's welfare needs, its claim gives the gift, spends that
+    /// contribution and leaves no claim for the day.
+    /// </summary>
+    [Fact]
+    public void DailyWelfareIsClaimedOnce()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 1\"")));
+        // Gold donations until the contribution reaches what the welfare needs.
+        while ((long)GameSession.Server.State["resources"]["8"] < 100)
+        {
+            long now = (long)GameSession.Server.State["resources"]["8"];
+            GameSession.Click(Weal + "/Top/Btn_Devote1");
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) == now + 20));
+        }
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        long devote = (long)GameSession.Server.State["resources"]["8"];
+
+        GameSession.Click(Weal + "/Top/Btn_DayWeal");
+
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 1000));
+        Assert.Equal(devote - 100, (long)GameSession.Server.State["resources"]["8"]);
+        Assert.Equal(0, (int)GameSession.Server.State["welfare"]["gitf_times"]);
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 0\"")));
         BackToCity();
     }
 
