@@ -23,7 +23,7 @@ public class AllianceHelpBubbleTests
 
         // The upgrade's help bubble; a tap asks the alliance (2030) and the bubble goes.
         Assert.True(GameSession.Frames(() => Bubble() != null), Scene.Screen());
-        UICamera.Notify(Bubble(), "OnClick", null);
+        GameSession.ClickObject(Bubble());
         Assert.True(GameSession.Frames(() => Bubble() == null), Scene.Screen());
         Assert.False(DatabaseManager.AllianceDatabase.IsHelp(1, DrillGroundArea));
         Assert.Equal(DrillGroundArea, (int)((JsonArray)GameSession.Server.State["helps"]["a_build_helps"])[0]["buildid"]);

@@ -121,7 +121,7 @@ public class AllianceMembersTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ResourceTransportView")));
         Transform gold = Scene.Find(Transport + "/Top/Scroll View/Grid").transform.GetChild(0);
 
-        UICamera.Notify(gold.Find("Progress/Plus").gameObject, "OnClick", null);
+        GameSession.ClickObject(gold.Find("Progress/Plus").gameObject);
         EngineLoop.Tick(0.02f);
         Assert.Equal("1", gold.Find("NumRight/Label").GetComponent<UILabel>().text);
         GameSession.Click(Transport + "/Bottom/Btn_Transport");

@@ -131,7 +131,7 @@ internal static class AllianceSteps
     internal static void Tap(UnityEngine.GameObject button)
     {
         Assert.NotNull(button);
-        UICamera.Notify(button, "OnClick", null);
+        GameSession.ClickObject(button);
         UnityEngine.EngineLoop.Tick(0.02f);
     }
 

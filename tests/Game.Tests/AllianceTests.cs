@@ -218,7 +218,7 @@ public class AllianceTests
         Assert.Equal("200", row.Find("Btn_Buy/Lab_Cost").GetComponent<UILabel>().text);
 
         // 120 contribution does not pay for a 200 entry.
-        UICamera.Notify(row.Find("Btn_Buy").gameObject, "OnClick", null);
+        GameSession.ClickObject(row.Find("Btn_Buy").gameObject);
         Assert.Equal("Not enough alliance contribution.", Scene.Find(Tip).GetComponent<UILabel>().text);
         GameSession.Click(Shop + "/Top/Btn_Back");
         BackToCity();
@@ -311,7 +311,7 @@ public class AllianceTests
             Transform row = list.GetChild(i);
             if (row.gameObject.activeInHierarchy && row.Find("NameLab").GetComponent<UILabel>().text == alliance)
             {
-                UICamera.Notify(row.Find(button).gameObject, "OnClick", null);
+                GameSession.ClickObject(row.Find(button).gameObject);
                 EngineLoop.Tick(0.02f);
                 return;
             }

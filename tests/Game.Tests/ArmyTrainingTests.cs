@@ -91,7 +91,7 @@ public class ArmyTrainingTests
     private static void TapTrainedBubble()
     {
         Assert.True(GameSession.Frames(() => Bubble() != null), Scene.Screen());
-        UICamera.Notify(Bubble(), "OnClick", null);
+        GameSession.ClickObject(Bubble());
         EngineLoop.Tick(0.02f);
     }
 

@@ -172,7 +172,7 @@ public class BagAndShopTests
             Transform row = scroll.GetChild(i);
             if (row.gameObject.activeSelf && row.Find("Lab_Name") != null && row.Find("Lab_Name").GetComponent<UILabel>().text == makes)
             {
-                UICamera.Notify(row.Find("Spr_Btn").gameObject, "OnClick", null);
+                GameSession.ClickObject(row.Find("Spr_Btn").gameObject);
                 EngineLoop.Tick(0.02f);
                 return;
             }
@@ -210,7 +210,7 @@ public class BagAndShopTests
         {
             if (grid.GetChild(i).gameObject.activeSelf) tiles.Add(grid.GetChild(i));
         }
-        UICamera.Notify(tiles[place].gameObject, "OnClick", null);
+        GameSession.ClickObject(tiles[place].gameObject);
         EngineLoop.Tick(0.02f);
     }
 

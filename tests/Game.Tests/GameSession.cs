@@ -192,6 +192,32 @@ internal static class GameSession
         EngineLoop.Tick(0.02f);
     }
 
+    /// <summary>
+    /// Clicks an object found on the screen (a row among rows of one name) by the path a player types:
+    /// each step Name#N, the N-th active object of that name under its parent.
+    /// </summary>
+    internal static void ClickObject(GameObject target)
+    {
+        string path = null;
+        for (Transform node = target.transform; node != null; node = node.parent)
+        {
+            string step = node.name;
+            if (node.parent != null)
+            {
+                int nth = 0;
+                for (int i = 0; i < node.parent.childCount; i++)
+                {
+                    Transform sibling = node.parent.GetChild(i);
+                    if (sibling.name == node.name && sibling.gameObject.activeSelf) nth++;
+                    if (sibling == node) break;
+                }
+                step += "#" + nth;
+            }
+            path = path == null ? step : step + "/" + path;
+        }
+        Click(path);
+    }
+
     /// <summary>A finger drag from (x1, y1) to (x2, y2) on the screen; on the UI object at path when given,
     /// else on the 3D scene (the player's drag command).</summary>
     internal static void Drag(float x1, float y1, float x2, float y2, string path = null)

@@ -129,7 +129,7 @@ public class MailTests
             Transform row = scroll.GetChild(i);
             if (row.gameObject.activeInHierarchy && row.Find("Item/Title").GetComponent<UILabel>().text == title)
             {
-                UICamera.Notify(child == null ? row.gameObject : row.Find(child).gameObject, "OnClick", null);
+                GameSession.ClickObject(child == null ? row.gameObject : row.Find(child).gameObject);
                 EngineLoop.Tick(0.02f);
                 return;
             }

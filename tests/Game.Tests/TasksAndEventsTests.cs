@@ -106,7 +106,7 @@ public class TasksAndEventsTests
         Assert.Equal("5", chest.Find("Label").GetComponent<UILabel>().text);
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
 
-        UICamera.Notify(chest.Find("show").gameObject, "OnClick", null);
+        GameSession.ClickObject(chest.Find("show").gameObject);
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds + 50));
         bool opened = chest.Find("open").gameObject.activeSelf && !chest.Find("show").gameObject.activeSelf;
         GameSession.Click(Invite + "Top/Btn_Back");

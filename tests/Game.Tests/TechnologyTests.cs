@@ -16,7 +16,7 @@ public class TechnologyTests
         GameObject item = null;
         Assert.True(GameSession.Frames(() => (item = FindEntry("Icon_Army", "[ffffffff]Tap to research[-]")) != null, 3), Scene.Screen());
 
-        UICamera.Notify(item, "OnClick", null);
+        GameSession.ClickObject(item);
         EngineLoop.Tick(0.02f);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyResearchView")), Scene.Screen());
         Assert.Contains("TechnologyResearchView/Center/Lbl_Name \"Faerie Dragon\"", Scene.Screen());
@@ -55,7 +55,7 @@ public class TechnologyTests
         Assert.True(item != null, Scene.Screen());
         Assert.Equal("Lv.1", item.transform.Find("Lbl_Level").GetComponent<UILabel>().text);
 
-        UICamera.Notify(item, "OnClick", null);
+        GameSession.ClickObject(item);
         EngineLoop.Tick(0.02f);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyResearchView")), Scene.Screen());
         string research = "UIRoot/Default/TechnologyResearchView/Center/";
