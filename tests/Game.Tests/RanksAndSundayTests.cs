@@ -1,0 +1,46 @@
+using Xunit;
+
+/// <summary>The rankings of the events (J070's ranking, J072) and the alliance Sunday event (J071), the player's way.</summary>
+public class RanksAndSundayTests
+{
+    private const string SixDay = "UIRoot/Secondary/SixDayView/Center/";
+    private const string Rank = "UIRoot/Pupop/SixdayRankView/Top/";
+
+    /// <summary>
+    /// J070: the six-day event's "View ranking" opens SixdayRankView on the ranking the server keeps
+    /// (8313's ranks, ordered by rank); its second tab lists the reward of each rank from
+    /// ActivityNewConfig's rankingReward (SystemMailConfig rewards). Back closes it over the event.
+    /// </summary>
+    [Fact]
+    public void SixDayRankingListsRanksAndTheirRewards()
+    {
+        EventSteps.InCity();
+        GameSession.SelectBuilding(1);
+        const string item = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
+        Assert.True(GameSession.Frames(() => Scene.Find(item) != null));
+        GameSession.Click(item);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SixDayView")));
+        GameSession.Click(SixDay + "Spr_Title2/Lab_look");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SixdayRankView")));
+        string row = Rank + "PersonGroup/PersonScrollView/SundayAllianceItem";
+        string first = GameSession.Label(row + "#1/LabAllianceName") + " " + GameSession.Label(row + "#1/LabRank") + " " + GameSession.Label(row + "#1/LabPower");
+        string second = GameSession.Label(row + "#2/LabAllianceName") + " " + GameSession.Label(row + "#2/LabRank");
+        GameSession.Click(Rank + "Toggle_Alliance");
+        string block = Rank + "AllianceGroup/AllianceScrollView/Table/AllianceSundayRankItem(Clone)";
+        string titles = GameSession.Label(block + "#1/Lab_Title") + ", " + GameSession.Label(block + "#2/Lab_Title") + ", " + GameSession.Label(block + "#3/Lab_Title");
+        string prize = GameSession.Label(block + "#1/Grid/RewardPropItem(Clone)#1/Lab_Num");
+        bool personHidden = Scene.Find(Rank + "PersonGroup/PersonScrollView") == null;
+        GameSession.Click(Rank + "Btn_Back");
+        bool closed = !UIManager.Instance.IsShowView("SixdayRankView") && UIManager.Instance.IsShowView("SixDayView");
+        GameSession.Click(SixDay + "Btn_Back");
+        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+
+        Assert.Equal("Hawk Lord 1 875", first);
+        Assert.Equal("Old Stone 2", second);
+        Assert.Equal("Rank 1, Rank 2, Ranks 3-5", titles);
+        Assert.Equal("5,000", prize);
+        Assert.True(personHidden);
+        Assert.True(closed);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
+    }
+}
