@@ -43,4 +43,39 @@ public class RanksAndSundayTests
         Assert.True(closed);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
     }
+
+    /// <summary>
+    /// J065: a daily task of the task board opens TaskPopupView with its name, description, progress
+    /// and the points it gives (DailyConfig score times progress); its button goes where the task is
+    /// done (a use-items task: the bag).
+    /// </summary>
+    [Fact]
+    public void DailyTaskPopupShowsProgressAndGoesToTheTask()
+    {
+        const string popup = "UIRoot/Pupop/TaskPopupView/";
+        EventSteps.InCity();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/TaskView/Daily/Grid/Task0") != null));
+        string row = GameSession.Label("UIRoot/Default/TaskView/Daily/Grid/Task0/Label");
+        GameSession.Click("UIRoot/Default/TaskView/Daily/Grid/Task0");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TaskPopupView")));
+        string title = GameSession.Label(popup + "Center/Label_Title0");
+        string describe = GameSession.Label(popup + "Center/Label_Describe");
+        string status = GameSession.Label(popup + "Center/Label_Status");
+        GameSession.Click(popup + "Mask");
+        bool closed = !UIManager.Instance.IsShowView("TaskPopupView") && UIManager.Instance.IsShowView("TaskView");
+        GameSession.Click("UIRoot/Default/TaskView/Daily/Grid/Task0");
+        GameSession.Click(popup + "Center/Btn_Goto");
+        bool bag = GameSession.Frames(() => UIManager.Instance.IsShowView("BackageView"));
+        GameSession.Click("UIRoot/Default/BackageView/Top/Btn_Back");
+
+        Assert.Equal("Use items 1/3", row);
+        Assert.Equal("Use items", title);
+        Assert.Equal("Use any item from your bag", describe);
+        Assert.Equal("Each completion gives 10 points\n\n Progress: 1/3\n Points: 10/30", status);
+        Assert.True(closed);
+        Assert.True(bag);
+        Assert.False(UIManager.Instance.IsShowView("TaskPopupView"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView") && !UIManager.Instance.IsShowView("TaskView")));
+    }
 }
