@@ -78,4 +78,45 @@ public class RanksAndSundayTests
         Assert.False(UIManager.Instance.IsShowView("TaskPopupView"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView") && !UIManager.Instance.IsShowView("TaskView")));
     }
+
+    /// <summary>
+    /// J060: VIPView's activate button opens the VIP shop on the VIP-time items (held ones to use,
+    /// the others to buy), its level-up button on the VIP-point items; using a held item spends it on
+    /// the server and the row's count follows. Back returns to VIPView.
+    /// </summary>
+    [Fact]
+    public void VipShopListsVipItemsAndUsesAHeldOne()
+    {
+        const string shop = "UIRoot/Default/VIPChargeView/";
+        const string rows = shop + "Center/Scroll View/Grid/";
+        EventSteps.InCity();
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_VIP");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/VIPView") != null));
+        GameSession.Click("UIRoot/Default/VIPView/Bottom/Btn_ActivateVip");
+        Assert.True(GameSession.Frames(() => Scene.Find(rows + "1032201") != null));
+        int held = BagAndShopTests.ServerCount(1032201);
+        string title = GameSession.Label(shop + "Top/Lab_Title");
+        string count = GameSession.Label(rows + "1032201/Lab_Num");
+        string price = GameSession.Label(rows + "1032202/Btn_Buy/Lab_Price");
+        bool buyHidden = Scene.Find(rows + "1032201/Btn_Buy") == null;
+        GameSession.Click(rows + "1032201/Btn_Use");
+        Assert.True(GameSession.Frames(() => GameSession.Label(rows + "1032201/Lab_Num") == (held - 1).ToString()));
+        GameSession.Click(shop + "Top/Btn_Back");
+        bool back = UIManager.Instance.IsShowView("VIPView") && !UIManager.Instance.IsShowView("VIPChargeView");
+        GameSession.Click("UIRoot/Default/VIPView/Top/Btn_LevelUp");
+        string points = GameSession.Label(shop + "Top/Lab_Title");
+        string pointRow = GameSession.Label(rows + "1032102/Lab_Name");
+        GameSession.Click(shop + "Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/VIPView/Top/BtnBack");
+
+        Assert.Equal("Activate VIP", title);
+        Assert.Equal(held.ToString(), count);
+        Assert.Equal("200", price);
+        Assert.True(buyHidden);
+        Assert.Equal(held - 1, BagAndShopTests.ServerCount(1032201));
+        Assert.True(back);
+        Assert.Equal("VIP points", points);
+        Assert.Equal("100 VIP points", pointRow);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
+    }
 }
