@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Quest board: the main quest, the daily quests and the five activity chests of the daily score.
-/// Message 9021 redraws after a quest changes and 9000 after a chest was claimed.
+/// Quest board: the main quest, the daily quests, the five activity chests of the daily score and the
+/// achievements (an AchievementItem row per group, its first unclaimed tier).
+/// Message 9021 redraws after a quest changes, 9000 after a chest and 9002 after an achievement was claimed.
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true)]
 public class TaskView : View, IMessage
@@ -32,6 +33,8 @@ public class TaskView : View, IMessage
     private GameObject[] chests = new GameObject[CHEST_NUM];
     private UISprite[] chestSprs = new UISprite[CHEST_NUM];
     private List<TaskData> dailyList = new List<TaskData>();
+    private ScrollController mAchievements;
+    private List<ScrollData> achievementRows = new List<ScrollData>();
 
     protected override void Start()
     {
@@ -53,12 +56,16 @@ public class TaskView : View, IMessage
             dailyLabs[i] = GetChild("Daily/Grid/Task" + i + "/Label").GetComponent<UILabel>();
             UIEventListener.Get(dailyRows[i]).onClick = OnClickDaily;
         }
+        mAchievements = GetChild("Achievement/Scroll").GetComponent<ScrollController>();
+        mAchievements.AddPrefab("AchievementItem", ResourceManager.instance.GetABResource("View", "AchievementItem"));
+        mAchievements.SetParent(mAchievements.gameObject);
     }
 
     protected override void Enable(params object[] data)
     {
         Message.instance.Add(9021, this);
         Message.instance.Add(9000, this);
+        Message.instance.Add(9002, this);
         Refresh();
     }
 
@@ -66,12 +73,13 @@ public class TaskView : View, IMessage
     {
         Message.instance.Remove(9021, this);
         Message.instance.Remove(9000, this);
+        Message.instance.Remove(9002, this);
         base.Dormancy();
     }
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == 9021 || cmd == 9000)
+        if (cmd == 9021 || cmd == 9000 || cmd == 9002)
         {
             Refresh();
         }
@@ -110,6 +118,13 @@ public class TaskView : View, IMessage
                 dailyLabs[i].text = string.Format("{0} {1}/{2}", task.Name, task.Current, task.Limit);
             }
         }
+
+        achievementRows.Clear();
+        foreach (TaskData achievement in database.GetAchievementList())
+        {
+            achievementRows.Add(new ScrollData("AchievementItem", 600f, 120f, achievement));
+        }
+        mAchievements.SetData(achievementRows, false);
     }
 
     private DailyRewordTask GetChest(int score)

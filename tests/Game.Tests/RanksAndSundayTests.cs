@@ -119,4 +119,44 @@ public class RanksAndSundayTests
         Assert.Equal("100 VIP points", pointRow);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
     }
+
+    /// <summary>
+    /// J064: the task board lists each achievement group's first unclaimed tier; the gift of a tier
+    /// opens GiftAchievementView with the gift's name, diamonds and prizes (GiftConfig), and its free
+    /// button, live once the tier is complete, claims the tier (2102): the reward lands in the purse
+    /// and the board moves the group on to its next tier.
+    /// </summary>
+    [Fact]
+    public void AchievementGiftIsClaimedFromItsGiftView()
+    {
+        const string gift = "UIRoot/Secondary/GiftAchievementView/Center/";
+        const string rows = "UIRoot/Default/TaskView/Achievement/Scroll/AchievementItem";
+        EventSteps.InCity();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
+        Assert.True(GameSession.Frames(() => Scene.Find(rows) != null));
+        string builder = GameSession.Label(rows + "#1/Label_AchievementName") == "Master Builder" ? rows + "#1/" : rows + "#2/";
+        string before = GameSession.Label(builder + "Label_AchievementDescribe");
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        GameSession.Click(builder + "Widget_IsReward/Spr_GiftReward");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GiftAchievementView")));
+        string screen = Scene.Screen();
+        GameSession.Click(gift + "Center/Container/Btn_Free");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 5000));
+        GameSession.Click(gift + "Mask");
+        bool closed = !UIManager.Instance.IsShowView("GiftAchievementView");
+        string after = GameSession.Label(rows + "#1/Label_AchievementName") == "Master Builder" ? GameSession.Label(rows + "#1/Label_AchievementDescribe") : GameSession.Label(rows + "#2/Label_AchievementDescribe");
+        GameSession.Click("UIRoot/Default/TaskView/Top/Btn_Back");
+
+        Assert.Equal("Upgrade buildings 5 times", before);
+        Assert.Contains(gift + "Center/Title/Lab_Title \"Builder's Gift\"", screen);
+        Assert.Contains(gift + "Center/Spr_Num3 [sprite] num_0", screen);
+        Assert.Contains("GiftAchievementItem/Lab_Name \"1,000 Gold\"", screen);
+        Assert.Contains("GiftAchievementItem/PropItem/Lab_Num \"5,000\"", screen);
+        Assert.Equal(diamonds + 170, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        Assert.Equal(2, (int)GameSession.Server.State["login"]["achievement"][0]["status"]);
+        Assert.True(closed);
+        Assert.Equal("Upgrade buildings 20 times", after);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
+    }
 }
