@@ -3,7 +3,7 @@ using Dragon;
 
 /// <summary>
 /// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
-/// removing and replacing members; the news and applications; technology; the shop; the lords to invite; a line sent to a
+/// removing and replacing members; the news and applications; technology; the shop; the welfare claim; the lords to invite; a line sent to a
 /// channel.
 /// </summary>
 public partial class ClientReceiver
@@ -113,6 +113,31 @@ public partial class ClientReceiver
     }
 
     /// <summary>
+    /// The day's welfare claimed: its gift is the player's and its contribution spent; the welfare
+    /// screen redraws its claim area (8009) and the welfare is asked for again.
+    /// </summary>
+    [Packet(2556)]
+    public void DrawContributionRsp(short messageId, byte[] data)
+    {
+        DrawContributionRsp result = UnitySocket.Deserialize<DrawContributionRsp>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        PlayerDatabase players = DatabaseManager.PlayerDatabase;
+        players.SetResourceData(result.add_resource, true);
+        long score = players.Player.GetPropertyValue(eProperty.Contribution) - result.cost_score;
+        players.SetProperty_Ext(eProperty.Contribution, score);
+        Message.instance.Send(8009, (int)score);
+        Client.Instance.ClientSender.RequestAllianceWeal();
+    }
+
+    /// <summary>
     /// The lords the alliance may invite, and how long until the list may be refreshed: to the
     /// invitation screen.
     /// </summary>
@@ -130,7 +155,8 @@ public partial class ClientReceiver
 
     /// <summary>
     /// A world (type 1) or alliance (type 0) line someone sent: kept in its channel and shown in the
-    /// chat when that channel is open (the player's own line scrolls into view).
+    /// chat when that channel is open (the player's own line scrolls into view); a system notice also
+    /// scrolls across the screen (ChatNoticeView).
     /// </summary>
     [Packet(2301)]
     public void WorldChatPush(short messageId, byte[] data)
@@ -146,6 +172,11 @@ public partial class ClientReceiver
             ChatData chat = ToChatData(result.list[i]);
             DatabaseManager.ChatDatabase.AddChat(type, chat);
             Message.instance.Send(MessageID.SHOW_WORLD_OR_ALLIL_ANCE, type, chat, chat.uid == DatabaseManager.PlayerDatabase.Player.uid);
+            if (chat.extType == ChatExtType.SysNotice0 || chat.extType == ChatExtType.SysNotice1)
+            {
+                DatabaseManager.ChatDatabase.AddNotice(chat.message);
+                UIManager.Instance.ShowView("ChatNoticeView");
+            }
         }
     }
 
