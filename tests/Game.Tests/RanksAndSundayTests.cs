@@ -151,7 +151,7 @@ public class RanksAndSundayTests
         Assert.Equal("Upgrade buildings 5 times", before);
         Assert.Contains(gift + "Center/Title/Lab_Title \"Builder's Gift\"", screen);
         Assert.Contains(gift + "Center/Spr_Num3 [sprite] num_0", screen);
-        Assert.Contains("GiftAchievementItem/Lab_Name \"1,000 Gold\"", screen);
+        Assert.Contains("GiftAchievementItem/Lab_Name \"Diamond pouch\"", screen);
         Assert.Contains("GiftAchievementItem/PropItem/Lab_Num \"5,000\"", screen);
         Assert.Equal(diamonds + 170, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
         Assert.Equal(2, (int)GameSession.Server.State["login"]["achievement"][0]["status"]);
