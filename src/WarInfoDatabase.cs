@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Dragon;
 
 /// <summary>
 /// Battle reports: the reports of each category (listWarInfoSort) as the lists load them, the
@@ -45,6 +46,96 @@ public class WarInfoDatabase
         string key = "WarInfo_" + data.Type;
         string name = LanguageManager.Instance.GetLanguage(key);
         data.SetWarInfoNames(name, name);
+    }
+
+    /// <summary>
+    /// The answer to the report overview (2523): each category with its newest report and its
+    /// unread count; WarInfoView draws them.
+    /// </summary>
+    public void SetWarInfoTypes(MsgWarReportTypeRes res)
+    {
+        listWarInfoSort.Clear();
+        ResetUnread();
+        foreach (MsgWarReportListRes type in res.types)
+        {
+            UnReadNumsDictionary[(WarInfoSortType)type.type] = type.unread;
+            AddWarInfos(type);
+        }
+        Message.instance.Send(MessageID.INFORMATION_LIST);
+    }
+
+    /// <summary>A page of a category's reports (2524); WarInfoListView draws them.</summary>
+    public void SetWarInfoList(MsgWarReportListRes res)
+    {
+        MessageNum = res.list.Count;
+        AddWarInfos(res);
+        Message.instance.Send(MessageID.WAR_LISTINFO);
+    }
+
+    /// <summary>Reports deleted (2525): out of their category and the list shown.</summary>
+    public void DeleteWarInfos(WarReportDelRes res)
+    {
+        List<WarInfoData> list;
+        if (listWarInfoSort.TryGetValue((WarInfoSortType)res.type, out list))
+        {
+            list.RemoveAll(data => res.ids.Contains(data.LongId));
+            if (list.Count == 0)
+            {
+                listWarInfoSort.Remove((WarInfoSortType)res.type);
+            }
+        }
+        listWarInfo.RemoveAll(data => res.ids.Contains(data.LongId));
+        Message.instance.Send(global::Command.Chat_View_Del_SC);
+        Message.instance.Send(MessageID.WAR_LISTINFO);
+    }
+
+    private void AddWarInfos(MsgWarReportListRes res)
+    {
+        WarInfoSortType sort = (WarInfoSortType)res.type;
+        List<WarInfoData> list;
+        if (!listWarInfoSort.TryGetValue(sort, out list))
+        {
+            list = new List<WarInfoData>();
+            listWarInfoSort[sort] = list;
+        }
+        foreach (MsgWarReportInfo info in res.list)
+        {
+            if (list.Exists(data => data.LongId == info.@base.key))
+            {
+                continue;
+            }
+            WarInfoData data = ToWarInfo(info, sort);
+            list.Add(data);
+            listWarInfo.Add(data);
+        }
+    }
+
+    /// <summary>
+    /// A report as the views read it: a gathering, a monster beaten, or a fight with a lord
+    /// (fightResult: the attacker won).
+    /// </summary>
+    private WarInfoData ToWarInfo(MsgWarReportInfo info, WarInfoSortType sort)
+    {
+        WarReport r = info.report;
+        WarInfoType type = (WarInfoType)r.type;
+        WarInfoData data = new WarInfoData(info.@base.key.ToString(), info.battle_id, info.@base, type, DatabaseManager.SysTime - info.@base.warTime, info.x, info.y, sort);
+        bool isAttacker = r.attacker != null && r.attacker.uid == DatabaseManager.PlayerDatabase.Player.uid;
+        if (type == WarInfoType.ResourceCollection)
+        {
+            data.InitResourceCollection(r.resource_level, (eProperty)r.resource_type, r.resource_num, r.carry_num);
+        }
+        else if (type == WarInfoType.MonsterCombat)
+        {
+            MonsterConfig monster = ConfigManager.Instance.GetConfig<MonsterConfig>(r.monster_id);
+            data.InitMonsterCombat(monster, LanguageManager.Instance.GetLanguage(monster.name.ToString()), r.fightResult, r.firstKill, new List<ItemRewardInfo>(), new List<PlayerInfo>(), new List<PlayerInfo>(), r.forgvalue, new Dictionary<ItemConfig, int>(), new Dictionary<MaterialConfig, int>(), new Dictionary<PropertyConfig, int>());
+        }
+        else
+        {
+            data.InitPVPCommon(isAttacker, r.fightResult == isAttacker, false, 0, new List<PlayerInfo>(), new List<PlayerInfo>(), false);
+            data.InitPVPPlayerCombat(new Dictionary<eProperty, int>(), (int)r.reward_rate, r.attacker != null ? r.attacker.uid : 0, r.defencer != null ? r.defencer.uid : 0, r.defencer != null ? r.defencer.icon : 0, info.x, info.y, new List<PlayerInfo>());
+        }
+        SetWarInfoNames(data);
+        return data;
     }
 
     /// <summary>

@@ -1,0 +1,78 @@
+using Dragon;
+
+/// <summary>
+/// The battle and scout reports' answers: the overview (2523), a category's page (2524), deleted
+/// reports (2525), the scout reports (2550) and a deleted one (2552).
+/// </summary>
+public partial class ClientReceiver
+{
+    [Packet(2523)]
+    public void MsgWarReportTypeRes(short messageId, byte[] data)
+    {
+        MsgWarReportTypeRes result = UnitySocket.Deserialize<MsgWarReportTypeRes>(data);
+        if (result.result.no == 0)
+        {
+            DatabaseManager.WarInfoDatabase.SetWarInfoTypes(result);
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    [Packet(2524)]
+    public void MsgWarReportListRes(short messageId, byte[] data)
+    {
+        MsgWarReportListRes result = UnitySocket.Deserialize<MsgWarReportListRes>(data);
+        if (result.result.no == 0)
+        {
+            DatabaseManager.WarInfoDatabase.SetWarInfoList(result);
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    [Packet(2525)]
+    public void WarReportDelRes(short messageId, byte[] data)
+    {
+        WarReportDelRes result = UnitySocket.Deserialize<WarReportDelRes>(data);
+        if (result.result.no == 0)
+        {
+            DatabaseManager.WarInfoDatabase.DeleteWarInfos(result);
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    [Packet(2550)]
+    public void SpyInfoRes(short messageId, byte[] data)
+    {
+        SpyInfoRes result = UnitySocket.Deserialize<SpyInfoRes>(data);
+        if (result.result.no == 0)
+        {
+            DatabaseManager.InformationDatabase.SetSpyInfos(result.list);
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+
+    [Packet(2552)]
+    public void DelSpyInfoRes(short messageId, byte[] data)
+    {
+        DelSpyInfoRes result = UnitySocket.Deserialize<DelSpyInfoRes>(data);
+        if (result.result.no == 0)
+        {
+            DatabaseManager.InformationDatabase.RemoveSpyInfo(GameUtils.GetHashCode(result.spy_id));
+        }
+        else
+        {
+            ErrorCode(result.result.no);
+        }
+    }
+}

@@ -1,0 +1,192 @@
+// Part of the game server stand-in (not in the repository): the battle and scout reports that the
+// marches leave (Map.cs keeps them under "reports" and "spy_reports"). Each report gets a "key" (its id
+// for the client, a number) when first listed and "read" once the list or the report was seen. A
+// gathering is a collection report (category 3), a monster or a lord fought is an attack report
+// (category 1, won as Map.cs fights plainly: nobody dies); a scout of a lord's castle is a scout report
+// of that lord. The replay of a fight is one round of the soldiers sent against none.
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>The reports of a state list, each with its key.</summary>
+        private JsonArray Keyed(string key)
+        {
+            JsonArray reports = StateList(key);
+            long next = 1;
+            foreach (JsonNode r in reports) if (r["key"] != null) next = Math.Max(next, (long)r["key"] + 1);
+            foreach (JsonNode r in reports) if (r["key"] == null) r["key"] = next++;
+            return reports;
+        }
+
+        private static int CategoryOf(JsonNode r)
+        {
+            return (int)r["eventType"] == (int)BattleEvent.Resource_Go ? 3 : 1;
+        }
+
+        /// <summary>The player as a side of a report (WarPlayer field names).</summary>
+        private JsonObject Me()
+        {
+            return new JsonObject
+            {
+                ["uid"] = state["uid"]?.DeepClone() ?? 10001, ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1),
+                ["pos"] = Copy(state["position"]),
+            };
+        }
+
+        private static JsonObject Side(JsonNode lord)
+        {
+            return new JsonObject { ["uid"] = Copy(lord["uid"]), ["nickname"] = (string)lord["nickname"], ["icon"] = (int?)lord["icon"] ?? 1, ["pos"] = Copy(lord["pos"]) };
+        }
+
+        /// <summary>A report as the client lists it (MsgWarReportInfo with its WarReport).</summary>
+        private MsgWarReportInfo ReportInfo(JsonNode r)
+        {
+            int ev = (int)r["eventType"];
+            int sent = 0;
+            foreach (JsonNode s in r["army"] as JsonArray ?? new JsonArray()) sent += (int)s["armyNum"];
+            JsonObject report = new JsonObject
+            {
+                ["key"] = r["key"].ToString(), ["warTime"] = (int)r["time"], ["fightResult"] = (bool?)r["win"] ?? true, ["attacker"] = Me(),
+                ["type"] = ev == (int)BattleEvent.Resource_Go ? (int)WarInfoType.ResourceCollection
+                    : ev == (int)BattleEvent.Monster_Go ? (int)WarInfoType.MonsterCombat : (int)WarInfoType.PVPPlayerCombat,
+                ["monster_id"] = (int?)r["monster_id"] ?? 0, ["carry_num"] = sent,
+            };
+            if (r["defencer"] is JsonObject lord) report["defencer"] = Side(lord);
+            if (r["gain"] is JsonObject gain)
+            {
+                foreach (KeyValuePair<string, JsonNode> kv in gain)
+                {
+                    report["resource_type"] = int.Parse(kv.Key);
+                    report["resource_num"] = (long)kv.Value;
+                }
+            }
+            MsgWarReportInfo info = new MsgWarReportInfo
+            {
+                @base = new MsgWarReportBase { key = (long)r["key"], warTime = (int)r["time"], is_read = (bool?)r["read"] ?? false, type = CategoryOf(r) },
+                report = new WarReport(), x = (int)r["x"], y = (int)r["y"], battle_id = Bytes(r["key"].ToString()),
+            };
+            Fill(info.report, report);
+            return info;
+        }
+
+        /// <summary>2523: each category with reports, its newest one and how many are unread.</summary>
+        [Reply(2523)]
+        private object WarReportTypes(short id, byte[] body)
+        {
+            MsgWarReportTypeRes res = new MsgWarReportTypeRes { result = new Result() };
+            foreach (int type in new[] { 1, 3 })
+            {
+                MsgWarReportListRes page = new MsgWarReportListRes { result = new Result(), type = type };
+                foreach (JsonNode r in Keyed("reports"))
+                {
+                    if (CategoryOf(r) != type) continue;
+                    if (!((bool?)r["read"] ?? false)) page.unread++;
+                    if (page.list.Count == 0 || (long)r["key"] > page.list[0].@base.key) { page.list.Clear(); page.list.Add(ReportInfo(r)); }
+                }
+                if (page.list.Count > 0) res.types.Add(page);
+            }
+            return res;
+        }
+
+        /// <summary>2524: a category's reports older than the one asked (all for id 0), newest first; they are read now.</summary>
+        [Reply(2524)]
+        private object WarReportList(short id, byte[] body)
+        {
+            MsgWarReportListReq req = Read<MsgWarReportListReq>(body);
+            MsgWarReportListRes res = new MsgWarReportListRes { result = new Result(), type = req.type };
+            JsonArray reports = Keyed("reports");
+            for (int i = reports.Count - 1; i >= 0; i--)
+            {
+                JsonNode r = reports[i];
+                if (CategoryOf(r) != req.type || (req.id != 0 && (long)r["key"] >= req.id)) continue;
+                res.list.Add(ReportInfo(r));
+                r["read"] = true;
+            }
+            return res;
+        }
+
+        /// <summary>2525: the reports named leave the list.</summary>
+        [Reply(2525)]
+        private object WarReportDelete(short id, byte[] body)
+        {
+            WarReportDel req = Read<WarReportDel>(body);
+            WarReportDelRes res = new WarReportDelRes { result = new Result(), type = req.type };
+            JsonArray reports = Keyed("reports");
+            for (int i = reports.Count - 1; i >= 0; i--)
+            {
+                if (!req.ids.Contains((long)reports[i]["key"])) continue;
+                res.ids.Add((long)reports[i]["key"]);
+                reports.RemoveAt(i);
+            }
+            return res;
+        }
+
+        /// <summary>2529: the replay of a fight: one round, the soldiers sent against none, the attacker winning.</summary>
+        [Reply(2529)]
+        private object WarReportReplay(short id, byte[] body)
+        {
+            string key = Text(Read<WarReportBattleDetailReq>(body).battle_id);
+            WarReportBattleDetailResp res = new WarReportBattleDetailResp { result = new Result() };
+            foreach (JsonNode r in Keyed("reports"))
+            {
+                if (r["key"].ToString() != key) continue;
+                JsonArray atk = new JsonArray();
+                foreach (JsonNode s in r["army"] as JsonArray ?? new JsonArray())
+                {
+                    atk.Add(new JsonObject { ["army_id"] = (int)s["armyID"], ["last_num"] = (int)s["armyNum"], ["total_num"] = (int)s["armyNum"] });
+                }
+                JsonNode lord = r["defencer"];
+                res.detail = new WarReportBattleDetail();
+                Fill(res.detail, new JsonObject
+                {
+                    ["rounds"] = new JsonArray(new JsonObject { ["round_id"] = 1, ["atk_armies"] = atk }), ["who_win"] = 1,
+                    ["atker"] = new JsonObject { ["nickname"] = (string)state["name"] ?? "" },
+                    ["defer"] = new JsonObject { ["type"] = lord != null ? 0 : 2, ["nickname"] = (string)lord?["nickname"] ?? "" },
+                });
+                return res;
+            }
+            res.result.no = 2529001;
+            return res;
+        }
+
+        /// <summary>A scout report as the client reads it (SpyInfo): the lord scouted, when, whether read.</summary>
+        private SpyInfo Spy(JsonNode r)
+        {
+            SpyInfo info = new SpyInfo();
+            JsonObject spy = new JsonObject
+            {
+                ["spy_id"] = "s" + r["key"], ["is_success"] = true, ["spy_type"] = (int)eSpyType.Base, ["spyer"] = Me(),
+                ["time_stamp"] = (int)r["time"], ["is_read"] = (bool?)r["read"] ?? false,
+            };
+            if (r["defencer"] is JsonObject lord) spy["spieder"] = Side(lord);
+            Fill(info, spy);
+            return info;
+        }
+
+        /// <summary>2550: the scout reports; 2551 marks one read; 2552 deletes one.</summary>
+        [Reply(2550, 2551, 2552)]
+        private object SpyReports(short id, byte[] body)
+        {
+            JsonArray reports = Keyed("spy_reports");
+            if (id == 2550)
+            {
+                SpyInfoRes res = new SpyInfoRes { result = new Result() };
+                foreach (JsonNode r in reports) res.list.Add(Spy(r));
+                return res;
+            }
+            string spyId = Text(id == 2551 ? Read<ReadSpyInfoReq>(body).spy_id : Read<DelSpyInfoReq>(body).spy_id);
+            for (int i = reports.Count - 1; i >= 0; i--)
+            {
+                if ("s" + reports[i]["key"] != spyId) continue;
+                if (id == 2551) reports[i]["read"] = true;
+                else reports.RemoveAt(i);
+            }
+            return id == 2551 ? null : new DelSpyInfoRes { result = new Result(), spy_id = Bytes(spyId) };
+        }
+    }
+}
