@@ -241,17 +241,19 @@ public enum TradeEventType
     Reduce = 3
 }
 
+// SpyInfo.spy_type as InvestigationItem reads it: 1 a castle, 2 a resource, 3 an alliance building, 4 a siege weapon.
 public enum ReconType
 {
-    CastleType = 0,
-    ResourceMineType = 1,
-    AllianceBase = 2,
-    WeaponSiege = 3
+    CastleType = 1,
+    ResourceMineType = 2,
+    AllianceBase = 3,
+    WeaponSiege = 4
 }
 
 public enum CastleReconTowerLevel
 {
-    SoldierNumLevel = 0,
+    // No step of ReconInfoDetailView reads this one (only the five-army rows), so it stands above the tower levels it walks.
+    SoldierNumLevel = 10,
     SoldierLevelAndTypeLevel = 1,
     SoldierSingleNumLevel = 2,
     ResouceLevel = 3,
@@ -280,10 +282,10 @@ public enum AttackInAssemblyArmyState
 
 public enum eSpyType
 {
-    Base = 0,
-    Resource = 1,
-    Build = 2,
-    Siege = 3
+    Base = 1,
+    Resource = 2,
+    Build = 3,
+    Siege = 4
 }
 
 public enum eResourceType

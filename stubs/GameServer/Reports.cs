@@ -161,7 +161,7 @@ namespace GameServerStandIn
             JsonObject spy = new JsonObject
             {
                 ["spy_id"] = "s" + r["key"], ["is_success"] = true, ["spy_type"] = (int)eSpyType.Base, ["spyer"] = Me(),
-                ["time_stamp"] = (int)r["time"], ["is_read"] = (bool?)r["read"] ?? false,
+                ["time_stamp"] = (int)r["time"], ["time_str"] = DateTimeOffset.FromUnixTimeSeconds((int)r["time"]).ToString("yyyy-MM-dd HH:mm"), ["is_read"] = (bool?)r["read"] ?? false,
             };
             if (r["defencer"] is JsonObject lord) spy["spieder"] = Side(lord);
             Fill(info, spy);

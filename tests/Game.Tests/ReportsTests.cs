@@ -1,0 +1,131 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The reports' jobs as the player reaches them: the inbox's Reports tab (WarInfoView), a category's
+/// list, a report, its replay; the scout reports; the hospital's notices. The server holds the reports
+/// its marches left (player.json: a gathering at 302,398, a fight with Iron Wolf, a scout of him).
+/// </summary>
+public class ReportsTests
+{
+    private const string Overview = "UIRoot/Default/WarInfoView/Top/Scroll View/";
+
+    /// <summary>
+    /// J104: Reports → Attacks → the fight with Iron Wolf: won; its replay shows the soldiers sent;
+    /// Delete takes it off the server and the emptied category back to the overview.
+    /// </summary>
+    [Fact]
+    public void ABattleReportIsOpenedReplayedAndDeleted()
+    {
+        OpenReports();
+        try
+        {
+            GameObject attacks = Rows("WarInfoCommon").First(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks");
+            GameSession.ClickObject(attacks);
+            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
+            Assert.Equal("Battle with a lord", GameSession.Label("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item/Item/ImgName/Lbl_Title"));
+            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+            Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
+
+            GameSession.Click("UIRoot/Default/WarInfoDetailView/Bottom/Btn_WarInfoDetail");
+            const string round = "UIRoot/Pupop/WarinfoProcessView/Center/Scroll View/Table/WarinfoProcessItem(Clone)/";
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarinfoProcessView")));
+            Assert.Equal("Iron Wolf", GameSession.Label(round + "Spr_right/Name"));
+            Assert.Equal("[3E1A05]50/50[-]", GameSession.Label(round + "Spr_left/Grid/ArmyItem(Clone)/Lab_Num"));
+            GameSession.Click("UIRoot/Pupop/WarinfoProcessView/Center/Frame/BG");
+
+            GameSession.Click("UIRoot/Default/WarInfoDetailView/Top/Btn_Delete");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoView")));
+            Assert.DoesNotContain(GameSession.Server.State["reports"].AsArray(), r => (int)r["eventType"] == (int)BattleEvent.Player_Go);
+            Assert.DoesNotContain(Rows("WarInfoCommon"), r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks");
+        }
+        finally
+        {
+            GameSession.BackHome("WarinfoProcessView", "WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
+        }
+    }
+
+    /// <summary>
+    /// J105: Reports → the scout entry → the scout of Iron Wolf: his name and tile; Delete removes it
+    /// on the server.
+    /// </summary>
+    [Fact]
+    public void AScoutReportIsOpenedAndDeleted()
+    {
+        OpenReports();
+        try
+        {
+            GameSession.ClickObject(SummaryRow("Scout report"));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("InvestigationView")));
+            Assert.Equal("You scouted Iron Wolf's Castle.", GameSession.Label("UIRoot/Default/InvestigationView/Top/Scroll View/InvestigationItem/Item/Msg"));
+            GameSession.Click("UIRoot/Default/InvestigationView/Top/Scroll View/InvestigationItem");
+            const string detail = "UIRoot/Default/ReconInfoDetailView/Top/Scroll View/";
+            Assert.True(GameSession.Frames(() => Scene.Find(detail + "ReconInfoDetailView_PlayerInfo") != null));
+            Assert.Equal("Iron Wolf", GameSession.Label(detail + "ReconInfoDetailView_PlayerInfo/Lbl_PlayerName"));
+            Assert.Equal("(296,397)", GameSession.Label(detail + "ReconInfoDetailView_CastleInfo/Lbl_Pos"));
+            Assert.True((bool)GameSession.Server.State["spy_reports"][0]["read"]);
+
+            GameSession.Click("UIRoot/Default/ReconInfoDetailView/Top/Btn_DeleteMiddle");
+            Assert.True(GameSession.Frames(() => GameSession.Server.State["spy_reports"].AsArray().Count == 0));
+            Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.SpyInfos.Count == 0));
+        }
+        finally
+        {
+            GameSession.BackHome("ReconInfoDetailView", "InvestigationView", "WarInfoListView", "WarInfoView", "InformationView");
+        }
+    }
+
+    /// <summary>J041: Reports → the hospital entry: the notice of 35 dead; Delete removes it on the server.</summary>
+    [Fact]
+    public void ASoldierDeathNoticeIsReadAndDeleted()
+    {
+        OpenReports();
+        try
+        {
+            GameSession.ClickObject(SummaryRow("[ff0000][SYS][-] Hospital"));
+            const string row = "UIRoot/Default/HospitalInfoView/Center/InfoScroll/Grid/HD1/";
+            Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") != null));
+            Assert.Equal("35 soldiers died: the hospital was full", GameSession.Label(row + "Lab_Dead"));
+            Assert.True(GameSession.Frames(() => (int)GameSession.Server.State["hospital_dead"][0]["read"] == 1));
+            GameSession.Click(row + "Btn_Delete");
+            Assert.True(GameSession.Frames(() => GameSession.Server.State["hospital_dead"].AsArray().Count == 0));
+            Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") == null));
+        }
+        finally
+        {
+            GameSession.BackHome("HospitalInfoView", "WarInfoView", "InformationView");
+        }
+    }
+
+    /// <summary>
+    /// Mail → Reports. The scout and hospital entries come from answers that arrive after the
+    /// overview's, so the player goes to Mail and back to Reports to see them.
+    /// </summary>
+    private static void OpenReports()
+    {
+        GameSession.LoggedIn();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+        Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.HospitalInfos.Count > 0 || DatabaseManager.InformationDatabase.SpyInfos.Count > 0));
+        GameSession.Click("UIRoot/Default/WarInfoView/Bottom/Grid/Btn_Info");
+        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+        Assert.True(GameSession.Frames(() => Rows("WarInfoCommon").Any() || Rows("InformationItem").Any()));
+    }
+
+    private static GameObject[] Rows(string name)
+    {
+        GameObject list = Scene.Find(Overview.TrimEnd('/'));
+        return list == null ? new GameObject[0] : list.GetComponentsInChildren<Transform>()
+            .Where(t => t.name == name && t.gameObject.activeInHierarchy).Select(t => t.gameObject).ToArray();
+    }
+
+    private static GameObject SummaryRow(string title)
+    {
+        GameObject found = null;
+        GameSession.Frames(() => (found = Rows("InformationItem").FirstOrDefault(r => r.transform.Find("Item/Title").GetComponent<UILabel>().text == title)) != null);
+        Assert.NotNull(found);
+        return found;
+    }
+}
