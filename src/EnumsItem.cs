@@ -85,7 +85,7 @@ public enum eItemAccess
 
 public enum eItemID
 {
-    MoveCityItem = 0
+    MoveCityItem = 1030001
 }
 
 public enum eEquipParam

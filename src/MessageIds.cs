@@ -333,7 +333,8 @@ public static class Command
     public const int MarketTraderInfoRsp = 22207;
     /// <summary>ItemAccView listens to 9019.</summary>
     public const int AccelerateClick = 9019;
-    public const int MoveCity_View_Close = 22208;
+    /// <summary>MoveCityTipView ends the move-city mode with it once the move is asked for.</summary>
+    public const int MoveCity_View_Close = MessageID.HideMapMoveCityView;
     public const int System_HotUpdateInfo = 22209;
     public const int System_HotUpdateDiskSpace = 22210;
     public const int System_HotUpdateConnect = 22211;
