@@ -498,6 +498,7 @@ namespace GameServerStandIn
             state.Remove("skill_up");
             state["exp"] = Num("exp", 0) + int.Parse(next["exp"]);
             state["power"] = Num("power", 0) + int.Parse(next["fightValue"]);
+            LevelUp();
             UserSkillCompleteAck done = new UserSkillCompleteAck();
             SetResultOk(done);
             JsonObject fill = LordValues();

@@ -1,0 +1,29 @@
+// Part of the game server stand-in (not in the repository): the lord's level. Experience counts within
+// a level: once "exp" reaches the PlayerExpConfig exp of the next level, the lord takes that level, the
+// rest is kept, and 8920 (LordUpLevelRewardRes) tells the client. The state file's account "climber0001" is a lord
+// of level 4 50 experience short of level 5.
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>Raises the lord's level while the experience reaches the next level's; 8920 once risen.</summary>
+        private void LevelUp()
+        {
+            int level = Num("level", 1);
+            int exp = Num("exp", 0);
+            while (Table("PlayerExpConfig").TryGetValue(level + 1, out var next) && exp >= int.Parse(next["exp"]))
+            {
+                exp -= int.Parse(next["exp"]);
+                level++;
+            }
+            if (level == Num("level", 1)) return;
+            state["level"] = level;
+            state["exp"] = exp;
+            LordUpLevelRewardRes res = new LordUpLevelRewardRes { level = level, exp = exp };
+            SetResultOk(res);
+            Push(8920, res);
+        }
+    }
+}

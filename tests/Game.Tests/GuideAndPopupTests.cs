@@ -1,0 +1,68 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The lord's level-up popup, the new-player guide and the common popups (J015, J129-J136).</summary>
+public class GuideAndPopupTests
+{
+    private const string Main = "UIRoot/Default/MainUIView/";
+    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
+
+    /// <summary>From the city to the login view (the lord's head, settings, account, New Game, OK), then the login of the account.</summary>
+    private static void LogInAs(string account)
+    {
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
+        GameSession.Type(Login + "Inp_Account", account);
+        GameSession.Click(Login + "Btn_Login");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
+    }
+
+    /// <summary>
+    /// J015: a lord 50 experience short of level 5 finishes a skill upgrade (100 experience): the
+    /// server raises him (8920) and the level-up popup shows level 5 and the talents it unlocks;
+    /// its check button opens the talents.
+    /// </summary>
+    [Fact]
+    public void ALevelUpShowsThePopupWhoseCheckOpensTheTalents()
+    {
+        const string Popup = "UIRoot/TipAndWraning/ThaneLevelUpRewardView/Center/Tween/";
+        GameSession.LoggedIn();
+        LogInAs("climber0001");
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Skill");
+        GameSession.Click("UIRoot/Default/ThaneSkillView/Center/Skill1/Btn_Upgrade");
+        Assert.True(GameSession.Frames(() => GameSession.Server.StateOf("climber0001")["skill_up"] != null));
+        GameSession.Click("UIRoot/Default/ThaneSkillView/Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
+        GameSession.SelectBuilding(9103);
+        // Just after a login the first tap may meet the camera still on its way; a second tap then.
+        if (!GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5, 2)) GameSession.SelectBuilding(9103);
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5), Scene.Screen());
+        // Raised while the ring menu hides the main screen, the popup waits for the city.
+        GameSession.BackHome("BuildingView");
+        bool shown = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneLevelUpRewardView"));
+        string screen = Scene.Screen();
+        GameSession.Click(Popup + "TalentTipGroup/Btn_Check");
+        bool talents = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneTalentView"));
+        int level = (int)GameSession.Server.StateOf("climber0001")["level"];
+        GameSession.Click("UIRoot/Default/ThaneTalentView/Top/Title/Btn_Back");
+        GameSession.BackHome("ThaneTalentView");
+        LogInAs(GameSession.Account);
+
+        Assert.True(shown, screen);
+        Assert.Contains(Popup + "title/LevelBg/Label_out \"5\"", screen);
+        Assert.Contains(Popup + "TalentTipGroup/Lbl_Value \"", screen);
+        Assert.True(talents);
+        Assert.Equal(5, level);
+        Assert.Equal(50, (int)GameSession.Server.StateOf("climber0001")["exp"]);
+        Assert.Equal(5, DatabaseManager.PlayerDatabase.Player.level);
+    }
+}
