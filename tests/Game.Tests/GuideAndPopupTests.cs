@@ -65,4 +65,40 @@ public class GuideAndPopupTests
         Assert.Equal(50, (int)GameSession.Server.StateOf("climber0001")["exp"]);
         Assert.Equal(5, DatabaseManager.PlayerDatabase.Player.level);
     }
+
+    private const string Dialog = "UIRoot/Guide/GuideDialogView/";
+
+    /// <summary>
+    /// J129: a new player's guide opens with two words of the guide, each tapped away (the step
+    /// reached kept by the server, 3007), then points at an empty plot; tapping it ends the guide
+    /// (3009) and opens the plot's building screen.
+    /// </summary>
+    [Fact]
+    public void TheGuideTalksThenPointsAtAPlotWhoseTapEndsIt()
+    {
+        GameSession.LoggedIn();
+        LogInAs("pupil000001");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView")));
+        string first = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
+        bool skip = UIManager.Instance.IsShowView("GuideSkipView");
+        GameSession.Click(Dialog + "Mask");
+        string second = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
+        GameSession.Click(Dialog + "Mask");
+        Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 2));
+        Assert.True(GameSession.Frames(() => GuideManager.instance.Id == 4));
+        GameSession.SelectBuilding(9301);
+        bool built = GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView"));
+        bool over = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 0);
+        bool skipGone = !UIManager.Instance.IsShowView("GuideSkipView");
+        GameSession.BackHome("ConstructionView");
+        LogInAs(GameSession.Account);
+
+        Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg1"), first);
+        Assert.True(skip);
+        Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg2"), second);
+        Assert.True(built);
+        Assert.True(over);
+        Assert.True(skipGone);
+        Assert.False(GuideManager.instance.IsGuide);
+    }
 }
