@@ -101,4 +101,28 @@ public class GuideAndPopupTests
         Assert.True(skipGone);
         Assert.False(GuideManager.instance.IsGuide);
     }
+
+    /// <summary>
+    /// J131: a claimed reward's icon flies off, the alert names the reward, and the flight's view
+    /// closes by itself.
+    /// </summary>
+    [Fact]
+    public void AClaimedRewardFliesToTheResourceBarAndTheAlertNamesIt()
+    {
+        const string Fly = "UIRoot/Pupop/FlyItemView/";
+        GameSession.LoggedIn();
+        LogInAs("climber0001");
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        GameSession.Click(Main + "TaskTip/Btn_TaskTip");
+        Assert.True(GameSession.Frames(() => Scene.Find(Fly + "FlyContainer/BezierItem(Clone)") != null));
+        string flight = Scene.Screen();
+        bool closed = GameSession.Frames(() => !UIManager.Instance.IsShowView("FlyItemView"));
+        long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        LogInAs(GameSession.Account);
+
+        Assert.Contains(Fly + "FlyContainer/BezierItem(Clone)/Icon [sprite] Icon_Gold", flight);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"" + string.Format(LanguageManager.Instance.GetLanguage("ClaimedMainTask"), "Gold", "500") + "\"", flight);
+        Assert.Equal(gold + 500, after);
+        Assert.True(closed);
+    }
 }
