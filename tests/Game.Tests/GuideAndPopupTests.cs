@@ -1,0 +1,128 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The lord's level-up popup, the new-player guide and the common popups (J015, J129-J136).</summary>
+public class GuideAndPopupTests
+{
+    private const string Main = "UIRoot/Default/MainUIView/";
+    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
+
+    /// <summary>From the city to the login view (the lord's head, settings, account, New Game, OK), then the login of the account.</summary>
+    private static void LogInAs(string account)
+    {
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
+        GameSession.Type(Login + "Inp_Account", account);
+        GameSession.Click(Login + "Btn_Login");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
+    }
+
+    /// <summary>
+    /// J015: a lord 50 experience short of level 5 finishes a skill upgrade (100 experience): the
+    /// server raises him (8920) and the level-up popup shows level 5 and the talents it unlocks;
+    /// its check button opens the talents.
+    /// </summary>
+    [Fact]
+    public void ALevelUpShowsThePopupWhoseCheckOpensTheTalents()
+    {
+        const string Popup = "UIRoot/TipAndWraning/ThaneLevelUpRewardView/Center/Tween/";
+        GameSession.LoggedIn();
+        LogInAs("climber0001");
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Skill");
+        GameSession.Click("UIRoot/Default/ThaneSkillView/Center/Skill1/Btn_Upgrade");
+        Assert.True(GameSession.Frames(() => GameSession.Server.StateOf("climber0001")["skill_up"] != null));
+        GameSession.Click("UIRoot/Default/ThaneSkillView/Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
+        GameSession.SelectBuilding(9103);
+        // Just after a login the first tap may meet the camera still on its way; a second tap then.
+        if (!GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5, 2)) GameSession.SelectBuilding(9103);
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5), Scene.Screen());
+        // Raised while the ring menu hides the main screen, the popup waits for the city.
+        GameSession.BackHome("BuildingView");
+        bool shown = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneLevelUpRewardView"));
+        string screen = Scene.Screen();
+        GameSession.Click(Popup + "TalentTipGroup/Btn_Check");
+        bool talents = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneTalentView"));
+        int level = (int)GameSession.Server.StateOf("climber0001")["level"];
+        GameSession.Click("UIRoot/Default/ThaneTalentView/Top/Title/Btn_Back");
+        GameSession.BackHome("ThaneTalentView");
+        LogInAs(GameSession.Account);
+
+        Assert.True(shown, screen);
+        Assert.Contains(Popup + "title/LevelBg/Label_out \"5\"", screen);
+        Assert.Contains(Popup + "TalentTipGroup/Lbl_Value \"", screen);
+        Assert.True(talents);
+        Assert.Equal(5, level);
+        Assert.Equal(50, (int)GameSession.Server.StateOf("climber0001")["exp"]);
+        Assert.Equal(5, DatabaseManager.PlayerDatabase.Player.level);
+    }
+
+    private const string Dialog = "UIRoot/Guide/GuideDialogView/";
+
+    /// <summary>
+    /// J129: a new player's guide opens with two words of the guide, each tapped away (the step
+    /// reached kept by the server, 3007), then points at an empty plot; tapping it ends the guide
+    /// (3009) and opens the plot's building screen.
+    /// </summary>
+    [Fact]
+    public void TheGuideTalksThenPointsAtAPlotWhoseTapEndsIt()
+    {
+        GameSession.LoggedIn();
+        LogInAs("pupil000001");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView")));
+        string first = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
+        bool skip = UIManager.Instance.IsShowView("GuideSkipView");
+        GameSession.Click(Dialog + "Mask");
+        string second = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
+        GameSession.Click(Dialog + "Mask");
+        Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 2));
+        Assert.True(GameSession.Frames(() => GuideManager.instance.Id == 4));
+        GameSession.SelectBuilding(9301);
+        bool built = GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView"));
+        bool over = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 0);
+        bool skipGone = !UIManager.Instance.IsShowView("GuideSkipView");
+        GameSession.BackHome("ConstructionView");
+        LogInAs(GameSession.Account);
+
+        Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg1"), first);
+        Assert.True(skip);
+        Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg2"), second);
+        Assert.True(built);
+        Assert.True(over);
+        Assert.True(skipGone);
+        Assert.False(GuideManager.instance.IsGuide);
+    }
+
+    /// <summary>
+    /// J131: a claimed reward's icon flies off, the alert names the reward, and the flight's view
+    /// closes by itself.
+    /// </summary>
+    [Fact]
+    public void AClaimedRewardFliesToTheResourceBarAndTheAlertNamesIt()
+    {
+        const string Fly = "UIRoot/Pupop/FlyItemView/";
+        GameSession.LoggedIn();
+        LogInAs("climber0001");
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        GameSession.Click(Main + "TaskTip/Btn_TaskTip");
+        Assert.True(GameSession.Frames(() => Scene.Find(Fly + "FlyContainer/BezierItem(Clone)") != null));
+        string flight = Scene.Screen();
+        bool closed = GameSession.Frames(() => !UIManager.Instance.IsShowView("FlyItemView"));
+        long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        LogInAs(GameSession.Account);
+
+        Assert.Contains(Fly + "FlyContainer/BezierItem(Clone)/Icon [sprite] Icon_Gold", flight);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"" + string.Format(LanguageManager.Instance.GetLanguage("ClaimedMainTask"), "Gold", "500") + "\"", flight);
+        Assert.Equal(gold + 500, after);
+        Assert.True(closed);
+    }
+}
