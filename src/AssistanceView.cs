@@ -227,7 +227,8 @@ public class AssistanceView : View, IMessage
         int taskNeedLv = 0;
         if (int.TryParse(LanguageManager.Instance.GetParameter("BarUnlockLevel"), out taskNeedLv))
         {
-            if (DatabaseManager.BuildingDatabase.GetBuilding(eBuildingType.Pub).Level >= taskNeedLv)
+            // The pub has no level of its own (OtherBuildingConfig); the castle's opens it, as in IsOpenPub.
+            if (DatabaseManager.BuildingDatabase.CastleBuilding.Level >= taskNeedLv)
             {
                 // The task group reuses the current slot without advancing index, since it is the
                 // last group placed.

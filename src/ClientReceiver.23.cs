@@ -88,12 +88,13 @@ public partial class ClientReceiver
             ErrorCode(res.result.no);
             return;
         }
-        DatabaseManager.MissionDatabase.ReceiveMissionData(res);
+        // The screen opens first, so that it hears the board (6007).
         if (DatabaseManager.MissionDatabase.isSend)
         {
             DatabaseManager.MissionDatabase.isSend = false;
             UIManager.Instance.ShowView("RewardView");
         }
+        DatabaseManager.MissionDatabase.ReceiveMissionData(res);
     }
 
     /// <summary>The time-limited recharge gifts on offer, and the one shown now.</summary>

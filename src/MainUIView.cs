@@ -428,6 +428,11 @@ public class MainUIView : View, IMessage
                 UIManager.Instance.ShowView(viewName);
                 Message.instance.Send(7148);
                 break;
+            case "AssistanceView":
+                // The checklist fills its rows on 8038, heard once it is shown.
+                UIManager.Instance.ShowView(viewName);
+                Message.instance.Send(8038);
+                break;
             case "ModifyDeclarationView":
                 UIManager.Instance.ShowView(viewName);
                 UIManager.Instance.SendNotification(ModifyDeclarationViewCommand.MODIFY_NAME, GameConstans.eModifySettingViewType.ModifyDeclaration);

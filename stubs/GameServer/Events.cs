@@ -6,7 +6,7 @@
 // the login carries); "task_rewards" ("type:tid" -> reward); "signin" {count, last, reward}; "activities";
 // "activity_info" (by activity id); "activity_rewards" ("id:type:index" -> reward); "invite";
 // "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each with the "reward" of a day); "wish"
-// (today's wishes); "gifts" {list, show, time}; "bounties" (the bounty board); "mflag" (1: the lord has
+// (today's wishes); "gifts" {list, show, time}; "mflag" (1: the lord has
 // taken the free first rename, read by the login).
 using System;
 using System.Collections.Generic;
@@ -354,7 +354,7 @@ namespace GameServerStandIn
             return res;
         }
 
-        // ---------------------------------------------------------------- gifts (7601, 7602), bounties (4001)
+        // ---------------------------------------------------------------- gifts (7601, 7602)
 
         /// <summary>"gifts": the recharge gifts on offer (list of GiftMapInfo {id, time}) and the one shown (show, time).</summary>
         [Reply(7601)]
@@ -370,15 +370,6 @@ namespace GameServerStandIn
         {
             UserShowGiftRes res = EventResult(new UserShowGiftRes(), 0);
             if (state["gifts"] is JsonObject gifts) Fill(res, new JsonObject { ["show"] = Copy(gifts["show"]) ?? 0, ["time"] = Copy(gifts["time"]) ?? 0 });
-            return res;
-        }
-
-        /// <summary>"bounties": the bounty board (MissionbarInfoRes field names: missionbarOne {mindex, mid}, completenum, reftime...).</summary>
-        [Reply(4001)]
-        private object Bounties(short id, byte[] body)
-        {
-            MissionbarInfoRes res = EventResult(new MissionbarInfoRes(), 0);
-            if (state["bounties"] is JsonObject board) Fill(res, board);
             return res;
         }
 

@@ -1,0 +1,98 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The pub's bounty board (J066), the development assistant (J067) and the gift packs (J062).</summary>
+public class BountyAndGiftTests
+{
+    private const string Board = "UIRoot/Default/RewardView/";
+
+    /// <summary>The pub: the second plot of OtherBuildingConfig.</summary>
+    private const int Pub = 2;
+
+    private static long Diamonds()
+    {
+        return DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+    }
+
+    /// <summary>
+    /// J066: the pub opens the bounty board (4001). The mission whose fragments the lord holds is
+    /// completed (4004): its two fragments go, its gold pack comes and a mission takes its slot. An
+    /// upgrade (4002) for 100 diamonds raises every mission a quality; the free refresh (4003),
+    /// asked about since the board holds good missions, draws a new board and starts its cooldown.
+    /// </summary>
+    [Fact]
+    public void BountyBoardCompletesUpgradesAndRefreshes()
+    {
+        EventSteps.InCity();
+        GameSession.SelectBuilding(Pub);
+        Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Top/Panel/Spr_taskTitle/Lab_taskName") == "Lost Fragments"), Scene.Screen());
+        string opened = Scene.Screen();
+        int fragments = DatabaseManager.ItemDatabase.GetItem(1020002).Number;
+        int packs = DatabaseManager.ItemDatabase.HasItem(1030101) ? DatabaseManager.ItemDatabase.GetItem(1030101).Number : 0;
+
+        GameSession.Click(Board + "Top/Panel/Btn_receive");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Bottom/Lab_TodayTaskCount") == "Missions left today: 9"));
+        int fragmentsAfter = DatabaseManager.ItemDatabase.GetItem(1020002).Number;
+        int packsAfter = DatabaseManager.ItemDatabase.GetItem(1030101).Number;
+        System.Text.Json.Nodes.JsonArray slots = GameSession.Server.State["bounties"]["missionbarOne"].AsArray();
+        int[] before = new int[3];
+        for (int i = 0; i < 3; i++) before[i] = (int)slots[i]["mid"];
+        long diamonds = Diamonds();
+
+        GameSession.Click(Board + "Bottom/Prefab_Bottom/Btn_Updata");
+        GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
+        Assert.True(GameSession.Frames(() => Diamonds() == diamonds - 100));
+        int[] upgraded = new int[3];
+        for (int i = 0; i < 3; i++) upgraded[i] = (int)GameSession.Server.State["bounties"]["missionbarOne"][i]["mid"];
+
+        GameSession.Click(Board + "Bottom/Prefab_Bottom/Btn_Refresh");
+        string ask = GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Bottom/Prefab_Bottom/Lab_Time") != null));
+        string refreshed = Scene.Screen();
+        GameSession.Click(Board + "Top/Btn_Back");
+
+        Assert.Contains(Board + "Top/Lbl_Title \"Bounty Missions\"", opened);
+        Assert.Contains(Board + "Bottom/Lab_TodayTaskCount \"Missions left today: 10\"", opened);
+        Assert.Contains(Board + "Bottom/TaskContainer/Task2/Lab_Name \"Gold for the Guild\"", opened);
+        Assert.Equal(fragments - 2, fragmentsAfter);
+        Assert.Equal(packs + 1, packsAfter);
+        Assert.Equal(1, (int)GameSession.Server.State["bounties"]["completenum"]);
+        for (int i = 0; i < 3; i++) Assert.Equal(before[i] % 10 < 5 ? before[i] + 1 : before[i], upgraded[i]);
+        Assert.Equal("Refresh and give up the good missions on the board?", ask);
+        Assert.Contains(Board + "Bottom/Prefab_Bottom/Btn_Refresh/refresh \"   10\"", refreshed);
+        Assert.Equal(diamonds - 100, Diamonds());
+        Assert.False(UIManager.Instance.IsShowView("RewardView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+
+    private const string Assistant = "UIRoot/Pupop/AssistanceView/Center/BackGround/";
+
+    /// <summary>
+    /// J067: the assistant lists the march queue and today's bounty missions (8038), steps through
+    /// its tips, and its bounty row's "Go" opens the pub's board.
+    /// </summary>
+    [Fact]
+    public void AssistantListsTheQueuesAndGoesToTheBounties()
+    {
+        EventSteps.InCity();
+        GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_AssistanceView");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Assistant + "TipGroup1/Lbl_Title") != null));
+        string screen = Scene.Screen();
+        string tip = GameSession.Label(Assistant + "Lbl_Help");
+        GameSession.Click(Assistant + "Btn_Right");
+        string next = GameSession.Label(Assistant + "Lbl_Help");
+
+        GameSession.Click(Assistant + "TipGroup2/Btn_Send");
+        bool board = GameSession.Frames(() => GameSession.Label(Board + "Bottom/Lab_TodayTaskCount") != null);
+        GameSession.Click(Board + "Top/Btn_Back");
+
+        Assert.Contains(Assistant + "TipGroup1/Lbl_Title \"Marches 0/1\"", screen);
+        Assert.Contains(Assistant + "TipGroup2/Lbl_Title \"Bounty missions " + DatabaseManager.MissionDatabase.FinishCount + "/10\"", screen);
+        Assert.NotEqual(tip, next);
+        Assert.StartsWith("Tip ", next);
+        Assert.True(board);
+        Assert.False(UIManager.Instance.IsShowView("AssistanceView"));
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
+}
