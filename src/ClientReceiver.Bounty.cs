@@ -1,7 +1,8 @@
 using Dragon;
 
 /// <summary>
-/// Answers for the bounty board's quality upgrade, refresh and completion (RewardView).
+/// Answers for the bounty board's quality upgrade, refresh and completion (RewardView), and the
+/// login's time-limited gift.
 /// </summary>
 public partial class ClientReceiver
 {
@@ -59,5 +60,22 @@ public partial class ClientReceiver
         DatabaseManager.PlayerDatabase.SetResourceData(res.add, true);
         DatabaseManager.MissionDatabase.ClomplateMission(res.missionbarOne[0]);
         Message.instance.Send((int)MessageID.OnMissionComplete);
+    }
+
+    /// <summary>The time-limited gift on offer into GiftDatabase (its limitGift fields).</summary>
+    [Packet(8910)]
+    public void TimeGiftInfoRes(short messageId, byte[] data)
+    {
+        TimeGiftInfoRes res = UnitySocket.Deserialize<TimeGiftInfoRes>(data);
+        if (res == null || res.result.no != 0)
+        {
+            return;
+        }
+        GiftDatabase gifts = DatabaseManager.GiftDatabase;
+        gifts.limitGiftId = res.id;
+        gifts.limitGiftStartTime = res.startTime;
+        gifts.limitGiftEndTime = res.endTime;
+        gifts.limitGiftCurCount = res.curCount;
+        gifts.limitGiftMaxCount = res.maxCount;
     }
 }

@@ -5,6 +5,8 @@
 // cools down (an hour) costs ParameterConfig MissionRefreshCost diamonds; an upgrade costs 100 diamonds
 // and raises every mission below quality 5 to the next row; a completion takes what the mission asks for
 // (condition {"1": [1 resource | 2 item, id, count]}) and gives its reward (same form), ten a day.
+// Also the login's time-limited gift (8910): state key "timegift" {id, startTime, endTime, curCount,
+// maxCount} (TimeGiftInfoRes field names), none when absent.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -133,6 +135,14 @@ namespace GameServerStandIn
             board["completenum"] = (int)board["completenum"] + 1;
             MissionbarCompleteRes res = EventResult(new MissionbarCompleteRes(), 0);
             Fill(res, new JsonObject { ["missionbarOne"] = new JsonArray(Copy(slot)), ["cost"] = cost, ["add"] = add });
+            return res;
+        }
+
+        [Reply(8910)]
+        private object TimeGift(short id, byte[] body)
+        {
+            TimeGiftInfoRes res = EventResult(new TimeGiftInfoRes(), 0);
+            if (state["timegift"] is JsonObject gift) Fill(res, gift);
             return res;
         }
     }

@@ -95,4 +95,46 @@ public class BountyAndGiftTests
         Assert.False(UIManager.Instance.IsShowView("AssistanceView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
+
+    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
+
+    /// <summary>Out to the login screen by the lord's settings ("New game"), then in as the account.</summary>
+    private static void LogInAs(string account)
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
+        GameSession.Type(Login + "Inp_Account", account);
+        GameSession.Click(Login + "Btn_Login");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+    }
+
+    /// <summary>
+    /// J063: the login asks for the lord's protection (4101) and the time-limited gift (8910); a lord
+    /// under new-player protection is known as such, and the gift on offer is held.
+    /// </summary>
+    [Fact]
+    public void LoginBringsTheProtectionAndTheTimedGift()
+    {
+        EventSteps.InCity();
+        LogInAs("shield0001");
+        string name = GameSession.Label("UIRoot/Default/MainUIView/TopLeft/Lbl_Name");
+        bool newPlayer = DatabaseManager.PlayerDatabase.IsNewPlayer();
+        GiftDatabase gifts = DatabaseManager.GiftDatabase;
+        long[] gift = { gifts.limitGiftId, gifts.limitGiftEndTime, gifts.limitGiftMaxCount };
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 2))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
+        LogInAs(GameSession.Account);
+
+        Assert.Equal("Lord Shield", name);
+        Assert.True(newPlayer);
+        Assert.Equal(new long[] { 1320101, 2000000000, 1 }, gift);
+        Assert.False(DatabaseManager.PlayerDatabase.IsNewPlayer());
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
 }
