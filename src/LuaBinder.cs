@@ -19,6 +19,7 @@ public static class LuaBinder
         LanguageManagerWrap.Register(L);
         UIEventListenerWrap.Register(L);
         GuideManagerWrap.Register(L);
+        ClientWrap.Register(L);
         L.BeginModule("UnityEngine");
         UnityEngine_QueueModeWrap.Register(L);
         L.EndModule();
