@@ -608,7 +608,7 @@ namespace GameServerStandIn
                 JsonObject sent = new JsonObject
                 {
                     ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1),
-                    ["message"] = Text(line.message), ["timestamp"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["messageid"] = last + 1,
+                    ["message"] = ExtText(line), ["timestamp"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(), ["messageid"] = last + 1,
                     ["childtype"] = line.childtype, ["alliancename"] = (string)(state["alliance"] as JsonObject)?["a_name"] ?? "",
                 };
                 lines.Add(sent);

@@ -1,0 +1,68 @@
+using Dragon;
+using Xunit;
+
+/// <summary>The chat's "+" tools (J100): a roll call the alliance signs, a paid recruiting line.</summary>
+public class ChatExtrasTests
+{
+    private const string Chat = "UIRoot/Default/ChatView/";
+    private const string Rows = Chat + "Top/ChatScroll";
+
+    /// <summary>
+    /// J100: a roll call started from world chat shows as a row there; the alliance channel's bar counts
+    /// the members who signed, the player's sign-in included, and greys the button.
+    /// </summary>
+    [Fact]
+    public void RollCallIsSignedFromTheAllianceChannel()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        OpenTool("Roll Call");
+
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Rows, "Container/Msg2", "Tap to sign in", "") != null));
+        Assert.Equal("Roll call! Alliance members, sign in.", GameSession.Label(Rows + "/ChatExtMsgItem/Container/Msg1"));
+        GameSession.Click(Chat + "Top/Channel/Alliance");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "0/1"));
+        GameSession.Click(Chat + "Top/RollCall/Progress/MyBtn");
+
+        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "1/1"));
+        Assert.Equal("Btn_Shortgray", Scene.Find(Chat + "Top/RollCall/Progress/MyBtn").GetComponent<UISprite>().spriteName);
+        Assert.Equal("[10001]", GameSession.Server.State["rollcall"]["signed"].ToJsonString());
+        GameSession.Click(Chat + "Top/RollCall/Progress/MyBtn");
+        Assert.Equal("You have already signed in.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
+        GameSession.BackHome("ChatView");
+    }
+
+    /// <summary>
+    /// J100: the leader's recruiting line costs its diamonds and shows in world chat with the text and a
+    /// way to find the alliance.
+    /// </summary>
+    [Fact]
+    public void RecruitingLineIsPaidAndShown()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        OpenTool("Recruit Members");
+        Assert.Equal("50", GameSession.Label("UIRoot/Pupop/ChatExtMsgView/Center/SendBtn/Label"));
+
+        GameSession.Type("UIRoot/Pupop/ChatExtMsgView/Center/Msg", "Strong lords wanted");
+        GameSession.Click("UIRoot/Pupop/ChatExtMsgView/Center/SendBtn");
+
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Rows, "Container/Msg1", "Strong lords wanted", "") != null));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 50));
+        Assert.Equal(diamonds - 50, (long)GameSession.Server.State["resources"]["5"]);
+        GameSession.Click("UIRoot/Pupop/ChatExtMsgView/Center/Mask");
+        Assert.False(UIManager.Instance.IsShowView("ChatExtMsgView"));
+        GameSession.BackHome("ChatView");
+    }
+
+    /// <summary>World chat open, its "+" bar shown and the named tool tapped.</summary>
+    private static void OpenTool(string tool)
+    {
+        AllianceSteps.BackToCity();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+        GameSession.Click(Chat + "Top/Channel/World");
+        GameSession.Click(Chat + "Bottom/ChatInput/PlusBtn");
+        AllianceSteps.Tap(AllianceSteps.Row(Chat + "Bottom/ChatExt/Scroll/Grid", "Name", tool, ""));
+    }
+}
