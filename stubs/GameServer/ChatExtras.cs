@@ -1,5 +1,5 @@
 // Part of the game server stand-in (not in the repository): the chat's "+" tools (shared power and
-// activity, paid alliance notice and recruiting line, roll call and its sign-in). State: "rollcall" ({"end": unix seconds, "signed": [uids]}), the
+// activity, paid alliance notice and recruiting line, roll call and its sign-in) and the price of a new alliance flag. State: "rollcall" ({"end": unix seconds, "signed": [uids]}), the
 // roll call the player started last; "kills" (troops the lord has killed, 0 if absent).
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -54,6 +54,13 @@ namespace GameServerStandIn
                 signnums = signed.Count,
                 hassign = signed.ToJsonString().Contains(Num("uid", 10001).ToString()),
             };
+        }
+
+        /// <summary>A new alliance flag costs its AllianceFlagConfig price in diamonds (8750 follows).</summary>
+        private void PayFlag(int flag)
+        {
+            Pay(new Dictionary<int, long> { [5] = int.Parse(Table("AllianceFlagConfig")[flag]["price"]) });
+            Push(8750, new UserPropertyPush { owned = new ResourceData { finance = { new FinanceInfo { type = 5, value = (int)Have(5) } } } });
         }
 
         /// <summary>2305: the player signs the running roll call once (else refused, 1); the new count follows (3024).</summary>

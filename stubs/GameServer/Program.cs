@@ -574,7 +574,7 @@ namespace GameServerStandIn
                     case AllainceSettingType.SET_SHORTNAME: a["short_name"] = Text(set.a_name); break;
                     case AllainceSettingType.SET_DECLARATION: a["declaration"] = Text(set.declaration); break;
                     case AllainceSettingType.SET_FOREIGNMANIFESTO: a["foreignManifesto"] = Text(set.foreignManifesto); break;
-                    case AllainceSettingType.SET_FLAG: a["flag"] = set.flag; break;
+                    case AllainceSettingType.SET_FLAG: a["flag"] = set.flag; PayFlag(set.flag); break;
                     case AllainceSettingType.SET_LANGUAGE: a["language"] = Text(set.language); break;
                     case AllainceSettingType.SET_REAL_LANGUAGE: a["allianceLanguage"] = set.languageType; break;
                 }

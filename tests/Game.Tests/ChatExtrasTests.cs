@@ -1,7 +1,10 @@
 using Dragon;
 using Xunit;
 
-/// <summary>The chat's "+" tools (J100): a roll call the alliance signs, a paid recruiting line.</summary>
+/// <summary>
+/// The chat's "+" tools (J100): a roll call the alliance signs, a paid recruiting line; the alliance's
+/// flag and language (J081).
+/// </summary>
 public class ChatExtrasTests
 {
     private const string Chat = "UIRoot/Default/ChatView/";
@@ -54,6 +57,33 @@ public class ChatExtrasTests
         GameSession.Click("UIRoot/Pupop/ChatExtMsgView/Center/Mask");
         Assert.False(UIManager.Instance.IsShowView("ChatExtMsgView"));
         GameSession.BackHome("ChatView");
+    }
+
+    /// <summary>
+    /// J081: the leader picks a new flag, which costs its diamonds, and a main language, from the
+    /// alliance's home screen; both show there.
+    /// </summary>
+    [Fact]
+    public void LeaderChangesFlagAndLanguage()
+    {
+        const string home = "UIRoot/Default/AllianceView/Top/Info/";
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(home + "FlagIcon/ModifyFlag") != null));
+        int flag = DatabaseManager.AllianceDatabase.MyAllianceData.info.flag % 3 + 1;
+        GameSession.Click(home + "FlagIcon/ModifyFlag");
+        GameSession.Click("UIRoot/Secondary/AllianceModifyFlagView/Center/ScrowView/Grid/FlagItem(Clone)#" + flag + "/Btn_Select");
+
+        Assert.True(GameSession.Frames(() => Scene.Find(home + "FlagIcon").GetComponent<UISprite>().spriteName == flag.ToString()));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
+        Assert.Equal(flag, (int)GameSession.Server.State["alliance"]["flag"]);
+        GameSession.Click(home + "Lab_Language/ModifyLanguage");
+        GameSession.Click("UIRoot/Pupop/AllianceLanguageView/Center/Scroll/Grid/1");
+        Assert.True(GameSession.Frames(() => GameSession.Label(home + "Lab_Language") == "Language : English"));
+        Assert.False(UIManager.Instance.IsShowView("AllianceLanguageView"));
+        AllianceSteps.BackToCity();
     }
 
     /// <summary>World chat open, its "+" bar shown and the named tool tapped.</summary>
