@@ -44,6 +44,7 @@ public class AllianceManageView : View
         UIEventListener.Get(GetChild("Grid/Btn_Donate")).onClick = OnClickDonate;
         UIEventListener.Get(GetChild("Grid/Btn_Help")).onClick = OnClickHelp;
         UIEventListener.Get(GetChild("Grid/Btn_Technology")).onClick = OnClickTechnology;
+        UIEventListener.Get(GetChild("Grid/Btn_Construct")).onClick = OnClickConstruct;
         UIEventListener.Get(GetChild("Grid/Btn_ModifyTitle")).onClick = OnClickModifyTitle;
         UIEventListener.Get(GetChild("Grid/Btn_ModifyShortName")).onClick = OnClickModifyShortName;
         UIEventListener.Get(GetChild("Grid/Btn_ModifyDeclaration")).onClick = OnClickModifyDeclaration;
@@ -159,6 +160,14 @@ public class AllianceManageView : View
     {
         UIManager.Instance.ShowView("ModifyDeclarationView");
         UIManager.Instance.SendNotification(ModifyDeclarationViewCommand.MODIFY_NAME, type);
+    }
+
+    /// <summary>
+    /// The alliance's buildings are asked for; their answer opens AllianceConstructView in this one's place.
+    /// </summary>
+    private void OnClickConstruct(GameObject go)
+    {
+        Client.Instance.ClientSender.AllianceBuildReq();
     }
 
     private void OnClickModifyTitle(GameObject go)

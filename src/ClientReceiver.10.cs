@@ -198,6 +198,7 @@ public partial class ClientReceiver
             DatabaseManager.PlayerDatabase.SetPlayerAllianceId(GameUtils.BytesToString(result.info.a_id));
             DatabaseManager.PlayerDatabase.SetPlayerAllianceName(GameUtils.BytesToString(result.info.a_name));
             DatabaseManager.PlayerDatabase.SetPlayerAllianceFlag(result.info.flag);
+            DatabaseManager.PlayerDatabase.Player.alliancePos = DatabaseManager.AllianceDatabase.getMyAlliancePosition();
         }
         else
         {

@@ -174,6 +174,7 @@ namespace GameServerStandIn
                 PushAll(2521, new MarchInfoPush { type = 3, info = MarchMessage(march) });
                 return;
             }
+            if (ReachBuilding(march)) return;
             JsonObject report = new JsonObject
             {
                 ["gfbID"] = (string)march["gfbID"], ["eventType"] = ev, ["time"] = Now(), ["x"] = x, ["y"] = y, ["army"] = Copy(march["army"]),
@@ -260,7 +261,8 @@ namespace GameServerStandIn
                     }
                 }
             }
-            bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null;
+            bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null
+                || RowAt("map_buildings", x, y) != null;
             if (!target)
             {
                 res.result.no = 2502002;
@@ -310,6 +312,11 @@ namespace GameServerStandIn
             res.result = new Result();
             foreach (JsonNode march in StateList("marches"))
             {
+                if ((string)march["gfbID"] == gfbID && LeaveBuilding(march))
+                {
+                    res.info = MarchMessage(march);
+                    return res;
+                }
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
                 int gone = Math.Max(1, Now() - (int)march["begin"]);
                 march["eventType"] = BackOf[(int)march["eventType"]];

@@ -1,0 +1,117 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+/// <summary>
+/// The alliance's buildings on the world map (J094-J096), as the leader of "Iron Wolves" (with Brook,
+/// the two members a fortress needs) builds them from the manage screen and runs them from the map.
+/// </summary>
+public class TerritoryTests
+{
+    private const string Construct = "UIRoot/Secondary/AllianceConstructView/";
+    private const string Menu = "UIRoot/Pupop/MapOperateView/Frame/";
+    private const string Details = "UIRoot/Default/AllianceBuildDestailView/";
+
+    /// <summary>
+    /// J094: manage → Construct lists the fortress (none built, its cost in points); Build → a tap on a
+    /// tile of the map puts it down there for 100 of the 500 points; its menu's Upgrade takes it to the
+    /// next level for 100 more; Details → Demolish → OK takes it off the map.
+    /// </summary>
+    [Fact]
+    public void AFortressIsPutDownUpgradedAndDemolished()
+    {
+        int points = PutDownFortress(298, 402);
+        try
+        {
+            JsonNode fort = Building(298, 402);
+            Assert.Equal(10010, (int)fort["iBuildID"]);
+            Assert.Equal(0, (int)fort["iIsRange"]);
+            Assert.Equal(points - 100, Score());
+
+            OpenMenu(298, 402);
+            GameSession.Click(Menu + "Btn_BuildLevelUp");
+            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceBuildLevelUpView/Center/ConditionBg/ScrollView/Grid/AllianceBuildConditionItem(Clone)") != null));
+            Assert.Equal("Upgrade Alliance Fortress", GameSession.Label("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Spr_Title/Label"));
+            GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_LevelUp");
+            Assert.True(GameSession.Frames(() => (int)Building(298, 402)["iBuildID"] == 10011));
+            Assert.Equal(points - 200, Score());
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("AllianceBuildLevelUpView")));
+
+            OpenMenu(298, 402);
+            GameSession.Click(Menu + "Btn_BuildDetails");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildDestailView")));
+            Assert.Equal("Alliance Fortress details", GameSession.Label(Details + "Top/Lab_Title"));
+            Assert.Equal("HP:20,000/20,000", GameSession.Label(Details + "Top/BuildDesGroup/Label_Hp"));
+            GameSession.Click(Details + "Bottom/Btn_Destroy");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => Building(298, 402) == null));
+            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(298, 402, true)?.type != eMapType.Alliance));
+        }
+        finally
+        {
+            Demolish(298, 402);
+            WorldMapTests.LeaveMap("AllianceBuildLevelUpView", "AllianceBuildDestailView", "MapOperateView", "DialogView");
+        }
+    }
+
+    /// <summary>
+    /// Manage → Construct → Build, and a tap on the tile: the fortress stands there on the server and
+    /// on the map. The alliance's points before it.
+    /// </summary>
+    internal static int PutDownFortress(int x, int y)
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        AllianceSteps.OpenManage();
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
+        Assert.Equal("Alliance Fortress", GameSession.Label(Construct + "Top/Title/Label_Title"));
+        Assert.Equal("Built:0/1", GameSession.Label(Construct + "Bottom/Spr_Condition/Label_Condition"));
+        int points = Score();
+        Assert.Equal("Alliance points : " + points + "[ffffff]/100", GameSession.Label(Construct + "Bottom/Info_bg/ScoreTitle"));
+        GameSession.Click(Construct + "Bottom/Btn_Construction");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && MapDatabase.isAllianceBuild));
+        GameSession.TapTile(x, y);
+        Assert.True(GameSession.Frames(() => Building(x, y) != null
+            && DatabaseManager.MapDatabase.GetMapData(x, y, false)?.type == eMapType.Alliance));
+        return points;
+    }
+
+    /// <summary>A tap on the building's tile opens its menu.</summary>
+    internal static void OpenMenu(int x, int y)
+    {
+        if (UIManager.Instance.IsShowView("MapOperateView")) UIManager.Instance.HideView("MapOperateView");
+        GameSession.TapTile(x, y);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+    }
+
+    /// <summary>Whatever still stands at the tile is demolished through its details, as in J094.</summary>
+    internal static void Demolish(int x, int y)
+    {
+        if (Building(x, y) == null || GameMain.instance.fsm.State != 3) return;
+        UIManager.Instance.HideView("AllianceBuildDestailView");
+        OpenMenu(x, y);
+        GameSession.Click(Menu + "Btn_BuildDetails");
+        GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildDestailView"));
+        GameSession.Click(Details + "Bottom/Btn_Destroy");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        GameSession.Frames(() => Building(x, y) == null);
+    }
+
+    /// <summary>The server's alliance building at the tile, or null.</summary>
+    internal static JsonNode Building(int x, int y)
+    {
+        foreach (JsonNode b in GameSession.Server.State["map_buildings"]?.AsArray() ?? new JsonArray())
+        {
+            if ((int)b["iX"] == x && (int)b["iY"] == y) return b;
+        }
+        return null;
+    }
+
+    /// <summary>The alliance's points on the server.</summary>
+    internal static int Score()
+    {
+        JsonNode state = GameSession.Server.State;
+        return (int)(state["alliance"]["tech"]?["score"] ?? state["alliance_tech"]["score"]);
+    }
+}
