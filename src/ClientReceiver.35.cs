@@ -3,7 +3,8 @@ using Dragon;
 /// <summary>
 /// The alliance's buildings on the world map as the server answers: the list and score (opening the
 /// construct screen when asked from the manage screen), putting one down, its details, its status before
-/// a march, demolishing, sending a garrison march home, a building's change on the map, upgrading.
+/// a march, demolishing, sending a garrison march home, a building's change on the map, a super-resource
+/// point's gatherers, upgrading.
 /// </summary>
 public partial class ClientReceiver
 {
@@ -84,6 +85,18 @@ public partial class ClientReceiver
         if (push != null && push.build != null)
         {
             DatabaseManager.MapDatabase.SetMapAllianceBuild(push.build, push.type);
+        }
+    }
+
+    /// <summary>A super-resource point and its gatherers: AllianceResourceView shows them.</summary>
+    [Packet(2090)]
+    public void AllianceResourceInfoRes(short messageId, byte[] data)
+    {
+        AllianceResourceInfoRes res = UnitySocket.Deserialize<AllianceResourceInfoRes>(data);
+        if (res != null && res.result.no == 0)
+        {
+            UIManager.Instance.ShowView("AllianceResourceView");
+            Message.instance.Send(global::Command.MSG_ALLIANCE_RESOURCE_INFO, res.resourcecollectinfo, res.memscollectinfo, false);
         }
     }
 

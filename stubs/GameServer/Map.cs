@@ -94,6 +94,7 @@ namespace GameServerStandIn
             { (int)BattleEvent.Spy_Player_Go, (int)BattleEvent.Spy_Player_Back }, { (int)BattleEvent.Spy_Resource_Go, (int)BattleEvent.Spy_Resource_Back },
             { (int)BattleEvent.Monster_Go, (int)BattleEvent.Monster_Back }, { (int)BattleEvent.PickResource_Go, (int)BattleEvent.PickResource_Back },
             { (int)BattleEvent.AllianceBase_Go, (int)BattleEvent.AllianceBase_Back },
+            { (int)BattleEvent.Alliance_Collect_Start, (int)BattleEvent.Alliance_Collect_Back },
         };
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
@@ -243,7 +244,7 @@ namespace GameServerStandIn
                 case 3: ev = scout ? (int)BattleEvent.Spy_Resource_Go : (int)BattleEvent.Resource_Go; break;
                 case 4: ev = (int)BattleEvent.Monster_Go; break;
                 case 5: ev = (int)BattleEvent.PickResource_Go; break;
-                default: ev = (int)BattleEvent.AllianceBase_Go; break;
+                default: ev = AllianceMarch(x, y); break;
             }
             if (req.pos == null)
             {

@@ -249,13 +249,80 @@ namespace GameServerStandIn
             return true;
         }
 
+        /// <summary>A march to an alliance building: gathering at a super-resource point (isChose 2), else a garrison.</summary>
+        private int AllianceMarch(int x, int y)
+        {
+            JsonNode b = RowAt("map_buildings", x, y);
+            bool super = b != null && ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).isChose == 2;
+            return super ? (int)BattleEvent.Alliance_Collect_Start : (int)BattleEvent.AllianceBase_Go;
+        }
+
+        /// <summary>What a super-resource point still holds (at first its config hp).</summary>
+        private int SuperResLeft(JsonNode b)
+        {
+            if (!(state["super_res_left"] is JsonObject left)) state["super_res_left"] = left = new JsonObject();
+            string key = (string)b["sBuildKey"];
+            if (left[key] == null) left[key] = ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).hp;
+            return (int)left[key];
+        }
+
+        /// <summary>
+        /// 2090: a super-resource point: what it holds and still holds, and the player's marches gathering
+        /// there with what their load carries.
+        /// </summary>
+        [Reply(2090)]
+        private object SuperResInfo(short id, byte[] body)
+        {
+            JsonNode b = BuildingByKey(Read<AllianceResourceInfoReq>(body).bkey);
+            AllianceResourceInfoRes res = new AllianceResourceInfoRes { result = new Result() };
+            if (b == null)
+            {
+                res.result.no = 2090001;
+                return res;
+            }
+            JsonArray gatherers = new JsonArray();
+            foreach (JsonNode march in MarchesAt((int)b["iX"], (int)b["iY"]))
+            {
+                gatherers.Add(new JsonObject { ["marchinfo"] = Copy(MarchInfo(march)["gather"]), ["load"] = Load(march) });
+            }
+            Fill(res, new JsonObject
+            {
+                ["resourcecollectinfo"] = new JsonObject
+                {
+                    ["bkey"] = Copy(b["sBuildKey"]), ["bid"] = Copy(b["iBuildID"]), ["alliancename"] = Copy(b["sAllianceName"]),
+                    ["limit"] = ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).hp, ["last"] = SuperResLeft(b),
+                    ["collectvalue"] = 0, ["load"] = 0, ["x"] = Copy(b["iX"]), ["y"] = Copy(b["iY"]),
+                },
+                ["memscollectinfo"] = gatherers,
+            });
+            return res;
+        }
+
+        /// <summary>What a march's soldiers carry (ArmyConfig weight).</summary>
+        private static int Load(JsonNode march)
+        {
+            int load = 0;
+            foreach (JsonNode s in march["army"] as JsonArray) load += (ArmyTables.GetConfig<ArmyConfig>((int)s["armyID"])?.weight ?? 0) * (int)s["armyNum"];
+            return load;
+        }
+
         /// <summary>
         /// A march reaches an alliance building (true; false elsewhere): at an unbuilt one it builds it,
-        /// and it stays there as the garrison.
+        /// and it stays there as the garrison. At a super-resource point it takes what its load carries
+        /// of what is left (the building's type less 1001: 1 gold, 2 wood, 3 stone, 4 iron ore) and then
+        /// turns home as any march (false).
         /// </summary>
         private bool ReachBuilding(JsonNode march)
         {
             JsonNode b = RowAt("map_buildings", (int)march["end"]["x"], (int)march["end"]["y"]);
+            if ((int)march["eventType"] == (int)BattleEvent.Alliance_Collect_Start && b != null)
+            {
+                int take = Math.Min(Load(march), SuperResLeft(b));
+                state["super_res_left"][(string)b["sBuildKey"]] = SuperResLeft(b) - take;
+                int type = ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).buildingType - 1001;
+                march["gain"] = new JsonObject { [type.ToString()] = take };
+                return false;
+            }
             if ((int)march["eventType"] != (int)BattleEvent.AllianceBase_Go || b == null) return false;
             b["iIsRange"] = 1;
             b["iIsHave"] = 1;
