@@ -94,6 +94,7 @@ namespace GameServerStandIn
             { (int)BattleEvent.Spy_Player_Go, (int)BattleEvent.Spy_Player_Back }, { (int)BattleEvent.Spy_Resource_Go, (int)BattleEvent.Spy_Resource_Back },
             { (int)BattleEvent.Monster_Go, (int)BattleEvent.Monster_Back }, { (int)BattleEvent.PickResource_Go, (int)BattleEvent.PickResource_Back },
             { (int)BattleEvent.AllianceBase_Go, (int)BattleEvent.AllianceBase_Back },
+            { (int)BattleEvent.Alliance_Collect_Start, (int)BattleEvent.Alliance_Collect_Back },
         };
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
@@ -174,6 +175,7 @@ namespace GameServerStandIn
                 PushAll(2521, new MarchInfoPush { type = 3, info = MarchMessage(march) });
                 return;
             }
+            if (ReachBuilding(march)) return;
             JsonObject report = new JsonObject
             {
                 ["gfbID"] = (string)march["gfbID"], ["eventType"] = ev, ["time"] = Now(), ["x"] = x, ["y"] = y, ["army"] = Copy(march["army"]),
@@ -242,7 +244,7 @@ namespace GameServerStandIn
                 case 3: ev = scout ? (int)BattleEvent.Spy_Resource_Go : (int)BattleEvent.Resource_Go; break;
                 case 4: ev = (int)BattleEvent.Monster_Go; break;
                 case 5: ev = (int)BattleEvent.PickResource_Go; break;
-                default: ev = (int)BattleEvent.AllianceBase_Go; break;
+                default: ev = AllianceMarch(x, y); break;
             }
             if (req.pos == null)
             {
@@ -260,7 +262,8 @@ namespace GameServerStandIn
                     }
                 }
             }
-            bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null;
+            bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null
+                || RowAt("map_buildings", x, y) != null;
             if (!target)
             {
                 res.result.no = 2502002;
@@ -310,6 +313,11 @@ namespace GameServerStandIn
             res.result = new Result();
             foreach (JsonNode march in StateList("marches"))
             {
+                if ((string)march["gfbID"] == gfbID && LeaveBuilding(march))
+                {
+                    res.info = MarchMessage(march);
+                    return res;
+                }
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
                 int gone = Math.Max(1, Now() - (int)march["begin"]);
                 march["eventType"] = BackOf[(int)march["eventType"]];
