@@ -116,6 +116,8 @@ public class MainUIView : View, IMessage
         mLabelMap = GetChild("BottomLeft/Btn_Map/Label").GetComponent<UILabel>();
         mLabelQueue = GetChild("BottomLeft/Lbl_Queue").GetComponent<UILabel>();
         UIEventListener.Get(map).onClick = OnClickMap;
+        // The march queue count opens the queue, as the map HUD's queue does (CrossServerView).
+        UIEventListener.Get(mLabelQueue.gameObject).onClick = go => Client.Instance.ClientSender.UserBattleMarchListReq();
 
         mainTask = new MainUITask(GetChild("TaskTip"));
 
