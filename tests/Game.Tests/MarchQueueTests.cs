@@ -43,7 +43,7 @@ public class MarchQueueTests
         }
         finally
         {
-            GameSession.BackHome("BattleRecallView", "BattleQueueView");
+            GameSession.BackHome("DialogView", "AlertView", "BattleRecallView", "BattleQueueView");
         }
     }
 }

@@ -43,7 +43,7 @@ public class ReportsTests
         }
         finally
         {
-            GameSession.BackHome("WarinfoProcessView", "WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
+            GameSession.BackHome("DialogView", "AlertView", "WarinfoProcessView", "WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
         }
     }
 
@@ -73,7 +73,7 @@ public class ReportsTests
         }
         finally
         {
-            GameSession.BackHome("ReconInfoDetailView", "InvestigationView", "WarInfoListView", "WarInfoView", "InformationView");
+            GameSession.BackHome("DialogView", "AlertView", "ReconInfoDetailView", "InvestigationView", "WarInfoListView", "WarInfoView", "InformationView");
         }
     }
 
@@ -95,7 +95,7 @@ public class ReportsTests
         }
         finally
         {
-            GameSession.BackHome("HospitalInfoView", "WarInfoView", "InformationView");
+            GameSession.BackHome("DialogView", "AlertView", "HospitalInfoView", "WarInfoView", "InformationView");
         }
     }
 
