@@ -3,7 +3,8 @@
 // for the client, a number) when first listed and "read" once the list or the report was seen. A
 // gathering is a collection report (category 3), a monster or a lord fought is an attack report
 // (category 1, won as Map.cs fights plainly: nobody dies); a scout of a lord's castle is a scout report
-// of that lord. The replay of a fight is one round of the soldiers sent against none.
+// of that lord. The replay of a fight is one round of the soldiers sent against none. A march sped up
+// (2508) goes three times faster the rest of its way.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -187,6 +188,45 @@ namespace GameServerStandIn
                 else reports.RemoveAt(i);
             }
             return id == 2551 ? null : new DelSpyInfoRes { result = new Result(), spy_id = Bytes(spyId) };
+        }
+        /// <summary>
+        /// 2508: a march speeds up: it goes worldMapSpeedUpTimes (3) times faster the rest of its way, for a
+        /// march speed-up item (1034506) where one is held, else for addSpeedPrice (100) diamonds (error
+        /// 2130002 without them); a march not found is error 2508001.
+        /// </summary>
+        [Reply(2508)]
+        private object SpeedUpMarch(short id, byte[] body)
+        {
+            string gfbID = Text(Read<AccCallBackMarch>(body).gfbID);
+            AccCallBackMarchRes res = new AccCallBackMarchRes { result = new Result() };
+            foreach (JsonNode march in StateList("marches"))
+            {
+                if ((string)march["gfbID"] != gfbID) continue;
+                if (HeldItem(1034506) > 0)
+                {
+                    JsonObject cost = Times(new JsonObject { ["items"] = new JsonArray(ItemEntry(1034506, 1)) }, 1);
+                    Change(cost, false);
+                    res.cost = new ResourceData();
+                    Fill(res.cost, cost);
+                }
+                else if ((long?)state["resources"]?["5"] >= 100)
+                {
+                    res.cost = Pay(new Dictionary<int, long> { { 5, 100 } });
+                    Push(2516, Finances());
+                }
+                else
+                {
+                    res.result.no = LackDiamonds;
+                    return res;
+                }
+                int left = Math.Max(0, (int)march["begin"] + (int)march["need"] - Now());
+                march["need"] = (int)march["need"] - (left - left / 3);
+                res.info = MarchMessage(march);
+                WhenMarchEnds(gfbID, Now() + left / 3);
+                return res;
+            }
+            res.result.no = 2508001;
+            return res;
         }
     }
 }

@@ -9,8 +9,8 @@ public class MarchQueueTests
     private const string Row = "UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/";
 
     /// <summary>
-    /// J117: 100 warriors set off to the gold mine; the queue lists the march; Recall (for diamonds)
-    /// turns it home on the server.
+    /// J117: 100 warriors set off to the gold mine; the queue lists the march; Speed up (100 diamonds)
+    /// leaves a third of its time; Recall (for diamonds) turns it home on the server.
     /// </summary>
     [Fact]
     public void AMarchIsListedAndRecalled()
@@ -36,6 +36,17 @@ public class MarchQueueTests
             Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
             Assert.Contains("X:302 Y:398", GameSession.Label(Row + "Lab_Name"));
 
+            JsonNode march = GameSession.Server.State["marches"].AsArray().Last();
+            int left = (int)march["begin"] + (int)march["need"] - DatabaseManager.SysTime;
+            long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+            GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleAccView")));
+            GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
+            march = GameSession.Server.State["marches"].AsArray().Single(m => (string)m["gfbID"] == (string)march["gfbID"]);
+            Assert.InRange((int)march["begin"] + (int)march["need"] - DatabaseManager.SysTime, left / 3 - 2, left / 3 + 2);
+            GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
+
             GameSession.Click(Row + "Spr_Call");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
             GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
@@ -43,7 +54,7 @@ public class MarchQueueTests
         }
         finally
         {
-            GameSession.BackHome("DialogView", "AlertView", "BattleRecallView", "BattleQueueView");
+            GameSession.BackHome("DialogView", "AlertView", "BattleAccView", "BattleRecallView", "BattleQueueView");
         }
     }
 }
