@@ -108,6 +108,8 @@ public partial class ClientReceiver
             if (res.show != 0)
             {
                 DatabaseManager.GiftDatabase.SetNowShowGift(res.show);
+                // The gift shown pops up once the main screen is up (GiftDatabase.ChackOpenGift).
+                DatabaseManager.GiftDatabase.ChackOpenGift();
             }
         }
     }

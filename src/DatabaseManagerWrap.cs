@@ -1,5 +1,5 @@
 /// <summary>
-/// Exposes DatabaseManager.ActivityDatabase and RechargeDatabase to Lua; the members of the object it returns are reached through the binding's
+/// Exposes DatabaseManager.ActivityDatabase, RechargeDatabase, GiftDatabase and ItemDatabase to Lua; the members of the object it returns are reached through the binding's
 /// reflection fallback.
 /// </summary>
 public class DatabaseManagerWrap
@@ -9,6 +9,8 @@ public class DatabaseManagerWrap
 		L.BeginClass(typeof(DatabaseManager), typeof(object), null);
 		L.RegVar("ActivityDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_ActivityDatabase), null);
 		L.RegVar("RechargeDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_RechargeDatabase), null);
+		L.RegVar("GiftDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_GiftDatabase), null);
+		L.RegVar("ItemDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_ItemDatabase), null);
 		L.EndClass();
 	}
 
@@ -23,6 +25,20 @@ public class DatabaseManagerWrap
 	private static int get_RechargeDatabase(System.IntPtr L)
 	{
 		LuaInterface.ToLua.PushObject(L, DatabaseManager.RechargeDatabase);
+		return 1;
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_GiftDatabase(System.IntPtr L)
+	{
+		LuaInterface.ToLua.PushObject(L, DatabaseManager.GiftDatabase);
+		return 1;
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_ItemDatabase(System.IntPtr L)
+	{
+		LuaInterface.ToLua.PushObject(L, DatabaseManager.ItemDatabase);
 		return 1;
 	}
 }

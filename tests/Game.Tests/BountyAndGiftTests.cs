@@ -137,4 +137,48 @@ public class BountyAndGiftTests
         Assert.False(DatabaseManager.PlayerDatabase.IsNewPlayer());
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
+
+    private const string Gift = "UIRoot/Pupop/GiftDetailsView/Center/";
+
+    /// <summary>
+    /// J062: a lord offered a gift pack (7601) gets it popped up after the login: its name, diamonds,
+    /// time left, rewards and price. A reward's tap shows its details (GiftItemDetailsView); buying
+    /// asks the platform store, which is not there.
+    /// </summary>
+    [Fact]
+    public void OfferedGiftPackPopsUpWithItsRewards()
+    {
+        EventSteps.InCity();
+        LogInAs("offer0001");
+        bool popped = GameSession.Frames(() => UIManager.Instance.IsShowView("GiftDetailsView"), 3);
+        string offer = Scene.Screen();
+        GameSession.Click(Gift + "Items/Item1");
+        string item = Scene.Screen();
+        GameSession.Click("UIRoot/Pupop/GiftItemDetailsView/Top/Btn_Back");
+        GameSession.Click(Gift + "Items/Item2");
+        string gold = GameSession.Label("UIRoot/Pupop/GiftItemDetailsView/Center/Spr_Title/Lab_ItemName");
+        GameSession.Click("UIRoot/Pupop/GiftItemDetailsView/Top/Btn_Back");
+        GameSession.Click(Gift + "Btn_Buy");
+        string store = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
+        GameSession.Click(Gift + "Btn_Close");
+        bool closed = !UIManager.Instance.IsShowView("GiftDetailsView");
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 1))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
+        LogInAs(GameSession.Account);
+
+        Assert.True(popped, offer);
+        Assert.Contains(Gift + "Lab_Name \"Lord's Starter Pack\"", offer);
+        Assert.Contains(Gift + "Lab_Gems \"Diamonds x300\"", offer);
+        Assert.Contains(Gift + "Lab_Time \"Offer ends in 01:00:00\"", offer);
+        Assert.Contains(Gift + "Items/Item1/Lab_Name \"Diamond pouch\"", offer);
+        Assert.Contains(Gift + "Items/Item2/Lab_Num \"x20000\"", offer);
+        Assert.Contains(Gift + "Btn_Buy/Label \"$9.99\"", offer);
+        Assert.Contains("GiftItemDetailsView/Center/Spr_Title/Lab_ItemName \"Diamond pouch\"", item);
+        Assert.Equal("Gold", gold);
+        Assert.Equal("The store is not available.", store);
+        Assert.True(closed);
+        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+    }
 }

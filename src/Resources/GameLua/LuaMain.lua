@@ -2,5 +2,5 @@
 LuaMain = {}
 
 function LuaMain.GameLuas()
-    return "ContinueSignInView", "RevenueView", "GuideDialogView", "GuideSkipView", "RechargeView", "RechargeTestView", "RewardDetailsView"
+    return "ContinueSignInView", "RevenueView", "GuideDialogView", "GuideSkipView", "RechargeView", "RechargeTestView", "RewardDetailsView", "GiftDetailsView"
 end
