@@ -18,7 +18,8 @@ public class BountyAndGiftTests
     /// J066: the pub opens the bounty board (4001). The mission whose fragments the lord holds is
     /// completed (4004): its two fragments go, its gold pack comes and a mission takes its slot. An
     /// upgrade (4002) for 100 diamonds raises every mission a quality; the free refresh (4003),
-    /// asked about since the board holds good missions, draws a new board and starts its cooldown.
+    /// asked about since the board holds good missions, draws a new board and starts its cooldown;
+    /// a refresh within the cooldown costs MissionRefreshCost diamonds.
     /// </summary>
     [Fact]
     public void BountyBoardCompletesUpgradesAndRefreshes()
@@ -38,6 +39,7 @@ public class BountyAndGiftTests
         int[] before = new int[3];
         for (int i = 0; i < 3; i++) before[i] = (int)slots[i]["mid"];
         long diamonds = Diamonds();
+        long stored = (long)GameSession.Server.State["resources"]["5"];
 
         GameSession.Click(Board + "Bottom/Prefab_Bottom/Btn_Updata");
         GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
@@ -50,6 +52,10 @@ public class BountyAndGiftTests
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Bottom/Prefab_Bottom/Lab_Time") != null));
         string refreshed = Scene.Screen();
+        GameSession.Click(Board + "Bottom/Prefab_Bottom/Btn_Refresh");
+        string askPaid = GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        bool paid = GameSession.Frames(() => Diamonds() == diamonds - 110);
         GameSession.Click(Board + "Top/Btn_Back");
 
         Assert.Contains(Board + "Top/Lbl_Title \"Bounty Missions\"", opened);
@@ -61,7 +67,9 @@ public class BountyAndGiftTests
         for (int i = 0; i < 3; i++) Assert.Equal(before[i] % 10 < 5 ? before[i] + 1 : before[i], upgraded[i]);
         Assert.Equal("Refresh and give up the good missions on the board?", ask);
         Assert.Contains(Board + "Bottom/Prefab_Bottom/Btn_Refresh/refresh \"   10\"", refreshed);
-        Assert.Equal(diamonds - 100, Diamonds());
+        Assert.Equal("Spend diamonds to refresh the missions now?", askPaid);
+        Assert.True(paid);
+        Assert.Equal(stored - 110, (long)GameSession.Server.State["resources"]["5"]);
         Assert.False(UIManager.Instance.IsShowView("RewardView"));
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
@@ -87,7 +95,7 @@ public class BountyAndGiftTests
         bool board = GameSession.Frames(() => GameSession.Label(Board + "Bottom/Lab_TodayTaskCount") != null);
         GameSession.Click(Board + "Top/Btn_Back");
 
-        Assert.Contains(Assistant + "TipGroup1/Lbl_Title \"Marches 0/1\"", screen);
+        Assert.Contains(Assistant + "TipGroup1/Lbl_Title \"Marches " + DatabaseManager.ArmyDatabase.currentTeam + "/" + DatabaseManager.BattleDatabase.GetMaxQueue() + "\"", screen);
         Assert.Contains(Assistant + "TipGroup2/Lbl_Title \"Bounty missions " + DatabaseManager.MissionDatabase.FinishCount + "/10\"", screen);
         Assert.NotEqual(tip, next);
         Assert.StartsWith("Tip ", next);
@@ -110,6 +118,10 @@ public class BountyAndGiftTests
         GameSession.Type(Login + "Inp_Account", account);
         GameSession.Click(Login + "Btn_Login");
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
     }
 
     /// <summary>
@@ -125,10 +137,6 @@ public class BountyAndGiftTests
         bool newPlayer = DatabaseManager.PlayerDatabase.IsNewPlayer();
         GiftDatabase gifts = DatabaseManager.GiftDatabase;
         long[] gift = { gifts.limitGiftId, gifts.limitGiftEndTime, gifts.limitGiftMaxCount };
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 2))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
         LogInAs(GameSession.Account);
 
         Assert.Equal("Lord Shield", name);
@@ -150,7 +158,7 @@ public class BountyAndGiftTests
     {
         EventSteps.InCity();
         LogInAs("offer0001");
-        bool popped = GameSession.Frames(() => UIManager.Instance.IsShowView("GiftDetailsView"), 3);
+        bool popped = GameSession.Frames(() => UIManager.Instance.IsShowView("GiftDetailsView"), 2);
         string offer = Scene.Screen();
         GameSession.Click(Gift + "Items/Item1");
         string item = Scene.Screen();
@@ -162,10 +170,6 @@ public class BountyAndGiftTests
         string store = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
         GameSession.Click(Gift + "Btn_Close");
         bool closed = !UIManager.Instance.IsShowView("GiftDetailsView");
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 1))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
         LogInAs(GameSession.Account);
 
         Assert.True(popped, offer);
