@@ -2,5 +2,5 @@
 LuaMain = {}
 
 function LuaMain.GameLuas()
-    return "ContinueSignInView", "RevenueView", "GuideDialogView", "GuideSkipView", "RechargeView", "RechargeTestView", "RewardDetailsView", "ChristmasView"
+    return "ContinueSignInView", "RevenueView", "GuideDialogView", "GuideSkipView", "RechargeView", "RechargeTestView", "RewardDetailsView", "ChristmasView", "GiftDetailsView"
 end
