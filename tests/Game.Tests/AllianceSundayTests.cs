@@ -1,0 +1,124 @@
+using Xunit;
+
+/// <summary>The alliance Sunday event (J071), the player's way.</summary>
+public class AllianceSundayTests
+{
+    private const string List = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
+    private const string Board = "UIRoot/Secondary/Alliance_Sunday/";
+
+    private static void OpenSunday()
+    {
+        EventSteps.InCity();
+        GameSession.SelectBuilding(1);
+        Assert.True(GameSession.Frames(() => Scene.Find(List + "#2") != null));
+        Assert.Equal("Alliance Sunday", GameSession.Label(List + "#2/Spr_Top/Spr_title/Lab_Name"));
+        GameSession.Click(List + "#2");
+    }
+
+    /// <summary>
+    /// J071: the event in the activity centre opens its task board (8316) with the alliance's points
+    /// and the tasks left; a task's prize opens its details, whose "Accept" takes it (8322) and the
+    /// board comes back with one task less; "My task" shows it (8318), "Ranking" the alliances (8321).
+    /// </summary>
+    [Fact]
+    public void ATaskOfTheBoardIsTakenAndShownAsMyTask()
+    {
+        OpenSunday();
+        try
+        {
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
+            string row = Board + "Center/Grid/AllianceSundayItem(Clone)#1/";
+            string before = GameSession.Label(Board + "Top/Lab_Last");
+            string score = GameSession.Label(Board + "Top/Lab_Score");
+            string task = GameSession.Label(row + "Lab_Name");
+            GameSession.Click(row + "PropItem");
+            Assert.True(UIManager.Instance.IsShowView("SundayItemDetailsView"));
+            string asks = GameSession.Label("UIRoot/Pupop/SundayItemDetailsView/Center/Lab_Des");
+            GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Top/Lab_Last") == "Tasks left today: 2"));
+            bool detailsClosed = !UIManager.Instance.IsShowView("SundayItemDetailsView");
+            GameSession.Click(Board + "Bottom/Btn_MyTask");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_MySunday")));
+            string mine = GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Name") + " " + GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Progress");
+            GameSession.Click("UIRoot/Pupop/Alliance_MySunday/Center/Btn_Close");
+            GameSession.Click(Board + "Bottom/Btn_Rank");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRankView")));
+            string first = GameSession.Label("UIRoot/Secondary/AllianceSundayRankView/Center/ScrollView/SundayAllianceItem#1/LabAllianceName");
+            GameSession.Click("UIRoot/Secondary/AllianceSundayRankView/Top/Btn_Back");
+            GameSession.Click(Board + "Top/Btn_Back");
+
+            Assert.Equal("Tasks left today: 3", before);
+            Assert.Equal("Alliance points: 450", score);
+            Assert.Equal("Train soldiers", task);
+            Assert.Equal("Train 5 batches of soldiers", asks);
+            Assert.True(detailsClosed);
+            Assert.Equal(1, (int)GameSession.Server.State["sunday"]["taskid"]);
+            Assert.Equal("Train soldiers 0/5", mine);
+            Assert.Equal("Iron Wolves", first);
+            Assert.False(UIManager.Instance.IsShowView("Alliance_Sunday"));
+        }
+        finally
+        {
+            GameSession.BackHome("SundayItemDetailsView", "Alliance_MySunday", "AllianceSundayRankView", "Alliance_Sunday", "ActivityListView");
+        }
+    }
+
+    /// <summary>
+    /// J071: once the event is over (Lady Ash's), it opens on its rewards (AllianceSundayRewardView):
+    /// a block per points goal, the goal reached marked; "Claim" receives the rewards of the goals
+    /// reached (8320), once.
+    /// </summary>
+    [Fact]
+    public void OnceOverTheRewardsOfTheGoalsReachedAreClaimed()
+    {
+        const string View = "UIRoot/Secondary/AllianceSundayRewardView/";
+        GameSession.LoggedIn();
+        ToLogin();
+        try
+        {
+            GameSession.Type("UIRoot/Default/LoginView/Center/Frame/Inp_Account", "ladyash01");
+            GameSession.Click("UIRoot/Default/LoginView/Center/Frame/Btn_Login");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+            if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+            {
+                GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+            }
+            OpenSunday();
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRewardView")));
+            string block = View + "Center/ScrollView/Table/AllianceSundayRankItem(Clone)";
+            string goals = GameSession.Label(block + "#1/Lab_Title") + ", " + GameSession.Label(block + "#2/Lab_Title");
+            long gold = (long)GameSession.Server.StateOf("ladyash01")["resources"]["1"];
+            GameSession.Click(View + "Bottom/Btn_Claim");
+            Assert.True(GameSession.Frames(() => GameSession.Label(View + "Bottom/Btn_Claim/Label") == "Claimed"));
+            GameSession.Click(View + "Bottom/Btn_Claim");
+            GameSession.Frames(() => false, 0.3);
+
+            Assert.Equal("Alliance points: 450", GameSession.Label(View + "Top/Lab_Score"));
+            Assert.Equal("300 points (reached), Points: 1000", goals);
+            Assert.Equal(gold + 3000, (long)GameSession.Server.StateOf("ladyash01")["resources"]["1"]);
+            GameSession.Click(View + "Top/Btn_Back");
+            Assert.False(UIManager.Instance.IsShowView("AllianceSundayRewardView"));
+        }
+        finally
+        {
+            GameSession.BackHome("AllianceSundayRewardView", "ActivityListView");
+            ToLogin();
+            GameSession.LoggedIn();
+        }
+    }
+
+    /// <summary>"New game" in the account settings: back at the login screen.</summary>
+    private static void ToLogin()
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView"), 1))
+        {
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        }
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Login") != null));
+    }
+}
