@@ -22,7 +22,7 @@ public class MainUIView : View, IMessage
     public static readonly string[] MenuViews = new string[]
     {
         "VIPView", "WishPoolView", "SearchView", "RewardView", "TaskPopupView", "DailyTaskAwardView",
-        "LuckyRewardView", "RaidCardView", "ServerRankView", "WorldMapView", "BlackView", "AssistanceView",
+        "BlacksmithView", "LuckyRewardView", "RaidCardView", "ServerRankView", "WorldMapView", "BlackView", "AssistanceView",
         "ChatNoticeView", "EquipSelectEquipView", "MarketBusinessManView", "OtherThaneDetailView",
         "LackDiamondTipView", "SystemTipsView", "CreateAllianceView", "AllianceApplyView",
         "AllianceConstructView", "AllianceDonateView", "AllianceDynamicsView", "AllianceInviteView",
