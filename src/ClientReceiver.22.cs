@@ -34,7 +34,7 @@ public partial class ClientReceiver
         DatabaseManager.EquipmentDatabase.SetEquipmentData(equipment);
     }
 
-    /// <summary>The smithy's forge, materials and magic dust (asked for after the login).</summary>
+    /// <summary>The smithy's forge, materials and magic dust, and the blacksmith's offer (asked for after the login).</summary>
     [Packet(6020)]
     public void UserForgeInfoRes(short messageId, byte[] data)
     {
@@ -44,6 +44,7 @@ public partial class ClientReceiver
             if (forgeInfo.result.no == 0)
             {
                 DatabaseManager.EquipmentDatabase.SetSmityData(forgeInfo);
+                DatabaseManager.EquipmentDatabase.SetFreshEquipment(forgeInfo.smithylist);
             }
             else
             {

@@ -24,4 +24,23 @@ public partial class ClientReceiver
         DatabaseManager.EquipmentDatabase.SetNewEquipment(res.equipment);
         Message.instance.Send(6060);
     }
+
+    /// <summary>
+    /// Weapons bought (UIBuyWeaponView): the forging value paid, the purchases left and the equipment
+    /// as it now is; 6012 redraws the purchase view and the blacksmith.
+    /// </summary>
+    [Packet(6005)]
+    public void BuyEquipmentRes(short messageId, byte[] data)
+    {
+        BuyEquipmentRes res = UnitySocket.Deserialize<BuyEquipmentRes>(data);
+        if (res.result.no != 0)
+        {
+            ErrorCode(res.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.Player.forgingValues -= res.forging;
+        DatabaseManager.EquipmentDatabase.AddEquipment(res.equipment);
+        DatabaseManager.EquipmentDatabase.SetBuyCount(res.eqconfigid, res.buytimes);
+        Message.instance.Send(6012, res.eqconfigid);
+    }
 }

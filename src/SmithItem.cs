@@ -18,6 +18,7 @@ public class SmithItem
 
     private PBSmithyEquipment smithyEquipment;
     private EquipmentConfig config;
+    private PBEquipment owned;
 
     public SmithItem(GameObject go, int index)
     {
@@ -52,6 +53,7 @@ public class SmithItem
     private void ShowConfig(EquipmentConfig cfg, PBEquipment equipment)
     {
         config = cfg;
+        owned = equipment;
         if (cfg == null)
         {
             return;
@@ -65,7 +67,8 @@ public class SmithItem
 
     /// <summary>
     /// UIBuyWeaponView reads a PBSmithyEquipment and an equipment id, and with a third argument the
-    /// config to show.
+    /// config to show; the id is 0 for a weapon the player does not hold (UIBuyWeaponView reads the
+    /// piece held of any other).
     /// </summary>
     private void OnClick(GameObject go)
     {
@@ -75,7 +78,7 @@ public class SmithItem
         }
         else if (config != null)
         {
-            UIManager.Instance.ShowView("UIBuyWeaponView", null, config.id, config);
+            UIManager.Instance.ShowView("UIBuyWeaponView", null, owned != null ? config.id : 0, config);
         }
     }
 

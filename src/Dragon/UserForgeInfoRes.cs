@@ -105,6 +105,16 @@ namespace Dragon
             get { return _magic; }
             set { _magic = value; }
         }
+
+        /// <summary>
+        /// The blacksmith's offer (EquipmentDatabase.SetFreshEquipment, asked again by SendRefreshSmithTime).
+        /// </summary>
+        private readonly global::System.Collections.Generic.List<PBSmithyEquipment> _smithylist = new global::System.Collections.Generic.List<PBSmithyEquipment>();
+        [global::ProtoBuf.ProtoMember(5, Name=@"smithylist", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBSmithyEquipment> smithylist
+        {
+            get { return _smithylist; }
+        }
         private global::ProtoBuf.IExtension extensionObject;
 
         ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

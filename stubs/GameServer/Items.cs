@@ -256,7 +256,7 @@ namespace GameServerStandIn
             return list;
         }
 
-        /// <summary>6020: the forge running (need 0 when none), the materials and the magic dust.</summary>
+        /// <summary>6020: the forge running (need 0 when none), the materials and the magic dust, and the blacksmith's offer ("smithy_list", Smithy.cs).</summary>
         [Reply(6020)]
         private object ForgeInfo(short id, byte[] body)
         {
@@ -267,6 +267,7 @@ namespace GameServerStandIn
                 ["info"] = Copy(state["forge_info"]) ?? new JsonObject { ["need"] = 0 },
                 ["material"] = Copy(state["materials"]) ?? new JsonArray(),
                 ["magic"] = (long?)state["resources"]?["10"] ?? 0,
+                ["smithylist"] = Copy(state["smithy_list"]) ?? new JsonArray(),
             });
             return res;
         }

@@ -6,9 +6,11 @@ public class BlacksmithTests
     private const string Smith = "UIRoot/Default/BlacksmithView/";
 
     /// <summary>
-    /// J052: the blacksmith lists its three chests with their prices (SmithyConfig); a chest shows what
+    /// J052: the blacksmith lists its weapons on offer (6020) and its three chests with their prices (SmithyConfig); a chest shows what
     /// it holds (UIBuyBoxView), and buying it (6007) takes its diamonds and opens it (UIBoxView): the
-    /// forging value it gave and the equipment drawn, which "Claim" takes into the storage.
+    /// forging value it gave and the equipment drawn, which "Claim" takes into the storage. A weapon
+    /// (UIBuyWeaponView) is then bought once (6005) for forging value: one purchase less, the next
+    /// dearer, and a piece of it held.
     /// </summary>
     [Fact]
     public void AChestBoughtGivesForgingValueAndEquipment()
@@ -31,6 +33,18 @@ public class BlacksmithTests
             string value = GameSession.Label(Smith + "Top/Spr_bg/Lab_value");
             GameSession.Click("UIRoot/Secondary/UIBoxView/Bottom/Btn_Receive");
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("UIBoxView")));
+
+            int pieces = GameSession.Server.State["old_equipment"].AsArray().Count;
+            int daggers = Daggers();
+            const string Weapon = "UIRoot/Secondary/UIBuyWeaponView/Center/";
+            GameSession.Click(Smith + "Top/Scroll View/Grid/SmithItem(Clone)");
+            Assert.True(UIManager.Instance.IsShowView("UIBuyWeaponView"));
+            string offer = GameSession.Label(Weapon + "Bg/Spr_Title/Lab_goodsName") + ": " + GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") + " " + GameSession.Label(Weapon + "Btn_BuyRight/Lab_cost");
+            GameSession.Click(Weapon + "Btn_BuyRight");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") == "You can buy up to 99."));
+            string next = GameSession.Label(Weapon + "Btn_BuyRight/Lab_cost");
+            GameSession.Click(Weapon + "Btn_Back");
+            string after = GameSession.Label(Smith + "Top/Spr_bg/Lab_value");
             GameSession.Click(Smith + "Top/Btn_Back");
 
             Assert.Equal("Iron chest 200", chest);
@@ -39,12 +53,27 @@ public class BlacksmithTests
             Assert.Equal(diamonds - 200, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
             Assert.InRange(int.Parse(forging), 15, 319);
             Assert.Equal(forging, value);
-            Assert.Equal(owned + 1, GameSession.Server.State["old_equipment"].AsArray().Count);
+            Assert.Equal("Rusty Dagger: You can buy up to 100. 2", offer);
+            Assert.Equal("4", next);
+            Assert.Equal((int.Parse(forging) - 2).ToString(), after);
+            Assert.Equal(99, (int)GameSession.Server.State["smithy_list"][0]["buytimes"]);
+            Assert.Equal(owned + 1, pieces);
+            Assert.Equal(daggers + 1, Daggers());
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
         }
         finally
         {
-            GameSession.BackHome("UIBoxView", "UIBuyBoxView", "BlacksmithView");
+            GameSession.BackHome("UIBuyWeaponView", "UIBoxView", "UIBuyBoxView", "BlacksmithView");
         }
+    }
+
+    /// <summary>How many Rusty Daggers (equipment kind 102011) the server says the player holds.</summary>
+    private static int Daggers()
+    {
+        foreach (var piece in GameSession.Server.State["old_equipment"].AsArray())
+        {
+            if ((int)piece["equipmentid"] == 102011) return (int)piece["num"];
+        }
+        return 0;
     }
 }
