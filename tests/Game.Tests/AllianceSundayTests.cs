@@ -18,7 +18,8 @@ public class AllianceSundayTests
     /// <summary>
     /// J071: the event in the activity centre opens its task board (8316) with the alliance's points
     /// and the tasks left; a task's prize opens its details, whose "Accept" takes it (8322) and the
-    /// board comes back with one task less; "My task" shows it (8318), "Ranking" the alliances (8321).
+    /// board comes back with one task less, and no second task is taken meanwhile; "My task" shows it
+    /// (8318), "Ranking" the alliances (8321).
     /// </summary>
     [Fact]
     public void ATaskOfTheBoardIsTakenAndShownAsMyTask()
@@ -37,6 +38,12 @@ public class AllianceSundayTests
             GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
             Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Top/Lab_Last") == "Tasks left today: 2"));
             bool detailsClosed = !UIManager.Instance.IsShowView("SundayItemDetailsView");
+            // A second task is not taken while one is: its Accept is grey and does nothing.
+            GameSession.Click(Board + "Center/Grid/AllianceSundayItem(Clone)#2/PropItem");
+            GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
+            GameSession.Frames(() => false, 0.3);
+            string second = Scene.Screen();
+            GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Top/Btn_Back");
             GameSession.Click(Board + "Bottom/Btn_MyTask");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_MySunday")));
             string mine = GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Name") + " " + GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Progress");
@@ -52,7 +59,9 @@ public class AllianceSundayTests
             Assert.Equal("Train soldiers", task);
             Assert.Equal("Train 5 batches of soldiers", asks);
             Assert.True(detailsClosed);
+            Assert.Contains("SundayItemDetailsView/Center/Btn_Accept [sprite] Btn_gray", second);
             Assert.Equal(1, (int)GameSession.Server.State["sunday"]["taskid"]);
+            Assert.Equal(1, (int)GameSession.Server.State["sunday"]["num"]);
             Assert.Equal("Train soldiers 0/5", mine);
             Assert.Equal("Iron Wolves", first);
             Assert.False(UIManager.Instance.IsShowView("Alliance_Sunday"));
