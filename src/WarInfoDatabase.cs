@@ -127,15 +127,42 @@ public class WarInfoDatabase
         else if (type == WarInfoType.MonsterCombat)
         {
             MonsterConfig monster = ConfigManager.Instance.GetConfig<MonsterConfig>(r.monster_id);
-            data.InitMonsterCombat(monster, LanguageManager.Instance.GetLanguage(monster.name.ToString()), r.fightResult, r.firstKill, new List<ItemRewardInfo>(), new List<PlayerInfo>(), new List<PlayerInfo>(), r.forgvalue, new Dictionary<ItemConfig, int>(), new Dictionary<MaterialConfig, int>(), new Dictionary<PropertyConfig, int>());
+            List<PlayerInfo> monsters = new List<PlayerInfo> { new PlayerInfo(monster.level, new List<int>(), new Dictionary<int, List<float>>(), 340, info.x, info.y) };
+            data.InitMonsterCombat(monster, LanguageManager.Instance.GetLanguage(monster.name.ToString()), r.fightResult, r.firstKill, new List<ItemRewardInfo>(), Sides(r.attacker, r.attackerArmy), monsters, r.forgvalue, new Dictionary<ItemConfig, int>(), new Dictionary<MaterialConfig, int>(), new Dictionary<PropertyConfig, int>());
         }
         else
         {
-            data.InitPVPCommon(isAttacker, r.fightResult == isAttacker, false, 0, new List<PlayerInfo>(), new List<PlayerInfo>(), false);
-            data.InitPVPPlayerCombat(new Dictionary<eProperty, int>(), (int)r.reward_rate, r.attacker != null ? r.attacker.uid : 0, r.defencer != null ? r.defencer.uid : 0, r.defencer != null ? r.defencer.icon : 0, info.x, info.y, new List<PlayerInfo>());
+            List<PlayerInfo> defencers = Sides(r.defencer, r.defencerArmy);
+            data.InitPVPCommon(isAttacker, r.fightResult == isAttacker, false, 0, Sides(r.attacker, r.attackerArmy), defencers, false);
+            data.InitPVPPlayerCombat(new Dictionary<eProperty, int>(), (int)r.reward_rate, r.attacker != null ? r.attacker.uid : 0, r.defencer != null ? r.defencer.uid : 0, r.defencer != null ? r.defencer.icon : 0, info.x, info.y, defencers);
         }
         SetWarInfoNames(data);
         return data;
+    }
+
+    /// <summary>
+    /// A side of a fight as the detail rows read it: the lord, where his castle is, and his
+    /// soldiers sent, dead, wounded (none revived); each kind's numbers and bonuses by army id.
+    /// </summary>
+    private static List<PlayerInfo> Sides(WarPlayer player, List<ArmyStatus> army)
+    {
+        List<PlayerInfo> sides = new List<PlayerInfo>();
+        if (player == null)
+        {
+            return sides;
+        }
+        List<int> status = new List<int> { 0, 0, 0, 0 };
+        Dictionary<int, List<float>> armyList = new Dictionary<int, List<float>>();
+        foreach (ArmyStatus a in army)
+        {
+            status[0] += a.sendNum;
+            status[1] += a.deadNum;
+            status[2] += a.hurtNum;
+            armyList[a.armyID] = new List<float> { a.sendNum, a.deadNum, a.hurtNum, a.liveNum, a.atk_add, a.hp_add };
+        }
+        int x = player.pos != null ? player.pos.x : 0, y = player.pos != null ? player.pos.y : 0;
+        sides.Add(new PlayerInfo(player.uid, false, player.icon, GameUtils.BytesToString(player.gcname), GameUtils.BytesToString(player.nickname), 0, x, y, status, armyList, 340, 0, 0));
+        return sides;
     }
 
     /// <summary>

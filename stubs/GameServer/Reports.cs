@@ -49,13 +49,18 @@ namespace GameServerStandIn
         {
             int ev = (int)r["eventType"];
             int sent = 0;
-            foreach (JsonNode s in r["army"] as JsonArray ?? new JsonArray()) sent += (int)s["armyNum"];
+            JsonArray army = new JsonArray();
+            foreach (JsonNode s in r["army"] as JsonArray ?? new JsonArray())
+            {
+                sent += (int)s["armyNum"];
+                army.Add(new JsonObject { ["armyType"] = (int)s["armyType"], ["armyID"] = (int)s["armyID"], ["sendNum"] = (int)s["armyNum"], ["liveNum"] = (int)s["armyNum"] });
+            }
             JsonObject report = new JsonObject
             {
                 ["key"] = r["key"].ToString(), ["warTime"] = (int)r["time"], ["fightResult"] = (bool?)r["win"] ?? true, ["attacker"] = Me(),
                 ["type"] = ev == (int)BattleEvent.Resource_Go ? (int)WarInfoType.ResourceCollection
                     : ev == (int)BattleEvent.Monster_Go ? (int)WarInfoType.MonsterCombat : (int)WarInfoType.PVPPlayerCombat,
-                ["monster_id"] = (int?)r["monster_id"] ?? 0, ["carry_num"] = sent,
+                ["monster_id"] = (int?)r["monster_id"] ?? 0, ["carry_num"] = sent, ["attackerArmy"] = army,
             };
             if (r["defencer"] is JsonObject lord) report["defencer"] = Side(lord);
             if (r["gain"] is JsonObject gain)

@@ -13,7 +13,7 @@ public class ReportsTests
     private const string Overview = "UIRoot/Default/WarInfoView/Top/Scroll View/";
 
     /// <summary>
-    /// J104: Reports → Attacks → the fight with Iron Wolf: won; its replay shows the soldiers sent;
+    /// J104: Reports → Attacks → the fight with Iron Wolf: won, with the 50 soldiers sent; its replay shows them;
     /// Delete takes it off the server and the emptied category back to the overview.
     /// </summary>
     [Fact]
@@ -28,6 +28,9 @@ public class ReportsTests
             Assert.Equal("Battle with a lord", GameSession.Label("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item/Item/ImgName/Lbl_Title"));
             GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
             Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
+            const string sides = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/";
+            Assert.Equal("50", GameSession.Label(sides + "PlayerInfo1/Lbl_DispatchValue"));
+            Assert.Equal("Iron Wolf", GameSession.Label(sides + "PlayerInfo2/Lbl_PlayerName"));
 
             GameSession.Click("UIRoot/Default/WarInfoDetailView/Bottom/Btn_WarInfoDetail");
             const string round = "UIRoot/Pupop/WarinfoProcessView/Center/Scroll View/Table/WarinfoProcessItem(Clone)/";
