@@ -15,6 +15,8 @@ public class MarchQueueTests
     [Fact]
     public void AMarchIsListedAndRecalled()
     {
+        GameSession.LoggedIn();
+        FreeQueue();
         WorldMapTests.EnterMap();
         try
         {
@@ -36,15 +38,16 @@ public class MarchQueueTests
             Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
             Assert.Contains("X:302 Y:398", GameSession.Label(Row + "Lab_Name"));
 
-            JsonNode march = GameSession.Server.State["marches"].AsArray().Last();
-            int left = (int)march["begin"] + (int)march["need"] - DatabaseManager.SysTime;
+            // The first row's march (the gathering test may have sent another one to the mine).
+            int[] ends = Ends();
             long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
             GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleAccView")));
             GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
-            march = GameSession.Server.State["marches"].AsArray().Single(m => (string)m["gfbID"] == (string)march["gfbID"]);
-            Assert.InRange((int)march["begin"] + (int)march["need"] - DatabaseManager.SysTime, left / 3 - 2, left / 3 + 2);
+            int now = (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
+            int[] after = Ends();
+            Assert.Contains(Enumerable.Range(0, after.Length), i => after[i] < ends[i] && System.Math.Abs(after[i] - now - (ends[i] - now) / 3) <= 2);
             GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
 
             GameSession.Click(Row + "Spr_Call");
@@ -55,6 +58,46 @@ public class MarchQueueTests
         finally
         {
             GameSession.BackHome("DialogView", "AlertView", "BattleAccView", "BattleRecallView", "BattleQueueView");
+        }
+    }
+
+    /// <summary>When each of the server's marches ends (unix seconds).</summary>
+    private static int[] Ends()
+    {
+        return GameSession.Server.State["marches"].AsArray().Select(m => (int)m["begin"] + (int)m["need"]).ToArray();
+    }
+
+    /// <summary>
+    /// The account's one march queue freed as a player frees it (a test may have left a march out):
+    /// from the queue, a march going out is recalled, one coming home sped up, until none is left.
+    /// </summary>
+    internal static void FreeQueue()
+    {
+        if (DatabaseManager.BattleDatabase.IsBattle()) return;
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+        try
+        {
+            for (int i = 0; i < 8 && !GameSession.Frames(() => DatabaseManager.BattleDatabase.IsBattle(), 3); i++)
+            {
+                GameObject row = Scene.Find(Row.TrimEnd('/'));
+                if (row == null) continue;
+                if (row.transform.Find("Spr_Call").gameObject.activeSelf)
+                {
+                    GameSession.Click(Row + "Spr_Call");
+                    GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+                }
+                else
+                {
+                    GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
+                    GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+                }
+                GameSession.BackHome("DialogView", "BattleRecallView", "BattleAccView");
+                GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            }
+        }
+        finally
+        {
+            GameSession.BackHome("DialogView", "BattleRecallView", "BattleAccView", "BattleQueueView");
         }
     }
 }

@@ -103,6 +103,80 @@ public class ReportsTests
     }
 
     /// <summary>
+    /// J104 from a march: 5 warriors attack the monster at 299,401, sped up from the march queue until
+    /// they arrive; the report of the beaten monster heads the Attacks list: won, the 5 warriors sent.
+    /// </summary>
+    [Fact]
+    public void AMarchOnAMonsterLeavesItsReport()
+    {
+        GameSession.LoggedIn();
+        MarchQueueTests.FreeQueue();
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(299, 401);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+            GameSession.Click("UIRoot/Pupop/MapMonsterView/Center/Btn_Attack");
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "5");
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("BattleView", "MapMonsterView", "AlertView");
+        }
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            GameObject row = null;
+            Assert.True(GameSession.Frames(() => (row = QueueRow("X:299 Y:401")) != null));
+            GameSession.ClickObject(row.transform.Find("Lab_time/Spr_AddSpeed").gameObject);
+            // Each speed-up leaves a third of the way (about 360 s at first); the view closes once
+            // the march is (nearly) there.
+            for (int i = 0; i < 6 && UIManager.Instance.IsShowView("BattleAccView"); i++)
+            {
+                long diamonds = (long)GameSession.Server.State["resources"]["5"];
+                GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+                GameSession.Frames(() => (long)GameSession.Server.State["resources"]["5"] < diamonds, 5);
+            }
+            GameSession.Frames(Beaten, 30);
+            Assert.True(Beaten());
+        }
+        finally
+        {
+            GameSession.BackHome("DialogView", "AlertView", "BattleAccView", "BattleQueueView");
+        }
+        OpenReports();
+        try
+        {
+            GameSession.ClickObject(Rows("WarInfoCommon").First(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks"));
+            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
+            Assert.Equal("Battle with a monster", GameSession.Label("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item/Item/ImgName/Lbl_Title"));
+            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+            Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
+            Assert.Equal("Lord Tester", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_PlayerName"));
+            Assert.Equal("5", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_DispatchValue"));
+        }
+        finally
+        {
+            GameSession.BackHome("DialogView", "AlertView", "WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
+        }
+    }
+
+    private static bool Beaten()
+    {
+        return GameSession.Server.State["reports"].AsArray().Any(r => (int?)r["monster_id"] == 10411);
+    }
+
+    private static GameObject QueueRow(string at)
+    {
+        GameObject list = Scene.Find("UIRoot/Default/BattleQueueView/Top/Scroll View");
+        return list?.GetComponentsInChildren<Transform>().Where(t => t.name == "BattleQueueItem" && t.gameObject.activeInHierarchy)
+            .Select(t => t.gameObject).FirstOrDefault(r => r.transform.Find("Lab_Name").GetComponent<UILabel>().text.Contains(at));
+    }
+
+    /// <summary>
     /// Mail → Reports. The scout and hospital entries come from answers that arrive after the
     /// overview's, so the player goes to Mail and back to Reports to see them.
     /// </summary>
