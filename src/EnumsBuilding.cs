@@ -23,7 +23,8 @@ public enum eBuildingType
     HdDiplomacy = 113,
     Pub = 114,
     Laboratory = 115,
-    Monument = 116,
+    // The watchtower: BattleDetailsView reads its level as the overlook's.
+    Monument = Overlook,
     GoldOre = 117,
     IronOre = 118,
     Quarry = 119,

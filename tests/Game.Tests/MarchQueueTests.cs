@@ -10,7 +10,8 @@ public class MarchQueueTests
 
     /// <summary>
     /// J117: 100 warriors set off to the gold mine; the queue lists the march; Speed up (100 diamonds)
-    /// leaves a third of its time; Recall (for diamonds) turns it home on the server.
+    /// leaves a third of its time; its details show the 100 warriors; Recall (for diamonds) turns it
+    /// home on the server.
     /// </summary>
     [Fact]
     public void AMarchIsListedAndRecalled()
@@ -50,6 +51,11 @@ public class MarchQueueTests
             Assert.Contains(Enumerable.Range(0, after.Length), i => after[i] < ends[i] && System.Math.Abs(after[i] - now - (ends[i] - now) / 3) <= 2);
             GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
 
+            GameSession.Click(Row + "Btn_detil");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
+            Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
+            GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
+
             GameSession.Click(Row + "Spr_Call");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
             GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
@@ -57,7 +63,7 @@ public class MarchQueueTests
         }
         finally
         {
-            GameSession.BackHome("DialogView", "AlertView", "BattleAccView", "BattleRecallView", "BattleQueueView");
+            GameSession.BackHome("DialogView", "AlertView", "BattleAccView", "BattleDetailsView", "BattleRecallView", "BattleQueueView");
         }
     }
 
