@@ -103,8 +103,8 @@ public class ReportsTests
     }
 
     /// <summary>
-    /// J104 from a march: 5 warriors attack the monster at 299,401, sped up from the march queue until
-    /// they arrive; the report of the beaten monster heads the Attacks list: won, the 5 warriors sent.
+    /// J104 from a march: 5 warriors attack the Warrior monster at 299,401, sped up from the march
+    /// queue until they arrive; the beaten monster's report heads the Attacks list: won, 5 sent.
     /// </summary>
     [Fact]
     public void AMarchOnAMonsterLeavesItsReport()
@@ -166,7 +166,7 @@ public class ReportsTests
 
     private static bool Beaten()
     {
-        return GameSession.Server.State["reports"].AsArray().Any(r => (int?)r["monster_id"] == 10411);
+        return GameSession.Server.State["reports"].AsArray().Any(r => (int?)r["monster_id"] == 10201);
     }
 
     private static GameObject QueueRow(string at)
