@@ -3,8 +3,8 @@
 // for the client, a number) when first listed and "read" once the list or the report was seen. A
 // gathering is a collection report (category 3), a monster or a lord fought is an attack report
 // (category 1, won as Map.cs fights plainly: nobody dies); a scout of a lord's castle is a scout report
-// of that lord. The replay of a fight is one round of the soldiers sent against none. A march sped up
-// (2508) goes three times faster the rest of its way.
+// of that lord, of a resource tile one of what it holds. The replay of a fight is one round of the
+// soldiers sent against none. A march sped up (2508) goes three times faster the rest of its way.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -160,7 +160,7 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>A scout report as the client reads it (SpyInfo): the lord scouted, when, whether read.</summary>
+        /// <summary>A scout report as the client reads it (SpyInfo): the lord or resource scouted, when, whether read.</summary>
         private SpyInfo Spy(JsonNode r)
         {
             SpyInfo info = new SpyInfo();
@@ -169,7 +169,16 @@ namespace GameServerStandIn
                 ["spy_id"] = "s" + r["key"], ["is_success"] = true, ["spy_type"] = (int)eSpyType.Base, ["spyer"] = Me(),
                 ["time_stamp"] = (int)r["time"], ["time_str"] = DateTimeOffset.FromUnixTimeSeconds((int)r["time"]).ToString("yyyy-MM-dd HH:mm"), ["is_read"] = (bool?)r["read"] ?? false,
             };
-            if (r["defencer"] is JsonObject lord) spy["spieder"] = Side(lord);
+            // A lord's castle, or a resource tile (its kind, level and what it holds, the tile for the side).
+            JsonObject tile = new JsonObject { ["uid"] = 0, ["nickname"] = "", ["icon"] = 1, ["pos"] = new JsonObject { ["x"] = (int)r["x"], ["y"] = (int)r["y"] } };
+            spy["spieder"] = r["defencer"] is JsonObject lord ? Side(lord) : tile;
+            if ((int)r["eventType"] == (int)BattleEvent.Spy_Resource_Go && RowAt("map_resources", (int)r["x"], (int)r["y"]) is JsonNode mine)
+            {
+                spy["spy_type"] = (int)eSpyType.Resource;
+                spy["resource_type"] = (int)mine["type"];
+                spy["resource_level"] = (int?)mine["level"] ?? 1;
+                spy["resource_num"] = (long)mine["current"];
+            }
             Fill(info, spy);
             return info;
         }
