@@ -125,4 +125,30 @@ public class GuideAndPopupTests
         Assert.Equal(gold + 500, after);
         Assert.True(closed);
     }
+
+    /// <summary>
+    /// J133: the home city plays its music; the settings' music switch stops it and starts it again,
+    /// and its sprite follows.
+    /// </summary>
+    [Fact]
+    public void TheCityMusicStopsAndStartsWithTheSettingsSwitch()
+    {
+        const string Bar = "UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar1/";
+        GameSession.LoggedIn();
+        bool playing = SoundManager.instance.IsPlaying("M_Home");
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click(Bar + "Btn_Music");
+        EngineLoop.Tick(0.02f);
+        bool stopped = !SoundManager.instance.IsPlaying("M_Home");
+        string off = Scene.Find(Bar + "Btn_Music/Spr_Music").GetComponent<UISprite>().spriteName;
+        GameSession.Click(Bar + "Btn_Music");
+        bool again = SoundManager.instance.IsPlaying("M_Home");
+        GameSession.BackHome("AccountSettingsView", "ThaneDetailView");
+
+        Assert.True(playing);
+        Assert.True(stopped);
+        Assert.Equal("btn_Off", off);
+        Assert.True(again);
+    }
 }
