@@ -151,4 +151,21 @@ public class GuideAndPopupTests
         Assert.Equal("btn_Off", off);
         Assert.True(again);
     }
+
+    /// <summary>
+    /// J130: a few seconds in the city without a touch (castle up to level 10, no guide running), and
+    /// the finger points at the main task bar.
+    /// </summary>
+    [Fact]
+    public void TheFingerPointsAtTheTaskBarWhenThePlayerIdles()
+    {
+        GameSession.LoggedIn();
+        GameObject finger = null;
+        bool shown = GameSession.Frames(() => (finger = GameObject.Find("UIRoot/Guide/GuideFinger(Clone)")) != null && finger.activeSelf, 8);
+        Vector3 at = finger.transform.position;
+        Vector3 bar = Scene.Find(Main + "TaskTip/taskGuide").transform.position;
+
+        Assert.True(shown);
+        Assert.Equal(bar, at);
+    }
 }
