@@ -580,7 +580,7 @@ namespace GameServerStandIn
         /// <summary>
         /// POST push {"id": N, "message": {...}, "type": "Name" (optional), "account": "name" (optional: else
         /// every connection)}: the message is filled from the JSON and pushed; a level-up (8920) and the
-        /// owned resources (8750) are kept in the account's state as well. POST upload (multipart: file,
+        /// owned resources (8750) and what is taken (1400) are kept in the account's state as well. POST upload (multipart: file,
         /// openid = uid_number) keeps a head photo, GET head/uid_number.png gives it back.
         /// </summary>
         private bool Route(string path, string header, byte[] buffer, int start, int end, out string text, out byte[] bytes, out string type)
@@ -637,7 +637,7 @@ namespace GameServerStandIn
             return false;
         }
 
-        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750).</summary>
+        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750), what is taken (1400).</summary>
         private static void Keep(JsonObject account, short id, JsonObject message)
         {
             if (message == null) return;
@@ -650,6 +650,12 @@ namespace GameServerStandIn
             {
                 if (!(account["resources"] is JsonObject res)) account["resources"] = res = new JsonObject();
                 foreach (JsonNode f in owned) res[f["type"].ToString()] = f["value"].GetValue<long>();
+            }
+            else if (id == 1400 && message["data"] is JsonObject taken)
+            {
+                foreach (JsonNode f in taken["finance"] as JsonArray ?? new JsonArray())
+                    account["resources"][f["type"].ToString()] = ((long?)account["resources"][f["type"].ToString()] ?? 0) - (long)f["value"];
+                foreach (JsonNode i in taken["items"] as JsonArray ?? new JsonArray()) Take(account["items"] as JsonArray, (int)i["item_id"], (int)i["item_num"]);
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -167,5 +168,32 @@ public class GuideAndPopupTests
 
         Assert.True(shown);
         Assert.Equal(bar, at);
+    }
+
+    /// <summary>The server pushes a message on its own (its HTTP push route, as the README shows).</summary>
+    private static void ServerPushes(string json)
+    {
+        using HttpClient http = new HttpClient();
+        http.PostAsync("http://127.0.0.1:" + GameSession.Server.HttpPort + "/push", new StringContent(json)).Result.EnsureSuccessStatusCode();
+    }
+
+    /// <summary>
+    /// J136: what the server changes on its own reaches the player: the gold it says he owns (8750)
+    /// shows on the main screen, an item it takes (1400) leaves the bag.
+    /// </summary>
+    [Fact]
+    public void ServerPushesSetTheGoldOwnedAndTakeAnItem()
+    {
+        GameSession.LoggedIn();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) + 1000;
+        int held = DatabaseManager.ItemDatabase.GetItem(1020002).Number;
+        ServerPushes("{\"id\":8750,\"account\":\"" + GameSession.Account + "\",\"message\":{\"owned\":{\"finance\":[{\"type\":1,\"value\":" + gold + "}]}}}");
+        ServerPushes("{\"id\":1400,\"account\":\"" + GameSession.Account + "\",\"message\":{\"data\":{\"items\":[{\"item_id\":1020002,\"item_num\":1}]}}}");
+        bool taken = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1020002).Number == held - 1);
+
+        Assert.Equal(MathUtil.ResourceCountConversion(gold), GameSession.Label(Main + "Top/Resources/Gold/Label"));
+        Assert.True(taken);
+        Assert.Equal(gold, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Contains(GameSession.Server.State["items"].AsArray(), i => (int)i["item_id"] == 1020002 && (int)i["item_num"] == held - 1);
     }
 }
