@@ -122,6 +122,8 @@ public class GameMain : MonoBehaviour
         SoundManager.instance.Update();
         TimerManager.instance.Update();
         WaitManager.instance.Update();
+        MoveManager.instance.Update();
+        AnimationManager.instance.Update();
     }
 
     void OnApplicationPause(bool pause)

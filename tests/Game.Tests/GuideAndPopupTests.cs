@@ -196,4 +196,25 @@ public class GuideAndPopupTests
         Assert.Equal(gold, (long)GameSession.Server.State["resources"]["1"]);
         Assert.Contains(GameSession.Server.State["items"].AsArray(), i => (int)i["item_id"] == 1020002 && (int)i["item_num"] == held - 1);
     }
+
+    /// <summary>
+    /// J134: the city shows a square of idle soldiers per kind, one figure a hundred soldiers up to
+    /// seven (1,200 warriors, 300 mages), and a citizen walks his path.
+    /// </summary>
+    [Fact]
+    public void TheCityShowsItsSoldiersAndAWalkingCitizen()
+    {
+        GameSession.LoggedIn();
+        int warriors = GameObject.Find("ScenePos/ArmyPos/201").transform.childCount;
+        int mages = GameObject.Find("ScenePos/ArmyPos/203").transform.childCount;
+        Transform citizens = GameObject.Find("HomeScene/RoleContainer").transform;
+        Vector3 from = citizens.GetChild(0).localPosition;
+        GameSession.Frames(() => false, 1);
+        Vector3 to = citizens.GetChild(0).localPosition;
+
+        Assert.Equal(7, warriors);
+        Assert.Equal(3, mages);
+        Assert.Equal(1, citizens.childCount);
+        Assert.NotEqual(from, to);
+    }
 }
