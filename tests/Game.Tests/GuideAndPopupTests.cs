@@ -170,6 +170,41 @@ public class GuideAndPopupTests
         Assert.Equal(bar, at);
     }
 
+    /// <summary>The city plot the guide's finger points at, if any.</summary>
+    private static GridData PointedPlot()
+    {
+        GameObject finger = GameObject.Find("UIRoot/Guide/GuideFinger(Clone)");
+        if (finger == null || !finger.activeSelf) return null;
+        foreach (GridData plot in Object.FindObjectsOfType<GridData>())
+        {
+            Vector3 at = GameUtils.World2UIPosition(plot.transform.position);
+            at.z = 0;
+            if (plot.gameObject.activeInHierarchy && (at - finger.transform.position).magnitude < 0.001f) return plot;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// J130: a main task not yet done (build a gold mine) takes the player from the task bar to an
+    /// empty resource plot, and the finger points at it.
+    /// </summary>
+    [Fact]
+    public void AnUnfinishedTaskTakesThePlayerToAPlotAndTheFingerPointsAtIt()
+    {
+        GameSession.LoggedIn();
+        LogInAs("seeker000001");
+        GameSession.Click(Main + "TaskTip/Btn_TaskTip");
+        GridData pointed = null;
+        bool shown = GameSession.Frames(() => (pointed = PointedPlot()) != null);
+        string screen = Scene.Screen();
+        bool empty = pointed != null && !DatabaseManager.BuildingDatabase.HasBuilding(pointed.Num);
+        LogInAs(GameSession.Account);
+
+        Assert.True(shown, screen);
+        Assert.Equal(eBuildingGrid.Res, pointed.Type);
+        Assert.True(empty);
+    }
+
     /// <summary>The server pushes a message on its own (its HTTP push route, as the README shows).</summary>
     private static void ServerPushes(string json)
     {
