@@ -1,7 +1,8 @@
 // Part of the game server stand-in (not in the repository): the lord's level. Experience counts within
 // a level: once "exp" reaches the PlayerExpConfig exp of the next level, the lord takes that level, the
 // rest is kept, and 8920 (LordUpLevelRewardRes) tells the client. The state file's account "climber0001" is a lord
-// of level 4 50 experience short of level 5.
+// of level 4 50 experience short of level 5; "pupil000001" and "pupil000002" are new lords at guide step 1, "seeker000001"
+// has the main task 1002 (build a gold mine) open.
 using Dragon;
 
 namespace GameServerStandIn

@@ -103,6 +103,24 @@ public class GuideAndPopupTests
         Assert.False(GuideManager.instance.IsGuide);
     }
 
+    /// <summary>J129: the guide's skip button ends the guide at once (3009): its words go, the server keeps it done.</summary>
+    [Fact]
+    public void SkippingTheGuideEndsIt()
+    {
+        GameSession.LoggedIn();
+        LogInAs("pupil000002");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView")));
+        GameSession.Click("UIRoot/Guide/GuideSkipView/TopRight/Btn_Skip");
+        bool done = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000002")["newbie"] == 0);
+        bool gone = !UIManager.Instance.IsShowView("GuideDialogView") && !UIManager.Instance.IsShowView("GuideSkipView");
+        bool guide = GuideManager.instance.IsGuide;
+        LogInAs(GameSession.Account);
+
+        Assert.True(done);
+        Assert.True(gone);
+        Assert.False(guide);
+    }
+
     /// <summary>
     /// J131: a claimed reward's icon flies off, the alert names the reward, and the flight's view
     /// closes by itself.
