@@ -252,7 +252,7 @@ public class GuideAndPopupTests
 
     /// <summary>
     /// J134: the city shows a square of idle soldiers per kind, one figure a hundred soldiers up to
-    /// seven (1,200 warriors, 300 mages), and a citizen walks his path.
+    /// seven (1,200 warriors, 300 mages), a citizen walks his path, and the buildings show their effects.
     /// </summary>
     [Fact]
     public void TheCityShowsItsSoldiersAndAWalkingCitizen()
@@ -264,10 +264,14 @@ public class GuideAndPopupTests
         Vector3 from = citizens.GetChild(0).localPosition;
         GameSession.Frames(() => false, 1);
         Vector3 to = citizens.GetChild(0).localPosition;
+        string effects = string.Join(",", System.Linq.Enumerable.Select(Object.FindObjectsOfType<ParticleSystem>(), p => p.gameObject.name));
 
         Assert.Equal(7, warriors);
         Assert.Equal(3, mages);
         Assert.Equal(1, citizens.childCount);
         Assert.NotEqual(from, to);
+        // The buildings' effects: the smithy's fire, the hospital's cure for its wounded.
+        Assert.Contains("Eft_Smith(Clone)", effects);
+        Assert.Contains("Eft_Hospital_Cure(Clone)", effects);
     }
 }
