@@ -33,6 +33,19 @@ public partial class ClientReceiver
     }
 
     /// <summary>
+    /// The tasks the server changed (QUEST_STATUS): the score, and any main, daily or achievement task given.
+    /// </summary>
+    [Packet(2103)]
+    public void TaskStatus(short messageId, byte[] data)
+    {
+        TaskStatus result = UnitySocket.Deserialize<TaskStatus>(data);
+        if (result != null)
+        {
+            DatabaseManager.TaskDataBase.TaskStatus(result);
+        }
+    }
+
+    /// <summary>
     /// The lords' leaderboard and the player's own place, for RankboardView.
     /// </summary>
     [Packet(2901)]

@@ -131,6 +131,7 @@ namespace GameServerStandIn
                 if (!open) continue;
                 task["status"] = 2;
                 res.add = EventCredit((state["task_rewards"] as JsonObject)?[draw.type + ":" + draw.tid]);
+                if (draw.type == 0) NextMainTask(login, draw.tid);
             }
             return res;
         }

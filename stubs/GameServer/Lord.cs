@@ -2,7 +2,8 @@
 // a level: once "exp" reaches the PlayerExpConfig exp of the next level, the lord takes that level, the
 // rest is kept, and 8920 (LordUpLevelRewardRes) tells the client. The state file's account "climber0001" is a lord
 // of level 4 50 experience short of level 5; "pupil000001" and "pupil000002" are new lords at guide step 1, "seeker000001"
-// has the main task 1002 (build a gold mine) open.
+// has the main task 1002 (build a gold mine) open. A claimed main task gives way to its TaskConfig next (2103).
+using System.Text.Json.Nodes;
 using Dragon;
 
 namespace GameServerStandIn
@@ -25,6 +26,17 @@ namespace GameServerStandIn
             LordUpLevelRewardRes res = new LordUpLevelRewardRes { level = level, exp = exp };
             SetResultOk(res);
             Push(8920, res);
+        }
+
+        /// <summary>The claimed main task's TaskConfig next becomes the main task, not yet done; 2103 tells the client.</summary>
+        private void NextMainTask(JsonObject login, int tid)
+        {
+            if (!Table("TaskConfig").TryGetValue(int.Parse(Table("TaskConfig")[tid]["next"]), out var next)) return;
+            JsonObject task = new JsonObject { ["tid"] = int.Parse(next["id"]), ["current"] = 0, ["limit"] = int.Parse(next["num"]), ["status"] = 0, ["open"] = 1 };
+            login["main_task"] = new JsonArray(task);
+            TaskStatus status = new TaskStatus { score = (int?)login["task_score"] ?? 0 };
+            Fill(status, new JsonObject { ["main_task"] = new JsonArray(task.DeepClone()) });
+            Push(2103, status);
         }
     }
 }

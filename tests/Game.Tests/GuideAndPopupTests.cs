@@ -123,7 +123,7 @@ public class GuideAndPopupTests
 
     /// <summary>
     /// J131: a claimed reward's icon flies off, the alert names the reward, and the flight's view
-    /// closes by itself.
+    /// closes by itself; the next main task takes the task bar.
     /// </summary>
     [Fact]
     public void AClaimedRewardFliesToTheResourceBarAndTheAlertNamesIt()
@@ -137,11 +137,14 @@ public class GuideAndPopupTests
         string flight = Scene.Screen();
         bool closed = GameSession.Frames(() => !UIManager.Instance.IsShowView("FlyItemView"));
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        string next = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
         LogInAs(GameSession.Account);
 
         Assert.Contains(Fly + "FlyContainer/BezierItem(Clone)/Icon [sprite] Icon_Gold", flight);
         Assert.Contains("TipView/Center/Move/Sprite/Label \"" + string.Format(LanguageManager.Instance.GetLanguage("ClaimedMainTask"), "Gold", "500") + "\"", flight);
         Assert.Equal(gold + 500, after);
+        // The next main task takes the bar (2103).
+        Assert.Equal("Build a gold mine (1)", next);
         Assert.True(closed);
     }
 
