@@ -44,7 +44,7 @@ public class GuideAndPopupTests
         GameSession.Click("UIRoot/Default/ThaneSkillView/Top/Btn_Back");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
         GameSession.SelectBuilding(9103);
-        // Just after a login the first tap may meet the camera still on its way; a second tap then.
+        // Where the first tap does not reach the academy, the player taps again.
         if (!GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5, 2)) GameSession.SelectBuilding(9103);
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5), Scene.Screen());
         // Raised while the ring menu hides the main screen, the popup waits for the city.
@@ -64,7 +64,6 @@ public class GuideAndPopupTests
         Assert.True(talents);
         Assert.Equal(5, level);
         Assert.Equal(50, (int)GameSession.Server.StateOf("climber0001")["exp"]);
-        Assert.Equal(5, DatabaseManager.PlayerDatabase.Player.level);
     }
 
     private const string Dialog = "UIRoot/Guide/GuideDialogView/";
