@@ -125,7 +125,7 @@ public class GuideAndPopupTests
     /// closes by itself; the next main task takes the task bar.
     /// </summary>
     [Fact]
-    public void AClaimedRewardFliesToTheResourceBarAndTheAlertNamesIt()
+    public void AClaimedRewardFliesAndTheAlertNamesIt()
     {
         const string Fly = "UIRoot/Pupop/FlyItemView/";
         GameSession.LoggedIn();
