@@ -1,3 +1,4 @@
+using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -43,7 +44,7 @@ public class GuideAndPopupTests
         GameSession.Click("UIRoot/Default/ThaneSkillView/Top/Btn_Back");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
         GameSession.SelectBuilding(9103);
-        // Just after a login the first tap may meet the camera still on its way; a second tap then.
+        // Where the first tap does not reach the academy, the player taps again.
         if (!GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5, 2)) GameSession.SelectBuilding(9103);
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5), Scene.Screen());
         // Raised while the ring menu hides the main screen, the popup waits for the city.
@@ -63,7 +64,6 @@ public class GuideAndPopupTests
         Assert.True(talents);
         Assert.Equal(5, level);
         Assert.Equal(50, (int)GameSession.Server.StateOf("climber0001")["exp"]);
-        Assert.Equal(5, DatabaseManager.PlayerDatabase.Player.level);
     }
 
     private const string Dialog = "UIRoot/Guide/GuideDialogView/";
@@ -102,12 +102,30 @@ public class GuideAndPopupTests
         Assert.False(GuideManager.instance.IsGuide);
     }
 
+    /// <summary>J129: the guide's skip button ends the guide at once (3009): its words go, the server keeps it done.</summary>
+    [Fact]
+    public void SkippingTheGuideEndsIt()
+    {
+        GameSession.LoggedIn();
+        LogInAs("pupil000002");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView")));
+        GameSession.Click("UIRoot/Guide/GuideSkipView/TopRight/Btn_Skip");
+        bool done = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000002")["newbie"] == 0);
+        bool gone = !UIManager.Instance.IsShowView("GuideDialogView") && !UIManager.Instance.IsShowView("GuideSkipView");
+        bool guide = GuideManager.instance.IsGuide;
+        LogInAs(GameSession.Account);
+
+        Assert.True(done);
+        Assert.True(gone);
+        Assert.False(guide);
+    }
+
     /// <summary>
     /// J131: a claimed reward's icon flies off, the alert names the reward, and the flight's view
-    /// closes by itself.
+    /// closes by itself; the next main task takes the task bar.
     /// </summary>
     [Fact]
-    public void AClaimedRewardFliesToTheResourceBarAndTheAlertNamesIt()
+    public void AClaimedRewardFliesAndTheAlertNamesIt()
     {
         const string Fly = "UIRoot/Pupop/FlyItemView/";
         GameSession.LoggedIn();
@@ -118,11 +136,144 @@ public class GuideAndPopupTests
         string flight = Scene.Screen();
         bool closed = GameSession.Frames(() => !UIManager.Instance.IsShowView("FlyItemView"));
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        string next = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
         LogInAs(GameSession.Account);
 
         Assert.Contains(Fly + "FlyContainer/BezierItem(Clone)/Icon [sprite] Icon_Gold", flight);
         Assert.Contains("TipView/Center/Move/Sprite/Label \"" + string.Format(LanguageManager.Instance.GetLanguage("ClaimedMainTask"), "Gold", "500") + "\"", flight);
         Assert.Equal(gold + 500, after);
+        // The next main task takes the bar (2103).
+        Assert.Equal("Build a gold mine (1)", next);
         Assert.True(closed);
+    }
+
+    /// <summary>
+    /// J133: the home city plays its music; the settings' music switch stops it and starts it again,
+    /// and its sprite follows.
+    /// </summary>
+    [Fact]
+    public void TheCityMusicStopsAndStartsWithTheSettingsSwitch()
+    {
+        const string Bar = "UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar1/";
+        GameSession.LoggedIn();
+        bool playing = SoundManager.instance.IsPlaying("M_Home");
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click(Bar + "Btn_Music");
+        EngineLoop.Tick(0.02f);
+        bool stopped = !SoundManager.instance.IsPlaying("M_Home");
+        string off = Scene.Find(Bar + "Btn_Music/Spr_Music").GetComponent<UISprite>().spriteName;
+        GameSession.Click(Bar + "Btn_Music");
+        bool again = SoundManager.instance.IsPlaying("M_Home");
+        GameSession.BackHome("AccountSettingsView", "ThaneDetailView");
+
+        Assert.True(playing);
+        Assert.True(stopped);
+        Assert.Equal("btn_Off", off);
+        Assert.True(again);
+    }
+
+    /// <summary>
+    /// J130: a few seconds in the city without a touch (castle up to level 10, no guide running), and
+    /// the finger points at the main task bar.
+    /// </summary>
+    [Fact]
+    public void TheFingerPointsAtTheTaskBarWhenThePlayerIdles()
+    {
+        GameSession.LoggedIn();
+        GameObject finger = null;
+        bool shown = GameSession.Frames(() => (finger = GameObject.Find("UIRoot/Guide/GuideFinger(Clone)")) != null && finger.activeSelf, 8);
+        Vector3 at = finger.transform.position;
+        Vector3 bar = Scene.Find(Main + "TaskTip/taskGuide").transform.position;
+
+        Assert.True(shown);
+        Assert.Equal(bar, at);
+    }
+
+    /// <summary>The city plot the guide's finger points at, if any.</summary>
+    private static GridData PointedPlot()
+    {
+        GameObject finger = GameObject.Find("UIRoot/Guide/GuideFinger(Clone)");
+        if (finger == null || !finger.activeSelf) return null;
+        foreach (GridData plot in Object.FindObjectsOfType<GridData>())
+        {
+            Vector3 at = GameUtils.World2UIPosition(plot.transform.position);
+            at.z = 0;
+            if (plot.gameObject.activeInHierarchy && (at - finger.transform.position).magnitude < 0.001f) return plot;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// J130: a main task not yet done (build a gold mine) takes the player from the task bar to an
+    /// empty resource plot, and the finger points at it.
+    /// </summary>
+    [Fact]
+    public void AnUnfinishedTaskTakesThePlayerToAPlotAndTheFingerPointsAtIt()
+    {
+        GameSession.LoggedIn();
+        LogInAs("seeker000001");
+        GameSession.Click(Main + "TaskTip/Btn_TaskTip");
+        GridData pointed = null;
+        bool shown = GameSession.Frames(() => (pointed = PointedPlot()) != null);
+        string screen = Scene.Screen();
+        bool empty = pointed != null && !DatabaseManager.BuildingDatabase.HasBuilding(pointed.Num);
+        LogInAs(GameSession.Account);
+
+        Assert.True(shown, screen);
+        Assert.Equal(eBuildingGrid.Res, pointed.Type);
+        Assert.True(empty);
+    }
+
+    /// <summary>The server pushes a message on its own (its HTTP push route, as the README shows).</summary>
+    private static void ServerPushes(string json)
+    {
+        using HttpClient http = new HttpClient();
+        http.PostAsync("http://127.0.0.1:" + GameSession.Server.HttpPort + "/push", new StringContent(json)).Result.EnsureSuccessStatusCode();
+    }
+
+    /// <summary>
+    /// J136: what the server changes on its own reaches the player: the gold it says he owns (8750)
+    /// shows on the main screen, an item it takes (1400) leaves the bag.
+    /// </summary>
+    [Fact]
+    public void ServerPushesSetTheGoldOwnedAndTakeAnItem()
+    {
+        GameSession.LoggedIn();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) + 1000;
+        int held = DatabaseManager.ItemDatabase.GetItem(1020002).Number;
+        ServerPushes("{\"id\":8750,\"account\":\"" + GameSession.Account + "\",\"message\":{\"owned\":{\"finance\":[{\"type\":1,\"value\":" + gold + "}]}}}");
+        ServerPushes("{\"id\":1400,\"account\":\"" + GameSession.Account + "\",\"message\":{\"data\":{\"items\":[{\"item_id\":1020002,\"item_num\":1}]}}}");
+        bool taken = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1020002).Number == held - 1);
+
+        Assert.Equal(MathUtil.ResourceCountConversion(gold), GameSession.Label(Main + "Top/Resources/Gold/Label"));
+        Assert.True(taken);
+        Assert.Equal(gold, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Contains(GameSession.Server.State["items"].AsArray(), i => (int)i["item_id"] == 1020002 && (int)i["item_num"] == held - 1);
+    }
+
+    /// <summary>
+    /// J134: the city shows a square of idle soldiers per kind, one figure a hundred soldiers up to
+    /// seven (1,200 warriors, 300 mages), a citizen walks his path, and the buildings show their effects.
+    /// </summary>
+    [Fact]
+    public void TheCityShowsItsSoldiersAndAWalkingCitizen()
+    {
+        GameSession.LoggedIn();
+        int warriors = GameObject.Find("ScenePos/ArmyPos/201").transform.childCount;
+        int mages = GameObject.Find("ScenePos/ArmyPos/203").transform.childCount;
+        Transform citizens = GameObject.Find("HomeScene/RoleContainer").transform;
+        Vector3 from = citizens.GetChild(0).localPosition;
+        GameSession.Frames(() => false, 1);
+        Vector3 to = citizens.GetChild(0).localPosition;
+        string effects = string.Join(",", System.Linq.Enumerable.Select(Object.FindObjectsOfType<ParticleSystem>(), p => p.gameObject.name));
+
+        Assert.Equal(7, warriors);
+        Assert.Equal(3, mages);
+        Assert.Equal(1, citizens.childCount);
+        Assert.NotEqual(from, to);
+        // The buildings' effects: the smithy's fire, the hospital's cure for its wounded.
+        Assert.Contains("Eft_Smith(Clone)", effects);
+        Assert.Contains("Eft_Hospital_Cure(Clone)", effects);
     }
 }
