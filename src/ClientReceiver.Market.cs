@@ -39,4 +39,154 @@ public partial class ClientReceiver
         }
         DatabaseManager.MapDatabase.RebuildCity(result);
     }
+
+    /// <summary>The market's state (the market building, MarketView's refresh): MarketDatabase keeps it and shows MarketView.</summary>
+    [Packet(7401)]
+    public void UserMarketInfoRes(short messageId, byte[] data)
+    {
+        UserMarketInfoRes result = UnitySocket.Deserialize<UserMarketInfoRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.MarketDatabase.MarketData = result;
+        Message.instance.Send((int)global::Command.MarketInfoRsp);
+    }
+
+    /// <summary>The cities a route may take (a route slot of MarketView): MarketSelectCityView shows them.</summary>
+    [Packet(7402)]
+    public void AllianceUserListMakectInfoRes(short messageId, byte[] data)
+    {
+        AllianceUserListMakectInfoRes result = UnitySocket.Deserialize<AllianceUserListMakectInfoRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.MarketDatabase.SetCityData(result.list);
+    }
+
+    /// <summary>The route is kept: MarketDatabase takes it and goes back to MarketView.</summary>
+    [Packet(7403)]
+    public void UserAddMakectObjListRes(short messageId, byte[] data)
+    {
+        UserAddMakectObjListRes result = UnitySocket.Deserialize<UserAddMakectObjListRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.MarketDatabase.SetSaveCityData(result.list, result.alli);
+    }
+
+    /// <summary>The caravan left: its times, then the market again for the route under way.</summary>
+    [Packet(7404)]
+    public void UserStartMarketRes(short messageId, byte[] data)
+    {
+        UserStartMarketRes result = UnitySocket.Deserialize<UserStartMarketRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.MarketDatabase.StartTrade(result.nBeginTime, result.nEndTime, false);
+        Client.Instance.ClientSender.UserMarketInfoReq();
+    }
+
+    /// <summary>A trader is hired (MarketBusinessManView): the diamonds go, MarketDatabase adds the trader.</summary>
+    [Packet(7407)]
+    public void UserBuyMarketTraderRes(short messageId, byte[] data)
+    {
+        UserBuyMarketTraderRes result = UnitySocket.Deserialize<UserBuyMarketTraderRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false);
+        DatabaseManager.MarketDatabase.BuyBusinessMan(result.trader);
+    }
+
+    /// <summary>The run is sped up: the items go, its new end.</summary>
+    [Packet(7409)]
+    public void UserMarketAddSpeedRes(short messageId, byte[] data)
+    {
+        UserMarketAddSpeedRes result = UnitySocket.Deserialize<UserMarketAddSpeedRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false);
+        DatabaseManager.MarketDatabase.AccTrade(result.nEndTime);
+    }
+
+    /// <summary>The traders and their times (MarketView's more button): MarketBusinessManView lists them (2312).</summary>
+    [Packet(7411)]
+    public void UserMarketTraderInfoRes(short messageId, byte[] data)
+    {
+        UserMarketTraderInfoRes result = UnitySocket.Deserialize<UserMarketTraderInfoRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.MarketDatabase.SetBussinessManTimer(result.list);
+        UIManager.Instance.ShowView("MarketBusinessManView");
+        Message.instance.Send(2312);
+    }
+
+    /// <summary>The ledger of the route: MarketView shows it.</summary>
+    [Packet(7412)]
+    public void UserMarketBookInfoRes(short messageId, byte[] data)
+    {
+        UserMarketBookInfoRes result = UnitySocket.Deserialize<UserMarketBookInfoRes>(data);
+        if (result != null)
+        {
+            Message.instance.Send((int)global::Command.UserMarketBookInfo, result);
+        }
+    }
+
+    /// <summary>The caravan is home (a push): what it brought is the player's, the market (and MarketView) is free again.</summary>
+    [Packet(7406)]
+    public void UserFinishMarketRes(short messageId, byte[] data)
+    {
+        UserFinishMarketRes result = UnitySocket.Deserialize<UserFinishMarketRes>(data);
+        if (result == null || (result.result != null && result.result.no != 0))
+        {
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(result.oGet, true);
+        DatabaseManager.MarketDatabase.TradeFinish();
+        Message.instance.Send((int)global::Command.MarketInfoRsp);
+    }
 }

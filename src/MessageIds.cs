@@ -141,7 +141,8 @@ public static class MessageID
     public const int MINIMAP_ALLIANCE_TERRITORY_TOGGLE_CHANAGED = 20604;
     public const int MINIMAP_RESOURCE_TOGGLE_CHANAGED = 20605;
     public const int MarketInstallStatusChanged = 20606;
-    public const int MarketSelectedCityUpdate = 20607;
+    /// <summary>MarketSelectCityView listens to 2311.</summary>
+    public const int MarketSelectedCityUpdate = 2311;
     public const int MarketStart = 20608;
 
     // Formerly eMessage.

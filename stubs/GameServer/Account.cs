@@ -173,6 +173,8 @@ namespace GameServerStandIn
             long uploaded = state["icon_uploaded"]?.GetValue<long>() ?? 0;
             j["icon_refresh_last"] = (int)Math.Max(0, uploaded + Num("upload_cooldown", 0) - Now());
             j["exile"] = Num("exile", 0);
+            j["marketbegin"] = (int?)state["market"]?["begin"] ?? 0;
+            j["marketend"] = (int?)state["market"]?["end"] ?? 0;
             j["map_version"] = Num("map_version", 1);
             j["clientstatuss"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Num("agreement", 1) });
             if (state["login"] is JsonObject extra)

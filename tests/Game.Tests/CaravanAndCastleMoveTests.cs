@@ -1,0 +1,159 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Moving the castle on the world map (J119), the market's trade routes (J123) and the dragon cliff
+/// (J124), as the player reaches them.
+/// </summary>
+public class CaravanAndCastleMoveTests
+{
+    private const string Menu = "UIRoot/Pupop/MapOperateView/Frame/";
+    private const string Move = "UIRoot/Secondary/MapMoveCityView/Frame/";
+    private const string Tip = "UIRoot/Pupop/MoveCityTipView/Center/";
+
+    /// <summary>
+    /// J119: a tap on a free tile, Move castle: MapMoveCityView shows the tile and the price, the
+    /// tip pays diamonds; the server puts the castle there and takes the price. Then back home the
+    /// same way.
+    /// </summary>
+    [Fact]
+    public void TheCastleMovesToAFreeTileForDiamonds()
+    {
+        WorldMapTests.EnterMap();
+        try
+        {
+            long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+            MoveTo(302, 402);
+            Assert.Equal(302, (int)GameSession.Server.State["position"]["x"]);
+            Assert.Equal(402, (int)GameSession.Server.State["position"]["y"]);
+            Assert.Equal(diamonds - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+            Assert.False(UIManager.Instance.IsShowView("MapMoveCityView"));
+            MoveTo(300, 400);
+            Assert.Equal(400, DatabaseManager.PlayerDatabase.Player.posY);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("MoveCityTipView", "MapMoveCityView", "MapOperateView", "AlertView");
+        }
+    }
+
+    private static void MoveTo(int x, int y)
+    {
+        GameSession.TapTile(x, y);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click(Menu + "Btn_MoveCity");
+        Assert.True(UIManager.Instance.IsShowView("MapMoveCityView"));
+        Assert.Equal("X:" + x + " Y:" + y, GameSession.Label(Move + "Position/Label"));
+        Assert.Equal("100", GameSession.Label(Move + "MoveCityBtn/Price"));
+        GameSession.Click(Move + "MoveCityBtn");
+        Assert.Equal("Move your castle to this tile?", GameSession.Label(Tip + "Lab_Info"));
+        GameSession.Click(Tip + "Btn_Diamond");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.posX == x));
+    }
+
+    private const string Market = "UIRoot/Default/MarketView/";
+    private const string Cities = "UIRoot/Default/MarketSelectCityView/";
+    private const string Traders = "UIRoot/Default/MarketBusinessManView/";
+
+    /// <summary>
+    /// J123: in an alliance (Silver Hawks), the market's Trade: MarketView with the free trader and
+    /// the runs left; the first route slot lists the alliance's cities (Hawk Lord's, the chamber of
+    /// commerce), the chosen one is
+    /// kept on the server and fills the slot; Trade sends the caravan (a run less, its end from the
+    /// distance there and back). Traders: a tap on one shows it, Hire pays its diamonds. The speed-up
+    /// item brings the caravan home with its gold.
+    /// </summary>
+    [Fact]
+    public void ACaravanTradesWithAnAllianceCityAndATraderIsHired()
+    {
+        GameSession.LoggedIn();
+        JoinSilverHawks();
+        int exceptions = EngineLoop.Exceptions.Count;
+        try
+        {
+            GameSession.SelectBuilding(9214);
+            GameSession.ClickMenuOption("Trade");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")), Scene.Screen());
+            Assert.Equal("Gold trader", GameSession.Label(Market + "Top/BusinessMan/Name"));
+            Assert.Equal("Runs left today: 3", GameSession.Label(Market + "Top/CityTitle/Num"));
+            string slot = Market + "Center/Scroll View/TradeMap/CityItem/CityGroup0/CityItem0/";
+            Assert.Equal("No. 1", GameSession.Label(slot + "Target"));
+            GameSession.Click(slot.TrimEnd('/'));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketSelectCityView")));
+            // Hawk Lord (level 12, at 303,402) comes before the chamber (level 0).
+            string row = Cities + "Top/Scroll/MarketSelectCityItem/";
+            int distance = MathUtil.GetMapDistance(300, 400, 303, 402);
+            Assert.Equal("Hawk Lord", GameSession.Label(row + "Name"));
+            Assert.Equal("Distance " + distance, GameSession.Label(row + "Position"));
+            Assert.Equal("200", GameSession.Label(row + "Num"));
+            Assert.Equal("Chamber of Commerce", GameSession.Label(Cities + "Top/Scroll/MarketSelectCityItem#2/Name"));
+            GameSession.Click(row + "Select");
+            Assert.Equal("No. 1", GameSession.Label(row + "Position"));
+            Assert.Equal("Cities 1/3", GameSession.Label(Cities + "Bottom/CityNum"));
+            GameSession.Click(Cities + "Bottom/SureBtn");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")));
+            Assert.Equal(20001, (int)GameSession.Server.State["market"]["route"][0]["uid"]);
+            Assert.NotNull(Scene.Find(slot + "Icon/CommonHeadItem"));
+            Assert.Equal("200", GameSession.Label(Market + "Bottom/Container/Money/Num"));
+            // There and back at a tile an hour.
+            Assert.Equal(TimerUtil.SecondsToFormatTime(2 * distance * 3600), GameSession.Label(Market + "Top/CityTitle/Time/Num"));
+
+            GameSession.Click(Market + "Bottom/Button");
+            Assert.True(GameSession.Frames(() => DatabaseManager.MarketDatabase.IsTrading()
+                && GameSession.Label(Market + "Top/CityTitle/Num") == "Runs left today: 2"));
+            JsonNode market = GameSession.Server.State["market"];
+            Assert.Equal(2 * distance * 3600, (int)market["end"] - (int)market["begin"]);
+            Assert.Equal("Speed Up", GameSession.Label(Market + "Bottom/Btn_Accelerate/Label"));
+
+            GameSession.Click(Market + "Top/CityTitle/MoreBtn");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketBusinessManView")));
+            long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+            GameSession.Click(Traders + "Top/Scroll/MarketBusinessManItem/BusinessMan2");
+            Assert.Equal("Timber trader", GameSession.Label(Traders + "Center/ManPanel/Lbl_Name"));
+            Assert.Equal("100", GameSession.Label(Traders + "Center/ManPanel/Btn_Buy/Lbl_Price"));
+            GameSession.Click(Traders + "Center/ManPanel/Btn_Buy");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => DatabaseManager.MarketDatabase.IsBusinessMan(2)
+                && Scene.Find(Traders + "Top/Scroll/MarketBusinessManItem/BusinessMan2/Hired") != null));
+            Assert.Equal(diamonds - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+            Assert.Equal(2, (int)GameSession.Server.State["market"]["traders"][0]["id"]);
+
+            // The caravan's speed-up item brings it home at once: its gold comes in, the market is free.
+            GameSession.Click(Traders + "Top/BackBtn");
+            Assert.True(UIManager.Instance.IsShowView("MarketView"));
+            GameSession.Click(Market + "Bottom/Btn_Accelerate");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
+            const string acc = "UIRoot/Pupop/ItemAccView/Center/";
+            GameSession.Click(acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
+            GameSession.Type(acc + "Slider_bg/Slider_Bar/Inp_Value", "1");
+            GameSession.Click(acc + "Btn_Use");
+            long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 2000));
+            Assert.False(DatabaseManager.MarketDatabase.IsTrading());
+            Assert.Equal(0, (int)GameSession.Server.State["market"]["begin"]);
+            Assert.Equal(1, DatabaseManager.ItemDatabase.GetItem(1010201).Number);
+            Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        }
+        finally
+        {
+            GameSession.BackHome("ItemAccView", "DialogView", "MarketBusinessManView", "MarketSelectCityView", "MarketView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>Joins the open alliance Silver Hawks from the alliance finder.</summary>
+    private static void JoinSilverHawks()
+    {
+        AllianceSteps.Leave();
+        const string join = "UIRoot/Default/JoinAllianceView/";
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Type(join + "Top/Search/Input", "hawk");
+        GameSession.Click(join + "Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => GameSession.Label(join + "Center/ScrollView/JoinAllianceItem/NameLab") == "Silver Hawks"
+            && !Scene.Screen().Contains("Stone Guard")));
+        GameSession.Click(join + "Center/ScrollView/JoinAllianceItem/Btn_Join");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
+        AllianceSteps.BackToCity();
+    }
+}
