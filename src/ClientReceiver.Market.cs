@@ -40,6 +40,29 @@ public partial class ClientReceiver
         DatabaseManager.MapDatabase.RebuildCity(result);
     }
 
+    /// <summary>
+    /// A castle on the map was exiled (a push): where it is the player's own, MapDatabase.Exile asks
+    /// to rebuild it; another lord's leaves the map.
+    /// </summary>
+    [Packet(2511)]
+    public void OtherExilePush(short messageId, byte[] data)
+    {
+        OtherExilePush result = UnitySocket.Deserialize<OtherExilePush>(data);
+        if (result == null)
+        {
+            return;
+        }
+        Player player = DatabaseManager.PlayerDatabase.Player;
+        if (result.x == player.posX && result.y == player.posY)
+        {
+            DatabaseManager.MapDatabase.Exile();
+        }
+        else
+        {
+            DatabaseManager.MapDatabase.RemoveMapData(result.x, result.y);
+        }
+    }
+
     /// <summary>The market's state (the market building, MarketView's refresh): MarketDatabase keeps it and shows MarketView.</summary>
     [Packet(7401)]
     public void UserMarketInfoRes(short messageId, byte[] data)

@@ -575,7 +575,7 @@ namespace GameServerStandIn
         // The message type a pushed id's handler reads, where the push names none.
         private static readonly Dictionary<int, string> PushTypes = new Dictionary<int, string>
         {
-            {1104, "CopmleteBuildPush"}, {1400, "DeletePush"}, {8750, "UserPropertyPush"}, {8920, "LordUpLevelRewardRes"},
+            {1104, "CopmleteBuildPush"}, {1400, "DeletePush"}, {8750, "UserPropertyPush"}, {8920, "LordUpLevelRewardRes"}, {2511, "OtherExilePush"},
         };
 
         /// <summary>
@@ -638,7 +638,7 @@ namespace GameServerStandIn
             return false;
         }
 
-        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750).</summary>
+        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750), the castle exiled (2511 at its tile).</summary>
         private static void Keep(JsonObject account, short id, JsonObject message)
         {
             if (message == null) return;
@@ -646,6 +646,10 @@ namespace GameServerStandIn
             {
                 if (message["level"] != null) account["level"] = (int)message["level"];
                 if (message["exp"] != null) account["exp"] = (int)message["exp"];
+            }
+            else if (id == 2511 && (int?)message["x"] == (int?)account["position"]?["x"] && (int?)message["y"] == (int?)account["position"]?["y"])
+            {
+                account["exile"] = 2;
             }
             else if (id == 8750 && message["owned"]?["finance"] is JsonArray owned)
             {

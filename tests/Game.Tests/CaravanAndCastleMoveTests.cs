@@ -38,6 +38,35 @@ public class CaravanAndCastleMoveTests
         }
     }
 
+    /// <summary>
+    /// J119: the castle is exiled (the server pushes it, 2511 at the castle's tile): the dialog's Go
+    /// asks to rebuild (2542); the server builds it again and the game goes to the map.
+    /// </summary>
+    [Fact]
+    public void AnExiledCastleIsRebuilt()
+    {
+        GameSession.LoggedIn();
+        try
+        {
+            using (System.Net.Http.HttpClient http = new System.Net.Http.HttpClient())
+            {
+                string push = "{\"id\":2511,\"message\":{\"x\":300,\"y\":400}}";
+                http.PostAsync("http://127.0.0.1:" + GameSession.Server.HttpPort + "/push", new System.Net.Http.StringContent(push)).Wait();
+            }
+            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.isExile));
+            Assert.Equal(2, (int)GameSession.Server.State["exile"]);
+            Assert.Equal("Your castle was burnt down. Build it again on the map.", GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab"));
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => !DatabaseManager.MapDatabase.isExile && GameMain.instance.fsm.State == 3));
+            Assert.Equal(0, (int)GameSession.Server.State["exile"]);
+            Assert.Equal(300, DatabaseManager.PlayerDatabase.Player.posX);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("DialogView", "AlertView");
+        }
+    }
+
     private static void MoveTo(int x, int y)
     {
         GameSession.TapTile(x, y);
