@@ -134,7 +134,7 @@ namespace GameServerStandIn
             {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},
             {7602, "UserShowGiftRes"}, {7902, "PlayBoxAck"}, {7903, "BoxDeleteAck"}, {8100, "HospDeadMsgRes"},
-            {8102, "DelHospDeadMsgRes"}, {8200, "UserDragonInfoAck"}, {8201, "UserGetEggAck"}, {8202, "UserUseEggAck"},
+            {8102, "DelHospDeadMsgRes"}, {8202, "UserUseEggAck"},
             {8203, "UserGetDragonAck"}, {8204, "UserSendDragonInfoAck"}, {8205, "UserSendDragonAck"}, {8206, "UserDelDragonAck"},
             {8207, "UserUseEggNowAck"}, {8304, "ClearRedPointRes"}, {8311, "UserActivityRes"}, {8313, "ActivityInfoRes"},
             {8314, "ActivityReceiveRewardRes"}, {8315, "ActivityStartCommandRes"}, {8316, "ActivityTaskRes"},

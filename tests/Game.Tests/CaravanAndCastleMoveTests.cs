@@ -185,4 +185,36 @@ public class CaravanAndCastleMoveTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
         AllianceSteps.BackToCity();
     }
+
+    /// <summary>
+    /// J124 (the egg): the dragon cliff shows its egg bubble while an egg is there; a tap takes it
+    /// (8201): the egg is in the bag, the bubble goes and the next egg comes three days later.
+    /// </summary>
+    [Fact]
+    public void TheDragonCliffsEggIsTaken()
+    {
+        GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
+        Assert.True(GameSession.Frames(() => EggBubble() != null));
+        GameSession.ClickObject(EggBubble());
+        Assert.True(GameSession.Frames(() => DatabaseManager.ItemDatabase.HasItem(1033621)));
+        Assert.True(GameSession.Frames(() => EggBubble() == null && DatabaseManager.DragonCliffDatabase.iGetTime > DatabaseManager.SysTime));
+        Assert.Equal(1, DatabaseManager.ItemDatabase.GetItem(1033621).Number);
+        Assert.InRange((long)GameSession.Server.State["dragon"]["get_time"] - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3 * 86400 - 60, 3 * 86400);
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        GameSession.BackHome("AlertView");
+    }
+
+    /// <summary>The egg bubble over the dragon cliff, or null.</summary>
+    private static GameObject EggBubble()
+    {
+        foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
+        {
+            if (pao.gameObject.activeInHierarchy && pao.buildingData != null && pao.buildingData.Type == eBuildingType.Dragon)
+            {
+                return pao.transform.Find("Background").gameObject;
+            }
+        }
+        return null;
+    }
 }
