@@ -1,11 +1,10 @@
 // Part of the game server stand-in (not in the repository): the market's trade routes (7401-7412).
 // State "market": "count" the runs left, "trader" the free (top) trader, "traders" the traders hired
-// [{id, status 1, endtime}], "prices" trader id -> diamonds to hire for "hire_days", "speedup_percent" item id -> the
-// percent of the time left one speed-up item takes, "route" the cities
-// chosen [{pos, uid}], "begin"/"end" of the run under way and "ends" (when each city is reached),
+// [{id, status 1, endtime}], "prices" trader id -> diamonds to hire for "hire_days", "speedup_percent"
+// item id -> the percent of the time left one speed-up item takes, "route" the cities chosen [{pos, uid}], "begin"/"end" of the run under way and "ends" (when each city is reached),
 // "speed" tiles an hour, "income" the gold one city gives, "last" what the last run brought, "cofc"
-// {x, y} the alliance's chamber of commerce (uid 0). The partners are the chamber and the alliance's
-// members who stand on the map ("lords" with a pos).
+// {x, y} the alliance's chamber of commerce (uid 0), "partner_traders" lord uid -> the trader his city
+// has. The partners are the chamber and the alliance's members who stand on the map ("lords" with a pos).
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -47,6 +46,7 @@ namespace GameServerStandIn
                     {
                         ["uid"] = Long(lord["uid"]), ["icon"] = (int?)lord["icon"] ?? 1, ["name"] = (string)lord["nickname"],
                         ["x"] = (int)lord["pos"]["x"], ["y"] = (int)lord["pos"]["y"], ["lv"] = (int?)lord["level"] ?? 1,
+                        ["trader"] = (int?)Market["partner_traders"]?[Long(lord["uid"]).ToString()] ?? 0,
                     });
                 }
             }
@@ -67,7 +67,7 @@ namespace GameServerStandIn
                     route.Add(new JsonObject
                     {
                         ["pos"] = (int)chosen["pos"], ["uid"] = Long(p["uid"]), ["icon"] = (int?)p["icon"] ?? 0, ["name"] = (string)p["name"] ?? "",
-                        ["x"] = (int)p["x"], ["y"] = (int)p["y"], ["level"] = (int)p["lv"],
+                        ["x"] = (int)p["x"], ["y"] = (int)p["y"], ["level"] = (int)p["lv"], ["trader"] = (int?)p["trader"] ?? 0,
                         ["endtime"] = ends != null && i < ends.Count ? (int)ends[i] : 0,
                     });
                 }

@@ -88,7 +88,7 @@ public class CaravanAndCastleMoveTests
     /// <summary>
     /// J123: in an alliance (Silver Hawks), the market's Trade: MarketView with the free trader and
     /// the runs left; the first route slot lists the alliance's cities (Hawk Lord's, the chamber of
-    /// commerce), the chosen one is
+    /// commerce), a city's trader is shown, the chosen city is
     /// kept on the server and fills the slot; Trade sends the caravan (a run less, its end from the
     /// distance there and back). Traders: a tap on one shows it, Hire pays its diamonds. The speed-up
     /// item brings the caravan home with its gold.
@@ -117,6 +117,11 @@ public class CaravanAndCastleMoveTests
             Assert.Equal("Distance " + distance, GameSession.Label(row + "Position"));
             Assert.Equal("200", GameSession.Label(row + "Num"));
             Assert.Equal("Chamber of Commerce", GameSession.Label(Cities + "Top/Scroll/MarketSelectCityItem#2/Name"));
+            // His city's trader.
+            GameSession.Click(row + "BusinessMan");
+            Assert.Equal("Rich trader", GameSession.Label("UIRoot/Pupop/MarketBusinessManInfoView/Center/BusinessMan/Name"));
+            GameSession.Click("UIRoot/Pupop/MarketBusinessManInfoView/Center/Mask");
+            Assert.False(UIManager.Instance.IsShowView("MarketBusinessManInfoView"));
             GameSession.Click(row + "Select");
             Assert.Equal("No. 1", GameSession.Label(row + "Position"));
             Assert.Equal("Cities 1/3", GameSession.Label(Cities + "Bottom/CityNum"));
