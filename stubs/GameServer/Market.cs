@@ -1,10 +1,11 @@
 // Part of the game server stand-in (not in the repository): the market's trade routes (7401-7412).
 // State "market": "count" the runs left, "trader" the free (top) trader, "traders" the traders hired
 // [{id, status 1, endtime}], "prices" trader id -> diamonds to hire for "hire_days", "speedup_percent"
-// item id -> the percent of the time left one speed-up item takes, "route" the cities chosen [{pos, uid}], "begin"/"end" of the run under way and "ends" (when each city is reached),
-// "speed" tiles an hour, "income" the gold one city gives, "last" what the last run brought, "cofc"
-// {x, y} the alliance's chamber of commerce (uid 0), "partner_traders" lord uid -> the trader his city
-// has. The partners are the chamber and the alliance's members who stand on the map ("lords" with a pos).
+// item id -> the percent of the time left one speed-up item takes, "route" the cities chosen [{pos, uid}],
+// "begin"/"end" of the run under way and "ends" (when each city is reached), "speed" tiles an hour,
+// "income" the gold one city gives, "last" what the last run brought, "cofc" {x, y} the alliance's
+// chamber of commerce (uid 0), "partner_traders" lord uid -> the trader his city has. The partners are
+// the chamber and the alliance's members who stand on the map ("lords" with a pos).
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
