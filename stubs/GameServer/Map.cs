@@ -62,6 +62,7 @@ namespace GameServerStandIn
                     ["mid"] = "c" + lord["uid"], ["uid"] = (long)lord["uid"], ["nickname"] = (string)lord["nickname"], ["pos"] = Copy(lord["pos"]),
                     ["gid"] = gid, ["gname"] = (string)lord["gname"] ?? "", ["tlevel"] = (int?)lord["level"] ?? 1, ["icon"] = (int?)lord["icon"] ?? 1,
                     ["playerlevel"] = (int?)lord["playerlevel"] ?? (int?)lord["level"] ?? 1,
+                    ["embassy"] = (bool?)lord["embassy"] ?? false,
                     ["isCanAtt"] = !mine && (gid == "" || gid != myGid), ["isCanSpy"] = !mine && (gid == "" || gid != myGid),
                 });
             }
@@ -160,6 +161,11 @@ namespace GameServerStandIn
         {
             int ev = (int)march["eventType"];
             int x = (int)march["end"]["x"], y = (int)march["end"]["y"];
+            if (ev == (int)BattleEvent.ArmyHelp_Go)
+            {
+                Stationed(march);
+                return;
+            }
             if (!BackOf.ContainsKey(ev))
             {
                 foreach (JsonNode s in march["army"] as JsonArray) AddSoldiers((int)s["armyType"], (int)s["armyNum"]);
@@ -244,6 +250,7 @@ namespace GameServerStandIn
                 case 5: ev = (int)BattleEvent.PickResource_Go; break;
                 default: ev = (int)BattleEvent.AllianceBase_Go; break;
             }
+            if (req.type == 2 && !scout && Ally(x, y)) ev = (int)BattleEvent.ArmyHelp_Go;
             if (req.pos == null)
             {
                 // A scout (SpyView) names the tile by its mid only.

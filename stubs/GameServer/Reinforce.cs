@@ -1,0 +1,56 @@
+// Part of the game server stand-in (not in the repository): reinforcing an ally. A lord of "lords" with
+// "embassy": true has an embassy holding "embassy_max" soldiers; "assists" are the reinforcements standing
+// in it (AssistanceInfo field names: ekey, player {uid, nickname, pos, icon, gid, gcname}, atime, soldier
+// [{soldier_id, soldier_num}]). A march of soldiers to the castle of a lord of the player's alliance is a
+// reinforcement (ArmyHelp_Go); at his castle it stays (ArmyHelp) and stands in his embassy.
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>Whether the lord at the tile belongs to the player's alliance.</summary>
+        private bool Ally(int x, int y)
+        {
+            string gid = (string)RowAt("lords", x, y)?["gid"];
+            return !string.IsNullOrEmpty(gid) && gid == (string)state["alliance"]?["a_id"];
+        }
+
+        /// <summary>A reinforcement at the ally's castle: it stays there (2521, ArmyHelp) and stands in his embassy.</summary>
+        private void Stationed(JsonNode march)
+        {
+            JsonNode lord = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"]);
+            JsonArray soldiers = new JsonArray();
+            foreach (JsonNode s in march["army"] as JsonArray) soldiers.Add(new JsonObject { ["soldier_id"] = (int)s["armyID"], ["soldier_num"] = (int)s["armyNum"] });
+            if (!(lord["assists"] is JsonArray assists)) lord["assists"] = assists = new JsonArray();
+            assists.Add(new JsonObject
+            {
+                ["ekey"] = (string)march["gfbID"], ["atime"] = Now(), ["soldier"] = soldiers,
+                ["player"] = new JsonObject
+                {
+                    ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["pos"] = Copy(state["position"]), ["icon"] = Num("icon", 1),
+                    ["gid"] = (string)state["alliance"]?["a_id"] ?? "", ["gcname"] = (string)state["alliance"]?["short_name"] ?? "",
+                },
+            });
+            march["eventType"] = (int)BattleEvent.ArmyHelp;
+            PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
+        }
+
+        /// <summary>3100: the reinforcements in a lord's embassy, its room, and whether the player has one there.</summary>
+        [Reply(3100)]
+        private object QueryAssistance(short id, byte[] body)
+        {
+            long uid = Read<QueryAssistanceReq>(body).uid;
+            QueryAssistanceRes res = new QueryAssistanceRes { result = new Result(), uid = uid };
+            foreach (JsonNode lord in StateList("lords"))
+            {
+                if ((long)lord["uid"] != uid) continue;
+                JsonArray assists = lord["assists"] as JsonArray ?? new JsonArray();
+                Fill(res, new JsonObject { ["assists"] = Copy(assists), ["maxNum"] = (int?)lord["embassy_max"] ?? 0, ["icon"] = (int?)lord["icon"] ?? 1 });
+                res.hasSend = assists.ToJsonString().Contains("\"uid\":" + Num("uid", 10001) + ",");
+            }
+            return res;
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+/// <summary>Reinforcing an ally (J092): Hawk Lord of Silver Hawks, at 303,402, has an embassy.</summary>
+public class ReinforceTests
+{
+    private const string Send = "UIRoot/Pupop/SendReinforcementView/Center/";
+
+    /// <summary>
+    /// J092: a member of Silver Hawks taps Hawk Lord's castle, Reinforce shows what stands in his embassy
+    /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is offered.
+    /// </summary>
+    [Fact]
+    public void SoldiersSentToAnAllyStayInHisEmbassy()
+    {
+        GameSession.LoggedIn();
+        JoinSilverHawks();
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(303, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp");
+            // Talon's 300 soldiers already stand in the embassy.
+            Assert.True(GameSession.Frames(() => GameSession.Label(Send + "BackGround/ReinforcementProgress/Lbl_Progress") == "300/5000"));
+            GameSession.Click(Send + "BackGround/Btn_Send");
+            Assert.True(UIManager.Instance.IsShowView("BattleView"));
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+
+            Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp_Go) != null));
+            Assert.Equal(100, (int)Marches("eventType", (int)BattleEvent.ArmyHelp_Go)["army"][0]["armyNum"]);
+            // On its way, the march is the player's reinforcement there: no second one is offered.
+            Assert.True(GameSession.Frames(() => !DatabaseManager.BattleDatabase.IsArmyHelp(303, 402)));
+            GameSession.Click(Send + "Btn_Back");
+            GameSession.TapTile(303, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            Assert.Null(Scene.Find("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp"));
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("SendReinforcementView", "BattleView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    private static JsonNode Marches(string key, int value)
+    {
+        foreach (JsonNode march in GameSession.Server.State["marches"]?.AsArray() ?? new JsonArray())
+        {
+            if ((int)march[key] == value) return march;
+        }
+        return null;
+    }
+
+    /// <summary>The player leaves his alliance and joins Silver Hawks from the alliance finder.</summary>
+    private static void JoinSilverHawks()
+    {
+        AllianceSteps.Leave();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Type("UIRoot/Default/JoinAllianceView/Top/Search/Input", "hawk");
+        GameSession.Click("UIRoot/Default/JoinAllianceView/Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join") != null));
+        AllianceSteps.Tap(AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
+        AllianceSteps.BackToCity();
+    }
+}
