@@ -5,9 +5,10 @@ using Xunit;
 public class ReinforceTests
 {
     private const string Send = "UIRoot/Pupop/SendReinforcementView/Center/";
+    private const string Embassy = "UIRoot/Default/EmbassyView/";
 
     /// <summary>
-    /// J092: a member of Silver Hawks taps Hawk Lord's castle, Reinforce shows what stands in his embassy
+    /// J092: a member of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
     /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is offered.
     /// </summary>
     [Fact]
@@ -18,6 +19,14 @@ public class ReinforceTests
         WorldMapTests.EnterMap();
         try
         {
+            GameSession.TapTile(303, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelpDetails");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Embassy + "Top/Lab_Count") == "300/5,000"));
+            Assert.Equal("(SHK)Talon", GameSession.Label(Embassy + "Center/ScrollView/Grid/EmbassyItem(Clone)/Lab_Name"));
+            Assert.Equal("300", GameSession.Label(Embassy + "Center/ScrollView/Grid/EmbassyItem(Clone)/Lab_Num"));
+            GameSession.Click(Embassy + "Top/Btn_Back");
+            Assert.False(UIManager.Instance.IsShowView("EmbassyView"));
             GameSession.TapTile(303, 402);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp");
@@ -40,7 +49,7 @@ public class ReinforceTests
         }
         finally
         {
-            WorldMapTests.LeaveMap("SendReinforcementView", "BattleView", "MapOperateView", "AlertView");
+            WorldMapTests.LeaveMap("EmbassyView", "SendReinforcementView", "BattleView", "MapOperateView", "AlertView");
             AllianceSteps.Leave();
         }
     }
