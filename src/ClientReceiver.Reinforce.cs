@@ -22,4 +22,21 @@ public partial class ClientReceiver
         }
         DatabaseManager.EmbassyDatabase.RequestEmbassyInfo(result.assists, result.maxNum, result.hasSend, result.monsters, result.uid, result.icon);
     }
+
+    /// <summary>The reinforcements in a city the reinforcement screen asked about: to EmbassyDatabase (RECRUIT_TIME).</summary>
+    [Packet(3026)]
+    public void ReinforceStatusRes(short messageId, byte[] data)
+    {
+        Dragon.ReinforceStatusRes result = UnitySocket.Deserialize<Dragon.ReinforceStatusRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.EmbassyDatabase.RequestReinforceInfo(result.assists, result.type, result.soldiersNum, result.maxNum, result.state);
+    }
 }

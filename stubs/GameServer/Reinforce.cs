@@ -2,7 +2,8 @@
 // "embassy": true has an embassy holding "embassy_max" soldiers; "assists" are the reinforcements standing
 // in it (AssistanceInfo field names: ekey, player {uid, nickname, pos, icon, gid, gcname}, atime, soldier
 // [{soldier_id, soldier_num}]). A march of soldiers to the castle of a lord of the player's alliance is a
-// reinforcement (ArmyHelp_Go); at his castle it stays (ArmyHelp) and stands in his embassy.
+// reinforcement (ArmyHelp_Go); at his castle it stays (ArmyHelp) and stands in his embassy. The player's
+// own "assists" are the reinforcements in his city. ("march_all": the player's march queues, see Army.cs.)
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -50,6 +51,24 @@ namespace GameServerStandIn
                 Fill(res, new JsonObject { ["assists"] = Copy(assists), ["maxNum"] = (int?)lord["embassy_max"] ?? 0, ["icon"] = (int?)lord["icon"] ?? 1 });
                 res.hasSend = assists.ToJsonString().Contains("\"uid\":" + Num("uid", 10001) + ",");
             }
+            return res;
+        }
+
+        /// <summary>
+        /// 3026 (type 1): the reinforcements in a city (the player's own "assists", or a lord's), their soldiers
+        /// and the room of the lord's embassy.
+        /// </summary>
+        [Reply(3026)]
+        private object ReinforceStatus(short id, byte[] body)
+        {
+            long uid = Read<ReinforceStatusReq>(body).uid;
+            JsonNode lord = null;
+            foreach (JsonNode l in StateList("lords")) if ((long)l["uid"] == uid) lord = l;
+            JsonArray assists = (uid == Num("uid", 10001) ? state["assists"] : lord?["assists"]) as JsonArray ?? new JsonArray();
+            int soldiers = 0;
+            foreach (JsonNode a in assists) foreach (JsonNode s in a["soldier"] as JsonArray) soldiers += (int)s["soldier_num"];
+            ReinforceStatusRes res = new ReinforceStatusRes { result = new Result(), type = 1, soldiersNum = soldiers, maxNum = (int?)lord?["embassy_max"] ?? 0 };
+            Fill(res, new JsonObject { ["assists"] = Copy(assists) });
             return res;
         }
     }

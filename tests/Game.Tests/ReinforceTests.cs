@@ -6,9 +6,11 @@ public class ReinforceTests
 {
     private const string Send = "UIRoot/Pupop/SendReinforcementView/Center/";
     private const string Embassy = "UIRoot/Default/EmbassyView/";
+    private const string Info = "UIRoot/Secondary/ReinforceInfoView/";
 
     /// <summary>
-    /// J092: a member of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
+    /// J092, J079: the alliance's home screen lists the allies reinforcing the city (Talon's 200); a member
+    /// of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
     /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is offered.
     /// </summary>
     [Fact]
@@ -16,6 +18,13 @@ public class ReinforceTests
     {
         GameSession.LoggedIn();
         JoinSilverHawks();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Center/BtnReinforce");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Top/Lab_Count") == "200/0"));
+        Assert.Equal("(SHK)Talon", GameSession.Label(Info + "Center/ScrollView/Grid/ReinforceItem(Clone)/Lab_Name"));
+        GameSession.Click(Info + "Top/Btn_Back");
+        Assert.False(UIManager.Instance.IsShowView("ReinforceInfoView"));
+        AllianceSteps.BackToCity();
         WorldMapTests.EnterMap();
         try
         {
