@@ -40,8 +40,8 @@ public enum eAlliBaseParamType
 
 public enum eWarehouseOperate
 {
-    Take = 0,
-    Store = 1
+    Store = 0,
+    Take = 1
 }
 
 public enum AllianceTechType

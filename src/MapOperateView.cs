@@ -314,6 +314,8 @@ public class MapOperateView : View, IMessage
         AddNewCommonBtn(eMapOperate.PickResource);
         AddNewCommonBtn(eMapOperate.PickResourceInfo);
         AddNewCommonBtn(eMapOperate.GetCastlePos);
+        AddNewCommonBtn(eMapOperate.WarehouseTake);
+        AddNewCommonBtn(eMapOperate.WarehouseStore);
         // Snapshot taken after every button is registered. RemoveButton hides only these, so the
         // collection and throw-position buttons are not in it and keep their own state.
         buttonList = new List<GameObject>(buttonDic.Values);

@@ -166,6 +166,11 @@ namespace GameServerStandIn
                 Stationed(march);
                 return;
             }
+            if (ev == (int)BattleEvent.AllianceWarehouse_Go)
+            {
+                AtDepot(march);
+                return;
+            }
             if (!BackOf.ContainsKey(ev))
             {
                 foreach (JsonNode s in march["army"] as JsonArray) AddSoldiers((int)s["armyType"], (int)s["armyNum"]);
@@ -227,9 +232,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2502: a march from the castle to the tile asked (pos), of the soldiers sent (none: a scout), the
-        /// kind by the type the client gives (2 a castle, 3 a resource, 4 a monster, 5 a pick-up, 8 an
-        /// alliance building). It needs soldiers the account holds idle (error 2502001) and a target on the
+        /// 2502: a march from the castle to the tile asked (pos, or the mid of a lord, resource, monster or
+        /// alliance building), of the soldiers sent (none: a scout), the kind by the type the client gives
+        /// (2 a castle, 3 a resource, 4 a monster, 5 a pick-up, 8 an alliance building, 10/11 storing in /
+        /// taking from the alliance warehouse, see Depot.cs). It needs soldiers the account holds idle (error 2502001) and a target on the
         /// tile (error 2502002). Its time is the distance over the slowest soldier's speed (scouts go at 60
         /// tiles an hour); the soldiers leave the idle army.
         /// </summary>
@@ -248,6 +254,7 @@ namespace GameServerStandIn
                 case 3: ev = scout ? (int)BattleEvent.Spy_Resource_Go : (int)BattleEvent.Resource_Go; break;
                 case 4: ev = (int)BattleEvent.Monster_Go; break;
                 case 5: ev = (int)BattleEvent.PickResource_Go; break;
+                case 10: case 11: ev = (int)BattleEvent.AllianceWarehouse_Go; break;
                 default: ev = (int)BattleEvent.AllianceBase_Go; break;
             }
             if (req.type == 2 && !scout && Ally(x, y)) ev = (int)BattleEvent.ArmyHelp_Go;
@@ -255,19 +262,20 @@ namespace GameServerStandIn
             {
                 // A scout (SpyView) names the tile by its mid only.
                 string mid = Text(req.mid);
-                foreach (string key in new[] { "lords", "map_resources", "map_monsters" })
+                foreach (string key in new[] { "lords", "map_resources", "map_monsters", "map_buildings" })
                 {
                     foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
                     {
                         string rowMid = (string)row["mid"] ?? "c" + row["uid"];
                         JsonNode at = row["pos"] ?? row;
-                        if (rowMid != mid || at["x"] == null) continue;
-                        x = (int)at["x"];
-                        y = (int)at["y"];
+                        if (rowMid != mid || (at["x"] ?? at["iX"]) == null) continue;
+                        x = (int)(at["x"] ?? at["iX"]);
+                        y = (int)(at["y"] ?? at["iY"]);
                     }
                 }
             }
-            bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null;
+            bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null
+                || RowAt("map_buildings", x, y) != null;
             if (!target)
             {
                 res.result.no = 2502002;
@@ -303,6 +311,7 @@ namespace GameServerStandIn
                 ["defencer"] = req.uid,
             };
             StateList("marches").Add(march);
+            if (ev == (int)BattleEvent.AllianceWarehouse_Go) DepotMarch(march, req);
             res.info = MarchMessage(march);
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
             return res;

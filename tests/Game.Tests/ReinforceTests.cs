@@ -1,7 +1,10 @@
 using System.Text.Json.Nodes;
 using Xunit;
 
-/// <summary>Reinforcing an ally (J092): Hawk Lord of Silver Hawks, at 303,402, has an embassy.</summary>
+/// <summary>
+/// Silver Hawks' lord and buildings on the map: reinforcing an ally (J092) — Hawk Lord, at 303,402, has an
+/// embassy; the alliance warehouse (J097) at 297,402.
+/// </summary>
 public class ReinforceTests
 {
     private const string Send = "UIRoot/Pupop/SendReinforcementView/Center/";
@@ -59,6 +62,55 @@ public class ReinforceTests
         finally
         {
             WorldMapTests.LeaveMap("EmbassyView", "SendReinforcementView", "BattleView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>
+    /// J097: Silver Hawks' warehouse at 297,402: its details name the alliance, nobody stores yet, so
+    /// nothing can be taken; storing 1,000 gold shows the room
+    /// left (all and today) and sends a march that takes the gold from the city.
+    /// </summary>
+    [Fact]
+    public void GoldIsStoredInTheAlliancesWarehouse()
+    {
+        const string menu = "UIRoot/Pupop/MapOperateView/Frame/";
+        const string store = "UIRoot/Default/WarehouseOperateView/";
+        GameSession.LoggedIn();
+        JoinSilverHawks();
+        WorldMapTests.EnterMap();
+        try
+        {
+            long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+            GameSession.TapTile(297, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(menu + "Btn_BuildDetails");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceWarehouseView")));
+            Assert.Equal("Silver Hawks", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_guildName"));
+            Assert.Equal("0", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_PeopleNum"));
+            Assert.Equal("Alliance Warehouse", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/Lab_Title"));
+            GameSession.Click("UIRoot/Default/AllianceWarehouseView/Top/Btn_Back");
+            Assert.False(UIManager.Instance.IsShowView("AllianceWarehouseView"));
+            GameSession.TapTile(297, 402);
+            GameSession.Click(menu + "Btn_WarehouseTake");
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "You have nothing stored in the warehouse."));
+            GameSession.TapTile(297, 402);
+            GameSession.Click(menu + "Btn_WarehouseStore");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarehouseOperateView")));
+            Assert.Equal("0/200,000", GameSession.Label(store + "Top/ResState/Value_AllCount"));
+            Assert.Equal("0/50,000", GameSession.Label(store + "Top/ResState/Value_TadayCount"));
+
+            GameSession.Type(store + "Top/Info2/UIScrollView/UIGrid/WarehouseOperateItem(Clone)#1/Inp_Value", "1000");
+            GameSession.Click(store + "Bottom/Btn");
+
+            Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.AllianceWarehouse_Go) != null));
+            Assert.Equal(1000, (int)Marches("eventType", (int)BattleEvent.AllianceWarehouse_Go)["carry"]["1"]);
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold - 1000));
+            Assert.False(UIManager.Instance.IsShowView("WarehouseOperateView"));
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("AllianceWarehouseView", "WarehouseOperateView", "ResourceTitleView", "MapOperateView", "AlertView");
             AllianceSteps.Leave();
         }
     }
