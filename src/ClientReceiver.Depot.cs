@@ -36,4 +36,32 @@ public partial class ClientReceiver
         }
         DatabaseManager.AllianceBuildDatabase.AskUserAllianceDepotRes(result);
     }
+
+    /// <summary>The day's interest on the player's store is waiting: the warehouse keeper in the city offers it.</summary>
+    [Packet(7806)]
+    public void AllianceDepotDailyRes(short messageId, byte[] data)
+    {
+        Dragon.AllianceDepotDailyRes result = UnitySocket.Deserialize<Dragon.AllianceDepotDailyRes>(data);
+        if (result != null)
+        {
+            DatabaseManager.AllianceBuildDatabase.WarehouseInterestPush(result.info);
+        }
+    }
+
+    /// <summary>The interest taken: the resources as they now stand.</summary>
+    [Packet(7807)]
+    public void TakeAllianceDepotDailyRes(short messageId, byte[] data)
+    {
+        Dragon.TakeAllianceDepotDailyRes result = UnitySocket.Deserialize<Dragon.TakeAllianceDepotDailyRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.AllianceBuildDatabase.DrawWarehouseInterest(result.info);
+    }
 }

@@ -124,6 +124,7 @@ namespace GameServerStandIn
                 }
             }
             current.Account = account;
+            PushDepotInterest();
             return BuildLoginResponse();
         }
 

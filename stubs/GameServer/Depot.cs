@@ -2,7 +2,8 @@
 // the player keeps in his alliance's warehouse, by eProperty type) and "depot_today" ({"day": unix day,
 // "stored": amount stored that day}). A march to the warehouse (2502 type 10 store, 11 take, with the
 // resources in its info) goes as AllianceWarehouse_Go: a store takes the resources from the city when it
-// leaves and puts them in the warehouse when it arrives; a take carries them home from there.
+// leaves and puts them in the warehouse when it arrives; a take carries them home from there. Once a day
+// the store pays "depot_rate" of each amount as interest ("depot_interest_day": the day it was taken).
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using Dragon;
@@ -89,6 +90,41 @@ namespace GameServerStandIn
             march["end"] = from;
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
+        }
+
+        /// <summary>The day's interest on the player's store ("depot_rate" of each amount), unless taken today ("depot_interest_day").</summary>
+        private List<FinanceInfo> DepotInterest()
+        {
+            List<FinanceInfo> interest = new List<FinanceInfo>();
+            if ((int?)state["depot_interest_day"] == Now() / 86400) return interest;
+            foreach (KeyValuePair<string, JsonNode> kv in state["depot"] as JsonObject ?? new JsonObject())
+            {
+                int n = (int)((int)kv.Value * ((double?)state["depot_rate"] ?? 0));
+                if (n > 0) interest.Add(new FinanceInfo { type = int.Parse(kv.Key), value = n });
+            }
+            return interest;
+        }
+
+        /// <summary>At login: the day's interest waiting, if any (7806).</summary>
+        private void PushDepotInterest()
+        {
+            AllianceDepotDailyRes push = new AllianceDepotDailyRes { result = new Result() };
+            push.info.AddRange(DepotInterest());
+            if (push.info.Count > 0) Push(7806, push);
+        }
+
+        /// <summary>7807: the day's interest joins the resources (refused, 1, when none waits); the answer holds their totals.</summary>
+        [Reply(7807)]
+        private object TakeDepotInterest(short id, byte[] body)
+        {
+            List<FinanceInfo> interest = DepotInterest();
+            TakeAllianceDepotDailyRes res = new TakeAllianceDepotDailyRes { result = new Result { no = interest.Count > 0 ? 0 : 1 }, info = new ResourceData() };
+            Dictionary<int, long> add = new Dictionary<int, long>();
+            foreach (FinanceInfo f in interest) add[f.type] = f.value;
+            Pay(add, 1);
+            state["depot_interest_day"] = Now() / 86400;
+            foreach (FinanceInfo f in interest) res.info.finance.Add(new FinanceInfo { type = f.type, value = (int)Have(f.type) });
+            return res;
         }
     }
 }

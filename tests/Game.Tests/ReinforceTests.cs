@@ -1,4 +1,5 @@
 using System.Text.Json.Nodes;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -67,9 +68,9 @@ public class ReinforceTests
     }
 
     /// <summary>
-    /// J097: Silver Hawks' warehouse at 297,402: its details name the alliance, nobody stores yet, so
-    /// nothing can be taken; storing 1,000 gold shows the room
-    /// left (all and today) and sends a march that takes the gold from the city.
+    /// J097: Silver Hawks' warehouse at 297,402: its details name the alliance and the player's 5,000 gold
+    /// kept there; storing 1,000 gold more shows the room left (all and today) and sends a march that
+    /// takes the gold from the city.
     /// </summary>
     [Fact]
     public void GoldIsStoredInTheAlliancesWarehouse()
@@ -87,17 +88,15 @@ public class ReinforceTests
             GameSession.Click(menu + "Btn_BuildDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceWarehouseView")));
             Assert.Equal("Silver Hawks", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_guildName"));
-            Assert.Equal("0", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_PeopleNum"));
+            Assert.Equal("1", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_PeopleNum"));
+            Assert.Equal("5,000", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_AllStoreNum"));
             Assert.Equal("Alliance Warehouse", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/Lab_Title"));
             GameSession.Click("UIRoot/Default/AllianceWarehouseView/Top/Btn_Back");
             Assert.False(UIManager.Instance.IsShowView("AllianceWarehouseView"));
             GameSession.TapTile(297, 402);
-            GameSession.Click(menu + "Btn_WarehouseTake");
-            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "You have nothing stored in the warehouse."));
-            GameSession.TapTile(297, 402);
             GameSession.Click(menu + "Btn_WarehouseStore");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarehouseOperateView")));
-            Assert.Equal("0/200,000", GameSession.Label(store + "Top/ResState/Value_AllCount"));
+            Assert.Equal("5,000/200,000", GameSession.Label(store + "Top/ResState/Value_AllCount"));
             Assert.Equal("0/50,000", GameSession.Label(store + "Top/ResState/Value_TadayCount"));
 
             GameSession.Type(store + "Top/Info2/UIScrollView/UIGrid/WarehouseOperateItem(Clone)#1/Inp_Value", "1000");
@@ -113,6 +112,33 @@ public class ReinforceTests
             WorldMapTests.LeaveMap("AllianceWarehouseView", "WarehouseOperateView", "ResourceTitleView", "MapOperateView", "AlertView");
             AllianceSteps.Leave();
         }
+    }
+
+    /// <summary>
+    /// J097: the day's interest on the 5,000 gold kept in the warehouse (2%) waits with the keeper in the
+    /// city; taking it adds 100 gold, once.
+    /// </summary>
+    [Fact]
+    public void WarehouseInterestIsTakenFromTheKeeperInTheCity()
+    {
+        const string view = "UIRoot/Pupop/WarehouseInterestView/Center/";
+        GameSession.LoggedIn();
+        AllianceSteps.BackToCity();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        GameObject keeper = null;
+        foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
+        {
+            if (pao.gameObject.activeInHierarchy && pao.transform.Find("Background").GetComponent<UISprite>().spriteName == "shou-qu-") keeper = pao.transform.Find("Background").gameObject;
+        }
+        AllianceSteps.Tap(keeper);
+
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarehouseInterestView")));
+        Assert.Equal("100", GameSession.Label(view + "Infos/interest(Clone)/num"));
+        GameSession.Click(view + "Btn_Draw");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 100));
+        Assert.False(UIManager.Instance.IsShowView("WarehouseInterestView"));
+        Assert.Equal("Interest collected.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
+        Assert.False(DatabaseManager.BuildingDatabase.isWarehouseInterest);
     }
 
     private static JsonNode Marches(string key, int value)
