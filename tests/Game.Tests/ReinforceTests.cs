@@ -18,7 +18,7 @@ public class ReinforceTests
     /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is offered.
     /// </summary>
     [Fact]
-    public void SoldiersSentToAnAllyStayInHisEmbassy()
+    public void SoldiersAreSentToReinforceAnAlly()
     {
         GameSession.LoggedIn();
         JoinSilverHawks();
