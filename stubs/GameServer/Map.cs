@@ -62,6 +62,7 @@ namespace GameServerStandIn
                     ["mid"] = "c" + lord["uid"], ["uid"] = (long)lord["uid"], ["nickname"] = (string)lord["nickname"], ["pos"] = Copy(lord["pos"]),
                     ["gid"] = gid, ["gname"] = (string)lord["gname"] ?? "", ["tlevel"] = (int?)lord["level"] ?? 1, ["icon"] = (int?)lord["icon"] ?? 1,
                     ["playerlevel"] = (int?)lord["playerlevel"] ?? (int?)lord["level"] ?? 1,
+                    ["embassy"] = (bool?)lord["embassy"] ?? false,
                     ["isCanAtt"] = !mine && (gid == "" || gid != myGid), ["isCanSpy"] = !mine && (gid == "" || gid != myGid),
                 });
             }
@@ -161,6 +162,16 @@ namespace GameServerStandIn
         {
             int ev = (int)march["eventType"];
             int x = (int)march["end"]["x"], y = (int)march["end"]["y"];
+            if (ev == (int)BattleEvent.ArmyHelp_Go)
+            {
+                Stationed(march);
+                return;
+            }
+            if (ev == (int)BattleEvent.AllianceWarehouse_Go)
+            {
+                AtDepot(march);
+                return;
+            }
             if (!BackOf.ContainsKey(ev))
             {
                 foreach (JsonNode s in march["army"] as JsonArray) AddSoldiers((int)s["armyType"], (int)s["armyNum"]);
@@ -223,9 +234,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2502: a march from the castle to the tile asked (pos), of the soldiers sent (none: a scout), the
-        /// kind by the type the client gives (2 a castle, 3 a resource, 4 a monster, 5 a pick-up, 8 an
-        /// alliance building). It needs soldiers the account holds idle (error 2502001) and a target on the
+        /// 2502: a march from the castle to the tile asked (pos, or the mid of a lord, resource, monster or
+        /// alliance building), of the soldiers sent (none: a scout), the kind by the type the client gives
+        /// (2 a castle, 3 a resource, 4 a monster, 5 a pick-up, 8 an alliance building, 10/11 storing in /
+        /// taking from the alliance warehouse, see Depot.cs). It needs soldiers the account holds idle (error 2502001) and a target on the
         /// tile (error 2502002). Its time is the distance over the slowest soldier's speed (scouts go at 60
         /// tiles an hour); the soldiers leave the idle army.
         /// </summary>
@@ -244,21 +256,23 @@ namespace GameServerStandIn
                 case 3: ev = scout ? (int)BattleEvent.Spy_Resource_Go : (int)BattleEvent.Resource_Go; break;
                 case 4: ev = (int)BattleEvent.Monster_Go; break;
                 case 5: ev = (int)BattleEvent.PickResource_Go; break;
+                case 10: case 11: ev = (int)BattleEvent.AllianceWarehouse_Go; break;
                 default: ev = AllianceMarch(x, y); break;
             }
+            if (req.type == 2 && !scout && Ally(x, y)) ev = (int)BattleEvent.ArmyHelp_Go;
             if (req.pos == null)
             {
                 // A scout (SpyView) names the tile by its mid only.
                 string mid = Text(req.mid);
-                foreach (string key in new[] { "lords", "map_resources", "map_monsters" })
+                foreach (string key in new[] { "lords", "map_resources", "map_monsters", "map_buildings" })
                 {
                     foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
                     {
                         string rowMid = (string)row["mid"] ?? "c" + row["uid"];
                         JsonNode at = row["pos"] ?? row;
-                        if (rowMid != mid || at["x"] == null) continue;
-                        x = (int)at["x"];
-                        y = (int)at["y"];
+                        if (rowMid != mid || (at["x"] ?? at["iX"]) == null) continue;
+                        x = (int)(at["x"] ?? at["iX"]);
+                        y = (int)(at["y"] ?? at["iY"]);
                     }
                 }
             }
@@ -299,6 +313,7 @@ namespace GameServerStandIn
                 ["defencer"] = req.uid,
             };
             StateList("marches").Add(march);
+            if (ev == (int)BattleEvent.AllianceWarehouse_Go) DepotMarch(march, req);
             res.info = MarchMessage(march);
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
             return res;

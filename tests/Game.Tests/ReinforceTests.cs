@@ -1,0 +1,165 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Silver Hawks' lord and buildings on the map: reinforcing an ally (J092) — Hawk Lord, at 303,402, has an
+/// embassy; the alliance warehouse (J097) at 297,402.
+/// </summary>
+public class ReinforceTests
+{
+    private const string Send = "UIRoot/Pupop/SendReinforcementView/Center/";
+    private const string Embassy = "UIRoot/Default/EmbassyView/";
+    private const string Info = "UIRoot/Secondary/ReinforceInfoView/";
+
+    /// <summary>
+    /// J092, J079: the alliance's home screen lists the allies reinforcing the city (Talon's 200); a member
+    /// of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
+    /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is offered.
+    /// </summary>
+    [Fact]
+    public void SoldiersAreSentToReinforceAnAlly()
+    {
+        GameSession.LoggedIn();
+        JoinSilverHawks();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Center/BtnReinforce");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Top/Lab_Count") == "200/0"));
+        Assert.Equal("(SHK)Talon", GameSession.Label(Info + "Center/ScrollView/Grid/ReinforceItem(Clone)/Lab_Name"));
+        GameSession.Click(Info + "Top/Btn_Back");
+        Assert.False(UIManager.Instance.IsShowView("ReinforceInfoView"));
+        AllianceSteps.BackToCity();
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(303, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelpDetails");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Embassy + "Top/Lab_Count") == "300/5,000"));
+            Assert.Equal("(SHK)Talon", GameSession.Label(Embassy + "Center/ScrollView/Grid/EmbassyItem(Clone)/Lab_Name"));
+            Assert.Equal("300", GameSession.Label(Embassy + "Center/ScrollView/Grid/EmbassyItem(Clone)/Lab_Num"));
+            GameSession.Click(Embassy + "Top/Btn_Back");
+            Assert.False(UIManager.Instance.IsShowView("EmbassyView"));
+            GameSession.TapTile(303, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp");
+            // Talon's 300 soldiers already stand in the embassy.
+            Assert.True(GameSession.Frames(() => GameSession.Label(Send + "BackGround/ReinforcementProgress/Lbl_Progress") == "300/5000"));
+            GameSession.Click(Send + "BackGround/Btn_Send");
+            Assert.True(UIManager.Instance.IsShowView("BattleView"));
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+
+            Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp_Go) != null));
+            Assert.Equal(100, (int)Marches("eventType", (int)BattleEvent.ArmyHelp_Go)["army"][0]["armyNum"]);
+            // On its way, the march is the player's reinforcement there: no second one is offered.
+            Assert.True(GameSession.Frames(() => !DatabaseManager.BattleDatabase.IsArmyHelp(303, 402)));
+            GameSession.Click(Send + "Btn_Back");
+            GameSession.TapTile(303, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            Assert.Null(Scene.Find("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp"));
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("EmbassyView", "SendReinforcementView", "BattleView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>
+    /// J097: Silver Hawks' warehouse at 297,402: its details name the alliance and the player's 5,000 gold
+    /// kept there; storing 1,000 gold more shows the room left (all and today) and sends a march that
+    /// takes the gold from the city.
+    /// </summary>
+    [Fact]
+    public void GoldIsStoredInTheAlliancesWarehouse()
+    {
+        const string menu = "UIRoot/Pupop/MapOperateView/Frame/";
+        const string store = "UIRoot/Default/WarehouseOperateView/";
+        GameSession.LoggedIn();
+        JoinSilverHawks();
+        WorldMapTests.EnterMap();
+        try
+        {
+            long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+            GameSession.TapTile(297, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(menu + "Btn_BuildDetails");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceWarehouseView")));
+            Assert.Equal("Silver Hawks", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_guildName"));
+            Assert.Equal("1", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_PeopleNum"));
+            Assert.Equal("5,000", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_AllStoreNum"));
+            Assert.Equal("Alliance Warehouse", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/Lab_Title"));
+            GameSession.Click("UIRoot/Default/AllianceWarehouseView/Top/Btn_Back");
+            Assert.False(UIManager.Instance.IsShowView("AllianceWarehouseView"));
+            GameSession.TapTile(297, 402);
+            GameSession.Click(menu + "Btn_WarehouseStore");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarehouseOperateView")));
+            Assert.Equal("5,000/200,000", GameSession.Label(store + "Top/ResState/Value_AllCount"));
+            Assert.Equal("0/50,000", GameSession.Label(store + "Top/ResState/Value_TadayCount"));
+
+            GameSession.Type(store + "Top/Info2/UIScrollView/UIGrid/WarehouseOperateItem(Clone)#1/Inp_Value", "1000");
+            GameSession.Click(store + "Bottom/Btn");
+
+            Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.AllianceWarehouse_Go) != null));
+            Assert.Equal(1000, (int)Marches("eventType", (int)BattleEvent.AllianceWarehouse_Go)["carry"]["1"]);
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold - 1000));
+            Assert.False(UIManager.Instance.IsShowView("WarehouseOperateView"));
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("AllianceWarehouseView", "WarehouseOperateView", "ResourceTitleView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>
+    /// J097: the day's interest on the 5,000 gold kept in the warehouse (2%) waits with the keeper in the
+    /// city; taking it adds 100 gold, once.
+    /// </summary>
+    [Fact]
+    public void WarehouseInterestIsTakenFromTheKeeperInTheCity()
+    {
+        const string view = "UIRoot/Pupop/WarehouseInterestView/Center/";
+        GameSession.LoggedIn();
+        AllianceSteps.BackToCity();
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        GameObject keeper = null;
+        foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
+        {
+            if (pao.gameObject.activeInHierarchy && pao.transform.Find("Background").GetComponent<UISprite>().spriteName == "shou-qu-") keeper = pao.transform.Find("Background").gameObject;
+        }
+        AllianceSteps.Tap(keeper);
+
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarehouseInterestView")));
+        Assert.Equal("100", GameSession.Label(view + "Infos/interest(Clone)/num"));
+        GameSession.Click(view + "Btn_Draw");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 100));
+        Assert.False(UIManager.Instance.IsShowView("WarehouseInterestView"));
+        Assert.Equal("Interest collected.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
+        Assert.False(DatabaseManager.BuildingDatabase.isWarehouseInterest);
+    }
+
+    private static JsonNode Marches(string key, int value)
+    {
+        foreach (JsonNode march in GameSession.Server.State["marches"]?.AsArray() ?? new JsonArray())
+        {
+            if ((int)march[key] == value) return march;
+        }
+        return null;
+    }
+
+    /// <summary>The player leaves his alliance and joins Silver Hawks from the alliance finder.</summary>
+    private static void JoinSilverHawks()
+    {
+        AllianceSteps.Leave();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Type("UIRoot/Default/JoinAllianceView/Top/Search/Input", "hawk");
+        GameSession.Click("UIRoot/Default/JoinAllianceView/Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join") != null));
+        AllianceSteps.Tap(AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
+        AllianceSteps.BackToCity();
+    }
+}
