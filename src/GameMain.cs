@@ -178,7 +178,12 @@ public class GameMain : MonoBehaviour
                 fsm.State = GameState.HOME_LAND;
                 break;
             case GameState.WORLD_MAP:
-                EnterWorldMap();
+                // A tap on the mini map asks for the map from inside the mini map's own touch handling:
+                // the mini map goes once that frame is done.
+                if (oldState == GameState.GameState_MiniMap)
+                    StartCoroutine(EnterWorldMapLater());
+                else
+                    EnterWorldMap();
                 break;
             case GameState.GameState_MiniMap:
                 EnterMiniMap();
@@ -275,6 +280,12 @@ public class GameMain : MonoBehaviour
         }
         UIManager.Instance.ShowView("MainUIView");
         DatabaseManager.PlayerDatabase.CheckMusic();
+    }
+
+    private System.Collections.IEnumerator EnterWorldMapLater()
+    {
+        yield return null;
+        EnterWorldMap();
     }
 
     private void EnterMiniMap()

@@ -50,6 +50,7 @@ public class MainUIView : View, IMessage
     private GameObject menuObj;
     private UILabel mLabelMap;
     private UILabel mLabelQueue;
+    private GameObject mBtnMiniMap;
     private MainUITask mainTask;
 
     private Dictionary<GameObject, string> menuDic = new Dictionary<GameObject, string>();
@@ -116,6 +117,8 @@ public class MainUIView : View, IMessage
         mLabelMap = GetChild("BottomLeft/Btn_Map/Label").GetComponent<UILabel>();
         mLabelQueue = GetChild("BottomLeft/Lbl_Queue").GetComponent<UILabel>();
         UIEventListener.Get(map).onClick = OnClickMap;
+        mBtnMiniMap = GetChild("BottomLeft/Btn_MiniMap");
+        UIEventListener.Get(mBtnMiniMap).onClick = OnClickEnterMiniMap;
 
         mainTask = new MainUITask(GetChild("TaskTip"));
 
@@ -240,6 +243,14 @@ public class MainUIView : View, IMessage
     {
         // In the city the button leads to the world map, on the map it leads home.
         mLabelMap.text = LanguageManager.Instance.GetLanguage(GameMain.instance.fsm.State == 3 ? "City" : "WorldMap");
+        // The mini map is entered from the world map, as CrossServerView does it on another server's map.
+        mBtnMiniMap.SetActive(GameMain.instance.fsm.State == 3);
+    }
+
+    private void OnClickEnterMiniMap(GameObject go)
+    {
+        UIManager.Instance.HideMapOperate();
+        GameMain.instance.fsm.State = (int)GameState.GameState_MiniMap;
     }
 
     /// <summary>

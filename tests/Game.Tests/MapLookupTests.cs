@@ -33,4 +33,40 @@ public class MapLookupTests
             WorldMapTests.LeaveMap("OtherThaneDetailView", "MapOperateView");
         }
     }
+
+    /// <summary>
+    /// J111: in the alliance Silver Hawks (joined from the finder), the world map's mini map button
+    /// opens the mini map; the server's markers of the alliance (2505) put the member Hawk Lord's
+    /// castle (303,402) on it; a tap there opens the world map at that place.
+    /// </summary>
+    [Fact]
+    public void TheMiniMapShowsTheAllianceAndATapOpensTheMapThere()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.Leave();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join") != null));
+        AllianceSteps.Tap(AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
+        AllianceSteps.BackToCity();
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_MiniMap");
+            Assert.Equal(5, GameMain.instance.fsm.State);
+            Assert.True(GameSession.Frames(() => Scene.Find(Marker) != null));
+            Assert.Contains("UIRoot/Scene/MiniMapResRegion(Clone)/Label \"Level 1 resources\"", Scene.Screen());
+            GameSession.Tap(Camera.main.WorldToScreenPoint(Scene.Find(Marker).transform.position));
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && DatabaseManager.MapDatabase.GetMapData(303, 402) != null));
+            Assert.Equal("Hawk Lord", DatabaseManager.MapDatabase.GetMapData(303, 402).mapUser.nickname);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("MapOperateView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    private const string Join = "UIRoot/Default/JoinAllianceView/Center/ScrollView";
+    private const string Marker = "MiniMap/AllianceContainer/303_402";
 }
