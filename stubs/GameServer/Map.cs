@@ -20,6 +20,7 @@ namespace GameServerStandIn
             WarSituationPush res = new WarSituationPush();
             SetResultOk(res);
             if (state["war_situation"] is JsonObject sit) Fill(res, sit);
+            AddRallies(res);
             return res;
         }
 
@@ -94,6 +95,7 @@ namespace GameServerStandIn
             { (int)BattleEvent.Spy_Player_Go, (int)BattleEvent.Spy_Player_Back }, { (int)BattleEvent.Spy_Resource_Go, (int)BattleEvent.Spy_Resource_Back },
             { (int)BattleEvent.Monster_Go, (int)BattleEvent.Monster_Back }, { (int)BattleEvent.PickResource_Go, (int)BattleEvent.PickResource_Back },
             { (int)BattleEvent.AllianceBase_Go, (int)BattleEvent.AllianceBase_Back },
+            { (int)BattleEvent.ArmyMass_Go, (int)BattleEvent.ArmyMass_Battle_Back },
         };
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
@@ -160,6 +162,11 @@ namespace GameServerStandIn
         {
             int ev = (int)march["eventType"];
             int x = (int)march["end"]["x"], y = (int)march["end"]["y"];
+            if (ev == (int)BattleEvent.ArmyMass)
+            {
+                RallySetsOut(march);
+                return;
+            }
             if (!BackOf.ContainsKey(ev))
             {
                 foreach (JsonNode s in march["army"] as JsonArray) AddSoldiers((int)s["armyType"], (int)s["armyNum"]);
@@ -295,6 +302,7 @@ namespace GameServerStandIn
                 ["begin"] = Now(), ["need"] = MathUtil.BattleTime((int)own["x"], (int)own["y"], x, y, speed), ["army"] = army,
                 ["defencer"] = req.uid,
             };
+            if (req.time > 0) StartRally(march, req.time);
             StateList("marches").Add(march);
             res.info = MarchMessage(march);
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);

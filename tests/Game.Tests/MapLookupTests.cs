@@ -42,13 +42,7 @@ public class MapLookupTests
     [Fact]
     public void TheMiniMapShowsTheAllianceAndATapOpensTheMapThere()
     {
-        GameSession.LoggedIn();
-        AllianceSteps.Leave();
-        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
-        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join") != null));
-        AllianceSteps.Tap(AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join"));
-        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
-        AllianceSteps.BackToCity();
+        JoinSilverHawks();
         WorldMapTests.EnterMap();
         try
         {
@@ -67,6 +61,79 @@ public class MapLookupTests
         }
     }
 
+    /// <summary>
+    /// J116: in Silver Hawks, Iron Wolf's castle offers a rally: 5 minutes, 100 warriors: the server
+    /// keeps the rally waiting and the war situation lists it; its row opens MassView with the leader,
+    /// the target and the troops; the leader dismisses it and the server holds the warriors idle again.
+    /// </summary>
+    [Fact]
+    public void ARallyIsDeclaredShownAndDismissed()
+    {
+        JoinSilverHawks();
+        WorldMapTests.EnterMap();
+        int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
+        try
+        {
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_DeclareWar");
+            Assert.Equal("5 min", GameSession.Label("UIRoot/Pupop/MassTimeView/Center/Btn_5/Label"));
+            GameSession.Click("UIRoot/Pupop/MassTimeView/Center/Btn_5");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click(Battle + "Bottom/BattleBtn");
+            Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
+            Assert.Equal(300, (int)Rally()["need"]);
+
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            Assert.True(GameSession.Frames(() => Scene.Find(Military + "Top/Btn_Plus") != null));
+            Assert.Contains(Military + "Top/Label_OtherName \"Iron Wolf\"", Scene.Screen());
+            GameSession.Click(Military + "Top/Btn_Plus");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
+            string screen = Scene.Screen();
+            Assert.Contains(Mass + "Top/CaptainGroup/CaptainCoord/Lab_Coord \"296,397\"", screen);
+            Assert.Contains(Mass + "Top/CaptainGroup/ArmyInfo/Lab_armyNum \"Troops: 100/2000    Siege engines: 0/0\"", screen);
+            Assert.Contains(Mass + "Top/UIScrollView/UITable/MassTroopItem(Clone)/Lab_Name/Lab_num \"Troops: 100\"", screen);
+            Assert.Contains("Arrived", GameSession.Label(Mass + "Top/UIScrollView/UITable/MassTroopItem(Clone)/Lab_massState"));
+
+            GameSession.Click(Mass + "Bottom/Btn_Dismiss");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("MassView")));
+            Assert.Null(Rally());
+            Assert.Equal(idle, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("MassView", "MilitaryInfoView", "BattleView", "MassTimeView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>The server's waiting rally, or null.</summary>
+    private static System.Text.Json.Nodes.JsonNode Rally()
+    {
+        foreach (System.Text.Json.Nodes.JsonNode march in GameSession.Server.State["marches"].AsArray())
+        {
+            if ((int)march["eventType"] == (int)BattleEvent.ArmyMass) return march;
+        }
+        return null;
+    }
+
+    /// <summary>Joins the open alliance Silver Hawks from the alliance finder.</summary>
+    private static void JoinSilverHawks()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.Leave();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join") != null));
+        AllianceSteps.Tap(AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
+        AllianceSteps.BackToCity();
+    }
+
+    private const string Battle = "UIRoot/Default/BattleView/";
+    private const string Military = "UIRoot/Default/MilitaryInfoView/Center/ScrollView/MilitaryItem/";
+    private const string Mass = "UIRoot/Default/MassView/";
     private const string Join = "UIRoot/Default/JoinAllianceView/Center/ScrollView";
     private const string Marker = "MiniMap/AllianceContainer/303_402";
 }
