@@ -109,6 +109,49 @@ public class MapLookupTests
         }
     }
 
+    /// <summary>
+    /// J122: the dragon nest's About opens what a dragon nest is; through the mini map the player
+    /// goes to the black land in the middle of the map (300,300), where a tile's menu tells what it is.
+    /// </summary>
+    [Fact]
+    public void TheDragonNestAndTheBlackLandAreExplained()
+    {
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(304, 405);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_Explain");
+            Assert.Equal("The nest of a great dragon.", GameSession.Label("UIRoot/Pupop/DragonNestExplainView/Center/Lab_Content"));
+            GameSession.Click("UIRoot/Pupop/DragonNestExplainView/Center/Mask");
+            Assert.False(UIManager.Instance.IsShowView("DragonNestExplainView"));
+
+            ThroughTheMiniMap(300, 300);
+            GameSession.TapTile(300, 300);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_BlackLandDetails");
+            Assert.Equal("Black land", GameSession.Label("UIRoot/Pupop/MapBlackLandView/Center/Lab_Title"));
+            Assert.Contains("half speed", GameSession.Label("UIRoot/Pupop/MapBlackLandView/Center/Lab_Content"));
+        }
+        finally
+        {
+            // Back at the castle, where the other map tests find the map.
+            foreach (string view in new[] { "MapBlackLandView", "DragonNestExplainView", "MapOperateView" }) UIManager.Instance.HideView(view);
+            ThroughTheMiniMap(300, 400);
+            WorldMapTests.LeaveMap();
+        }
+    }
+
+    /// <summary>The mini map button, then a tap on the mini map at tile x, y: the world map opens there.</summary>
+    private static void ThroughTheMiniMap(int x, int y)
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_MiniMap");
+        float worldX, worldZ;
+        MapUtils.MiniMapGridToWorld(x, y, out worldX, out worldZ);
+        GameSession.Tap(Camera.main.WorldToScreenPoint(new Vector3(worldX, 0f, worldZ)));
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && Scene.Find("WorldMap") != null));
+    }
+
     /// <summary>The server's waiting rally, or null.</summary>
     private static System.Text.Json.Nodes.JsonNode Rally()
     {
