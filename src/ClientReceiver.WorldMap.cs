@@ -58,4 +58,54 @@ public partial class ClientReceiver
         }
         DatabaseManager.MassDatabase.Dissolve();
     }
+
+    /// <summary>
+    /// The map searches left (asked, or one more bought): SearchView opens with them, or, already open,
+    /// shows them.
+    /// </summary>
+    [Packet(2533)]
+    [Packet(2534)]
+    public void MapSearchTimeRes(short messageId, byte[] data)
+    {
+        MapSearchTimeRes result = UnitySocket.Deserialize<MapSearchTimeRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        if (UIManager.Instance.IsShowView("SearchView"))
+        {
+            Message.instance.Send((int)MessageID.MAP_SEARCH_FREE_NUM, result.num);
+        }
+        else
+        {
+            UIManager.Instance.ShowView("SearchView", result.num);
+        }
+    }
+
+    /// <summary>
+    /// The tile the map search found: the searches left are shown, SearchView closes and the map
+    /// goes to the tile.
+    /// </summary>
+    [Packet(2532)]
+    public void SearchMapRes(short messageId, byte[] data)
+    {
+        SearchMapRes result = UnitySocket.Deserialize<SearchMapRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        Message.instance.Send((int)MessageID.MAP_SEARCH_FREE_NUM, result.num);
+        UIManager.Instance.HideView("SearchView");
+        Message.instance.Send((int)MessageID.JumpTo, JumpType.MapPos, result.x, result.y);
+    }
 }

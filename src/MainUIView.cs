@@ -434,6 +434,10 @@ public class MainUIView : View, IMessage
             case "VIPView":
                 OnClickVip(go);
                 break;
+            case "SearchView":
+                // The search opens with the searches left (2533).
+                Client.Instance.ClientSender.MapSearchTimeReq();
+                break;
             case "RaidCardView":
                 // The dialog fills its monster list on 7148, heard once it is shown.
                 UIManager.Instance.ShowView(viewName);

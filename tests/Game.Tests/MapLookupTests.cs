@@ -142,6 +142,42 @@ public class MapLookupTests
         }
     }
 
+    /// <summary>
+    /// J110: on the map, the menu's search opens with the server's searches left (3); the enemies'
+    /// first kind at level 1 finds the nearest such monster (the level 1 one at 298,399): the map goes
+    /// there and one search fewer is left.
+    /// </summary>
+    [Fact]
+    public void TheMapSearchFindsTheNearestMonsterOfTheKind()
+    {
+        WorldMapTests.EnterMap();
+        int left = (int)GameSession.Server.State["map_search"]["left"];
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SearchView")));
+            Assert.Equal("Searches left: " + left, GameSession.Label(Search + "Lab_LastUseCount"));
+            GameSession.Click("UIRoot/Secondary/SearchView/Bottom/Btn_Enemy");
+            GameSession.Click(Search + "Grid2/6");
+            Assert.Equal("1", GameSession.Label(Search + "Slider_Bar/Inp_Value/Lab_Value"));
+            GameSession.Click(Search + "Btn_Search");
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("SearchView")));
+            int x, y;
+            Assert.True(GameSession.Frames(() =>
+            {
+                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
+                return x == 298 && y == 399;
+            }));
+            Assert.Equal(left - 1, (int)GameSession.Server.State["map_search"]["left"]);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("SearchView");
+        }
+    }
+
+    private const string Search = "UIRoot/Secondary/SearchView/Bottom/Bg/";
+
     /// <summary>The mini map button, then a tap on the mini map at tile x, y: the world map opens there.</summary>
     private static void ThroughTheMiniMap(int x, int y)
     {
