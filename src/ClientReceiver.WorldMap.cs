@@ -108,4 +108,23 @@ public partial class ClientReceiver
         UIManager.Instance.HideView("SearchView");
         Message.instance.Send((int)MessageID.JumpTo, JumpType.MapPos, result.x, result.y);
     }
+
+    /// <summary>
+    /// The player's troop joined the rally: its state is asked again, so the rally's screen shows the troop.
+    /// </summary>
+    [Packet(3011)]
+    public void UserToGatherRes(short messageId, byte[] data)
+    {
+        UserToGatherRes result = UnitySocket.Deserialize<UserToGatherRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        Client.Instance.ClientSender.GatherStatusReq(result.uid, result.ekey);
+    }
 }

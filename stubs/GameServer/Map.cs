@@ -96,6 +96,7 @@ namespace GameServerStandIn
             { (int)BattleEvent.Monster_Go, (int)BattleEvent.Monster_Back }, { (int)BattleEvent.PickResource_Go, (int)BattleEvent.PickResource_Back },
             { (int)BattleEvent.AllianceBase_Go, (int)BattleEvent.AllianceBase_Back },
             { (int)BattleEvent.ArmyMass_Go, (int)BattleEvent.ArmyMass_Battle_Back },
+            { (int)BattleEvent.ArmyMass_Join_Go, (int)BattleEvent.ArmyMass_Join_Back },
         };
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
@@ -165,6 +166,11 @@ namespace GameServerStandIn
             if (ev == (int)BattleEvent.ArmyMass)
             {
                 RallySetsOut(march);
+                return;
+            }
+            if (ev == (int)BattleEvent.ArmyMass_Join_Go)
+            {
+                RallyReached(march);
                 return;
             }
             if (!BackOf.ContainsKey(ev))
@@ -319,6 +325,7 @@ namespace GameServerStandIn
             foreach (JsonNode march in StateList("marches"))
             {
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
+                LeaveRally(march);
                 int gone = Math.Max(1, Now() - (int)march["begin"]);
                 march["eventType"] = BackOf[(int)march["eventType"]];
                 march["need"] = gone;

@@ -4,6 +4,11 @@
 // sets out as an ArmyMass_Go march when the time is up. "rally": {max, max_team, max_machine}, the
 // troops, troop places and siege engines a rally of the player takes. While it waits the war situation
 // (2503) lists it; 3013 tells its state, 3014 dismisses it (its soldiers are idle again).
+// "rallies": the waiting rallies of other lords (gfbID, the leader's uid, nickname, icon, gid, gname, pos,
+// "target" {x, y}, need and last (its seconds), army, "partners": the troops that joined, GatherMarch
+// user fields and status 1 on the way / 0 arrived); a rally of the player's alliance is listed too, and
+// 3011 joins the player to it with a march (ArmyMass_Join_Go) to its leader's castle; the march recalled
+// (2506) leaves the rally.
 using System;
 using System.Text.Json.Nodes;
 using Dragon;
@@ -56,6 +61,114 @@ namespace GameServerStandIn
                 });
                 res.sit.Add(info);
             }
+            foreach (JsonNode rally in StateList("rallies"))
+            {
+                if ((string)rally["gid"] != (string)alliance?["a_id"]) continue;
+                WarSituationInfo info = new WarSituationInfo();
+                JsonNode target = RowAt("lords", (int)rally["target"]["x"], (int)rally["target"]["y"]);
+                Fill(info, new JsonObject
+                {
+                    ["gfbID"] = (string)rally["gfbID"], ["eventType"] = (int)BattleEvent.ArmyMass, ["canAssist"] = true,
+                    ["last"] = (int)rally["last"], ["all"] = (int)rally["need"],
+                    ["attacker"] = new JsonArray(new JsonObject
+                    {
+                        ["uid"] = Long(rally["uid"]), ["nickname"] = Copy(rally["nickname"]), ["icon"] = Copy(rally["icon"]), ["pos"] = Copy(rally["pos"]),
+                        ["gid"] = Copy(rally["gid"]), ["gcname"] = Copy(rally["gname"]),
+                    }),
+                    ["defencer"] = new JsonArray(new JsonObject
+                    {
+                        ["uid"] = target == null ? 0 : Long(target["uid"]), ["nickname"] = Copy(target?["nickname"]) ?? "", ["icon"] = Copy(target?["icon"]) ?? 1,
+                        ["pos"] = Copy(rally["target"]), ["gid"] = Copy(target?["gid"]) ?? "", ["gcname"] = Copy(target?["gname"]) ?? "",
+                    }),
+                });
+                res.sit.Add(info);
+            }
+        }
+
+        /// <summary>Another lord's waiting rally with the key asked, or null.</summary>
+        private JsonNode OthersRally(byte[] key)
+        {
+            foreach (JsonNode rally in StateList("rallies"))
+            {
+                if ((string)rally["gfbID"] == Text(key)) return rally;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 3011: the player's troop joins another lord's rally: the soldiers must be held idle (error
+        /// 2502001) and the rally waiting (error 3013001); they march to the leader's castle (2521 type 1)
+        /// and are the rally's on the way.
+        /// </summary>
+        [Reply(3011)]
+        private object JoinRally(short id, byte[] body)
+        {
+            UserToGather req = Read<UserToGather>(body);
+            JsonNode rally = OthersRally(req.ekey);
+            UserToGatherRes res = new UserToGatherRes { result = new Result(), uid = req.uid, ekey = req.ekey };
+            if (rally == null)
+            {
+                res.result.no = 3013001;
+                return res;
+            }
+            int speed = int.MaxValue;
+            JsonArray army = new JsonArray();
+            foreach (BattleSoldier s in req.soldier)
+            {
+                int have = 0;
+                foreach (JsonNode held in StateList("soldiers")) if ((int)held["soldier_id"] == s.armyType) have = (int)held["soldier_num"];
+                if (s.armyNum <= 0 || s.armyNum > have)
+                {
+                    res.result.no = 2502001;
+                    return res;
+                }
+                speed = Math.Min(speed, ArmyTables.GetConfig<ArmyConfig>(s.armyID)?.speed ?? 10);
+                army.Add(new JsonObject { ["armyType"] = s.armyType, ["armyID"] = s.armyID, ["armyNum"] = s.armyNum });
+            }
+            foreach (BattleSoldier s in req.soldier) AddSoldiers(s.armyType, -s.armyNum);
+            JsonNode own = state["position"];
+            JsonObject march = new JsonObject
+            {
+                ["gfbID"] = "g" + Now() + "_" + StateList("marches").Count, ["eventType"] = (int)BattleEvent.ArmyMass_Join_Go,
+                ["start"] = new JsonObject { ["x"] = (int)own["x"], ["y"] = (int)own["y"] }, ["end"] = Copy(rally["pos"]), ["begin"] = Now(),
+                ["need"] = MathUtil.BattleTime((int)own["x"], (int)own["y"], (int)rally["pos"]["x"], (int)rally["pos"]["y"], speed), ["army"] = army,
+                ["rally"] = (string)rally["gfbID"],
+            };
+            StateList("marches").Add(march);
+            JsonObject alliance = state["alliance"] as JsonObject;
+            rally["partners"] ??= new JsonArray();
+            rally["partners"].AsArray().Add(new JsonObject
+            {
+                ["status"] = 1,
+                ["user"] = new JsonObject
+                {
+                    ["key"] = (string)march["gfbID"], ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1),
+                    ["gid"] = (string)alliance?["a_id"] ?? "", ["gname"] = (string)alliance?["short_name"] ?? "", ["soldier"] = Copy(army),
+                    ["x"] = (int)own["x"], ["y"] = (int)own["y"],
+                },
+            });
+            Push(2521, new MarchInfoPush { type = 1, info = MarchMessage(march) });
+            WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
+            return res;
+        }
+
+        /// <summary>The player's troop reached the rally's leader: it waits there with the rally.</summary>
+        private void RallyReached(JsonNode march)
+        {
+            foreach (JsonNode partner in OthersRally(Bytes((string)march["rally"]))?["partners"] as JsonArray ?? new JsonArray())
+            {
+                if ((string)partner["user"]["key"] == (string)march["gfbID"]) partner["status"] = 0;
+            }
+        }
+
+        /// <summary>A recalled march leaves the rally it had joined.</summary>
+        private void LeaveRally(JsonNode march)
+        {
+            JsonArray partners = OthersRally(Bytes((string)march["rally"] ?? ""))?["partners"] as JsonArray;
+            for (int i = (partners?.Count ?? 0) - 1; i >= 0; i--)
+            {
+                if ((string)partners[i]["user"]["key"] == (string)march["gfbID"]) partners.RemoveAt(i);
+            }
         }
 
         /// <summary>The waiting rally with the key asked, or null.</summary>
@@ -76,15 +189,36 @@ namespace GameServerStandIn
         [Reply(3013)]
         private object GatherState(short id, byte[] body)
         {
-            JsonNode march = RallyOf(Read<GatherStatus>(body).ekey);
+            GatherStatus req = Read<GatherStatus>(body);
+            JsonNode march = RallyOf(req.ekey);
             GatherStatusRes res = new GatherStatusRes { result = new Result() };
+            JsonObject limits = state["rally"] as JsonObject ?? new JsonObject();
+            if (OthersRally(req.ekey) is JsonNode rally)
+            {
+                Fill(res, new JsonObject
+                {
+                    ["gather"] = new JsonObject
+                    {
+                        ["status"] = 0,
+                        ["user"] = new JsonObject
+                        {
+                            ["key"] = (string)rally["gfbID"], ["uid"] = Long(rally["uid"]), ["nickname"] = Copy(rally["nickname"]), ["icon"] = Copy(rally["icon"]),
+                            ["gid"] = Copy(rally["gid"]), ["gname"] = Copy(rally["gname"]), ["soldier"] = Copy(rally["army"]),
+                            ["x"] = (int)rally["target"]["x"], ["y"] = (int)rally["target"]["y"],
+                        },
+                    },
+                    ["partner"] = Copy(rally["partners"]) ?? new JsonArray(),
+                    ["max"] = Copy(limits["max"]) ?? 0, ["maxTeam"] = Copy(limits["max_team"]) ?? 1, ["maxmachine"] = Copy(limits["max_machine"]) ?? 0,
+                    ["need"] = (int)rally["need"], ["last"] = (int)rally["last"], ["akttype"] = 2,
+                });
+                return res;
+            }
             if (march == null)
             {
                 res.result.no = 3013001;
                 return res;
             }
             JsonObject alliance = state["alliance"] as JsonObject;
-            JsonObject limits = state["rally"] as JsonObject ?? new JsonObject();
             Fill(res, new JsonObject
             {
                 ["gather"] = new JsonObject

@@ -72,6 +72,7 @@ public class MapLookupTests
         JoinSilverHawks();
         WorldMapTests.EnterMap();
         int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
+        int held = (int)GameSession.Server.State["soldiers"][0]["soldier_num"];
         try
         {
             GameSession.TapTile(296, 397);
@@ -86,9 +87,9 @@ public class MapLookupTests
             Assert.Equal(300, (int)Rally()["need"]);
 
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
-            Assert.True(GameSession.Frames(() => Scene.Find(Military + "Top/Btn_Plus") != null));
-            Assert.Contains(Military + "Top/Label_OtherName \"Iron Wolf\"", Scene.Screen());
-            GameSession.Click(Military + "Top/Btn_Plus");
+            Assert.True(GameSession.Frames(() => MyRally("(SHK)Lord Tester", "Top/Btn_Plus") != null));
+            Assert.Equal("Iron Wolf", MyRally("(SHK)Lord Tester", "Top/Label_OtherName").GetComponent<UILabel>().text);
+            AllianceSteps.Tap(MyRally("(SHK)Lord Tester", "Top/Btn_Plus"));
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
             string screen = Scene.Screen();
             Assert.Contains(Mass + "Top/CaptainGroup/CaptainCoord/Lab_Coord \"296,397\"", screen);
@@ -100,7 +101,7 @@ public class MapLookupTests
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("MassView")));
             Assert.Null(Rally());
-            Assert.Equal(idle, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
+            Assert.Equal(held, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
         }
         finally
         {
@@ -186,6 +187,51 @@ public class MapLookupTests
         MapUtils.MiniMapGridToWorld(x, y, out worldX, out worldZ);
         GameSession.Tap(Camera.main.WorldToScreenPoint(new Vector3(worldX, 0f, worldZ)));
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && Scene.Find("WorldMap") != null));
+    }
+
+    /// <summary>
+    /// J116: in Silver Hawks, the war situation lists Hawk Lord's rally; its row opens the rally, where
+    /// the player joins with 50 warriors (the server keeps the troop on the way in the rally), then,
+    /// from the own row, recalls the troop: it leaves the rally and turns home.
+    /// </summary>
+    [Fact]
+    public void AnAllysRallyIsJoinedAndTheTroopRecalled()
+    {
+        JoinSilverHawks();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            Assert.True(GameSession.Frames(() => MyRally("(SHK)Hawk Lord", "Top/Btn_Plus") != null));
+            AllianceSteps.Tap(MyRally("(SHK)Hawk Lord", "Top/Btn_Plus"));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
+            Assert.Equal("Leader: (SHK)Hawk Lord", GameSession.Label(Mass + "Top/CaptainGroup/Label_CaptainName"));
+            Assert.Null(Scene.Find(Mass + "Bottom/Btn_Dismiss"));
+            GameSession.Click(Mass + "Top/UIScrollView/UITable/MassJoinItem(Clone)#1");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "50");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click(Battle + "Bottom/BattleBtn");
+            GameObject mine = null;
+            Assert.True(GameSession.Frames(() => Scene.Find(Mass + "Top/UIScrollView/UITable") != null
+                && (mine = AllianceSteps.Row(Mass + "Top/UIScrollView/UITable", "Lab_Name", "(SHK)Lord Tester", "")) != null));
+            Assert.Equal("Troops: 50", mine.transform.Find("Lab_Name/Lab_num").GetComponent<UILabel>().text);
+            Assert.Equal(50, (int)GameSession.Server.State["rallies"][0]["partners"][0]["user"]["soldier"][0]["armyNum"]);
+
+            GameSession.ClickObject(mine.transform.Find("Btn_Unfold").gameObject);
+            GameSession.ClickObject(mine.transform.Find("ArmyInfo/Btn_GetBack").gameObject);
+            Assert.True(GameSession.Frames(() => GameSession.Server.State["rallies"][0]["partners"].AsArray().Count == 0));
+            Assert.Contains(GameSession.Server.State["marches"].AsArray(), m => (int)m["eventType"] == (int)BattleEvent.ArmyMass_Join_Back);
+        }
+        finally
+        {
+            GameSession.BackHome("MassView", "MilitaryInfoView", "BattleView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>The object at path of the war situation's rally row whose own side is the named lord.</summary>
+    private static GameObject MyRally(string lord, string path)
+    {
+        return AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_MyName", lord, path);
     }
 
     /// <summary>The server's waiting rally, or null.</summary>
