@@ -51,6 +51,7 @@ public class MainUIView : View, IMessage
     private UILabel mLabelMap;
     private UILabel mLabelQueue;
     private GameObject mBtnMiniMap;
+    private GameObject mMapPos;
     private MainUITask mainTask;
 
     private Dictionary<GameObject, string> menuDic = new Dictionary<GameObject, string>();
@@ -119,6 +120,8 @@ public class MainUIView : View, IMessage
         UIEventListener.Get(map).onClick = OnClickMap;
         mBtnMiniMap = GetChild("BottomLeft/Btn_MiniMap");
         UIEventListener.Get(mBtnMiniMap).onClick = OnClickEnterMiniMap;
+        mMapPos = GetChild("Bottom/MapPos");
+        UIEventListener.Get(mMapPos).onClick = OnClickMapFind;
 
         mainTask = new MainUITask(GetChild("TaskTip"));
 
@@ -245,6 +248,14 @@ public class MainUIView : View, IMessage
         mLabelMap.text = LanguageManager.Instance.GetLanguage(GameMain.instance.fsm.State == 3 ? "City" : "WorldMap");
         // The mini map is entered from the world map, as CrossServerView does it on another server's map.
         mBtnMiniMap.SetActive(GameMain.instance.fsm.State == 3);
+        mMapPos.SetActive(GameMain.instance.fsm.State == 3);
+    }
+
+    private void OnClickMapFind(GameObject go)
+    {
+        UIManager.Instance.HideView("MapOperateView");
+        UIManager.Instance.HideView("MapMoveCityView");
+        UIManager.Instance.ShowView("MapFindView");
     }
 
     private void OnClickEnterMiniMap(GameObject go)

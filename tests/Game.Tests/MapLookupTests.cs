@@ -146,7 +146,7 @@ public class MapLookupTests
     /// <summary>
     /// J110: on the map, the menu's search opens with the server's searches left (3); the enemies'
     /// first kind at level 1 finds the nearest such monster (the level 1 one at 298,399): the map goes
-    /// there and one search fewer is left.
+    /// there and one search fewer is left. The coordinates button then takes the map back to the castle.
     /// </summary>
     [Fact]
     public void TheMapSearchFindsTheNearestMonsterOfTheKind()
@@ -170,14 +170,30 @@ public class MapLookupTests
                 return x == 298 && y == 399;
             }));
             Assert.Equal(left - 1, (int)GameSession.Server.State["map_search"]["left"]);
+
+            // The coordinates button finds a place: one off the map is refused, the castle's is gone to.
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/MapPos");
+            GameSession.Type(Find + "Inp_X", "300");
+            GameSession.Type(Find + "Inp_Y", "9999");
+            GameSession.Click(Find + "Btn_Go");
+            Assert.Contains("\"That place is not on the map.\"", Scene.Screen());
+            GameSession.Type(Find + "Inp_Y", "400");
+            GameSession.Click(Find + "Btn_Go");
+            Assert.False(UIManager.Instance.IsShowView("MapFindView"));
+            Assert.True(GameSession.Frames(() =>
+            {
+                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
+                return x == 300 && y == 400;
+            }));
         }
         finally
         {
-            WorldMapTests.LeaveMap("SearchView");
+            WorldMapTests.LeaveMap("SearchView", "MapFindView", "AlertView");
         }
     }
 
     private const string Search = "UIRoot/Secondary/SearchView/Bottom/Bg/";
+    private const string Find = "UIRoot/Pupop/MapFindView/Center/";
 
     /// <summary>The mini map button, then a tap on the mini map at tile x, y: the world map opens there.</summary>
     private static void ThroughTheMiniMap(int x, int y)
