@@ -192,6 +192,38 @@ public class MapLookupTests
         }
     }
 
+    /// <summary>
+    /// J110: searches are used up (the wood camp, the resources' first kind); then the search offers one
+    /// more for the server's price (10 diamonds): bought, the diamonds are paid and it is counted.
+    /// </summary>
+    [Fact]
+    public void WithNoSearchesLeftOneMoreIsBoughtForDiamonds()
+    {
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
+            while ((int)GameSession.Server.State["map_search"]["left"] > 0)
+            {
+                Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SearchView")));
+                GameSession.Click(Search + "Grid1/1");
+                GameSession.Click(Search + "Btn_Search");
+                Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("SearchView")));
+                GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
+            }
+            Assert.True(GameSession.Frames(() => GameSession.Label(Search + "Lab_LastUseCount") == "Searches left: 0"));
+            long diamonds = (long)GameSession.Server.State["resources"]["5"];
+            GameSession.Click(Search + "Btn_Search");
+            GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Search + "Lab_LastUseCount") == "Searches left: 1"));
+            Assert.Equal(diamonds - 10, (long)GameSession.Server.State["resources"]["5"]);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("SearchView", "SpeedUpTipView");
+        }
+    }
+
     private const string Search = "UIRoot/Secondary/SearchView/Bottom/Bg/";
     private const string Find = "UIRoot/Pupop/MapFindView/Center/";
 
