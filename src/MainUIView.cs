@@ -50,6 +50,8 @@ public class MainUIView : View, IMessage
     private GameObject menuObj;
     private UILabel mLabelMap;
     private UILabel mLabelQueue;
+    private GameObject mBtnMiniMap;
+    private GameObject mMapPos;
     private MainUITask mainTask;
 
     private Dictionary<GameObject, string> menuDic = new Dictionary<GameObject, string>();
@@ -118,6 +120,10 @@ public class MainUIView : View, IMessage
         UIEventListener.Get(map).onClick = OnClickMap;
         // The march queue count opens the queue, as the map HUD's queue does (CrossServerView).
         UIEventListener.Get(mLabelQueue.gameObject).onClick = go => Client.Instance.ClientSender.UserBattleMarchListReq();
+        mBtnMiniMap = GetChild("BottomLeft/Btn_MiniMap");
+        UIEventListener.Get(mBtnMiniMap).onClick = OnClickEnterMiniMap;
+        mMapPos = GetChild("Bottom/MapPos");
+        UIEventListener.Get(mMapPos).onClick = OnClickMapFind;
 
         mainTask = new MainUITask(GetChild("TaskTip"));
 
@@ -242,6 +248,22 @@ public class MainUIView : View, IMessage
     {
         // In the city the button leads to the world map, on the map it leads home.
         mLabelMap.text = LanguageManager.Instance.GetLanguage(GameMain.instance.fsm.State == 3 ? "City" : "WorldMap");
+        // The mini map is entered from the world map, as CrossServerView does it on another server's map.
+        mBtnMiniMap.SetActive(GameMain.instance.fsm.State == 3);
+        mMapPos.SetActive(GameMain.instance.fsm.State == 3);
+    }
+
+    private void OnClickMapFind(GameObject go)
+    {
+        UIManager.Instance.HideView("MapOperateView");
+        UIManager.Instance.HideView("MapMoveCityView");
+        UIManager.Instance.ShowView("MapFindView");
+    }
+
+    private void OnClickEnterMiniMap(GameObject go)
+    {
+        UIManager.Instance.HideMapOperate();
+        GameMain.instance.fsm.State = (int)GameState.GameState_MiniMap;
     }
 
     /// <summary>
@@ -424,6 +446,10 @@ public class MainUIView : View, IMessage
                 break;
             case "VIPView":
                 OnClickVip(go);
+                break;
+            case "SearchView":
+                // The search opens with the searches left (2533).
+                Client.Instance.ClientSender.MapSearchTimeReq();
                 break;
             case "RaidCardView":
                 // The dialog fills its monster list on 7148, heard once it is shown.

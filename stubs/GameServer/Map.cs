@@ -20,6 +20,7 @@ namespace GameServerStandIn
             WarSituationPush res = new WarSituationPush();
             SetResultOk(res);
             if (state["war_situation"] is JsonObject sit) Fill(res, sit);
+            AddRallies(res);
             return res;
         }
 
@@ -96,6 +97,8 @@ namespace GameServerStandIn
             { (int)BattleEvent.Monster_Go, (int)BattleEvent.Monster_Back }, { (int)BattleEvent.PickResource_Go, (int)BattleEvent.PickResource_Back },
             { (int)BattleEvent.AllianceBase_Go, (int)BattleEvent.AllianceBase_Back },
             { (int)BattleEvent.Alliance_Collect_Start, (int)BattleEvent.Alliance_Collect_Back },
+            { (int)BattleEvent.ArmyMass_Go, (int)BattleEvent.ArmyMass_Battle_Back },
+            { (int)BattleEvent.ArmyMass_Join_Go, (int)BattleEvent.ArmyMass_Join_Back },
         };
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
@@ -170,6 +173,16 @@ namespace GameServerStandIn
             if (ev == (int)BattleEvent.AllianceWarehouse_Go)
             {
                 AtDepot(march);
+                return;
+            }
+            if (ev == (int)BattleEvent.ArmyMass)
+            {
+                RallySetsOut(march);
+                return;
+            }
+            if (ev == (int)BattleEvent.ArmyMass_Join_Go)
+            {
+                RallyReached(march);
                 return;
             }
             if (!BackOf.ContainsKey(ev))
@@ -312,6 +325,7 @@ namespace GameServerStandIn
                 ["begin"] = Now(), ["need"] = MathUtil.BattleTime((int)own["x"], (int)own["y"], x, y, speed), ["army"] = army,
                 ["defencer"] = req.uid,
             };
+            if (req.time > 0) StartRally(march, req.time);
             StateList("marches").Add(march);
             if (ev == (int)BattleEvent.AllianceWarehouse_Go) DepotMarch(march, req);
             res.info = MarchMessage(march);
@@ -334,6 +348,7 @@ namespace GameServerStandIn
                     return res;
                 }
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
+                LeaveRally(march);
                 int gone = Math.Max(1, Now() - (int)march["begin"]);
                 march["eventType"] = BackOf[(int)march["eventType"]];
                 march["need"] = gone;

@@ -33,4 +33,280 @@ public class MapLookupTests
             WorldMapTests.LeaveMap("OtherThaneDetailView", "MapOperateView");
         }
     }
+
+    /// <summary>
+    /// J111: in the alliance Silver Hawks (joined from the finder), the world map's mini map button
+    /// opens the mini map; the server's markers of the alliance (2505) put the member Hawk Lord's
+    /// castle (303,402) on it; a tap there opens the world map at that place.
+    /// </summary>
+    [Fact]
+    public void TheMiniMapShowsTheAllianceAndATapOpensTheMapThere()
+    {
+        JoinSilverHawks();
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_MiniMap");
+            Assert.Equal(5, GameMain.instance.fsm.State);
+            Assert.True(GameSession.Frames(() => Scene.Find(Marker) != null));
+            Assert.Contains("UIRoot/Scene/MiniMapResRegion(Clone)/Label \"Level 1 resources\"", Scene.Screen());
+            GameSession.Tap(Camera.main.WorldToScreenPoint(Scene.Find(Marker).transform.position));
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && DatabaseManager.MapDatabase.GetMapData(303, 402) != null));
+            Assert.Equal("Hawk Lord", DatabaseManager.MapDatabase.GetMapData(303, 402).mapUser.nickname);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("MapOperateView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>
+    /// J116: in Silver Hawks, Iron Wolf's castle offers a rally: 5 minutes, 100 warriors: the server
+    /// keeps the rally waiting and the war situation lists it; its row opens MassView with the leader,
+    /// the target and the troops; the leader dismisses it and the server holds the warriors idle again.
+    /// </summary>
+    [Fact]
+    public void ARallyIsDeclaredShownAndDismissed()
+    {
+        JoinSilverHawks();
+        WorldMapTests.EnterMap();
+        int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
+        int held = (int)GameSession.Server.State["soldiers"][0]["soldier_num"];
+        try
+        {
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_DeclareWar");
+            Assert.Equal("5 min", GameSession.Label("UIRoot/Pupop/MassTimeView/Center/Btn_5/Label"));
+            GameSession.Click("UIRoot/Pupop/MassTimeView/Center/Btn_5");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click(Battle + "Bottom/BattleBtn");
+            Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
+            Assert.Equal(300, (int)Rally()["need"]);
+
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            Assert.True(GameSession.Frames(() => MyRally("(SHK)Lord Tester", "Top/Btn_Plus") != null));
+            Assert.Equal("Iron Wolf", MyRally("(SHK)Lord Tester", "Top/Label_OtherName").GetComponent<UILabel>().text);
+            AllianceSteps.Tap(MyRally("(SHK)Lord Tester", "Top/Btn_Plus"));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
+            string screen = Scene.Screen();
+            Assert.Contains(Mass + "Top/CaptainGroup/CaptainCoord/Lab_Coord \"296,397\"", screen);
+            Assert.Contains(Mass + "Top/CaptainGroup/ArmyInfo/Lab_armyNum \"Troops: 100/2000    Siege engines: 0/0\"", screen);
+            Assert.Contains(Mass + "Top/UIScrollView/UITable/MassTroopItem(Clone)/Lab_Name/Lab_num \"Troops: 100\"", screen);
+            Assert.Contains("Arrived", GameSession.Label(Mass + "Top/UIScrollView/UITable/MassTroopItem(Clone)/Lab_massState"));
+
+            GameSession.Click(Mass + "Bottom/Btn_Dismiss");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("MassView")));
+            Assert.Null(Rally());
+            Assert.Equal(held, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("MassView", "MilitaryInfoView", "BattleView", "MassTimeView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>
+    /// J122: the dragon nest's About opens what a dragon nest is; through the mini map the player
+    /// goes to the black land in the middle of the map (300,300), where a tile's menu tells what it is.
+    /// </summary>
+    [Fact]
+    public void TheDragonNestAndTheBlackLandAreExplained()
+    {
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(304, 405);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_Explain");
+            Assert.Equal("The nest of a great dragon.", GameSession.Label("UIRoot/Pupop/DragonNestExplainView/Center/Lab_Content"));
+            GameSession.Click("UIRoot/Pupop/DragonNestExplainView/Center/Mask");
+            Assert.False(UIManager.Instance.IsShowView("DragonNestExplainView"));
+
+            ThroughTheMiniMap(300, 300);
+            GameSession.TapTile(300, 300);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_BlackLandDetails");
+            Assert.Equal("Black land", GameSession.Label("UIRoot/Pupop/MapBlackLandView/Center/Lab_Title"));
+            Assert.Contains("half speed", GameSession.Label("UIRoot/Pupop/MapBlackLandView/Center/Lab_Content"));
+        }
+        finally
+        {
+            // Back at the castle, where the other map tests find the map.
+            foreach (string view in new[] { "MapBlackLandView", "DragonNestExplainView", "MapOperateView" }) UIManager.Instance.HideView(view);
+            ThroughTheMiniMap(300, 400);
+            WorldMapTests.LeaveMap();
+        }
+    }
+
+    /// <summary>
+    /// J110: on the map, the menu's search opens with the server's searches left (3); the enemies'
+    /// first kind at level 1 finds the nearest such monster (the level 1 one at 298,399): the map goes
+    /// there and one search fewer is left. The coordinates button then takes the map back to the castle.
+    /// </summary>
+    [Fact]
+    public void TheMapSearchFindsTheNearestMonsterOfTheKind()
+    {
+        WorldMapTests.EnterMap();
+        int left = (int)GameSession.Server.State["map_search"]["left"];
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SearchView")));
+            Assert.Equal("Searches left: " + left, GameSession.Label(Search + "Lab_LastUseCount"));
+            GameSession.Click("UIRoot/Secondary/SearchView/Bottom/Btn_Enemy");
+            GameSession.Click(Search + "Grid2/6");
+            Assert.Equal("1", GameSession.Label(Search + "Slider_Bar/Inp_Value/Lab_Value"));
+            GameSession.Click(Search + "Btn_Search");
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("SearchView")));
+            int x, y;
+            Assert.True(GameSession.Frames(() =>
+            {
+                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
+                return x == 298 && y == 399;
+            }));
+            Assert.Equal(left - 1, (int)GameSession.Server.State["map_search"]["left"]);
+
+            // The coordinates button finds a place: one off the map is refused, the castle's is gone to.
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/MapPos");
+            GameSession.Type(Find + "Inp_X", "300");
+            GameSession.Type(Find + "Inp_Y", "9999");
+            GameSession.Click(Find + "Btn_Go");
+            Assert.Contains("\"That place is not on the map.\"", Scene.Screen());
+            GameSession.Type(Find + "Inp_Y", "400");
+            GameSession.Click(Find + "Btn_Go");
+            Assert.False(UIManager.Instance.IsShowView("MapFindView"));
+            Assert.True(GameSession.Frames(() =>
+            {
+                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
+                return x == 300 && y == 400;
+            }));
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("SearchView", "MapFindView", "AlertView");
+        }
+    }
+
+    /// <summary>
+    /// J110: searches are used up (the wood camp, the resources' first kind); then the search offers one
+    /// more for the server's price (10 diamonds): bought, the diamonds are paid and it is counted.
+    /// </summary>
+    [Fact]
+    public void WithNoSearchesLeftOneMoreIsBoughtForDiamonds()
+    {
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
+            while ((int)GameSession.Server.State["map_search"]["left"] > 0)
+            {
+                Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SearchView")));
+                GameSession.Click(Search + "Grid1/1");
+                GameSession.Click(Search + "Btn_Search");
+                Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("SearchView")));
+                GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
+            }
+            Assert.True(GameSession.Frames(() => GameSession.Label(Search + "Lab_LastUseCount") == "Searches left: 0"));
+            long diamonds = (long)GameSession.Server.State["resources"]["5"];
+            GameSession.Click(Search + "Btn_Search");
+            GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Search + "Lab_LastUseCount") == "Searches left: 1"));
+            Assert.Equal(diamonds - 10, (long)GameSession.Server.State["resources"]["5"]);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("SearchView", "SpeedUpTipView");
+        }
+    }
+
+    private const string Search = "UIRoot/Secondary/SearchView/Bottom/Bg/";
+    private const string Find = "UIRoot/Pupop/MapFindView/Center/";
+
+    /// <summary>The mini map button, then a tap on the mini map at tile x, y: the world map opens there.</summary>
+    private static void ThroughTheMiniMap(int x, int y)
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_MiniMap");
+        float worldX, worldZ;
+        MapUtils.MiniMapGridToWorld(x, y, out worldX, out worldZ);
+        GameSession.Tap(Camera.main.WorldToScreenPoint(new Vector3(worldX, 0f, worldZ)));
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && Scene.Find("WorldMap") != null));
+    }
+
+    /// <summary>
+    /// J116: in Silver Hawks, the war situation lists Hawk Lord's rally; its row opens the rally, where
+    /// the player joins with 50 warriors (the server keeps the troop on the way in the rally), then,
+    /// from the own row, recalls the troop: it leaves the rally and turns home.
+    /// </summary>
+    [Fact]
+    public void AnAllysRallyIsJoinedAndTheTroopRecalled()
+    {
+        JoinSilverHawks();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            Assert.True(GameSession.Frames(() => MyRally("(SHK)Hawk Lord", "Top/Btn_Plus") != null));
+            AllianceSteps.Tap(MyRally("(SHK)Hawk Lord", "Top/Btn_Plus"));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
+            Assert.Equal("Leader: (SHK)Hawk Lord", GameSession.Label(Mass + "Top/CaptainGroup/Label_CaptainName"));
+            Assert.Null(Scene.Find(Mass + "Bottom/Btn_Dismiss"));
+            GameSession.Click(Mass + "Top/UIScrollView/UITable/MassJoinItem(Clone)#1");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "50");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click(Battle + "Bottom/BattleBtn");
+            GameObject mine = null;
+            Assert.True(GameSession.Frames(() => Scene.Find(Mass + "Top/UIScrollView/UITable") != null
+                && (mine = AllianceSteps.Row(Mass + "Top/UIScrollView/UITable", "Lab_Name", "(SHK)Lord Tester", "")) != null));
+            Assert.Equal("Troops: 50", mine.transform.Find("Lab_Name/Lab_num").GetComponent<UILabel>().text);
+            Assert.Equal(50, (int)GameSession.Server.State["rallies"][0]["partners"][0]["user"]["soldier"][0]["armyNum"]);
+
+            GameSession.ClickObject(mine.transform.Find("Btn_Unfold").gameObject);
+            GameSession.ClickObject(mine.transform.Find("ArmyInfo/Btn_GetBack").gameObject);
+            Assert.True(GameSession.Frames(() => GameSession.Server.State["rallies"][0]["partners"].AsArray().Count == 0));
+            Assert.Contains(GameSession.Server.State["marches"].AsArray(), m => (int)m["eventType"] == (int)BattleEvent.ArmyMass_Join_Back);
+        }
+        finally
+        {
+            GameSession.BackHome("MassView", "MilitaryInfoView", "BattleView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>The object at path of the war situation's rally row whose own side is the named lord.</summary>
+    private static GameObject MyRally(string lord, string path)
+    {
+        return AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_MyName", lord, path);
+    }
+
+    /// <summary>The server's waiting rally, or null.</summary>
+    private static System.Text.Json.Nodes.JsonNode Rally()
+    {
+        foreach (System.Text.Json.Nodes.JsonNode march in GameSession.Server.State["marches"].AsArray())
+        {
+            if ((int)march["eventType"] == (int)BattleEvent.ArmyMass) return march;
+        }
+        return null;
+    }
+
+    /// <summary>Joins the open alliance Silver Hawks from the alliance finder.</summary>
+    private static void JoinSilverHawks()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.Leave();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join") != null));
+        AllianceSteps.Tap(AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
+        AllianceSteps.BackToCity();
+    }
+
+    private const string Battle = "UIRoot/Default/BattleView/";
+    private const string Military = "UIRoot/Default/MilitaryInfoView/Center/ScrollView/MilitaryItem/";
+    private const string Mass = "UIRoot/Default/MassView/";
+    private const string Join = "UIRoot/Default/JoinAllianceView/Center/ScrollView";
+    private const string Marker = "MiniMap/AllianceContainer/303_402";
 }
