@@ -4,7 +4,7 @@ using Dragon;
 /// The alliance's buildings on the world map as the server answers: the list and score (opening the
 /// construct screen when asked from the manage screen), putting one down, its details, its status before
 /// a march, demolishing, sending a garrison march home, a building's change on the map, a super-resource
-/// point's gatherers, upgrading.
+/// point's gatherers, the fortress's land, upgrading.
 /// </summary>
 public partial class ClientReceiver
 {
@@ -77,7 +77,10 @@ public partial class ClientReceiver
         }
     }
 
-    /// <summary>An alliance building on the map put down or changed (type 1, 2) or gone (3).</summary>
+    /// <summary>
+    /// An alliance building on the map put down or changed (type 1, 2) or gone (3); its details, when
+    /// open, are asked for again (9051).
+    /// </summary>
     [Packet(2561)]
     public void MapAllianceBuildPush(short messageId, byte[] data)
     {
@@ -85,6 +88,7 @@ public partial class ClientReceiver
         if (push != null && push.build != null)
         {
             DatabaseManager.MapDatabase.SetMapAllianceBuild(push.build, push.type);
+            Message.instance.Send(9051, push.build.sBuildKey);
         }
     }
 
@@ -97,6 +101,27 @@ public partial class ClientReceiver
         {
             UIManager.Instance.ShowView("AllianceResourceView");
             Message.instance.Send(global::Command.MSG_ALLIANCE_RESOURCE_INFO, res.resourcecollectinfo, res.memscollectinfo, false);
+        }
+    }
+
+    /// <summary>The land of the alliance's fortress the castle stands in, as asked (2085) or pushed (2089).</summary>
+    [Packet(2085)]
+    public void AllianceBuildPlusAck(short messageId, byte[] data)
+    {
+        AllianceBuildPlusAck ack = UnitySocket.Deserialize<AllianceBuildPlusAck>(data);
+        if (ack != null && ack.result.no == 0)
+        {
+            DatabaseManager.AllianceBuildDatabase.AllianceBuildPlusPush(ack.allianceBuildPlusInfo);
+        }
+    }
+
+    [Packet(2089)]
+    public void AllianceBuildPlusPush(short messageId, byte[] data)
+    {
+        AllianceBuildPlusPush push = UnitySocket.Deserialize<AllianceBuildPlusPush>(data);
+        if (push != null)
+        {
+            DatabaseManager.AllianceBuildDatabase.AllianceBuildPlusPush(push.allianceBuildPlusInfo);
         }
     }
 

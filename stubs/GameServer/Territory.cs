@@ -70,6 +70,31 @@ namespace GameServerStandIn
             PushAll(2561, new MapAllianceBuildPush { type = type, build = build });
         }
 
+        /// <summary>
+        /// The land of the alliance's built fortress (3 tiles around it) and how far the castle is from it:
+        /// the answer to 2085, pushed (2089) when the fortress is built or goes.
+        /// </summary>
+        private AllianceBuildPlusInfo FortressLand()
+        {
+            AllianceBuildPlusInfo info = new AllianceBuildPlusInfo();
+            foreach (JsonNode b in StateList("map_buildings"))
+            {
+                if ((string)b["sAllianceID"] != MyAllianceId() || (int)b["iIsRange"] != 1
+                    || ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).buildingType != (int)eAlliBuildType.AllianceBase) continue;
+                info.iBuildID = (int)b["iBuildID"];
+                info.iRangeAll = 3;
+                info.iRangeNow = Math.Min(3, MathUtil.GetMapDistance((int)state["position"]["x"], (int)state["position"]["y"], (int)b["iX"], (int)b["iY"]));
+                info.iRangeOn = 1;
+            }
+            return info;
+        }
+
+        [Reply(2085)]
+        private object FortressLandReply(short id, byte[] body)
+        {
+            return new AllianceBuildPlusAck { result = new Result(), allianceBuildPlusInfo = FortressLand() };
+        }
+
         /// <summary>2012: the alliance's buildings and its score.</summary>
         [Reply(2012)]
         private object AllianceBuildings(short id, byte[] body)
@@ -192,6 +217,7 @@ namespace GameServerStandIn
             foreach (JsonNode march in MarchesAt((int)b["iX"], (int)b["iY"])) LeaveBuilding(march);
             StateList("map_buildings").Remove(b);
             PushBuilding(b, 3);
+            PushAll(2089, new AllianceBuildPlusPush { allianceBuildPlusInfo = FortressLand() });
             return res;
         }
 
@@ -232,7 +258,10 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>A march staying at a building (or still going there) turns home; false if it is none such.</summary>
+        /// <summary>
+        /// A march staying at a building (or still going there) turns home, and the building's garrison has
+        /// changed (2561); false if it is none such.
+        /// </summary>
         private bool LeaveBuilding(JsonNode march)
         {
             int ev = (int)march["eventType"];
@@ -246,6 +275,7 @@ namespace GameServerStandIn
             march["end"] = home;
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
             WhenMarchEnds((string)march["gfbID"], Now() + need);
+            if (RowAt("map_buildings", (int)march["start"]["x"], (int)march["start"]["y"]) is JsonNode b) PushBuilding(b, 2);
             return true;
         }
 
@@ -327,6 +357,7 @@ namespace GameServerStandIn
             b["iIsRange"] = 1;
             b["iIsHave"] = 1;
             PushBuilding(b, 2);
+            PushAll(2089, new AllianceBuildPlusPush { allianceBuildPlusInfo = FortressLand() });
             march["eventType"] = (int)BattleEvent.AllianceBase;
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
             return true;
