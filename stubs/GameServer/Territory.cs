@@ -6,7 +6,8 @@
 // or the building is demolished (2083). Building and upgrading cost the alliance score ("tech"."score" of
 // "alliance", see Alliance.cs) the AllianceBuildingConfig row's buildingExpend. "super_res_left": what a
 // super-resource building (isChose 2) still holds, by its key (first its config hp); a march gathering
-// there (Alliance_Collect_Start) takes what its load carries and turns home.
+// there (Alliance_Collect_Start) takes what its load carries and turns home. The state starts with the
+// Silver Hawks' chamber of commerce at 306,399, and with "march_all" 2 (Army.cs): the player's march queues.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -203,7 +204,10 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>2083: the leader or an officer demolishes the building (error 2083001); its garrison goes home.</summary>
+        /// <summary>
+        /// 2083: the leader or an officer demolishes the building (error 2083001); its garrison and the
+        /// marches going there go home.
+        /// </summary>
         [Reply(2083)]
         private object DemolishBuilding(short id, byte[] body)
         {
@@ -259,15 +263,15 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A march staying at a building (or still going there) turns home, and the building's garrison has
-        /// changed (2561); false if it is none such.
+        /// A march staying at a building (or still going there to guard or gather) turns home, and the
+        /// building's garrison has changed (2561); false if it is none such.
         /// </summary>
         private bool LeaveBuilding(JsonNode march)
         {
             int ev = (int)march["eventType"];
-            if (ev != (int)BattleEvent.AllianceBase && ev != (int)BattleEvent.AllianceBase_Go) return false;
+            if (ev != (int)BattleEvent.AllianceBase && ev != (int)BattleEvent.AllianceBase_Go && ev != (int)BattleEvent.Alliance_Collect_Start) return false;
             int need = ev == (int)BattleEvent.AllianceBase ? (int)march["need"] : Math.Max(1, Now() - (int)march["begin"]);
-            march["eventType"] = (int)BattleEvent.AllianceBase_Back;
+            march["eventType"] = ev == (int)BattleEvent.Alliance_Collect_Start ? (int)BattleEvent.Alliance_Collect_Back : (int)BattleEvent.AllianceBase_Back;
             march["need"] = need;
             march["begin"] = Now();
             JsonNode home = march["start"].DeepClone();

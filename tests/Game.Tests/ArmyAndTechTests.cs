@@ -19,7 +19,7 @@ public class ArmyAndTechTests
         // All soldiers: those in the city and those in the hospital (wounded or healed, not yet back).
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"" + MathUtil.SetDiamondNum(Held("soldiers") + Held("wounded") + Held("healed")) + "\"")), Scene.Screen());
         Assert.Contains(view + "Value_IdleArmy \"" + MathUtil.SetDiamondNum(Held("soldiers")) + "\"", Scene.Screen());
-        Assert.Contains(view + "Value_TroopQueue \"0/1\"", Scene.Screen());
+        Assert.Contains(view + "Value_TroopQueue \"0/2\"", Scene.Screen());
 
         // Set 2: more warriors than the city holds are asked for; the set keeps those it holds.
         int warriors = DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior);

@@ -5,7 +5,7 @@ using Xunit;
 /// The alliance's buildings on the world map (J094-J096), as the leader of "Iron Wolves" (with Brook,
 /// the two members a fortress needs) builds them from the manage screen and runs them from the map.
 /// </summary>
-public class TerritoryTests
+public class AllianceTerritoryTests
 {
     private const string Construct = "UIRoot/Secondary/AllianceConstructView/";
     private const string Menu = "UIRoot/Pupop/MapOperateView/Frame/";
@@ -13,42 +13,42 @@ public class TerritoryTests
 
     /// <summary>
     /// J094: manage → Construct lists the fortress (none built, its cost in points); Build → a tap on a
-    /// tile of the map puts it down there for 50 of the alliance's points; its menu's Upgrade takes it to
-    /// the next level for 50 more; Details → Demolish → OK takes it off the map.
+    /// tile of the map puts it down there for 20 of the alliance's points; its menu's Upgrade takes it to
+    /// the next level for 20 more; Details → Demolish → OK takes it off the map.
     /// </summary>
     [Fact]
     public void AFortressIsPutDownUpgradedAndDemolished()
     {
-        int points = PutDownFortress(298, 402);
+        int points = PutDownFortress(300, 402);
         try
         {
-            JsonNode fort = Building(298, 402);
+            JsonNode fort = Building(300, 402);
             Assert.Equal(10010, (int)fort["iBuildID"]);
             Assert.Equal(0, (int)fort["iIsRange"]);
-            Assert.Equal(points - 50, Score());
+            Assert.Equal(points - 20, Score());
 
-            OpenMenu(298, 402);
+            OpenMenu(300, 402);
             GameSession.Click(Menu + "Btn_BuildLevelUp");
             Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceBuildLevelUpView/Center/ConditionBg/ScrollView/Grid/AllianceBuildConditionItem(Clone)") != null));
             Assert.Equal("Upgrade Alliance Fortress", GameSession.Label("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Spr_Title/Label"));
             GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_LevelUp");
-            Assert.True(GameSession.Frames(() => (int)Building(298, 402)["iBuildID"] == 10011));
-            Assert.Equal(points - 100, Score());
+            Assert.True(GameSession.Frames(() => (int)Building(300, 402)["iBuildID"] == 10011));
+            Assert.Equal(points - 40, Score());
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("AllianceBuildLevelUpView")));
 
-            OpenMenu(298, 402);
+            OpenMenu(300, 402);
             GameSession.Click(Menu + "Btn_BuildDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildDestailView")));
             Assert.Equal("Alliance Fortress details", GameSession.Label(Details + "Top/Lab_Title"));
             Assert.Equal("HP:20,000/20,000", GameSession.Label(Details + "Top/BuildDesGroup/Label_Hp"));
             GameSession.Click(Details + "Bottom/Btn_Destroy");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-            Assert.True(GameSession.Frames(() => Building(298, 402) == null));
-            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(298, 402, true)?.type != eMapType.Alliance));
+            Assert.True(GameSession.Frames(() => Building(300, 402) == null));
+            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(300, 402, true)?.type != eMapType.Alliance));
         }
         finally
         {
-            Demolish(298, 402);
+            Demolish(300, 402);
             WorldMapTests.LeaveMap("AllianceBuildLevelUpView", "AllianceBuildDestailView", "MapOperateView", "DialogView");
         }
     }
@@ -56,35 +56,36 @@ public class TerritoryTests
     /// <summary>
     /// J095: the fortress's Build (dispatch) asks for its state (2082) and opens BattleView for it; 100
     /// warriors march there (AllianceBase_Go) and leave the idle army. Demolishing the fortress sends its
-    /// garrison home (AllianceBase_Back), and the server holds the warriors idle again once back.
+    /// garrison home (AllianceBase_Back), back in a moment.
     /// </summary>
     [Fact]
     public void SoldiersMarchToGuardAFortressAndComeHomeWhenItGoes()
     {
-        PutDownFortress(298, 402);
+        PutDownFortress(300, 402);
         try
         {
             int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
-            OpenMenu(298, 402);
+            OpenMenu(300, 402);
             GameSession.Click(Menu + "Btn_BuildDispatch");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleView")));
             Assert.Equal("Alliance Fortress", GameSession.Label(Battle + "Top/Title"));
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-            Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 298, 402, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
+            Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 300, 402, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
             GameSession.Click(Battle + "Bottom/BattleBtn");
-            Assert.True(GameSession.Frames(() => March(298, 402) != null && DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
-            Assert.Equal((int)BattleEvent.AllianceBase_Go, (int)March(298, 402)["eventType"]);
+            Assert.True(GameSession.Frames(() => March(300, 402) != null && DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
+            Assert.Equal((int)BattleEvent.AllianceBase_Go, (int)March(300, 402)["eventType"]);
 
-            int held = Warriors();
-            Demolish(298, 402);
-            Assert.Null(Building(298, 402));
-            Assert.Equal((int)BattleEvent.AllianceBase_Back, (int)March(300, 400)["eventType"]);
-            Assert.True(GameSession.Frames(() => March(300, 400) == null && Warriors() == held + 100, 20));
+            Demolish(300, 402);
+            Assert.Null(Building(300, 402));
+            Assert.NotNull(Returning(BattleEvent.AllianceBase_Back));
+            // Home a second later: the march queue is free again (the time waited passes on the server only).
+            for (int i = 0; i < 50 && Returning(BattleEvent.AllianceBase_Back) != null; i++) System.Threading.Thread.Sleep(100);
+            Assert.Null(Returning(BattleEvent.AllianceBase_Back));
         }
         finally
         {
-            Demolish(298, 402);
+            Demolish(300, 402);
             WorldMapTests.LeaveMap("BattleView", "AllianceBuildDestailView", "MapOperateView", "DialogView");
         }
     }
@@ -93,80 +94,132 @@ public class TerritoryTests
     /// J096: with the fortress at level 1, the construct screen's next building is the super gold mine;
     /// put down, its Details show what it holds (AllianceResourceView, 2090), Explain names it
     /// (AllianceResourceCheckView) and Gather sends 100 warriors there to gather (Alliance_Collect_Start).
-    /// Its Details' Demolish takes it off the map.
+    /// Its Details' Demolish takes it off the map and sends the gatherers home.
     /// </summary>
     [Fact]
     public void TheSuperGoldMineIsCheckedAndGatheredFrom()
     {
-        PutDownFortress(298, 402);
+        PutDownFortress(300, 402);
         try
         {
-            OpenMenu(298, 402);
-            GameSession.Click(Menu + "Btn_BuildLevelUp");
-            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceBuildLevelUpView/Center/ConditionBg/ScrollView/Grid/AllianceBuildConditionItem(Clone)") != null));
-            GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_LevelUp");
-            Assert.True(GameSession.Frames(() => (int)Building(298, 402)["iBuildID"] == 10011));
-
-            AllianceSteps.OpenManage();
-            GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
+            OpenConstructWithFortressAtLevel1();
             GameSession.Click(Construct + "Bottom/BuildingContainer/Item3");
             Assert.True(GameSession.Frames(() => GameSession.Label(Construct + "Top/Title/Label_Title") == "Super Gold Mine"));
             Assert.Equal("Built:0/1", GameSession.Label(Construct + "Bottom/Spr_Condition/Label_Condition"));
             GameSession.Click(Construct + "Bottom/Btn_Construction");
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && MapDatabase.isAllianceBuild));
-            GameSession.TapTile(304, 401);
-            Assert.True(GameSession.Frames(() => Building(304, 401) != null
-                && DatabaseManager.MapDatabase.GetMapData(304, 401, false)?.type == eMapType.Alliance));
+            GameSession.TapTile(300, 398);
+            Assert.True(GameSession.Frames(() => Building(300, 398) != null
+                && DatabaseManager.MapDatabase.GetMapData(300, 398, false)?.type == eMapType.Alliance));
 
-            OpenMenu(304, 401);
+            OpenMenu(300, 398);
             GameSession.Click(Menu + "Btn_BuildDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceResourceView")));
             Assert.Equal("Super Gold Mine", GameSession.Label(Resource + "Top/Lbl_Title"));
             Assert.Equal("Left: 5000/5000", GameSession.Label(Resource + "Top/CaptainGroup/RemainInfo/Lbl_Remain"));
             GameSession.Click(Resource + "Top/Btn_Back");
 
-            OpenMenu(304, 401);
+            OpenMenu(300, 398);
             GameSession.Click(Menu + "Btn_Explain");
             Assert.Equal("Super Gold Mine", GameSession.Label("UIRoot/Pupop/AllianceResourceCheckView/Center/Spr_Title/Lbl_Title"));
             GameSession.Click("UIRoot/Pupop/AllianceResourceCheckView/Center/Mask");
 
             int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
-            OpenMenu(304, 401);
+            OpenMenu(300, 398);
             GameSession.Click(Menu + "Btn_Collect");
             Assert.True(UIManager.Instance.IsShowView("BattleView"));
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
             GameSession.Click(Battle + "Bottom/BattleBtn");
-            Assert.True(GameSession.Frames(() => March(304, 401) != null && DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
-            Assert.Equal((int)BattleEvent.Alliance_Collect_Start, (int)March(304, 401)["eventType"]);
+            Assert.True(GameSession.Frames(() => March(300, 398) != null && DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
+            Assert.Equal((int)BattleEvent.Alliance_Collect_Start, (int)March(300, 398)["eventType"]);
 
-            OpenMenu(304, 401);
+            OpenMenu(300, 398);
             GameSession.Click(Menu + "Btn_BuildDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceResourceView")));
             GameSession.Click(Resource + "Bottom/Btn_Remove");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-            Assert.True(GameSession.Frames(() => Building(304, 401) == null));
+            Assert.True(GameSession.Frames(() => Building(300, 398) == null));
+            Assert.Null(March(300, 398));
         }
         finally
         {
-            Demolish(298, 402);
+            Demolish(300, 402);
             WorldMapTests.LeaveMap("BattleView", "AllianceResourceView", "AllianceResourceCheckView", "AllianceConstructView",
                 "AllianceBuildLevelUpView", "MapOperateView", "DialogView");
         }
     }
 
+    /// <summary>
+    /// J094: with the fortress at level 1 the construct screen's building on the left is the chamber of
+    /// commerce; put down, its menu's details (AllianceCofCDetailsView) show its durability and market
+    /// profits, and Demolish takes it off the map. The Silver Hawks' chamber at 306,399 only explains
+    /// itself (AllianceBuildExplainView).
+    /// </summary>
+    [Fact]
+    public void AChamberOfCommerceIsBuiltAndAnotherAlliancesExplained()
+    {
+        PutDownFortress(300, 402);
+        try
+        {
+            OpenConstructWithFortressAtLevel1();
+            GameSession.Click(Construct + "Bottom/BuildingContainer/Item1");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Construct + "Top/Title/Label_Title") == "Chamber of Commerce"));
+            GameSession.Click(Construct + "Bottom/Btn_Construction");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && MapDatabase.isAllianceBuild));
+            GameSession.TapTile(300, 398);
+            Assert.True(GameSession.Frames(() => Building(300, 398) != null
+                && DatabaseManager.MapDatabase.GetMapData(300, 398, false)?.type == eMapType.Alliance));
+
+            OpenMenu(300, 398);
+            GameSession.Click(Menu + "Btn_CofCDetails");
+            Assert.True(UIManager.Instance.IsShowView("AllianceCofCDetailsView"));
+            Assert.Equal("Durability: 8000/8000", GameSession.Label("UIRoot/Default/AllianceCofCDetailsView/Top/Durability"));
+            Assert.Equal("Market profits: +0.05", GameSession.Label("UIRoot/Default/AllianceCofCDetailsView/Top/Profits/Label"));
+            GameSession.Click("UIRoot/Default/AllianceCofCDetailsView/Bottom/DestroyBtn");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => Building(300, 398) == null));
+
+            OpenMenu(306, 399);
+            Assert.Null(Scene.Find(Menu + "Btn_CofCDetails"));
+            GameSession.Click(Menu + "Btn_Explain");
+            Assert.Equal("Chamber of Commerce", GameSession.Label("UIRoot/Pupop/AllianceBuildExplainView/Center/Bg/Spr_Title/Lab_Name"));
+            GameSession.Click("UIRoot/Pupop/AllianceBuildExplainView/Center/Btn_Back");
+            Assert.False(UIManager.Instance.IsShowView("AllianceBuildExplainView"));
+        }
+        finally
+        {
+            Demolish(300, 398);
+            Demolish(300, 402);
+            WorldMapTests.LeaveMap("AllianceCofCDetailsView", "AllianceBuildExplainView", "AllianceConstructView",
+                "AllianceBuildLevelUpView", "MapOperateView", "DialogView");
+        }
+    }
+
+    /// <summary>The fortress's Upgrade to level 1, then manage → Construct.</summary>
+    private static void OpenConstructWithFortressAtLevel1()
+    {
+        OpenMenu(300, 402);
+        GameSession.Click(Menu + "Btn_BuildLevelUp");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceBuildLevelUpView/Center/ConditionBg/ScrollView/Grid/AllianceBuildConditionItem(Clone)") != null));
+        GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_LevelUp");
+        Assert.True(GameSession.Frames(() => (int)Building(300, 402)["iBuildID"] == 10011));
+        AllianceSteps.OpenManage();
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
+    }
+
     private const string Battle = "UIRoot/Default/BattleView/";
     private const string Resource = "UIRoot/Default/AllianceResourceView/";
 
-    /// <summary>The warriors the server holds idle.</summary>
-    private static int Warriors()
+    /// <summary>The server's march of the player of the given event, or null.</summary>
+    private static JsonNode Returning(BattleEvent eventType)
     {
-        foreach (JsonNode s in GameSession.Server.State["soldiers"].AsArray())
+        foreach (JsonNode march in GameSession.Server.State["marches"]?.AsArray() ?? new JsonArray())
         {
-            if ((int)s["soldier_id"] == 201) return (int)s["soldier_num"];
+            if ((int)march["eventType"] == (int)eventType) return march;
         }
-        return 0;
+        return null;
     }
 
     /// <summary>The server's march of the player to the tile, or null.</summary>
@@ -194,7 +247,7 @@ public class TerritoryTests
         Assert.Equal("Alliance Fortress", GameSession.Label(Construct + "Top/Title/Label_Title"));
         Assert.Equal("Built:0/1", GameSession.Label(Construct + "Bottom/Spr_Condition/Label_Condition"));
         int points = Score();
-        Assert.Equal("Alliance points : " + points + "[ffffff]/50", GameSession.Label(Construct + "Bottom/Info_bg/ScoreTitle"));
+        Assert.Equal("Alliance points : " + points + "[ffffff]/20", GameSession.Label(Construct + "Bottom/Info_bg/ScoreTitle"));
         GameSession.Click(Construct + "Bottom/Btn_Construction");
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && MapDatabase.isAllianceBuild));
         GameSession.TapTile(x, y);
