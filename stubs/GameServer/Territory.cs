@@ -113,8 +113,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2081: the building is put down at the tile: only by the leader or an officer (error 2081001),
-        /// on a free tile (2081002), with the score its row costs (2081003); the score left comes back.
+        /// 2081: the building is put down at the tile: only by the leader or an officer (error 2081901),
+        /// on a free tile (2081902), with the score its row costs (2081903); the score left comes back.
         /// </summary>
         [Reply(2081)]
         private object PutDownBuilding(short id, byte[] body)
@@ -127,9 +127,9 @@ namespace GameServerStandIn
             bool taken = RowAt("lords", req.iX, req.iY) != null || RowAt("map_resources", req.iX, req.iY) != null
                 || RowAt("map_monsters", req.iX, req.iY) != null || RowAt("map_buildings", req.iX, req.iY) != null
                 || ((int)state["position"]["x"] == req.iX && (int)state["position"]["y"] == req.iY);
-            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2081001;
-            else if (taken) res.result.no = 2081002;
-            else if (score < cfg.buildingExpend) res.result.no = 2081003;
+            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2081901;
+            else if (taken) res.result.no = 2081902;
+            else if (score < cfg.buildingExpend) res.result.no = 2081903;
             if (res.result.no != 0) return res;
             tech["score"] = score - cfg.buildingExpend;
             JsonObject a = state["alliance"].AsObject();
@@ -155,7 +155,7 @@ namespace GameServerStandIn
             AllianceBuildInfoAck res = new AllianceBuildInfoAck { result = new Result() };
             if (b == null)
             {
-                res.result.no = 2080001;
+                res.result.no = 2080901;
                 return res;
             }
             JsonArray users = new JsonArray();
@@ -188,7 +188,7 @@ namespace GameServerStandIn
             AllianceBuildAttStatusAck res = new AllianceBuildAttStatusAck { result = new Result() };
             if (b == null)
             {
-                res.result.no = 2082001;
+                res.result.no = 2082901;
                 return res;
             }
             int room = ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).hp;
@@ -205,7 +205,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2083: the leader or an officer demolishes the building (error 2083001); its garrison and the
+        /// 2083: the leader or an officer demolishes the building (error 2083901); its garrison and the
         /// marches going there go home.
         /// </summary>
         [Reply(2083)]
@@ -215,7 +215,7 @@ namespace GameServerStandIn
             AllianceBuildDelAck res = new AllianceBuildDelAck { result = new Result() };
             if (b == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2)
             {
-                res.result.no = 2083001;
+                res.result.no = 2083901;
                 return res;
             }
             foreach (JsonNode march in MarchesAt((int)b["iX"], (int)b["iY"])) LeaveBuilding(march);
@@ -225,7 +225,7 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>2084: a march of the garrison is sent home (error 2084001: none such).</summary>
+        /// <summary>2084: a march of the garrison is sent home (error 2084901: none such).</summary>
         [Reply(2084)]
         private object SendGarrisonHome(short id, byte[] body)
         {
@@ -235,13 +235,13 @@ namespace GameServerStandIn
             {
                 if ((string)march["gfbID"] == Text(req.sMarchKey) && LeaveBuilding(march)) return res;
             }
-            res.result.no = 2084001;
+            res.result.no = 2084901;
             return res;
         }
 
         /// <summary>
         /// 2087: the building goes up to the row its config names (upgradeTo): only the leader or an officer
-        /// (error 2087001), not past the last level (2087002), for its buildingExpend in score (2087003).
+        /// (error 2087901), not past the last level (2087902), for its buildingExpend in score (2087903).
         /// </summary>
         [Reply(2087)]
         private object UpgradeBuilding(short id, byte[] body)
@@ -251,9 +251,9 @@ namespace GameServerStandIn
             AllianceBuildingConfig cfg = b == null ? null : ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]);
             JsonObject tech = AllianceTechState();
             int score = (int?)tech["score"] ?? 0;
-            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2087001;
-            else if (cfg.upgradeTo == 0) res.result.no = 2087002;
-            else if (score < cfg.buildingExpend) res.result.no = 2087003;
+            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2087901;
+            else if (cfg.upgradeTo == 0) res.result.no = 2087902;
+            else if (score < cfg.buildingExpend) res.result.no = 2087903;
             if (res.result.no != 0) return res;
             tech["score"] = score - cfg.buildingExpend;
             b["iBuildID"] = cfg.upgradeTo;
@@ -311,7 +311,7 @@ namespace GameServerStandIn
             AllianceResourceInfoRes res = new AllianceResourceInfoRes { result = new Result() };
             if (b == null)
             {
-                res.result.no = 2090001;
+                res.result.no = 2090901;
                 return res;
             }
             JsonArray gatherers = new JsonArray();

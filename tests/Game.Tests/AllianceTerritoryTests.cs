@@ -54,6 +54,36 @@ public class AllianceTerritoryTests
     }
 
     /// <summary>
+    /// A fortress put down on a tile that is taken (the gold mine at 302,398) is refused with the
+    /// server's reason and costs nothing; the map stays in placement mode off.
+    /// </summary>
+    [Fact]
+    public void AFortressOnATakenTileIsRefused()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        AllianceSteps.OpenManage();
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
+        int points = Score();
+        try
+        {
+            GameSession.Click(Construct + "Bottom/Btn_Construction");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && MapDatabase.isAllianceBuild));
+            GameSession.TapTile(302, 398);
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"That tile is taken.\"")));
+            Assert.Null(Building(302, 398));
+            Assert.Equal(points, Score());
+            Assert.False(MapDatabase.isAllianceBuild);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("AllianceConstructView", "MapOperateView");
+        }
+    }
+
+    /// <summary>
     /// J095: the fortress's Build (dispatch) asks for its state (2082) and opens BattleView for it; 100
     /// warriors march there (AllianceBase_Go) and leave the idle army. Demolishing the fortress sends its
     /// garrison home (AllianceBase_Back), back in a moment.
