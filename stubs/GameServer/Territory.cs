@@ -6,7 +6,8 @@
 // or the building is demolished (2083). Building and upgrading cost the alliance score ("tech"."score" of
 // "alliance", see Alliance.cs) the AllianceBuildingConfig row's buildingExpend. "super_res_left": what a
 // super-resource building (isChose 2) still holds, by its key (first its config hp); a march gathering
-// there (Alliance_Collect_Start) takes what its load carries and turns home.
+// there (Alliance_Collect_Start) takes what its load carries and turns home. The state starts with the
+// Silver Hawks' chamber of commerce at 306,399, and with "march_all" 2 (Army.cs): the player's march queues.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -70,6 +71,31 @@ namespace GameServerStandIn
             PushAll(2561, new MapAllianceBuildPush { type = type, build = build });
         }
 
+        /// <summary>
+        /// The land of the alliance's built fortress (3 tiles around it) and how far the castle is from it:
+        /// the answer to 2085, pushed (2089) when the fortress is built or goes.
+        /// </summary>
+        private AllianceBuildPlusInfo FortressLand()
+        {
+            AllianceBuildPlusInfo info = new AllianceBuildPlusInfo();
+            foreach (JsonNode b in StateList("map_buildings"))
+            {
+                if ((string)b["sAllianceID"] != MyAllianceId() || (int)b["iIsRange"] != 1
+                    || ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).buildingType != (int)eAlliBuildType.AllianceBase) continue;
+                info.iBuildID = (int)b["iBuildID"];
+                info.iRangeAll = 3;
+                info.iRangeNow = Math.Min(3, MathUtil.GetMapDistance((int)state["position"]["x"], (int)state["position"]["y"], (int)b["iX"], (int)b["iY"]));
+                info.iRangeOn = 1;
+            }
+            return info;
+        }
+
+        [Reply(2085)]
+        private object FortressLandReply(short id, byte[] body)
+        {
+            return new AllianceBuildPlusAck { result = new Result(), allianceBuildPlusInfo = FortressLand() };
+        }
+
         /// <summary>2012: the alliance's buildings and its score.</summary>
         [Reply(2012)]
         private object AllianceBuildings(short id, byte[] body)
@@ -87,8 +113,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2081: the building is put down at the tile: only by the leader or an officer (error 2081001),
-        /// on a free tile (2081002), with the score its row costs (2081003); the score left comes back.
+        /// 2081: the building is put down at the tile: only by the leader or an officer (error 2081901),
+        /// on a free tile (2081902), with the score its row costs (2081903); the score left comes back.
         /// </summary>
         [Reply(2081)]
         private object PutDownBuilding(short id, byte[] body)
@@ -101,9 +127,9 @@ namespace GameServerStandIn
             bool taken = RowAt("lords", req.iX, req.iY) != null || RowAt("map_resources", req.iX, req.iY) != null
                 || RowAt("map_monsters", req.iX, req.iY) != null || RowAt("map_buildings", req.iX, req.iY) != null
                 || ((int)state["position"]["x"] == req.iX && (int)state["position"]["y"] == req.iY);
-            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2081001;
-            else if (taken) res.result.no = 2081002;
-            else if (score < cfg.buildingExpend) res.result.no = 2081003;
+            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2081901;
+            else if (taken) res.result.no = 2081902;
+            else if (score < cfg.buildingExpend) res.result.no = 2081903;
             if (res.result.no != 0) return res;
             tech["score"] = score - cfg.buildingExpend;
             JsonObject a = state["alliance"].AsObject();
@@ -129,7 +155,7 @@ namespace GameServerStandIn
             AllianceBuildInfoAck res = new AllianceBuildInfoAck { result = new Result() };
             if (b == null)
             {
-                res.result.no = 2080001;
+                res.result.no = 2080901;
                 return res;
             }
             JsonArray users = new JsonArray();
@@ -162,7 +188,7 @@ namespace GameServerStandIn
             AllianceBuildAttStatusAck res = new AllianceBuildAttStatusAck { result = new Result() };
             if (b == null)
             {
-                res.result.no = 2082001;
+                res.result.no = 2082901;
                 return res;
             }
             int room = ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).hp;
@@ -178,7 +204,10 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>2083: the leader or an officer demolishes the building (error 2083001); its garrison goes home.</summary>
+        /// <summary>
+        /// 2083: the leader or an officer demolishes the building (error 2083901); its garrison and the
+        /// marches going there go home.
+        /// </summary>
         [Reply(2083)]
         private object DemolishBuilding(short id, byte[] body)
         {
@@ -186,16 +215,17 @@ namespace GameServerStandIn
             AllianceBuildDelAck res = new AllianceBuildDelAck { result = new Result() };
             if (b == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2)
             {
-                res.result.no = 2083001;
+                res.result.no = 2083901;
                 return res;
             }
             foreach (JsonNode march in MarchesAt((int)b["iX"], (int)b["iY"])) LeaveBuilding(march);
             StateList("map_buildings").Remove(b);
             PushBuilding(b, 3);
+            PushAll(2089, new AllianceBuildPlusPush { allianceBuildPlusInfo = FortressLand() });
             return res;
         }
 
-        /// <summary>2084: a march of the garrison is sent home (error 2084001: none such).</summary>
+        /// <summary>2084: a march of the garrison is sent home (error 2084901: none such).</summary>
         [Reply(2084)]
         private object SendGarrisonHome(short id, byte[] body)
         {
@@ -205,13 +235,13 @@ namespace GameServerStandIn
             {
                 if ((string)march["gfbID"] == Text(req.sMarchKey) && LeaveBuilding(march)) return res;
             }
-            res.result.no = 2084001;
+            res.result.no = 2084901;
             return res;
         }
 
         /// <summary>
         /// 2087: the building goes up to the row its config names (upgradeTo): only the leader or an officer
-        /// (error 2087001), not past the last level (2087002), for its buildingExpend in score (2087003).
+        /// (error 2087901), not past the last level (2087902), for its buildingExpend in score (2087903).
         /// </summary>
         [Reply(2087)]
         private object UpgradeBuilding(short id, byte[] body)
@@ -221,9 +251,9 @@ namespace GameServerStandIn
             AllianceBuildingConfig cfg = b == null ? null : ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]);
             JsonObject tech = AllianceTechState();
             int score = (int?)tech["score"] ?? 0;
-            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2087001;
-            else if (cfg.upgradeTo == 0) res.result.no = 2087002;
-            else if (score < cfg.buildingExpend) res.result.no = 2087003;
+            if (cfg == null || MyAlliancePosition() != 1 && MyAlliancePosition() != 2) res.result.no = 2087901;
+            else if (cfg.upgradeTo == 0) res.result.no = 2087902;
+            else if (score < cfg.buildingExpend) res.result.no = 2087903;
             if (res.result.no != 0) return res;
             tech["score"] = score - cfg.buildingExpend;
             b["iBuildID"] = cfg.upgradeTo;
@@ -232,13 +262,16 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>A march staying at a building (or still going there) turns home; false if it is none such.</summary>
+        /// <summary>
+        /// A march staying at a building (or still going there to guard or gather) turns home, and the
+        /// building's garrison has changed (2561); false if it is none such.
+        /// </summary>
         private bool LeaveBuilding(JsonNode march)
         {
             int ev = (int)march["eventType"];
-            if (ev != (int)BattleEvent.AllianceBase && ev != (int)BattleEvent.AllianceBase_Go) return false;
+            if (ev != (int)BattleEvent.AllianceBase && ev != (int)BattleEvent.AllianceBase_Go && ev != (int)BattleEvent.Alliance_Collect_Start) return false;
             int need = ev == (int)BattleEvent.AllianceBase ? (int)march["need"] : Math.Max(1, Now() - (int)march["begin"]);
-            march["eventType"] = (int)BattleEvent.AllianceBase_Back;
+            march["eventType"] = ev == (int)BattleEvent.Alliance_Collect_Start ? (int)BattleEvent.Alliance_Collect_Back : (int)BattleEvent.AllianceBase_Back;
             march["need"] = need;
             march["begin"] = Now();
             JsonNode home = march["start"].DeepClone();
@@ -246,6 +279,7 @@ namespace GameServerStandIn
             march["end"] = home;
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
             WhenMarchEnds((string)march["gfbID"], Now() + need);
+            if (RowAt("map_buildings", (int)march["start"]["x"], (int)march["start"]["y"]) is JsonNode b) PushBuilding(b, 2);
             return true;
         }
 
@@ -277,7 +311,7 @@ namespace GameServerStandIn
             AllianceResourceInfoRes res = new AllianceResourceInfoRes { result = new Result() };
             if (b == null)
             {
-                res.result.no = 2090001;
+                res.result.no = 2090901;
                 return res;
             }
             JsonArray gatherers = new JsonArray();
@@ -327,6 +361,7 @@ namespace GameServerStandIn
             b["iIsRange"] = 1;
             b["iIsHave"] = 1;
             PushBuilding(b, 2);
+            PushAll(2089, new AllianceBuildPlusPush { allianceBuildPlusInfo = FortressLand() });
             march["eventType"] = (int)BattleEvent.AllianceBase;
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
             return true;
