@@ -70,6 +70,7 @@ public class MapLookupTests
     public void ARallyIsDeclaredShownAndDismissed()
     {
         JoinSilverHawks();
+        MarchQueueTests.FreeQueue();
         WorldMapTests.EnterMap();
         int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
         int held = (int)GameSession.Server.State["soldiers"][0]["soldier_num"];

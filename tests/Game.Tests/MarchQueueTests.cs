@@ -8,6 +8,17 @@ public class MarchQueueTests
 {
     private const string Row = "UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/";
 
+    /// <summary>The queue's row whose name holds the text (another test's march may be listed first).</summary>
+    private static string RowOf(string text)
+    {
+        for (int n = 1; Scene.Find(Row.TrimEnd('/') + "#" + n) != null; n++)
+        {
+            string row = Row.TrimEnd('/') + "#" + n + "/";
+            if ((GameSession.Label(row + "Lab_Name") ?? "").Contains(text)) return row;
+        }
+        return Row;
+    }
+
     /// <summary>
     /// J117: 100 warriors set off to the gold mine; the queue lists the march; Speed up (100 diamonds)
     /// leaves a third of its time; its details show the 100 warriors; Recall (for diamonds) turns it
@@ -37,12 +48,13 @@ public class MarchQueueTests
         {
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
             Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
-            Assert.Contains("X:302 Y:398", GameSession.Label(Row + "Lab_Name"));
+            string mine = RowOf("X:302 Y:398");
+            Assert.Contains("X:302 Y:398", GameSession.Label(mine + "Lab_Name"));
 
-            // The first row's march (the gathering test may have sent another one to the mine).
+            // This row's march (the gathering test may have sent another one to the mine).
             int[] ends = Ends();
             long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
-            GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
+            GameSession.Click(mine + "Lab_time/Spr_AddSpeed");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleAccView")));
             GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
@@ -51,12 +63,13 @@ public class MarchQueueTests
             Assert.Contains(Enumerable.Range(0, after.Length), i => after[i] < ends[i] && System.Math.Abs(after[i] - now - (ends[i] - now) / 3) <= 2);
             GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
 
-            GameSession.Click(Row + "Btn_detil");
+            mine = RowOf("X:302 Y:398");
+            GameSession.Click(mine + "Btn_detil");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
             Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
             GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
 
-            GameSession.Click(Row + "Spr_Call");
+            GameSession.Click(RowOf("X:302 Y:398") + "Spr_Call");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
             GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
             Assert.True(GameSession.Frames(() => GameSession.Server.State["marches"].AsArray().Any(m => (int)m["eventType"] == (int)BattleEvent.Resource_Back)));
