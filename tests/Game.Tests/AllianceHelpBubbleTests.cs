@@ -26,7 +26,8 @@ public class AllianceHelpBubbleTests
         GameSession.ClickObject(Bubble());
         Assert.True(GameSession.Frames(() => Bubble() == null), Scene.Screen());
         Assert.False(DatabaseManager.AllianceDatabase.IsHelp(1, DrillGroundArea));
-        Assert.Equal(DrillGroundArea, (int)((JsonArray)GameSession.Server.State["helps"]["a_build_helps"])[0]["buildid"]);
+        JsonArray asked = (JsonArray)GameSession.Server.State["helps"]["a_build_helps"];
+        Assert.Equal(DrillGroundArea, (int)asked[asked.Count - 1]["buildid"]);
         GameSession.BackHome("AlertView");
     }
 
