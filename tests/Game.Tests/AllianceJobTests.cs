@@ -233,7 +233,9 @@ public class AllianceJobTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("Hello from the world channel")));
+        // The world channel's history from the server: its newest line (earlier tests may have added some).
+        string newest = (string)GameSession.Server.State["chat"]["world"].AsArray()[^1]["message"];
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(newest)), Scene.Screen());
 
         GameSession.Type(Chat + "/Bottom/ChatInput/Input", "Hello all lords");
         GameSession.Run("submit " + Chat + "/Bottom/ChatInput/Input");
