@@ -57,27 +57,34 @@ public class BagAndShopTests
     [Fact]
     public void CombiningFragmentsGivesTheSpeedUp()
     {
-        GameSession.LoggedIn();
-        OpenBag();
-        int fragments = ServerCount(1020002);
-        int speedUps = ServerCount(1010101);
+        try
+        {
+            GameSession.LoggedIn();
+            OpenBag();
+            int fragments = ServerCount(1020002);
+            int speedUps = ServerCount(1010101);
 
-        ClickBagTile(1020002);
-        string recipe = GameSession.Label("UIRoot/Secondary/CompoundView/Center/Bottom_SubItem/Spr_Cell/SubItem(Clone)/Lab_Num");
-        GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
-        bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == speedUps + 1);
-        string tip = Scene.Screen();
-        UIManager.Instance.HideView("TipView");
-        GameSession.Click(Bag + "Top/Btn_Back");
+            ClickBagTile(1020002);
+            string recipe = GameSession.Label("UIRoot/Secondary/CompoundView/Center/Bottom_SubItem/Spr_Cell/SubItem(Clone)/Lab_Num");
+            GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
+            bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == speedUps + 1);
+            string tip = Scene.Screen();
+            UIManager.Instance.HideView("TipView");
+            GameSession.Click(Bag + "Top/Btn_Back");
 
-        Assert.Equal(fragments + "/3", recipe);
-        Assert.True(combined);
-        Assert.Contains("\"Combined: Speed-up 5 min\"", tip);
-        Assert.Equal(fragments - 3, DatabaseManager.ItemDatabase.GetItem(1020002).Number);
-        Assert.Equal(fragments - 3, ServerCount(1020002));
-        Assert.Equal(speedUps + 1, ServerCount(1010101));
-        Assert.False(UIManager.Instance.IsShowView("CompoundView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+            Assert.Equal(fragments + "/3", recipe);
+            Assert.True(combined);
+            Assert.Contains("\"Combined: Speed-up 5 min\"", tip);
+            Assert.Equal(fragments - 3, DatabaseManager.ItemDatabase.HasItem(1020002) ? DatabaseManager.ItemDatabase.GetItem(1020002).Number : 0);
+            Assert.Equal(fragments - 3, ServerCount(1020002));
+            Assert.Equal(speedUps + 1, ServerCount(1010101));
+            Assert.False(UIManager.Instance.IsShowView("CompoundView"));
+            Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        }
+        finally
+        {
+            GameSession.BackHome("TipView", "CompoundView", "BackageView");
+        }
     }
 
     /// <summary>
@@ -198,13 +205,24 @@ public class BagAndShopTests
         Assert.True(row >= 0, "no item " + itemId + " in the bag");
         int place = bars[row].FindIndex(d => d.config.id == itemId);
         Transform scroll = Scene.Find(Bag + "Top/UIScrollView").transform;
+        ScrollController list = scroll.GetComponent<ScrollController>();
         List<Transform> rows = new List<Transform>();
-        for (int r = 0; r < scroll.childCount; r++)
+        // The bag shows only the rows in view, from its first shown row on: a row out of view is
+        // dragged into it, as a player scrolls the bag.
+        for (int drags = 0; drags <= 40; drags++)
         {
-            if (scroll.GetChild(r).gameObject.activeSelf && scroll.GetChild(r).name == "PropBarItem") rows.Add(scroll.GetChild(r));
+            rows.Clear();
+            for (int r = 0; r < scroll.childCount; r++)
+            {
+                if (scroll.GetChild(r).gameObject.activeSelf && scroll.GetChild(r).name == "PropBarItem") rows.Add(scroll.GetChild(r));
+            }
+            if (row >= list.FirstIndex && row < list.FirstIndex + rows.Count - 1 || row == list.FirstIndex + rows.Count - 1 && row == bars.Count - 1) break;
+            float from = row < list.FirstIndex ? 400 : 360;
+            GameSession.Drag(300, from, 300, 760 - from, Bag + "Top/UIScrollView");
+            GameSession.Frames(() => false, 0.3);
         }
         rows.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-        Transform grid = rows[row].Find("Grid");
+        Transform grid = rows[row - list.FirstIndex].Find("Grid");
         List<Transform> tiles = new List<Transform>();
         for (int i = 0; i < grid.childCount; i++)
         {

@@ -50,7 +50,7 @@ public class CaravanAndCastleMoveTests
         {
             using (System.Net.Http.HttpClient http = new System.Net.Http.HttpClient())
             {
-                string push = "{\"id\":2511,\"message\":{\"x\":300,\"y\":400}}";
+                string push = "{\"id\":2511,\"account\":\"" + GameSession.Account + "\",\"message\":{\"x\":300,\"y\":400}}";
                 http.PostAsync("http://127.0.0.1:" + GameSession.Server.HttpPort + "/push", new System.Net.Http.StringContent(push)).Wait();
             }
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.isExile));
