@@ -78,10 +78,12 @@ public class GuideAndPopupTests
     {
         GameSession.LoggedIn();
         LogInAs("pupil000001");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView")));
+        // Each step's words are tapped once they are shown (the view opens before its step fills it).
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView") && !string.IsNullOrEmpty(GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg"))));
         string first = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
         bool skip = UIManager.Instance.IsShowView("GuideSkipView");
         GameSession.Click(Dialog + "Mask");
+        GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView") && GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg") is string shown && shown != "" && shown != first, 5);
         string second = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
         GameSession.Click(Dialog + "Mask");
         Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 2));
