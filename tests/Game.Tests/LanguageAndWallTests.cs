@@ -45,4 +45,36 @@ public class LanguageAndWallTests
         Assert.Equal("Quests", GameSession.Label(Main + "Bottom/Btn_Task/Label_Task"));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
     }
+
+    [Fact]
+    public void MagiciansAreStationedOnTheWallAndTakenBack()
+    {
+        const string wall = "UIRoot/Default/CastleDefenceView/Bottom/";
+        const string row = "UIRoot/Secondary/CityDefenceView/Center/ArmyScroll/Grid/205/";
+        GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
+        int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)205);
+        GameSession.SelectBuilding(9104);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Defence"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CastleDefenceView")), Scene.Screen());
+        foreach (int station in new[] { 150, 0 })
+        {
+            GameSession.Click(wall + "Btn_Right");
+            GameSession.Click(wall + "RightContainer/Btn_Bushu");
+            Assert.True(GameSession.Frames(() => GameSession.Label(row + "Lab_Name") != null), Scene.Screen());
+            Assert.Equal(station == 150 ? "Magician: 0 on the wall, " + idle + " idle" : "Magician: 150 on the wall, " + (idle - 150) + " idle", GameSession.Label(row + "Lab_Name"));
+            GameSession.Type(row + "Num", station.ToString());
+            GameSession.Click("UIRoot/Secondary/CityDefenceView/Center/Btn_Save");
+            // The answer closes the list; the wall comes back on its first tab.
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("CityDefenceView") && Scene.Find(wall + "RightContainer") == null
+                && DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)205) == idle - station), Scene.Screen());
+            GameSession.Click(wall + "Btn_Right");
+            Assert.True(GameSession.Frames(() => GameSession.Label(wall + "RightContainer/Spr_BG/Lab_Num") == station.ToString("N0") + "/2,000"), Scene.Screen());
+        }
+        Assert.Equal(0, GameSession.Server.State["wall_soldiers"].AsArray().Sum(s => (int)s["soldier_num"]));
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        GameSession.Click("UIRoot/Default/CastleDefenceView/Top/BackBtn");
+        GameSession.BackHome("BuildingView", "AlertView", "CityDefenceView", "CastleDefenceView");
+    }
 }

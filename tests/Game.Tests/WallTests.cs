@@ -26,9 +26,9 @@ public class WallTests
         GameSession.Click(View + "RightContainer/Btn_Bushu");
         string station = "UIRoot/Secondary/CityDefenceView/Center/";
         // The station list: the wall kinds (ArmyDatabase.wallArmys whose type digit is 2 or 5);
-        // the city holds none of them, so it is empty.
+        // the city holds one of them, the magicians (205).
         Assert.True(GameSession.Frames(() => GameSession.Label(station + "Lab_Title") == "Station troops"), Scene.Screen());
-        Assert.Equal(0, Scene.Find(station + "ArmyScroll/Grid").transform.childCount);
+        Assert.Equal(1, Scene.Find(station + "ArmyScroll/Grid").transform.childCount);
         GameSession.Click(station + "Btn_Close");
         Assert.False(UIManager.Instance.IsShowView("CityDefenceView"));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
