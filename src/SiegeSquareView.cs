@@ -74,7 +74,7 @@ public class SiegeSquareView : View, IMessage
         {
             foreach (SiegeMachineConfig cfg in ConfigManager.Instance.GetConfigs<SiegeMachineConfig>().Values)
             {
-                if (cfg.upgradeTo != 0)
+                if (cfg.upgradeTo != 0 && IsCurrent(cfg))
                 {
                     int partId = cfg.id;
                     AddRow(cfg.id, string.Format("{0} Lv.{1}", LanguageManager.Instance.GetLanguage(cfg.partName.ToString()), cfg.level),
@@ -98,6 +98,23 @@ public class SiegeSquareView : View, IMessage
             }
         }
         return 0;
+    }
+
+    /// <summary>Whether a part row is the level its machine has now (in the machine's place list, else level 1).</summary>
+    private static bool IsCurrent(SiegeMachineConfig cfg)
+    {
+        foreach (Dragon.MsgApparatusInfo info in DatabaseManager.SiegeDataBase.apparatusList)
+        {
+            foreach (int id in info.place)
+            {
+                SiegeMachineConfig now = DatabaseManager.SiegeDataBase.GetSiegeCfgById(id);
+                if (now != null && now.below == cfg.below && now.part == cfg.part)
+                {
+                    return now.id == cfg.id;
+                }
+            }
+        }
+        return cfg.level == 1;
     }
 
     private void AddRow(int id, string text, string button, System.Action<int> action)

@@ -854,9 +854,11 @@ namespace GameServerStandIn
         private MsgAllApparatusInfo Apparatus()
         {
             FinishMake();
+            FinishStrengthen();
             MsgAllApparatusInfo info = new MsgAllApparatusInfo();
             JsonObject fill = new JsonObject { ["apparatus"] = Copy(StateList("apparatus")) };
             if (state["siege_make"] is JsonObject job) fill["makelist"] = Copy(job);
+            if (state["siege_up"] is JsonObject up) fill["uplist"] = Copy(up);
             Fill(info, fill);
             return info;
         }

@@ -137,7 +137,7 @@ namespace GameServerStandIn
             {8207, "UserUseEggNowAck"}, {8304, "ClearRedPointRes"}, {8311, "UserActivityRes"}, {8313, "ActivityInfoRes"},
             {8314, "ActivityReceiveRewardRes"}, {8315, "ActivityStartCommandRes"}, {8401, "UserInviteInfoAck"}, {8402, "UserInviteAllAck"}, {8403, "UserInviteGetAck"},
             {8501, "UserApparatusInfoRes"}, {8502, "UserMakeApparatusRes"}, {8503, "UserAddMakeApparatusRes"},
-            {8504, "UserUpLvApparatusRes"}, {8505, "UserAddUpLvApparatusRes"}, {8507, "UserCancelMakeApparatusRes"},
+            {8505, "UserAddUpLvApparatusRes"}, {8507, "UserCancelMakeApparatusRes"},
             {8508, "UserCancelUpLvApparatusRes"}, {8509, "UserAddWeaponRecoveRes"}, {8701, "UserWallSoldierInfoRes"},
             {8702, "UserWallSoldierChangeRes"}, {8703, "UserResetBreakWallRes"}, {8704, "UserAddWallHpRes"},
             {8711, "UserBuildTechInfoRes"}, {8712, "UserBuildTechUpgradeRes"}, {8713, "UserBuildTechUpgradeSpeedRes"},

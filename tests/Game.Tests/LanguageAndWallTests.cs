@@ -77,4 +77,34 @@ public class LanguageAndWallTests
         GameSession.Click("UIRoot/Default/CastleDefenceView/Top/BackBtn");
         GameSession.BackHome("BuildingView", "AlertView", "CityDefenceView", "CastleDefenceView");
     }
+
+    [Fact]
+    public void TheRamHeadIsStrengthenedForGold()
+    {
+        const string view = "UIRoot/Default/SiegeSquareView/Center/SiegeScroll/Grid/";
+        GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
+        GameSession.SelectBuilding(9210);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_StrengThen"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(view + "101/Lab_Name") == "Ram head Lv.1"), Scene.Screen());
+
+        // Level 2 takes 50 gold and 3 s (SiegeMachineConfig 101); at its end 8506 tells so.
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        GameSession.Click(view + "101/Btn_Do");
+        Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.UpId == 101), Scene.Screen());
+        Assert.Equal(gold - 50, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + LanguageManager.Instance.GetLanguage("StrengthenSuccess") + "\"")), Scene.Screen());
+
+        // Opened again: the ram's attack is level 2's, the last, so nothing is left to strengthen.
+        GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
+        GameSession.SelectBuilding(9210);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_StrengThen"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.C_attackNum == 20), Scene.Screen());
+        Assert.Null(Scene.Find(view + "101"));
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
+        GameSession.BackHome("SiegeSquareView", "BuildingView", "AlertView");
+    }
 }
