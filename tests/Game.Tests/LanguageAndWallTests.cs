@@ -94,6 +94,10 @@ public class LanguageAndWallTests
         GameSession.Click(view + "101/Btn_Do");
         Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.UpId == 101), Scene.Screen());
         Assert.Equal(gold - 50, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        // One job at a time: a second is refused and costs nothing.
+        GameSession.Click(view + "101/Btn_Do");
+        GameSession.Frames(() => false, 0.3);
+        Assert.Equal(gold - 50, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + LanguageManager.Instance.GetLanguage("StrengthenSuccess") + "\"")), Scene.Screen());
 
         // Opened again: the ram's attack is level 2's, the last, so nothing is left to strengthen.
