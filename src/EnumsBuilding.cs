@@ -355,17 +355,18 @@ public enum eAddParam
     Defrate = 6
 }
 
+// The keys DragonCliffDatabase.SetDragonBuff stores each buff under (GetDragonBuffByType reads by them).
 public enum DragonBuff
 {
-    fAtkAdd = 0,
-    fDefAdd = 1,
-    fGoldAdd = 2,
-    fWoodAdd = 3,
-    fStoneAdd = 4,
-    fIronAdd = 5,
-    fAllAdd = 6,
-    fTroopAdd = 7,
-    fSpeedAdd = 8
+    fAtkAdd = 6,
+    fDefAdd = 7,
+    fGoldAdd = 1,
+    fWoodAdd = 2,
+    fStoneAdd = 3,
+    fIronAdd = 4,
+    fAllAdd = 5,
+    fTroopAdd = 8,
+    fSpeedAdd = 9
 }
 
 public enum EffectType

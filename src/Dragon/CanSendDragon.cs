@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Message CanSendDragon, as DragonCliffDatabase.cs uses it.
+    /// Message CanSendDragon, as DragonCliffDatabase.cs and DragonGiveView.cs use it.
     /// </summary>
     [Serializable, ProtoContract(Name="CanSendDragon")]
     public partial class CanSendDragon : IExtensible
@@ -24,6 +24,22 @@ namespace Dragon
         {
             get { return this._iLevel; }
             set { this._iLevel = value; }
+        }
+
+        private long _llUID = default(long);
+        [DefaultValue(default(long)), ProtoMember(3, IsRequired=false, Name="llUID", DataFormat=DataFormat.TwosComplement)]
+        public long llUID
+        {
+            get { return this._llUID; }
+            set { this._llUID = value; }
+        }
+
+        private byte[] _sName = null;
+        [DefaultValue(null), ProtoMember(4, IsRequired=false, Name="sName", DataFormat=DataFormat.Default)]
+        public byte[] sName
+        {
+            get { return this._sName; }
+            set { this._sName = value; }
         }
 
         private IExtension extensionObject;

@@ -200,11 +200,12 @@ public class CaravanAndCastleMoveTests
     {
         GameSession.LoggedIn();
         int exceptions = EngineLoop.Exceptions.Count;
+        int eggs = DatabaseManager.ItemDatabase.HasItem(1033621) ? DatabaseManager.ItemDatabase.GetItem(1033621).Number : 0;
         Assert.True(GameSession.Frames(() => EggBubble() != null));
         GameSession.ClickObject(EggBubble());
         Assert.True(GameSession.Frames(() => DatabaseManager.ItemDatabase.HasItem(1033621)));
         Assert.True(GameSession.Frames(() => EggBubble() == null && DatabaseManager.DragonCliffDatabase.iGetTime > DatabaseManager.SysTime));
-        Assert.Equal(1, DatabaseManager.ItemDatabase.GetItem(1033621).Number);
+        Assert.Equal(eggs + 1, DatabaseManager.ItemDatabase.GetItem(1033621).Number);
         Assert.InRange((long)GameSession.Server.State["dragon"]["get_time"] - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3 * 86400 - 60, 3 * 86400);
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.BackHome("AlertView");
