@@ -357,6 +357,9 @@ public class ConnectServerLogic {
     public void ConnectAccountServer(string account, string ip, int port) {
         Debuger.Log("ConnectAccountServer: " + account + ", " + ip + ":" + port);       
         this.account = account;
+        // The game server's address is the one logged in on (the map servers are found on it).
+        IP = ip;
+        PORT = port;
         Client.Instance.Connect(ip, port, OnAccountConnectCallBack);
     }
 

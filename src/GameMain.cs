@@ -280,7 +280,8 @@ public class GameMain : MonoBehaviour
                 mapSceneLogic.Init();
             }
         }
-        UIManager.Instance.ShowView("MainUIView");
+        // Another server's map has its own heads-up view.
+        UIManager.Instance.ShowView(DatabaseManager.WorldMapDatabase.isCrossServer ? "CrossServerView" : "MainUIView");
         DatabaseManager.PlayerDatabase.CheckMusic();
     }
 

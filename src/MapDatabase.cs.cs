@@ -1705,8 +1705,9 @@ public class MapDatabase
     /// </summary>
     public void JumpOtherServerMap(int serverId, int posX, int posY)
     {
-        PosX = posX;
-        PosY = posY;
+        // The map entered next opens there (mapPosX/mapPosY).
+        PosX = mapPosX = posX;
+        PosY = mapPosY = posY;
         // A serverId of 0 means the player's own server.
         if (serverId == 0)
         {

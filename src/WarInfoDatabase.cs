@@ -141,7 +141,7 @@ public class WarInfoDatabase
     }
 
     /// <summary>
-    /// A side of a fight as the detail rows read it: the lord, where his castle is, and his
+    /// A side of a fight as the detail rows read it: the lord, where his castle is (on which server), and his
     /// soldiers sent, dead, wounded (none revived); each kind's numbers and bonuses by army id.
     /// </summary>
     private static List<PlayerInfo> Sides(WarPlayer player, List<ArmyStatus> army)
@@ -161,7 +161,7 @@ public class WarInfoDatabase
             armyList[a.armyID] = new List<float> { a.sendNum, a.deadNum, a.hurtNum, a.liveNum, a.atk_add, a.hp_add };
         }
         int x = player.pos != null ? player.pos.x : 0, y = player.pos != null ? player.pos.y : 0;
-        sides.Add(new PlayerInfo(player.uid, false, player.icon, GameUtils.BytesToString(player.gcname), GameUtils.BytesToString(player.nickname), 0, x, y, status, armyList, 340, 0, 0));
+        sides.Add(new PlayerInfo(player.uid, false, player.icon, GameUtils.BytesToString(player.gcname), GameUtils.BytesToString(player.nickname), 0, x, y, status, armyList, 340, player.pos != null ? player.pos.zoneid : 0, 0));
         return sides;
     }
 

@@ -70,6 +70,8 @@ public class WorldMapDatabase
     public void MigrateLoginRes(int time)
     {
         endTime = time;
+        // The login is answered: its retries stop.
+        GameMain.instance.connectMapLogic.Clear();
         isCrossServer = currentCheckServerId != myServerId;
         IsLoadSuccess = true;
         if (GameMain.instance.fsm.State != GameState.WORLD_MAP)

@@ -1,10 +1,11 @@
 // Part of the game server stand-in (not in the repository): the battle and scout reports that the
 // marches leave (Map.cs keeps them under "reports" and "spy_reports"). Each report gets a "key" (its id
 // for the client, a number) when first listed and "read" once the list or the report was seen. A
-// gathering is a collection report (category 3), a monster or a lord fought is an attack report
-// (category 1, won as Map.cs fights plainly: nobody dies); a scout of a lord's castle is a scout report
-// of that lord, of a resource tile one of what it holds. The replay of a fight is one round of the
-// soldiers sent against none. A march sped up (2508) goes three times faster the rest of its way.
+// gathering is a collection report (category 3), a lord who attacked the player ("attacker") a defence
+// report (category 2), a monster or a lord fought is an attack report (category 1, won as Map.cs fights
+// plainly: nobody dies); a scout of a lord's castle is a scout report of that lord, of a resource tile
+// one of what it holds. The replay of a fight is one round of the soldiers sent against none. A march
+// sped up (2508) goes three times faster the rest of its way.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -26,7 +27,7 @@ namespace GameServerStandIn
 
         private static int CategoryOf(JsonNode r)
         {
-            return (int)r["eventType"] == (int)BattleEvent.Resource_Go ? 3 : 1;
+            return (int)r["eventType"] == (int)BattleEvent.Resource_Go ? 3 : r["attacker"] != null ? 2 : 1;
         }
 
         /// <summary>The player as a side of a report (WarPlayer field names).</summary>
@@ -57,12 +58,14 @@ namespace GameServerStandIn
             }
             JsonObject report = new JsonObject
             {
-                ["key"] = r["key"].ToString(), ["warTime"] = (int)r["time"], ["fightResult"] = (bool?)r["win"] ?? true, ["attacker"] = Me(),
+                ["key"] = r["key"].ToString(), ["warTime"] = (int)r["time"], ["fightResult"] = (bool?)r["win"] ?? true,
+                ["attacker"] = r["attacker"] is JsonObject enemy ? Side(enemy) : Me(),
                 ["type"] = ev == (int)BattleEvent.Resource_Go ? (int)WarInfoType.ResourceCollection
                     : ev == (int)BattleEvent.Monster_Go ? (int)WarInfoType.MonsterCombat : (int)WarInfoType.PVPPlayerCombat,
                 ["monster_id"] = (int?)r["monster_id"] ?? 0, ["carry_num"] = sent, ["attackerArmy"] = army,
             };
             if (r["defencer"] is JsonObject lord) report["defencer"] = Side(lord);
+            else if (r["attacker"] != null) report["defencer"] = Me();
             if (r["gain"] is JsonObject gain)
             {
                 foreach (KeyValuePair<string, JsonNode> kv in gain)
@@ -85,7 +88,7 @@ namespace GameServerStandIn
         private object WarReportTypes(short id, byte[] body)
         {
             MsgWarReportTypeRes res = new MsgWarReportTypeRes { result = new Result() };
-            foreach (int type in new[] { 1, 3 })
+            foreach (int type in new[] { 1, 2, 3 })
             {
                 MsgWarReportListRes page = new MsgWarReportListRes { result = new Result(), type = type };
                 foreach (JsonNode r in Keyed("reports"))

@@ -1,0 +1,113 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+/// <summary>
+/// Another server's map, the player's way: a defence report names a lord of server 2 (Sir Blade);
+/// a tap on his place opens server 2's map (1009 on a second connection) under CrossServerView.
+/// Lord Wayfarer holds a cross-server move item, Lord Roamer none and never joined an alliance.
+/// </summary>
+public class CrossServerTests
+{
+    private const string Cross = "UIRoot/Default/CrossServerView/";
+    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
+
+    /// <summary>
+    /// J120: on server 2's map an empty tile offers "Move here"; ServerChangeView tells the time left
+    /// there; OK moves the castle (1010: the item is taken, the lord is on server 2) and the game logs in
+    /// again onto the new server.
+    /// </summary>
+    [Fact]
+    public void TheCastleMovesToAnotherServersMap()
+    {
+        ToServer2("wayfarer0001");
+        try
+        {
+            GameSession.TapTile(150, 160);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            Assert.Equal("Move here", GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity/Label"));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ServerChangeView")));
+            string left = GameSession.Label("UIRoot/Pupop/ServerChangeView/Center/BackGround/Lbl_TimeTip");
+            GameSession.Click("UIRoot/Pupop/ServerChangeView/Center/BackGround/Btn_Sure");
+            Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
+            GameSession.Click(Login + "Btn_Login");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+            JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
+
+            Assert.StartsWith("Time left on this server: 23:5", left);
+            Assert.Equal(2, DatabaseManager.WorldMapDatabase.myServerId);
+            Assert.Equal(2, (int)lord["zoneid"]);
+            Assert.DoesNotContain(lord["items"].AsArray(), i => (int)i["item_id"] == 1030005 && (int)i["item_num"] > 0);
+            Assert.False(DatabaseManager.ItemDatabase.HasItem(1030005));
+        }
+        finally
+        {
+            LogInAs(GameSession.Account);
+        }
+    }
+
+    /// <summary>
+    /// J084: a lord who never joined an alliance taps Alliance on another server's map and gets
+    /// FristJoinAllianceView: the diamonds of the first join (joinGuildReward), and the alliances to join.
+    /// </summary>
+    [Fact]
+    public void AllianceOnAnotherServerOffersTheFirstJoinReward()
+    {
+        ToServer2("roamer000001");
+        try
+        {
+            GameSession.Click(Cross + "Bottom/Btn_League");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FristJoinAllianceView")));
+            string tip = GameSession.Label("UIRoot/Pupop/FristJoinAllianceView/Center/Lbl_Tip");
+            GameSession.Click("UIRoot/Pupop/FristJoinAllianceView/Center/Btn_Join");
+
+            Assert.Equal("Join an alliance for the first time and get 100 diamonds.", tip);
+            Assert.False(UIManager.Instance.IsShowView("FristJoinAllianceView"));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("JoinAllianceView")));
+        }
+        finally
+        {
+            if (UIManager.Instance.IsShowView("JoinAllianceView")) GameSession.Click("UIRoot/Default/JoinAllianceView/Top/Btn_Back");
+            LogInAs(GameSession.Account);
+        }
+    }
+
+    /// <summary>The account's defence report → Sir Blade's place (#2) → server 2's map under CrossServerView.</summary>
+    private static void ToServer2(string account)
+    {
+        EventSteps.InCity();
+        LogInAs(account);
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoView/Top/Scroll View/WarInfoCommon") != null));
+        GameSession.Click("UIRoot/Default/WarInfoView/Top/Scroll View/WarInfoCommon");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
+        GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+        const string blade = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo2/";
+        Assert.True(GameSession.Frames(() => GameSession.Label(blade + "Lbl_PlayerName") == "Sir Blade"));
+        Assert.Equal("#2", GameSession.Label(blade + "Lbl_PlayerZoneId"));
+        GameSession.Click(blade + "Lbl_PlayerCastlePos");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && DatabaseManager.WorldMapDatabase.IsLoadSuccess));
+        Assert.Equal("S2", GameSession.Label(Cross + "Bottom/Lab_Zone"));
+    }
+
+    /// <summary>Home from another server's map (its Map button), out by the lord's settings ("New game"), in as the account.</summary>
+    private static void LogInAs(string account)
+    {
+        if (UIManager.Instance.IsShowView("CrossServerView")) GameSession.Click(Cross + "BottomLeft/Btn_Map");
+        EventSteps.InCity();
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
+        GameSession.Type(Login + "Inp_Account", account);
+        GameSession.Click(Login + "Btn_Login");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
+    }
+}
