@@ -105,6 +105,8 @@ public class WorldMapDatabase
             UIManager.AlertView(LanguageManager.Instance.GetLanguage(ack.result.no.ToString()), 260);
             return;
         }
+        // The other server's map connection goes with the old server.
+        GameMain.instance.connectMapLogic.DisconnectCurrent();
         GameMain.instance.connectLogic.ReLogin();
     }
 

@@ -67,7 +67,38 @@ public class CrossServerTests
         }
         finally
         {
-            if (UIManager.Instance.IsShowView("JoinAllianceView")) GameSession.Click("UIRoot/Default/JoinAllianceView/Top/Btn_Back");
+            // Back on the map's heads-up view, whose Map button leaves server 2's map (and its connection).
+            if (UIManager.Instance.IsShowView("JoinAllianceView")) UIManager.Instance.HideView("JoinAllianceView");
+            if (DatabaseManager.WorldMapDatabase.isCrossServer) UIManager.Instance.ShowView("CrossServerView");
+            LogInAs(GameSession.Account);
+        }
+    }
+
+    /// <summary>
+    /// J120's cost check: without a cross-server move item "Move here" does nothing (the menu stays);
+    /// the Map button leaves server 2's map for the home city on the own server.
+    /// </summary>
+    [Fact]
+    public void WithoutTheItemTheCastleStaysAndMapGoesHome()
+    {
+        ToServer2("roamer000001");
+        try
+        {
+            GameSession.TapTile(150, 160);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity");
+            bool asked = GameSession.Frames(() => UIManager.Instance.IsShowView("ServerChangeView"), 1);
+            bool menu = UIManager.Instance.IsShowView("MapOperateView");
+            GameSession.Click(Cross + "BottomLeft/Btn_Map");
+
+            Assert.False(asked);
+            Assert.True(menu);
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+            Assert.False(DatabaseManager.WorldMapDatabase.isCrossServer);
+            Assert.Equal(1, DatabaseManager.WorldMapDatabase.currentCheckServerId);
+        }
+        finally
+        {
             LogInAs(GameSession.Account);
         }
     }
