@@ -1705,9 +1705,8 @@ public class MapDatabase
     /// </summary>
     public void JumpOtherServerMap(int serverId, int posX, int posY)
     {
-        // The map entered next opens there (mapPosX/mapPosY).
-        PosX = mapPosX = posX;
-        PosY = mapPosY = posY;
+        PosX = posX;
+        PosY = posY;
         // A serverId of 0 means the player's own server.
         if (serverId == 0)
         {
@@ -1722,6 +1721,9 @@ public class MapDatabase
             {
                 DatabaseManager.WorldMapDatabase.choiceEnterServerId = serverId;
             }
+            // The new server's map opens there (MapSceneLogic reads mapPosX/mapPosY).
+            mapPosX = posX;
+            mapPosY = posY;
             GameMain.instance.connectMapLogic.DisconnectCurrent();
             GameMain.instance.connectMapLogic.ConnectMapServer(serverId);
             Client.Instance.ClientSender.SendLeaveMap();

@@ -141,8 +141,9 @@ public class WarInfoDatabase
     }
 
     /// <summary>
-    /// A side of a fight as the detail rows read it: the lord, where his castle is (on which server), and his
-    /// soldiers sent, dead, wounded (none revived); each kind's numbers and bonuses by army id.
+    /// A side of a fight as the detail rows read it: the lord, where his castle is (and on which
+    /// server), his soldiers sent, dead, wounded (none revived); each kind's numbers and bonuses by
+    /// army id.
     /// </summary>
     private static List<PlayerInfo> Sides(WarPlayer player, List<ArmyStatus> army)
     {
