@@ -1721,6 +1721,9 @@ public class MapDatabase
             {
                 DatabaseManager.WorldMapDatabase.choiceEnterServerId = serverId;
             }
+            // The new server's map opens there (MapSceneLogic reads mapPosX/mapPosY).
+            mapPosX = posX;
+            mapPosY = posY;
             GameMain.instance.connectMapLogic.DisconnectCurrent();
             GameMain.instance.connectMapLogic.ConnectMapServer(serverId);
             Client.Instance.ClientSender.SendLeaveMap();

@@ -70,6 +70,8 @@ public class WorldMapDatabase
     public void MigrateLoginRes(int time)
     {
         endTime = time;
+        // The login is answered: its retries stop.
+        GameMain.instance.connectMapLogic.Clear();
         isCrossServer = currentCheckServerId != myServerId;
         IsLoadSuccess = true;
         if (GameMain.instance.fsm.State != GameState.WORLD_MAP)
@@ -103,6 +105,8 @@ public class WorldMapDatabase
             UIManager.AlertView(LanguageManager.Instance.GetLanguage(ack.result.no.ToString()), 260);
             return;
         }
+        // The other server's map connection goes with the old server.
+        GameMain.instance.connectMapLogic.DisconnectCurrent();
         GameMain.instance.connectLogic.ReLogin();
     }
 
