@@ -60,6 +60,25 @@ public partial class ClientReceiver
     }
 
     /// <summary>
+    /// The leader sent a troop of the rally home: MassDatabase takes it out of the rally.
+    /// </summary>
+    [Packet(3012)]
+    public void RepatriateUserRes(short messageId, byte[] data)
+    {
+        RepatriateUserRes result = UnitySocket.Deserialize<RepatriateUserRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.MassDatabase.RepatriateAssistance(result.part);
+    }
+
+    /// <summary>
     /// The map searches left (asked, or one more bought): SearchView opens with them, or, already open,
     /// shows them.
     /// </summary>

@@ -9,7 +9,10 @@
 // user fields and status 1 on the way / 0 arrived); a rally of the player's alliance is listed too, and
 // 3011 joins the player to it with a march (ArmyMass_Join_Go) to its leader's castle; the march recalled
 // (2506) leaves the rally.
+// "rally"."joiners": the allies' troops (GatherMarch fields) that join each rally the player declares while
+// in their alliance (user.gid); 3012 sends one of them home.
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -23,6 +26,8 @@ namespace GameServerStandIn
             march["travel"] = (int)march["need"];
             march["need"] = minutes * 60;
             march["eventType"] = (int)BattleEvent.ArmyMass;
+            JsonArray joiners = state["rally"]?["joiners"] as JsonArray ?? new JsonArray();
+            march["partners"] = new JsonArray(joiners.Where(j => (string)j["user"]["gid"] == (string)state["alliance"]?["a_id"]).Select(Copy).ToArray());
         }
 
         /// <summary>The rally time is up: the rally marches on its target.</summary>
@@ -183,7 +188,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 3013: a rally's state: its leader's troop (key, the lord, the soldiers, the target's tile), the
-        /// troops that joined it (none join the player's), its limits and its time (need, last). A rally no
+        /// troops that joined it, its limits and its time (need, last). A rally no
         /// longer waiting is refused (error 3013001).
         /// </summary>
         [Reply(3013)]
@@ -231,9 +236,23 @@ namespace GameServerStandIn
                         ["x"] = (int)march["end"]["x"], ["y"] = (int)march["end"]["y"],
                     },
                 },
+                ["partner"] = Copy(march["partners"]) ?? new JsonArray(),
                 ["max"] = Copy(limits["max"]) ?? 0, ["maxTeam"] = Copy(limits["max_team"]) ?? 1, ["maxmachine"] = Copy(limits["max_machine"]) ?? 0,
                 ["need"] = (int)march["need"], ["last"] = Math.Max(0, (int)march["begin"] + (int)march["need"] - Now()), ["akttype"] = 2,
             });
+            return res;
+        }
+
+        /// <summary>3012: the leader sends a troop that joined the waiting rally home (error 3012001: no such troop).</summary>
+        [Reply(3012)]
+        private object SendTroopHome(short id, byte[] body)
+        {
+            RepatriateUser req = Read<RepatriateUser>(body);
+            JsonArray partners = RallyOf(req.key)?["partners"] as JsonArray;
+            JsonNode troop = partners?.FirstOrDefault(p => (string)p["user"]["key"] == Text(req.part));
+            RepatriateUserRes res = new RepatriateUserRes { result = new Result(), key = req.key, part = req.part };
+            if (troop == null) res.result.no = 3012001;
+            else partners.Remove(troop);
             return res;
         }
 

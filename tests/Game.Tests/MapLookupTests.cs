@@ -63,7 +63,7 @@ public class MapLookupTests
 
     /// <summary>
     /// J116: in Silver Hawks, Iron Wolf's castle offers a rally: 5 minutes, 100 warriors: the server
-    /// keeps the rally waiting and the war situation lists it; its row opens MassView with the leader,
+    /// keeps the rally waiting (Talon's 300 join it) and the war situation lists it; its row opens MassView with the leader,
     /// the target and the troops; the leader dismisses it and the server holds the warriors idle again.
     /// </summary>
     [Fact]
@@ -94,7 +94,7 @@ public class MapLookupTests
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
             string screen = Scene.Screen();
             Assert.Contains(Mass + "Top/CaptainGroup/CaptainCoord/Lab_Coord \"296,397\"", screen);
-            Assert.Contains(Mass + "Top/CaptainGroup/ArmyInfo/Lab_armyNum \"Troops: 100/2000    Siege engines: 0/0\"", screen);
+            Assert.Contains(Mass + "Top/CaptainGroup/ArmyInfo/Lab_armyNum \"Troops: 400/2000    Siege engines: 0/0\"", screen);
             Assert.Contains(Mass + "Top/UIScrollView/UITable/MassTroopItem(Clone)/Lab_Name/Lab_num \"Troops: 100\"", screen);
             Assert.Contains("Arrived", GameSession.Label(Mass + "Top/UIScrollView/UITable/MassTroopItem(Clone)/Lab_massState"));
 
@@ -294,7 +294,7 @@ public class MapLookupTests
     }
 
     /// <summary>Joins the open alliance Silver Hawks from the alliance finder.</summary>
-    private static void JoinSilverHawks()
+    internal static void JoinSilverHawks()
     {
         GameSession.LoggedIn();
         AllianceSteps.Leave();

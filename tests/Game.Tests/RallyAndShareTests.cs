@@ -1,0 +1,73 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The rally's leader (J116) and the chat's shares (J100). In Silver Hawks, the ally Talon's troop joins
+/// each rally the player declares; Iron Wolf's castle is at 296,397.
+/// </summary>
+public class RallyAndShareTests
+{
+    private const string Info = "UIRoot/Secondary/MassInfoView/Center/ScrollView";
+    private const string Detail = "UIRoot/Pupop/MassDetailView/Center/";
+
+    /// <summary>
+    /// J116: the player's rally on Iron Wolf; the alliance's home screen's Rally lists it, its row opens
+    /// the rally with Talon's troop, which the leader sends home (the server takes it out); then the
+    /// leader dismisses the rally there and the list shows again.
+    /// </summary>
+    [Fact]
+    public void TheLeaderSendsAnAllysTroopHomeAndDismissesTheRally()
+    {
+        MapLookupTests.JoinSilverHawks();
+        MarchQueueTests.FreeQueue();
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_DeclareWar");
+            GameSession.Click("UIRoot/Pupop/MassTimeView/Center/Btn_5");
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+            Assert.True(GameSession.Frames(() => Rally() != null));
+            WorldMapTests.LeaveMap("BattleView", "MassTimeView", "MapOperateView");
+
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+            GameSession.Click("UIRoot/Default/AllianceView/Center/BtnMass");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Info, "Top/Label_MyName", "(SHK)Lord Tester", "Top/Btn_Plus") != null));
+            AllianceSteps.Tap(AllianceSteps.Row(Info, "Top/Label_MyName", "(SHK)Lord Tester", "Top/Btn_Plus"));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassDetailView")));
+            GameObject talon = null;
+            Assert.True(GameSession.Frames(() => (talon = AllianceSteps.Row(Detail + "UIScrollView/UITable", "Lab_Name", "(SHK)Talon", "")) != null));
+            Assert.Equal("Troops: 400/2000    Siege engines: 0/0", GameSession.Label(Detail + "CaptainGroup/ArmyInfo/Lab_armyNum"));
+            GameSession.ClickObject(talon.transform.Find("Btn_Unfold").gameObject);
+            Assert.Equal("Send home", talon.transform.Find("ArmyInfo/Btn_GetBack/Label").GetComponent<UILabel>().text);
+            GameSession.ClickObject(talon.transform.Find("ArmyInfo/Btn_GetBack").gameObject);
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("MassDetailView")));
+            Assert.Empty(Rally()["partners"].AsArray());
+
+            AllianceSteps.Tap(AllianceSteps.Row(Info, "Top/Label_MyName", "(SHK)Lord Tester", "Top/Btn_Plus"));
+            Assert.True(GameSession.Frames(() => GameSession.Label(Detail + "CaptainGroup/ArmyInfo/Lab_armyNum") == "Troops: 100/2000    Siege engines: 0/0"));
+            GameSession.Click(Detail + "Btn_Dismiss");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => Rally() == null && !UIManager.Instance.IsShowView("MassDetailView")));
+            Assert.True(UIManager.Instance.IsShowView("MassInfoView"));
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("MassDetailView", "MassInfoView", "AllianceView", "BattleView", "MassTimeView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>The server's waiting rally, or null.</summary>
+    private static System.Text.Json.Nodes.JsonNode Rally()
+    {
+        foreach (System.Text.Json.Nodes.JsonNode march in GameSession.Server.State["marches"].AsArray())
+        {
+            if ((int)march["eventType"] == (int)BattleEvent.ArmyMass) return march;
+        }
+        return null;
+    }
+}
