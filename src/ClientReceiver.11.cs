@@ -67,6 +67,14 @@ public partial class ClientReceiver
         chat.vipLv = msg.viplevel;
         // A plain line is sent with no kind (ChatExtType.None).
         chat.extType = msg.childtype == (int)ChatExtType.None ? ChatExtType.Normal : (ChatExtType)msg.childtype;
+        // A shared battle report carries the report as WarInfoDetailView serialised it: a text row
+        // (WarInfoShared) that opens it.
+        if (chat.extType == ChatExtType.WarInfo)
+        {
+            chat.warData = msg.message;
+            chat.message = chat.messagecolor = LanguageManager.Instance.GetLanguage("ChatWarInfoShared");
+            chat.extType = ChatExtType.WarInfoShared;
+        }
         return chat;
     }
 }

@@ -614,6 +614,7 @@ namespace GameServerStandIn
                 lines.Add(sent);
                 Dragon.GetMessageRes push = new Dragon.GetMessageRes();
                 Fill(push, new JsonObject { ["type"] = line.type == (int)ChatType.World ? 1 : 0, ["list"] = new JsonArray(Copy(sent)) });
+                ReportBytes(push.list);
                 PushAll(2301, push);
                 return null;
             }
@@ -628,6 +629,7 @@ namespace GameServerStandIn
             Dragon.GetMessageRes reply = new Dragon.GetMessageRes();
             SetResultOk(reply);
             Fill(reply, new JsonObject { ["type"] = ask.type, ["messageid"] = ask.messageid, ["list"] = page });
+            ReportBytes(reply.list);
             return reply;
         }
     }

@@ -12,9 +12,18 @@ namespace GameServerStandIn
         /// <summary>How long a roll call runs, in seconds.</summary>
         private const int RollCallSeconds = 600;
 
+        /// <summary>A shared battle report's lines (WarInfo) carry the report's bytes as the sharer sent them, kept in base64.</summary>
+        private static void ReportBytes(List<ChatMessage> lines)
+        {
+            foreach (ChatMessage m in lines)
+            {
+                if (m.childtype == (int)ChatExtType.WarInfo) m.message = System.Convert.FromBase64String(Text(m.message));
+            }
+        }
+
         /// <summary>
         /// The text a chat line of a "+" tool carries, made from the lord's state: power "power|kills",
-        /// activity today's task score, a recruiting line "alliance|members|text", a roll call its end time (and the roll call starts: 3024 to all).
+        /// activity today's task score, a shared report its bytes (base64), a recruiting line "alliance|members|text", a roll call its end time (and the roll call starts: 3024 to all).
         /// Any other line keeps what the player typed.
         /// </summary>
         private string ExtText(UserChat line)
@@ -27,6 +36,7 @@ namespace GameServerStandIn
                     state["rollcall"] = new JsonObject { ["end"] = Now() + RollCallSeconds, ["signed"] = new JsonArray() };
                     Push(3024, RollCallCount());
                     return (Now() + RollCallSeconds).ToString();
+                case ChatExtType.WarInfo: return System.Convert.ToBase64String(line.message);
                 case ChatExtType.Notice:
                 case ChatExtType.AllianceInvite:
                     // Paid with the tool's item if held, else its ChatExtendConfig price in diamonds (8750 follows).

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,7 @@ public class RallyAndShareTests
 {
     private const string Info = "UIRoot/Secondary/MassInfoView/Center/ScrollView";
     private const string Detail = "UIRoot/Pupop/MassDetailView/Center/";
+    private const string Chat = "UIRoot/Default/ChatView/";
 
     /// <summary>
     /// J116: the player's rally on Iron Wolf; the alliance's home screen's Rally lists it, its row opens
@@ -57,6 +59,49 @@ public class RallyAndShareTests
         finally
         {
             WorldMapTests.LeaveMap("MassDetailView", "MassInfoView", "AllianceView", "BattleView", "MassTimeView", "MapOperateView", "AlertView");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>
+    /// J100: in Silver Hawks, a battle report shared from its detail to the alliance's chat comes back as a
+    /// line that, tapped, opens the same report (the report travels in the line).
+    /// </summary>
+    [Fact]
+    public void ABattleReportIsSharedToChatAndOpenedFromThere()
+    {
+        const string Report = "UIRoot/Default/WarInfoDetailView/";
+        MapLookupTests.JoinSilverHawks();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+            GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+            GameObject attacks = null;
+            Assert.True(GameSession.Frames(() => (attacks = ReportsTests.Rows("WarInfoCommon").FirstOrDefault(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks")) != null));
+            GameSession.ClickObject(attacks);
+            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
+            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+            string title = GameSession.Label(Report + "Top/Lbl_Title"), result = GameSession.Label(Report + "Top/ImgLittleTitle/Lbl_Little");
+            GameSession.Click(Report + "Bottom/Btn_ShareWarInfoDetail");
+            GameSession.Click(Report + "Bottom/Btn_ShareWarInfoDetail/ShareBtn/Btn_All");
+            GameSession.BackHome("WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
+
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            Assert.True(GameSession.Frames(() => Scene.Find(Chat + "Top/ChatScroll/ChatMsgItem") != null));
+            GameSession.Click(Chat + "Top/Channel/Alliance");
+            GameObject line = null;
+            Assert.True(GameSession.Frames(() => (line = AllianceSteps.Row(Chat + "Top/ChatScroll", "Msg", "[521900]A battle report: tap to read it.[-]", "Msg")) != null));
+            GameSession.ClickObject(line);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoDetailView")));
+            Assert.Equal(title, GameSession.Label(Report + "Top/Lbl_Title"));
+            Assert.Equal(result, GameSession.Label(Report + "Top/ImgLittleTitle/Lbl_Little"));
+        }
+        finally
+        {
+            GameSession.BackHome("WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            GameSession.Click(Chat + "Top/Channel/World");
+            GameSession.Click(Chat + "Top/Btn_Back");
             AllianceSteps.Leave();
         }
     }

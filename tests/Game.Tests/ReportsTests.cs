@@ -191,7 +191,7 @@ public class ReportsTests
         Assert.True(GameSession.Frames(() => Rows("WarInfoCommon").Any() || Rows("InformationItem").Any()));
     }
 
-    private static GameObject[] Rows(string name)
+    internal static GameObject[] Rows(string name)
     {
         GameObject list = Scene.Find(Overview.TrimEnd('/'));
         return list == null ? new GameObject[0] : list.GetComponentsInChildren<Transform>()
