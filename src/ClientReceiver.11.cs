@@ -65,6 +65,7 @@ public partial class ClientReceiver
         chat.accpUid = msg.accpuid;
         chat.accpNickName = GameUtils.BytesToString(msg.accpnickname);
         chat.vipLv = msg.viplevel;
+        chat.marchid = msg.marchid;
         // A plain line is sent with no kind (ChatExtType.None).
         chat.extType = msg.childtype == (int)ChatExtType.None ? ChatExtType.Normal : (ChatExtType)msg.childtype;
         // A shared battle report carries the report as WarInfoDetailView serialised it: a text row

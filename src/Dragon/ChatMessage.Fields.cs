@@ -42,5 +42,9 @@ namespace Dragon
 
         [DefaultValue(default(int)), ProtoMember(11, IsRequired=false, Name="viplevel", DataFormat=DataFormat.TwosComplement)]
         public int viplevel { get; set; }
+
+        /// <summary>A rally's line (childtype Mass): the rally's key, which the line asks the state of (ChatData.marchid).</summary>
+        [DefaultValue(null), ProtoMember(12, IsRequired=false, Name="marchid", DataFormat=DataFormat.Default)]
+        public byte[] marchid { get; set; }
     }
 }

@@ -10,7 +10,8 @@
 // 3011 joins the player to it with a march (ArmyMass_Join_Go) to its leader's castle; the march recalled
 // (2506) leaves the rally.
 // "rally"."joiners": the allies' troops (GatherMarch fields) that join each rally the player declares while
-// in their alliance (user.gid); 3012 sends one of them home.
+// in their alliance (user.gid); 3012 sends one of them home. A rally declared is told in the alliance's chat
+// (childtype Mass: "begin|end|x|y|target's alliance tag|target's name", marchid the rally's key, 2301).
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -28,6 +29,19 @@ namespace GameServerStandIn
             march["eventType"] = (int)BattleEvent.ArmyMass;
             JsonArray joiners = state["rally"]?["joiners"] as JsonArray ?? new JsonArray();
             march["partners"] = new JsonArray(joiners.Where(j => (string)j["user"]["gid"] == (string)state["alliance"]?["a_id"]).Select(Copy).ToArray());
+            if (!(state["chat"] is JsonObject chat)) state["chat"] = chat = new JsonObject();
+            if (!(chat["alliance"] is JsonArray lines)) chat["alliance"] = lines = new JsonArray();
+            JsonNode target = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"]);
+            JsonObject line = new JsonObject
+            {
+                ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1), ["childtype"] = (int)ChatExtType.Mass,
+                ["message"] = $"{(int)march["begin"]}|{(int)march["begin"] + minutes * 60}|{(int)march["end"]["x"]}|{(int)march["end"]["y"]}|{(string)target?["gname"]}|{(string)target?["nickname"]}",
+                ["timestamp"] = Now(), ["messageid"] = lines.Count == 0 ? 500 : Long(lines[lines.Count - 1]["messageid"]) + 1, ["marchid"] = (string)march["gfbID"],
+            };
+            lines.Add(line);
+            Dragon.GetMessageRes push = new Dragon.GetMessageRes();
+            Fill(push, new JsonObject { ["type"] = 0, ["list"] = new JsonArray(Copy(line)) });
+            PushAll(2301, push);
         }
 
         /// <summary>The rally time is up: the rally marches on its target.</summary>

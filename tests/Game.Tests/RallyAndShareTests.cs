@@ -20,20 +20,9 @@ public class RallyAndShareTests
     [Fact]
     public void TheLeaderSendsAnAllysTroopHomeAndDismissesTheRally()
     {
-        MapLookupTests.JoinSilverHawks();
-        MarchQueueTests.FreeQueue();
-        WorldMapTests.EnterMap();
         try
         {
-            GameSession.TapTile(296, 397);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
-            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_DeclareWar");
-            GameSession.Click("UIRoot/Pupop/MassTimeView/Center/Btn_5");
-            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
-            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-            GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
-            Assert.True(GameSession.Frames(() => Rally() != null));
-            WorldMapTests.LeaveMap("BattleView", "MassTimeView", "MapOperateView");
+            DeclareRally();
 
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
             GameSession.Click("UIRoot/Default/AllianceView/Center/BtnMass");
@@ -104,6 +93,59 @@ public class RallyAndShareTests
             GameSession.Click(Chat + "Top/Btn_Back");
             AllianceSteps.Leave();
         }
+    }
+
+    /// <summary>
+    /// J100: the player's rally is told in the alliance's chat: the line names the target; tapped, it opens
+    /// the rally (MassView), where the leader dismisses it.
+    /// </summary>
+    [Fact]
+    public void ARallyIsToldInTheAllianceChatAndOpenedFromThere()
+    {
+        try
+        {
+            DeclareRally();
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            Assert.True(GameSession.Frames(() => Scene.Find(Chat + "Top/ChatScroll/ChatMsgItem") != null));
+            GameSession.Click(Chat + "Top/Channel/Alliance");
+            GameObject line = null;
+            // The newest rally line, the lowest (earlier tests' rallies have lines above).
+            Assert.True(GameSession.Frames(() => (line = Scene.Find(Chat + "Top/ChatScroll").GetComponentsInChildren<ChatMassItem>()
+                .Select(i => i.gameObject).OrderBy(g => g.transform.localPosition.y).FirstOrDefault()) != null));
+            Assert.Equal("Iron Wolf", line.transform.Find("Container/TargetName").GetComponent<UILabel>().text);
+            Assert.Equal("Rally against:", line.transform.Find("Container/Target").GetComponent<UILabel>().text);
+            GameSession.ClickObject(line);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
+            Assert.Equal("296,397", GameSession.Label("UIRoot/Default/MassView/Top/CaptainGroup/CaptainCoord/Lab_Coord"));
+            GameSession.Click("UIRoot/Default/MassView/Bottom/Btn_Dismiss");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => Rally() == null));
+        }
+        finally
+        {
+            GameSession.BackHome("MassView", "AlertView", "DialogView");
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            GameSession.Click(Chat + "Top/Channel/World");
+            GameSession.Click(Chat + "Top/Btn_Back");
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>In Silver Hawks, a 5-minute rally of 100 warriors on Iron Wolf's castle from the map, then back in the city.</summary>
+    private static void DeclareRally()
+    {
+        MapLookupTests.JoinSilverHawks();
+        MarchQueueTests.FreeQueue();
+        WorldMapTests.EnterMap();
+        GameSession.TapTile(296, 397);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_DeclareWar");
+        GameSession.Click("UIRoot/Pupop/MassTimeView/Center/Btn_5");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+        Assert.True(GameSession.Frames(() => Rally() != null));
+        WorldMapTests.LeaveMap("BattleView", "MassTimeView", "MapOperateView");
     }
 
     /// <summary>The server's waiting rally, or null.</summary>
