@@ -68,7 +68,7 @@ namespace GameServerStandIn
             JsonObject piece = null;
             foreach (JsonNode e in EventArray(state, "old_equipment"))
             {
-                if ((int)e["equipmentid"] == (int)offer["kind"]) piece = e.AsObject();
+                if ((int)e["id"] == req.eqconfigId) piece = e.AsObject();
             }
             if (piece == null)
             {

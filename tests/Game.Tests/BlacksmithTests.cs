@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>The blacksmith (J052), the player's way.</summary>
@@ -36,12 +37,13 @@ public class BlacksmithTests
 
             int pieces = GameSession.Server.State["old_equipment"].AsArray().Count;
             int daggers = Daggers();
+            int left = (int)GameSession.Server.State["smithy_list"][0]["buytimes"], price = (101 - left) * 2;
             const string Weapon = "UIRoot/Secondary/UIBuyWeaponView/Center/";
             GameSession.Click(Smith + "Top/Scroll View/Grid/SmithItem(Clone)");
             Assert.True(UIManager.Instance.IsShowView("UIBuyWeaponView"));
             string offer = GameSession.Label(Weapon + "Bg/Spr_Title/Lab_goodsName") + ": " + GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") + " " + GameSession.Label(Weapon + "Btn_BuyRight/Lab_cost");
             GameSession.Click(Weapon + "Btn_BuyRight");
-            Assert.True(GameSession.Frames(() => GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") == "You can buy up to 99."));
+            Assert.True(GameSession.Frames(() => GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") == "You can buy up to " + (left - 1) + "."));
             string next = GameSession.Label(Weapon + "Btn_BuyRight/Lab_cost");
             GameSession.Click(Weapon + "Btn_Back");
             string after = GameSession.Label(Smith + "Top/Spr_bg/Lab_value");
@@ -53,10 +55,10 @@ public class BlacksmithTests
             Assert.Equal(diamonds - 200, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
             Assert.InRange(int.Parse(forging), 15, 319);
             Assert.Equal(forging, value);
-            Assert.Equal("Rusty Dagger: You can buy up to 100. 2", offer);
-            Assert.Equal("4", next);
-            Assert.Equal((int.Parse(forging) - 2).ToString(), after);
-            Assert.Equal(99, (int)GameSession.Server.State["smithy_list"][0]["buytimes"]);
+            Assert.Equal("Rusty Dagger: You can buy up to " + left + ". " + price, offer);
+            Assert.Equal((price + 2).ToString(), next);
+            Assert.Equal((int.Parse(forging) - price).ToString(), after);
+            Assert.Equal(left - 1, (int)GameSession.Server.State["smithy_list"][0]["buytimes"]);
             Assert.Equal(owned + 1, pieces);
             Assert.Equal(daggers + 1, Daggers());
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
@@ -67,13 +69,9 @@ public class BlacksmithTests
         }
     }
 
-    /// <summary>How many Rusty Daggers (equipment kind 102011) the server says the player holds.</summary>
+    /// <summary>How many Rusty Daggers (EquipmentConfig 10201101) the server says the player holds.</summary>
     private static int Daggers()
     {
-        foreach (var piece in GameSession.Server.State["old_equipment"].AsArray())
-        {
-            if ((int)piece["equipmentid"] == 102011) return (int)piece["num"];
-        }
-        return 0;
+        return GameSession.Server.State["old_equipment"].AsArray().Where(p => (int)p["id"] == 10201101).Sum(p => (int)p["num"]);
     }
 }

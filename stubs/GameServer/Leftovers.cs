@@ -1,0 +1,28 @@
+// Part of the game server stand-in (not in the repository): 1702, a lacking value bought for diamonds.
+// State key: "fast_buy_prices" (rtype -> diamonds a point; rtype 1 is the blacksmith's forging value,
+// which the client keeps itself).
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>1702: num points of the value rtype, paid num times its price in diamonds.</summary>
+        [Reply(1702)]
+        private object FastBuy(short id, byte[] body)
+        {
+            FasterBuy req = Read<FasterBuy>(body);
+            JsonNode price = state["fast_buy_prices"]?[req.rtype.ToString()];
+            if (price == null || req.num < 1) return EventResult(new FasterBuyRes(), NoSuchEntry);
+            JsonObject cost = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = (int)price * req.num }) };
+            if (!EventPay(cost)) return EventResult(new FasterBuyRes(), LackDiamonds);
+            FasterBuyRes res = EventResult(new FasterBuyRes(), 0);
+            res.cost = new ResourceData();
+            Fill(res.cost, cost);
+            res.rtype = req.rtype;
+            res.num = req.num;
+            return res;
+        }
+    }
+}

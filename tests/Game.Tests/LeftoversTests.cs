@@ -1,0 +1,37 @@
+using Xunit;
+
+/// <summary>The leftover jobs (J052 lack of forging value, J063, J104, J122), the player's way.</summary>
+public class LeftoversTests
+{
+    /// <summary>
+    /// J052: with no forging value, buying the dagger opens BuyLackPropertyView for the 2 lacking;
+    /// Buy pays 2 diamonds for them (1702) and the weapon is bought (6005).
+    /// </summary>
+    [Fact]
+    public void LackingForgingValueIsBoughtWithDiamonds()
+    {
+        EventSteps.InCity();
+        const string Weapon = "UIRoot/Secondary/UIBuyWeaponView/Center/";
+        try
+        {
+            long diamonds = (long)GameSession.Server.State["resources"]["5"];
+            int left = (int)GameSession.Server.State["smithy_list"][0]["buytimes"];
+            GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
+            GameSession.Click("UIRoot/Default/BlacksmithView/Top/Scroll View/Grid/SmithItem(Clone)");
+            GameSession.Click(Weapon + "Btn_BuyRight");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuyLackPropertyView")));
+            string msg = GameSession.Label("UIRoot/Pupop/BuyLackPropertyView/Center/Lab_Msg") + " " + GameSession.Label("UIRoot/Pupop/BuyLackPropertyView/Center/Btn_Buy/Lab_Cost");
+            GameSession.Click("UIRoot/Pupop/BuyLackPropertyView/Center/Btn_Buy");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") == "You can buy up to " + (left - 1) + "."));
+
+            Assert.Equal("You need 2 more forging value. Buy it with diamonds? 2", msg);
+            Assert.Equal(diamonds - 2, (long)GameSession.Server.State["resources"]["5"]);
+            Assert.Equal(diamonds - 2, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+            Assert.Equal(0, DatabaseManager.PlayerDatabase.Player.forgingValues);
+        }
+        finally
+        {
+            GameSession.BackHome("BuyLackPropertyView", "UIBuyWeaponView", "BlacksmithView");
+        }
+    }
+}
