@@ -127,7 +127,7 @@ public partial class ClientReceiver
 
     /// <summary>
     /// The lord's protection: the new-player flag, and the seconds left of the attack and scout
-    /// protection, into PlayerDatabase (the VIP time stays as it is).
+    /// protection, into PlayerDatabase (the VIP time stays as it is); the map's Protection opens ProtectTowerView.
     /// </summary>
     [Packet(4101)]
     public void ProtectInfoRes(short messageId, byte[] data)
@@ -138,6 +138,12 @@ public partial class ClientReceiver
             PlayerDatabase player = DatabaseManager.PlayerDatabase;
             int vipLeft = player.vipTIme > 0 ? player.vipTIme - DatabaseManager.SysTime : 0;
             player.SetTime(res.attTime, res.spyTime, vipLeft, res.createTime, res.isProtectNew);
+            // Asked for by the map's Protection (SendFastShopRequest(true)), not by the login.
+            if (DatabaseManager.ShopItemDataBase.isSend)
+            {
+                DatabaseManager.ShopItemDataBase.isSend = false;
+                UIManager.Instance.ShowView("ProtectTowerView");
+            }
         }
     }
 }

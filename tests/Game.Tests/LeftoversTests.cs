@@ -34,4 +34,33 @@ public class LeftoversTests
             GameSession.BackHome("BuyLackPropertyView", "UIBuyWeaponView", "BlacksmithView");
         }
     }
+
+    /// <summary>
+    /// J063: the own castle's Protection on the map asks for the protection times (4101) and opens
+    /// ProtectTowerView: not protected now, and the 8-hour protection on offer for 50 diamonds.
+    /// </summary>
+    [Fact]
+    public void TheCastlesProtectionOpensFromTheMap()
+    {
+        const string View = "UIRoot/Pupop/ProtectTowerView/Center/";
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(300, 400);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Defend");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ProtectTowerView")));
+            string shown = GameSession.Label(View + "Lab_Title") + "|" + GameSession.Label(View + "Lab_State") + "|"
+                + GameSession.Label(View + "Scroll View/Grid/1032701/Lab_Name") + "|" + GameSession.Label(View + "Scroll View/Grid/1032701/Btn_Buy/Lab_Price");
+            GameSession.Click(View + "Btn_Close");
+
+            Assert.Equal("Protection||8-hour protection|50", shown);
+            Assert.False(UIManager.Instance.IsShowView("ProtectTowerView"));
+            Assert.False(DatabaseManager.ShopItemDataBase.isSend);
+        }
+        finally
+        {
+            WorldMapTests.LeaveMap("ProtectTowerView", "MapOperateView");
+        }
+    }
 }
