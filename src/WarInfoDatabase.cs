@@ -111,8 +111,8 @@ public class WarInfoDatabase
     }
 
     /// <summary>
-    /// A report as the views read it: a gathering, a monster beaten, or a fight with a lord
-    /// (fightResult: the attacker won).
+    /// A report as the views read it: a gathering, a resource transport, a monster beaten, or a fight
+    /// with a lord (fightResult: the attacker won).
     /// </summary>
     private WarInfoData ToWarInfo(MsgWarReportInfo info, WarInfoSortType sort)
     {
@@ -123,6 +123,13 @@ public class WarInfoDatabase
         if (type == WarInfoType.ResourceCollection)
         {
             data.InitResourceCollection(r.resource_level, (eProperty)r.resource_type, r.resource_num, r.carry_num);
+        }
+        else if (type == WarInfoType.ResourceTransport)
+        {
+            // The resources sent are the report's cost (eProperty: gold, wood, stone, iron ore).
+            Dictionary<int, int> sent = new Dictionary<int, int>();
+            foreach (FinanceInfo f in r.cost != null ? r.cost.finance : new List<FinanceInfo>()) sent[f.type] = f.value;
+            data.InitResourceTransport(r.attacker.uid, r.defencer.uid, r.attacker.icon, r.defencer.icon, sent.GetValueOrDefault(1), sent.GetValueOrDefault(2), sent.GetValueOrDefault(3), sent.GetValueOrDefault(4), GameUtils.BytesToString(r.attacker.nickname), GameUtils.BytesToString(r.defencer.nickname));
         }
         else if (type == WarInfoType.MonsterCombat)
         {

@@ -1,4 +1,5 @@
-// Part of the game server stand-in (not in the repository): 1702, a lacking value bought for diamonds.
+// Part of the game server stand-in (not in the repository): 1702, a lacking value bought for diamonds;
+// 2528, a report category cleared (Reports.cs).
 // State key: "fast_buy_prices" (rtype -> diamonds a point; rtype 1 is the blacksmith's forging value,
 // which the client keeps itself).
 using System.Text.Json.Nodes;
@@ -23,6 +24,19 @@ namespace GameServerStandIn
             res.rtype = req.rtype;
             res.num = req.num;
             return res;
+        }
+
+        /// <summary>2528: every report of the category asked for leaves the list.</summary>
+        [Reply(2528)]
+        private object WarReportClear(short id, byte[] body)
+        {
+            WarReportClearReq req = Read<WarReportClearReq>(body);
+            JsonArray reports = Keyed("reports");
+            for (int i = reports.Count - 1; i >= 0; i--)
+            {
+                if (CategoryOf(reports[i]) == req.type) reports.RemoveAt(i);
+            }
+            return new WarReportClearRes { result = new Result(), type = req.type };
         }
     }
 }

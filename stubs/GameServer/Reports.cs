@@ -2,7 +2,8 @@
 // marches leave (Map.cs keeps them under "reports" and "spy_reports"). Each report gets a "key" (its id
 // for the client, a number) when first listed and "read" once the list or the report was seen. A
 // gathering is a collection report (category 3), a monster or a lord fought is an attack report
-// (category 1, won as Map.cs fights plainly: nobody dies); a scout of a lord's castle is a scout report
+// (category 1, won as Map.cs fights plainly: nobody dies), a resource transport (the resources "sent") a
+// transport report (category 4); a scout of a lord's castle is a scout report
 // of that lord, of a resource tile one of what it holds. The replay of a fight is one round of the
 // soldiers sent against none. A march sped up (2508) goes three times faster the rest of its way.
 using System;
@@ -26,7 +27,8 @@ namespace GameServerStandIn
 
         private static int CategoryOf(JsonNode r)
         {
-            return (int)r["eventType"] == (int)BattleEvent.Resource_Go ? 3 : 1;
+            int ev = (int)r["eventType"];
+            return ev == (int)BattleEvent.Resource_Go ? 3 : ev == (int)BattleEvent.RESOURCE_TRANSPORT_GO ? 4 : 1;
         }
 
         /// <summary>The player as a side of a report (WarPlayer field names).</summary>
@@ -59,10 +61,17 @@ namespace GameServerStandIn
             {
                 ["key"] = r["key"].ToString(), ["warTime"] = (int)r["time"], ["fightResult"] = (bool?)r["win"] ?? true, ["attacker"] = Me(),
                 ["type"] = ev == (int)BattleEvent.Resource_Go ? (int)WarInfoType.ResourceCollection
+                    : ev == (int)BattleEvent.RESOURCE_TRANSPORT_GO ? (int)WarInfoType.ResourceTransport
                     : ev == (int)BattleEvent.Monster_Go ? (int)WarInfoType.MonsterCombat : (int)WarInfoType.PVPPlayerCombat,
                 ["monster_id"] = (int?)r["monster_id"] ?? 0, ["carry_num"] = sent, ["attackerArmy"] = army,
             };
             if (r["defencer"] is JsonObject lord) report["defencer"] = Side(lord);
+            if (r["sent"] is JsonObject sentRes)
+            {
+                JsonArray finance = new JsonArray();
+                foreach (KeyValuePair<string, JsonNode> kv in sentRes) finance.Add(new JsonObject { ["type"] = int.Parse(kv.Key), ["value"] = (long)kv.Value });
+                report["cost"] = new JsonObject { ["finance"] = finance };
+            }
             if (r["gain"] is JsonObject gain)
             {
                 foreach (KeyValuePair<string, JsonNode> kv in gain)
@@ -85,7 +94,7 @@ namespace GameServerStandIn
         private object WarReportTypes(short id, byte[] body)
         {
             MsgWarReportTypeRes res = new MsgWarReportTypeRes { result = new Result() };
-            foreach (int type in new[] { 1, 3 })
+            foreach (int type in new[] { 1, 3, 4 })
             {
                 MsgWarReportListRes page = new MsgWarReportListRes { result = new Result(), type = type };
                 foreach (JsonNode r in Keyed("reports"))

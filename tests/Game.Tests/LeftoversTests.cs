@@ -1,3 +1,5 @@
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 /// <summary>The leftover jobs (J052 lack of forging value, J063, J104, J122), the player's way.</summary>
@@ -62,5 +64,44 @@ public class LeftoversTests
         {
             WorldMapTests.LeaveMap("ProtectTowerView", "MapOperateView");
         }
+    }
+
+    /// <summary>
+    /// J104: Reports → Resource transports lists the transport to Iron Wolf with what was sent; the
+    /// list's delete button clears the whole category (2528) on the server and back to the overview.
+    /// </summary>
+    [Fact]
+    public void TheTransportReportsAreCleared()
+    {
+        const string Overview = "UIRoot/Default/WarInfoView/Top/Scroll View";
+        const string Row = "UIRoot/Default/WarInfoListView/Top/ScrollViews/WarInfo_ResourcesItem/";
+        GameSession.LoggedIn();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+            GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+            GameObject transports = null;
+            Assert.True(GameSession.Frames(() => (transports = Transports(Overview)) != null));
+            GameSession.ClickObject(transports);
+            Assert.True(GameSession.Frames(() => Scene.Find(Row.TrimEnd('/')) != null));
+            string sent = GameSession.Label(Row + "Lab_otherName") + " " + GameSession.Label(Row + "Lab_Coin") + " " + GameSession.Label(Row + "Lab_Wood")
+                + " " + GameSession.Label(Row + "Lab_Stone") + " " + GameSession.Label(Row + "Lab_Steel");
+            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Btn_DeteleMsg");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoView")));
+
+            Assert.Equal("Iron Wolf 3K 2K 1K 500", sent);
+            Assert.DoesNotContain(GameSession.Server.State["reports"].AsArray(), r => (int)r["eventType"] == (int)BattleEvent.RESOURCE_TRANSPORT_GO);
+            Assert.True(GameSession.Frames(() => Transports(Overview) == null));
+        }
+        finally
+        {
+            GameSession.BackHome("WarInfoListView", "WarInfoView", "InformationView");
+        }
+    }
+
+    private static GameObject Transports(string overview)
+    {
+        return Scene.Find(overview)?.GetComponentsInChildren<Transform>().Select(t => t.gameObject)
+            .FirstOrDefault(g => g.name == "WarInfoCommon" && g.activeInHierarchy && g.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Resource transports");
     }
 }
