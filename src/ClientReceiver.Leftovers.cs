@@ -15,4 +15,21 @@ public partial class ClientReceiver
         DatabaseManager.PlayerDatabase.SetResourceData(res.cost, false, true);
         DatabaseManager.PlayerDatabase.Player.forgingValues += res.num;
     }
+
+    /// <summary>A defence report's resist reward claimed (WarInfoDetailView_ResistRewardInfo): the diamonds, the button greyed.</summary>
+    [Packet(2526)]
+    public void DrawWarReportRes(short messageId, byte[] data)
+    {
+        DrawWarReportRes res = UnitySocket.Deserialize<DrawWarReportRes>(data);
+        if (res.result.no != 0)
+        {
+            ErrorCode(res.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(res.add, true, true);
+        if (DatabaseManager.WarInfoDatabase.currentResistInfo != null)
+        {
+            DatabaseManager.WarInfoDatabase.currentResistInfo.LockGetReward();
+        }
+    }
 }

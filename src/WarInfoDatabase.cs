@@ -140,7 +140,9 @@ public class WarInfoDatabase
         else
         {
             List<PlayerInfo> defencers = Sides(r.defencer, r.defencerArmy);
-            data.InitPVPCommon(isAttacker, r.fightResult == isAttacker, false, 0, Sides(r.attacker, r.attackerArmy), defencers, false);
+            // A defence report with drawReward 1 holds diamonds (its add) to claim.
+            FinanceInfo resist = r.add != null ? r.add.finance.Find(f => f.type == (int)eProperty.Currency) : null;
+            data.InitPVPCommon(isAttacker, r.fightResult == isAttacker, r.drawReward == 1, resist != null ? resist.value : 0, Sides(r.attacker, r.attackerArmy), defencers, false);
             data.InitPVPPlayerCombat(new Dictionary<eProperty, int>(), (int)r.reward_rate, r.attacker != null ? r.attacker.uid : 0, r.defencer != null ? r.defencer.uid : 0, r.defencer != null ? r.defencer.icon : 0, info.x, info.y, defencers);
         }
         SetWarInfoNames(data);

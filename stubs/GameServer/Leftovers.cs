@@ -1,5 +1,5 @@
 // Part of the game server stand-in (not in the repository): 1702, a lacking value bought for diamonds;
-// 2528, a report category cleared (Reports.cs).
+// 2526, a defence report's resist diamonds claimed; 2528, a report category cleared (Reports.cs).
 // State key: "fast_buy_prices" (rtype -> diamonds a point; rtype 1 is the blacksmith's forging value,
 // which the client keeps itself).
 using System.Text.Json.Nodes;
@@ -37,6 +37,26 @@ namespace GameServerStandIn
                 if (CategoryOf(reports[i]) == req.type) reports.RemoveAt(i);
             }
             return new WarReportClearRes { result = new Result(), type = req.type };
+        }
+    
+        /// <summary>2526: the resist diamonds of a defence report not yet claimed.</summary>
+        [Reply(2526)]
+        private object DrawWarReportReward(short id, byte[] body)
+        {
+            DrawWarReport req = Read<DrawWarReport>(body);
+            foreach (JsonNode r in Keyed("reports"))
+            {
+                if ((long)r["key"] != req.id || r["resist"] == null || (bool?)r["drawn"] == true) continue;
+                r["drawn"] = true;
+                JsonObject add = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = (long)(int)r["resist"] }) };
+                Change(add, true);
+                DrawWarReportRes res = EventResult(new DrawWarReportRes(), 0);
+                res.id = req.id;
+                res.add = new ResourceData();
+                Fill(res.add, add);
+                return res;
+            }
+            return EventResult(new DrawWarReportRes(), NoSuchEntry);
         }
     }
 }

@@ -3,7 +3,8 @@
 // for the client, a number) when first listed and "read" once the list or the report was seen. A
 // gathering is a collection report (category 3), a monster or a lord fought is an attack report
 // (category 1, won as Map.cs fights plainly: nobody dies), a resource transport (the resources "sent") a
-// transport report (category 4); a scout of a lord's castle is a scout report
+// transport report (category 4), a lord's attack on the castle (his "attacker") a defence report (category 2)
+// whose "resist" diamonds are claimed once ("drawn"); a scout of a lord's castle is a scout report
 // of that lord, of a resource tile one of what it holds. The replay of a fight is one round of the
 // soldiers sent against none. A march sped up (2508) goes three times faster the rest of its way.
 using System;
@@ -28,7 +29,7 @@ namespace GameServerStandIn
         private static int CategoryOf(JsonNode r)
         {
             int ev = (int)r["eventType"];
-            return ev == (int)BattleEvent.Resource_Go ? 3 : ev == (int)BattleEvent.RESOURCE_TRANSPORT_GO ? 4 : 1;
+            return r["attacker"] is JsonObject ? 2 : ev == (int)BattleEvent.Resource_Go ? 3 : ev == (int)BattleEvent.RESOURCE_TRANSPORT_GO ? 4 : 1;
         }
 
         /// <summary>The player as a side of a report (WarPlayer field names).</summary>
@@ -66,6 +67,13 @@ namespace GameServerStandIn
                 ["monster_id"] = (int?)r["monster_id"] ?? 0, ["carry_num"] = sent, ["attackerArmy"] = army,
             };
             if (r["defencer"] is JsonObject lord) report["defencer"] = Side(lord);
+            if (r["attacker"] is JsonObject foe)
+            {
+                report["attacker"] = Side(foe);
+                report["defencer"] = Me();
+                report["drawReward"] = (bool?)r["drawn"] == true ? 0 : 1;
+                report["add"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = (int)r["resist"] }) };
+            }
             if (r["sent"] is JsonObject sentRes)
             {
                 JsonArray finance = new JsonArray();
@@ -94,7 +102,7 @@ namespace GameServerStandIn
         private object WarReportTypes(short id, byte[] body)
         {
             MsgWarReportTypeRes res = new MsgWarReportTypeRes { result = new Result() };
-            foreach (int type in new[] { 1, 3, 4 })
+            foreach (int type in new[] { 1, 2, 3, 4 })
             {
                 MsgWarReportListRes page = new MsgWarReportListRes { result = new Result(), type = type };
                 foreach (JsonNode r in Keyed("reports"))

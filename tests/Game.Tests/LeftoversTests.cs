@@ -73,7 +73,6 @@ public class LeftoversTests
     [Fact]
     public void TheTransportReportsAreCleared()
     {
-        const string Overview = "UIRoot/Default/WarInfoView/Top/Scroll View";
         const string Row = "UIRoot/Default/WarInfoListView/Top/ScrollViews/WarInfo_ResourcesItem/";
         GameSession.LoggedIn();
         try
@@ -81,7 +80,7 @@ public class LeftoversTests
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
             GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
             GameObject transports = null;
-            Assert.True(GameSession.Frames(() => (transports = Transports(Overview)) != null));
+            Assert.True(GameSession.Frames(() => (transports = Category("Resource transports")) != null));
             GameSession.ClickObject(transports);
             Assert.True(GameSession.Frames(() => Scene.Find(Row.TrimEnd('/')) != null));
             string sent = GameSession.Label(Row + "Lab_otherName") + " " + GameSession.Label(Row + "Lab_Coin") + " " + GameSession.Label(Row + "Lab_Wood")
@@ -91,7 +90,7 @@ public class LeftoversTests
 
             Assert.Equal("Iron Wolf 3K 2K 1K 500", sent);
             Assert.DoesNotContain(GameSession.Server.State["reports"].AsArray(), r => (int)r["eventType"] == (int)BattleEvent.RESOURCE_TRANSPORT_GO);
-            Assert.True(GameSession.Frames(() => Transports(Overview) == null));
+            Assert.True(GameSession.Frames(() => Category("Resource transports") == null));
         }
         finally
         {
@@ -99,9 +98,46 @@ public class LeftoversTests
         }
     }
 
-    private static GameObject Transports(string overview)
+    /// <summary>
+    /// J104: Reports → Defences → Iron Wolf's attack on the castle holds a defence reward of 30
+    /// diamonds; Claim takes them (2526) and the button says so.
+    /// </summary>
+    [Fact]
+    public void ADefenceReportsRewardIsCollected()
     {
-        return Scene.Find(overview)?.GetComponentsInChildren<Transform>().Select(t => t.gameObject)
-            .FirstOrDefault(g => g.name == "WarInfoCommon" && g.activeInHierarchy && g.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Resource transports");
+        const string Reward = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_ResistRewardInfo/";
+        GameSession.LoggedIn();
+        try
+        {
+            long diamonds = (long)GameSession.Server.State["resources"]["5"];
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+            GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+            GameObject defences = null;
+            Assert.True(GameSession.Frames(() => (defences = Category("Defences")) != null));
+            GameSession.ClickObject(defences);
+            // The list shows the defence, with its diamond mark, once its page (2524) is in.
+            const string Item = "UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item";
+            Assert.True(GameSession.Frames(() => Scene.Find(Item + "/Item/Tip_Damond") != null));
+            GameSession.Click(Item);
+            Assert.True(GameSession.Frames(() => Scene.Find(Reward + "Btn_GetReward") != null));
+            string reward = GameSession.Label(Reward + "ImgDamond/Lbl_Count");
+            GameSession.Click(Reward + "Btn_GetReward");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Reward + "Btn_GetReward/Lbl_Get") == "Claimed"));
+
+            Assert.Equal("×30", reward);
+            Assert.Equal(diamonds + 30, (long)GameSession.Server.State["resources"]["5"]);
+            Assert.Equal(diamonds + 30, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        }
+        finally
+        {
+            GameSession.BackHome("WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
+        }
+    }
+
+    /// <summary>The reports overview's row of a category, by its title.</summary>
+    private static GameObject Category(string title)
+    {
+        return Scene.Find("UIRoot/Default/WarInfoView/Top/Scroll View")?.GetComponentsInChildren<Transform>().Select(t => t.gameObject)
+            .FirstOrDefault(g => g.name == "WarInfoCommon" && g.activeInHierarchy && g.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == title);
     }
 }
