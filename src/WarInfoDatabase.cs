@@ -111,8 +111,8 @@ public class WarInfoDatabase
     }
 
     /// <summary>
-    /// A report as the views read it: a gathering, a monster beaten, or a fight with a lord
-    /// (fightResult: the attacker won).
+    /// A report as the views read it: a gathering, a resource transport, a monster beaten, or a fight
+    /// with a lord (fightResult: the attacker won).
     /// </summary>
     private WarInfoData ToWarInfo(MsgWarReportInfo info, WarInfoSortType sort)
     {
@@ -124,6 +124,13 @@ public class WarInfoDatabase
         {
             data.InitResourceCollection(r.resource_level, (eProperty)r.resource_type, r.resource_num, r.carry_num);
         }
+        else if (type == WarInfoType.ResourceTransport)
+        {
+            // The resources sent are the report's cost (eProperty: gold, wood, stone, iron ore).
+            Dictionary<int, int> sent = new Dictionary<int, int>();
+            foreach (FinanceInfo f in r.cost != null ? r.cost.finance : new List<FinanceInfo>()) sent[f.type] = f.value;
+            data.InitResourceTransport(r.attacker.uid, r.defencer.uid, r.attacker.icon, r.defencer.icon, sent.GetValueOrDefault(1), sent.GetValueOrDefault(2), sent.GetValueOrDefault(3), sent.GetValueOrDefault(4), GameUtils.BytesToString(r.attacker.nickname), GameUtils.BytesToString(r.defencer.nickname));
+        }
         else if (type == WarInfoType.MonsterCombat)
         {
             MonsterConfig monster = ConfigManager.Instance.GetConfig<MonsterConfig>(r.monster_id);
@@ -133,7 +140,9 @@ public class WarInfoDatabase
         else
         {
             List<PlayerInfo> defencers = Sides(r.defencer, r.defencerArmy);
-            data.InitPVPCommon(isAttacker, r.fightResult == isAttacker, false, 0, Sides(r.attacker, r.attackerArmy), defencers, false);
+            // A defence report with drawReward 1 holds diamonds (its add) to claim.
+            FinanceInfo resist = r.add != null ? r.add.finance.Find(f => f.type == (int)eProperty.Currency) : null;
+            data.InitPVPCommon(isAttacker, r.fightResult == isAttacker, r.drawReward == 1, resist != null ? resist.value : 0, Sides(r.attacker, r.attackerArmy), defencers, false);
             data.InitPVPPlayerCombat(new Dictionary<eProperty, int>(), (int)r.reward_rate, r.attacker != null ? r.attacker.uid : 0, r.defencer != null ? r.defencer.uid : 0, r.defencer != null ? r.defencer.icon : 0, info.x, info.y, defencers);
         }
         SetWarInfoNames(data);
