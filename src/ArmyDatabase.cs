@@ -524,6 +524,9 @@ public class ArmyDatabase
         armyInfo = new ArmyData(eArmyType.SiegeWeaponCommon, 0);
         IdleArmys.Add(armyInfo.ArmyType, armyInfo);
 
+        armyInfo = new ArmyData(eArmyType.AtkInf, 0);
+        IdleArmys.Add(armyInfo.ArmyType, armyInfo);
+
         // 王谷     初级   中级  高级  
         armyInfo = new ArmyData(eArmyType.Knight2, 0);
         IdleArmys.Add(armyInfo.ArmyType, armyInfo);

@@ -132,6 +132,7 @@ public class BattleData
         battleId = GameUtils.GetHashCode(data.battle_id);
         isShadow = data.hasShadow;
         isBattleSiegeType = -1;
+        SetSiegeType(gather.soldier);
         eventType = (BattleEvent)(byte)data.eventType;
 
         bool needRotation;//是否需要旋转

@@ -234,11 +234,18 @@ public class BattleDatabase
 
     public int SiegeHelpArmyNum()
     {
+        siegeHelpArmyNum = DatabaseManager.SiegeDataBase.GetSiegeSoldierNum() - SiegeHelpCurArmyNum();
         return siegeHelpArmyNum;
     }
 
     public int SiegeHelpCurArmyNum()
     {
+        siegeHelpCurArmyNum = 0;
+        BattleData data = GetCurBattleSiege();
+        for (int i = 0; data != null && i < data.gather.soldier.Count; i++)
+        {
+            if (data.gather.soldier[i].armyType < 400) siegeHelpCurArmyNum += data.gather.soldier[i].armyNum;
+        }
         return siegeHelpCurArmyNum;
     }
 

@@ -91,6 +91,12 @@ public partial class ClientReceiver
             DatabaseManager.ArmyDatabase.GotoBattle(result.info.gather.soldier);
             DatabaseManager.BattleDatabase.SetBattleData(result.info);
         }
+        // The siege weapon's set-up closes on the answer, as BattleView does when it sends.
+        if (UIManager.Instance.IsShowView("BattleSiegeView"))
+        {
+            UIManager.Instance.HideView("BattleSiegeView");
+            UIManager.Instance.ShowView("MainUIView");
+        }
         if (result.cost != null)
         {
             DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false);

@@ -72,6 +72,7 @@ namespace GameServerStandIn
             {
                 ("map_resources", "resources", "x", "y"), ("map_monsters", "monsters", "x", "y"),
                 ("map_nests", "dragonNests", "iX", "iY"), ("map_buildings", "buildings", "iX", "iY"),
+                ("map_weapons", "siegeWeaponInfo", "iX", "iY"),
             })
             {
                 JsonArray rows = new JsonArray();
@@ -99,6 +100,8 @@ namespace GameServerStandIn
             { (int)BattleEvent.Alliance_Collect_Start, (int)BattleEvent.Alliance_Collect_Back },
             { (int)BattleEvent.ArmyMass_Go, (int)BattleEvent.ArmyMass_Battle_Back },
             { (int)BattleEvent.ArmyMass_Join_Go, (int)BattleEvent.ArmyMass_Join_Back },
+            { (int)BattleEvent.SiegeBattle_Go, (int)BattleEvent.SiegeBattle_Back }, { (int)BattleEvent.SiegeBattle_Stay, (int)BattleEvent.SiegeBattle_Back },
+            { (int)BattleEvent.SiegeHelp_Go, (int)BattleEvent.SiegeHelp_Back },
         };
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
@@ -185,9 +188,15 @@ namespace GameServerStandIn
                 RallyReached(march);
                 return;
             }
+            if (ev == (int)BattleEvent.SiegeBattle_Go || ev == (int)BattleEvent.SiegeHelp_Go || ev == (int)BattleEvent.SiegeBattle_Stay)
+            {
+                SiegeReached(march);
+                return;
+            }
             if (!BackOf.ContainsKey(ev))
             {
                 foreach (JsonNode s in march["army"] as JsonArray) AddSoldiers((int)s["armyType"], (int)s["armyNum"]);
+                PushAll(2541, ArmyStatus());
                 if (march["gain"] is JsonObject gain)
                 {
                     Dictionary<int, long> got = new Dictionary<int, long>();
@@ -270,6 +279,8 @@ namespace GameServerStandIn
                 case 4: ev = (int)BattleEvent.Monster_Go; break;
                 case 5: ev = (int)BattleEvent.PickResource_Go; break;
                 case 10: case 11: ev = (int)BattleEvent.AllianceWarehouse_Go; break;
+                case 13: ev = (int)BattleEvent.SiegeBattle_Go; break;
+                case 14: ev = (int)BattleEvent.SiegeHelp_Go; break;
                 default: ev = AllianceMarch(x, y); break;
             }
             if (req.type == 2 && !scout && Ally(x, y)) ev = (int)BattleEvent.ArmyHelp_Go;
@@ -291,6 +302,8 @@ namespace GameServerStandIn
             }
             bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null
                 || RowAt("map_buildings", x, y) != null;
+            if (req.type == 13 || req.type == 14) target = SiegeTile(req.type, x, y);
+            if (req.type == 14) req.army.RemoveAll(s => s.armyNum == 0);
             if (!target)
             {
                 res.result.no = 2502002;
@@ -349,6 +362,7 @@ namespace GameServerStandIn
                 }
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
                 LeaveRally(march);
+                LeaveSiege(march);
                 int gone = Math.Max(1, Now() - (int)march["begin"]);
                 march["eventType"] = BackOf[(int)march["eventType"]];
                 march["need"] = gone;

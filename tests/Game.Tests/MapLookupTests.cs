@@ -247,6 +247,8 @@ public class MapLookupTests
     public void AnAllysRallyIsJoinedAndTheTroopRecalled()
     {
         JoinSilverHawks();
+        // Earlier tests' marches may fill the queues (four) that joining needs one of.
+        MarchQueueTests.FreeQueue();
         try
         {
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
