@@ -51,6 +51,16 @@ namespace GameServerStandIn
         {
             if ((int)march["eventType"] == (int)BattleEvent.SiegeBattle_Stay) return;
             JsonNode weaponMarch = SiegeMarch();
+            if ((int)march["eventType"] == (int)BattleEvent.SiegeHelp_Go && weaponMarch == null)
+            {
+                // The weapon has gone: the reinforcement turns home.
+                march["eventType"] = (int)BattleEvent.SiegeHelp_Back;
+                march["begin"] = Now();
+                (march["start"], march["end"]) = (march["end"].DeepClone(), march["start"].DeepClone());
+                PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
+                WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
+                return;
+            }
             if ((int)march["eventType"] == (int)BattleEvent.SiegeHelp_Go)
             {
                 foreach (JsonNode s in march["army"] as JsonArray)
