@@ -83,7 +83,7 @@ public class GuideAndPopupTests
         string first = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
         bool skip = UIManager.Instance.IsShowView("GuideSkipView");
         GameSession.Click(Dialog + "Mask");
-        GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView") && GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg") is string shown && shown != "" && shown != first, 5);
+        GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView") && GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg") is string shown && shown != "" && shown != first);
         string second = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
         GameSession.Click(Dialog + "Mask");
         Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 2));
