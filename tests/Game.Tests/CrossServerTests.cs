@@ -123,7 +123,7 @@ public class CrossServerTests
     }
 
     /// <summary>Home from another server's map (its Map button), out by the lord's settings ("New game"), in as the account.</summary>
-    private static void LogInAs(string account)
+    internal static void LogInAs(string account)
     {
         if (UIManager.Instance.IsShowView("CrossServerView")) GameSession.Click(Cross + "BottomLeft/Btn_Map");
         EventSteps.InCity();

@@ -78,6 +78,8 @@ public class SiegeMapTests
         finally
         {
             WorldMapTests.LeaveMap("DialogView", "AlertView", "BattleSiegeView", "MapOperateView", "BattleAccView", "BattleQueueView");
+            // The waits for the march ran the client's clock minutes ahead of the server's; a new login sets it again.
+            CrossServerTests.LogInAs(GameSession.Account);
         }
     }
 
