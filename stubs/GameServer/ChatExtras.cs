@@ -32,6 +32,7 @@ namespace GameServerStandIn
             {
                 case ChatExtType.Power: return Num("power", 0) + "|" + Num("kills", 0);
                 case ChatExtType.Activity: return Num("task_score", 0).ToString();
+                case ChatExtType.ArmyHelp: return AskText();
                 case ChatExtType.RollCall:
                     state["rollcall"] = new JsonObject { ["end"] = Now() + RollCallSeconds, ["signed"] = new JsonArray() };
                     Push(3024, RollCallCount());

@@ -128,7 +128,7 @@ namespace GameServerStandIn
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
             {2063, "AllianceBoxDelRes"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"},
-            {2306, "AllianceAssInfoRes"}, {2309, "DeleteMessageRes"}, {2507, "BattleNumInfoRes"}, {2528, "WarReportClearRes"}, {2706, "SystenTimeRes"},
+            {2309, "DeleteMessageRes"}, {2507, "BattleNumInfoRes"}, {2528, "WarReportClearRes"}, {2706, "SystenTimeRes"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4101, "ProtectInfoRes"},
             {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"},
             {7301, "UserVipInfoRes"}, {7421, "TransportInfoRes"}, {7501, "UserMonthCardRes"}, {7422, "TransportRes"}, {7601, "UserRechargeGiftInfoRes"},

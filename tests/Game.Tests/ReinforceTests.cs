@@ -24,7 +24,7 @@ public class ReinforceTests
         JoinSilverHawks();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
         GameSession.Click("UIRoot/Default/AllianceView/Center/BtnReinforce");
-        Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Top/Lab_Count") == "200/0"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Top/Lab_Count") == "200/3,000"));
         Assert.Equal("(SHK)Talon", GameSession.Label(Info + "Center/ScrollView/Grid/ReinforceItem(Clone)/Lab_Name"));
         GameSession.Click(Info + "Top/Btn_Back");
         Assert.False(UIManager.Instance.IsShowView("ReinforceInfoView"));

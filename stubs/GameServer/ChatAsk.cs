@@ -1,0 +1,52 @@
+// Part of the game server stand-in (not in the repository): the reinforcement ask in alliance chat.
+// The player's embassy is his building of type 143 ("buildings"); its room is BuildingConfig's
+// parameter[2]; the soldiers standing in it are his "assists". An ally's ("lords" with the alliance's
+// gid) are "embassy_max" and his "assists".
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>The ask's line carries the asker's castle, "x|y".</summary>
+        private string AskText()
+        {
+            return (int)state["position"]["x"] + "|" + (int)state["position"]["y"];
+        }
+
+        /// <summary>2306: the room and the soldiers in the embassy of the player and of each ally that has one.</summary>
+        [Reply(2306)]
+        private object AssistanceRoom(short id, byte[] body)
+        {
+            AllianceAssInfoRes res = new AllianceAssInfoRes { result = new Result() };
+            foreach (JsonNode b in StateList("buildings"))
+            {
+                if ((int)b["buildingID"] / 1000 == 143)
+                {
+                    string room = BuildingRow((int)b["buildingID"])["parameter"].Trim('[', ']').Split(',')[2];
+                    res.ass.Add(new AllianceAssInfo { uid = Num("uid", 10001), maxnum = int.Parse(room), hasnum = Soldiers(StateList("assists")) });
+                }
+            }
+            foreach (JsonNode lord in StateList("lords"))
+            {
+                if ((bool?)lord["embassy"] == true && (string)lord["gid"] == (string)state["alliance"]?["a_id"])
+                {
+                    res.ass.Add(new AllianceAssInfo { uid = (long)lord["uid"], maxnum = (int)lord["embassy_max"], hasnum = Soldiers(lord["assists"] as JsonArray ?? new JsonArray()) });
+                }
+            }
+            return res;
+        }
+
+        /// <summary>The soldiers of reinforcements (AssistanceInfo rows).</summary>
+        private static int Soldiers(JsonArray assists)
+        {
+            int n = 0;
+            foreach (JsonNode a in assists)
+            {
+                foreach (JsonNode s in a["soldier"] as JsonArray) n += (int)s["soldier_num"];
+            }
+            return n;
+        }
+    }
+}
