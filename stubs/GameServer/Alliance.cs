@@ -619,6 +619,7 @@ namespace GameServerStandIn
                 return null;
             }
             GetMessageReq ask = Read<GetMessageReq>(body);
+            if (ask.type == 1) RollCallOver();
             JsonArray held = chat[ask.type == 1 ? "world" : "alliance"] as JsonArray ?? new JsonArray();
             JsonArray page = new JsonArray();
             foreach (JsonNode l in held)

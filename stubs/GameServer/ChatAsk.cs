@@ -1,7 +1,8 @@
 // Part of the game server stand-in (not in the repository): the reinforcement ask in alliance chat.
 // The player's embassy is his building of type 143 ("buildings"); its room is BuildingConfig's
 // parameter[2]; the soldiers standing in it are his "assists". An ally's ("lords" with the alliance's
-// gid) are "embassy_max" and his "assists".
+// gid) are "embassy_max" and his "assists". The roll call's end: "rollcall" gets "over": true once its
+// result line is in the world channel.
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -36,6 +37,24 @@ namespace GameServerStandIn
                 }
             }
             return res;
+        }
+
+        /// <summary>
+        /// A roll call past its end is told once in the world channel (RollCallOver) by the lord who
+        /// started it, with how many of the alliance's members signed in.
+        /// </summary>
+        private void RollCallOver()
+        {
+            SignNumPush call = RollCallCount();
+            if (!(state["rollcall"] is JsonObject rollcall) || call.generalendTime > Now() || rollcall["over"] != null) return;
+            rollcall["over"] = true;
+            if (!(state["chat"]["world"] is JsonArray lines)) state["chat"]["world"] = lines = new JsonArray();
+            lines.Add(new JsonObject
+            {
+                ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["icon"] = Num("icon", 1), ["childtype"] = (int)ChatExtType.RollCallOver,
+                ["message"] = "Roll call over: " + call.signnums + " of " + call.allancemembers + " members signed in.", ["timestamp"] = call.generalendTime,
+                ["messageid"] = lines.Count == 0 ? 501 : Long(lines[lines.Count - 1]["messageid"]) + 1,
+            });
         }
 
         /// <summary>The soldiers of reinforcements (AssistanceInfo rows).</summary>

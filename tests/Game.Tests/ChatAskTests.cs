@@ -1,7 +1,7 @@
 using System.Text.Json.Nodes;
 using Xunit;
 
-/// <summary>The reinforcement ask in the alliance's chat (J100).</summary>
+/// <summary>The reinforcement ask in the alliance's chat and a roll call's end told in world chat (J100).</summary>
 public class ChatAskTests
 {
     private const string Chat = "UIRoot/Default/ChatView/";
@@ -29,5 +29,48 @@ public class ChatAskTests
         AllianceSteps.Tap(Scene.Find(Rows + "/ChatArmyHelpItem/ChatBg"));
         Assert.False(UIManager.Instance.IsShowView("SendReinforcementView"));
         GameSession.BackHome("ChatView");
+    }
+
+    /// <summary>
+    /// J100: Lord Caller's roll call ran out while he was away; the world channel tells its end with how
+    /// many signed in, under the call itself.
+    /// </summary>
+    [Fact]
+    public void RollCallOverIsToldInWorldChat()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.BackToCity();
+        LogInAs("caller0001");
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            GameSession.Click(Chat + "Top/Channel/World");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatRollCallOverItem/Msg") == "Roll call over: 1 of 1 members signed in."));
+            Assert.Equal("The roll call is over.", GameSession.Label(Rows + "/ChatExtMsgItem/Container/Msg2"));
+            GameSession.BackHome("ChatView");
+        }
+        finally
+        {
+            LogInAs(GameSession.Account);
+        }
+    }
+
+    /// <summary>Out to the login screen by the lord's settings ("New game"), then in as the account.</summary>
+    private static void LogInAs(string account)
+    {
+        const string login = "UIRoot/Default/LoginView/Center/Frame/";
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => Scene.Find(login + "Btn_Login") != null));
+        GameSession.Type(login + "Inp_Account", account);
+        GameSession.Click(login + "Btn_Login");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
     }
 }
