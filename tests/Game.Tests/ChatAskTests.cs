@@ -33,10 +33,11 @@ public class ChatAskTests
 
     /// <summary>
     /// J100: Lord Caller's roll call ran out while he was away; the world channel tells its end with how
-    /// many signed in, under the call itself.
+    /// many signed in, under the call itself. In Silver Hawks' channel, Hawk Lord's ask shows his
+    /// embassy's soldiers against its room; tapped, it opens the reinforcement to his city.
     /// </summary>
     [Fact]
-    public void RollCallOverIsToldInWorldChat()
+    public void RollCallOverAndAnAllysAskAreSeenInChat()
     {
         GameSession.LoggedIn();
         AllianceSteps.BackToCity();
@@ -45,12 +46,24 @@ public class ChatAskTests
         {
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
             GameSession.Click(Chat + "Top/Channel/World");
-            Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatRollCallOverItem/Msg") == "Roll call over: 1 of 1 members signed in."));
+            Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatRollCallOverItem/Msg") == "Roll call over: 1 of 3 members signed in."));
             Assert.Equal("The roll call is over.", GameSession.Label(Rows + "/ChatExtMsgItem/Container/Msg2"));
-            GameSession.BackHome("ChatView");
+
+            // The alliance channel's lines are asked for as the chat opens on it.
+            GameSession.Click(Chat + "Top/Channel/Alliance");
+            GameSession.Click(Chat + "Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatArmyHelpItem/Container/Progress/Label") == "300/5,000"));
+            Assert.Equal("Hawk Lord", GameSession.Label(Rows + "/ChatArmyHelpItem/Name"));
+            GameSession.Click(Rows + "/ChatArmyHelpItem/ChatBg");
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Pupop/SendReinforcementView/Center/BackGround/ReinforcementProgress/Lbl_Progress") == "300/5000"));
+            Assert.Equal(303, DatabaseManager.EmbassyDatabase.posX);
+            GameSession.Click("UIRoot/Pupop/SendReinforcementView/Center/Btn_Back");
+            Assert.False(UIManager.Instance.IsShowView("SendReinforcementView"));
         }
         finally
         {
+            GameSession.BackHome("SendReinforcementView", "ChatView");
             LogInAs(GameSession.Account);
         }
     }
