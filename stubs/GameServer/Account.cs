@@ -185,6 +185,7 @@ namespace GameServerStandIn
             }
             BuildingsAtLogin(j);
             LoginArmy(j);
+            WallAtLogin(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;

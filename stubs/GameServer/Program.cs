@@ -138,7 +138,7 @@ namespace GameServerStandIn
             {8501, "UserApparatusInfoRes"}, {8502, "UserMakeApparatusRes"}, {8503, "UserAddMakeApparatusRes"},
             {8505, "UserAddUpLvApparatusRes"}, {8507, "UserCancelMakeApparatusRes"},
             {8508, "UserCancelUpLvApparatusRes"}, {8509, "UserAddWeaponRecoveRes"}, {8701, "UserWallSoldierInfoRes"},
-            {8702, "UserWallSoldierChangeRes"}, {8703, "UserResetBreakWallRes"}, {8704, "UserAddWallHpRes"},
+            {8702, "UserWallSoldierChangeRes"},
             {8711, "UserBuildTechInfoRes"}, {8712, "UserBuildTechUpgradeRes"}, {8713, "UserBuildTechUpgradeSpeedRes"},
             {8714, "UserBuildTechCancelUpdateRes"},
             {8760, "UserFarmerNumRes"}, {8761, "UserFarmerWorkRes"}, {8762, "UserChangeFarmerTeamRes"},
