@@ -144,7 +144,7 @@ namespace GameServerStandIn
             {8760, "UserFarmerNumRes"}, {8761, "UserFarmerWorkRes"}, {8762, "UserChangeFarmerTeamRes"},
             {8763, "UserGetAreaFarmerRes"}, {8870, "MadicalTentAttributeTypeRes"}, {8900, "ClientStatueRes"},
             {8930, "TrainLegionInfoRes"}, {8931, "SetTrainLegionSoldiersRes"}, {8932, "SetTrainLegionSateRes"},
-            {8940, "CreateCrossDoorRes"}, {8941, "UserCrossDoorInfoRes"}, {8950, "CrossGoForBattleRes"},
+            {8950, "CrossGoForBattleRes"},
             {8960, "MapMonsterRefreshRes"}, {3018, "MarchNpcStatusPush"},
         };
 
