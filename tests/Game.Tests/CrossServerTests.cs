@@ -104,7 +104,7 @@ public class CrossServerTests
     }
 
     /// <summary>The account's defence report → Sir Blade's place (#2) → server 2's map under CrossServerView.</summary>
-    private static void ToServer2(string account)
+    internal static void ToServer2(string account)
     {
         EventSteps.InCity();
         LogInAs(account);
@@ -123,7 +123,7 @@ public class CrossServerTests
     }
 
     /// <summary>Home from another server's map (its Map button), out by the lord's settings ("New game"), in as the account.</summary>
-    private static void LogInAs(string account)
+    internal static void LogInAs(string account)
     {
         if (UIManager.Instance.IsShowView("CrossServerView")) GameSession.Click(Cross + "BottomLeft/Btn_Map");
         EventSteps.InCity();

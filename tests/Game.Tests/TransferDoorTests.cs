@@ -1,0 +1,38 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+/// <summary>J122: the transfer door, set up on another server's map while the PVP event is open.</summary>
+public class TransferDoorTests
+{
+    /// <summary>
+    /// On server 2's map an empty tile offers "Transfer door"; without a door item it costs
+    /// CrossServiceDoorCost diamonds; OK sets the door up there (8940) and the own server tells the door.
+    /// </summary>
+    [Fact]
+    public void ATransferDoorIsSetUpOnAnotherServersMap()
+    {
+        CrossServerTests.ToServer2("wayfarer0001");
+        try
+        {
+            long before = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+            GameSession.TapTile(150, 160);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_TransferDoor");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SpeedUpTipView")));
+            string ask = GameSession.Label("UIRoot/Guide/SpeedUpTipView/Center/Lab_Info");
+            GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "Transfer door set up."));
+            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.IsHasTransterDoor));
+            JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
+
+            Assert.Equal("Spend 100 diamonds to set up a transfer door here?", ask);
+            Assert.Equal(before - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+            Assert.Equal(150, (int)lord["cross_door"]["x"]);
+            Assert.Equal(160, DatabaseManager.PlayerDatabase.Player.crossDoor.y);
+        }
+        finally
+        {
+            CrossServerTests.LogInAs(GameSession.Account);
+        }
+    }
+}
