@@ -47,7 +47,8 @@ namespace GameServerStandIn
             {
                 foreach (Connection other in connections.Where(c => c != current && c.Account == current.Account))
                 {
-                    lock (other.Stream) { other.Stream.Write(frame, 0, frame.Length); }
+                    try { lock (other.Stream) { other.Stream.Write(frame, 0, frame.Length); } }
+                    catch (System.Exception e) { Log("push 8941 failed: " + e.Message); }
                 }
             }
             return res;

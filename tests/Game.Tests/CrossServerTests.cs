@@ -6,7 +6,7 @@ using Xunit;
 /// a tap on his place opens server 2's map (1009 on a second connection) under CrossServerView.
 /// Lord Wayfarer holds a cross-server move item, Lord Roamer none and never joined an alliance.
 /// </summary>
-public class CrossServerTests
+public partial class CrossServerTests
 {
     private const string Cross = "UIRoot/Default/CrossServerView/";
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
@@ -104,7 +104,7 @@ public class CrossServerTests
     }
 
     /// <summary>The account's defence report → Sir Blade's place (#2) → server 2's map under CrossServerView.</summary>
-    internal static void ToServer2(string account)
+    private static void ToServer2(string account)
     {
         EventSteps.InCity();
         LogInAs(account);
@@ -123,7 +123,7 @@ public class CrossServerTests
     }
 
     /// <summary>Home from another server's map (its Map button), out by the lord's settings ("New game"), in as the account.</summary>
-    internal static void LogInAs(string account)
+    private static void LogInAs(string account)
     {
         if (UIManager.Instance.IsShowView("CrossServerView")) GameSession.Click(Cross + "BottomLeft/Btn_Map");
         EventSteps.InCity();

@@ -1,8 +1,9 @@
 using System.Text.Json.Nodes;
 using Xunit;
 
-/// <summary>J122: the transfer door, set up on another server's map while the PVP event is open.</summary>
-public class TransferDoorTests
+/// <summary>J122: the transfer door, set up on another server's map while the PVP event is open (with the
+/// other cross-server tests, whose way to server 2's map it takes).</summary>
+public partial class CrossServerTests
 {
     /// <summary>
     /// On server 2's map an empty tile offers "Transfer door"; without a door item it costs
@@ -11,7 +12,7 @@ public class TransferDoorTests
     [Fact]
     public void ATransferDoorIsSetUpOnAnotherServersMap()
     {
-        CrossServerTests.ToServer2("wayfarer0001");
+        ToServer2("wayfarer0001");
         try
         {
             long before = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
@@ -32,7 +33,7 @@ public class TransferDoorTests
         }
         finally
         {
-            CrossServerTests.LogInAs(GameSession.Account);
+            LogInAs(GameSession.Account);
         }
     }
 }
