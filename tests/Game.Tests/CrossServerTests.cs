@@ -6,7 +6,7 @@ using Xunit;
 /// a tap on his place opens server 2's map (1009 on a second connection) under CrossServerView.
 /// Lord Wayfarer holds a cross-server move item, Lord Roamer none and never joined an alliance.
 /// </summary>
-public class CrossServerTests
+public partial class CrossServerTests
 {
     private const string Cross = "UIRoot/Default/CrossServerView/";
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
