@@ -4,7 +4,9 @@ using Xunit;
 using Xunit.Abstractions;
 
 // The game keeps its state in statics (UIManager, Client, DatabaseManager), as it does in the engine:
-// the tests share one game, run one at a time, and the start and login come first.
+// the tests share one game, run one at a time, and the start and login come first. The wall test comes
+// last: its logins as another account leave the client's clock (frame time, faster than the server's)
+// ahead of the timed jobs later tests wait for.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 [assembly: TestCollectionOrderer("StartFirst", "Game.Tests")]
 
@@ -12,6 +14,6 @@ public class StartFirst : ITestCollectionOrderer
 {
     public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
     {
-        return collections.OrderBy(c => c.DisplayName.EndsWith(" StartTests") ? 0 : 1);
+        return collections.OrderBy(c => c.DisplayName.EndsWith(" StartTests") ? 0 : c.DisplayName.EndsWith(" WallRepairTests") ? 2 : 1);
     }
 }
