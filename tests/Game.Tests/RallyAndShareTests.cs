@@ -136,6 +136,7 @@ public class RallyAndShareTests
     {
         MapLookupTests.JoinSilverHawks();
         MarchQueueTests.FreeQueue();
+        CrossServerTests.LogInAs(GameSession.Account); // sets the client's clock again (see MapLookupTests)
         WorldMapTests.EnterMap();
         GameSession.TapTile(296, 397);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
