@@ -38,4 +38,64 @@ public class SiegeSquareTests
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
         GameSession.BackHome("SiegeSquareView", "BuildingView", "AlertView", "DialogView");
     }
+
+    /// <summary>
+    /// J046: a running make job is cancelled from the square's menu (its gold comes back), and another is
+    /// finished at once for diamonds (the machines are held). 100 machines (1,000 s) keep the job running on
+    /// the client, whose frame-time clock runs ahead of the server's.
+    /// </summary>
+    [Fact]
+    public void AMakeJobIsCancelledForItsGoldAndAnotherFinishedForDiamonds()
+    {
+        GameSession.LoggedIn();
+        JsonNode running = GameSession.Server.State["siege_make"];
+        if (running != null) Menu("BuildSelect_Cancel", "UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        Make();
+        Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Menu("BuildSelect_Cancel", "UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold));
+
+        Make();
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        int held = Held(1030201);
+        Menu("BuildSelect_MakeOrStrenfThenAcc", "UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
+        Assert.Equal(held + 100, Held(1030201));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
+        GameSession.BackHome("ItemAccView", "BuildingView", "AlertView", "DialogView");
+    }
+
+    /// <summary>100 machines of kind 302 (10 gold and 10 s each) from the square's Make.</summary>
+    private static void Make()
+    {
+        GameSession.SelectBuilding(SiegeSquareArea);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Make"));
+        Assert.True(GameSession.Frames(() => Scene.Find(View + "SiegeScroll/Grid/302001") != null), Scene.Screen());
+        GameSession.Type(View + "SiegeScroll/Grid/302001/Num", "100");
+        GameSession.Click(View + "SiegeScroll/Grid/302001/Btn_Do");
+        Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.MakeTime > DatabaseManager.SysTime), Scene.Screen());
+        GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
+        GameSession.BackHome("SiegeSquareView", "BuildingView");
+    }
+
+    /// <summary>The square's ring menu option, then the button of what it opens.</summary>
+    private static void Menu(string option, string then)
+    {
+        GameSession.SelectBuilding(SiegeSquareArea);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage(option));
+        Assert.True(GameSession.Frames(() => Scene.Find(then) != null), Scene.Screen());
+        GameSession.Click(then);
+    }
+
+    private static int Held(int type)
+    {
+        foreach (JsonNode a in GameSession.Server.State["apparatus"].AsArray())
+            if ((int)a["type"] == type) return (int)a["num"];
+        return 0;
+    }
 }

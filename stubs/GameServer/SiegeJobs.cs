@@ -1,0 +1,100 @@
+// Part of the game server stand-in (not in the repository): the siege square's jobs (J046) sped up and
+// cancelled. 8503/8505 take an item's seconds off the make ("siege_make") or strengthen ("siege_up") job
+// (type 1) or finish it for diamonds (type 2, a started minute each); 8507/8508 drop the job and give its
+// cost back (the ArmyConfig trainCost times the number made, the SiegeMachineConfig upgradeExpend).
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+using Dragon;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>The job under key sped up: the cost paid, or null (nothing paid) when there is no job or the diamonds are short.</summary>
+        private ResourceData SpeedSiegeJob(string key, int type, Item item)
+        {
+            int now = Now();
+            int left = state[key] is JsonObject job ? (int)job["end"] - now : 0;
+            if (left <= 0) return null;
+            ResourceData cost;
+            if (type == 2)
+            {
+                int diamonds = MathUtil.QuickTimeToDiamond(left, left);
+                if (Have((int)eProperty.Currency) < diamonds) return null;
+                cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
+                left = 0;
+            }
+            else
+            {
+                cost = PayItem(item);
+                left = Math.Max(0, left - ItemSeconds(item));
+            }
+            state[key]["end"] = now + left;
+            return cost;
+        }
+
+        [Reply(8503)]
+        private object SpeedMake(short id, byte[] body)
+        {
+            UserAddMakeApparatusReq req = Read<UserAddMakeApparatusReq>(body);
+            UserAddMakeApparatusRes res = new UserAddMakeApparatusRes { result = new Result() };
+            FinishMake();
+            res.cost = SpeedSiegeJob("siege_make", req.type, req.item);
+            if (res.cost == null) res.result.no = 1;
+            res.apparatus = Apparatus();
+            return res;
+        }
+
+        [Reply(8505)]
+        private object SpeedStrengthen(short id, byte[] body)
+        {
+            UserAddUpLvApparatusReq req = Read<UserAddUpLvApparatusReq>(body);
+            UserAddUpLvApparatusRes res = new UserAddUpLvApparatusRes { result = new Result() };
+            FinishStrengthen();
+            res.cost = SpeedSiegeJob("siege_up", req.type, req.item);
+            if (res.cost == null) res.result.no = 1;
+            else if ((int)state["siege_up"]["end"] > Now()) PushWhenStrengthened((int)state["siege_up"]["end"]);
+            res.apparatus = Apparatus();
+            return res;
+        }
+
+        [Reply(8507)]
+        private object CancelMake(short id, byte[] body)
+        {
+            UserCancelMakeApparatusRes res = new UserCancelMakeApparatusRes { result = new Result() };
+            FinishMake();
+            if (!(state["siege_make"] is JsonObject job))
+            {
+                res.result.no = 1;
+                return res;
+            }
+            ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>((int)job["id"]);
+            Dictionary<int, long> back = new Dictionary<int, long>();
+            foreach (KeyValuePair<string, List<int>> kv in cfg.trainCost) back[int.Parse(kv.Key)] = (long)kv.Value[2] * (int)job["num"];
+            state.Remove("siege_make");
+            res.add = Pay(back, 1);
+            res.apparatus = Apparatus();
+            return res;
+        }
+
+        [Reply(8508)]
+        private object CancelStrengthen(short id, byte[] body)
+        {
+            UserCancelUpLvApparatusRes res = new UserCancelUpLvApparatusRes { result = new Result() };
+            FinishStrengthen();
+            if (!(state["siege_up"] is JsonObject job))
+            {
+                res.result.no = 1;
+                return res;
+            }
+            SiegeMachineConfig cfg = ArmyTables.GetConfig<SiegeMachineConfig>((int)job["id"]);
+            Dictionary<int, long> back = new Dictionary<int, long>();
+            foreach (KeyValuePair<string, List<int>> kv in cfg.upgradeExpend) back[int.Parse(kv.Key)] = kv.Value[2];
+            state.Remove("siege_up");
+            res.add = Pay(back, 1);
+            res.apparatus = Apparatus();
+            return res;
+        }
+    }
+}
