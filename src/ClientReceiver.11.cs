@@ -7,17 +7,6 @@ using Dragon;
 public partial class ClientReceiver
 {
     /// <summary>
-    /// The tiles around the requested centre when the map shown is the player's own server:
-    /// SendQueryMapInfo asks on the main socket then, so the answer comes back there and is read
-    /// as the map server's answer is.
-    /// </summary>
-    [Packet(2501)]
-    public void QueryMapInfoMain(short messageId, byte[] data)
-    {
-        QueryMapInfo(messageId, data);
-    }
-
-    /// <summary>
     /// A page of world (type 1) or alliance (type 0) chat, asked for by ChatView: the latest page
     /// (messageid 0) replaces what the channel held, an older page goes before it. ChatView redraws
     /// from REFRESH_CHAT_PANEL (list, channel, messageid).

@@ -104,52 +104,6 @@ public partial class ClientReceiver
     }
 
     /// <summary>
-    /// The march pushes and answers of the player's own server come on the main socket and are read as
-    /// the map server's are.
-    /// </summary>
-    [Packet(2521)]
-    public void MarchInfoPushMain(short messageId, byte[] data)
-    {
-        MarchInfoPush(messageId, data);
-    }
-
-    [Packet(2506)]
-    public void CallBackMarchResMain(short messageId, byte[] data)
-    {
-        CallBackMarchRes(messageId, data);
-    }
-
-    [Packet(2508)]
-    public void AccCallBackMarchResMain(short messageId, byte[] data)
-    {
-        AccCallBackMarchRes(messageId, data);
-    }
-
-    [Packet(3016)]
-    public void BroadBattleMain(short messageId, byte[] data)
-    {
-        BroadBattle(messageId, data);
-    }
-
-    [Packet(2520)]
-    public void MapUserPushMain(short messageId, byte[] data)
-    {
-        MapUserPush(messageId, data);
-    }
-
-    [Packet(2560)]
-    public void MapResourcePushMain(short messageId, byte[] data)
-    {
-        MapResourcePush(messageId, data);
-    }
-
-    [Packet(3019)]
-    public void MapMonsterPushMain(short messageId, byte[] data)
-    {
-        MapMonsterPush(messageId, data);
-    }
-
-    /// <summary>
     /// The server's amounts of the player's resources after it changed them (a mail's attachment
     /// claimed, a march home with what it gathered).
     /// </summary>

@@ -3,8 +3,8 @@ using Dragon;
 
 /// <summary>
 /// The 3006 guide-step answer, and the map-server handlers that RegisterPacket wires by hand with
-/// RegisterMap. Those carry no [Packet] attribute, so the reflection scan does not register them on
-/// the main socket as well.
+/// RegisterMap. Those that carry a [Packet] attribute are also read on the main socket, where the
+/// player's own server sends its map answers and pushes.
 /// The map pushes share MapDatabase's convention: type 1 or 2 adds or updates the tile, any other
 /// value removes it.
 /// </summary>
@@ -38,6 +38,7 @@ public partial class ClientReceiver
     /// <summary>
     /// The tiles around the requested centre (MapDatabase.ReqsMapData asks for them).
     /// </summary>
+    [Packet(2501)]
     public void QueryMapInfo(short messageId, byte[] data)
     {
         Dragon.QueryMapInfoRes result = UnitySocket.Deserialize<Dragon.QueryMapInfoRes>(data);
@@ -59,6 +60,7 @@ public partial class ClientReceiver
     /// <summary>
     /// Another lord's profile (answer to SendQueryLordInfo), shown in OtherThaneDetailView.
     /// </summary>
+    [Packet(2512)]
     public void FriendSearchAck(short messageId, byte[] data)
     {
         Dragon.QueryLordInfoRes result = UnitySocket.Deserialize<Dragon.QueryLordInfoRes>(data);
@@ -120,6 +122,7 @@ public partial class ClientReceiver
     /// A march started, changed or ended: type 1 or 2 keeps it in BattleDatabase, any other type
     /// drops it.
     /// </summary>
+    [Packet(2521)]
     public void MarchInfoPush(short messageId, byte[] data)
     {
         Dragon.MarchInfoPush result = UnitySocket.Deserialize<Dragon.MarchInfoPush>(data);
@@ -140,6 +143,7 @@ public partial class ClientReceiver
     /// <summary>
     /// Answer to SendAccCallBackMarch: the returning march is updated in BattleDatabase.
     /// </summary>
+    [Packet(2508)]
     public void AccCallBackMarchRes(short messageId, byte[] data)
     {
         Dragon.AccCallBackMarchRes result = UnitySocket.Deserialize<Dragon.AccCallBackMarchRes>(data);
@@ -163,6 +167,7 @@ public partial class ClientReceiver
     /// <summary>
     /// Answer to SendCallBackMarch: the returning march is updated in BattleDatabase.
     /// </summary>
+    [Packet(2506)]
     public void CallBackMarchRes(short messageId, byte[] data)
     {
         Dragon.CallBackMarchRes result = UnitySocket.Deserialize<Dragon.CallBackMarchRes>(data);
@@ -187,6 +192,7 @@ public partial class ClientReceiver
     /// A fight on the map: the scene plays it (MapSceneLogic listens to MSG_ATK_INTERFERE) and
     /// BattleDatabase drops a march whose time is up.
     /// </summary>
+    [Packet(3016)]
     public void BroadBattle(short messageId, byte[] data)
     {
         Dragon.BroadBattle result = UnitySocket.Deserialize<Dragon.BroadBattle>(data);
@@ -198,6 +204,7 @@ public partial class ClientReceiver
         DatabaseManager.BattleDatabase.AttackComplete(result);
     }
 
+    [Packet(8520)]
     public void WeaponAtkCastleRes(short messageId, byte[] data)
     {
         Dragon.WeaponAtkCastleRes result = UnitySocket.Deserialize<Dragon.WeaponAtkCastleRes>(data);
@@ -207,6 +214,7 @@ public partial class ClientReceiver
         }
     }
 
+    [Packet(2563)]
     public void MapWeaponUpdatePush(short messageId, byte[] data)
     {
         Dragon.MapWeaponUpdatePush result = UnitySocket.Deserialize<Dragon.MapWeaponUpdatePush>(data);
@@ -216,6 +224,7 @@ public partial class ClientReceiver
         }
     }
 
+    [Packet(8521)]
     public void StopWeaponAtkCastleRes(short messageId, byte[] data)
     {
         Dragon.StopWeaponAtkCastleRes result = UnitySocket.Deserialize<Dragon.StopWeaponAtkCastleRes>(data);
@@ -225,6 +234,7 @@ public partial class ClientReceiver
         }
     }
 
+    [Packet(2560)]
     public void MapResourcePush(short messageId, byte[] data)
     {
         Dragon.MapResourcePush result = UnitySocket.Deserialize<Dragon.MapResourcePush>(data);
@@ -243,6 +253,7 @@ public partial class ClientReceiver
         }
     }
 
+    [Packet(2520)]
     public void MapUserPush(short messageId, byte[] data)
     {
         Dragon.MapUserPush result = UnitySocket.Deserialize<Dragon.MapUserPush>(data);
@@ -255,6 +266,7 @@ public partial class ClientReceiver
     /// <summary>
     /// Monsters follow AddMapMonster's convention: type 1 or 3 adds, any other type removes.
     /// </summary>
+    [Packet(3019)]
     public void MapMonsterPush(short messageId, byte[] data)
     {
         Dragon.MapMonsterPush result = UnitySocket.Deserialize<Dragon.MapMonsterPush>(data);
