@@ -61,6 +61,14 @@ internal static class GameSession
                 Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
             }
         }
+        else if (GameMain.instance.fsm.State == 2 && !UIManager.Instance.IsShowView("MainUIView"))
+        {
+            // The session's reset before a test, never a step of one: an earlier test that failed half-way
+            // left its screens open.
+            UIManager.Instance.HideOtherView("MainUIView");
+            UIManager.Instance.ShowView("MainUIView");
+            EngineLoop.Tick(0.02f);
+        }
         return game;
     }
 
@@ -174,7 +182,7 @@ internal static class GameSession
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    /// <summary>Back in the home city with MainUIView shown and the given views closed.</summary>
+    /// <summary>Being removed (issue 23): a test moves by typed steps only and never calls this.</summary>
     internal static void BackHome(params string[] views)
     {
         foreach (string view in views)
@@ -183,6 +191,13 @@ internal static class GameSession
         }
         UIManager.Instance.ShowView("MainUIView");
         EngineLoop.Tick(0.02f);
+    }
+
+    /// <summary>Frames until the home city's main screen is shown, as a job's test checks once it has left
+    /// its screens by their own Back, close and OK buttons.</summary>
+    internal static bool AtHome(double seconds = 5)
+    {
+        return Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), seconds);
     }
 
     internal static void Click(string path)
