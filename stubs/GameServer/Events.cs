@@ -5,7 +5,7 @@
 // State keys: "login" task_score, main_task, daily, achievement, daily_score_status (the task board, which
 // the login carries); "task_rewards" ("type:tid" -> reward); "signin" {count, last, reward}; "activities";
 // "activity_info" (by activity id); "activity_rewards" ("id:type:index" -> reward); "invite";
-// "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each with the "reward" of a day); "wish"
+// "invite_friends" (the friends invited); "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each with the "reward" of a day); "wish"
 // (today's wishes); "gifts" {list, show, time}; "mflag" (1: the lord has
 // taken the free first rename, read by the login).
 using System;
@@ -216,7 +216,7 @@ namespace GameServerStandIn
             return EventResult(new ActivityReceiveRewardRes { id = req.id, type = req.type }, EventNotClaimable);
         }
 
-        // ---------------------------------------------------------------- invites (8401, 8403)
+        // ---------------------------------------------------------------- invites (8401-8403)
 
         /// <summary>The invite chests: "invite" (UserInviteInfoAck field names; giftGet 1 taken, 0 open, -1 not reached).</summary>
         [Reply(8401)]
@@ -224,6 +224,15 @@ namespace GameServerStandIn
         {
             UserInviteInfoAck res = EventResult(new UserInviteInfoAck(), 0);
             if (state["invite"] is JsonObject invite) Fill(res, invite);
+            return res;
+        }
+
+        /// <summary>The invite record: the friends invited, "invite_friends" (UserInviteInfo field names: zoneid, nickname, level).</summary>
+        [Reply(8402)]
+        private object InviteRecord(short id, byte[] body)
+        {
+            UserInviteAllAck res = EventResult(new UserInviteAllAck(), 0);
+            Fill(res, new JsonObject { ["userInviteInfo"] = Copy(state["invite_friends"]) ?? new JsonArray() });
             return res;
         }
 

@@ -135,7 +135,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 7102: a request to a lord the server knows, not yet a friend nor asked, is kept as sent (waiting);
-        /// any other uid is answered with error 7102001.
+        /// a lord already a friend or asked is answered with error 7102001, a uid the server does not know with 7102002.
         /// </summary>
         [Reply(7102)]
         private object FriendApply(short id, byte[] body)
@@ -147,7 +147,7 @@ namespace GameServerStandIn
             res.result = new Result();
             if (row == null || Find((JsonArray)friends["list"], req.iUID) != null || Find((JsonArray)friends["applySend"], req.iUID) != null)
             {
-                res.result.no = 7102001;
+                res.result.no = row == null ? 7102002 : 7102001;
                 return res;
             }
             row["sMessage"] = Text(req.sMessage);
