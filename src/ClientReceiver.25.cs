@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Dragon;
 
 /// <summary>
@@ -115,6 +116,29 @@ public partial class ClientReceiver
         {
             DatabaseManager.PlayerDatabase.SetPropertys(result.finance);
         }
+    }
+
+    /// <summary>
+    /// The collection folder's page (0 the places kept, 1 the enemies), newest first, kept in PlayerDatabase
+    /// and shown by CollectionFolderView (FarorateDataResponse).
+    /// </summary>
+    [Packet(7107)]
+    public void FaroriteListRes(short messageId, byte[] data)
+    {
+        FaroriteListRes result = UnitySocket.Deserialize<FaroriteListRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        PlayerDatabase player = DatabaseManager.PlayerDatabase;
+        List<PBFarorite> page = result.type == 0 ? player.collectionFolderPos : player.collectionFolderEnemy;
+        player.SetCollectionFolderPos(page, result.list);
+        Message.instance.Send((int)MessageID.FarorateDataResponse, result.type, page);
     }
 
     /// <summary>

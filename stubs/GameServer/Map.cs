@@ -390,8 +390,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 7108: the tile is kept in the collection folder ("favorites", PBFarorite field names) with what
-        /// stands on it: a lord's castle (type 2, the lord) or a place (type 1); a tile kept twice is
-        /// refused (error 7108001).
+        /// stands on it, as CollectionFolderItem reads the type: a lord's castle (type 1, the lord) or a place
+        /// (type 0); a tile kept twice is refused (error 7108001).
         /// </summary>
         [Reply(7108)]
         private object Favorite(short id, byte[] body)
@@ -406,10 +406,10 @@ namespace GameServerStandIn
                     return res;
                 }
             }
-            JsonObject row = new JsonObject { ["x"] = req.x, ["y"] = req.y, ["type"] = 1, ["time"] = Now() };
+            JsonObject row = new JsonObject { ["x"] = req.x, ["y"] = req.y, ["type"] = 0, ["time"] = Now() };
             if (RowAt("lords", req.x, req.y) is JsonNode lord)
             {
-                row["type"] = 2;
+                row["type"] = 1;
                 row["uid"] = Copy(lord["uid"]);
                 row["playernme"] = (string)lord["nickname"];
                 row["icon"] = (int?)lord["icon"] ?? 1;
@@ -418,6 +418,16 @@ namespace GameServerStandIn
             StateList("favorites").Add(row);
             res.info = new PBFarorite();
             Fill(res.info, Copy(row).AsObject());
+            return res;
+        }
+
+        /// <summary>7107: a page of the collection folder: 0 the tiles kept ("favorites"), 1 the enemies ("favorite_enemies").</summary>
+        [Reply(7107)]
+        private object FavoriteList(short id, byte[] body)
+        {
+            FaroriteListReq req = Read<FaroriteListReq>(body);
+            FaroriteListRes res = new FaroriteListRes { result = new Result(), type = req.type };
+            Fill(res, new JsonObject { ["list"] = Copy(StateList(req.type == 0 ? "favorites" : "favorite_enemies")) });
             return res;
         }
 

@@ -3,53 +3,73 @@ using Xunit;
 
 /// <summary>
 /// J127: friends, as the player reaches them from the inbox's friend tab. The server holds the
-/// friend Iron Wolf and a request from Grey Fox; Hawk Lord (20001) is a lord it knows.
+/// friend Iron Wolf and a request from Grey Fox; Hawk Lord (20001) and Grim are lords it knows.
 /// </summary>
 public class FriendsTests
 {
     private const string Friends = "UIRoot/Default/FriendView/";
     private const string Requests = "UIRoot/Pupop/NewFriendView/";
     private const string Add = "UIRoot/Default/AddFriendView/";
+    private const string Seek = "UIRoot/Default/SeekFriendView/Top/";
+    private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
 
+    /// <summary>
+    /// J127: the friend tab lists Iron Wolf; Grey Fox's request is agreed; by id, an unknown lord and a
+    /// friend are refused each with its own words, Hawk Lord is asked; the search finds the friend Iron Wolf
+    /// among the friends and the lord Grim on the server, whose profile asks him.
+    /// </summary>
     [Fact]
-    public void TheFriendTabListsFriendsAcceptsARequestAndSendsOne()
+    public void TheFriendTabListsFriendsAcceptsARequestSendsOneAndSearches()
     {
         GameSession.LoggedIn();
-        try
-        {
-            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
-            GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_Friend");
-            Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Friends + "Top/UIScrollView/UIMyFriendItem/Lab_Name \"Iron Wolf\"")));
-            Assert.Equal("1", GameSession.Label(Friends + "Top/Btn_NewFriendBg/Spr_NewMsg/Label"));
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_Friend");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Friends + "Top/UIScrollView/UIMyFriendItem/Lab_Name \"Iron Wolf\"")));
+        Assert.Equal("1", GameSession.Label(Friends + "Top/Btn_NewFriendBg/Spr_NewMsg/Label"));
 
-            // The pending request: agree, and back in the list the new friend shows; the server keeps it.
-            GameSession.Click(Friends + "Top/Btn_NewFriendBg");
-            Assert.Equal("Grey Fox", GameSession.Label(Requests + "Top/UIScrollView/UINewFriendItem/Lab_Name"));
-            GameSession.Click(Requests + "Top/UIScrollView/UINewFriendItem/Btn_Agree");
-            GameSession.Click(Requests + "Top/Btn_Back");
-            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("UIMyFriendItem/Lab_Name \"Grey Fox\"")));
-            Assert.Null(GameSession.Label(Friends + "Top/Btn_NewFriendBg/Spr_NewMsg/Label"));
-            Assert.Contains("30002", GameSession.Server.State["friends"]["list"].ToJsonString());
+        // The pending request: agree, and back in the list the new friend shows; the server keeps it.
+        GameSession.Click(Friends + "Top/Btn_NewFriendBg");
+        Assert.Equal("Grey Fox", GameSession.Label(Requests + "Top/UIScrollView/UINewFriendItem/Lab_Name"));
+        GameSession.Click(Requests + "Top/UIScrollView/UINewFriendItem/Btn_Agree");
+        GameSession.Click(Requests + "Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("UIMyFriendItem/Lab_Name \"Grey Fox\"")));
+        Assert.Null(GameSession.Label(Friends + "Top/Btn_NewFriendBg/Spr_NewMsg/Label"));
+        Assert.Contains("30002", GameSession.Server.State["friends"]["list"].ToJsonString());
 
-            // A request by id: one the server does not know is refused with its error, a known lord's is kept.
-            GameSession.Click(Friends + "Top/Btn_Add");
-            GameSession.Type(Add + "Center/Input_Id", "99999");
-            GameSession.Click(Add + "Center/Btn_Send");
-            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + LanguageManager.Instance.GetLanguage("7102001") + "\"")));
-            GameSession.Type(Add + "Center/Input_Id", "20001");
-            GameSession.Type(Add + "Center/Input_Msg", "Hello");
-            GameSession.Click(Add + "Center/Btn_Send");
-            Assert.True(GameSession.Frames(() => DatabaseManager.FriendDatabase.friendApplySend.Exists(f => f.friendId == 20001)));
-            JsonNode sent = GameSession.Server.State["friends"]["applySend"][0];
-            Assert.Equal("Hawk Lord", (string)sent["sName"]);
-            Assert.Equal("Hello", (string)sent["sMessage"]);
-            GameSession.Click(Add + "Top/Btn_Back");
-            GameSession.Click(Friends + "Top/Btn_Back");
-        }
-        finally
-        {
-            GameSession.BackHome("AddFriendView", "NewFriendView", "FriendView", "InformationView", "AlertView");
-        }
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        // A request by id: a lord the server does not know and one already a friend are refused, each
+        // with its own words; a known lord's is kept.
+        GameSession.Click(Friends + "Top/Btn_Add");
+        GameSession.Type(Add + "Center/Input_Id", "99999");
+        GameSession.Click(Add + "Center/Btn_Send");
+        string unknown = LanguageManager.Instance.GetLanguage("7102002");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + unknown + "\"")));
+        GameSession.Type(Add + "Center/Input_Id", "30001");
+        GameSession.Click(Add + "Center/Btn_Send");
+        string known = LanguageManager.Instance.GetLanguage("7102001");
+        Assert.NotEqual(unknown, known);
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + known + "\"")));
+        GameSession.Type(Add + "Center/Input_Id", "20001");
+        GameSession.Type(Add + "Center/Input_Msg", "Hello");
+        GameSession.Click(Add + "Center/Btn_Send");
+        Assert.True(GameSession.Frames(() => DatabaseManager.FriendDatabase.friendApplySend.Exists(f => f.friendId == 20001)));
+        JsonNode sent = GameSession.Server.State["friends"]["applySend"][0];
+        Assert.Equal("Hawk Lord", (string)sent["sName"]);
+        Assert.Equal("Hello", (string)sent["sMessage"]);
+        GameSession.Click(Add + "Top/Btn_Back");
+
+        // The search: a part of a name finds the friend among the friends; the server finds a lord by name.
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FriendView")));
+        GameSession.Click(Friends + "Top/Btn_Seek");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SeekFriendView")));
+        GameSession.Type(Seek + "Btn_Seek", "Iron");
+        Assert.Equal("[00ff00]Iron[-] Wolf", GameSession.Label(Seek + "UIScrollView/UISeekFriendItem/Lab_Name"));
+        GameSession.Type(Seek + "Btn_Seek", "Grim");
+        Assert.Null(Scene.Find(Seek + "UIScrollView/UISeekFriendItem"));
+        GameSession.Click(Seek + "Btn_SeekToServer");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Lord + "Top/Label_Name") == "Grim"));
+        GameSession.Click(Lord + "Bottom/Btn_Friend");
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["friends"]["applySend"].ToJsonString().Contains("Grim")));
+        GameSession.Click(Lord + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
