@@ -5,7 +5,7 @@
 // (category 1, won as Map.cs fights plainly: nobody dies), a resource transport (the resources "sent") a
 // transport report (category 4), a lord's attack on the castle (his "attacker") a defence report (category 2)
 // whose "resist" diamonds are claimed once ("drawn"); a scout of a lord's castle is a scout report
-// of that lord, of a resource tile one of what it holds. The replay of a fight is one round of the
+// of that lord (with what the scout "seen" there), of a resource tile one of what it holds. The replay of a fight is one round of the
 // soldiers sent against none. A march sped up (2508) goes three times faster the rest of its way.
 using System;
 using System.Collections.Generic;
@@ -196,6 +196,9 @@ namespace GameServerStandIn
                 spy["resource_level"] = (int?)mine["level"] ?? 1;
                 spy["resource_num"] = (long)mine["current"];
             }
+            // What the scout saw of a castle, kept with the report ("seen", SpyInfo field names: the level of
+            // the scout's watchtower, the resources held, the wall, the troops, the towers).
+            foreach (KeyValuePair<string, JsonNode> kv in r["seen"] as JsonObject ?? new JsonObject()) spy[kv.Key] = Copy(kv.Value);
             Fill(info, spy);
             return info;
         }

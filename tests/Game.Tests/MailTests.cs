@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,34 +21,23 @@ public class MailTests
     public void TheMailButtonListsTheServersMailAndDeletesOneForGood()
     {
         OpenInbox();
-        try
-        {
-            Assert.Contains(Inbox + "Top/InfoScroll/InformationItem/Item/Msg \"Maintenance is over\"", Scene.Screen());
+        Assert.Contains(Inbox + "Top/InfoScroll/InformationItem/Item/Msg \"Maintenance is over\"", Scene.Screen());
 
-            ClickRowButton("Harvest gift", "Button");
-            Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SystemInfoDeleteMsg") + "\"", Scene.Screen());
-            Assert.False(UIManager.Instance.IsShowView("DialogView"));
+        ClickRowButton("Harvest gift", "Button");
+        Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SystemInfoDeleteMsg") + "\"", Scene.Screen());
+        Assert.False(UIManager.Instance.IsShowView("DialogView"));
 
-            ClickRowButton("Server notice", "Button");
-            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-            Assert.True(GameSession.Frames(() => !Scene.Screen().Contains("\"Server notice\"")));
-            Assert.DoesNotContain("M2", GameSession.Server.State["mails"].ToJsonString());
-        }
-        finally
-        {
-            CloseInbox();
-        }
+        ClickRowButton("Server notice", "Button");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => !Scene.Screen().Contains("\"Server notice\"")));
+        Assert.DoesNotContain("M2", GameSession.Server.State["mails"].ToJsonString());
+        CloseInbox();
+
         OpenInbox();
-        try
-        {
-            Assert.Contains("\"Harvest gift\"", Scene.Screen());
-            Assert.DoesNotContain("\"Server notice\"", Scene.Screen());
-        }
-        finally
-        {
-            CloseInbox();
-        }
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.Contains("\"Harvest gift\"", Scene.Screen());
+        Assert.DoesNotContain("\"Server notice\"", Scene.Screen());
+        CloseInbox();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -59,43 +49,95 @@ public class MailTests
     {
         long gold = (long)GameSession.Server.State["resources"]["1"];
         OpenInbox();
-        try
-        {
-            ClickRow("Welcome, my lord");
-            Assert.True(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
-            Assert.True(GameSession.Frames(() => Mail("M1")["nRead"] != null));
-            string screen = Scene.Screen();
-            Assert.Contains(Details + "Top/Title/Label \"Welcome, my lord\"", screen);
-            Assert.Contains(Details + "Top/SystemInfo/Scroll/Msg \"[3E1A05FF]Welcome to the kingdom. Take this gold for your city.[-]\"", screen);
-            Assert.Contains(Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("Claimed") + "\"", screen);
+        ClickRow("Welcome, my lord");
+        Assert.True(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
+        Assert.True(GameSession.Frames(() => Mail("M1")["nRead"] != null));
+        string screen = Scene.Screen();
+        Assert.Contains(Details + "Top/Title/Label \"Welcome, my lord\"", screen);
+        Assert.Contains(Details + "Top/SystemInfo/Scroll/Msg \"[3E1A05FF]Welcome to the kingdom. Take this gold for your city.[-]\"", screen);
+        Assert.Contains(Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("Claimed") + "\"", screen);
 
-            GameSession.Click(Details + "Bottom/Item/RecvBtn");
-            Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv));
-            Assert.True(GameSession.Frames(() => Scene.Screen().Contains(
-                Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("RESISTREWARD_GOTIT") + "\"")));
-            Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
-            // The server tells the city its gold (2516).
-            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 500));
+        GameSession.Click(Details + "Bottom/Item/RecvBtn");
+        Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv));
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(
+            Details + "Bottom/Item/RecvBtn/Label \"" + LanguageManager.Instance.GetLanguage("RESISTREWARD_GOTIT") + "\"")));
+        Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
+        // The server tells the city its gold (2516).
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 500));
+        // Claimed once: the button again only tells so (SystemInfoRecvMsg).
+        GameSession.Click(Details + "Bottom/Item/RecvBtn");
+        Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SystemInfoRecvMsg") + "\"", Scene.Screen());
+        Assert.NotEqual("SystemInfoRecvMsg", LanguageManager.Instance.GetLanguage("SystemInfoRecvMsg"));
 
-            GameSession.Click(Details + "Top/Btn_Back");
-            Assert.False(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
-            Assert.True(UIManager.Instance.IsShowView("InformationView"));
-        }
-        finally
-        {
-            CloseInbox();
-        }
+        GameSession.Click(Details + "Top/Btn_Back");
+        Assert.False(UIManager.Instance.IsShowView("SystemInfoDetailsView"));
+        Assert.True(UIManager.Instance.IsShowView("InformationView"));
+        CloseInbox();
+
         OpenInbox();
+        Assert.True(DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv);
+        Assert.Equal(1, (int)Mail("M1")["nRead"]);
+        Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
+        CloseInbox();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J099/J104 with more than a screen holds (courier0001: ten mails, nine gathering reports): the inbox
+    /// shows its first rows and a drag up over the list brings the last mail; Reports → Gatherings likewise
+    /// the oldest report, which opened shows what was gathered and the soldiers sent.
+    /// </summary>
+    [Fact]
+    public void LongListsOfMailAndReportsAreDragged()
+    {
+        GameSession.LoggedIn();
+        CrossServerTests.LogInAs("courier0001");
         try
         {
-            Assert.True(DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv);
-            Assert.Equal(1, (int)Mail("M1")["nRead"]);
-            Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
+            GameSession.Click(MainUI + "Bottom/Btn_Mail");
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Dispatch 1\"")));
+            Assert.DoesNotContain("\"Dispatch 10\"", Scene.Screen());
+            GameSession.Drag(360, 300, 360, 1000, Inbox + "Top/InfoScroll");
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Dispatch 10\"")), Scene.Screen());
+            Assert.DoesNotContain("\"Dispatch 1\"", Scene.Screen());
+
+            GameSession.Click(Inbox + "Bottom/Grid/Btn_WarInfo");
+            GameObject gatherings = null;
+            Assert.True(GameSession.Frames(() => (gatherings = ReportsTests.Rows("WarInfoCommon").FirstOrDefault(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Gatherings")) != null), Scene.Screen());
+            GameSession.ClickObject(gatherings);
+            const string list = "UIRoot/Default/WarInfoListView/Top/Scroll View";
+            Assert.True(GameSession.Frames(() => Scene.Find(list + "/WarInfo_Item") != null));
+            Assert.True(Scene.Find(list).GetComponentsInChildren<WarInfoItemView>().Length < 9);
+            GameSession.Drag(360, 300, 360, 1000, list);
+            GameObject oldest = null;
+            Assert.True(GameSession.Frames(() => (oldest = Row(list, "X:319")) != null), Scene.Screen());
+            GameSession.ClickObject(oldest);
+            const string part = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_ResourceCollection/";
+            Assert.True(GameSession.Frames(() => Scene.Find(part) != null), Scene.Screen());
+            Assert.Equal("+" + MathUtil.SetDiamondNum(9000), GameSession.Label(part + "ResourceColletion/Lbl_Count"));
+            Assert.EndsWith(":" + MathUtil.SetDiamondNum(90), GameSession.Label(part + "Lbl_Dispatched"));
+            GameSession.Click("UIRoot/Default/WarInfoDetailView/Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/WarInfoView/Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            CloseInbox();
+            CrossServerTests.LogInAs(GameSession.Account);
         }
+    }
+
+    /// <summary>The report row of the list whose text holds the given words.</summary>
+    private static GameObject Row(string list, string words)
+    {
+        foreach (WarInfoItemView row in Scene.Find(list).GetComponentsInChildren<WarInfoItemView>())
+        {
+            foreach (UILabel label in row.GetComponentsInChildren<UILabel>())
+            {
+                if (label.text != null && label.text.Contains(words)) return row.gameObject;
+            }
+        }
+        return null;
     }
 
     /// <summary>The mail with the given id as the server keeps it.</summary>
@@ -143,15 +185,11 @@ public class MailTests
         ClickRowButton(title, null);
     }
 
-    /// <summary>The inbox's back button, as the player leaves it; tips and dialogs closed.</summary>
+    /// <summary>The inbox's back button, as the player leaves it, once a tip has faded.</summary>
     private static void CloseInbox()
     {
-        GameSession.BackHome("DialogView", "TipView", "AlertView", "SystemInfoDetailsView");
-        if (Scene.Find(Inbox + "Top/Btn_Back") != null)
-        {
-            GameSession.Click(Inbox + "Top/Btn_Back");
-        }
-        GameSession.BackHome("InformationView");
+        GameSession.Frames(() => !UIManager.Instance.IsShowView("AlertView"), 5);
+        GameSession.Click(Inbox + "Top/Btn_Back");
         GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
     }
 }
