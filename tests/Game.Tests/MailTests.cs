@@ -84,7 +84,7 @@ public class MailTests
 
     /// <summary>
     /// J099/J104 with more than a screen holds (courier0001: ten mails, nine gathering reports): the inbox
-    /// shows its first rows and a drag up over the list brings the last mail; Reports → Gatherings likewise
+    /// shows its first rows and a drag up over the list brings the last mail; Reports → Gathering likewise
     /// the oldest report, which opened shows what was gathered and the soldiers sent.
     /// </summary>
     [Fact]
@@ -103,7 +103,7 @@ public class MailTests
 
             GameSession.Click(Inbox + "Bottom/Grid/Btn_WarInfo");
             GameObject gatherings = null;
-            Assert.True(GameSession.Frames(() => (gatherings = ReportsTests.Rows("WarInfoCommon").FirstOrDefault(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Gatherings")) != null), Scene.Screen());
+            Assert.True(GameSession.Frames(() => (gatherings = ReportsTests.Rows("WarInfoCommon").FirstOrDefault(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Gathering")) != null), Scene.Screen());
             GameSession.ClickObject(gatherings);
             const string list = "UIRoot/Default/WarInfoListView/Top/Scroll View";
             Assert.True(GameSession.Frames(() => Scene.Find(list + "/WarInfo_Item") != null));
@@ -116,9 +116,7 @@ public class MailTests
             Assert.True(GameSession.Frames(() => Scene.Find(part) != null), Scene.Screen());
             Assert.Equal("+" + MathUtil.SetDiamondNum(9000), GameSession.Label(part + "ResourceColletion/Lbl_Count"));
             Assert.EndsWith(":" + MathUtil.SetDiamondNum(90), GameSession.Label(part + "Lbl_Dispatched"));
-            GameSession.Click("UIRoot/Default/WarInfoDetailView/Top/Btn_Back");
-            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Btn_Back");
-            GameSession.Click("UIRoot/Default/WarInfoView/Top/Btn_Back");
+            ReportsTests.BackToCity();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally

@@ -20,64 +20,59 @@ public class ReportsTests
     public void ABattleReportIsOpenedReplayedAndDeleted()
     {
         OpenReports();
-        try
-        {
-            GameObject attacks = Rows("WarInfoCommon").First(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks");
-            GameSession.ClickObject(attacks);
-            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
-            Assert.Equal("Battle with a lord", GameSession.Label("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item/Item/ImgName/Lbl_Title"));
-            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
-            Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
-            const string sides = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/";
-            Assert.Equal("50", GameSession.Label(sides + "PlayerInfo1/Lbl_DispatchValue"));
-            Assert.Equal("Iron Wolf", GameSession.Label(sides + "PlayerInfo2/Lbl_PlayerName"));
+        GameObject attacks = Rows("WarInfoCommon").First(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks");
+        GameSession.ClickObject(attacks);
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
+        Assert.Equal("Battle with a lord", GameSession.Label("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item/Item/ImgName/Lbl_Title"));
+        GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+        Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
+        const string sides = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/";
+        Assert.Equal("50", GameSession.Label(sides + "PlayerInfo1/Lbl_DispatchValue"));
+        Assert.Equal("Iron Wolf", GameSession.Label(sides + "PlayerInfo2/Lbl_PlayerName"));
 
-            GameSession.Click("UIRoot/Default/WarInfoDetailView/Bottom/Btn_WarInfoDetail");
-            const string round = "UIRoot/Pupop/WarinfoProcessView/Center/Scroll View/Table/WarinfoProcessItem(Clone)/";
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarinfoProcessView")));
-            Assert.Equal("Iron Wolf", GameSession.Label(round + "Spr_right/Name"));
-            Assert.Equal("[3E1A05]50/50[-]", GameSession.Label(round + "Spr_left/Grid/ArmyItem(Clone)/Lab_Num"));
-            GameSession.Click("UIRoot/Pupop/WarinfoProcessView/Center/Frame/BG");
+        GameSession.Click("UIRoot/Default/WarInfoDetailView/Bottom/Btn_WarInfoDetail");
+        const string round = "UIRoot/Pupop/WarinfoProcessView/Center/Scroll View/Table/WarinfoProcessItem(Clone)/";
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarinfoProcessView")));
+        Assert.Equal("Iron Wolf", GameSession.Label(round + "Spr_right/Name"));
+        Assert.Equal("[3E1A05]50/50[-]", GameSession.Label(round + "Spr_left/Grid/ArmyItem(Clone)/Lab_Num"));
+        GameSession.Click("UIRoot/Pupop/WarinfoProcessView/Center/Frame/BG");
 
-            GameSession.Click("UIRoot/Default/WarInfoDetailView/Top/Btn_Delete");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoView")));
-            Assert.DoesNotContain(GameSession.Server.State["reports"].AsArray(), r => (int)r["eventType"] == (int)BattleEvent.Player_Go);
-            Assert.DoesNotContain(Rows("WarInfoCommon"), r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks");
-        }
-        finally
-        {
-            GameSession.BackHome("DialogView", "AlertView", "WarinfoProcessView", "WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
-        }
+        GameSession.Click("UIRoot/Default/WarInfoDetailView/Top/Btn_Delete");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoView")));
+        Assert.DoesNotContain(GameSession.Server.State["reports"].AsArray(), r => (int)r["eventType"] == (int)BattleEvent.Player_Go);
+        Assert.DoesNotContain(Rows("WarInfoCommon"), r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks");
+        BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
-    /// J105: Reports → the scout entry → the scout of Iron Wolf: his name and tile; Delete removes it
-    /// on the server.
+    /// J105: Reports → the scout entry → the scout of Iron Wolf: his name and tile, and what the scout saw
+    /// of his castle: the resources held, the wall, the defence weapons, the troops; Delete removes it on the server.
     /// </summary>
     [Fact]
     public void AScoutReportIsOpenedAndDeleted()
     {
         OpenReports();
-        try
-        {
-            GameSession.ClickObject(SummaryRow("Scout report"));
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("InvestigationView")));
-            Assert.Equal("You scouted Iron Wolf's Castle.", GameSession.Label("UIRoot/Default/InvestigationView/Top/Scroll View/InvestigationItem/Item/Msg"));
-            GameSession.Click("UIRoot/Default/InvestigationView/Top/Scroll View/InvestigationItem");
-            const string detail = "UIRoot/Default/ReconInfoDetailView/Top/Scroll View/";
-            Assert.True(GameSession.Frames(() => Scene.Find(detail + "ReconInfoDetailView_PlayerInfo") != null));
-            Assert.Equal("Iron Wolf", GameSession.Label(detail + "ReconInfoDetailView_PlayerInfo/Lbl_PlayerName"));
-            Assert.Equal("(296,397)", GameSession.Label(detail + "ReconInfoDetailView_CastleInfo/Lbl_Pos"));
-            Assert.True((bool)GameSession.Server.State["spy_reports"][0]["read"]);
+        GameSession.ClickObject(SummaryRow("Scout report"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("InvestigationView")));
+        Assert.Equal("You scouted Iron Wolf's Castle.", GameSession.Label("UIRoot/Default/InvestigationView/Top/Scroll View/InvestigationItem/Item/Msg"));
+        GameSession.Click("UIRoot/Default/InvestigationView/Top/Scroll View/InvestigationItem");
+        const string detail = "UIRoot/Default/ReconInfoDetailView/Top/Scroll View/";
+        Assert.True(GameSession.Frames(() => Scene.Find(detail + "ReconInfoDetailView_PlayerInfo") != null));
+        Assert.Equal("Iron Wolf", GameSession.Label(detail + "ReconInfoDetailView_PlayerInfo/Lbl_PlayerName"));
+        Assert.Equal("(296,397)", GameSession.Label(detail + "ReconInfoDetailView_CastleInfo/Lbl_Pos"));
+        Assert.True((bool)GameSession.Server.State["spy_reports"][0]["read"]);
+        Assert.Equal("24,000", GameSession.Label(detail + "ReconInfoDetailView_ResourceInfo/Gold/Lbl_GoldOwn"));
+        Assert.Equal("800/1000", GameSession.Label(detail + "ReconInfoDetailView_CastleDefenceInfo/BgTitle/Lbl_Defence"));
+        Assert.Equal("10/20", GameSession.Label(detail + "ReconInfoDetailView_DefenceWeaponInfo/BgTitle/Lbl_Weapon"));
+        Assert.Equal("160", GameSession.Label(detail + "ReconInfoDetailView_DefenceArmyInfo/BgTitle/Lbl_Army"));
+        Assert.NotNull(Scene.Find(detail + "FiveArmyDetail/ArmyItem1/BgNum/Lbl_Num"));
 
-            GameSession.Click("UIRoot/Default/ReconInfoDetailView/Top/Btn_DeleteMiddle");
-            Assert.True(GameSession.Frames(() => GameSession.Server.State["spy_reports"].AsArray().Count == 0));
-            Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.SpyInfos.Count == 0));
-        }
-        finally
-        {
-            GameSession.BackHome("DialogView", "AlertView", "ReconInfoDetailView", "InvestigationView", "WarInfoListView", "WarInfoView", "InformationView");
-        }
+        GameSession.Click("UIRoot/Default/ReconInfoDetailView/Top/Btn_DeleteMiddle");
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["spy_reports"].AsArray().Count == 0));
+        Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.SpyInfos.Count == 0));
+        BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>J041: Reports → the hospital entry: the notice of 35 dead; Delete removes it on the server.</summary>
@@ -85,21 +80,16 @@ public class ReportsTests
     public void ASoldierDeathNoticeIsReadAndDeleted()
     {
         OpenReports();
-        try
-        {
-            GameSession.ClickObject(SummaryRow("[ff0000][SYS][-] Hospital"));
-            const string row = "UIRoot/Default/HospitalInfoView/Center/InfoScroll/Grid/HD1/";
-            Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") != null));
-            Assert.Equal("35 soldiers died: the hospital was full", GameSession.Label(row + "Lab_Dead"));
-            Assert.True(GameSession.Frames(() => (int)GameSession.Server.State["hospital_dead"][0]["read"] == 1));
-            GameSession.Click(row + "Btn_Delete");
-            Assert.True(GameSession.Frames(() => GameSession.Server.State["hospital_dead"].AsArray().Count == 0));
-            Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") == null));
-        }
-        finally
-        {
-            GameSession.BackHome("DialogView", "AlertView", "HospitalInfoView", "WarInfoView", "InformationView");
-        }
+        GameSession.ClickObject(SummaryRow("[ff0000][SYS][-] Hospital"));
+        const string row = "UIRoot/Default/HospitalInfoView/Center/InfoScroll/Grid/HD1/";
+        Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") != null));
+        Assert.Equal("35 soldiers died: the hospital was full", GameSession.Label(row + "Lab_Dead"));
+        Assert.True(GameSession.Frames(() => (int)GameSession.Server.State["hospital_dead"][0]["read"] == 1));
+        GameSession.Click(row + "Btn_Delete");
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["hospital_dead"].AsArray().Count == 0));
+        Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") == null));
+        BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -112,56 +102,73 @@ public class ReportsTests
         GameSession.LoggedIn();
         MarchQueueTests.FreeQueue();
         WorldMapTests.EnterMap();
-        try
+        GameSession.TapTile(299, 401);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+        GameSession.Click("UIRoot/Pupop/MapMonsterView/Center/Btn_Attack");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "5");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
+        LeaveMap();
+
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+        GameObject row = null;
+        Assert.True(GameSession.Frames(() => (row = QueueRow("X:299 Y:401")) != null));
+        GameSession.ClickObject(row.transform.Find("Lab_time/Spr_AddSpeed").gameObject);
+        // Each speed-up leaves a third of the way (about 360 s at first); the view closes once
+        // the march is (nearly) there.
+        for (int i = 0; i < 6 && UIManager.Instance.IsShowView("BattleAccView"); i++)
         {
-            GameSession.TapTile(299, 401);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
-            GameSession.Click("UIRoot/Pupop/MapMonsterView/Center/Btn_Attack");
-            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "5");
-            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-            GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
-            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
+            long diamonds = (long)GameSession.Server.State["resources"]["5"];
+            GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+            GameSession.Frames(() => (long)GameSession.Server.State["resources"]["5"] < diamonds, 5);
         }
-        finally
-        {
-            WorldMapTests.LeaveMap("BattleView", "MapMonsterView", "AlertView");
-        }
-        try
-        {
-            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-            GameObject row = null;
-            Assert.True(GameSession.Frames(() => (row = QueueRow("X:299 Y:401")) != null));
-            GameSession.ClickObject(row.transform.Find("Lab_time/Spr_AddSpeed").gameObject);
-            // Each speed-up leaves a third of the way (about 360 s at first); the view closes once
-            // the march is (nearly) there.
-            for (int i = 0; i < 6 && UIManager.Instance.IsShowView("BattleAccView"); i++)
-            {
-                long diamonds = (long)GameSession.Server.State["resources"]["5"];
-                GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
-                GameSession.Frames(() => (long)GameSession.Server.State["resources"]["5"] < diamonds, 5);
-            }
-            GameSession.Frames(Beaten, 30);
-            Assert.True(Beaten());
-        }
-        finally
-        {
-            GameSession.BackHome("DialogView", "AlertView", "BattleAccView", "BattleQueueView");
-        }
+        GameSession.Frames(Beaten, 30);
+        Assert.True(Beaten());
+        BackToCity();
+
         OpenReports();
-        try
+        GameSession.ClickObject(Rows("WarInfoCommon").First(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks"));
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
+        Assert.Equal("Battle with a monster", GameSession.Label("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item/Item/ImgName/Lbl_Title"));
+        GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+        Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
+        Assert.Equal("Lord Tester", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_PlayerName"));
+        Assert.Equal("5", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_DispatchValue"));
+        BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>The Back (or the outside of a popup) of whichever of these screens is shown, pressed in turn until the city's.</summary>
+    private static readonly string[] Backs =
+    {
+        "UIRoot/Pupop/WarinfoProcessView/Center/Frame/BG", "UIRoot/Pupop/BattleAccView/Center/Mask",
+        "UIRoot/Pupop/MapMonsterView/Center/Mask", "UIRoot/Default/ReconInfoDetailView/Top/Btn_Back",
+        "UIRoot/Default/InvestigationView/Top/Btn_Back", "UIRoot/Default/WarInfoDetailView/Top/Btn_Back",
+        "UIRoot/Default/WarInfoListView/Top/Btn_Back", "UIRoot/Default/HospitalInfoView/Top/Btn_Back",
+        "UIRoot/Default/WarInfoView/Top/Btn_Back", "UIRoot/Default/InformationView/Top/Btn_Back",
+        "UIRoot/Default/BattleQueueView/Top/Btn_Back",
+    };
+
+    /// <summary>Back to the city as the player goes: once a tip has faded, the Back of each screen still open.</summary>
+    internal static void BackToCity()
+    {
+        GameSession.Frames(() => !UIManager.Instance.IsShowView("AlertView"), 5);
+        for (int i = 0; i < 10; i++)
         {
-            GameSession.ClickObject(Rows("WarInfoCommon").First(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks"));
-            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
-            Assert.Equal("Battle with a monster", GameSession.Label("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item/Item/ImgName/Lbl_Title"));
-            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
-            Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
-            Assert.Equal("Lord Tester", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_PlayerName"));
-            Assert.Equal("5", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_DispatchValue"));
+            string back = Backs.FirstOrDefault(path => Scene.Find(path) != null);
+            if (back == null) break;
+            GameSession.Click(back);
+            EngineLoop.Tick(0.02f);
         }
-        finally
-        {
-            GameSession.BackHome("DialogView", "AlertView", "WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
-        }
+    }
+
+    /// <summary>From the world map to the city by the main screen's map button (its menus closed first by their outside).</summary>
+    internal static void LeaveMap()
+    {
+        BackToCity();
+        if (GameMain.instance.fsm.State == 3) GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+        GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 5);
     }
 
     private static bool Beaten()

@@ -13,9 +13,9 @@ public class SiegeMapTests
 
     /// <summary>
     /// J121: Deploy siege on a free tile three tiles from Iron Wolf's castle: BattleSiegeView has the weapon
-    /// (1 held, 1 stone; the siege square has shown it) and 100 warriors; the march (sped up from the queue) stands there. Tapping the castle,
-    /// Siege attack: the weapon attacks; tapping the weapon, Stop attack: it stands idle; Recall: it leaves the
-    /// tile and comes home with the warriors.
+    /// (1 held, 1 stone; the siege square has shown it) and 100 warriors; the march (sped up from the queue) stands there
+    /// under its name. Tapping the castle, Siege attack: the weapon attacks, without an exception each frame; tapping the
+    /// weapon, Stop attack: it stands idle; Recall: it leaves the tile and comes home with the warriors.
     /// </summary>
     [Fact]
     public void ASiegeWeaponIsDeployedAttacksAStopsAndIsRecalled()
@@ -28,7 +28,7 @@ public class SiegeMapTests
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Make"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SiegeSquareView")));
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        GameSession.BackHome("SiegeSquareView", "BuildingView");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         int warriors = DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior);
         WorldMapTests.EnterMap();
         try
@@ -51,6 +51,8 @@ public class SiegeMapTests
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleSiegeView")));
             for (int i = 0; i < 8 && Weapon() == null; i++) SpeedUp();
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(x, y, false)?.type == eMapType.SiegeWeapon));
+            // The weapon stands on its tile under its name plate.
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("/Label \"" + LanguageManager.Instance.GetLanguage("MyCommonSiege") + "\"")), Scene.Screen());
 
             // The castle in reach: Siege attack.
             GameSession.TapTile(296, 397);
@@ -59,6 +61,10 @@ public class SiegeMapTests
             if (UIManager.Instance.IsShowView("DialogView")) GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(x, y, false).mapSiegeWeaponData.state == eSiegeWeaponStateType.SiegeWeapon_Attack));
             Assert.Equal(296, (int)Weapon()["attackTarge"]["x"]);
+            // Attacking, it throws frame after frame without an exception.
+            int exceptions = EngineLoop.Exceptions.Count;
+            GameSession.Frames(() => false, 1);
+            Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
 
             // The weapon: Stop attack, then Recall.
             TapWeapon(x, y);
@@ -74,10 +80,11 @@ public class SiegeMapTests
             Assert.Equal(warriors, Held(201));
             Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior) == warriors));
             Assert.Equal(1, Held(401));
+            ReportsTests.LeaveMap();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            WorldMapTests.LeaveMap("DialogView", "AlertView", "BattleSiegeView", "MapOperateView", "BattleAccView", "BattleQueueView");
             // The waits for the march ran the client's clock minutes ahead of the server's; a new login sets it again.
             CrossServerTests.LogInAs(GameSession.Account);
         }
@@ -130,7 +137,7 @@ public class SiegeMapTests
         GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
         GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
         GameSession.Frames(() => Weapon() != null, 1);
-        GameSession.BackHome("BattleAccView", "BattleQueueView");
+        ReportsTests.BackToCity();
     }
 
     /// <summary>The soldiers of a type the server keeps for the account.</summary>

@@ -1,0 +1,72 @@
+using Xunit;
+
+/// <summary>
+/// J109's bookmarks list, opened from the tools of another server's map (its re-login runs where the other
+/// cross-server tests' do), and J128's record of the friends invited.
+/// </summary>
+public partial class CrossServerTests
+{
+    private const string Folder = "UIRoot/Secondary/CollectionFolderView/";
+
+    /// <summary>
+    /// J109: on server 2's map the bookmark button opens the bookmarks list with the roamer's two tiles kept
+    /// by the server, newest first: Iron Wolf's castle and an empty place, each with its place; Back leaves it
+    /// for the map, whose Map button goes home.
+    /// </summary>
+    [Fact]
+    public void TheBookmarksListShowsTheTilesKept()
+    {
+        ToServer2("roamer000001");
+        try
+        {
+            GameSession.Click(Cross + "BottomLeft/Btn_CrossPVP/Btn_Collect");
+            Assert.True(GameSession.Frames(() => Scene.Find(Folder + "Center/BackGround/Frame/Scroll View/CollectionFolderItem") != null), Scene.Screen());
+            const string rows = Folder + "Center/BackGround/Frame/Scroll View/";
+            Assert.Equal("(Lv.12)Iron Wolf", GameSession.Label(rows + "CollectionFolderItem#1/Item/ImgName/Lbl_Title"));
+            Assert.Equal("[u](X:296 Y:397)[/u]", GameSession.Label(rows + "CollectionFolderItem#1/Item/Btn_Pos"));
+            Assert.Equal(LanguageManager.Instance.GetLanguage("EmptyGround"), GameSession.Label(rows + "CollectionFolderItem#2/Item/ImgName/Lbl_Title"));
+            Assert.Equal("[u](X:310 Y:405)[/u]", GameSession.Label(rows + "CollectionFolderItem#2/Item/Btn_Pos"));
+            Assert.Equal("Bookmarks", GameSession.Label(Folder + "Center/BackGround/Frame/Top/Lbl_Title"));
+
+            GameSession.Click(Folder + "Top/Btn_Back");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView")));
+            GameSession.Click(Cross + "BottomLeft/Btn_Map");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            LogInAs(GameSession.Account);
+        }
+    }
+}
+
+/// <summary>J128's record of the friends invited, from the sign-in ship's invite screen.</summary>
+public class InviteRecordTests
+{
+    private const string Record = "UIRoot/Default/FBInviteRecordView/Top/";
+
+    /// <summary>
+    /// J128: the invite screen's record lists the three friends the server holds as invited: server, name and
+    /// castle level each; its Back goes to the chests again and theirs home.
+    /// </summary>
+    [Fact]
+    public void TheInviteRecordListsTheFriendsInvited()
+    {
+        EventSteps.InCity();
+        GameSession.SelectBuilding(3);
+        GameSession.ClickMenuOption("Invite");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FBInviteView")));
+        GameSession.Click("UIRoot/Default/FBInviteView/Bottom/Btn_InviteRecord");
+        Assert.True(GameSession.Frames(() => Scene.Find(Record + "UIScrollView/UIGrid/FBInviteRecordItem(Clone)") != null), Scene.Screen());
+        const string row = Record + "UIScrollView/UIGrid/FBInviteRecordItem(Clone)#";
+        Assert.Equal("Brook", GameSession.Label(row + "1/Lab_Show2"));
+        Assert.Equal("Lv.5", GameSession.Label(row + "1/Lab_Show3"));
+        Assert.Equal("Wren", GameSession.Label(row + "2/Lab_Show2"));
+        Assert.Equal("2", GameSession.Label(row + "3/Lab_Show1"));
+        Assert.Equal("Ash", GameSession.Label(row + "3/Lab_Show2"));
+        GameSession.Click(Record + "Title/Btn_Back");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FBInviteView")));
+        GameSession.Click("UIRoot/Default/FBInviteView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+}
