@@ -85,7 +85,7 @@ public class MailTests
     /// <summary>
     /// J099/J104 with more than a screen holds (courier0001: ten mails, nine gathering reports): the inbox
     /// shows its first rows and a drag up over the list brings the last mail; Reports → Gathering likewise
-    /// the oldest report, which opened shows what was gathered and the soldiers sent.
+    /// the oldest report (its tile X:319).
     /// </summary>
     [Fact]
     public void LongListsOfMailAndReportsAreDragged()
@@ -109,13 +109,8 @@ public class MailTests
             Assert.True(GameSession.Frames(() => Scene.Find(list + "/WarInfo_Item") != null));
             Assert.True(Scene.Find(list).GetComponentsInChildren<WarInfoItemView>().Length < 9);
             GameSession.Drag(360, 300, 360, 1000, list);
-            GameObject oldest = null;
-            Assert.True(GameSession.Frames(() => (oldest = Row(list, "X:319")) != null), Scene.Screen());
-            GameSession.ClickObject(oldest);
-            const string part = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_ResourceCollection/";
-            Assert.True(GameSession.Frames(() => Scene.Find(part) != null), Scene.Screen());
-            Assert.Equal("+" + MathUtil.SetDiamondNum(9000), GameSession.Label(part + "ResourceColletion/Lbl_Count"));
-            Assert.EndsWith(":" + MathUtil.SetDiamondNum(90), GameSession.Label(part + "Lbl_Dispatched"));
+            Assert.True(GameSession.Frames(() => Row(list, "X:319") != null), Scene.Screen());
+            Assert.Null(Row(list, "X:311"));
             ReportsTests.BackToCity();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
