@@ -131,6 +131,13 @@ public class WarInfoDatabase
             foreach (FinanceInfo f in r.cost != null ? r.cost.finance : new List<FinanceInfo>()) sent[f.type] = f.value;
             data.InitResourceTransport(r.attacker.uid, r.defencer.uid, r.attacker.icon, r.defencer.icon, sent.GetValueOrDefault(1), sent.GetValueOrDefault(2), sent.GetValueOrDefault(3), sent.GetValueOrDefault(4), GameUtils.BytesToString(r.attacker.nickname), GameUtils.BytesToString(r.defencer.nickname));
         }
+        else if (type == WarInfoType.Trade)
+        {
+            // The trade's basic income, its additional revenue and what befell the caravan on its way (market_base).
+            MarketAllWin m = r.market_base ?? new MarketAllWin();
+            List<TradeInfo> events = m.list.ConvertAll(e => new TradeInfo((TradeEventType)e.@event, GameUtils.BytesToString(e.nickname), e.gold, e.wood, e.stone, e.steel));
+            data.InitTrade(m.@base, m.gold, m.wood, m.stone, m.steel, events);
+        }
         else if (type == WarInfoType.MonsterCombat)
         {
             MonsterConfig monster = ConfigManager.Instance.GetConfig<MonsterConfig>(r.monster_id);

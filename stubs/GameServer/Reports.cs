@@ -2,8 +2,9 @@
 // marches leave (Map.cs keeps them under "reports" and "spy_reports"). Each report gets a "key" (its id
 // for the client, a number) when first listed and "read" once the list or the report was seen. A
 // gathering is a collection report (category 3), a monster or a lord fought is an attack report
-// (category 1, won as Map.cs fights plainly: nobody dies), a resource transport (the resources "sent") a
-// transport report (category 4), a lord's attack on the castle (his "attacker") a defence report (category 2)
+// (category 1, won as Map.cs fights plainly: nobody dies; a siege weapon's strike on a castle a siege report), a
+// resource transport (the resources "sent") a transport report (category 4), a trade (its income and events,
+// "market", MarketAllWin field names) a trade report (category 5), a lord's attack on the castle (his "attacker") a defence report (category 2)
 // whose "resist" diamonds are claimed once ("drawn"); a scout of a lord's castle is a scout report
 // of that lord (with what the scout "seen" there), of a resource tile one of what it holds. The replay of a fight is one round of the
 // soldiers sent against none. A march sped up (2508) goes three times faster the rest of its way.
@@ -29,7 +30,8 @@ namespace GameServerStandIn
         private static int CategoryOf(JsonNode r)
         {
             int ev = (int)r["eventType"];
-            return r["attacker"] is JsonObject ? 2 : ev == (int)BattleEvent.Resource_Go ? 3 : ev == (int)BattleEvent.RESOURCE_TRANSPORT_GO ? 4 : 1;
+            return r["attacker"] is JsonObject ? 2 : ev == (int)BattleEvent.Resource_Go ? 3 : ev == (int)BattleEvent.RESOURCE_TRANSPORT_GO ? 4
+                : ev == (int)BattleEvent.Market_Go ? 5 : 1;
         }
 
         /// <summary>The player as a side of a report (WarPlayer field names).</summary>
@@ -64,10 +66,12 @@ namespace GameServerStandIn
                 ["attacker"] = r["attacker"] is JsonObject enemy ? Side(enemy) : Me(),
                 ["type"] = ev == (int)BattleEvent.Resource_Go ? (int)WarInfoType.ResourceCollection
                     : ev == (int)BattleEvent.RESOURCE_TRANSPORT_GO ? (int)WarInfoType.ResourceTransport
-                    : ev == (int)BattleEvent.Monster_Go ? (int)WarInfoType.MonsterCombat : (int)WarInfoType.PVPPlayerCombat,
+                    : ev == (int)BattleEvent.Monster_Go ? (int)WarInfoType.MonsterCombat : ev == (int)BattleEvent.Market_Go ? (int)WarInfoType.Trade
+                    : ev == (int)BattleEvent.SiegeBattle_Go ? (int)WarInfoType.PVPSiegePlayer : (int)WarInfoType.PVPPlayerCombat,
                 ["monster_id"] = (int?)r["monster_id"] ?? 0, ["carry_num"] = sent, ["attackerArmy"] = army,
             };
             if (r["defencer"] is JsonObject lord) report["defencer"] = Side(lord);
+            if (r["market"] is JsonObject market) report["market_base"] = Copy(market);
             if (r["attacker"] is JsonObject)
             {
                 report["defencer"] = Me();
