@@ -23,7 +23,9 @@ public class WarInfoDetailView_TradeInfo : ScrollItem
     {
         gameObject.SetActive(true);
         TradeInfo info = (data.data as TradeInfoConfig).info;
-        eventLabel.text = info.nikeName + " " + LanguageManager.Instance.GetLanguage("MarketState" + (int)info.type);
+        string what = info.type == TradeEventType.Success ? WordData.TradeInfo_Success : info.type == TradeEventType.Add ? WordData.TradeInfo_Positive
+            : info.type == TradeEventType.Fail ? WordData.TradeInfo_Failure : WordData.TradeInfo_Negative;
+        eventLabel.text = info.nikeName + ": " + LanguageManager.Instance.GetLanguage(what);
         int[] values = { info.gold, info.wood, info.stone, info.steel };
         string sign = info.type == TradeEventType.Reduce || info.type == TradeEventType.Fail ? "-" : "+";
         for (int i = 0; i < amounts.Length; i++)

@@ -106,7 +106,7 @@ namespace GameServerStandIn
         private object WarReportTypes(short id, byte[] body)
         {
             MsgWarReportTypeRes res = new MsgWarReportTypeRes { result = new Result() };
-            foreach (int type in new[] { 1, 2, 3, 4 })
+            foreach (int type in new[] { 1, 2, 3, 4, 5 })
             {
                 MsgWarReportListRes page = new MsgWarReportListRes { result = new Result(), type = type };
                 foreach (JsonNode r in Keyed("reports"))

@@ -139,6 +139,52 @@ public class ReportsTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
+    /// <summary>
+    /// J104/J123 (courier0001): Reports → Trade → the trade with its basic income and additional revenue and what
+    /// befell the caravan; Reports → Attacks → the siege weapon's strike on Iron Wolf's castle and its line.
+    /// </summary>
+    [Fact]
+    public void TradeAndSiegeReportsShowTheirParts()
+    {
+        GameSession.LoggedIn();
+        CrossServerTests.LogInAs("courier0001");
+        try
+        {
+            const string parts = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/";
+            OpenCategory("Trade");
+            Assert.True(GameSession.Frames(() => Scene.Find(parts + "WarInfoDetailView_TradeInfo") != null), Scene.Screen());
+            Assert.Equal(LanguageManager.Instance.GetLanguage("TradeInfo_BaseTitle"), GameSession.Label(parts + "WarInfoDetailView_TradeResource#1/ImgTitle/Lbl_Title"));
+            Assert.Equal("+" + MathUtil.SetDiamondNum(1200), GameSession.Label(parts + "WarInfoDetailView_TradeResource#1/Gold/Lbl_Num"));
+            Assert.Equal(LanguageManager.Instance.GetLanguage("TradeInfo_AddTitle"), GameSession.Label(parts + "WarInfoDetailView_TradeResource#2/ImgTitle/Lbl_Title"));
+            Assert.Equal("+" + MathUtil.SetDiamondNum(200), GameSession.Label(parts + "WarInfoDetailView_TradeResource#2/Wood/Lbl_Num"));
+            Assert.Equal("Detailed information", GameSession.Label(parts + "WarInfoDetailView_Title/Lbl_Title"));
+            Assert.Equal("Brook: Gain on the way", GameSession.Label(parts + "WarInfoDetailView_TradeInfo/Lbl_Event"));
+            BackToCity();
+
+            OpenCategory("Attacks");
+            Assert.True(GameSession.Frames(() => Scene.Find(parts + "WarInfoDetailView_SiegeInfo") != null), Scene.Screen());
+            Assert.Equal("Your siege weapon struck Iron Wolf's castle", GameSession.Label(parts + "WarInfoDetailView_SiegeInfo/ImgResource/Lbl_ResourceTitle"));
+            BackToCity();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            CrossServerTests.LogInAs(GameSession.Account);
+        }
+    }
+
+    /// <summary>Mail → Reports → the category of the given title → its first report.</summary>
+    private static void OpenCategory(string title)
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+        GameObject category = null;
+        Assert.True(GameSession.Frames(() => (category = Rows("WarInfoCommon").FirstOrDefault(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == title)) != null), Scene.Screen());
+        GameSession.ClickObject(category);
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
+        GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+    }
+
     /// <summary>The Back (or the outside of a popup) of whichever of these screens is shown, pressed in turn until the city's.</summary>
     private static readonly string[] Backs =
     {
