@@ -5,8 +5,8 @@
 // State keys: "login" task_score, main_task, daily, achievement, daily_score_status (the task board, which
 // the login carries); "task_rewards" ("type:tid" -> reward); "signin" {count, last, reward}; "activities";
 // "activity_info" (by activity id); "activity_rewards" ("id:type:index" -> reward); "invite";
-// "invite_friends" (the friends invited); "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each with the "reward" of a day); "wish"
-// (today's wishes); "gifts" {list, show, time}; "mflag" (1: the lord has
+// "invite_friends" (the friends invited); "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each
+// with the "reward" of a day); "wish" (today's wishes); "gifts" {list, show, time}; "mflag" (1: the lord has
 // taken the free first rename, read by the login).
 using System;
 using System.Collections.Generic;

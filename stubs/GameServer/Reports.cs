@@ -2,12 +2,13 @@
 // marches leave (Map.cs keeps them under "reports" and "spy_reports"). Each report gets a "key" (its id
 // for the client, a number) when first listed and "read" once the list or the report was seen. A
 // gathering is a collection report (category 3), a monster or a lord fought is an attack report
-// (category 1, won as Map.cs fights plainly: nobody dies; a siege weapon's strike on a castle a siege report), a
-// resource transport (the resources "sent") a transport report (category 4), a trade (its income and events,
-// "market", MarketAllWin field names) a trade report (category 5), a lord's attack on the castle (his "attacker") a defence report (category 2)
-// whose "resist" diamonds are claimed once ("drawn"); a scout of a lord's castle is a scout report
-// of that lord (with what the scout "seen" there), of a resource tile one of what it holds. The replay of a fight is one round of the
-// soldiers sent against none. A march sped up (2508) goes three times faster the rest of its way.
+// (category 1, won as Map.cs fights plainly: nobody dies; a siege weapon's strike on a castle a siege
+// report), a resource transport (the resources "sent") a transport report (category 4), a trade (its
+// income and events, "market", MarketAllWin field names) a trade report (category 5), a lord's attack on
+// the castle (his "attacker") a defence report (category 2) whose "resist" diamonds are claimed once
+// ("drawn"); a scout of a lord's castle is a scout report of that lord (with what the scout "seen"
+// there), of a resource tile one of what it holds. The replay of a fight is one round of the soldiers
+// sent against none. A march sped up (2508) goes three times faster the rest of its way.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
