@@ -880,8 +880,10 @@ public class EquipBarItem : ScrollItem
     public override void SetData(ScrollData data)
     {
         PBEquipmentList = (List<EquipData>)data.data;
-        ShowItems();
+        // Active before the tiles are built: a row from the pool is inactive, and EquipItem finds
+        // its label under Spr_New only on an active object.
         this.gameObject.SetActive(true);
+        ShowItems();
     }
 
     public override void Clear()

@@ -207,4 +207,41 @@ public partial class ClientReceiver
             }
         }
     }
+
+    /// <summary>
+    /// A gem set into a piece (opttype 1) or taken out (0) (SendDealGemstoneReq): the gem leaves or
+    /// rejoins the bag, the piece's sockets become those of the answer, and ChangeGemstoneView goes
+    /// back to the piece's details (22002 set, 22003 taken out: the piece's id, the action, the
+    /// old piece's equipmentid).
+    /// </summary>
+    [Packet(6003)]
+    public void DealGemstoneRes(short messageId, byte[] data)
+    {
+        Dragon.DealGemstoneRes deal = UnitySocket.Deserialize<Dragon.DealGemstoneRes>(data);
+        if (deal != null)
+        {
+            if (deal.result.no == 0)
+            {
+                DatabaseManager.PlayerDatabase.SetResourceData(deal.cost, false, true);
+                DatabaseManager.PlayerDatabase.SetResourceData(deal.add, true, true);
+                EquipmentDatabase equipment = DatabaseManager.EquipmentDatabase;
+                Dragon.PBEquipment old = deal.newid != 0 ? null : equipment.GetEquipDataById(deal.equipmentid);
+                Dragon.PBNewEquipment piece = deal.newid != 0 ? equipment.GetNewEquipmentInfoByID(deal.newid) : null;
+                System.Collections.Generic.List<Dragon.PBGemstone> gems = old != null ? old.gemstonelist : piece != null ? piece.gemlist : deal.gemstonelist;
+                if (gems != deal.gemstonelist)
+                {
+                    gems.Clear();
+                    gems.AddRange(deal.gemstonelist);
+                }
+                equipment.RefreshGemStoneForEqwuipData(deal.newid != 0 ? deal.newid : deal.equipmentid, gems);
+                DatabaseManager.PlayerDatabase.SetAllEquipGemStone();
+                Message.instance.Send(deal.opttype == 1 ? MessageID.PKGEMSTONE_DROPAUC_RES : MessageID.PKGEMSTONE_DROP_RES,
+                    deal.newid != 0 ? deal.newid : (long)deal.equipmentid, deal.opttype, old != null ? old.equipmentid : 0);
+            }
+            else
+            {
+                this.ErrorCode(deal.result.no);
+            }
+        }
+    }
 }

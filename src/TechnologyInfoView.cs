@@ -54,6 +54,7 @@ public class TechnologyInfoView : View, IMessage
         {
             case TechnologyType.Army:
                 name = data.armyConfig.name.ToString();
+                desc = data.armyConfig.description.ToString();
                 level = data.armyConfig.level;
                 icon = data.armyConfig.res2;
                 break;
@@ -86,6 +87,16 @@ public class TechnologyInfoView : View, IMessage
         mSprIcon.spriteName = art != null ? art.pathWithName : string.Empty;
         // Each info entry is a text key; the lines are listed one under another.
         StringBuilder sb = new StringBuilder();
+        if (data.techType == TechnologyType.Army)
+        {
+            // An army tier has no info keys: its soldiers' attack, defence, HP, speed and load.
+            ArmyConfig army = data.armyConfig;
+            sb.AppendLine(LanguageManager.Instance.GetLanguage("ATK") + " " + army.atk);
+            sb.AppendLine(LanguageManager.Instance.GetLanguage("DEFENCEMINE") + " " + army.def);
+            sb.AppendLine(LanguageManager.Instance.GetLanguage("HP") + " " + army.hp);
+            sb.AppendLine(LanguageManager.Instance.GetLanguage("MOVESPEED") + " " + army.speed);
+            sb.AppendLine(LanguageManager.Instance.GetLanguage("LOAD") + " " + army.weight);
+        }
         if (info != null)
         {
             for (int i = 0; i < info.Count; i++)
