@@ -16,6 +16,17 @@ public class TechnologyTests
         GameObject item = null;
         Assert.True(GameSession.Frames(() => (item = FindEntry("Icon_Army", "[ffffffff]Tap to research[-]")) != null, 3), Scene.Screen());
 
+        // J042: its info button shows the tier's description and its soldiers' stats (ArmyConfig
+        // 202001); Back returns to the list.
+        GameSession.ClickObject(item.transform.Find("BtnInfo").gameObject);
+        const string Info = "UIRoot/Default/TechnologyInfoView/Center/";
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyInfoView")), Scene.Screen());
+        Assert.Equal("Faerie Dragon", GameSession.Label(Info + "Lbl_Name"));
+        Assert.Equal("Faerie Dragon troops.", GameSession.Label(Info + "Lbl_Des"));
+        Assert.StartsWith("Attack 10\nDefence 10\nHP 100\nSpeed 10\nLoad 5", GameSession.Label(Info + "Lbl_Info").Replace("\r", ""));
+        GameSession.Click("UIRoot/Default/TechnologyInfoView/Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => (item = FindEntry("Icon_Army", "[ffffffff]Tap to research[-]")) != null, 3), Scene.Screen());
+
         GameSession.ClickObject(item);
         EngineLoop.Tick(0.02f);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyResearchView")), Scene.Screen());
@@ -38,7 +49,8 @@ public class TechnologyTests
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
-        BackHome();
+        GameSession.Click("UIRoot/Secondary/TechnologyView/Top/BtnBack");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -48,10 +60,14 @@ public class TechnologyTests
         int exceptions = EngineLoop.Exceptions.Count;
         OpenTechnologyView();
         // The wall technology the server holds (8711 at login: Wall Defence level 1), at the end
-        // of the list: the player scrolls down to it.
-        Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").GetComponent<ScrollController>().MoveToBottom(true);
-        EngineLoop.Tick(0.02f);
-        GameObject item = FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]");
+        // of the list, past the first rows shown: the player drags the list up to it.
+        Assert.Null(FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]"));
+        GameObject item = null;
+        for (int i = 0; i < 4 && item == null; i++)
+        {
+            GameSession.Drag(360, 300, 360, 700, "UIRoot/Secondary/TechnologyView/Top/Scroll View/TechItemGroup/Item2");
+            GameSession.Frames(() => (item = FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]")) != null, 1);
+        }
         Assert.True(item != null, Scene.Screen());
         Assert.Equal("Lv.1", item.transform.Find("Lbl_Level").GetComponent<UILabel>().text);
 
@@ -80,10 +96,12 @@ public class TechnologyTests
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
-        BackHome();
+        GameSession.Click("UIRoot/Secondary/TechnologyView/Top/BtnBack");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>The shown research entry of TechnologyView's list with the given icon and tip.</summary>
+    /// <summary>The shown research entry of TechnologyView's list with the given icon and tip (a row taken
+    /// again from the list's pool keeps the text of a tip it has switched off).</summary>
     private static GameObject FindEntry(string icon, string tip)
     {
         Transform list = Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").transform;
@@ -93,7 +111,7 @@ public class TechnologyTests
             {
                 Transform entry = list.GetChild(row).Find("Item" + i);
                 if (entry != null && entry.gameObject.activeInHierarchy && entry.Find("ImgIcon").GetComponent<UISprite>().spriteName == icon
-                    && entry.Find("LockTip").GetComponent<UILabel>().text == tip)
+                    && entry.Find("LockTip").GetComponent<UILabel>().enabled && entry.Find("LockTip").GetComponent<UILabel>().text == tip)
                 {
                     return entry.gameObject;
                 }
@@ -109,11 +127,5 @@ public class TechnologyTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Technology"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
-    }
-
-    private static void BackHome()
-    {
-        GameSession.BackHome("BuildingView", "TechnologyView", "TechnologyResearchView", "TechnologyInfoView",
-            "DialogView", "ItemAccView");
     }
 }
