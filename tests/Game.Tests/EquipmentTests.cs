@@ -54,8 +54,8 @@ public class EquipmentTests
         GameSession.ClickMenuOption("Speed Up");
         GameSession.Click(Acc + "Btn_UseDiamond");
         bool done = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Sword && e.status == 0));
-        UIManager.Instance.HideView("TipView");
-        GameSession.BackHome("ItemAccView", "BuildingView");
+        TipFaded();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Sword\"", weapons);
         Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Helmet\"", helmets);
@@ -77,7 +77,7 @@ public class EquipmentTests
         JsonObject state = GameSession.Server.State;
         Assert.Null(state["forge_info"]);
         Assert.Contains(state["equipment"].AsArray(), e => (int)e["cigid"] == Sword && (int)e["status"] == 0);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -120,7 +120,7 @@ public class EquipmentTests
         JsonObject state = GameSession.Server.State;
         Assert.Null(state["forge_info"]);
         Assert.DoesNotContain(state["equipment"].AsArray(), e => (int)e["status"] == 2);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -168,7 +168,7 @@ public class EquipmentTests
         Assert.Equal(ingots, BagAndShopTests.ServerCount(Ingot));
         Assert.Contains("MaterialCombineView/Center/Btn_Combine [sprite] Btn_gray", steelTier);
         Assert.Contains("MaterialCombineView/Center/Btn_Decompose [sprite] Btn_gray", steelTier);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -199,7 +199,7 @@ public class EquipmentTests
         GameSession.Click(Dec + "Bottom/Btn_Decompose");
         bool done = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust) == dust + 15);
         string after = GameSession.Label(Dec + "Bottom/Lab_Dust");
-        UIManager.Instance.HideView("TipView");
+        TipFaded();
         GameSession.Click(Dec + "Top/Btn_Back");
         GameSession.Click(Forge + "Top/Btn_Back");
         GameSession.Click(Shop + "Btn_Back");
@@ -212,13 +212,14 @@ public class EquipmentTests
         Assert.Equal(daggers - 1, DatabaseManager.EquipmentDatabase.GetEquipListByType(0).Count(e => e.id == 10201101));
         Assert.Equal(daggers - 1, GameSession.Server.State["old_equipment"].AsArray().Count(e => (int)e["id"] == 10201101));
         Assert.Equal(dust + 15, (long)GameSession.Server.State["resources"]["10"]);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
     /// J047: the lord's head slot opens EquipmentView with the helmets held; Equip puts the Iron
     /// Helmet on (worn on the server and in the database) and goes back to the lord's screen; the
-    /// helmet's row then offers Take off, which takes it off again.
+    /// helmet's row then offers Take off, which takes it off again. The worn boots are in the feet
+    /// slot, not among the weapons.
     /// </summary>
     [Fact]
     public void TheLordPutsOnAHelmetAndTakesItOff()
@@ -240,7 +241,15 @@ public class EquipmentTests
         string wornRow = GameSession.Label(Row + "BtnEquip/Label");
         GameSession.Click(Row + "BtnEquip");
         bool off = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Helmet && e.status == 0));
-        GameSession.BackHome("ThaneDetailView", "EquipmentView");
+        // The feet slot holds the worn boots (EquipmentConfig type 2), which the weapon slot does not.
+        bool backAgain = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneDetailView") && !UIManager.Instance.IsShowView("EquipmentView"));
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.foot);
+        string feet = Scene.Screen();
+        GameSession.Click(List + "Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.weapon);
+        string weapons = Scene.Screen();
+        GameSession.Click(List + "Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
 
         Assert.Contains("EquipmentView/Top/Title \"Head\"", heads);
         Assert.Contains("EquipmentItem/Bg/name \"Iron Helmet\"", heads);
@@ -250,8 +259,92 @@ public class EquipmentTests
         Assert.True(stored);
         Assert.Equal("Take off", wornRow);
         Assert.True(off);
+        Assert.True(backAgain);
+        Assert.Contains("EquipmentItem/Bg/name \"Worn Boots\"", feet);
+        Assert.Contains("EquipmentItem/Bg/BtnEquip/Label \"Take off\"", feet);
+        Assert.DoesNotContain("\"Worn Boots\"", weapons);
         Assert.Contains(GameSession.Server.State["equipment"].AsArray(), e => (int)e["cigid"] == Helmet && (int)e["status"] == 0);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J047, J052 and J051: the blacksmith's Storage button opens the storage box with a tile for
+    /// each piece the lord holds, the worn boots first; the boots' details show their three sockets;
+    /// the red socket lists the rubies held, and Set puts a Ruby Lv.1 into it (6003: one ruby less,
+    /// the socket holds it on the server and on the details); the socket then shows the ruby with
+    /// Take off, which gives it back. Each screen is left by its own Back / close.
+    /// </summary>
+    [Fact]
+    public void AGemIsSetIntoTheBootsFromTheStorageBoxAndTakenOut()
+    {
+        const string Box = "UIRoot/Default/StorageBoxView/Top/";
+        const string Detail = "UIRoot/Pupop/EquipmentDetailView/Center/";
+        const string Gems = "UIRoot/Default/ChangeGemstoneView/Top/";
+        const int Boots = 10301101, Ruby = 1034101;
+        GameSession.LoggedIn();
+        Assert.True(GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetEquipListByType(0).Count > 0));
+        int pieces = GameSession.Server.State["old_equipment"].AsArray().Count + GameSession.Server.State["equipment"].AsArray().Count;
+        int rubies = DatabaseManager.ItemDatabase.GetItem(Ruby).Number;
+
+        GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
+        GameSession.Click("UIRoot/Default/BlacksmithView/Bottom/Grid/Btn_StorageBox");
+        string box = Scene.Screen();
+        GameSession.Click(Box + "ScrollView/EquipBarItem#1/Grid/EquipItem(Clone)#1");
+        string boots = GameSession.Label(Detail + "Panel/Bg/nameLabel");
+        GameSession.Click(Detail + "Panel2/Container2/Spr_Attack");
+        string offered = Scene.Screen();
+        GameSession.ClickObject(GemRow("Ruby Lv.1"));
+        bool set = GameSession.Frames(() => (int)Socket(Boots)["id"] == Ruby && UIManager.Instance.IsShowView("EquipmentDetailView"));
+        int held = DatabaseManager.ItemDatabase.GetItem(Ruby).Number;
+        string shown = Scene.Screen();
+        GameSession.Click(Detail + "Panel2/Container2/Spr_Attack");
+        string inSocket = GameSession.Label(Gems + "GemstoneItem/Lab_Name") + ": " + GameSession.Label(Gems + "GemstoneItem/Spr_Btn/Label");
+        GameSession.Click(Gems + "GemstoneItem/Spr_Btn");
+        bool taken = GameSession.Frames(() => (int)Socket(Boots)["id"] == 0 && UIManager.Instance.IsShowView("EquipmentDetailView"));
+        string emptied = Scene.Screen();
+        GameSession.Click(Detail + "Panel/Mask");
+        GameSession.Click(Box + "Btn_Back");
+        GameSession.Click("UIRoot/Default/BlacksmithView/Top/Btn_Back");
+
+        Assert.Equal(pieces, box.Split('\n').Count(l => l.EndsWith("EquipItem(Clone) [button]")));
+        Assert.Contains("EquipItem(Clone)/Spr_bg [sprite] good_bg_grn", box);
+        Assert.Equal("Worn Boots", boots);
+        Assert.Contains("GemstoneItem/Lab_Count \"Held: " + rubies + "\"", offered);
+        Assert.True(set);
+        Assert.Equal(rubies - 1, held);
+        Assert.Contains("EquipmentDetailView/Center/Panel/Bg/Spr_red/Spr_redIcon", shown);
+        Assert.Equal("Ruby Lv.1: Take off", inSocket);
+        Assert.True(taken);
+        Assert.DoesNotContain("Spr_red/Spr_redIcon", emptied);
+        Assert.Equal(rubies, DatabaseManager.ItemDatabase.GetItem(Ruby).Number);
+        Assert.Equal(rubies, BagAndShopTests.ServerCount(Ruby));
+        Assert.Equal(0, (int)Socket(Boots)["type"]);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>The socket 0 of an old piece on the server.</summary>
+    private static JsonNode Socket(int piece)
+    {
+        return GameSession.Server.State["old_equipment"].AsArray().First(e => (int)e["id"] == piece)["gemstonelist"][0];
+    }
+
+    /// <summary>The row of ChangeGemstoneView's gem list with the given name.</summary>
+    private static GameObject GemRow(string name)
+    {
+        foreach (GemstoneItem row in Object.FindObjectsOfType<GemstoneItem>())
+        {
+            if (row.gameObject.activeInHierarchy && row.transform.Find("Lab_Name").GetComponent<UILabel>().text == name)
+            {
+                return row.transform.Find("Spr_Btn").gameObject;
+            }
+        }
+        throw new Xunit.Sdk.XunitException("no gem row " + name + " in\n" + Scene.Screen());
+    }
+
+    /// <summary>Frames until a tip shown (TipView) has faded by itself.</summary>
+    private static void TipFaded()
+    {
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("TipView")), Scene.Screen());
     }
 
     /// <summary>How many of a forge material the player holds (the 6020 answer after the login has come).</summary>
