@@ -34,7 +34,8 @@ public class ArmyAndTechTests
         Assert.Equal(warriors, (int)set["soldier"][0]["soldier_num"]);
         Assert.Equal(warriors, DatabaseManager.ArmyDatabase.GetFormation(2)[0].soldier_num);
         Assert.Equal("biandui_light", Scene.Find("UIRoot/Default/TroopDetailsView/Top/SetTroops/Btn_Set2").GetComponent<UISprite>().spriteName);
-        BackHome();
+        GameSession.Click("UIRoot/Default/TroopDetailsView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>J037: Dismiss in the troop details: the soldiers chosen leave the city.</summary>
@@ -57,7 +58,8 @@ public class ArmyAndTechTests
         Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("GoOutView")), Scene.Screen());
         Assert.Equal(warriors - 20, DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior));
         Assert.Equal(warriors - 20, (int)((JsonArray)GameSession.Server.State["soldiers"]).Single(s => (int)s["soldier_id"] == 201)["soldier_num"]);
-        BackHome();
+        GameSession.Click("UIRoot/Default/TroopDetailsView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private static void OpenTroopDetails()
@@ -93,13 +95,6 @@ public class ArmyAndTechTests
         Assert.Equal((int)eResMode.ProtectCurrency, (int)stored[0]["attributeType"]);
         Assert.Equal(diamonds - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
         Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
-        BackHome();
-    }
-
-    private static void BackHome()
-    {
-        GameSession.BackHome("BuildingView", "DialogView", "AlertView", "TrainSoldierView", "ItemAccView",
-            "TroopDetailsView", "GoOutView", "SetTroopView", "TechnologyView", "CastleDefenceView", "WarInfoView",
-            "SpeedUpTipView");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -41,7 +41,7 @@ public class ArmyTrainingTests
         long paid = diamonds - DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         Assert.InRange(paid, 1, 17);
         Assert.Equal(diamonds - paid, (long)GameSession.Server.State["resources"]["5"]);
-        GameSession.BackHome("ItemAccView", "BuildingView");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         // J035: the camp shows its collect bubble; a tap on it hands the 100 warriors over.
         Assert.Contains(camp.buildingID, DatabaseManager.BuildingDatabase.trainingPaoList);
@@ -50,7 +50,7 @@ public class ArmyTrainingTests
         Assert.DoesNotContain(camp.buildingID, DatabaseManager.BuildingDatabase.trainingPaoList);
         Assert.Equal(warriors + 100, (int)((JsonArray)GameSession.Server.State["soldiers"]).Single(s => (int)s["soldier_id"] == 201)["soldier_num"]);
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -75,7 +75,7 @@ public class ArmyTrainingTests
         Assert.True(GameSession.Frames(() => !DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
         Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Empty((JsonArray)GameSession.Server.State["training"]);
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The camp's ring menu, then Train: TrainSoldierView with the soldiers the server holds.</summary>
@@ -106,10 +106,5 @@ public class ArmyTrainingTests
             }
         }
         return null;
-    }
-
-    internal static void BackHome()
-    {
-        GameSession.BackHome("BuildingView", "TrainSoldierView", "ResourceTitleView", "ItemAccView", "DialogView", "FastShopView");
     }
 }
