@@ -63,10 +63,13 @@ public class TechnologyTests
         // of the list, past the first rows shown: the player drags the list up to it.
         Assert.Null(FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]"));
         GameObject item = null;
-        for (int i = 0; i < 4 && item == null; i++)
+        ScrollController list = Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").GetComponent<ScrollController>();
+        for (int i = 0; i < 6 && item == null; i++)
         {
-            GameSession.Drag(360, 300, 360, 700, "UIRoot/Secondary/TechnologyView/Top/Scroll View/TechItemGroup/Item2");
-            GameSession.Frames(() => (item = FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]")) != null, 1);
+            GameSession.Drag(360, 300, 360, 600, "UIRoot/Secondary/TechnologyView/Top/Scroll View/TechItemGroup/Item2");
+            float last = float.NaN;
+            GameSession.Frames(() => { bool still = list.rect.y == last; last = list.rect.y; return still; }, 2);
+            item = FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]");
         }
         Assert.True(item != null, Scene.Screen());
         Assert.Equal("Lv.1", item.transform.Find("Lbl_Level").GetComponent<UILabel>().text);
