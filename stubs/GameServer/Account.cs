@@ -56,14 +56,15 @@ namespace GameServerStandIn
         /// <summary>A new account's lord: the template with its "new_lord" fields, the next uid and a name of it.</summary>
         private void NewLord(string account)
         {
-            int uid = 0;
-            foreach (JsonObject p in players.Values) uid = Math.Max(uid, (int)p["uid"]);
+            long uid = 0;
+            foreach (JsonObject p in players.Values) uid = Math.Max(uid, (long)p["uid"]);
             JsonObject lord = Lord(template);
             if (template["new_lord"] is JsonObject fresh)
             {
                 foreach (KeyValuePair<string, JsonNode> kv in fresh) lord[kv.Key] = Copy(kv.Value);
             }
-            lord["uid"] = uid + 1;
+            // Parsed, as a loaded state's numbers are: read both as int and as long.
+            lord["uid"] = Copy(uid + 1);
             lord["name"] = (string)lord["name"] + (uid + 1);
             players[account] = lord;
             Log("new account " + account + ": lord " + lord["name"]);
@@ -195,6 +196,28 @@ namespace GameServerStandIn
         private JsonObject LordValues()
         {
             return new JsonObject { ["level"] = Num("level", 1), ["exp"] = Num("exp", 0), ["battle"] = Num("power", 0) };
+        }
+
+        // The answers and pushes whose client handler sets the lord's level, experience and power from them.
+        private static readonly HashSet<Type> LordCarriers = new HashSet<Type>
+        {
+            typeof(BuildingRes), typeof(CopmleteBuildPush), typeof(TrainingRes), typeof(AccTrainingRes), typeof(RecvSoldierRes),
+            typeof(CureSoldierRes), typeof(CureAllSoldierRes), typeof(DrawCureSoldierRes), typeof(TechnologyUpRes),
+            typeof(AccTechnologyUpRes), typeof(CompleteTechUpRes), typeof(UserBuildTechUpgradeRes), typeof(UserBuildTechCompleteRes),
+        };
+
+        /// <summary>Such a message carries the lord's level, experience and power (battle, or the push's battle_balue).</summary>
+        private object WithLord(object message)
+        {
+            if (message == null || !LordCarriers.Contains(message.GetType())) return message;
+            JsonObject fill = LordValues();
+            fill["battle_balue"] = fill["battle"].DeepClone();
+            foreach (KeyValuePair<string, JsonNode> kv in fill)
+            {
+                System.Reflection.PropertyInfo p = message.GetType().GetProperty(kv.Key);
+                if (p != null && p.CanWrite) p.SetValue(message, Convert.ChangeType((int)kv.Value, p.PropertyType));
+            }
+            return message;
         }
 
         // ---------------------------------------------------------------- bindings, new game

@@ -198,6 +198,7 @@ namespace GameServerStandIn
             if (status == 1 && IsMine(bid)) Mine(areaId)["since"] = Now();
             CopmleteBuildPush push = new CopmleteBuildPush { oper = status, areaID = areaId, bid = bid, btype = Cell(BuildingRow(bid), "buildingType") };
             SetResultOk(push);
+            WithLord(push);
             return push;
         }
 

@@ -410,7 +410,7 @@ namespace GameServerStandIn
         {
             lock (stateLock)
             {
-                if (Routes.TryGetValue(id, out MethodInfo route)) return route.Invoke(this, new object[] { id, body });
+                if (Routes.TryGetValue(id, out MethodInfo route)) return WithLord(route.Invoke(this, new object[] { id, body }));
                 switch (id)
                 {
                     case (short)ENUM_PROTOCOL.AL_ALLIANCE_LIST:
@@ -464,7 +464,7 @@ namespace GameServerStandIn
                     CopySameNamed(ReadAs(requestType, body), reply);
                 }
                 FillFromState(id, reply);
-                return reply;
+                return WithLord(reply);
             }
         }
 
