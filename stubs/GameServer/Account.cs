@@ -360,6 +360,65 @@ namespace GameServerStandIn
             return ack;
         }
 
+        // ---------------------------------------------------------------- rename, head
+
+        // The rename card (ThaneChangeNameView uses it before diamonds).
+        private const int RenameCard = 1032501;
+
+        /// <summary>
+        /// Takes a price: the item when one is asked for and held, else the diamonds (ParameterConfig's key);
+        /// what is taken is told by 1400. False (nothing taken) when the diamonds are short.
+        /// </summary>
+        private bool TakePrice(bool card, string priceKey)
+        {
+            JsonObject taken = card && HeldItem(RenameCard) > 0
+                ? new JsonObject { ["items"] = new JsonArray(ItemEntry(RenameCard, 1)) }
+                : new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = int.Parse(LanguageManager.Instance.GetParameter(priceKey)) }) };
+            if (taken["finance"] != null && Held(5) < (int)taken["finance"][0]["value"]) return false;
+            Change(taken, false);
+            DeletePush push = new DeletePush { data = new ResourceData() };
+            Fill(push.data, taken);
+            Push(1400, push);
+            return true;
+        }
+
+        /// <summary>
+        /// 1003: ready 0 checks a name (any is free here), ready 1 renames: the first rename (mflag 0) is free,
+        /// a later one takes the rename card or changeNamePrice diamonds (refused with too few).
+        /// </summary>
+        [Reply(1003)]
+        private object Rename(short id, byte[] body)
+        {
+            NameRequest rename = Read<NameRequest>(body);
+            NameResponse res = new NameResponse { nickname = rename.nickname, ready = rename.ready };
+            SetResultOk(res);
+            if (rename.ready != 1) return res;
+            if (Num("mflag", 0) != 0 && !TakePrice(rename.useItem == 1, "changeNamePrice"))
+            {
+                res.result.no = LackDiamonds;
+                return res;
+            }
+            state["name"] = Text(rename.nickname);
+            state["mflag"] = 1;
+            return res;
+        }
+
+        /// <summary>1004: the head (a preset id) for changeHeadPrice diamonds, refused with too few.</summary>
+        [Reply(1004)]
+        private object ChangeHead(short id, byte[] body)
+        {
+            ModifyIcon req = Read<ModifyIcon>(body);
+            ModifyIconRes res = new ModifyIconRes { iconID = req.iconID };
+            SetResultOk(res);
+            if (!TakePrice(false, "changeHeadPrice"))
+            {
+                res.result.no = LackDiamonds;
+                return res;
+            }
+            state["icon"] = req.iconID;
+            return res;
+        }
+
         /// <summary>1122: the signature is kept.</summary>
         [Reply(1122)]
         private object ChangeSign(short id, byte[] body)
@@ -409,7 +468,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 3205: a skill whose cooldown has passed starts its effect (PlayerSkillConfig parameter2 seconds)
-        /// and its cooldown; one still cooling down is refused.
+        /// and its cooldown; one still cooling down is refused. Harvest (type 1) gives its resources at once.
         /// </summary>
         [Reply(3205)]
         private object UseSkill(short id, byte[] body)
@@ -425,6 +484,22 @@ namespace GameServerStandIn
             skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
             skill["cold_end"] = (long)now + int.Parse(row["cooldown"]);
             ack.miSkillType = type;
+            if (type == 1)
+            {
+                // Harvest: parameter1 seconds of every mine's production (parameter[0] an hour) at once.
+                List<FinanceInfo> add = new List<FinanceInfo>();
+                foreach (JsonNode plot in Plots())
+                {
+                    int bid = (int)plot["buildingID"];
+                    if (!IsMine(bid)) continue;
+                    int got = (int)(Parameters(bid)[0] * float.Parse(row["parameter1"], CultureInfo.InvariantCulture) / 3600);
+                    FinanceInfo same = add.Find(f => f.type == MineResource(bid));
+                    if (same == null) add.Add(same = new FinanceInfo { type = MineResource(bid) });
+                    same.value += got;
+                    Change(same.type, got);
+                }
+                ack.add = Finances(add);
+            }
             return ack;
         }
 

@@ -426,22 +426,11 @@ namespace GameServerStandIn
                     case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                         StoreAlliance(id, body);
                         break;
-                    case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
-                        state["icon"] = Read<ModifyIcon>(body).iconID;
-                        break;
                     case (short)ENUM_PROTOCOL.CS_ACTIVE_TALENT:
                         // The active talents: {level, talent} per unlock level.
                         ActiveTalent active = Read<ActiveTalent>(body);
                         if (!(state["talents"] is JsonArray talents)) state["talents"] = talents = new JsonArray();
                         talents.Add(new JsonObject { ["level"] = active.level, ["talent"] = active.talent });
-                        break;
-                    case (short)ENUM_PROTOCOL.CS_NickName_Modify:
-                        NameRequest rename = Read<NameRequest>(body);
-                        if (rename.ready == 1)
-                        {
-                            state["name"] = Text(rename.nickname);
-                            state["mflag"] = 1;
-                        }
                         break;
                 }
                 if (!ReplyTypes.TryGetValue(id, out string typeName))
