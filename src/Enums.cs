@@ -55,7 +55,7 @@ public enum eLoginType
 
 public enum eOSType
 {
-    Android = 0
+    Android = 1
 }
 
 public enum eChangeAnim

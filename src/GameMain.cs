@@ -92,6 +92,11 @@ public class GameMain : MonoBehaviour
         {
             gameObject.AddComponent<ExtendManager>();
         }
+        // The level-up popup's Share takes its screenshot through this one.
+        if (ScreenshotManager.Instance == null)
+        {
+            gameObject.AddComponent<ScreenshotManager>();
+        }
     }
 
     void Start()

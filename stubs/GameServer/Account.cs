@@ -6,7 +6,8 @@
 // The state file: "accounts" (the accounts at start, the first the tests'), "players" (account -> its own fields
 // over the template), "new_lord" (a new account's fields); per lord: "power", "binds" (AccountType fields),
 // "skills" ({id, type, con_end, cold_end}), "skill_up" (the skill research running), "upload_cooldown",
-// "icon_uploaded", "sign", "mflag" (renamed once), "newbie" (the guide step).
+// "icon_uploaded", "sign", "mflag" (renamed once), "newbie" (the guide step), "redpoints" (RedPointInfo: the
+// login's red points, type 30 the customer service's).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,6 +15,7 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Dragon;
 
 namespace GameServerStandIn
@@ -179,6 +181,7 @@ namespace GameServerStandIn
             j["marketend"] = (int?)state["market"]?["end"] ?? 0;
             j["map_version"] = Num("map_version", 1);
             j["clientstatuss"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Num("agreement", 1) });
+            j["redpoints"] = Copy(state["redpoints"]) ?? new JsonArray();
             if (state["login"] is JsonObject extra)
             {
                 foreach (KeyValuePair<string, JsonNode> kv in extra)
@@ -358,6 +361,20 @@ namespace GameServerStandIn
                 ["sSign"] = (string)lord["sign"] ?? "", ["iFightNum"] = (int?)lord["power"] ?? 0,
             });
             return ack;
+        }
+
+        /// <summary>8304: the account's red points of the type ("redpoints": RedPointInfo, 30 the service's) are read.</summary>
+        [Reply(8304)]
+        private object ClearRedPoint(short id, byte[] body)
+        {
+            int type = Read<ClearRedPointReq>(body).type;
+            foreach (JsonNode point in state["redpoints"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)point["type"] == type) point["hasread"] = true;
+            }
+            ClearRedPointRes res = new ClearRedPointRes();
+            SetResultOk(res);
+            return res;
         }
 
         // ---------------------------------------------------------------- rename, head
@@ -726,6 +743,9 @@ namespace GameServerStandIn
                 string name = Encoding.UTF8.GetString(form["openid"]) + ".png";
                 lock (stateLock) photos[name] = form["file"];
                 Log("HTTP upload " + name + " (" + form["file"].Length + " bytes)");
+                // Where the picture is given back (a shared screenshot's link reads "data").
+                Match host = Regex.Match(header, @"(?im)^Host:\s*(\S+)");
+                text = "{\"Result\":200,\"data\":\"http://" + host.Groups[1].Value + "/head/" + name + "\"}";
                 return true;
             }
             int head = path.IndexOf("/head/", StringComparison.Ordinal);
