@@ -83,6 +83,14 @@ public partial class ClientReceiver
         {
             return;
         }
+        // A look-up from another screen (a lord's profile, the chat...: allianceInviteView) shows the
+        // alliance on its own screen, filled as from a finder row (isScOpenAlView).
+        if (!string.IsNullOrEmpty(DatabaseManager.AllianceDatabase.allianceInviteView))
+        {
+            DatabaseManager.AllianceDatabase.allianceInviteView = null;
+            DatabaseManager.AllianceDatabase.isScOpenAlView = true;
+            UIManager.Instance.ShowView("OtherAllianceView");
+        }
         DatabaseManager.AllianceDatabase.SearchAllianceData = result.alliance_info;
         UIManager.Instance.SendNotification(JoinAllianceViewCommand.SEARCH_ALLIANCE_INFO, result.alliance_info);
     }

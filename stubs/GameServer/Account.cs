@@ -334,7 +334,7 @@ namespace GameServerStandIn
         // ---------------------------------------------------------------- profiles
 
         /// <summary>
-        /// 1121: the profile of the lord with the uid asked for (any account of this server): name,
+        /// 1121: the profile of the lord with the uid asked for (any account of this server, or a lord of the map): name,
         /// alliance, levels (the castle's from its building id), power and the signature kept by 1122.
         /// </summary>
         [Reply(1121)]
@@ -347,6 +347,21 @@ namespace GameServerStandIn
             {
                 if (p["uid"].ToString() == uid.ToString()) lord = p;
             }
+            // A lord of the map ("lords") is known too; his alliance (gid) is the one the map and the chat show.
+            JsonNode seen = null;
+            foreach (JsonNode l in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                if (l["uid"].ToString() == uid.ToString()) seen = l;
+            }
+            string allianceName = (string)lord?["alliance"]?["a_name"];
+            foreach (JsonNode a in state["alliances"] as JsonArray ?? new JsonArray())
+            {
+                if (allianceName == null && seen != null && (string)a["a_id"] == (string)seen["gid"]) allianceName = (string)a["a_name"];
+            }
+            if (lord == null && seen != null)
+            {
+                lord = new JsonObject { ["name"] = Copy(seen["nickname"]), ["level"] = Copy(seen["level"]), ["icon"] = Copy(seen["icon"]), ["power"] = Copy(seen["power"]) };
+            }
             ack.result = new Result { no = lord == null ? 1 : 0 };
             if (lord == null) return ack;
             int castle = 0;
@@ -356,7 +371,7 @@ namespace GameServerStandIn
             }
             Fill(ack, new JsonObject
             {
-                ["llUID"] = uid, ["snickname"] = (string)lord["name"], ["sAllianceName"] = (string)lord["alliance"]?["a_name"] ?? "",
+                ["llUID"] = uid, ["snickname"] = (string)lord["name"], ["sAllianceName"] = allianceName ?? "",
                 ["iCityLvl"] = castle, ["iUserLvl"] = (int?)lord["level"] ?? 1, ["iIcon"] = (int?)lord["icon"] ?? 1,
                 ["sSign"] = (string)lord["sign"] ?? "", ["iFightNum"] = (int?)lord["power"] ?? 0,
             });
