@@ -405,8 +405,8 @@ namespace GameServerStandIn
         {
             JsonObject taken = card && HeldItem(RenameCard) > 0
                 ? new JsonObject { ["items"] = new JsonArray(ItemEntry(RenameCard, 1)) }
-                : new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = int.Parse(LanguageManager.Instance.GetParameter(priceKey)) }) };
-            if (taken["finance"] != null && Held(5) < (int)taken["finance"][0]["value"]) return false;
+                : new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = long.Parse(LanguageManager.Instance.GetParameter(priceKey)) }) };
+            if (taken["finance"] != null && Held(5) < (long)taken["finance"][0]["value"]) return false;
             Change(taken, false);
             DeletePush push = new DeletePush { data = new ResourceData() };
             Fill(push.data, taken);
