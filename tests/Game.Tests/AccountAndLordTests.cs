@@ -32,7 +32,7 @@ public class AccountAndLordTests
     {
         GameSession.Click(Settings + "Top/TitleInfo/Btn_Back");
         GameSession.Click(Detail + "Top/Btn_Back");
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -53,9 +53,12 @@ public class AccountAndLordTests
     {
         OpenSettings();
         string old = DatabaseManager.PlayerDatabase.Player.nickName;
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
         try
         {
+            // The lord was renamed once already: this one costs changeNamePrice diamonds.
             GameSession.Click(Settings + "Top/PlayerInfo/Btn_ChangeNickname");
+            Assert.Equal("100", GameSession.Label(Rename + "Btn_ChangeName/Wid_Diamond/Lab"));
             GameSession.Type(Rename + "Inp_Name", "Lord Renamed");
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right")), Scene.Screen());
             GameSession.Click(Rename + "Btn_ChangeName");
@@ -64,6 +67,8 @@ public class AccountAndLordTests
             Assert.Equal("Lord Renamed", (string)GameSession.Server.State["name"]);
             Assert.Equal("Lord Renamed", DatabaseManager.PlayerDatabase.Player.nickName);
             Assert.Contains(Settings + "Top/PlayerInfo/LabelName \"Lord Renamed\"", Scene.Screen());
+            Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
         }
         finally
         {
@@ -76,7 +81,8 @@ public class AccountAndLordTests
                 GameSession.Click(Rename + "Btn_ChangeName");
                 GameSession.Frames(() => (string)GameSession.Server.State["name"] == old);
             }
-            UIManager.Instance.HideView("ThaneChangeNameView");
+            if (UIManager.Instance.IsShowView("ThaneChangeNameView")) GameSession.Click("UIRoot/Pupop/ThaneChangeNameView/Center/Mask");
+            LordSteps.TipFaded();
             CloseSettings();
         }
     }
@@ -88,12 +94,59 @@ public class AccountAndLordTests
         GameSession.Click(Settings + "Top/PlayerInfo/Btn_ChangeNickname");
         GameSession.Type(Rename + "Inp_Name", "ab");
         string screen = Scene.Screen();
-        UIManager.Instance.HideView("ThaneChangeNameView");
+        GameSession.Click("UIRoot/Pupop/ThaneChangeNameView/Center/Mask");
         CloseSettings();
 
         Assert.Contains(Rename + "Lab_TipBottom \"" + Lang("ThaneMsg2") + "\"", screen);
         Assert.Contains(Rename + "Btn_ChangeName [sprite] Btn_gray", screen);
         Assert.Equal(DatabaseManager.PlayerDatabase.Player.nickName, (string)GameSession.Server.State["name"]);
+    }
+
+    /// <summary>
+    /// J010, J011: pauper0001 (renamed once, 40 diamonds) can pay neither a rename nor a head: each asks for
+    /// diamonds (LackDiamondTipView, left by its mask) and the server keeps the name, the head and the diamonds.
+    /// </summary>
+    [Fact]
+    public void WithoutItsDiamondsARenameOrAHeadChangeIsRefused()
+    {
+        const string Icon = "UIRoot/Default/ThaneChangeIconView/";
+        const string Lack = "UIRoot/TipAndWraning/LackDiamondTipView/Center/Mask";
+        GameSession.LoggedIn();
+        LordSteps.LogInAs("pauper0001");
+        JsonNode pauper = GameSession.Server.StateOf("pauper0001");
+        int icon = (int?)pauper["icon"] ?? 1;
+        bool renameAsked, headAsked;
+        try
+        {
+            GameSession.Click(Main + "TopLeft/Btn_Attributes");
+            GameSession.Click(Detail + "Bottom/Btn_Setting");
+            GameSession.Click(Settings + "Top/PlayerInfo/Btn_ChangeNickname");
+            GameSession.Type(Rename + "Inp_Name", "Lord Rich");
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right")), Scene.Screen());
+            GameSession.Click(Rename + "Btn_ChangeName");
+            renameAsked = GameSession.Frames(() => Scene.Find(Lack) != null, 3);
+            if (renameAsked) GameSession.Click(Lack);
+            GameSession.Click("UIRoot/Pupop/ThaneChangeNameView/Center/Mask");
+
+            GameSession.Click(Settings + "Top/PlayerInfo/BtnChangeIcon");
+            string cell = Scene.Find(Icon + "Center/Bg2/Grid").transform.GetChild(0).name;
+            GameSession.Click(Icon + "Center/Bg2/Grid/" + cell + "#4/icon");
+            GameSession.Click(Icon + "Bottom/Btn_Change");
+            headAsked = GameSession.Frames(() => Scene.Find(Lack) != null, 3);
+            if (headAsked) GameSession.Click(Lack);
+            GameSession.Click(Icon + "Top/Title/Btn_Back");
+            CloseSettings();
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
+        Assert.True(renameAsked);
+        Assert.True(headAsked);
+        Assert.Equal("Lord Pauper", (string)pauper["name"]);
+        Assert.Equal(icon, (int?)pauper["icon"] ?? 1);
+        Assert.Equal(40, (long)pauper["resources"]["5"]);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -107,7 +160,7 @@ public class AccountAndLordTests
         Assert.Contains(Detail + "Center/Lbl_Name \"" + (string)GameSession.Server.State["name"] + "\"", screen);
         Assert.Contains(Detail + "Center/Lbl_Level \"" + Lang("LEVEL") + (int)GameSession.Server.State["level"] + "\"", screen);
         Assert.Contains(Detail + "Center/Lbl_Pos \"X:300 Y:400\"", screen);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -151,6 +204,7 @@ public class AccountAndLordTests
         Assert.NotEqual((string)GameSession.Server.State["name"], name);
         Assert.True(agreed);
         Assert.Contains(Main + "TopLeft/Lbl_Name \"" + (string)GameSession.Server.State["name"] + "\"", Scene.Screen());
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -167,7 +221,7 @@ public class AccountAndLordTests
         Assert.True(kicked, screen);
         Assert.Contains("DialogView/Center/Button0/Label \"" + Lang("BtnOtherLogin") + "\"", screen);
         Assert.True(atLogin);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         Assert.Contains(Main + "TopLeft/Lbl_Name \"" + (string)GameSession.Server.State["name"] + "\"", Scene.Screen());
     }
 
@@ -193,12 +247,14 @@ public class AccountAndLordTests
         {
             GameSession.Server.MinVersion = null;
         }
-        // The update dialog's button goes to the store and quits; the test logs in again instead.
-        UIManager.Instance.HideView("DialogView");
+        // The update dialog's button goes to the store and quits the game; the player starts it again.
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        bool quit = Application.QuitRequested;
         GameSession.LoggedIn();
 
         Assert.Contains("\"" + Lang("MsgVersionLow") + "\"", screen);
-        Assert.Equal(2, GameMain.instance.fsm.State);
+        Assert.True(quit);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The account logs in (1002) from another device: a second connection to the game port.</summary>
