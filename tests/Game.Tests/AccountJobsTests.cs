@@ -29,8 +29,54 @@ public class AccountJobsTests
         Assert.Contains(Account + "Top/Spr_Player/LabelName \"" + (string)GameSession.Server.State["name"] + "\"", screen);
         // The test account is bound to nothing: every platform offers a bind.
         Assert.Contains(Account + "Top/Spr_Binding/Btn_FBAccount/BindBtn/Label \"Bind\"", screen);
+        // An Android phone (GameUtils.GetOS): the Google row, not the Apple one.
+        Assert.Contains(Account + "Top/Spr_Binding/Btn_GoogleAccount/BindBtn/Label \"Bind\"", screen);
+        Assert.DoesNotContain(Account + "Top/Spr_Binding/Btn_AppleAccount", screen);
         Assert.Contains(Account + "Top/Spr_bar2/Btn_NewGame/Label \"New Game\"", screen);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J006, J007: bound000001 (bound to Google, a customer-service red point): the settings' Service row
+    /// opens the service page (FeedBackAddress of Resources/SlgInfo) and clears the red point (8304); the
+    /// account's Google row offers the unbind.
+    /// </summary>
+    [Fact]
+    public void TheServiceRowClearsItsRedPointAndTheGoogleRowOffersTheUnbind()
+    {
+        const string Service = Settings + "Top/ScrollView/Grid/Spr_bar4";
+        GameSession.LoggedIn();
+        var calls = new System.Collections.Generic.List<string>();
+        Action<string, object[]> platform = AndroidJavaObject.Called;
+        AndroidJavaObject.Called = (method, args) => { calls.Add(method + " " + string.Join(" ", args)); platform?.Invoke(method, args); };
+        string account;
+        bool before, after, cleared;
+        try
+        {
+            LordSteps.LogInAs("bound000001");
+            GameSession.Click(Main + "TopLeft/Btn_Attributes");
+            GameSession.Click(Detail + "Bottom/Btn_Setting");
+            before = Scene.Find(Service + "/Spr_redPoint") != null;
+            GameSession.Click(Service);
+            cleared = GameSession.Frames(() => (bool)GameSession.Server.StateOf("bound000001")["redpoints"][0]["hasread"]);
+            after = Scene.Find(Service + "/Spr_redPoint") != null;
+            GameSession.Click(Settings + "Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+            account = Scene.Screen();
+            GameSession.Click(Account + "Top/TitleInfo/Btn_Back");
+            GameSession.Click(Settings + "Top/TitleInfo/Btn_Back");
+            GameSession.Click(Detail + "Top/Btn_Back");
+        }
+        finally
+        {
+            AndroidJavaObject.Called = platform;
+            LordSteps.LogInAs(GameSession.Account);
+        }
+        Assert.True(before);
+        Assert.Contains(calls, c => c.StartsWith(ExtendManager.ANDROID_FUNC_LIKE + " http://127.0.0.1:8080/feedback?uid=10003&"));
+        Assert.True(cleared);
+        Assert.False(after);
+        Assert.Contains(Account + "Top/Spr_Binding/Btn_GoogleAccount/BindBtn/Label \"Unbind\"", account);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -57,7 +103,34 @@ public class AccountJobsTests
         Assert.True(coldEnd > DateTimeOffset.Now.ToUnixTimeSeconds());
         Assert.DoesNotContain(Use + "ButtonUse", again);
         Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SKILL_NOT_COOLDOWN") + "\"", again);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J013: Harvest gives at once its minutes (PlayerSkillConfig parameter1 seconds: 1,800 at level 1,
+    /// 3,600 at level 2) of every mine's production: the wood and stone mines' 600 an hour each.
+    /// </summary>
+    [Fact]
+    public void TheHarvestSkillGivesItsMinutesOfTheMinesProduction()
+    {
+        GameSession.LoggedIn();
+        long gain = (long)(600 * DatabaseManager.TechnologyDatabase.GetCurrentSkill((LordSkillType)1).parameter1 / 3600);
+        long wood = (long)GameSession.Server.State["resources"]["2"], stone = (long)GameSession.Server.State["resources"]["3"];
+        long shownWood = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood);
+        GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        GameSession.Click(Detail + "Center/Skills/Skill1");
+        string asked = Scene.Screen();
+        GameSession.Click(Use + "ButtonUse");
+        bool used = GameSession.Frames(() => Scene.Find(Use + "ButtonUse") == null);
+        GameSession.Click(Detail + "Top/Btn_Back");
+
+        Assert.Contains(Use + "TitleBg/Label \"Harvest\"", asked);
+        Assert.True(used);
+        Assert.True(gain >= 300);
+        Assert.Equal(wood + gain, (long)GameSession.Server.State["resources"]["2"]);
+        Assert.Equal(stone + gain, (long)GameSession.Server.State["resources"]["3"]);
+        Assert.Equal(shownWood + gain, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -86,11 +159,12 @@ public class AccountJobsTests
         // Two minutes left, within the free time: a tap on the academy finishes it (3203, then 3208).
         GameSession.SelectBuilding(9103);
         bool done = GameSession.Frames(() => DatabaseManager.TechnologyDatabase.GetCurrentSkill((LordSkillType)1).level == 2);
-        GameSession.BackHome("BuildingView", "DialogView");
+        LordSteps.TapGround();
 
         Assert.True(done, Scene.Screen());
         Assert.Null(GameSession.Server.State["skill_up"]);
         Assert.Equal(1002, (int)GameSession.Server.State["skills"][0]["id"]);
         Assert.Equal(0, DatabaseManager.TechnologyDatabase.curUpgradeId);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
