@@ -29,7 +29,7 @@ public class LordTests
         GameSession.Click(Icon + "Top/Title/Btn_Back");
         GameSession.Click(Settings + "Top/TitleInfo/Btn_Back");
         GameSession.Click(Detail + "Top/Btn_Back");
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>A finger on the n-th preset head of the grid (from 0; the cells share one name).</summary>
@@ -44,6 +44,7 @@ public class LordTests
     {
         OpenChangeIcon();
         int old = DatabaseManager.PlayerDatabase.Player.icon;
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
         try
         {
             PickPresetHead(3);
@@ -57,6 +58,9 @@ public class LordTests
             Assert.Equal(4, (int)GameSession.Server.State["icon"]);
             Assert.Contains(Icon + "Center/iconPlayer/CommonHeadItem/texTag \"4" + DatabaseManager.PlayerDatabase.Player.uid + "\"", screen);
             Assert.Contains(Icon + "Bottom/Btn_Change [sprite] Btn_gray", screen);
+            // A head costs changeHeadPrice diamonds.
+            Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
         }
         finally
         {
@@ -68,6 +72,43 @@ public class LordTests
             }
             CloseChangeIcon();
         }
+    }
+
+    /// <summary>
+    /// J015: a lord reaching a tenth level (a new lord, sharer0001, pushed to level 10 by the server's 8920)
+    /// gets the level-up popup with its Share button: the screenshot is taken and sent to the upload; the
+    /// popup's mask closes it.
+    /// </summary>
+    [Fact]
+    public void ATenthLevelsPopupSharesAScreenshot()
+    {
+        const string Popup = "UIRoot/TipAndWraning/ThaneLevelUpRewardView/Center/";
+        string shot = Application.persistentDataPath + "\\screenShot.jpg";
+        GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
+        bool shown, shared;
+        string screen;
+        try
+        {
+            LordSteps.LogInAs("sharer0001");
+            System.IO.File.Delete(shot);
+            LordSteps.Push("sharer0001", "{\"id\":8920,\"message\":{\"level\":10,\"exp\":0}}");
+            shown = GameSession.Frames(() => Scene.Find(Popup + "Tween/Button") != null);
+            screen = Scene.Screen();
+            GameSession.Click(Popup + "Tween/Button");
+            shared = GameSession.Frames(() => System.IO.File.Exists(shot), 5);
+            GameSession.Click(Popup + "Mask");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
+        Assert.True(shown, screen);
+        Assert.Contains(Popup + "Tween/title/LevelBg/Label_out \"10\"", screen);
+        Assert.True(shared);
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -112,7 +153,8 @@ public class LordTests
         Assert.True(marked);
         Assert.False(othersMarked);
         Assert.Contains(Talents + "Bottom/Panel/Btn_Active/Label \"" + LanguageManager.Instance.GetLanguage("TALENT_HAS_ACTIVED") + "\"", screen);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.Contains(Talents + "Bottom/Panel/LabelBtnDes \"" + LanguageManager.Instance.GetLanguage("TALENT_TIP2") + "\"", screen);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
     }
 
@@ -147,7 +189,7 @@ public class LordTests
         Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
         Assert.Contains(GameSession.Server.State["talents"].AsArray(), t => (int)t["level"] == 5 && (int)t["talent"] == wanted);
         Assert.DoesNotContain(GameSession.Server.State["talents"].AsArray(), t => (int)t["level"] == 5 && (int)t["talent"] == before);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -166,6 +208,6 @@ public class LordTests
         Assert.Contains(Talents + "Top/SpTabbar/SpSelect2 [sprite] tabup4bright", screen);
         Assert.DoesNotContain(Talents + "Bottom/Panel/Btn_Active", screen);
         Assert.Contains(Talents + "Bottom/Panel/LabelBtnDes \"" + string.Format(LanguageManager.Instance.GetLanguage("NOW_UNLOCKED"), 10) + "\"", screen);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
