@@ -44,6 +44,7 @@ public class LanguageAndWallTests
         Assert.Equal("EN", PlayerPrefs.GetString("language"));
         Assert.Equal("Quests", GameSession.Label(Main + "Bottom/Btn_Task/Label_Task"));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -75,7 +76,8 @@ public class LanguageAndWallTests
         Assert.Equal(0, GameSession.Server.State["wall_soldiers"].AsArray().Sum(s => (int)s["soldier_num"]));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/CastleDefenceView/Top/BackBtn");
-        GameSession.BackHome("BuildingView", "AlertView", "CityDefenceView", "CastleDefenceView");
+        LordSteps.TapGround();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -109,6 +111,7 @@ public class LanguageAndWallTests
         Assert.Null(Scene.Find(view + "101"));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        GameSession.BackHome("SiegeSquareView", "BuildingView", "AlertView");
+        LordSteps.TapGround();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

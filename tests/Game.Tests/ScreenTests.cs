@@ -17,6 +17,7 @@ public class ScreenTests
         Assert.True(bag.rect.y < top);
         GameSession.Click("UIRoot/Default/BackageView/Top/Btn_Back");
         Assert.False(UIManager.Instance.IsShowView("BackageView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]

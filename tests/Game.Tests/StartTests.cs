@@ -27,5 +27,6 @@ public class StartTests
         Assert.Equal(2, GameMain.instance.fsm.State);
         Assert.Equal((string)GameSession.Server.State["name"], DatabaseManager.PlayerDatabase.Player.nickName);
         Assert.Contains("MainUIView/TopLeft/Lbl_Name \"Lord Tester\"", Scene.Screen());
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -84,7 +84,7 @@ public class WallRepairTests
         }
         finally
         {
-            GameSession.BackHome("BuildingView", "AlertView", "ItemAccView", "SpeedUpTipView", "CastleDefenceView");
+            LordSteps.TapGround();
             LogInAs(GameSession.Account);
         }
         Assert.Equal("The wall is burning!", fire);
@@ -95,5 +95,6 @@ public class WallRepairTests
         // 17 diamonds: a diamond a started minute of the 1,000 s (10,000 HP at 10 a second) left.
         Assert.Equal(new long[] { 100, 100, 200, 300, 317 }, paid);
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -34,6 +34,7 @@ public class WallTests
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/CastleDefenceView/Top/BackBtn");
         Assert.False(UIManager.Instance.IsShowView("CastleDefenceView"));
-        GameSession.BackHome("BuildingView", "AlertView", "CityDefenceView", "CastleDefenceView");
+        LordSteps.TapGround();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
