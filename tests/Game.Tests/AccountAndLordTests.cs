@@ -194,6 +194,11 @@ public class AccountAndLordTests
         GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
         bool agreed = GameSession.Frames(() => (int)GameSession.Server.StateOf(device)["agreement"] == 1);
         string name = (string)GameSession.Server.StateOf(device)["name"];
+        // The new lord's map (2501) shows his castle; the map button again, back to the city.
+        GameSession.Click(Main + "BottomLeft/Btn_Map");
+        bool map = GameSession.Frames(() => GameMain.instance.fsm.State == 3 && DatabaseManager.MapDatabase.GetMapData(300, 400) != null);
+        GameSession.Click(Main + "BottomLeft/Btn_Map");
+        bool city = GameSession.AtHome();
 
         // Back to the test account: a new game again, then its login.
         NewGame();
@@ -203,6 +208,8 @@ public class AccountAndLordTests
         Assert.Contains(Main + "TopLeft/Lbl_Name \"" + name + "\"", screen);
         Assert.NotEqual((string)GameSession.Server.State["name"], name);
         Assert.True(agreed);
+        Assert.True(map);
+        Assert.True(city);
         Assert.Contains(Main + "TopLeft/Lbl_Name \"" + (string)GameSession.Server.State["name"] + "\"", Scene.Screen());
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
