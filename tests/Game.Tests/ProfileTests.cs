@@ -1,0 +1,52 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// J016: another lord's profile. The lords the chat and the map show (Lady Ash of Ashen Vale, ASH)
+/// are known to the profile's look-ups: her details (1121) name her alliance.
+/// </summary>
+public class ProfileTests
+{
+    private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
+    private const string Info = "UIRoot/Default/PersonalInfoView/";
+
+    /// <summary>The head of the chat line of the sender (as MapAndDragonTests finds it).</summary>
+    private static string HeadOf(string sender)
+    {
+        foreach (string line in Scene.Screen().Split('\n'))
+        {
+            int at = line.IndexOf("/Name \"" + sender + "\"");
+            if (line.StartsWith("UIRoot/Default/ChatView/") && at > 0)
+            {
+                string head = line.Substring(0, at) + "/Icon/CommonHeadItem/Texture";
+                if (Scene.Find(head) != null) return head;
+            }
+        }
+        return null;
+    }
+
+    [Fact]
+    public void ALordsDetailsFromTheChatNameTheAllianceTheChatAndMapShow()
+    {
+        GameSession.LoggedIn();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+        Assert.True(GameSession.Frames(() => HeadOf("Lady Ash") != null), Scene.Screen());
+        GameSession.Click(HeadOf("Lady Ash"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
+            && Scene.Find(Lord + "Top/Label_Name").GetComponent<UILabel>().enabled), Scene.Screen());
+        string profile = GameSession.Label(Lord + "Top/Label_Name");
+        GameSession.Click(Lord + "Bottom/Btn_Skill");
+        bool details = GameSession.Frames(() => !string.IsNullOrEmpty(GameSession.Label(Info + "Center/Lbl_Name")));
+        string screen = Scene.Screen();
+        string alliance = GameSession.Label(Info + "Center/Lbl_Alliance");
+        GameSession.Click(Info + "Top/Btn_Back");
+        if (UIManager.Instance.IsShowView("OtherThaneDetailView")) GameSession.Click(Lord + "Top/Btn_Back");
+        if (UIManager.Instance.IsShowView("ChatView")) GameSession.Click("UIRoot/Default/ChatView/Top/Btn_Back");
+
+        Assert.Equal("(ASH)Lady Ash", profile);
+        Assert.True(details, screen);
+        Assert.Contains(Info + "Center/Lbl_Name \"Lady Ash\"", screen);
+        Assert.Contains("Ashen Vale", alliance);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+}
