@@ -6,7 +6,8 @@
 // The state file: "accounts" (the accounts at start, the first the tests'), "players" (account -> its own fields
 // over the template), "new_lord" (a new account's fields); per lord: "power", "binds" (AccountType fields),
 // "skills" ({id, type, con_end, cold_end}), "skill_up" (the skill research running), "upload_cooldown",
-// "icon_uploaded", "sign", "mflag" (renamed once), "newbie" (the guide step).
+// "icon_uploaded", "sign", "mflag" (renamed once), "newbie" (the guide step), "redpoints" (RedPointInfo: the
+// login's red points, type 30 the customer service's).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,6 +15,7 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Dragon;
 
 namespace GameServerStandIn
@@ -56,14 +58,15 @@ namespace GameServerStandIn
         /// <summary>A new account's lord: the template with its "new_lord" fields, the next uid and a name of it.</summary>
         private void NewLord(string account)
         {
-            int uid = 0;
-            foreach (JsonObject p in players.Values) uid = Math.Max(uid, (int)p["uid"]);
+            long uid = 0;
+            foreach (JsonObject p in players.Values) uid = Math.Max(uid, (long)p["uid"]);
             JsonObject lord = Lord(template);
             if (template["new_lord"] is JsonObject fresh)
             {
                 foreach (KeyValuePair<string, JsonNode> kv in fresh) lord[kv.Key] = Copy(kv.Value);
             }
-            lord["uid"] = uid + 1;
+            // Parsed, as a loaded state's numbers are: read both as int and as long.
+            lord["uid"] = Copy(uid + 1);
             lord["name"] = (string)lord["name"] + (uid + 1);
             players[account] = lord;
             Log("new account " + account + ": lord " + lord["name"]);
@@ -178,6 +181,7 @@ namespace GameServerStandIn
             j["marketend"] = (int?)state["market"]?["end"] ?? 0;
             j["map_version"] = Num("map_version", 1);
             j["clientstatuss"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Num("agreement", 1) });
+            j["redpoints"] = Copy(state["redpoints"]) ?? new JsonArray();
             if (state["login"] is JsonObject extra)
             {
                 foreach (KeyValuePair<string, JsonNode> kv in extra)
@@ -195,6 +199,28 @@ namespace GameServerStandIn
         private JsonObject LordValues()
         {
             return new JsonObject { ["level"] = Num("level", 1), ["exp"] = Num("exp", 0), ["battle"] = Num("power", 0) };
+        }
+
+        // The answers and pushes whose client handler sets the lord's level, experience and power from them.
+        private static readonly HashSet<Type> LordCarriers = new HashSet<Type>
+        {
+            typeof(BuildingRes), typeof(CopmleteBuildPush), typeof(TrainingRes), typeof(AccTrainingRes), typeof(RecvSoldierRes),
+            typeof(CureSoldierRes), typeof(CureAllSoldierRes), typeof(DrawCureSoldierRes), typeof(TechnologyUpRes),
+            typeof(AccTechnologyUpRes), typeof(CompleteTechUpRes), typeof(UserBuildTechUpgradeRes), typeof(UserBuildTechCompleteRes),
+        };
+
+        /// <summary>Such a message carries the lord's level, experience and power (battle, or the push's battle_balue).</summary>
+        private object WithLord(object message)
+        {
+            if (message == null || !LordCarriers.Contains(message.GetType())) return message;
+            JsonObject fill = LordValues();
+            fill["battle_balue"] = fill["battle"].DeepClone();
+            foreach (KeyValuePair<string, JsonNode> kv in fill)
+            {
+                System.Reflection.PropertyInfo p = message.GetType().GetProperty(kv.Key);
+                if (p != null && p.CanWrite) p.SetValue(message, Convert.ChangeType((int)kv.Value, p.PropertyType));
+            }
+            return message;
         }
 
         // ---------------------------------------------------------------- bindings, new game
@@ -308,7 +334,7 @@ namespace GameServerStandIn
         // ---------------------------------------------------------------- profiles
 
         /// <summary>
-        /// 1121: the profile of the lord with the uid asked for (any account of this server): name,
+        /// 1121: the profile of the lord with the uid asked for (any account of this server, or a lord of the map): name,
         /// alliance, levels (the castle's from its building id), power and the signature kept by 1122.
         /// </summary>
         [Reply(1121)]
@@ -321,6 +347,21 @@ namespace GameServerStandIn
             {
                 if (p["uid"].ToString() == uid.ToString()) lord = p;
             }
+            // A lord of the map ("lords") is known too; his alliance (gid) is the one the map and the chat show.
+            JsonNode seen = null;
+            foreach (JsonNode l in state["lords"] as JsonArray ?? new JsonArray())
+            {
+                if (l["uid"].ToString() == uid.ToString()) seen = l;
+            }
+            string allianceName = (string)lord?["alliance"]?["a_name"];
+            foreach (JsonNode a in state["alliances"] as JsonArray ?? new JsonArray())
+            {
+                if (allianceName == null && seen != null && (string)a["a_id"] == (string)seen["gid"]) allianceName = (string)a["a_name"];
+            }
+            if (lord == null && seen != null)
+            {
+                lord = new JsonObject { ["name"] = Copy(seen["nickname"]), ["level"] = Copy(seen["level"]), ["icon"] = Copy(seen["icon"]), ["power"] = Copy(seen["power"]) };
+            }
             ack.result = new Result { no = lord == null ? 1 : 0 };
             if (lord == null) return ack;
             int castle = 0;
@@ -330,11 +371,84 @@ namespace GameServerStandIn
             }
             Fill(ack, new JsonObject
             {
-                ["llUID"] = uid, ["snickname"] = (string)lord["name"], ["sAllianceName"] = (string)lord["alliance"]?["a_name"] ?? "",
+                ["llUID"] = uid, ["snickname"] = (string)lord["name"], ["sAllianceName"] = allianceName ?? "",
                 ["iCityLvl"] = castle, ["iUserLvl"] = (int?)lord["level"] ?? 1, ["iIcon"] = (int?)lord["icon"] ?? 1,
                 ["sSign"] = (string)lord["sign"] ?? "", ["iFightNum"] = (int?)lord["power"] ?? 0,
             });
             return ack;
+        }
+
+        /// <summary>8304: the account's red points of the type ("redpoints": RedPointInfo, 30 the service's) are read.</summary>
+        [Reply(8304)]
+        private object ClearRedPoint(short id, byte[] body)
+        {
+            int type = Read<ClearRedPointReq>(body).type;
+            foreach (JsonNode point in state["redpoints"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)point["type"] == type) point["hasread"] = true;
+            }
+            ClearRedPointRes res = new ClearRedPointRes();
+            SetResultOk(res);
+            return res;
+        }
+
+        // ---------------------------------------------------------------- rename, head
+
+        // The rename card (ThaneChangeNameView uses it before diamonds).
+        private const int RenameCard = 1032501;
+
+        /// <summary>
+        /// Takes a price: the item when one is asked for and held, else the diamonds (ParameterConfig's key);
+        /// what is taken is told by 1400. False (nothing taken) when the diamonds are short.
+        /// </summary>
+        private bool TakePrice(bool card, string priceKey)
+        {
+            JsonObject taken = card && HeldItem(RenameCard) > 0
+                ? new JsonObject { ["items"] = new JsonArray(ItemEntry(RenameCard, 1)) }
+                : new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = long.Parse(LanguageManager.Instance.GetParameter(priceKey)) }) };
+            if (taken["finance"] != null && Held(5) < (long)taken["finance"][0]["value"]) return false;
+            Change(taken, false);
+            DeletePush push = new DeletePush { data = new ResourceData() };
+            Fill(push.data, taken);
+            Push(1400, push);
+            return true;
+        }
+
+        /// <summary>
+        /// 1003: ready 0 checks a name (any is free here), ready 1 renames: the first rename (mflag 0) is free,
+        /// a later one takes the rename card or changeNamePrice diamonds (refused with too few).
+        /// </summary>
+        [Reply(1003)]
+        private object Rename(short id, byte[] body)
+        {
+            NameRequest rename = Read<NameRequest>(body);
+            NameResponse res = new NameResponse { nickname = rename.nickname, ready = rename.ready };
+            SetResultOk(res);
+            if (rename.ready != 1) return res;
+            if (Num("mflag", 0) != 0 && !TakePrice(rename.useItem == 1, "changeNamePrice"))
+            {
+                res.result.no = LackDiamonds;
+                return res;
+            }
+            state["name"] = Text(rename.nickname);
+            state["mflag"] = 1;
+            return res;
+        }
+
+        /// <summary>1004: the head (a preset id) for changeHeadPrice diamonds, refused with too few.</summary>
+        [Reply(1004)]
+        private object ChangeHead(short id, byte[] body)
+        {
+            ModifyIcon req = Read<ModifyIcon>(body);
+            ModifyIconRes res = new ModifyIconRes { iconID = req.iconID };
+            SetResultOk(res);
+            if (!TakePrice(false, "changeHeadPrice"))
+            {
+                res.result.no = LackDiamonds;
+                return res;
+            }
+            state["icon"] = req.iconID;
+            return res;
         }
 
         /// <summary>1122: the signature is kept.</summary>
@@ -386,7 +500,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 3205: a skill whose cooldown has passed starts its effect (PlayerSkillConfig parameter2 seconds)
-        /// and its cooldown; one still cooling down is refused.
+        /// and its cooldown; one still cooling down is refused. Harvest (type 1) gives its resources at once.
         /// </summary>
         [Reply(3205)]
         private object UseSkill(short id, byte[] body)
@@ -402,6 +516,22 @@ namespace GameServerStandIn
             skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
             skill["cold_end"] = (long)now + int.Parse(row["cooldown"]);
             ack.miSkillType = type;
+            if (type == 1)
+            {
+                // Harvest: parameter1 seconds of every mine's production (parameter[0] an hour) at once.
+                List<FinanceInfo> add = new List<FinanceInfo>();
+                foreach (JsonNode plot in Plots())
+                {
+                    int bid = (int)plot["buildingID"];
+                    if (!IsMine(bid)) continue;
+                    int got = (int)(Parameters(bid)[0] * float.Parse(row["parameter1"], CultureInfo.InvariantCulture) / 3600);
+                    FinanceInfo same = add.Find(f => f.type == MineResource(bid));
+                    if (same == null) add.Add(same = new FinanceInfo { type = MineResource(bid) });
+                    same.value += got;
+                    Change(same.type, got);
+                }
+                ack.add = Finances(add);
+            }
             return ack;
         }
 
@@ -628,6 +758,9 @@ namespace GameServerStandIn
                 string name = Encoding.UTF8.GetString(form["openid"]) + ".png";
                 lock (stateLock) photos[name] = form["file"];
                 Log("HTTP upload " + name + " (" + form["file"].Length + " bytes)");
+                // Where the picture is given back (a shared screenshot's link reads "data").
+                Match host = Regex.Match(header, @"(?im)^Host:\s*(\S+)");
+                text = "{\"Result\":200,\"data\":\"http://" + host.Groups[1].Value + "/head/" + name + "\"}";
                 return true;
             }
             int head = path.IndexOf("/head/", StringComparison.Ordinal);

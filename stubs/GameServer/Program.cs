@@ -410,7 +410,7 @@ namespace GameServerStandIn
         {
             lock (stateLock)
             {
-                if (Routes.TryGetValue(id, out MethodInfo route)) return route.Invoke(this, new object[] { id, body });
+                if (Routes.TryGetValue(id, out MethodInfo route)) return WithLord(route.Invoke(this, new object[] { id, body }));
                 switch (id)
                 {
                     case (short)ENUM_PROTOCOL.AL_ALLIANCE_LIST:
@@ -426,22 +426,11 @@ namespace GameServerStandIn
                     case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                         StoreAlliance(id, body);
                         break;
-                    case (short)ENUM_PROTOCOL.CS_ICON_MODIFY:
-                        state["icon"] = Read<ModifyIcon>(body).iconID;
-                        break;
                     case (short)ENUM_PROTOCOL.CS_ACTIVE_TALENT:
                         // The active talents: {level, talent} per unlock level.
                         ActiveTalent active = Read<ActiveTalent>(body);
                         if (!(state["talents"] is JsonArray talents)) state["talents"] = talents = new JsonArray();
                         talents.Add(new JsonObject { ["level"] = active.level, ["talent"] = active.talent });
-                        break;
-                    case (short)ENUM_PROTOCOL.CS_NickName_Modify:
-                        NameRequest rename = Read<NameRequest>(body);
-                        if (rename.ready == 1)
-                        {
-                            state["name"] = Text(rename.nickname);
-                            state["mflag"] = 1;
-                        }
                         break;
                 }
                 if (!ReplyTypes.TryGetValue(id, out string typeName))
@@ -464,7 +453,7 @@ namespace GameServerStandIn
                     CopySameNamed(ReadAs(requestType, body), reply);
                 }
                 FillFromState(id, reply);
-                return reply;
+                return WithLord(reply);
             }
         }
 
