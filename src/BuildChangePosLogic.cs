@@ -77,6 +77,7 @@ public class BuildChangePosLogic : IMessage
             Message.instance.Send(7118);
             if (UIManager.Instance.IsShowView("BuildChangePosView"))
                 UIManager.Instance.HideView("BuildChangePosView");
+            UIManager.Instance.ShowView("MainUIView");
         }
 
         firstId = 0;

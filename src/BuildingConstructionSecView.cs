@@ -23,7 +23,7 @@ public class BuildingConstructionSecView : View
         UIEventListener.Get(GetChild("Center/Btn_Immediate")).onClick = OnClickImmediate;
         UIEventListener.Get(GetChild("Center/Btn_Close")).onClick = OnClickClose;
         GetChild("Center/Btn_Build/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("Build");
-        GetChild("Center/Btn_Immediate/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("Immediate");
+        GetChild("Center/Btn_Immediate/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("BuildImmediately");
     }
 
     protected override void Enable(params object[] data)

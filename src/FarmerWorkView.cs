@@ -59,5 +59,9 @@ public class FarmerWorkView : View, IMessage
     private void OnClickBack(GameObject go)
     {
         UIManager.Instance.HideView("FarmerWorkView");
+        if (GameMain.instance.fsm.State == 2)
+        {
+            UIManager.Instance.ShowView("MainUIView");
+        }
     }
 }

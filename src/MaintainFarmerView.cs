@@ -49,8 +49,9 @@ public class MaintainFarmerView : View
         {
             areaId = DatabaseManager.BuildingDatabase.operateBuildID;
             building = DatabaseManager.BuildingDatabase.GetBuilding(areaId);
-            // The same work the ring menu asked for: 1 for the job of a building that is not Normal.
-            workType = building.State != eBuildingState.Normal ? 1 : 8;
+            // The same work the ring menu asked for: 1 for the job of a building that is not Normal;
+            // a resource building's own work is its production team (FarmerDatabase lists it as 0).
+            workType = building.State != eBuildingState.Normal ? 1 : building.Grid == eBuildingGrid.Res ? (int)eBuidingWorkType.Production : 8;
             startNum = (int)data[0];
         }
         BuildingConfig next = DatabaseManager.BuildingDatabase.GetBuildingConfig(building.config.upgradeTo);

@@ -577,7 +577,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 8931: each kind's guards become the number asked for, taken from or given back to the idle
-        /// soldiers; change is the idle count of each kind after it.
+        /// soldiers; change is the idle count of each kind after it. Refused with 2502001 where a kind has not
+        /// that many idle, 8931002 where all of them are more than the legion takes.
         /// </summary>
         [Reply(8931)]
         private object SetGuards(short id, byte[] body)
@@ -588,10 +589,10 @@ namespace GameServerStandIn
             foreach (BattleSoldier s in req.soldiers)
             {
                 int guards = HospitalCount("guards", s.armyType);
-                if (s.armyNum < 0 || s.armyNum - guards > AddSoldiers(s.armyType, 0)) res.result.no = 1;
+                if (s.armyNum < 0 || s.armyNum - guards > AddSoldiers(s.armyType, 0)) res.result.no = 2502001;
                 total += s.armyNum;
             }
-            if (total > Num("guard_limit", 0)) res.result.no = 2;
+            if (total > Num("guard_limit", 0)) res.result.no = 8931002;
             if (res.result.no != 0) return res;
             foreach (BattleSoldier s in req.soldiers)
             {

@@ -2,7 +2,8 @@
 // upgrading, cancelling, demolishing and finishing early (1102) with the time and cost of the game's own
 // BuildingConfig rows, the end of a job (pushed as 1104 when its time is up, or applied at the next
 // login), the mines' stock (1201, 1202 and the login's resources), the plots unlocked (1103), buildings
-// moved (1105), the daily tax (3005) and the workers (8760-8763). The state keeps: "buildings" (CityArea
+// moved (1105), the daily tax (3005), the workers (8760-8763) and the main task to build as buildings
+// stand (2103). The state keeps: "buildings" (CityArea
 // per plot), login.buidwork (the running jobs, UpdateBuilding), "mines" (per plot: since = the time its
 // stock was last emptied, boost = the end of its production boost), "tax" (the time the next tax is
 // due), "workers" (all) and "worker_teams" (FarmerTeamInfo).
@@ -171,7 +172,9 @@ namespace GameServerStandIn
                     if (now != null && (int)now["endtime"] == due)
                     {
                         CopmleteBuildPush push = FinishJob(now);
-                        foreach (byte[] frame in new[] { Frame(1104, 0, push), Frame(8760, 0, WorkerCount()) })
+                        List<byte[]> frames = new List<byte[]> { Frame(1104, 0, push), Frame(8760, 0, WorkerCount()) };
+                        if (MainTaskProgress() is TaskStatus task) frames.Add(Frame(2103, 0, task));
+                        foreach (byte[] frame in frames)
                         {
                             try { lock (owner.Stream) { owner.Stream.Write(frame, 0, frame.Length); } }
                             catch (Exception e) { Log("push 1104 failed: " + e.Message); }
@@ -341,7 +344,38 @@ namespace GameServerStandIn
             if (add.Count > 0) res.add = Finances(add);
             if (IsMine(bid)) res.resource = MineInfo(req.areaID, bid);
             Push(8760, WorkerCount());
+            if (MainTaskProgress() is TaskStatus task) Push(2103, task);
             return res;
+        }
+
+        /// <summary>
+        /// An open main task to build (TaskConfig condition 1) counts the highest level a building of its
+        /// buildingType stands at, and is done (status 1) once that reaches its num; the new status for
+        /// 2103 where one changed, else null.
+        /// </summary>
+        private TaskStatus MainTaskProgress()
+        {
+            JsonObject login = state["login"] as JsonObject;
+            if (!(login?["main_task"] is JsonArray tasks)) return null;
+            bool changed = false;
+            foreach (JsonNode task in tasks)
+            {
+                if ((int)task["status"] != 0 || !Table("TaskConfig").TryGetValue((int)task["tid"], out var row) || row["condition"] != "1") continue;
+                int level = 0;
+                foreach (JsonNode p in Plots())
+                {
+                    Dictionary<string, string> b = BuildingRow((int)p["buildingID"]);
+                    if (b != null && Cell(b, "buildingType") == int.Parse(row["buildingType"])) level = Math.Max(level, Cell(b, "level"));
+                }
+                if (level == (int)task["current"]) continue;
+                task["current"] = level;
+                if (level >= (int)task["limit"]) task["status"] = 1;
+                changed = true;
+            }
+            if (!changed) return null;
+            TaskStatus status = new TaskStatus { score = (int?)login["task_score"] ?? 0 };
+            Fill(status, new JsonObject { ["main_task"] = Copy(tasks) });
+            return status;
         }
 
         // ------------------------------------------------------------ mines
@@ -651,7 +685,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The teams: each job's workers (worktype 1, with its end time), then the teams set with 8762
-        /// (worktype as asked, 8 for a building's own work).
+        /// (worktype as asked: 0 for a resource building's production, 8 for another building's own work).
         /// </summary>
         private List<FarmerTeamInfo> TeamList()
         {
@@ -702,14 +736,18 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>8763: how many workers a building has for the work asked (1: its job, other: its own team).</summary>
+        /// <summary>
+        /// 8763: how many workers a building has for the work asked (1: its job, other: its own team; a
+        /// building's own work, 8, on a resource plot (93xx) is its production team, worktype 0).
+        /// </summary>
         [Reply(8763)]
         private object WorkersOfBuilding(short id, byte[] body)
         {
             UserGetAreaFarmerReq req = Read<UserGetAreaFarmerReq>(body);
             UserGetAreaFarmerRes res = new UserGetAreaFarmerRes();
             SetResultOk(res);
-            JsonNode team = req.worktype == 1 ? Job(req.areaid) : Team(req.worktype, req.areaid);
+            int work = req.worktype == 8 && req.areaid / 100 == 93 ? 0 : req.worktype;
+            JsonNode team = work == 1 ? Job(req.areaid) : Team(work, req.areaid);
             res.info = team == null ? 0 : (int?)team[req.worktype == 1 ? "farmer" : "num"] ?? 0;
             return res;
         }
@@ -749,6 +787,7 @@ namespace GameServerStandIn
         private void BuildingsAtLogin(JsonObject login)
         {
             FinishEndedJobs();
+            if (MainTaskProgress() != null) login["main_task"] = Copy(state["login"]["main_task"]);
             login["areas"] = Copy(Plots());
             login["buidwork"] = Copy(Jobs());
             JsonArray stock = new JsonArray();

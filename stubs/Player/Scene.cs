@@ -73,10 +73,7 @@ public static class Scene
                 else input.value = words.Length > 2 ? words[2] : "";
                 break;
             case "tap":
-                Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
-                Input.SetMouseButton(0, true);
-                EngineLoop.Tick(0.016f);
-                Input.SetMouseButton(0, false);
+                Tap(new Vector3(Number(words[1]), Number(words[2]), 0));
                 break;
             default:
                 Console.WriteLine(Help);
@@ -95,6 +92,57 @@ public static class Scene
     {
         Collider collider = target.GetComponent<Collider>();
         return collider == null || collider.enabled;
+    }
+
+    /// <summary>
+    /// A finger's touch at a screen point goes to the UI first, as UICamera does: where a UI object's
+    /// collider covers the point, that object is pressed and clicked, and counts as hovered until the
+    /// frame after the lift (so the 3D scene leaves the touch to the UI); else the 3D scene reads it
+    /// through Input, pressed for one frame and lifted.
+    /// </summary>
+    private static void Tap(Vector3 point)
+    {
+        GameObject ui = UIAt(point);
+        UICamera.hoveredObject = ui;
+        Input.mousePosition = point;
+        Input.SetMouseButton(0, true);
+        if (ui != null) UICamera.Notify(ui, "OnPress", true);
+        EngineLoop.Tick(0.016f);
+        Input.SetMouseButton(0, false);
+        if (ui == null) return;
+        UICamera.Notify(ui, "OnPress", false);
+        UICamera.Notify(ui, "OnClick", null);
+        EngineLoop.Tick(0.016f);
+        UICamera.hoveredObject = null;
+    }
+
+    /// <summary>
+    /// The topmost active UI object (the last one drawn) whose enabled BoxCollider covers the screen
+    /// point: its size counts in screen pixels (NGUI's pixel-perfect UI) around the point where the UI
+    /// camera shows the object. The stand-in lays out little of the UI: a collider left at its default
+    /// size (none given by its prefab or its code, e.g. a full-screen mask's) covers nothing.
+    /// </summary>
+    private static GameObject UIAt(Vector3 point)
+    {
+        GameObject root = GameObject.FindWithTag("UIRoot");
+        GameObject cameraObject = GameObject.FindWithTag("UICamera");
+        Camera camera = cameraObject == null ? null : cameraObject.GetComponent<Camera>();
+        if (root == null || camera == null) return null;
+        GameObject hit = null;
+        foreach (BoxCollider box in root.GetComponentsInChildren<BoxCollider>())
+        {
+            if (!box.enabled || !box.gameObject.activeInHierarchy || box.size == Vector3.one) continue;
+            Vector3 middle = camera.WorldToScreenPoint(box.transform.TransformPoint(box.center));
+            Vector3 scale = box.transform.lossyScale;
+            Vector3 rootScale = root.transform.lossyScale;
+            float halfWidth = Mathf.Abs(box.size.x * scale.x / rootScale.x) / 2f;
+            float halfHeight = Mathf.Abs(box.size.y * scale.y / rootScale.y) / 2f;
+            if (Mathf.Abs(point.x - middle.x) <= halfWidth && Mathf.Abs(point.y - middle.y) <= halfHeight)
+            {
+                hit = box.gameObject;
+            }
+        }
+        return hit;
     }
 
     /// <summary>
