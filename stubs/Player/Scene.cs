@@ -120,7 +120,9 @@ public static class Scene
     /// The topmost active UI object (the last one drawn) whose enabled BoxCollider covers the screen
     /// point: its size counts in screen pixels (NGUI's pixel-perfect UI) around the point where the UI
     /// camera shows the object. The stand-in lays out little of the UI: a collider left at its default
-    /// size (none given by its prefab or its code, e.g. a full-screen mask's) covers nothing.
+    /// size (none given by its prefab or its code, e.g. a full-screen mask's) covers nothing, and the
+    /// bubbles of the Scene layer, which follow the city's buildings without their offsets above them,
+    /// are left out (a tap there reaches the building under them).
     /// </summary>
     private static GameObject UIAt(Vector3 point)
     {
@@ -129,8 +131,10 @@ public static class Scene
         Camera camera = cameraObject == null ? null : cameraObject.GetComponent<Camera>();
         if (root == null || camera == null) return null;
         GameObject hit = null;
+        Transform sceneLayer = root.transform.Find("Scene");
         foreach (BoxCollider box in root.GetComponentsInChildren<BoxCollider>())
         {
+            if (sceneLayer != null && box.transform.IsChildOf(sceneLayer)) continue;
             if (!box.enabled || !box.gameObject.activeInHierarchy || box.size == Vector3.one) continue;
             Vector3 middle = camera.WorldToScreenPoint(box.transform.TransformPoint(box.center));
             Vector3 scale = box.transform.lossyScale;
