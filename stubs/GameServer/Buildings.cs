@@ -685,7 +685,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The teams: each job's workers (worktype 1, with its end time), then the teams set with 8762
-        /// (worktype as asked: 0 for a resource building's production, 8 for another building's own work).
+        /// (worktype as asked: 1 for a resource building's production, 8 for another building's own work).
         /// </summary>
         private List<FarmerTeamInfo> TeamList()
         {
@@ -738,7 +738,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 8763: how many workers a building has for the work asked (1: its job, other: its own team; a
-        /// building's own work, 8, on a resource plot (93xx) is its production team, worktype 0).
+        /// building's own work, 8, on a resource plot (93xx) is its production, worktype 1 without a job).
         /// </summary>
         [Reply(8763)]
         private object WorkersOfBuilding(short id, byte[] body)
@@ -746,15 +746,22 @@ namespace GameServerStandIn
             UserGetAreaFarmerReq req = Read<UserGetAreaFarmerReq>(body);
             UserGetAreaFarmerRes res = new UserGetAreaFarmerRes();
             SetResultOk(res);
-            int work = req.worktype == 8 && req.areaid / 100 == 93 ? 0 : req.worktype;
-            JsonNode team = work == 1 ? Job(req.areaid) : Team(work, req.areaid);
-            res.info = team == null ? 0 : (int?)team[req.worktype == 1 ? "farmer" : "num"] ?? 0;
+            int work = req.worktype == 8 && IsResourcePlot(req.areaid) ? 1 : req.worktype;
+            JsonNode job = work == 1 ? Job(req.areaid) : null;
+            JsonNode team = job ?? Team(work, req.areaid);
+            res.info = team == null ? 0 : (int?)team[job != null ? "farmer" : "num"] ?? 0;
             return res;
+        }
+
+        private static bool IsResourcePlot(int areaId)
+        {
+            return areaId / 100 == 93;
         }
 
         /// <summary>
         /// 8762: a building's workers for a work become num, at most its row's mainFarmerMax (buildFarmerMax
-        /// for a job) and what is free; the new counts follow as 8760.
+        /// for a job) and what is free; the new counts follow as 8760. Work 1 is the job where one runs,
+        /// else, on a resource plot, its production team.
         /// </summary>
         [Reply(8762)]
         private object ChangeWorkers(short id, byte[] body)
@@ -764,12 +771,12 @@ namespace GameServerStandIn
             SetResultOk(res);
             JsonNode plot = Plot(req.areaid);
             JsonNode job = req.worktype == 1 ? Job(req.areaid) : null;
-            JsonNode team = req.worktype == 1 ? job : Team(req.worktype, req.areaid);
-            string field = req.worktype == 1 ? "farmer" : "num";
+            JsonNode team = job ?? Team(req.worktype, req.areaid);
+            string field = job != null ? "farmer" : "num";
             int now = team == null ? 0 : (int?)team[field] ?? 0;
             int bid = plot == null ? 0 : (int)plot["buildingID"];
-            int max = req.worktype == 1 ? Cell(BuildingRow(Cell(BuildingRow(bid), "upgradeTo")) ?? BuildingRow(bid), "buildFarmerMax") : Cell(BuildingRow(bid), "mainFarmerMax");
-            if (bid == 0 || (req.worktype == 1 && job == null) || req.num < 0 || req.num > max || req.num - now > FreeWorkers())
+            int max = job != null ? Cell(BuildingRow(Cell(BuildingRow(bid), "upgradeTo")) ?? BuildingRow(bid), "buildFarmerMax") : Cell(BuildingRow(bid), "mainFarmerMax");
+            if (bid == 0 || (req.worktype == 1 && job == null && !IsResourcePlot(req.areaid)) || req.num < 0 || req.num > max || req.num - now > FreeWorkers())
             {
                 res.result.no = 1;
                 return res;

@@ -29,7 +29,7 @@ public class BuildingTests
         string screen = Scene.Screen();
         GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
         bool started = GameSession.Frames(() => farm.State == eBuildingState.Levelup);
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains("BuildingLevelUpView/Top/title_name_bg/title_name \"Farm  Lv.1\"", screen);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Label_NextLevel \"Next level  2\"", screen);
@@ -45,7 +45,6 @@ public class BuildingTests
         Assert.Equal(148001, (int)job["bid"]);
         Assert.Equal(2, (int)job["status"]);
         Assert.Equal((int)job["endtime"], farm.lastTime);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
     /// <summary>
@@ -73,7 +72,8 @@ public class BuildingTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
         GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
         string blocked = Scene.Screen();
-        BackHome();
+        CitySteps.TitleBack();
+        CitySteps.TipsFade();
         long diamonds = (long)GameSession.Server.StateOf(Builder)["resources"]["5"];
 
         BuildNow(GoldMine, "Gold Mine");
@@ -83,7 +83,9 @@ public class BuildingTests
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
             GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUpQuick");
             Assert.True(GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(GoldMine).Level == level));
-            BackHome();
+            // The upgrade screen stays, on the next level; its title's back leaves it.
+            CitySteps.TitleBack();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         Menu(9101, "Upgrade");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
@@ -95,6 +97,7 @@ public class BuildingTests
         string news = Scene.Screen();
         GameSession.Click("UIRoot/Pupop/UnlockNewBuildingView/Center/Mask");
         bool closed = !UIManager.Instance.IsShowView("UnlockNewBuildingView");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         int mine = DatabaseManager.BuildingDatabase.GetBuilding(GoldMine).buildingID;
         int castleId = castle.buildingID;
         JsonObject builder = GameSession.Server.StateOf(Builder);
@@ -104,6 +107,8 @@ public class BuildingTests
         Assert.Contains("/num \"Gold Mine  Level5\"", blocked);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp [sprite] Btn_gray", blocked);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_gray", blocked);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Spr_FarmerBar/Slider_Bar/Lab_Num \"0/5\"", blocked);
+        Assert.DoesNotContain("NaN", blocked);
         Assert.Contains("TipView/Center/Move/Sprite/Label \"Requires Gold Mine level 5\"", blocked);
         Assert.Equal(117005, mine);
         // A diamond a minute and one per 100 resources: build now 5 + 5, upgrades 2 + 8, 3 + 12,
@@ -121,8 +126,8 @@ public class BuildingTests
 
     /// <summary>
     /// J023: "Details" in the castle's ring menu hides the main screen and opens the details screen
-    /// with the castle's name and level, its description, and the castle's own buttons (move, more
-    /// info); its back button on the resource title returns to the city.
+    /// with the castle's name and level, its description, its power, and the castle's own buttons
+    /// (move, more info); its back button on the resource title returns to the city.
     /// </summary>
     [Fact]
     public void CastleDetailsShowItsLevelAndDescription()
@@ -136,15 +141,18 @@ public class BuildingTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
         string screen = Scene.Screen();
         bool mainHidden = !UIManager.Instance.IsShowView("MainUIView");
-        BackHome();
+        CitySteps.TitleBack();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.True(mainHidden);
         Assert.Contains("BuildingDetailsView/Top/title_name_bg/lblBuildingName \"Castle  Lv." + level + "\"", screen);
         Assert.Contains("BuildingDetailsView/Bottom/Tween/Lbl_DescribeInfo \"The heart of your city. Upgrade it to unlock new buildings.\"", screen);
         Assert.Contains("BuildingDetailsView/Bottom/Tween/Btn_BuildChangePos/label \"Move\"", screen);
         Assert.Contains("BuildingDetailsView/Bottom/Tween/Btn_MoreInfo/label \"More info\"", screen);
+        // Its numbers: the power of its level.
+        Assert.Contains("BuildingDetailsView/Bottom/Tween/item1/LblTitle \"Power\"", screen);
+        Assert.Contains("BuildingDetailsView/Bottom/Tween/item1/LblValue \"" + level * 100 + "\"", screen);
         Assert.DoesNotContain("BuildingDetailsView/Bottom/Tween/Btn_Destroy", screen);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
     private const string Construction = "UIRoot/Default/ConstructionView/";
@@ -186,7 +194,7 @@ public class BuildingTests
         bool built = GameSession.Frames(() => (sawmill = DatabaseManager.BuildingDatabase.GetBuilding(NewSawmill)) != null && sawmill.buildingID == 120001);
         eBuildingState state = sawmill.State;
         bool freeBubble = GameSession.Frames(() => Bubble(sawmill) != null);
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         GameSession.SelectBuilding(EmptyPlot);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView")));
         GameSession.Click(Construction + "Bottom/Tween/BuildingContainer/Item3");
@@ -194,12 +202,14 @@ public class BuildingTests
         string full = Scene.Screen();
         GameSession.Click(Construction + "Bottom/Tween/Btn_Construction");
         bool refused = !UIManager.Instance.IsShowView("BuildingConstructionSecView");
-        BackHome();
+        CitySteps.TitleBack();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Equal("Gold Mine", first);
         Assert.Contains("ConstructionView/Bottom/Tween/Info_bg/Label_des \"Cuts wood for your city.\"", screen);
         Assert.Contains("ConstructionView/Bottom/Tween/Spr_Condition/Label_Condition \"Built:1/2\"", screen);
         Assert.Contains("BuildingConstructionSecView/Center/Lbl_Time \"00:04:40\"", confirm);
+        Assert.Contains("BuildingConstructionSecView/Center/Btn_Immediate/Label \"Build now\"", confirm);
         Assert.True(built);
         Assert.Equal(eBuildingState.Construction, state);
         Assert.Equal(280, DatabaseManager.BuildQueueDatabase.GetQueue(NewSawmill).needTime);
@@ -227,10 +237,11 @@ public class BuildingTests
         Assert.True(GameSession.Frames(() => Bubble(mine) != null));
         GameSession.Click(Bubble(mine));
         bool done = GameSession.Frames(() => mine.State == eBuildingState.Normal);
-        BackHome();
+        bool dequeued = GameSession.Frames(() => DatabaseManager.BuildQueueDatabase.GetQueue(NewGoldMine) == null, 3);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.True(done);
-        Assert.Null(DatabaseManager.BuildQueueDatabase.GetQueue(NewGoldMine));
+        Assert.True(dequeued);
         Assert.Equal(diamonds, (long)GameSession.Server.State["resources"]["5"]);
         Assert.DoesNotContain(GameSession.Server.State["login"]["buidwork"].AsArray(), w => (int)w["areaID"] == NewGoldMine);
     }
@@ -259,13 +270,14 @@ public class BuildingTests
         string chosen = GameSession.Label(Acc + "Slider_bg/Lab_ShowSpeedTiem");
         GameSession.Click(Acc + "Btn_Use");
         bool sped = GameSession.Frames(() => quarry.lastTime == end - 300);
-        BackHome();
+        if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(Acc + "Btn_Back");
+        CitySteps.TipsFade();
         Menu(Quarry, "Cancel");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")));
         string ask = Scene.Screen();
         ConfirmDialog();
         bool cancelled = GameSession.Frames(() => quarry.State == eBuildingState.Normal);
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Equal(gold - 1000, paid);
         Assert.Equal("Saves 00:05:00 (free under 5 min)", chosen);
@@ -297,10 +309,10 @@ public class BuildingTests
         string ask = Scene.Screen();
         ConfirmDialog();
         bool demolishing = GameSession.Frames(() => quarry.State == eBuildingState.Destroy);
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         GameSession.SelectBuilding(NewQuarry);
         bool gone = GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(NewQuarry).buildingID == 0);
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains("\"Demolish this building? This cannot be undone.\"", ask);
         Assert.True(demolishing);
@@ -332,8 +344,9 @@ public class BuildingTests
     }
 
     /// <summary>
-    /// J029: the main screen's workers open the worker list; "Workers" on the quarry sets how many
-    /// work there (at most its row's five, and no more than are free), and the server keeps them.
+    /// J029: "Workers" on the quarry sets how many work there (at most its row's five, and no more
+    /// than are free), and the server keeps them; the main screen's workers open the worker list,
+    /// whose quarry row shows that team, and the list's Back returns to the city.
     /// </summary>
     [Fact]
     public void WorkersAssignedToTheQuarryAreKept()
@@ -341,23 +354,55 @@ public class BuildingTests
         const string assign = "UIRoot/Pupop/MaintainFarmerView/Center/";
         GameSession.LoggedIn();
         int free = DatabaseManager.FarmerDatabase.freeFarmerNum;
-        GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FarmerWorkView")));
-        string list = GameSession.Label("UIRoot/Default/FarmerWorkView/Top/Lab_Farmer");
-        GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
         Menu(Quarry, "Workers");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MaintainFarmerView")));
         for (int i = 0; i < 7; i++) GameSession.Click(assign + "Btn_Add");
         string chosen = GameSession.Label(assign + "Lab_Num");
         GameSession.Click(assign + "Btn_Ok");
         bool kept = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free - 5);
-        BackHome();
+        bool stored = GameSession.Server.State["worker_teams"].AsArray().Any(t => (int)t["areaid"] == Quarry && (int)t["num"] == 5);
+        GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FarmerWorkView")));
+        GameObject row = null;
+        GameSession.Frames(() => Scene.Find("UIRoot/Default/FarmerWorkView/Center/ScrollView/FarmerItem") != null, 3);
+        // The rows below the first ones come up as the list is dragged.
+        for (int i = 0; i < 4 && (row = WorkerRow("Quarry")) == null; i++)
+        {
+            GameSession.Drag(300, 200, 300, 600, "UIRoot/Default/FarmerWorkView/Center/ScrollView");
+        }
+        bool listed = row != null;
+        string list = GameSession.Label("UIRoot/Default/FarmerWorkView/Top/Lab_Farmer");
+        string team = row == null ? Scene.Screen() : row.transform.Find("Lab_farmerNum").GetComponent<UILabel>().text;
+        GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        // The quarry's workers taken off again, for the tests after this one.
+        Menu(Quarry, "Workers");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MaintainFarmerView")));
+        for (int i = 0; i < 5; i++) GameSession.Click(assign + "Btn_Cut");
+        GameSession.Click(assign + "Btn_Ok");
+        bool back = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
-        Assert.Equal(free + "/" + DatabaseManager.FarmerDatabase.allFarmerNum, list);
         Assert.Equal("5/5", chosen);
         Assert.True(kept);
-        Assert.Equal(5, DatabaseManager.FarmerDatabase.GetInfo(Quarry));
-        Assert.Contains(GameSession.Server.State["worker_teams"].AsArray(), t => (int)t["areaid"] == Quarry && (int)t["num"] == 5);
+        Assert.True(stored);
+        Assert.True(listed, team);
+        Assert.Equal("5/5", team);
+        Assert.Equal((free - 5) + "/" + DatabaseManager.FarmerDatabase.allFarmerNum, list);
+        Assert.True(back);
+        Assert.Contains(GameSession.Server.State["worker_teams"].AsArray(), t => (int)t["areaid"] == Quarry && (int)t["num"] == 0);
+    }
+
+    /// <summary>The worker list's row of the building named, or null.</summary>
+    private static GameObject WorkerRow(string name)
+    {
+        GameObject list = Scene.Find("UIRoot/Default/FarmerWorkView/Center/ScrollView");
+        if (list == null) return null;
+        foreach (UILabel label in list.GetComponentsInChildren<UILabel>())
+        {
+            if (label.name == "Lab_BuildName" && label.text == name) return label.transform.parent.gameObject;
+        }
+        return null;
     }
 
     private const int Sawmill = 9309;
@@ -386,7 +431,8 @@ public class BuildingTests
         bool bubbleGone = GameSession.Frames(() => !Scene.Screen().Contains(RevenueBubble));
         Menu(9101, "Tax");
         string again = Scene.Screen();
-        BackHome();
+        CitySteps.TipsFade();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Equal("Gold " + (gold + castle.Level * 1000), list);
         Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
@@ -414,7 +460,7 @@ public class BuildingTests
         GameSession.Click(Bubble(sawmill));
         bool harvested = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood) == wood + limit);
         string tip = Scene.Screen();
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.True(harvested);
         Assert.Contains("ResourceHarvestTip(Clone)/Lbl_Tip \"[3CDC14]+" + limit + "[-]\"", tip);
@@ -438,7 +484,8 @@ public class BuildingTests
         string info = GameSession.Label(increase + "Lab_Info");
         GameSession.Click(increase + "Btn_Increase");
         bool boosted = GameSession.Frames(() => quarry.resLastTime > DatabaseManager.SysTime);
-        BackHome();
+        CitySteps.TipsFade();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Equal("Double the output of Quarry for 1 day.", info);
         Assert.True(boosted);
@@ -464,7 +511,8 @@ public class BuildingTests
         string screen = Scene.Screen();
         GameSession.Click(info + "BtnBack");
         bool back = GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView"));
-        BackHome();
+        CitySteps.TitleBack();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains(info + "TitleSprite/TitleLabel \"Quarry Lv" + level + "\"", screen);
         Assert.Contains(info + "UIScrollView/UITable/InfoBarItem/InfoItem2(Clone)/Lab1 \"Output per hour\"", screen);
@@ -489,7 +537,8 @@ public class BuildingTests
         string screen = Scene.Screen();
         GameSession.Click(unlock + "Btn_Unlock");
         bool unlocked = GameSession.Frames(() => !UIManager.Instance.IsShowView("UnlockGridView"));
-        BackHome();
+        CitySteps.TipsFade();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains(unlock + "Lab_Info \"Unlock 4 plots for resource buildings\"", screen);
         Assert.Contains(unlock + "Btn_Unlock/Lab_Cost \"Gold 2K\"", screen);
@@ -519,7 +568,13 @@ public class BuildingTests
         GameSession.Click("UIRoot/Pupop/BuildingConstructionSecView/Center/" + button);
         BuildingData building = null;
         Assert.True(GameSession.Frames(() => (building = DatabaseManager.BuildingDatabase.GetBuilding(plot)) != null && building.buildingID > 0));
-        BackHome();
+        if (button == "Btn_Immediate")
+        {
+            // Built at once, the building's upgrade screen opens; its title's back leaves it.
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")), Scene.Screen());
+            CitySteps.TitleBack();
+        }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         return building;
     }
 
@@ -559,7 +614,7 @@ public class BuildingTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
         GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
         Assert.True(GameSession.Frames(() => building.State == eBuildingState.Levelup));
-        BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The castle details' "Move", a tap on the building, one on the plot, and the diamond confirmation.</summary>
@@ -575,7 +630,8 @@ public class BuildingTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildChangePosView")));
         GameSession.Click("UIRoot/Pupop/BuildChangePosView/Center/Btn_Change");
         Assert.True(GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(to) is BuildingData moved && moved.buildingID == before));
-        BackHome();
+        // The move done, the city's main screen is back (the castle's details hid it).
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -622,13 +678,5 @@ public class BuildingTests
             if (pao.buildingData == building) return "UIRoot/Scene/" + child.name + "#" + n + "/Background";
         }
         return null;
-    }
-
-    private static void BackHome()
-    {
-        GameSession.BackHome("BuildingView", "ConstructionView", "BuildingConstructionSecView",
-            "BuildingLevelUpView", "BuildingDetailsView", "BuildingInfoView", "ItemAccView", "DialogView",
-            "ResourceTitleView", "RevenueView", "ItemIncreaseView", "SpeedUpTipView", "UnlockGridView", "TipView",
-            "MaintainFarmerView", "FarmerWorkView", "BuildChangePosView");
     }
 }

@@ -26,40 +26,34 @@ public class CityExtrasTests
     public void TheDarkDoorsGateIsScoutedThenBeaten()
     {
         EventSteps.InCity();
-        try
-        {
-            TapDarkDoor();
-            GameSession.Click(Menu + "Btn_Investigation");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SpyPVEView")));
-            Assert.Equal("Gate of Shadows", GameSession.Label(Spy + "LabGateName"));
-            Assert.Equal("100", GameSession.Label(Spy + "DiamondNum"));
-            Assert.Equal("150", Scene.Find(Spy + "WallSoldierScroll/Grid").transform.GetChild(0).Find("Lab_Num").GetComponent<UILabel>().text);
-            Assert.Equal(2, Scene.Find(Spy + "DefenceSoldierScroll/Grid").transform.childCount);
-            GameSession.Click("UIRoot/Pupop/SpyPVEView/Mask");
-            Assert.False(UIManager.Instance.IsShowView("SpyPVEView"));
+        TapDarkDoor();
+        GameSession.Click(Menu + "Btn_Investigation");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SpyPVEView")));
+        Assert.Equal("Gate of Shadows", GameSession.Label(Spy + "LabGateName"));
+        Assert.Equal("100", GameSession.Label(Spy + "DiamondNum"));
+        Assert.Equal("150", Scene.Find(Spy + "WallSoldierScroll/Grid").transform.GetChild(0).Find("Lab_Num").GetComponent<UILabel>().text);
+        Assert.Equal(2, Scene.Find(Spy + "DefenceSoldierScroll/Grid").transform.childCount);
+        GameSession.Click("UIRoot/Pupop/SpyPVEView/Mask");
+        Assert.False(UIManager.Instance.IsShowView("SpyPVEView"));
 
-            long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
-            TapDarkDoor();
-            GameSession.Click(Menu + "Btn_Attack");
-            Assert.True(UIManager.Instance.IsShowView("BattleView"));
-            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
-            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-            GameSession.Click(Battle + "Bottom/BattleBtn");
-            Assert.True(UIManager.Instance.IsShowView("BattleView"));
-            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
-            GameSession.Click(Battle + "Bottom/BattleBtn");
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        TapDarkDoor();
+        GameSession.Click(Menu + "Btn_Attack");
+        Assert.True(UIManager.Instance.IsShowView("BattleView"));
+        GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
+        GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+        GameSession.Click(Battle + "Bottom/BattleBtn");
+        Assert.True(UIManager.Instance.IsShowView("BattleView"));
+        GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+        GameSession.Click(Battle + "Bottom/BattleBtn");
 
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("PVEBattleReport")));
-            Assert.Equal(diamonds + 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
-            Assert.Contains("\"Victory! The gate is beaten.\"", Scene.Screen());
-            GameSession.Click("UIRoot/Pupop/PVEBattleReport/Center/Btn_OK");
-            Assert.Equal(5, DatabaseManager.PVEDataBase.GetCurrGate().id);
-            Assert.Equal(1, (int)GameSession.Server.State["darkdoor"]["list"][3]["status"]);
-        }
-        finally
-        {
-            GameSession.BackHome("PVEBattleReport", "BattleView", "SpyPVEView", "MapOperateView");
-        }
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("PVEBattleReport")));
+        Assert.Equal(diamonds + 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+        Assert.Contains("\"Victory! The gate is beaten.\"", Scene.Screen());
+        GameSession.Click("UIRoot/Pupop/PVEBattleReport/Center/Btn_OK");
+        Assert.Equal(5, DatabaseManager.PVEDataBase.GetCurrGate().id);
+        Assert.Equal(1, (int)GameSession.Server.State["darkdoor"]["list"][3]["status"]);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Invite = "UIRoot/Default/FBInviteView/";
@@ -74,31 +68,24 @@ public class CityExtrasTests
     public void AnInviteChestNotReachedShowsWhatItHoldsAndTheRecordGoesBackToTheChests()
     {
         EventSteps.InCity();
-        try
-        {
-            GameSession.SelectBuilding(3);
-            GameSession.ClickMenuOption("Invite");
-            Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Top/UIScrollView/UIGrid/FBInviteItem(Clone)") != null));
-            GameSession.Click(Invite + "Top/UIScrollView/UIGrid/FBInviteItem(Clone)#1/Progress/Foreground/FBRewardsItem(Clone)#2/show");
-            Assert.True(UIManager.Instance.IsShowView("FBInviteDestailsView"));
-            Assert.Equal("Opens when 5 friends have joined", GameSession.Label(Chest + "Lab_Tip"));
-            Assert.Equal(2, Scene.Find(Chest + "Grid").transform.childCount);
-            Assert.Equal("100", GameSession.Label(Chest + "Grid/RewardPropItem(Clone)#1/Lab_Num"));
-            GameSession.Click(Chest + "Btn_OK");
-            Assert.False(UIManager.Instance.IsShowView("FBInviteDestailsView"));
+        GameSession.SelectBuilding(3);
+        GameSession.ClickMenuOption("Invite");
+        Assert.True(GameSession.Frames(() => Scene.Find(Invite + "Top/UIScrollView/UIGrid/FBInviteItem(Clone)") != null));
+        GameSession.Click(Invite + "Top/UIScrollView/UIGrid/FBInviteItem(Clone)#1/Progress/Foreground/FBRewardsItem(Clone)#2/show");
+        Assert.True(UIManager.Instance.IsShowView("FBInviteDestailsView"));
+        Assert.Equal("Opens when 5 friends have joined", GameSession.Label(Chest + "Lab_Tip"));
+        Assert.Equal(2, Scene.Find(Chest + "Grid").transform.childCount);
+        Assert.Equal("100", GameSession.Label(Chest + "Grid/RewardPropItem(Clone)#1/Lab_Num"));
+        GameSession.Click(Chest + "Btn_OK");
+        Assert.False(UIManager.Instance.IsShowView("FBInviteDestailsView"));
 
-            GameSession.Click(Invite + "Bottom/Btn_InviteRecord");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FBInviteRecordView")));
-            Assert.Equal("Castle", GameSession.Label("UIRoot/Default/FBInviteRecordView/Top/bg/bg3/Lab_castleLevel"));
-            GameSession.Click("UIRoot/Default/FBInviteRecordView/Top/Title/Btn_Back");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FBInviteView")));
-            Assert.False(UIManager.Instance.IsShowView("FBInviteRecordView"));
-            GameSession.Click(Invite + "Top/Btn_Back");
-            Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-        }
-        finally
-        {
-            GameSession.BackHome("FBInviteDestailsView", "FBInviteRecordView", "FBInviteView");
-        }
+        GameSession.Click(Invite + "Bottom/Btn_InviteRecord");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FBInviteRecordView")));
+        Assert.Equal("Castle", GameSession.Label("UIRoot/Default/FBInviteRecordView/Top/bg/bg3/Lab_castleLevel"));
+        GameSession.Click("UIRoot/Default/FBInviteRecordView/Top/Title/Btn_Back");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FBInviteView")));
+        Assert.False(UIManager.Instance.IsShowView("FBInviteRecordView"));
+        GameSession.Click(Invite + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

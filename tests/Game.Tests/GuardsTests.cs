@@ -24,8 +24,11 @@ public class GuardsTests
         // Beyond the limit: refused, nothing moves.
         GameSession.Type(View + "Center/ArmyScroll/Grid/203/Num", "5000");
         GameSession.Click(View + "Bottom/Btn_Save");
-        GameSession.Frames(() => false, 0.5);
+        string refusal = LanguageManager.Instance.GetLanguage("8931002");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + refusal + "\"")), Scene.Screen());
+        Assert.Equal("More soldiers than the guards can take.", refusal);
         Assert.Equal(idle, DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)203));
+        CitySteps.TipsFade();
 
         GameSession.Type(View + "Center/ArmyScroll/Grid/203/Num", "30");
         GameSession.Click(View + "Bottom/Btn_Save");
@@ -37,6 +40,7 @@ public class GuardsTests
         GameSession.Click(View + "Bottom/Btn_Auto");
         Assert.True(GameSession.Frames(() => GameSession.Label(View + "Bottom/Btn_Auto/Label") == "Auto-fill: on"), Scene.Screen());
         Assert.True((bool)GameSession.Server.State["guard_auto"]);
-        GameSession.BackHome("KonoeArmyView", "BuildingView", "AlertView");
+        GameSession.Click(View + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -16,7 +16,7 @@ public class GuideAndPopupTests
         GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
         GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
+        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null), Scene.Screen());
         GameSession.Type(Login + "Inp_Account", account);
         GameSession.Click(Login + "Btn_Login");
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
@@ -47,15 +47,16 @@ public class GuideAndPopupTests
         // Where the first tap does not reach the academy, the player taps again.
         if (!GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5, 2)) GameSession.SelectBuilding(9103);
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5), Scene.Screen());
-        // Raised while the ring menu hides the main screen, the popup waits for the city.
-        GameSession.BackHome("BuildingView");
+        // Raised while the ring menu is open, the popup waits for it to close (a tap on the ground).
+        CitySteps.TapGround();
         bool shown = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneLevelUpRewardView"));
         string screen = Scene.Screen();
         GameSession.Click(Popup + "TalentTipGroup/Btn_Check");
         bool talents = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneTalentView"));
         int level = (int)GameSession.Server.StateOf("climber0001")["level"];
         GameSession.Click("UIRoot/Default/ThaneTalentView/Top/Title/Btn_Back");
-        GameSession.BackHome("ThaneTalentView");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         LogInAs(GameSession.Account);
 
         Assert.True(shown, screen);
@@ -70,8 +71,9 @@ public class GuideAndPopupTests
 
     /// <summary>
     /// J129: a new player's guide opens with two words of the guide, each tapped away (the step
-    /// reached kept by the server, 3007), then points at an empty plot; tapping it ends the guide
-    /// (3009) and opens the plot's building screen.
+    /// reached kept by the server, 3007; the second by a tap on a plot, which the guide's mask over
+    /// the screen takes), then points at an empty plot; tapping it ends the guide (3009) and opens
+    /// the plot's building screen, whose back returns to the city.
     /// </summary>
     [Fact]
     public void TheGuideTalksThenPointsAtAPlotWhoseTapEndsIt()
@@ -85,19 +87,22 @@ public class GuideAndPopupTests
         GameSession.Click(Dialog + "Mask");
         GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView") && GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg") is string shown && shown != "" && shown != first);
         string second = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
-        GameSession.Click(Dialog + "Mask");
-        Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 2));
+        GameSession.Tap(GameSession.OnScreen(GameSession.Plot(9301).transform.position));
+        bool plotUntouched = !UIManager.Instance.IsShowView("ConstructionView");
+        Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 2), Scene.Screen());
         Assert.True(GameSession.Frames(() => GuideManager.instance.Id == 4));
         GameSession.SelectBuilding(9301);
         bool built = GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView"));
         bool over = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 0);
         bool skipGone = !UIManager.Instance.IsShowView("GuideSkipView");
-        GameSession.BackHome("ConstructionView");
+        CitySteps.TitleBack();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         LogInAs(GameSession.Account);
 
         Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg1"), first);
         Assert.True(skip);
         Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg2"), second);
+        Assert.True(plotUntouched);
         Assert.True(built);
         Assert.True(over);
         Assert.True(skipGone);
@@ -167,7 +172,9 @@ public class GuideAndPopupTests
         string off = Scene.Find(Bar + "Btn_Music/Spr_Music").GetComponent<UISprite>().spriteName;
         GameSession.Click(Bar + "Btn_Music");
         bool again = SoundManager.instance.IsPlaying("M_Home");
-        GameSession.BackHome("AccountSettingsView", "ThaneDetailView");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/TitleInfo/Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.True(playing);
         Assert.True(stopped);
@@ -187,9 +194,12 @@ public class GuideAndPopupTests
         bool shown = GameSession.Frames(() => (finger = GameObject.Find("UIRoot/Guide/GuideFinger(Clone)")) != null && finger.activeSelf, 8);
         Vector3 at = finger.transform.position;
         Vector3 bar = Scene.Find(Main + "TaskTip/taskGuide").transform.position;
+        string screen = Scene.Screen();
 
         Assert.True(shown);
         Assert.Equal(bar, at);
+        // The finger shows: its sprite has a name.
+        Assert.Contains("UIRoot/Guide/GuideFinger(Clone)/Finger [sprite] guide_finger", screen);
     }
 
     /// <summary>The city plot the guide's finger points at, if any.</summary>
@@ -208,7 +218,8 @@ public class GuideAndPopupTests
 
     /// <summary>
     /// J130: a main task not yet done (build a gold mine) takes the player from the task bar to an
-    /// empty resource plot, and the finger points at it.
+    /// empty resource plot, and the finger points at it; the gold mine built there at once ("Build
+    /// now"), the server counts the task done (2103) and the task bar offers its reward.
     /// </summary>
     [Fact]
     public void AnUnfinishedTaskTakesThePlayerToAPlotAndTheFingerPointsAtIt()
@@ -220,11 +231,30 @@ public class GuideAndPopupTests
         bool shown = GameSession.Frames(() => (pointed = PointedPlot()) != null);
         string screen = Scene.Screen();
         bool empty = pointed != null && !DatabaseManager.BuildingDatabase.HasBuilding(pointed.Num);
+        string before = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
+        Assert.True(shown, screen);
+        GameSession.Tap(GameSession.OnScreen(pointed.transform.position));
+        Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/ConstructionView/Top/Title_Name/Label_BuildName") == "Gold Mine"), Scene.Screen());
+        GameSession.Click("UIRoot/Default/ConstructionView/Bottom/Tween/Btn_Construction");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingConstructionSecView")));
+        string buildNow = GameSession.Label("UIRoot/Pupop/BuildingConstructionSecView/Center/Btn_Immediate/Label");
+        GameSession.Click("UIRoot/Pupop/BuildingConstructionSecView/Center/Btn_Immediate");
+        // Built at once, the mine's upgrade screen opens; its title's back leaves it.
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")), Scene.Screen());
+        CitySteps.TitleBack();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        bool moved = GameSession.Frames(() => DatabaseManager.TaskDataBase.mainTask.Status == eTaskStatus.Complete);
+        string after = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
+        int status = (int)GameSession.Server.StateOf("seeker000001")["login"]["main_task"][0]["status"];
         LogInAs(GameSession.Account);
 
-        Assert.True(shown, screen);
         Assert.Equal(eBuildingGrid.Res, pointed.Type);
         Assert.True(empty);
+        Assert.Equal("Build a gold mine (1)", before);
+        Assert.Equal("Build now", buildNow);
+        Assert.True(moved);
+        Assert.Equal("Build a gold mine (1)   [00FF00]Claim[-]", after);
+        Assert.Equal(1, status);
     }
 
     /// <summary>The server pushes a message on its own (its HTTP push route, as the README shows).</summary>

@@ -16,7 +16,8 @@ public class HomeCityTests
         string screen = Scene.Screen();
         Assert.Contains("BuildingView/Menu/Lbl_Name \"" + name + "\"", screen);
         Assert.Contains("BuildingView/Menu/Btn0/Label \"Details\"", screen);
-        BackHome();
+        CitySteps.TapGround();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -31,13 +32,6 @@ public class HomeCityTests
         GameSession.Tap(new Vector3(1, Screen.height - 1, 0));
 
         Assert.False(UIManager.Instance.IsShowView("BuildingView"));
-        BackHome();
-    }
-
-    private static void BackHome()
-    {
-        GameSession.BackHome("BuildingView", "ConstructionView", "BuildingConstructionSecView",
-            "BuildingLevelUpView", "BuildingDetailsView", "BuildingInfoView", "ItemAccView",
-            "ItemIncreaseView", "DialogView", "ResourceTitleView");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -41,6 +41,7 @@ public class HospitalTests
         Assert.Null(Scene.Find(View + "Center/Scroll View/Grid/203"));
         Assert.DoesNotContain((JsonArray)GameSession.Server.State["wounded"], w => (int)w["soldier_id"] == 203);
         Assert.True(exceptions == EngineLoop.Exceptions.Count, string.Join("\n", EngineLoop.Exceptions.Skip(exceptions).Take(2)));
-        GameSession.BackHome("HospitalView", "BuildingView", "AlertView");
+        GameSession.Click(View + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

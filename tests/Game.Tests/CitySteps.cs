@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// The typed steps by which the home city's job tests leave a screen, as a player does: a tap on
+/// empty ground for the ring menu, the resource title's back button, the wait for a tip to fade.
+/// </summary>
+internal static class CitySteps
+{
+    internal const string TitleBackButton = "UIRoot/Secondary/ResourceTitleView/Top/Back_Button";
+
+    /// <summary>A tap on empty ground (the screen's top left corner), past the 0.8 s in which a second tap keeps the ring menu.</summary>
+    internal static void TapGround()
+    {
+        GameSession.Frames(() => false, 1);
+        GameSession.Tap(new Vector3(1, Screen.height - 1, 0));
+    }
+
+    /// <summary>The back button of the resource title over a building's screen (details, upgrade, construction).</summary>
+    internal static void TitleBack()
+    {
+        GameSession.Click(TitleBackButton);
+    }
+
+    /// <summary>Frames until the tips and alerts shown have faded.</summary>
+    internal static void TipsFade()
+    {
+        GameSession.Frames(() => !UIManager.Instance.IsShowView("TipView") && !UIManager.Instance.IsShowView("AlertView"), 10);
+    }
+}
