@@ -103,6 +103,7 @@ public class BuildingTests
         JsonObject builder = GameSession.Server.StateOf(Builder);
         ToLogin();
         GameSession.LoggedIn();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains("/num \"Gold Mine  Level5\"", blocked);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp [sprite] Btn_gray", blocked);

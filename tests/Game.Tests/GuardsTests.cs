@@ -40,6 +40,14 @@ public class GuardsTests
         GameSession.Click(View + "Bottom/Btn_Auto");
         Assert.True(GameSession.Frames(() => GameSession.Label(View + "Bottom/Btn_Auto/Label") == "Auto-fill: on"), Scene.Screen());
         Assert.True((bool)GameSession.Server.State["guard_auto"]);
+
+        // Put back for the tests after this one: no guards, auto-fill off.
+        CitySteps.TipsFade();
+        GameSession.Click(View + "Bottom/Btn_Auto");
+        GameSession.Type(View + "Center/ArmyScroll/Grid/203/Num", "0");
+        GameSession.Click(View + "Bottom/Btn_Save");
+        Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)203) == idle), Scene.Screen());
+        Assert.False((bool)GameSession.Server.State["guard_auto"]);
         GameSession.Click(View + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

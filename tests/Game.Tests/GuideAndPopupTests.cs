@@ -121,6 +121,7 @@ public class GuideAndPopupTests
         bool gone = !UIManager.Instance.IsShowView("GuideDialogView") && !UIManager.Instance.IsShowView("GuideSkipView");
         bool guide = GuideManager.instance.IsGuide;
         LogInAs(GameSession.Account);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.True(done);
         Assert.True(gone);
@@ -145,6 +146,7 @@ public class GuideAndPopupTests
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         string next = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
         LogInAs(GameSession.Account);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains(Fly + "FlyContainer/BezierItem(Clone)/Icon [sprite] Icon_Gold", flight);
         Assert.Contains("TipView/Center/Move/Sprite/Label \"" + string.Format(LanguageManager.Instance.GetLanguage("ClaimedMainTask"), "Gold", "500") + "\"", flight);
@@ -195,6 +197,7 @@ public class GuideAndPopupTests
         Vector3 at = finger.transform.position;
         Vector3 bar = Scene.Find(Main + "TaskTip/taskGuide").transform.position;
         string screen = Scene.Screen();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.True(shown);
         Assert.Equal(bar, at);
@@ -277,6 +280,7 @@ public class GuideAndPopupTests
         ServerPushes("{\"id\":8750,\"account\":\"" + GameSession.Account + "\",\"message\":{\"owned\":{\"finance\":[{\"type\":1,\"value\":" + gold + "}]}}}");
         ServerPushes("{\"id\":1400,\"account\":\"" + GameSession.Account + "\",\"message\":{\"data\":{\"items\":[{\"item_id\":1020002,\"item_num\":1}]}}}");
         bool taken = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1020002).Number == held - 1);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Equal(MathUtil.ResourceCountConversion(gold), GameSession.Label(Main + "Top/Resources/Gold/Label"));
         Assert.True(taken);
@@ -299,6 +303,7 @@ public class GuideAndPopupTests
         GameSession.Frames(() => false, 1);
         Vector3 to = citizens.GetChild(0).localPosition;
         string effects = string.Join(",", System.Linq.Enumerable.Select(Object.FindObjectsOfType<ParticleSystem>(), p => p.gameObject.name));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Equal(7, warriors);
         Assert.Equal(3, mages);
