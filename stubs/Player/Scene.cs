@@ -119,10 +119,10 @@ public static class Scene
     /// <summary>
     /// The topmost active UI object (the last one drawn) whose enabled BoxCollider covers the screen
     /// point: its size counts in screen pixels (NGUI's pixel-perfect UI) around the point where the UI
-    /// camera shows the object. The stand-in lays out little of the UI: a collider left at its default
-    /// size (none given by its prefab or its code, e.g. a full-screen mask's) covers nothing, and the
-    /// bubbles of the Scene layer, which follow the city's buildings without their offsets above them,
-    /// are left out (a tap there reaches the building under them).
+    /// camera shows the object. The stand-in lays out little of the UI: only a collider given a size
+    /// by its prefab or its code (e.g. the guide's full-screen mask) covers anything, one left at its
+    /// default size covers nothing, and the bubbles of the Scene layer, which follow the city's
+    /// buildings without their offsets above them, are left out (a tap there reaches the building).
     /// </summary>
     private static GameObject UIAt(Vector3 point)
     {
