@@ -11,7 +11,7 @@ public class ConfigTests
 
         Assert.True(rows.Count >= 10);
         Assert.Equal(101003, castle.upgradeTo);
-        Assert.Equal(new List<float> { 0f }, castle.parameter);
+        Assert.Equal(new List<float> { 200f }, castle.parameter);
         Assert.Equal(new List<int> { 1, 101, 1000 }, castle.buildingExpend["1"]);
     }
 }
