@@ -8,10 +8,13 @@ internal static class CitySteps
 {
     internal const string TitleBackButton = "UIRoot/Secondary/ResourceTitleView/Top/Back_Button";
 
-    /// <summary>A tap on empty ground (the screen's top left corner), past the 0.8 s in which a second tap keeps the ring menu.</summary>
+    /// <summary>
+    /// A tap on empty ground (the screen's top left corner), past the 0.8 s in which a second tap keeps
+    /// the ring menu (a second of frames, not of the wall clock, so that the client's clock keeps near the server's).
+    /// </summary>
     internal static void TapGround()
     {
-        GameSession.Frames(() => false, 1);
+        for (int i = 0; i < 50; i++) EngineLoop.Tick(0.02f);
         GameSession.Tap(new Vector3(1, Screen.height - 1, 0));
     }
 
