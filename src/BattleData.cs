@@ -133,6 +133,8 @@ public class BattleData
         isShadow = data.hasShadow;
         isBattleSiegeType = -1;
         SetSiegeType(gather.soldier);
+        armyCount = 0;
+        for (int i = 0; i < gather.soldier.Count; i++) armyCount += gather.soldier[i].armyNum;
         eventType = (BattleEvent)(byte)data.eventType;
 
         bool needRotation;//是否需要旋转

@@ -165,7 +165,8 @@ public partial class ClientReceiver
     }
 
     /// <summary>
-    /// Answer to SendCallBackMarch: the returning march is updated in BattleDatabase.
+    /// Answer to SendCallBackMarch: the returning march is updated in BattleDatabase; a troop called
+    /// back from a rally leaves the rally shown (MassDatabase, as when the leader sends it home).
     /// </summary>
     [Packet(2506)]
     public void CallBackMarchRes(short messageId, byte[] data)
@@ -180,6 +181,10 @@ public partial class ClientReceiver
             if (result.info != null)
             {
                 DatabaseManager.BattleDatabase.SetBattleData(result.info);
+                if ((BattleEvent)(byte)result.info.eventType == BattleEvent.ArmyMass_Join_Back)
+                {
+                    DatabaseManager.MassDatabase.RepatriateAssistance(result.info.gfbID);
+                }
             }
         }
         else

@@ -641,7 +641,7 @@ namespace GameServerStandIn
             return false;
         }
 
-        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750), what is taken (1400), the castle exiled (2511 at its tile).</summary>
+        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750), what is taken (1400), the castle exiled (2511 at its tile), the marches on their way to it (2503, added to its war situation).</summary>
         private static void Keep(JsonObject account, short id, JsonObject message)
         {
             if (message == null) return;
@@ -658,6 +658,12 @@ namespace GameServerStandIn
             {
                 if (!(account["resources"] is JsonObject res)) account["resources"] = res = new JsonObject();
                 foreach (JsonNode f in owned) res[f["type"].ToString()] = f["value"].GetValue<long>();
+            }
+            else if (id == 2503 && message["sit"] is JsonArray sit)
+            {
+                if (!(account["war_situation"] is JsonObject war)) account["war_situation"] = war = new JsonObject();
+                if (!(war["sit"] is JsonArray kept)) war["sit"] = kept = new JsonArray();
+                foreach (JsonNode row in sit) kept.Add(row.DeepClone());
             }
             else if (id == 1400 && message["data"] is JsonObject taken)
             {

@@ -260,8 +260,8 @@ namespace GameServerStandIn
         /// alliance building), of the soldiers sent (none: a scout), the kind by the type the client gives
         /// (2 a castle, 3 a resource, 4 a monster, 5 a pick-up, 8 an alliance building, 10/11 storing in /
         /// taking from the alliance warehouse, see Depot.cs). It needs soldiers the account holds idle (error 2502001) and a target on the
-        /// tile (error 2502002). Its time is the distance over the slowest soldier's speed (scouts go at 60
-        /// tiles an hour); the soldiers leave the idle army.
+        /// tile (error 2502002). Its time is the distance over the slowest soldier's speed (scouts go at 500
+        /// tiles an hour, as SpyView reckons); the soldiers leave the idle army.
         /// </summary>
         [Reply(2502)]
         private object GoForBattle(short id, byte[] body)
@@ -309,7 +309,7 @@ namespace GameServerStandIn
                 res.result.no = 2502002;
                 return res;
             }
-            int speed = scout ? 60 : int.MaxValue;
+            int speed = scout ? 500 : int.MaxValue;
             foreach (BattleSoldier s in req.army)
             {
                 int have = 0;

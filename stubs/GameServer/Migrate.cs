@@ -3,7 +3,8 @@
 // account: its 1009 names the account by openid; a 1009 on the connection the account logged in on is for
 // its own server (1000001). The stay on another server's map lasts "cross_stay" seconds from that login;
 // PVP is open there while the PVP event (activity 30003) is. 1010 moves the castle to the server named
-// ("zoneid", and "position" where x, y are given) for one cross-server move item (1030005).
+// ("zoneid", and "position" where x, y are given) for one cross-server move item (1030005). 2531 (leaving
+// that map) is answered.
 using System;
 using System.Text.Json.Nodes;
 using Dragon;
@@ -34,6 +35,14 @@ namespace GameServerStandIn
                 if ((int)a["id"] == 30003 && (int)a["status"] == 1) res.pvp_open = true;
             }
             return res;
+        }
+
+        /// <summary>2531: the player leaves the map he looked at (another server's, whose connection the client has
+        /// closed); answered on the same id with the message's own (empty) form.</summary>
+        [Reply(2531)]
+        private object LeaveMap(short id, byte[] body)
+        {
+            return new LeaveMap();
         }
 
         /// <summary>1010: the castle moves to the server named for a cross-server move item.</summary>
