@@ -249,6 +249,7 @@ public partial class ClientReceiver
         }
     }
 
+    [Packet(2564)]
     public void MapPickResourcePush(short messageId, byte[] data)
     {
         Dragon.MapPickResourcePush result = UnitySocket.Deserialize<Dragon.MapPickResourcePush>(data);

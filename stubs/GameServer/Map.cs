@@ -35,7 +35,8 @@ namespace GameServerStandIn
         /// 2501: what lies in the tiles asked: the own castle (with the alliance the player is in), the other
         /// lords ("lords": uid, nickname, icon, level, pos, gid/gname of their alliance), and the rows of
         /// "map_resources" (MapResource), "map_monsters" (MapMonster), "map_nests" (MapDragonNestInfo) and
-        /// "map_buildings" (MapAllianceBuildList, alliance territory) at a tile in the square.
+        /// "map_buildings" (MapAllianceBuildList, alliance territory) and "map_pickups" (MapPickResourceInfo, resources
+        /// lying on the ground) at a tile in the square.
         /// </summary>
         [Reply(2501)]
         private object MapTiles(short id, byte[] body)
@@ -72,7 +73,7 @@ namespace GameServerStandIn
             {
                 ("map_resources", "resources", "x", "y"), ("map_monsters", "monsters", "x", "y"),
                 ("map_nests", "dragonNests", "iX", "iY"), ("map_buildings", "buildings", "iX", "iY"),
-                ("map_weapons", "siegeWeaponInfo", "iX", "iY"),
+                ("map_weapons", "siegeWeaponInfo", "iX", "iY"), ("map_pickups", "pickResourceInfo", "iX", "iY"),
             })
             {
                 JsonArray rows = new JsonArray();
@@ -159,7 +160,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// At the target: a resource gives what the load carries (and keeps the rest), a monster is beaten
+        /// At the target: a resource gives what the load carries (and keeps the rest), resources lying there
+        /// are picked up (and leave the map), a monster is beaten
         /// and leaves the map, a lord is fought or scouted; a report is kept and the march turns home (2521
         /// type 2). At home: the soldiers and what the march carries are the account's, the march goes
         /// (2521 type 3).
@@ -225,6 +227,17 @@ namespace GameServerStandIn
                 res["current"] = (long)res["current"] - take;
                 march["gain"] = new JsonObject { [((int)res["type"]).ToString()] = take };
                 report["gain"] = Copy(march["gain"]);
+            }
+            else if (ev == (int)BattleEvent.PickResource_Go && RowAt("map_pickups", x, y) is JsonNode pick)
+            {
+                JsonObject gain = new JsonObject();
+                foreach (JsonNode f in pick["resourceInfo"] as JsonArray) gain[((int)f["type"]).ToString()] = (long)f["value"];
+                march["gain"] = gain;
+                report["gain"] = Copy(gain);
+                StateList("map_pickups").Remove(pick);
+                MapPickResourceInfo gone = new MapPickResourceInfo();
+                Fill(gone, pick.AsObject());
+                PushAll(2564, new MapPickResourcePush { type = 3, info = gone });
             }
             else if (ev == (int)BattleEvent.Monster_Go && RowAt("map_monsters", x, y) is JsonNode monster)
             {
@@ -301,7 +314,7 @@ namespace GameServerStandIn
                 }
             }
             bool target = RowAt("lords", x, y) != null || RowAt("map_resources", x, y) != null || RowAt("map_monsters", x, y) != null
-                || RowAt("map_buildings", x, y) != null;
+                || RowAt("map_buildings", x, y) != null || RowAt("map_pickups", x, y) != null;
             if (req.type == 13 || req.type == 14) target = SiegeTile(req.type, x, y);
             if (req.type == 14) req.army.RemoveAll(s => s.armyNum == 0);
             if (!target)
