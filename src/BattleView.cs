@@ -182,6 +182,14 @@ public class BattleView : View
 
     private void OnClickBtnback(GameObject go)
     {
+        // On the world map Back goes to the map under it (UIManager.Back, the phone's back key, would
+        // leave the map for the city).
+        if (GameMain.instance.fsm.State == 3)
+        {
+            UIManager.Instance.HideView("BattleView");
+            UIManager.Instance.ShowView("MainUIView");
+            return;
+        }
         UIManager.Instance.Back();
     }
 

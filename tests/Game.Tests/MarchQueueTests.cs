@@ -30,54 +30,56 @@ public class MarchQueueTests
         GameSession.LoggedIn();
         FreeQueue();
         WorldMapTests.EnterMap();
-        try
-        {
-            GameSession.TapTile(302, 398);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
-            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Collect");
-            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
-            GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-            GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
-            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
-        }
-        finally
-        {
-            WorldMapTests.LeaveMap("BattleView", "MapOperateView", "AlertView");
-        }
-        try
-        {
-            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-            Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
-            string mine = RowOf("X:302 Y:398");
-            Assert.Contains("X:302 Y:398", GameSession.Label(mine + "Lab_Name"));
+        GameSession.TapTile(302, 398);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Collect");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
+        WorldMapTests.LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
-            // This row's march (the gathering test may have sent another one to the mine).
-            int[] ends = Ends();
-            long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
-            GameSession.Click(mine + "Lab_time/Spr_AddSpeed");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleAccView")));
-            GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
-            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
-            int now = (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
-            int[] after = Ends();
-            Assert.Contains(Enumerable.Range(0, after.Length), i => after[i] < ends[i] && System.Math.Abs(after[i] - now - (ends[i] - now) / 3) <= 2);
-            GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+        Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
+        string mine = RowOf("X:302 Y:398");
+        Assert.Contains("X:302 Y:398", GameSession.Label(mine + "Lab_Name"));
+        Assert.Equal("Soldiers:100", GameSession.Label(mine + "Lab_Armynum"));
 
-            mine = RowOf("X:302 Y:398");
-            GameSession.Click(mine + "Btn_detil");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
-            Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
-            GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
+        // This row's march (the gathering test may have sent another one to the mine).
+        int[] ends = Ends();
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        GameSession.Click(mine + "Lab_time/Spr_AddSpeed");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleAccView")));
+        GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
+        int now = (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
+        int[] after = Ends();
+        Assert.Contains(Enumerable.Range(0, after.Length), i => after[i] < ends[i] && System.Math.Abs(after[i] - now - (ends[i] - now) / 3) <= 2);
+        if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
 
-            GameSession.Click(RowOf("X:302 Y:398") + "Spr_Call");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
-            GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
-            Assert.True(GameSession.Frames(() => GameSession.Server.State["marches"].AsArray().Any(m => (int)m["eventType"] == (int)BattleEvent.Resource_Back)));
-        }
-        finally
+        mine = RowOf("X:302 Y:398");
+        GameSession.Click(mine + "Btn_detil");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
+        Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
+        GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
+
+        GameSession.Click(RowOf("X:302 Y:398") + "Spr_Call");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
+        GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["marches"].AsArray().Any(m => (int)m["eventType"] == (int)BattleEvent.Resource_Back)));
+        CloseQueue();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>The march queue left by its Back button, once a recall's or speed-up's popup is closed by its mask.</summary>
+    private static void CloseQueue()
+    {
+        foreach (string popup in new[] { "BattleRecallView", "BattleAccView" })
         {
-            GameSession.BackHome("DialogView", "AlertView", "BattleAccView", "BattleDetailsView", "BattleRecallView", "BattleQueueView");
+            if (UIManager.Instance.IsShowView(popup)) GameSession.Click("UIRoot/Pupop/" + popup + "/Center/Mask");
         }
+        if (UIManager.Instance.IsShowView("BattleQueueView")) GameSession.Click("UIRoot/Default/BattleQueueView/Top/Btn_Back");
     }
 
     /// <summary>When each of the server's marches ends (unix seconds).</summary>
@@ -94,29 +96,26 @@ public class MarchQueueTests
     {
         if (DatabaseManager.BattleDatabase.IsBattle()) return;
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-        try
+        for (int i = 0; i < 8 && !GameSession.Frames(() => DatabaseManager.BattleDatabase.IsBattle(), 3); i++)
         {
-            for (int i = 0; i < 8 && !GameSession.Frames(() => DatabaseManager.BattleDatabase.IsBattle(), 3); i++)
+            GameObject row = Scene.Find(Row.TrimEnd('/'));
+            if (row == null) continue;
+            if (row.transform.Find("Spr_Call").gameObject.activeSelf)
             {
-                GameObject row = Scene.Find(Row.TrimEnd('/'));
-                if (row == null) continue;
-                if (row.transform.Find("Spr_Call").gameObject.activeSelf)
-                {
-                    GameSession.Click(Row + "Spr_Call");
-                    GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
-                }
-                else
-                {
-                    GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
-                    GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
-                }
-                GameSession.BackHome("DialogView", "BattleRecallView", "BattleAccView");
-                GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+                GameSession.Click(Row + "Spr_Call");
+                GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+            }
+            else
+            {
+                GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
+                GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+            }
+            foreach (string popup in new[] { "BattleRecallView", "BattleAccView" })
+            {
+                if (UIManager.Instance.IsShowView(popup)) GameSession.Click("UIRoot/Pupop/" + popup + "/Center/Mask");
             }
         }
-        finally
-        {
-            GameSession.BackHome("DialogView", "BattleRecallView", "BattleAccView", "BattleQueueView");
-        }
+        CloseQueue();
+        GameSession.AtHome();
     }
 }

@@ -21,7 +21,6 @@ public class WorldMapTests
     public void GatheringAtAMineSendsTheSoldiersSetInBattleView()
     {
         EnterMap();
-        try
         {
             int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
             GameSession.TapTile(302, 398);
@@ -52,11 +51,10 @@ public class WorldMapTests
             Assert.Equal(100, (int)march["army"][0]["armyNum"]);
             BattleData data = DatabaseManager.BattleDatabase.GetBattleData(GameUtils.GetHashCode(GameUtils.StringToBytes((string)march["gfbID"])));
             Assert.Equal(BattleEvent.Resource_Go, data.eventType);
+            Assert.Equal(100, data.armyCount);
         }
-        finally
-        {
-            LeaveMap("BattleView", "MapOperateView", "AlertView");
-        }
+        LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -68,7 +66,6 @@ public class WorldMapTests
     public void AttackingALordsCastleSetsTheMarchForItsTile()
     {
         EnterMap();
-        try
         {
             GameSession.TapTile(296, 397);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
@@ -84,58 +81,128 @@ public class WorldMapTests
             GameSession.Click(Battle + "Top/BackBtn");
             Assert.False(UIManager.Instance.IsShowView("BattleView"));
         }
-        finally
-        {
-            LeaveMap("BattleView", "MapOperateView", "AlertView");
-        }
+        LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
-    /// J115: tap Iron Wolf's castle, Scout: SpyView shows the lord, the tile and the scout's time.
+    /// J115: tap Iron Wolf's castle, Scout: SpyView shows the lord, the tile and the scout's time;
+    /// Scout sends the scout, whose march on the server takes the time the screen said.
     /// </summary>
     [Fact]
-    public void ScoutingALordShowsTheTarget()
+    public void ScoutingALordArrivesWhenItsScreenSaid()
     {
+        GameSession.LoggedIn();
+        MarchQueueTests.FreeQueue();
         EnterMap();
-        try
-        {
-            GameSession.TapTile(296, 397);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
-            GameSession.Click(Menu + "Btn_Investigation");
-            Assert.Equal("Iron Wolf", GameSession.Label("UIRoot/Pupop/SpyView/Center/Lab_Name"));
-            Assert.Equal("(296,397)", GameSession.Label("UIRoot/Pupop/SpyView/Center/Lab_Coord"));
-            GameSession.Click("UIRoot/Pupop/SpyView/Top/Mask");
-            Assert.False(UIManager.Instance.IsShowView("SpyView"));
-        }
-        finally
-        {
-            LeaveMap("SpyView", "MapOperateView");
-        }
+        GameSession.TapTile(296, 397);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click(Menu + "Btn_Investigation");
+        Assert.Equal("Iron Wolf", GameSession.Label("UIRoot/Pupop/SpyView/Center/Lab_Name"));
+        Assert.Equal("(296,397)", GameSession.Label("UIRoot/Pupop/SpyView/Center/Lab_Coord"));
+        string shown = GameSession.Label("UIRoot/Pupop/SpyView/Center/Value_SpyTime");
+        GameSession.Click("UIRoot/Pupop/SpyView/Center/Btn_Spy");
+        Assert.False(UIManager.Instance.IsShowView("SpyView"));
+        JsonNode scout = null;
+        Assert.True(GameSession.Frames(() => (scout = Marches((int)BattleEvent.Spy_Player_Go)) != null));
+        Assert.Equal(shown, TimerUtil.SecondsToFormatTime((int)scout["need"]));
+        LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
-    /// J118: tap the knight: MapMonsterView shows it; Attack opens BattleView set for its tile.
+    /// J118: tap the knight: MapMonsterView shows it; Attack opens BattleView set for its tile. The
+    /// Warrior's screen shows its attacks left and drops; the great dragon has its own screen.
     /// </summary>
     [Fact]
     public void AttackingAMonsterSetsTheMarchForIt()
     {
         EnterMap();
-        try
-        {
-            GameSession.TapTile(301, 404);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
-            Assert.Equal("Knight Lv.1", GameSession.Label("UIRoot/Pupop/MapMonsterView/Center/Bg2/Lab_Name"));
-            GameSession.Click("UIRoot/Pupop/MapMonsterView/Center/Btn_Attack");
-            Assert.True(UIManager.Instance.IsShowView("BattleView"));
-            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
-            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "5");
-            Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 301, 404, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
-            GameSession.Click(Battle + "Top/BackBtn");
-        }
-        finally
-        {
-            LeaveMap("BattleView", "MapMonsterView");
-        }
+        int exceptions = EngineLoop.Exceptions.Count;
+        const string Monster = "UIRoot/Pupop/MapMonsterView/Center/";
+        GameSession.TapTile(301, 404);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+        Assert.Equal("Knight Lv.1", GameSession.Label(Monster + "Bg2/Lab_Name"));
+        GameSession.Click(Monster + "Btn_Attack");
+        Assert.True(UIManager.Instance.IsShowView("BattleView"));
+        GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
+        GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "5");
+        Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 301, 404, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
+        GameSession.Click(Battle + "Top/BackBtn");
+        if (UIManager.Instance.IsShowView("MapMonsterView")) GameSession.Click(Monster + "Mask");
+
+        GameSession.TapTile(299, 401);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+        Assert.Equal("Warrior Lv.1", GameSession.Label(Monster + "Bg2/Lab_Name"));
+        Assert.Equal("A wandering warrior who guards his spoils.", GameSession.Label(Monster + "Bg2/Lab_Des"));
+        Assert.Equal("Attacks left today: " + DatabaseManager.MapDatabase.remainAttackNum, GameSession.Label(Monster + "Bg2/Lab_Tip"));
+        Assert.Equal("Recommended power: 100", GameSession.Label(Monster + "Bg2/Lab_Power"));
+        Assert.Equal("Next to appear", GameSession.Label(Monster + "Bg1/Panel/Btn_ON/Label"));
+        Assert.Contains(Monster + "Bg2/UIScrollView/UIGrid/GainItem", Scene.Screen());
+        GameSession.Click(Monster + "Mask");
+        Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
+
+        GameSession.TapTile(298, 399);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapGreatDragonView")));
+        Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
+        const string Dragon = "UIRoot/Pupop/MapGreatDragonView/Center/";
+        Assert.Equal("Great Dragon Lv.1", GameSession.Label(Dragon + "Lab_Name"));
+        Assert.Equal("X:298 Y:399", GameSession.Label(Dragon + "Lab_Pos"));
+        GameSession.Click(Dragon + "Btn_Mass");
+        Assert.Contains("\"Join an alliance to rally against the great dragon.\"", Scene.Screen());
+        GameSession.Click(Dragon + "Mask");
+        Assert.False(UIManager.Instance.IsShowView("MapGreatDragonView"));
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J113: a gold mine's About tells what is left and its speed; the player's own gold field's
+    /// Details tell the gathering there (its 200 soldiers); a tile of resources lying on the ground
+    /// lists them.
+    /// </summary>
+    [Fact]
+    public void AResourceTilesDetailsExplanationAndGatheringOpen()
+    {
+        EnterMap();
+        GameSession.TapTile(302, 398);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click(Menu + "Btn_Explain");
+        const string About = "UIRoot/Pupop/MapResExplainView/Center/";
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapResExplainView")));
+        Assert.Equal("Gold mine Lv.1", GameSession.Label(About + "Lab_Title"));
+        Assert.StartsWith("Left: ", GameSession.Label(About + "Lab_Remain"));
+        Assert.EndsWith("/50000", GameSession.Label(About + "Lab_Remain"));
+        Assert.Equal("Gathering speed 3600/h", GameSession.Label(About + "Lab_Speed"));
+        GameSession.Click(About + "Mask");
+        Assert.False(UIManager.Instance.IsShowView("MapResExplainView"));
+
+        GameSession.TapTile(304, 397);
+        Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_CollectDetails") != null));
+        Assert.Null(Scene.Find(Menu + "Btn_Collect"));
+        GameSession.Click(Menu + "Btn_CollectDetails");
+        const string Gathering = "UIRoot/Pupop/MapResCollectView/Center/";
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapResCollectView")));
+        Assert.Equal("Gold mine Lv.1", GameSession.Label(Gathering + "Lab_Title"));
+        Assert.Equal("Soldiers:200", GameSession.Label(Gathering + "Lab_Soldiers"));
+        Assert.Matches("^Left: [1-4][0-9]{4}/50000$", GameSession.Label(Gathering + "Lab_Remain"));
+        GameSession.Click(Gathering + "Btn_Back");
+        Assert.False(UIManager.Instance.IsShowView("MapResCollectView"));
+
+        GameSession.TapTile(298, 396);
+        Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_PickResourceInfo") != null));
+        Assert.Equal("Details", GameSession.Label(Menu + "Btn_PickResourceInfo/Label"));
+        GameSession.Click(Menu + "Btn_PickResourceInfo");
+        const string Lying = "UIRoot/Pupop/MapResourceView/Center/";
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapResourceView")));
+        Assert.Equal("Resource field", GameSession.Label(Lying + "Lab_Title"));
+        Assert.Equal("3,000", GameSession.Label(Lying + "Grid/ResItem#1/Lab_Num"));
+        Assert.Equal("1,500", GameSession.Label(Lying + "Grid/ResItem#2/Lab_Num"));
+        GameSession.Click(Lying + "Mask");
+        Assert.False(UIManager.Instance.IsShowView("MapResourceView"));
+        LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -146,27 +213,22 @@ public class WorldMapTests
     public void ALordsCastleIsBookmarkedAndUnbookmarked()
     {
         EnterMap();
-        try
-        {
-            GameSession.TapTile(296, 397);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
-            Assert.Null(Scene.Find(Menu + "Btn_NotCollection"));
-            GameSession.Click(Menu + "Btn_Collection");
-            Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_NotCollection") != null));
-            JsonNode kept = GameSession.Server.State["favorites"][0];
-            Assert.Equal("Iron Wolf", (string)kept["playernme"]);
-            Assert.Equal(296, (int)kept["x"]);
-            Assert.True(DatabaseManager.PlayerDatabase.CheckCollectionFolder(296, 397));
+        GameSession.TapTile(296, 397);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        Assert.Null(Scene.Find(Menu + "Btn_NotCollection"));
+        GameSession.Click(Menu + "Btn_Collection");
+        Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_NotCollection") != null));
+        JsonNode kept = GameSession.Server.State["favorites"][0];
+        Assert.Equal("Iron Wolf", (string)kept["playernme"]);
+        Assert.Equal(296, (int)kept["x"]);
+        Assert.True(DatabaseManager.PlayerDatabase.CheckCollectionFolder(296, 397));
 
-            GameSession.Click(Menu + "Btn_NotCollection");
-            Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_Collection") != null));
-            Assert.Empty(GameSession.Server.State["favorites"].AsArray());
-            Assert.False(DatabaseManager.PlayerDatabase.CheckCollectionFolder(296, 397));
-        }
-        finally
-        {
-            LeaveMap("MapOperateView");
-        }
+        GameSession.Click(Menu + "Btn_NotCollection");
+        Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_Collection") != null));
+        Assert.Empty(GameSession.Server.State["favorites"].AsArray());
+        Assert.False(DatabaseManager.PlayerDatabase.CheckCollectionFolder(296, 397));
+        LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The server's first march of the given event, or null.</summary>
@@ -179,14 +241,24 @@ public class WorldMapTests
         return null;
     }
 
+    private const string MapButton = "UIRoot/Default/MainUIView/BottomLeft/Btn_Map";
+
     /// <summary>
     /// The map button, drags that bring the castle to the middle (the map opens where it was left),
-    /// then the tiles around it (a monster stays only while it is in view).
+    /// then the tiles around it (a monster stays only while it is in view). A map an earlier failed
+    /// test left open, screens over it, is reset first.
     /// </summary>
     internal static void EnterMap()
     {
         GameSession.LoggedIn();
-        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+        if (GameMain.instance.fsm.State == 3)
+        {
+            // The session's reset before a test, never a step of one.
+            UIManager.Instance.HideOtherView("MainUIView");
+            UIManager.Instance.ShowView("MainUIView");
+            LeaveMap();
+        }
+        GameSession.Click(MapButton);
         float x, z;
         HexUtils.GridToWorld(300, 400, out x, out z);
         for (int i = 0; i < 3; i++)
@@ -198,15 +270,13 @@ public class WorldMapTests
         Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(302, 398) != null));
     }
 
-    /// <summary>The views closed and the map button again, back to the city.</summary>
+    /// <summary>
+    /// Back to the city as the player goes there from the map: the map button of the main screen. The
+    /// screens a job opened are closed by its own steps first (the names once passed here are not read).
+    /// </summary>
     internal static void LeaveMap(params string[] views)
     {
-        foreach (string view in views)
-        {
-            if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        if (GameMain.instance.fsm.State == 3) GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+        if (GameMain.instance.fsm.State == 3 && Scene.Find(MapButton) != null) GameSession.Click(MapButton);
         GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 5);
     }
 }
