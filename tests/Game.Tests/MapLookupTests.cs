@@ -19,19 +19,16 @@ public class MapLookupTests
     public void LordDetailsOnACastleShowTheLordsProfile()
     {
         WorldMapTests.EnterMap();
-        try
-        {
-            GameSession.TapTile(296, 397);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
-            GameSession.Click(Menu + "Btn_LordDetails");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
-                && GameSession.Label(Lord + "Top/Label_Name") == "Iron Wolf"));
-            Assert.Contains(Lord + "Bottom/ProgressBar/SpLvbg/Label \"8\"", Scene.Screen());
-        }
-        finally
-        {
-            WorldMapTests.LeaveMap("OtherThaneDetailView", "MapOperateView");
-        }
+        GameSession.TapTile(296, 397);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click(Menu + "Btn_LordDetails");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
+            && GameSession.Label(Lord + "Top/Label_Name") == "Iron Wolf"));
+        Assert.Contains(Lord + "Bottom/ProgressBar/SpLvbg/Label \"8\"", Scene.Screen());
+        GameSession.Click(Lord + "Top/Btn_Back");
+        Assert.False(UIManager.Instance.IsShowView("OtherThaneDetailView"));
+        WorldMapTests.LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -53,10 +50,13 @@ public class MapLookupTests
             GameSession.Tap(Camera.main.WorldToScreenPoint(Scene.Find(Marker).transform.position));
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3 && DatabaseManager.MapDatabase.GetMapData(303, 402) != null));
             Assert.Equal("Hawk Lord", DatabaseManager.MapDatabase.GetMapData(303, 402).mapUser.nickname);
+            // Back at the castle, where the other map tests find the map.
+            ThroughTheMiniMap(300, 400);
+            WorldMapTests.LeaveMap();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            WorldMapTests.LeaveMap("MapOperateView");
             AllianceSteps.Leave();
         }
     }
@@ -106,10 +106,11 @@ public class MapLookupTests
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("MassView")));
             Assert.Null(Rally());
             Assert.Equal(held, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
+            WorldMapTests.LeaveMap();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            WorldMapTests.LeaveMap("MassView", "MilitaryInfoView", "BattleView", "MassTimeView", "MapOperateView", "AlertView");
             AllianceSteps.Leave();
         }
     }
@@ -137,14 +138,16 @@ public class MapLookupTests
             GameSession.Click(Menu + "Btn_BlackLandDetails");
             Assert.Equal("Black land", GameSession.Label("UIRoot/Pupop/MapBlackLandView/Center/Lab_Title"));
             Assert.Contains("half speed", GameSession.Label("UIRoot/Pupop/MapBlackLandView/Center/Lab_Content"));
+            GameSession.Click("UIRoot/Pupop/MapBlackLandView/Center/Mask");
+            Assert.False(UIManager.Instance.IsShowView("MapBlackLandView"));
         }
         finally
         {
             // Back at the castle, where the other map tests find the map.
-            foreach (string view in new[] { "MapBlackLandView", "DragonNestExplainView", "MapOperateView" }) UIManager.Instance.HideView(view);
             ThroughTheMiniMap(300, 400);
-            WorldMapTests.LeaveMap();
         }
+        WorldMapTests.LeaveMap();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -192,8 +195,9 @@ public class MapLookupTests
         }
         finally
         {
-            WorldMapTests.LeaveMap("SearchView", "MapFindView", "AlertView");
+            WorldMapTests.LeaveMap();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -221,11 +225,14 @@ public class MapLookupTests
             GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
             Assert.True(GameSession.Frames(() => GameSession.Label(Search + "Lab_LastUseCount") == "Searches left: 1"));
             Assert.Equal(diamonds - 10, (long)GameSession.Server.State["resources"]["5"]);
+            GameSession.Click("UIRoot/Secondary/SearchView/Center/Mask");
+            Assert.False(UIManager.Instance.IsShowView("SearchView"));
         }
         finally
         {
-            WorldMapTests.LeaveMap("SearchView", "SpeedUpTipView");
+            WorldMapTests.LeaveMap();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Search = "UIRoot/Secondary/SearchView/Bottom/Bg/";
@@ -274,12 +281,36 @@ public class MapLookupTests
             GameSession.ClickObject(mine.transform.Find("ArmyInfo/Btn_GetBack").gameObject);
             Assert.True(GameSession.Frames(() => GameSession.Server.State["rallies"][0]["partners"].AsArray().Count == 0));
             Assert.Contains(GameSession.Server.State["marches"].AsArray(), m => (int)m["eventType"] == (int)BattleEvent.ArmyMass_Join_Back);
+            // The rally shown lets the troop go: its row leaves the screen.
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Mass + "Top/UIScrollView/UITable", "Lab_Name", "(SHK)Lord Tester", "") == null));
+            GameSession.Click(Mass + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            GameSession.BackHome("MassView", "MilitaryInfoView", "BattleView", "AlertView");
             AllianceSteps.Leave();
         }
+    }
+
+    /// <summary>
+    /// J106: the main screen's military button lists the marches on their way to the player (2503, the
+    /// server's war situation): Iron Wolf's march on the castle, both sides and its time left.
+    /// </summary>
+    [Fact]
+    public void TheMilitaryListShowsAMarchOnItsWay()
+    {
+        GameSession.LoggedIn();
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+        GameObject row = null;
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/MilitaryInfoView/Center/ScrollView") != null
+            && (row = AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_OtherName", "Iron Wolf", "")) != null));
+        Assert.Equal("Lord Tester", row.transform.Find("Top/Label_MyName").GetComponent<UILabel>().text);
+        Assert.Equal("(300,400)", row.transform.Find("Top/Label_MyPos").GetComponent<UILabel>().text);
+        Assert.Equal("(296,397)", row.transform.Find("Top/Label_OtherPos").GetComponent<UILabel>().text);
+        Assert.StartsWith("00:", row.transform.Find("Bottom/Label_Time").GetComponent<UILabel>().text);
+        Assert.Equal("", GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty"));
+        GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The object at path of the war situation's rally row whose own side is the named lord.</summary>
