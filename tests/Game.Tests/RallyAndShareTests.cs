@@ -44,10 +44,12 @@ public class RallyAndShareTests
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => Rally() == null && !UIManager.Instance.IsShowView("MassDetailView")));
             Assert.True(UIManager.Instance.IsShowView("MassInfoView"));
+            GameSession.Click("UIRoot/Secondary/MassInfoView/Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            WorldMapTests.LeaveMap("MassDetailView", "MassInfoView", "AllianceView", "BattleView", "MassTimeView", "MapOperateView", "AlertView");
             AllianceSteps.Leave();
         }
     }
@@ -73,7 +75,11 @@ public class RallyAndShareTests
             string title = GameSession.Label(Report + "Top/Lbl_Title"), result = GameSession.Label(Report + "Top/ImgLittleTitle/Lbl_Little");
             GameSession.Click(Report + "Bottom/Btn_ShareWarInfoDetail");
             GameSession.Click(Report + "Bottom/Btn_ShareWarInfoDetail/ShareBtn/Btn_All");
-            GameSession.BackHome("WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
+            GameSession.Click(Report + "Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/WarInfoListView/Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/WarInfoView/Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/InformationView/Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
 
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
             Assert.True(GameSession.Frames(() => Scene.Find(Chat + "Top/ChatScroll/ChatMsgItem") != null));
@@ -84,13 +90,15 @@ public class RallyAndShareTests
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoDetailView")));
             Assert.Equal(title, GameSession.Label(Report + "Top/Lbl_Title"));
             Assert.Equal(result, GameSession.Label(Report + "Top/ImgLittleTitle/Lbl_Little"));
+            GameSession.Click(Report + "Top/Btn_Back");
+            // Back in the chat, left on its world channel (where the other tests find it).
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ChatView")), Scene.Screen());
+            GameSession.Click(Chat + "Top/Channel/World");
+            GameSession.Click(Chat + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            GameSession.BackHome("WarInfoDetailView", "WarInfoListView", "WarInfoView", "InformationView");
-            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
-            GameSession.Click(Chat + "Top/Channel/World");
-            GameSession.Click(Chat + "Top/Btn_Back");
             AllianceSteps.Leave();
         }
     }
@@ -120,13 +128,15 @@ public class RallyAndShareTests
             GameSession.Click("UIRoot/Default/MassView/Bottom/Btn_Dismiss");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => Rally() == null));
-        }
-        finally
-        {
-            GameSession.BackHome("MassView", "AlertView", "DialogView");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+            // The chat left on its world channel, where the other tests find it.
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
             GameSession.Click(Chat + "Top/Channel/World");
             GameSession.Click(Chat + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
             AllianceSteps.Leave();
         }
     }
@@ -146,7 +156,7 @@ public class RallyAndShareTests
         GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
         GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
         Assert.True(GameSession.Frames(() => Rally() != null));
-        WorldMapTests.LeaveMap("BattleView", "MassTimeView", "MapOperateView");
+        WorldMapTests.LeaveMap();
     }
 
     /// <summary>The server's waiting rally, or null.</summary>
