@@ -115,6 +115,7 @@ public class JoinAllianceView : View
     private void OnClickBack(GameObject go)
     {
         UIManager.Instance.HideView("JoinAllianceView");
-        UIManager.Instance.ShowView("MainUIView");
+        // Back to the heads-up view it was opened from: another server's map has its own.
+        UIManager.Instance.ShowView(DatabaseManager.WorldMapDatabase.isCrossServer ? "CrossServerView" : "MainUIView");
     }
 }

@@ -44,6 +44,7 @@ public partial class CrossServerTests
         {
             LogInAs(GameSession.Account);
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -64,19 +65,21 @@ public partial class CrossServerTests
             Assert.Equal("Join an alliance for the first time and get 100 diamonds.", tip);
             Assert.False(UIManager.Instance.IsShowView("FristJoinAllianceView"));
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("JoinAllianceView")));
+            // Back on the map's heads-up view, whose Map button leaves server 2's map (and its connection).
+            GameSession.Click("UIRoot/Default/JoinAllianceView/Top/Btn_Back");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView")), Scene.Screen());
         }
         finally
         {
-            // Back on the map's heads-up view, whose Map button leaves server 2's map (and its connection).
-            if (UIManager.Instance.IsShowView("JoinAllianceView")) UIManager.Instance.HideView("JoinAllianceView");
-            if (DatabaseManager.WorldMapDatabase.isCrossServer) UIManager.Instance.ShowView("CrossServerView");
             LogInAs(GameSession.Account);
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
     /// J120's cost check: without a cross-server move item "Move here" does nothing (the menu stays);
-    /// the Map button leaves server 2's map for the home city on the own server.
+    /// the Map button leaves server 2's map for the home city on the own server, and the server answers
+    /// the leaving (2531): no request is left waiting.
     /// </summary>
     [Fact]
     public void WithoutTheItemTheCastleStaysAndMapGoesHome()
@@ -96,11 +99,13 @@ public partial class CrossServerTests
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
             Assert.False(DatabaseManager.WorldMapDatabase.isCrossServer);
             Assert.Equal(1, DatabaseManager.WorldMapDatabase.currentCheckServerId);
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 5), "a request is left unanswered");
         }
         finally
         {
             LogInAs(GameSession.Account);
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The account's defence report → Sir Blade's place (#2) → server 2's map under CrossServerView.</summary>

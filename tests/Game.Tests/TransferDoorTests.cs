@@ -35,5 +35,6 @@ public partial class CrossServerTests
         {
             LogInAs(GameSession.Account);
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
