@@ -51,8 +51,9 @@ public class CrossServerEventTests
         }
         finally
         {
-            GameSession.BackHome("PVPSelfRankView", "ServerRankView", "PVPView", "ActivityListView");
+            GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -78,7 +79,8 @@ public class CrossServerEventTests
         }
         finally
         {
-            GameSession.BackHome("ChallengeView", "ActivityListView");
+            GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

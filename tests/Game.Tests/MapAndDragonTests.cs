@@ -18,26 +18,16 @@ public class MapAndDragonTests
     {
         GameSession.LoggedIn();
         int exceptions = EngineLoop.Exceptions.Count;
-        string screen = null;
-        try
-        {
-            GameSession.Click(MainUI + "Bottom/Chat");
-            Assert.True(GameSession.Frames(() => HeadOf("Lady Ash") != null));
-            GameSession.Click(HeadOf("Lady Ash"));
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
-                && Scene.Find(Lord + "Top/Label_Name").GetComponent<UILabel>().enabled));
-            screen = Scene.Screen();
-            GameSession.Click(Lord + "Top/Btn_Back");
-        }
-        finally
-        {
-            foreach (string view in new[] { "OtherThaneDetailView", "ChatView" })
-            {
-                if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
-            }
-            UIManager.Instance.ShowView("MainUIView");
-            GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
-        }
+        GameSession.Click(MainUI + "Bottom/Chat");
+        Assert.True(GameSession.Frames(() => HeadOf("Lady Ash") != null));
+        GameSession.Click(HeadOf("Lady Ash"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
+            && Scene.Find(Lord + "Top/Label_Name").GetComponent<UILabel>().enabled));
+        string screen = Scene.Screen();
+        GameSession.Click(Lord + "Top/Btn_Back");
+        // The profile's Back returns to the chat it was opened from, whose Back to the city.
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ChatView"), 1)) GameSession.Click("UIRoot/Default/ChatView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         Assert.Contains(Lord + "Top/Label_Name \"(ASH)Lady Ash\"", screen);
         Assert.Contains(Lord + "Bottom/ProgressBar/SpLvbg/Label \"3\"", screen);
