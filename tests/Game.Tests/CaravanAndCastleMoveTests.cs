@@ -34,8 +34,9 @@ public class CaravanAndCastleMoveTests
         }
         finally
         {
-            WorldMapTests.LeaveMap("MoveCityTipView", "MapMoveCityView", "MapOperateView", "AlertView");
+            WorldMapTests.LeaveMap();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -63,8 +64,9 @@ public class CaravanAndCastleMoveTests
         }
         finally
         {
-            WorldMapTests.LeaveMap("DialogView", "AlertView");
+            WorldMapTests.LeaveMap();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private static void MoveTo(int x, int y)
@@ -168,10 +170,12 @@ public class CaravanAndCastleMoveTests
             Assert.Equal(0, (int)GameSession.Server.State["market"]["begin"]);
             Assert.Equal(1, DatabaseManager.ItemDatabase.GetItem(1010201).Number);
             Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+            if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(acc + "Btn_Back");
+            GameSession.Click(Market + "Top/BackBtn");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            GameSession.BackHome("ItemAccView", "DialogView", "MarketBusinessManView", "MarketSelectCityView", "MarketView", "AlertView");
             AllianceSteps.Leave();
         }
     }
@@ -208,7 +212,9 @@ public class CaravanAndCastleMoveTests
         Assert.Equal(eggs + 1, DatabaseManager.ItemDatabase.GetItem(1033621).Number);
         Assert.InRange((long)GameSession.Server.State["dragon"]["get_time"] - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 3 * 86400 - 60, 3 * 86400);
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
-        GameSession.BackHome("AlertView");
+        // The tip of what was taken fades.
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("AlertView"), 10));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The egg bubble over the dragon cliff, or null.</summary>
