@@ -46,7 +46,7 @@ public class DragonCliffTests
         GameSession.Click("UIRoot/Secondary/AcceptDragonView/Top/Mask");
         Assert.False(UIManager.Instance.IsShowView("AcceptDragonView"));
         Assert.Empty(EngineLoop.Exceptions.Skip(exceptions));
-        GameSession.BackHome();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The give list's row of the lord with that name, or null.</summary>
