@@ -579,12 +579,13 @@ namespace GameServerStandIn
         private static readonly Dictionary<int, string> PushTypes = new Dictionary<int, string>
         {
             {1104, "CopmleteBuildPush"}, {1400, "DeletePush"}, {8750, "UserPropertyPush"}, {8920, "LordUpLevelRewardRes"}, {2511, "OtherExilePush"},
+            {2503, "WarSituationPush"},
         };
 
         /// <summary>
         /// POST push {"id": N, "message": {...}, "type": "Name" (optional), "account": "name" (optional: else
-        /// every connection)}: the message is filled from the JSON and pushed; a level-up (8920) and the
-        /// owned resources (8750) and what is taken (1400) are kept in the account's state as well. POST upload (multipart: file,
+        /// every connection)}: the message is filled from the JSON and pushed; a level-up (8920), the
+        /// owned resources (8750), what is taken (1400) and the marches on their way (2503) are kept in the account's state as well. POST upload (multipart: file,
         /// openid = uid_number) keeps a head photo, GET head/uid_number.png gives it back.
         /// </summary>
         private bool Route(string path, string header, byte[] buffer, int start, int end, out string text, out byte[] bytes, out string type)

@@ -9,7 +9,7 @@ public class MarchQueueTests
     private const string Row = "UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/";
 
     /// <summary>The queue's row whose name holds the text (another test's march may be listed first).</summary>
-    private static string RowOf(string text)
+    internal static string RowOf(string text)
     {
         for (int n = 1; Scene.Find(Row.TrimEnd('/') + "#" + n) != null; n++)
         {
@@ -73,7 +73,7 @@ public class MarchQueueTests
     }
 
     /// <summary>The march queue left by its Back button, once a recall's or speed-up's popup is closed by its mask.</summary>
-    private static void CloseQueue()
+    internal static void CloseQueue()
     {
         foreach (string popup in new[] { "BattleRecallView", "BattleAccView" })
         {

@@ -119,7 +119,7 @@ public class RallyAndShareTests
             GameObject line = null;
             // The newest rally line, the lowest (earlier tests' rallies have lines above).
             Assert.True(GameSession.Frames(() => (line = Scene.Find(Chat + "Top/ChatScroll").GetComponentsInChildren<ChatMassItem>()
-                .Select(i => i.gameObject).OrderBy(g => g.transform.localPosition.y).FirstOrDefault()) != null));
+                .Select(i => i.gameObject).OrderBy(g => g.transform.localPosition.y).FirstOrDefault()) != null), Scene.Screen());
             Assert.Equal("Iron Wolf", line.transform.Find("Container/TargetName").GetComponent<UILabel>().text);
             Assert.Equal("Rally against:", line.transform.Find("Container/Target").GetComponent<UILabel>().text);
             GameSession.ClickObject(line);

@@ -106,6 +106,13 @@ public class WorldMapTests
         JsonNode scout = null;
         Assert.True(GameSession.Frames(() => (scout = Marches((int)BattleEvent.Spy_Player_Go)) != null));
         Assert.Equal(shown, TimerUtil.SecondsToFormatTime((int)scout["need"]));
+        // Called back from the march queue before it arrives: no scout report is left for the report tests.
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+        Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("Scout") + "Lab_Name") ?? "").StartsWith("Scout")));
+        GameSession.Click(MarchQueueTests.RowOf("Scout") + "Spr_Call");
+        GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+        Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Spy_Player_Back) != null));
+        MarchQueueTests.CloseQueue();
         LeaveMap();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
