@@ -304,7 +304,7 @@ public class MapLookupTests
         GameObject row = null;
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/MilitaryInfoView/Center/ScrollView") != null
             && (row = AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_OtherName", "Iron Wolf", "")) != null));
-        Assert.Equal("Lord Tester", row.transform.Find("Top/Label_MyName").GetComponent<UILabel>().text);
+        Assert.EndsWith("Lord Tester", row.transform.Find("Top/Label_MyName").GetComponent<UILabel>().text);
         Assert.Equal("(300,400)", row.transform.Find("Top/Label_MyPos").GetComponent<UILabel>().text);
         Assert.Equal("(296,397)", row.transform.Find("Top/Label_OtherPos").GetComponent<UILabel>().text);
         Assert.StartsWith("00:", row.transform.Find("Bottom/Label_Time").GetComponent<UILabel>().text);

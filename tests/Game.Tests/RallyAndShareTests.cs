@@ -85,7 +85,7 @@ public class RallyAndShareTests
             Assert.True(GameSession.Frames(() => Scene.Find(Chat + "Top/ChatScroll/ChatMsgItem") != null));
             GameSession.Click(Chat + "Top/Channel/Alliance");
             GameObject line = null;
-            Assert.True(GameSession.Frames(() => (line = AllianceSteps.Row(Chat + "Top/ChatScroll", "Msg", "[521900]A battle report: tap to read it.[-]", "Msg")) != null));
+            Assert.True(GameSession.Frames(() => (line = AllianceSteps.Row(Chat + "Top/ChatScroll", "Msg", "[521900]A battle report: tap to read it.[-]", "Msg")) != null), Scene.Screen());
             GameSession.ClickObject(line);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoDetailView")));
             Assert.Equal(title, GameSession.Label(Report + "Top/Lbl_Title"));
