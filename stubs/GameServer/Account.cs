@@ -709,12 +709,13 @@ namespace GameServerStandIn
         private static readonly Dictionary<int, string> PushTypes = new Dictionary<int, string>
         {
             {1104, "CopmleteBuildPush"}, {1400, "DeletePush"}, {8750, "UserPropertyPush"}, {8920, "LordUpLevelRewardRes"}, {2511, "OtherExilePush"},
+            {2503, "WarSituationPush"},
         };
 
         /// <summary>
         /// POST push {"id": N, "message": {...}, "type": "Name" (optional), "account": "name" (optional: else
-        /// every connection)}: the message is filled from the JSON and pushed; a level-up (8920) and the
-        /// owned resources (8750) and what is taken (1400) are kept in the account's state as well. POST upload (multipart: file,
+        /// every connection)}: the message is filled from the JSON and pushed; a level-up (8920), the
+        /// owned resources (8750), what is taken (1400) and the marches on their way (2503) are kept in the account's state as well. POST upload (multipart: file,
         /// openid = uid_number) keeps a head photo, GET head/uid_number.png gives it back.
         /// </summary>
         private bool Route(string path, string header, byte[] buffer, int start, int end, out string text, out byte[] bytes, out string type)
@@ -774,7 +775,7 @@ namespace GameServerStandIn
             return false;
         }
 
-        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750), what is taken (1400), the castle exiled (2511 at its tile).</summary>
+        /// <summary>What a pushed message changes in an account's state: the lord's level (8920), the resources owned (8750), what is taken (1400), the castle exiled (2511 at its tile), the marches on their way to it (2503, added to its war situation).</summary>
         private static void Keep(JsonObject account, short id, JsonObject message)
         {
             if (message == null) return;
@@ -791,6 +792,12 @@ namespace GameServerStandIn
             {
                 if (!(account["resources"] is JsonObject res)) account["resources"] = res = new JsonObject();
                 foreach (JsonNode f in owned) res[f["type"].ToString()] = f["value"].GetValue<long>();
+            }
+            else if (id == 2503 && message["sit"] is JsonArray sit)
+            {
+                if (!(account["war_situation"] is JsonObject war)) account["war_situation"] = war = new JsonObject();
+                if (!(war["sit"] is JsonArray kept)) war["sit"] = kept = new JsonArray();
+                foreach (JsonNode row in sit) kept.Add(row.DeepClone());
             }
             else if (id == 1400 && message["data"] is JsonObject taken)
             {
