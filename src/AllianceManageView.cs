@@ -188,6 +188,7 @@ public class AllianceManageView : View
     private void OnClickModifyFlag(GameObject go)
     {
         UIManager.Instance.ShowView("AllianceModifyFlagView");
+        UIManager.Instance.SendNotification(AllianceModifyFlagViewCommand.SHOW_ALLIANCE_FLAG);
     }
 
     private void OnClickModifyLanguage(GameObject go)

@@ -83,6 +83,16 @@ public partial class ClientReceiver
         {
             return;
         }
+        // A finder row's look-up (JoinAllianceItem) opened the other alliance's screen: the answer is for it.
+        if (DatabaseManager.AllianceDatabase.isScOpenAlView)
+        {
+            DatabaseManager.AllianceDatabase.isScOpenAlView = false;
+            if (result.alliance_info.Count > 0)
+            {
+                UIManager.Instance.SendNotification(OtherAllianceViewCommand.SHOW_OTHER_ALLIANCE, result.alliance_info[0]);
+            }
+            return;
+        }
         DatabaseManager.AllianceDatabase.SearchAllianceData = result.alliance_info;
         UIManager.Instance.SendNotification(JoinAllianceViewCommand.SEARCH_ALLIANCE_INFO, result.alliance_info);
     }
@@ -100,6 +110,7 @@ public partial class ClientReceiver
             return;
         }
         SetMyAlliance(result);
+        DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance = 1;
         UIManager.Instance.HideView("JoinAllianceView");
         DatabaseManager.AllianceDatabase.isOpenAllianceView = true;
         DatabaseManager.AllianceDatabase.CheckOpenView();

@@ -138,11 +138,12 @@ public partial class ClientReceiver
     }
 
     /// <summary>
-    /// The lords the alliance may invite, and how long until the list may be refreshed: to the
-    /// invitation screen.
+    /// The lords the alliance may invite, and how long until the list may be refreshed (also after
+    /// the wait was paid away, 2803): to the invitation screen.
     /// </summary>
     [Packet(2801)]
     [Packet(2802)]
+    [Packet(2803)]
     public void InviteListRes(short messageId, byte[] data)
     {
         InviteListRes result = UnitySocket.Deserialize<InviteListRes>(data);

@@ -11,7 +11,7 @@ public class ModifyLanguageView : View
 
     protected override void Start()
     {
-        GetChild("Center/Lbl_Title").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("ALLIANCE_NEWS_MSG17");
+        GetChild("Center/Lbl_Title").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("ChoiceLanguage");
         mLabLanguage = GetChild("Center/Lbl_Language").GetComponent<UILabel>();
         UIEventListener.Get(GetChild("Center/Btn_Change")).onClick = OnClickChange;
         UIEventListener.Get(GetChild("Center/Btn_Close")).onClick = OnClickClose;

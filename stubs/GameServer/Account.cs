@@ -186,6 +186,7 @@ namespace GameServerStandIn
             BuildingsAtLogin(j);
             LoginArmy(j);
             WallAtLogin(j);
+            InvitesAtLogin(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;

@@ -17,13 +17,14 @@ namespace GameServerStandIn
     {
         /// <summary>
         /// 2006 makes the member named an officer, 2007 a plain member again, 2008 hands the lead to
-        /// them (the player becomes a member), 2009 removes them, 2011 gives the player the lead (the
-        /// leader becomes a member). The answer is the alliance as it then stands.
+        /// them (the player becomes a member), 2009 removes them, 2011 gives the player the lead of a
+        /// leader long away, for its diamonds (TakeOverLead; the leader becomes a member). The answer is the alliance as it then stands.
         /// </summary>
         [Reply(2006, 2007, 2008, 2009, 2011)]
         private object MemberChange(short id, byte[] body)
         {
             long uid = Read<SetViceLeaderRequest>(body).uid;
+            if (id == (short)ENUM_PROTOCOL.AL_REPLACE_LEADER && !TakeOverLead()) id = (short)ENUM_PROTOCOL.AL_ALLIANCE_INFO;
             JsonObject a = state["alliance"] as JsonObject;
             JsonArray members = a?["member_info"] as JsonArray ?? new JsonArray();
             long me = Num("uid", 10001);
@@ -407,7 +408,7 @@ namespace GameServerStandIn
         /// <summary>
         /// 2555: a donation of the AllianceDonateConfig level asked for: its gold (or diamonds) for its
         /// contribution, which the player's member record counts today and this season (2092), and its
-        /// alliance points for the alliance's technology credits.
+        /// alliance points (resource 9, and the alliance's technology credits).
         /// </summary>
         [Reply(2555)]
         private object Donate(short id, byte[] body)
@@ -426,6 +427,7 @@ namespace GameServerStandIn
             }
             res[type] = (long)res[type] - cost;
             res["8"] = ((long?)res["8"] ?? 0) + cfg.contribution;
+            res["9"] = ((long?)res["9"] ?? 0) + cfg.alliancePoint;
             foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray())
             {
                 if (Long(m["uid"]) != Num("uid", 10001)) continue;
@@ -437,7 +439,7 @@ namespace GameServerStandIn
             Fill(reply, new JsonObject
             {
                 ["cost"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = int.Parse(type), ["value"] = cost }) },
-                ["add"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 8, ["value"] = cfg.contribution }) },
+                ["add"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 8, ["value"] = cfg.contribution }, new JsonObject { ["type"] = 9, ["value"] = cfg.alliancePoint }) },
             });
             return reply;
         }

@@ -550,6 +550,7 @@ namespace GameServerStandIn
                     joined["member_info"] = members;
                     joined["alliance_member_num"] = members.Count;
                     state["alliance"] = joined;
+                    PayFirstJoin();
                 }
             }
             else if (id == (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE)
@@ -595,7 +596,7 @@ namespace GameServerStandIn
                     || (aid.Length > 0 ? (string)other["a_id"] == aid
                         : input.Length > 0 && (((string)other["a_name"] ?? "").Contains(input, StringComparison.OrdinalIgnoreCase)
                             || ((string)other["short_name"] ?? "").Contains(input, StringComparison.OrdinalIgnoreCase)));
-                if (match) found.Add(Copy(other));
+                if (match) found.Add(WithAbsence(other));
             }
             AllianceListResponse list = new AllianceListResponse();
             Fill(list, new JsonObject { ["alliance_info"] = found });
@@ -654,7 +655,7 @@ namespace GameServerStandIn
             JsonObject a = state["alliance"] as JsonObject;
             if (id != (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING)
             {
-                Fill(reply, new JsonObject { ["have_or_not"] = a != null, ["info"] = Copy(a), ["contribution"] = Copy(a?["daily_help_contribution"]) });
+                Fill(reply, new JsonObject { ["have_or_not"] = a != null, ["info"] = WithAbsence(a), ["contribution"] = Copy(a?["daily_help_contribution"]) });
             }
             else if (a != null)
             {
