@@ -19,7 +19,9 @@ public class AllianceHelpBubbleTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")), Scene.Screen());
         GameSession.Click("UIRoot/Default/BuildingLevelUpView/Bottom/Tween/Btn_LevelUp");
         Assert.True(GameSession.Frames(() => ground.State == eBuildingState.Levelup), Scene.Screen());
-        GameSession.BackHome("BuildingLevelUpView", "BuildingView", "ResourceTitleView");
+        // The upgrade started closes its screen: the city is back.
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BuildingLevelUpView")), Scene.Screen());
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         // The upgrade's help bubble; a tap asks the alliance (2030) and the bubble goes.
         Assert.True(GameSession.Frames(() => Bubble() != null), Scene.Screen());
@@ -28,7 +30,7 @@ public class AllianceHelpBubbleTests
         Assert.False(DatabaseManager.AllianceDatabase.IsHelp(1, DrillGroundArea));
         JsonArray asked = (JsonArray)GameSession.Server.State["helps"]["a_build_helps"];
         Assert.Equal(DrillGroundArea, (int)asked[asked.Count - 1]["buildid"]);
-        GameSession.BackHome("AlertView");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private static GameObject Bubble()

@@ -103,7 +103,7 @@ public class AllianceJobTests
 
     /// <summary>
     /// J083: the invitation screen lists the lords in no alliance; inviting one takes him off the list
-    /// the server gives, and a refresh must then wait its time.
+    /// the server gives, and a refresh must then wait its time, or its diamonds.
     /// </summary>
     [Fact]
     public void InvitedLordLeavesTheListAndTheRefreshWaits()
@@ -125,6 +125,17 @@ public class AllianceJobTests
         Assert.Null(Scene.Find("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_Refresh"));
         Assert.Matches("^00:(10:00|09:5[0-9])$", GameSession.Label("UIRoot/Secondary/AllianceInviteView/Bottom/LabRefreshTime"));
         Assert.Contains("30014", GameSession.Server.State["alliance"]["invited"].ToJsonString());
+
+        // The wait paid away (2803): its diamonds go and the list may be refreshed at once.
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        int price = int.Parse(GameSession.Label("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_CoolDown/LabCooldown"));
+        Assert.True(price > 0);
+        GameSession.Click("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_CoolDown");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_Refresh") != null), Scene.Screen());
+        Assert.Null(Scene.Find("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_CoolDown"));
+        Assert.NotNull(AllianceSteps.Row(Invite, "Lab_Name", "Grim", "Btn_Invite"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - price));
+        Assert.Equal(diamonds - price, (long)GameSession.Server.State["resources"]["5"]);
         GameSession.Click("UIRoot/Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
@@ -189,7 +200,7 @@ public class AllianceJobTests
         Assert.Contains("\"to\":30012", sent);
         Assert.Contains("\"content\":\"On my way\"", sent);
         Assert.Contains("\"title\":\"RE:Brook\"", sent);
-        GameSession.BackHome("InformationView");
+        AllianceSteps.BackToCity();
     }
 
     /// <summary>J091: a reply to a lord who is no longer a member is refused with the code's tip.</summary>
@@ -205,7 +216,7 @@ public class AllianceJobTests
 
         Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "Mail can only go to members of your alliance."));
         Assert.DoesNotContain("Are you still there", GameSession.Server.State["alliance"].ToJsonString());
-        GameSession.BackHome("InformationView", "AllianceMailView");
+        AllianceSteps.BackToCity();
         AllianceSteps.EnsureMember("Brook");
     }
 
@@ -256,7 +267,7 @@ public class AllianceJobTests
         Assert.Contains("Wolves gather", GameSession.Server.State["chat"]["alliance"].ToJsonString());
         GameSession.Click(Chat + "/Top/Channel/World");
         GameSession.Click(Chat + "/Top/Btn_Back");
-        GameSession.BackHome("ChatView");
+        AllianceSteps.BackToCity();
     }
 
     /// <summary>
@@ -282,7 +293,7 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
         Assert.Contains("Welcome aboard", GameSession.Server.State["private"]["30012"].ToJsonString());
         GameSession.Click(Chat + "/Top/Btn_Back");
-        GameSession.BackHome("AllianceMemberView", "AllianceView");
+        AllianceSteps.BackToCity();
         Assert.Equal(ChatType.World, DatabaseManager.ChatDatabase.nowType);
 
         // Opened again, the conversation is asked for (2304) and shows the line.
@@ -292,7 +303,7 @@ public class AllianceJobTests
         GameSession.Click(MemberView + "/Center/OperateBtns/Btn_Msg");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
         GameSession.Click(Chat + "/Top/Btn_Back");
-        GameSession.BackHome("ChatView", "AllianceMemberView", "AllianceView");
+        AllianceSteps.BackToCity();
     }
 
     private static int Position(long uid)

@@ -142,12 +142,14 @@ public class AllianceMembersTests
         AllianceSteps.EnsureAlliance();
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         long contribution = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
+        long points = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.AllianceCredits);
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal") != null));
 
         GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
 
         Assert.True(GameSession.Frames(() => Scene.Find(Weal + "/Top/Btn_Devote1") != null));
+        Assert.Equal(MathUtil.SetDiamondNum(points), GameSession.Label(Weal + "/Top/BgProperty/Lbl_AllianceScore"));
         Assert.False(UIManager.Instance.IsShowView("AllianceView"));
         Assert.Contains(Weal + "/Top/Btn_Devote1/Lbl_DevoteCost \"1000\"", Scene.Screen());
 
@@ -156,6 +158,11 @@ public class AllianceMembersTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) == contribution + 20));
         Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/BgProperty/Lbl_Devote \"" + MathUtil.SetDiamondNum(contribution + 20) + "\"")));
+        // The donation's alliance points (AllianceDonateConfig) are the player's too.
+        int alliancePoint = ConfigManager.Instance.GetConfig<AllianceDonateConfig>(1).alliancePoint;
+        Assert.True(alliancePoint > 0);
+        Assert.True(GameSession.Frames(() => GameSession.Label(Weal + "/Top/BgProperty/Lbl_AllianceScore") == MathUtil.SetDiamondNum(points + alliancePoint)), Scene.Screen());
+        Assert.Equal(points + alliancePoint, (long)GameSession.Server.State["resources"]["9"]);
         BackToCity();
     }
 
@@ -222,8 +229,6 @@ public class AllianceMembersTests
 
     private static void BackToCity()
     {
-        GameSession.BackHome("AllianceView", "AllianceManageView", "AllianceHelpView", "AllianceWealView",
-            "AllianceListView", "ResourceTransportView", "JoinAllianceView", "CreateAllianceView",
-            "DialogView", "AlertView");
+        AllianceSteps.BackToCity();
     }
 }

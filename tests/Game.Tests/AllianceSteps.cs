@@ -52,7 +52,6 @@ internal static class AllianceSteps
         {
             return;
         }
-        UIManager.Instance.ShowView("MainUIView");
         OpenManage();
         GameSession.Click(Manage + "/Grid/Btn_Quit");
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
@@ -135,9 +134,41 @@ internal static class AllianceSteps
         UnityEngine.EngineLoop.Tick(0.02f);
     }
 
+    /// <summary>
+    /// The close and Back buttons of the screens the alliance jobs open, by the layers' order from the top:
+    /// a dialog is cancelled, a popup closed, a screen left to the one it was opened from.
+    /// </summary>
+    private static readonly string[] Backs =
+    {
+        "TipAndWraning/DialogView/Center/Button1", "Guide/SpeedUpTipView/Center/Btn_Back",
+        "Pupop/UIBuyGoodsView/Top/Btn_Back", "Pupop/CreateAllianceView/Center/Mask", "Pupop/ModifyLanguageView/Center/Btn_Close",
+        "Pupop/ModifyDeclarationView/Center/Btn_Close", "Pupop/InfoAlliInviteView/Center/Btn_Close", "Pupop/AllianceWealView/Top/Btn_Back",
+        "Secondary/AllianceModifyFlagView/Center/Panel/Mask", "Secondary/AllianceTechnologyView/Center/TechDetail/BackGround/Btn_Back",
+        "Secondary/AllianceTechnologyView/Top/BtnBack", "Secondary/AllianceApplyView/Top/Btn_Back", "Secondary/AllianceMemberView/Top/Btn_Back",
+        "Secondary/AllianceDynamicsView/Top/Btn_Back", "Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back",
+        "Secondary/AllianceDonateView/Top/Btn_Back", "Secondary/AllianceHelpView/Top/TitleInfo/Btn_Back",
+        "Secondary/AllianceMailInfoView/Top/Btn_Back", "Default/ResourceTransportView/Top/Btn_Back", "Default/AllianceListView/Top/Btn_Back",
+        "Default/AllianceGiftView/Top/TitleInfo/Btn_Back", "Default/AllianceShopView/Top/Btn_Back", "Default/AllianceManageView/Top/Btn_Back",
+        "Default/OtherAllianceView/Top/Btn_Back", "Default/JoinAllianceView/Top/Btn_Back", "Default/AllianceMailView/Top/Btn_Back",
+        "Default/ChatView/Top/Btn_Back", "Default/InformationView/Top/Btn_Back", "Default/AllianceView/Top/TitleInfo/Btn_Back",
+    };
+
+    /// <summary>
+    /// Back to the city as a player goes: the topmost open screen's own close or Back button, again,
+    /// until none of them is open; the main screen is then shown.
+    /// </summary>
     internal static void BackToCity()
     {
-        GameSession.BackHome("AllianceView", "AllianceManageView", "JoinAllianceView", "CreateAllianceView",
-            "AllianceApplyView", "AllianceMemberView", "AllianceDynamicsView", "AllianceInviteView", "AllianceTechnologyView", "DialogView", "AlertView");
+        for (int step = 0; step < 20; step++)
+        {
+            string back = System.Array.Find(Backs, b => Scene.Find("UIRoot/" + b) != null);
+            if (back == null)
+            {
+                break;
+            }
+            GameSession.Click("UIRoot/" + back);
+            GameSession.Frames(() => Scene.Find("UIRoot/" + back) == null, 1);
+        }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

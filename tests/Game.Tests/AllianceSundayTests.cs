@@ -25,51 +25,46 @@ public class AllianceSundayTests
     public void ATaskOfTheBoardIsTakenAndShownAsMyTask()
     {
         OpenSunday();
-        try
-        {
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
-            string row = Board + "Center/Grid/AllianceSundayItem(Clone)#1/";
-            string before = GameSession.Label(Board + "Top/Lab_Last");
-            string score = GameSession.Label(Board + "Top/Lab_Score");
-            string task = GameSession.Label(row + "Lab_Name");
-            GameSession.Click(row + "PropItem");
-            Assert.True(UIManager.Instance.IsShowView("SundayItemDetailsView"));
-            string asks = GameSession.Label("UIRoot/Pupop/SundayItemDetailsView/Center/Lab_Des");
-            GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
-            Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Top/Lab_Last") == "Tasks left today: 2"));
-            bool detailsClosed = !UIManager.Instance.IsShowView("SundayItemDetailsView");
-            // A second task is not taken while one is: its Accept is grey and does nothing.
-            GameSession.Click(Board + "Center/Grid/AllianceSundayItem(Clone)#2/PropItem");
-            GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
-            GameSession.Frames(() => false, 0.3);
-            string second = Scene.Screen();
-            GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Top/Btn_Back");
-            GameSession.Click(Board + "Bottom/Btn_MyTask");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_MySunday")));
-            string mine = GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Name") + " " + GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Progress");
-            GameSession.Click("UIRoot/Pupop/Alliance_MySunday/Center/Btn_Close");
-            GameSession.Click(Board + "Bottom/Btn_Rank");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRankView")));
-            string first = GameSession.Label("UIRoot/Secondary/AllianceSundayRankView/Center/ScrollView/SundayAllianceItem#1/LabAllianceName");
-            GameSession.Click("UIRoot/Secondary/AllianceSundayRankView/Top/Btn_Back");
-            GameSession.Click(Board + "Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
+        string row = Board + "Center/Grid/AllianceSundayItem(Clone)#1/";
+        string before = GameSession.Label(Board + "Top/Lab_Last");
+        string score = GameSession.Label(Board + "Top/Lab_Score");
+        string task = GameSession.Label(row + "Lab_Name");
+        GameSession.Click(row + "PropItem");
+        Assert.True(UIManager.Instance.IsShowView("SundayItemDetailsView"));
+        string asks = GameSession.Label("UIRoot/Pupop/SundayItemDetailsView/Center/Lab_Des");
+        GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Board + "Top/Lab_Last") == "Tasks left today: 2"));
+        bool detailsClosed = !UIManager.Instance.IsShowView("SundayItemDetailsView");
+        // A second task is not taken while one is: its Accept is grey and does nothing.
+        GameSession.Click(Board + "Center/Grid/AllianceSundayItem(Clone)#2/PropItem");
+        GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
+        GameSession.Frames(() => false, 0.3);
+        string second = Scene.Screen();
+        GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Top/Btn_Back");
+        GameSession.Click(Board + "Bottom/Btn_MyTask");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_MySunday")));
+        string mine = GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Name") + " " + GameSession.Label("UIRoot/Pupop/Alliance_MySunday/Center/Lab_Progress");
+        GameSession.Click("UIRoot/Pupop/Alliance_MySunday/Center/Btn_Close");
+        GameSession.Click(Board + "Bottom/Btn_Rank");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRankView")));
+        string first = GameSession.Label("UIRoot/Secondary/AllianceSundayRankView/Center/ScrollView/SundayAllianceItem#1/LabAllianceName");
+        GameSession.Click("UIRoot/Secondary/AllianceSundayRankView/Top/Btn_Back");
+        GameSession.Click(Board + "Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
 
-            Assert.Equal("Tasks left today: 3", before);
-            Assert.Equal("Alliance points: 450", score);
-            Assert.Equal("Train soldiers", task);
-            Assert.Equal("Train 5 batches of soldiers", asks);
-            Assert.True(detailsClosed);
-            Assert.Contains("SundayItemDetailsView/Center/Btn_Accept [sprite] Btn_gray", second);
-            Assert.Equal(1, (int)GameSession.Server.State["sunday"]["taskid"]);
-            Assert.Equal(1, (int)GameSession.Server.State["sunday"]["num"]);
-            Assert.Equal("Train soldiers 0/5", mine);
-            Assert.Equal("Iron Wolves", first);
-            Assert.False(UIManager.Instance.IsShowView("Alliance_Sunday"));
-        }
-        finally
-        {
-            GameSession.BackHome("SundayItemDetailsView", "Alliance_MySunday", "AllianceSundayRankView", "Alliance_Sunday", "ActivityListView");
-        }
+        Assert.Equal("Tasks left today: 3", before);
+        Assert.Equal("Alliance points: 450", score);
+        Assert.Equal("Train soldiers", task);
+        Assert.Equal("Train 5 batches of soldiers", asks);
+        Assert.True(detailsClosed);
+        Assert.Contains("SundayItemDetailsView/Center/Btn_Accept [sprite] Btn_gray", second);
+        Assert.Equal(1, (int)GameSession.Server.State["sunday"]["taskid"]);
+        Assert.Equal(1, (int)GameSession.Server.State["sunday"]["num"]);
+        Assert.Equal("Train soldiers 0/5", mine);
+        Assert.Equal("Iron Wolves", first);
+        Assert.False(UIManager.Instance.IsShowView("Alliance_Sunday"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -107,12 +102,15 @@ public class AllianceSundayTests
             Assert.Equal(gold + 3000, (long)GameSession.Server.StateOf("ladyash01")["resources"]["1"]);
             GameSession.Click(View + "Top/Btn_Back");
             Assert.False(UIManager.Instance.IsShowView("AllianceSundayRewardView"));
+            GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            GameSession.BackHome("AllianceSundayRewardView", "ActivityListView");
+            GameSession.LoggedIn();
             ToLogin();
             GameSession.LoggedIn();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
     }
 

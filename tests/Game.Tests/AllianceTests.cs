@@ -59,7 +59,8 @@ public class AllianceTests
         Assert.Equal("The alliance name must be 3 to 20 characters long.", alert);
         Assert.Null(GameSession.Server.State["alliance"]);
         Assert.True(string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId));
-        UIManager.Instance.HideView("CreateAllianceView");
+        GameSession.Click("UIRoot/Pupop/CreateAllianceView/Center/Mask");
+        Assert.False(UIManager.Instance.IsShowView("CreateAllianceView"));
         BackToCity();
     }
 
@@ -126,8 +127,8 @@ public class AllianceTests
         // The leader may edit the declaration, flag and language.
         Assert.NotNull(Scene.Find(Home + "/Top/Info/FlagIcon/ModifyFlag"));
         GameSession.Click(Home + "/Top/TitleInfo/Btn_Back");
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
         Assert.False(UIManager.Instance.IsShowView("AllianceView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -321,7 +322,6 @@ public class AllianceTests
 
     private static void BackToCity()
     {
-        GameSession.BackHome("AllianceView", "AllianceGiftView", "AllianceShopView", "UIBuyGoodsView", "AllianceDonateView",
-            "AllianceManageView", "JoinAllianceView", "CreateAllianceView", "DialogView", "AlertView");
+        AllianceSteps.BackToCity();
     }
 }

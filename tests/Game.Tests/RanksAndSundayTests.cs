@@ -41,7 +41,7 @@ public class RanksAndSundayTests
         Assert.Equal("5,000", prize);
         Assert.True(personHidden);
         Assert.True(closed);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -76,7 +76,8 @@ public class RanksAndSundayTests
         Assert.True(closed);
         Assert.True(bag);
         Assert.False(UIManager.Instance.IsShowView("TaskPopupView"));
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView") && !UIManager.Instance.IsShowView("TaskView")));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        Assert.False(UIManager.Instance.IsShowView("TaskView"));
     }
 
     /// <summary>
@@ -117,7 +118,7 @@ public class RanksAndSundayTests
         Assert.True(back);
         Assert.Equal("VIP points", points);
         Assert.Equal("100 VIP points", pointRow);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -157,6 +158,6 @@ public class RanksAndSundayTests
         Assert.Equal(2, (int)GameSession.Server.State["login"]["achievement"][0]["status"]);
         Assert.True(closed);
         Assert.Equal("Upgrade buildings 20 times", after);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -1,0 +1,217 @@
+using Dragon;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Alliance jobs seen from outside or from the top: another alliance from the finder (J077), a leader
+/// long away replaced (J080), the manage screen's flag, language and outside declaration (J081),
+/// invitations received (J083, Lord Invitee), the first join's diamonds (J084, Lord Joiner).
+/// </summary>
+public class AllianceOthersTests
+{
+    private const string Main = "UIRoot/Default/MainUIView";
+    private const string Join = "UIRoot/Default/JoinAllianceView";
+    private const string Home = "UIRoot/Default/AllianceView";
+    private const string Manage = "UIRoot/Default/AllianceManageView";
+    private const string Other = "UIRoot/Default/OtherAllianceView";
+    private const string Inbox = "UIRoot/Default/InformationView/Top/InfoScroll";
+    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
+
+    /// <summary>
+    /// J077: a finder row opens that alliance (2004 by its id): its name, leader, members and the
+    /// declaration it shows outside; Back returns to the finder, not to its list's search.
+    /// </summary>
+    [Fact]
+    public void FinderRowOpensTheOtherAllianceWithItsOutsideDeclaration()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.Leave();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Silver Hawks", "Sprite") != null));
+
+        AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Silver Hawks", "Sprite"));
+
+        Assert.True(GameSession.Frames(() => GameSession.Label(Other + "/Center/Name") == "(SHK)Silver Hawks"), Scene.Screen());
+        Assert.False(UIManager.Instance.IsShowView("JoinAllianceView"));
+        Assert.Equal("Leader : Hawk Lord", GameSession.Label(Other + "/Center/Leader"));
+        Assert.Equal("Members : 2/100", GameSession.Label(Other + "/Center/Members"));
+        Assert.Equal((string)GameSession.Server.State["alliances"][0]["foreignManifesto"], GameSession.Label(Other + "/Center/Declaration"));
+        GameSession.Click(Other + "/Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Stone Guard", "") != null));
+        Assert.Null(DatabaseManager.AllianceDatabase.MyAllianceData);
+        AllianceSteps.BackToCity();
+    }
+
+    /// <summary>
+    /// J080: in Quiet Oaks, whose leader has not logged in for weeks (leader_absence), a member's tap on
+    /// the leader offers Replace; its price paid, the member leads and the old leader is a member.
+    /// </summary>
+    [Fact]
+    public void AMemberReplacesALeaderLongAway()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.Leave();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Quiet Oaks", "Btn_Join") != null));
+        AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Quiet Oaks", "Btn_Join"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(Home + "/Top/Info/Name") == "(QOK)Quiet Oaks"), Scene.Screen());
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Mail");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members + "/1", "Lab_Name", "Old Oak", "") != null));
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+
+        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members + "/1", "Lab_Name", "Old Oak", ""));
+        GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Replace");
+        Assert.Equal("Take over the leadership of the alliance?", GameSession.Label("UIRoot/Guide/SpeedUpTipView/Center/Lab_Info"));
+        Assert.Equal("100", GameSession.Label("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy/num"));
+        GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
+
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members + "/1", "Lab_Name", "Lord Tester", "") != null), Scene.Screen());
+        Assert.Equal("Member", AllianceSteps.Row(AllianceSteps.Members + "/3", "Lab_Name", "Old Oak", "Lab_Position").GetComponent<UILabel>().text);
+        Assert.Equal(eAllianceStatus.Leader, (eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition());
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
+        Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Equal("Lord Tester", (string)GameSession.Server.State["alliance"]["leader"]["name"]);
+        AllianceSteps.BackToCity();
+        AllianceSteps.EnsureAlliance();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J081: the manage screen's flag button lists every flag of AllianceFlagConfig (the one flown
+    /// without a price); its language button has its own title; its declaration button saves the
+    /// declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO).
+    /// </summary>
+    [Fact]
+    public void ManageScreenListsFlagsAndSavesTheOutsideDeclaration()
+    {
+        const string flags = "UIRoot/Secondary/AllianceModifyFlagView/Center/ScrowView/Grid";
+        const string modify = "UIRoot/Pupop/ModifyDeclarationView/Center/";
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.OpenManage();
+
+        GameSession.Click(Manage + "/Grid/Btn_ModifyFlag");
+        Assert.True(GameSession.Frames(() => Scene.Find(flags) != null && Scene.Find(flags).transform.childCount > 0), Scene.Screen());
+        Transform grid = Scene.Find(flags).transform;
+        Assert.Equal(DatabaseManager.AllianceDatabase.AllianceFlagConfig.Count, grid.childCount);
+        Assert.Equal("1", grid.GetChild(0).Find("Icon").GetComponent<UISprite>().spriteName);
+        Assert.False(grid.GetChild(0).Find("Btn_Select").gameObject.activeSelf);
+        Assert.Equal(DatabaseManager.AllianceDatabase.AllianceFlagConfig[2].price.ToString(), grid.GetChild(1).Find("Btn_Select/Price").GetComponent<UILabel>().text);
+        GameSession.Click("UIRoot/Secondary/AllianceModifyFlagView/Center/Panel/Mask");
+        Assert.False(UIManager.Instance.IsShowView("AllianceModifyFlagView"));
+
+        GameSession.Click(Manage + "/Grid/Btn_ModifyLanguage");
+        Assert.Equal("Alliance Language", GameSession.Label("UIRoot/Pupop/ModifyLanguageView/Center/Lbl_Title"));
+        GameSession.Click("UIRoot/Pupop/ModifyLanguageView/Center/Btn_Close");
+
+        GameSession.Click(Manage + "/Grid/Btn_ModifyDeclaration");
+        Assert.Equal("Outside Declaration", GameSession.Label(modify + "Lbl_Title"));
+        GameSession.Type(modify + "Input", "Wolves hunt together");
+        GameSession.Click(modify + "Btn_Ok");
+
+        Assert.True(GameSession.Frames(() => (string)GameSession.Server.State["alliance"]["foreignManifesto"] == "Wolves hunt together"));
+        Assert.False(UIManager.Instance.IsShowView("ModifyDeclarationView"));
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+        AllianceSteps.BackToCity();
+    }
+
+    /// <summary>
+    /// J083: a lord in no alliance finds the alliances' invitations in his inbox (2805); one refused
+    /// (2807) leaves it, one accepted (2806) makes him a member of that alliance.
+    /// </summary>
+    [Fact]
+    public void AnInvitedLordRefusesOneInvitationAndAcceptsAnother()
+    {
+        LogInAs("invitee00001");
+        try
+        {
+            GameSession.Click(Main + "/Bottom/Btn_Mail");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Inbox, "Item/Title", "Silver Hawks", "") != null), Scene.Screen());
+            Assert.NotNull(AllianceSteps.Row(Inbox, "Item/Title", "Stone Guard", ""));
+            Assert.Equal("Hawk Lord invites you to join the alliance.", AllianceSteps.Row(Inbox, "Item/Title", "Silver Hawks", "Item/Msg").GetComponent<UILabel>().text);
+
+            AllianceSteps.Tap(AllianceSteps.Row(Inbox, "Item/Title", "Stone Guard", "Button"));
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Inbox, "Item/Title", "Stone Guard", "") == null), Scene.Screen());
+            Assert.Single(GameSession.Server.StateOf("invitee00001")["alliance_invites"].AsArray());
+            Assert.True(string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId));
+
+            AllianceSteps.Tap(AllianceSteps.Row(Inbox, "Item/Title", "Silver Hawks", "Item/btn_Join"));
+            Assert.True(GameSession.Frames(() => GameSession.Label(Home + "/Top/Info/Name") == "(SHK)Silver Hawks"), Scene.Screen());
+            Assert.Equal("A20001", DatabaseManager.PlayerDatabase.Player.allianceId);
+            Assert.Equal("A20001", (string)GameSession.Server.StateOf("invitee00001")["alliance"]["a_id"]);
+            Assert.Empty(GameSession.Server.StateOf("invitee00001")["alliance_invites"].AsArray());
+            AllianceSteps.BackToCity();
+        }
+        finally
+        {
+            BackToTester();
+        }
+    }
+
+    /// <summary>
+    /// J084: the first alliance a lord joins pays the diamonds its popup promises (joinGuildReward),
+    /// once (Lord Joiner has never been in one).
+    /// </summary>
+    [Fact]
+    public void TheFirstJoinPaysItsDiamonds()
+    {
+        LogInAs("joiner000001");
+        try
+        {
+            long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+            int reward = DatabaseManager.AllianceDatabase.getJoinReward();
+            Assert.Equal(0, DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance);
+            GameSession.Click(Main + "/Bottom/Btn_League");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join") != null));
+
+            AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join"));
+
+            Assert.True(GameSession.Frames(() => GameSession.Label(Home + "/Top/Info/Name") == "(SHK)Silver Hawks"), Scene.Screen());
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds + reward), Scene.Screen());
+            Assert.Equal(diamonds + reward, (long)GameSession.Server.StateOf("joiner000001")["resources"]["5"]);
+            Assert.Equal(1, DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance);
+            AllianceSteps.BackToCity();
+        }
+        finally
+        {
+            BackToTester();
+        }
+    }
+
+    /// <summary>Out by the lord's settings ("New game") and in as the account, as the player does.</summary>
+    private static void LogInAs(string account)
+    {
+        GameSession.LoggedIn();
+        ToLogin();
+        GameSession.Type(Login + "Inp_Account", account);
+        GameSession.Click(Login + "Btn_Login");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
+    }
+
+    /// <summary>Back in as the tests' account.</summary>
+    private static void BackToTester()
+    {
+        GameSession.LoggedIn();
+        ToLogin();
+        GameSession.LoggedIn();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    private static void ToLogin()
+    {
+        GameSession.Click(Main + "/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
+        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView"), 1))
+        {
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        }
+        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
+    }
+}
