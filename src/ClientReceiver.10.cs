@@ -99,7 +99,7 @@ public partial class ClientReceiver
 
     /// <summary>
     /// Joined an open alliance: the finder closes and the alliance screen opens, as after an
-    /// accepted invitation.
+    /// accepted invitation; the first join is behind the player (no more first-join popup).
     /// </summary>
     [Packet(2005)]
     public void JoinAllianceResponse(short messageId, byte[] data)

@@ -47,8 +47,8 @@ public partial class ClientReceiver
     }
 
     /// <summary>
-    /// The alliance welfare: shown on the welfare screen, which opens when the alliance screen asked
-    /// for it (isOpenWealView), and drawn through message 8008.
+    /// The alliance welfare and the alliance's points: shown on the welfare screen, which opens when
+    /// the alliance screen asked for it (isOpenWealView), and drawn through message 8008.
     /// </summary>
     [Packet(2554)]
     public void ContributeInfoResponse(short messageId, byte[] data)
@@ -58,6 +58,7 @@ public partial class ClientReceiver
         {
             return;
         }
+        DatabaseManager.PlayerDatabase.SetProperty_Ext(eProperty.AllianceCredits, result.alliance_score);
         if (DatabaseManager.AllianceDatabase.isOpenWealView)
         {
             DatabaseManager.AllianceDatabase.isOpenWealView = false;

@@ -18,7 +18,8 @@ namespace GameServerStandIn
         /// <summary>
         /// 2006 makes the member named an officer, 2007 a plain member again, 2008 hands the lead to
         /// them (the player becomes a member), 2009 removes them, 2011 gives the player the lead of a
-        /// leader long away, for its diamonds (TakeOverLead; the leader becomes a member). The answer is the alliance as it then stands.
+        /// leader long away, for its diamonds (TakeOverLead; the leader becomes a member). The answer
+        /// is the alliance as it then stands.
         /// </summary>
         [Reply(2006, 2007, 2008, 2009, 2011)]
         private object MemberChange(short id, byte[] body)
@@ -367,7 +368,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names). 2556
+        /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names), with
+        /// the alliance's points (its technology credits). 2556
         /// claims the day's gift when the contribution reaches gift_need and a claim is left: the gift is
         /// his, gift_need contribution is spent and one claim fewer is left.
         /// </summary>
@@ -402,13 +404,14 @@ namespace GameServerStandIn
             ContributeInfoRsp info = new ContributeInfoRsp();
             Fill(info, welfare);
             info.cscore = (int)((long?)res["8"] ?? 0);
+            info.alliance_score = (int?)(state["alliance"]?["tech"] ?? state["alliance_tech"])?["score"] ?? 0;
             return info;
         }
 
         /// <summary>
         /// 2555: a donation of the AllianceDonateConfig level asked for: its gold (or diamonds) for its
         /// contribution, which the player's member record counts today and this season (2092), and its
-        /// alliance points (resource 9, and the alliance's technology credits).
+        /// alliance points for the alliance's technology credits (the player's alliance points, 9).
         /// </summary>
         [Reply(2555)]
         private object Donate(short id, byte[] body)
@@ -427,7 +430,6 @@ namespace GameServerStandIn
             }
             res[type] = (long)res[type] - cost;
             res["8"] = ((long?)res["8"] ?? 0) + cfg.contribution;
-            res["9"] = ((long?)res["9"] ?? 0) + cfg.alliancePoint;
             foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray())
             {
                 if (Long(m["uid"]) != Num("uid", 10001)) continue;

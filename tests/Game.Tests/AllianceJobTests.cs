@@ -38,6 +38,7 @@ public class AllianceJobTests
         GameSession.Click("UIRoot/Secondary/AllianceApplyView/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -73,6 +74,7 @@ public class AllianceJobTests
         Assert.Equal((int)eAllianceStatus.Member, Position(30011));
         GameSession.Click(MemberView + "/Top/Btn_Back");
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -99,6 +101,7 @@ public class AllianceJobTests
         GameSession.Click("UIRoot/Secondary/AllianceDynamicsView/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -139,6 +142,7 @@ public class AllianceJobTests
         GameSession.Click("UIRoot/Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -179,6 +183,7 @@ public class AllianceJobTests
         GameSession.Click(tech + "Top/BtnBack");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -201,6 +206,7 @@ public class AllianceJobTests
         Assert.Contains("\"content\":\"On my way\"", sent);
         Assert.Contains("\"title\":\"RE:Brook\"", sent);
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>J091: a reply to a lord who is no longer a member is refused with the code's tip.</summary>
@@ -218,6 +224,7 @@ public class AllianceJobTests
         Assert.DoesNotContain("Are you still there", GameSession.Server.State["alliance"].ToJsonString());
         AllianceSteps.BackToCity();
         AllianceSteps.EnsureMember("Brook");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>Mail → the alliance mail from Brook → Reply → the text → Send.</summary>
@@ -268,6 +275,7 @@ public class AllianceJobTests
         GameSession.Click(Chat + "/Top/Channel/World");
         GameSession.Click(Chat + "/Top/Btn_Back");
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -304,6 +312,7 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
         GameSession.Click(Chat + "/Top/Btn_Back");
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private static int Position(long uid)

@@ -142,13 +142,14 @@ public class AllianceMembersTests
         AllianceSteps.EnsureAlliance();
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         long contribution = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
-        long points = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.AllianceCredits);
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal") != null));
 
         GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
 
         Assert.True(GameSession.Frames(() => Scene.Find(Weal + "/Top/Btn_Devote1") != null));
+        // The alliance's points are its technology credits.
+        int points = (int)(GameSession.Server.State["alliance"]["tech"] ?? GameSession.Server.State["alliance_tech"])["score"];
         Assert.Equal(MathUtil.SetDiamondNum(points), GameSession.Label(Weal + "/Top/BgProperty/Lbl_AllianceScore"));
         Assert.False(UIManager.Instance.IsShowView("AllianceView"));
         Assert.Contains(Weal + "/Top/Btn_Devote1/Lbl_DevoteCost \"1000\"", Scene.Screen());
@@ -158,11 +159,11 @@ public class AllianceMembersTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) == contribution + 20));
         Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/BgProperty/Lbl_Devote \"" + MathUtil.SetDiamondNum(contribution + 20) + "\"")));
-        // The donation's alliance points (AllianceDonateConfig) are the player's too.
+        // The donation's alliance points (AllianceDonateConfig) are the alliance's.
         int alliancePoint = ConfigManager.Instance.GetConfig<AllianceDonateConfig>(1).alliancePoint;
         Assert.True(alliancePoint > 0);
         Assert.True(GameSession.Frames(() => GameSession.Label(Weal + "/Top/BgProperty/Lbl_AllianceScore") == MathUtil.SetDiamondNum(points + alliancePoint)), Scene.Screen());
-        Assert.Equal(points + alliancePoint, (long)GameSession.Server.State["resources"]["9"]);
+        Assert.Equal(points + alliancePoint, (int)GameSession.Server.State["alliance"]["tech"]["score"]);
         BackToCity();
     }
 
@@ -227,8 +228,10 @@ public class AllianceMembersTests
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ResourcesTransport"));
     }
 
+    /// <summary>Back to the city by the screens' own buttons, where the job ends.</summary>
     private static void BackToCity()
     {
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -40,6 +40,7 @@ public class AllianceOthersTests
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Stone Guard", "") != null));
         Assert.Null(DatabaseManager.AllianceDatabase.MyAllianceData);
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -113,6 +114,7 @@ public class AllianceOthersTests
         Assert.False(UIManager.Instance.IsShowView("ModifyDeclarationView"));
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -141,6 +143,7 @@ public class AllianceOthersTests
             Assert.Equal("A20001", (string)GameSession.Server.StateOf("invitee00001")["alliance"]["a_id"]);
             Assert.Empty(GameSession.Server.StateOf("invitee00001")["alliance_invites"].AsArray());
             AllianceSteps.BackToCity();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
@@ -171,6 +174,7 @@ public class AllianceOthersTests
             Assert.Equal(diamonds + reward, (long)GameSession.Server.StateOf("joiner000001")["resources"]["5"]);
             Assert.Equal(1, DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance);
             AllianceSteps.BackToCity();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {

@@ -154,8 +154,8 @@ internal static class AllianceSteps
     };
 
     /// <summary>
-    /// Back to the city as a player goes: the topmost open screen's own close or Back button, again,
-    /// until none of them is open; the main screen is then shown.
+    /// Back as a player goes: the topmost open screen's own close or Back button, again, until none of
+    /// them is open (in the city, the main screen then shows; a job's test asserts it with AtHome).
     /// </summary>
     internal static void BackToCity()
     {
@@ -169,6 +169,5 @@ internal static class AllianceSteps
             GameSession.Click("UIRoot/" + back);
             GameSession.Frames(() => Scene.Find("UIRoot/" + back) == null, 1);
         }
-        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -320,8 +320,10 @@ public class AllianceTests
         Assert.Fail("no row for " + alliance);
     }
 
+    /// <summary>Back to the city by the screens' own buttons, where the job ends.</summary>
     private static void BackToCity()
     {
         AllianceSteps.BackToCity();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
