@@ -84,12 +84,21 @@ public partial class ClientReceiver
             return;
         }
         // A look-up from another screen (a lord's profile, the chat...: allianceInviteView) shows the
-        // alliance on its own screen, filled as from a finder row (isScOpenAlView).
+        // alliance on its own screen, as a finder row's look-up does (isScOpenAlView).
         if (!string.IsNullOrEmpty(DatabaseManager.AllianceDatabase.allianceInviteView))
         {
-            DatabaseManager.AllianceDatabase.allianceInviteView = null;
             DatabaseManager.AllianceDatabase.isScOpenAlView = true;
             UIManager.Instance.ShowView("OtherAllianceView");
+        }
+        // A finder row's look-up (JoinAllianceItem) opened the other alliance's screen: the answer is for it.
+        if (DatabaseManager.AllianceDatabase.isScOpenAlView)
+        {
+            DatabaseManager.AllianceDatabase.isScOpenAlView = false;
+            if (result.alliance_info.Count > 0)
+            {
+                UIManager.Instance.SendNotification(OtherAllianceViewCommand.SHOW_OTHER_ALLIANCE, result.alliance_info[0]);
+            }
+            return;
         }
         DatabaseManager.AllianceDatabase.SearchAllianceData = result.alliance_info;
         UIManager.Instance.SendNotification(JoinAllianceViewCommand.SEARCH_ALLIANCE_INFO, result.alliance_info);
@@ -97,7 +106,7 @@ public partial class ClientReceiver
 
     /// <summary>
     /// Joined an open alliance: the finder closes and the alliance screen opens, as after an
-    /// accepted invitation.
+    /// accepted invitation; the first join is behind the player (no more first-join popup).
     /// </summary>
     [Packet(2005)]
     public void JoinAllianceResponse(short messageId, byte[] data)
@@ -108,6 +117,7 @@ public partial class ClientReceiver
             return;
         }
         SetMyAlliance(result);
+        DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance = 1;
         UIManager.Instance.HideView("JoinAllianceView");
         DatabaseManager.AllianceDatabase.isOpenAllianceView = true;
         DatabaseManager.AllianceDatabase.CheckOpenView();
