@@ -5,7 +5,7 @@ using UnityEngine;
 /// Another alliance, opened from a row of the alliance finder (JoinAllianceItem): its name and tag,
 /// leader, members, power required, and the declaration it shows to lords outside (its inside
 /// declaration where it has none). The finder's search by id (2004, isScOpenAlView) fills it
-/// through OtherAllianceViewCommand, as does a look-up from another screen; Back returns there.
+/// through OtherAllianceViewCommand, as does a look-up from another screen (a lord's profile); Back returns to the finder or the main screen.
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true, CommandType = typeof(OtherAllianceViewCommand))]
 public class OtherAllianceView : View
@@ -58,10 +58,11 @@ public class OtherAllianceView : View
 
     private void OnClickBack(GameObject go)
     {
-        // Back to the screen whose look-up opened it (allianceInviteView), else to the finder.
-        string opener = DatabaseManager.AllianceDatabase.allianceInviteView;
+        // Back to the finder; from another screen's look-up (allianceInviteView), to the main screen,
+        // as the lord's profile's own Back goes.
+        bool fromFinder = string.IsNullOrEmpty(DatabaseManager.AllianceDatabase.allianceInviteView);
         DatabaseManager.AllianceDatabase.allianceInviteView = null;
         UIManager.Instance.HideView("OtherAllianceView");
-        UIManager.Instance.ShowView(string.IsNullOrEmpty(opener) ? "JoinAllianceView" : opener);
+        UIManager.Instance.ShowView(fromFinder ? "JoinAllianceView" : "MainUIView");
     }
 }

@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// J016: another lord's profile. The lords the chat and the map show (Lady Ash of Ashen Vale, ASH)
-/// are known to the profile's look-ups: her details (1121) name her alliance.
+/// are known to the profile's look-ups: her details (1121) name her alliance, and her profile's Alliance opens it.
 /// </summary>
 public class ProfileTests
 {
@@ -40,8 +40,11 @@ public class ProfileTests
         string screen = Scene.Screen();
         string alliance = GameSession.Label(Info + "Center/Lbl_Alliance");
         GameSession.Click(Info + "Top/Btn_Back");
-        if (UIManager.Instance.IsShowView("OtherThaneDetailView")) GameSession.Click(Lord + "Top/Btn_Back");
-        if (UIManager.Instance.IsShowView("ChatView")) GameSession.Click("UIRoot/Default/ChatView/Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")), Scene.Screen());
+        // Her alliance opens on its own screen; its Back leaves for the main screen, as the profile's does.
+        GameSession.Click(Lord + "Bottom/Btn_Alliance");
+        Assert.True(GameSession.Frames(() => (GameSession.Label("UIRoot/Default/OtherAllianceView/Center/Name") ?? "").Contains("Ashen Vale")), Scene.Screen());
+        GameSession.Click("UIRoot/Default/OtherAllianceView/Top/Btn_Back");
 
         Assert.Equal("(ASH)Lady Ash", profile);
         Assert.True(details, screen);
