@@ -2,7 +2,7 @@
 // the player keeps in his alliance's warehouse, by eProperty type) and "depot_today" ({"day": unix day,
 // "stored": amount stored that day}). A march to the warehouse (2502 type 10 store, 11 take, with the
 // resources in its info) goes as AllianceWarehouse_Go: a store takes the resources from the city when it
-// leaves and puts them in the warehouse when it arrives; a take carries them home from there. Once a day
+// leaves (they count in the day's store then) and puts them in the warehouse when it arrives; a take carries them home from there. Once a day
 // the store pays "depot_rate" of each amount as interest ("depot_interest_day": the day it was taken).
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -46,7 +46,7 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>A march to the warehouse: a store takes its resources from the city now (8750 follows).</summary>
+        /// <summary>A march to the warehouse: a store takes its resources from the city now (8750 follows) and counts in what was stored today.</summary>
         private void DepotMarch(JsonNode march, GoForBattle req)
         {
             JsonObject carry = new JsonObject();
@@ -60,6 +60,9 @@ namespace GameServerStandIn
             march["carry"] = carry;
             if (req.type != 10) return;
             Pay(take);
+            long stored = 0;
+            foreach (long n in take.Values) stored += n;
+            state["depot_today"] = new JsonObject { ["day"] = Now() / 86400, ["stored"] = StoredToday() + (int)stored };
             UserPropertyPush owned = new UserPropertyPush { owned = new ResourceData() };
             owned.owned.finance.AddRange(Finances().finance);
             Push(8750, owned);
@@ -71,17 +74,14 @@ namespace GameServerStandIn
             if (!(state["depot"] is JsonObject depot)) state["depot"] = depot = new JsonObject();
             bool store = (string)march["depot"] == "store";
             JsonObject gain = new JsonObject();
-            int stored = 0;
             foreach (KeyValuePair<string, JsonNode> kv in march["carry"] as JsonObject)
             {
                 int have = (int?)depot[kv.Key] ?? 0;
                 int n = store ? (int)kv.Value : System.Math.Min(have, (int)kv.Value);
                 depot[kv.Key] = store ? have + n : have - n;
-                if (store) stored += n;
-                else gain[kv.Key] = (long)n;
+                if (!store) gain[kv.Key] = (long)n;
             }
-            if (store) state["depot_today"] = new JsonObject { ["day"] = Now() / 86400, ["stored"] = StoredToday() + stored };
-            else march["gain"] = gain;
+            if (!store) march["gain"] = gain;
             march["eventType"] = (int)BattleEvent.AllianceWarehouse_Back;
             march["need"] = System.Math.Max(1, Now() - (int)march["begin"]);
             march["begin"] = Now();
