@@ -221,12 +221,31 @@ public class ChatDatabase
             }
             ChatPrivateInfoData info = new ChatPrivateInfoData();
             info.uid = data.uid;
-            info.data = data.list[data.list.Count - 1];
+            info.data = Preview(data.list[data.list.Count - 1]);
             privateUnread.TryGetValue(data.uid, out info.count);
             infos.Add(info);
         }
         infos.Sort((a, b) => b.data.timestamp.CompareTo(a.data.timestamp));
         return infos;
+    }
+
+    /// <summary>
+    /// A conversation's last line as the inbox shows it: a plain line, Normal in the chat, is one of no kind
+    /// there (InformationView previews the text of a line of kind None).
+    /// </summary>
+    private static ChatData Preview(ChatData last)
+    {
+        if (last.extType != ChatExtType.Normal)
+        {
+            return last;
+        }
+        return new ChatData
+        {
+            uid = last.uid, msgId = last.msgId, nickName = last.nickName, icon = last.icon, allianceName = last.allianceName,
+            message = last.message, messagecolor = last.messagecolor, timestamp = last.timestamp, accpUid = last.accpUid,
+            accpNickName = last.accpNickName, accpIcon = last.accpIcon, accpAllianceName = last.accpAllianceName,
+            extType = ChatExtType.None, vipLv = last.vipLv, chatSides = last.chatSides,
+        };
     }
 
     /// <summary>
@@ -273,6 +292,20 @@ public class ChatDatabase
         ChatExtendConfig config;
         extendConfigs.TryGetValue((int)type, out config);
         return config;
+    }
+
+    /// <summary>
+    /// The face a line stands for: ChatFaceView sends a face as its button's name, "Face" and its number,
+    /// the id of its ChatFaceConfig row (null for any other text).
+    /// </summary>
+    public ChatFaceConfig GetChatFaceConfig(string message)
+    {
+        int id;
+        if (message == null || !message.StartsWith("Face") || !int.TryParse(message.Substring(4), out id))
+        {
+            return null;
+        }
+        return ConfigManager.Instance.GetConfig<ChatFaceConfig>(id);
     }
 
     /// <summary>

@@ -57,6 +57,7 @@ public partial class ClientReceiver
         chat.marchid = msg.marchid;
         // A plain line is sent with no kind (ChatExtType.None).
         chat.extType = msg.childtype == (int)ChatExtType.None ? ChatExtType.Normal : (ChatExtType)msg.childtype;
+        chat.chatFace = DatabaseManager.ChatDatabase.GetChatFaceConfig(chat.message);
         // A shared battle report carries the report as WarInfoDetailView serialised it: a text row
         // (WarInfoShared) that opens it.
         if (chat.extType == ChatExtType.WarInfo)

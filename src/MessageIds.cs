@@ -91,7 +91,8 @@ public static class MessageID
     /// <summary>TrackPointDatabase sends 9008 (MessageID.MESSAGE_HAS_NEW_INFO) with the ePointType.</summary>
     public const int TrackPointInvite = 9008;
     public const int TrackPointSysInfo = 20308;
-    public const int TrackPointUpdate = 20309;
+    /// <summary>InformationItem (a private chat deleted) and the 2309 answer send 2300: the rows are drawn again.</summary>
+    public const int TrackPointUpdate = 2300;
     public const int UserMailList = 20310;
 
     // Formerly MSG_ID.

@@ -184,6 +184,18 @@ namespace GameServerStandIn
             return reply;
         }
 
+        /// <summary>2309: the conversation with the other lord (the one of recvuid and senduid that is not the player) is deleted.</summary>
+        [Reply(2309)]
+        private object DeletePrivate(short id, byte[] body)
+        {
+            DeleteMessageReq ask = Read<DeleteMessageReq>(body);
+            long other = ask.recvuid == Num("uid", 10001) ? ask.senduid : ask.recvuid;
+            (state["private"] as JsonObject)?.Remove(other.ToString());
+            DeleteMessageRes reply = new DeleteMessageRes { uid = other };
+            SetResultOk(reply);
+            return reply;
+        }
+
         /// <summary>2304: the newest private lines with a lord, or those older than the messageid asked for.</summary>
         [Reply(2304)]
         private object PrivatePage(short id, byte[] body)
