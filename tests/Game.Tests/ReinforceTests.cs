@@ -15,31 +15,30 @@ public class ReinforceTests
     /// <summary>
     /// J092, J079: the alliance's home screen lists the allies reinforcing the city (Talon's 200); a member
     /// of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
-    /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is offered.
+    /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is
+    /// offered. On its way, the march queue's Recall turns it home (ArmyHelp_Back).
     /// </summary>
     [Fact]
-    public void SoldiersAreSentToReinforceAnAlly()
+    public void SoldiersAreSentToReinforceAnAllyAndRecalled()
     {
         GameSession.LoggedIn();
         JoinSilverHawks();
-        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
-        GameSession.Click("UIRoot/Default/AllianceView/Center/BtnReinforce");
-        Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Top/Lab_Count") == "200/3,000"));
-        Assert.Equal("(SHK)Talon", GameSession.Label(Info + "Center/ScrollView/Grid/ReinforceItem(Clone)/Lab_Name"));
-        GameSession.Click(Info + "Top/Btn_Back");
-        Assert.False(UIManager.Instance.IsShowView("ReinforceInfoView"));
-        AllianceSteps.BackToCity();
-        WorldMapTests.EnterMap();
         try
         {
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+            GameSession.Click("UIRoot/Default/AllianceView/Center/BtnReinforce");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Top/Lab_Count") == "200/3,000"));
+            Assert.Equal("(SHK)Talon", GameSession.Label(Info + "Center/ScrollView/Grid/ReinforceItem(Clone)/Lab_Name"));
+            WayHome.Close("ReinforceInfoView", Info + "Top/Btn_Back");
+            WayHome.Close("AllianceView", "UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back");
+            WorldMapTests.EnterMap();
             GameSession.TapTile(303, 402);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelpDetails");
             Assert.True(GameSession.Frames(() => GameSession.Label(Embassy + "Top/Lab_Count") == "300/5,000"));
             Assert.Equal("(SHK)Talon", GameSession.Label(Embassy + "Center/ScrollView/Grid/EmbassyItem(Clone)/Lab_Name"));
             Assert.Equal("300", GameSession.Label(Embassy + "Center/ScrollView/Grid/EmbassyItem(Clone)/Lab_Num"));
-            GameSession.Click(Embassy + "Top/Btn_Back");
-            Assert.False(UIManager.Instance.IsShowView("EmbassyView"));
+            WayHome.Close("EmbassyView", Embassy + "Top/Btn_Back");
             GameSession.TapTile(303, 402);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp");
@@ -55,14 +54,25 @@ public class ReinforceTests
             Assert.Equal(100, (int)Marches("eventType", (int)BattleEvent.ArmyHelp_Go)["army"][0]["armyNum"]);
             // On its way, the march is the player's reinforcement there: no second one is offered.
             Assert.True(GameSession.Frames(() => !DatabaseManager.BattleDatabase.IsArmyHelp(303, 402)));
-            GameSession.Click(Send + "Btn_Back");
+            if (UIManager.Instance.IsShowView("SendReinforcementView")) WayHome.Close("SendReinforcementView", Send + "Btn_Back");
             GameSession.TapTile(303, 402);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             Assert.Null(Scene.Find("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp"));
+
+            // Recalled from the march queue on its way (for diamonds), it turns home.
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/Spr_Call") != null), Scene.Screen());
+            GameSession.Click("UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/Spr_Call");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
+            GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+            Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp_Back) != null), Scene.Screen());
+            Assert.Null(Marches("eventType", (int)BattleEvent.ArmyHelp_Go));
+            WayHome.Go();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            WorldMapTests.LeaveMap("EmbassyView", "SendReinforcementView", "BattleView", "MapOperateView", "AlertView");
+            WayHome.Go();
             AllianceSteps.Leave();
         }
     }
@@ -70,7 +80,7 @@ public class ReinforceTests
     /// <summary>
     /// J097: Silver Hawks' warehouse at 297,402: its details name the alliance and the player's 5,000 gold
     /// kept there; storing 1,000 gold more shows the room left (all and today) and sends a march that
-    /// takes the gold from the city.
+    /// takes the gold from the city; the store then counts it as stored today.
     /// </summary>
     [Fact]
     public void GoldIsStoredInTheAlliancesWarehouse()
@@ -91,8 +101,7 @@ public class ReinforceTests
             Assert.Equal("1", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_PeopleNum"));
             Assert.Equal("5,000", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/BuildDesGroup/Label_AllStoreNum"));
             Assert.Equal("Alliance Warehouse", GameSession.Label("UIRoot/Default/AllianceWarehouseView/Top/Lab_Title"));
-            GameSession.Click("UIRoot/Default/AllianceWarehouseView/Top/Btn_Back");
-            Assert.False(UIManager.Instance.IsShowView("AllianceWarehouseView"));
+            WayHome.Close("AllianceWarehouseView", "UIRoot/Default/AllianceWarehouseView/Top/Btn_Back");
             GameSession.TapTile(297, 402);
             GameSession.Click(menu + "Btn_WarehouseStore");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarehouseOperateView")));
@@ -106,10 +115,18 @@ public class ReinforceTests
             Assert.Equal(1000, (int)Marches("eventType", (int)BattleEvent.AllianceWarehouse_Go)["carry"]["1"]);
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold - 1000));
             Assert.False(UIManager.Instance.IsShowView("WarehouseOperateView"));
+
+            // Opened again, the store counts the 1,000 stored today (the march still on its way).
+            GameSession.TapTile(297, 402);
+            GameSession.Click(menu + "Btn_WarehouseStore");
+            Assert.True(GameSession.Frames(() => GameSession.Label(store + "Top/ResState/Value_TadayCount") == "1,000/50,000"), Scene.Screen());
+            WayHome.Close("WarehouseOperateView", "UIRoot/Secondary/ResourceTitleView/Top/Back_Button");
+            WayHome.Go();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            WorldMapTests.LeaveMap("AllianceWarehouseView", "WarehouseOperateView", "ResourceTitleView", "MapOperateView", "AlertView");
+            WayHome.Go();
             AllianceSteps.Leave();
         }
     }
@@ -123,7 +140,6 @@ public class ReinforceTests
     {
         const string view = "UIRoot/Pupop/WarehouseInterestView/Center/";
         GameSession.LoggedIn();
-        AllianceSteps.BackToCity();
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         GameObject keeper = null;
         foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
@@ -139,6 +155,8 @@ public class ReinforceTests
         Assert.False(UIManager.Instance.IsShowView("WarehouseInterestView"));
         Assert.Equal("Interest collected.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
         Assert.False(DatabaseManager.BuildingDatabase.isWarehouseInterest);
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == null, 10));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private static JsonNode Marches(string key, int value)
@@ -160,6 +178,7 @@ public class ReinforceTests
         Assert.True(GameSession.Frames(() => AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join") != null));
         AllianceSteps.Tap(AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join"));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
-        AllianceSteps.BackToCity();
+        WayHome.Go();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
