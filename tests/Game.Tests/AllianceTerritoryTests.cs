@@ -14,7 +14,8 @@ public class AllianceTerritoryTests
     /// <summary>
     /// J094: manage → Construct lists the fortress (none built, its cost in points); Build → a tap on a
     /// tile of the map puts it down there for 20 of the alliance's points; its menu's Upgrade takes it to
-    /// the next level for 20 more; Details → Demolish → OK takes it off the map.
+    /// the next level for 20 more, where its details show it built (Level:1); Details → Demolish → OK takes
+    /// it off the map.
     /// </summary>
     [Fact]
     public void AFortressIsPutDownUpgradedAndDemolished()
@@ -34,13 +35,16 @@ public class AllianceTerritoryTests
             GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_LevelUp");
             Assert.True(GameSession.Frames(() => (int)Building(300, 402)["iBuildID"] == 10011));
             Assert.Equal(points - 40, Score());
+            Assert.Equal(1, (int)Building(300, 402)["iIsRange"]);
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("AllianceBuildLevelUpView")));
 
+            // Upgraded, it stands built at its new level.
             OpenMenu(300, 402);
             GameSession.Click(Menu + "Btn_BuildDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildDestailView")));
             Assert.Equal("Alliance Fortress details", GameSession.Label(Details + "Top/Lab_Title"));
             Assert.Equal("HP:20,000/20,000", GameSession.Label(Details + "Top/BuildDesGroup/Label_Hp"));
+            Assert.Equal("Level:1", GameSession.Label(Details + "Top/BuildDesGroup/BuildLevel/Lab_Level"));
             GameSession.Click(Details + "Bottom/Btn_Destroy");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => Building(300, 402) == null));
@@ -49,8 +53,9 @@ public class AllianceTerritoryTests
         finally
         {
             Demolish(300, 402);
-            WorldMapTests.LeaveMap("AllianceBuildLevelUpView", "AllianceBuildDestailView", "MapOperateView", "DialogView");
+            WayHome.Go();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -63,7 +68,7 @@ public class AllianceTerritoryTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         AllianceSteps.EnsureMember("Brook");
-        AllianceSteps.OpenManage();
+        OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
         int points = Score();
@@ -79,8 +84,9 @@ public class AllianceTerritoryTests
         }
         finally
         {
-            WorldMapTests.LeaveMap("AllianceConstructView", "MapOperateView");
+            WayHome.Go();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -116,8 +122,9 @@ public class AllianceTerritoryTests
         finally
         {
             Demolish(300, 402);
-            WorldMapTests.LeaveMap("BattleView", "AllianceBuildDestailView", "MapOperateView", "DialogView");
+            WayHome.Go();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -175,9 +182,9 @@ public class AllianceTerritoryTests
         finally
         {
             Demolish(300, 402);
-            WorldMapTests.LeaveMap("BattleView", "AllianceResourceView", "AllianceResourceCheckView", "AllianceConstructView",
-                "AllianceBuildLevelUpView", "MapOperateView", "DialogView");
+            WayHome.Go();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -210,9 +217,14 @@ public class AllianceTerritoryTests
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => Building(300, 398) == null));
 
+            float wx, wz;
+            HexUtils.GridToWorld(306, 399, out wx, out wz);
+            GameSession.OnScreen(new UnityEngine.Vector3(wx, 0f, wz));
+            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(306, 399, true)?.type == eMapType.Alliance));
             OpenMenu(306, 399);
             Assert.Null(Scene.Find(Menu + "Btn_CofCDetails"));
             GameSession.Click(Menu + "Btn_Explain");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildExplainView")), Scene.Screen());
             Assert.Equal("Chamber of Commerce", GameSession.Label("UIRoot/Pupop/AllianceBuildExplainView/Center/Bg/Spr_Title/Lab_Name"));
             GameSession.Click("UIRoot/Pupop/AllianceBuildExplainView/Center/Btn_Back");
             Assert.False(UIManager.Instance.IsShowView("AllianceBuildExplainView"));
@@ -221,9 +233,9 @@ public class AllianceTerritoryTests
         {
             Demolish(300, 398);
             Demolish(300, 402);
-            WorldMapTests.LeaveMap("AllianceCofCDetailsView", "AllianceBuildExplainView", "AllianceConstructView",
-                "AllianceBuildLevelUpView", "MapOperateView", "DialogView");
+            WayHome.Go();
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>The fortress's Upgrade to level 1, then manage → Construct.</summary>
@@ -234,7 +246,7 @@ public class AllianceTerritoryTests
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceBuildLevelUpView/Center/ConditionBg/ScrollView/Grid/AllianceBuildConditionItem(Clone)") != null));
         GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_LevelUp");
         Assert.True(GameSession.Frames(() => (int)Building(300, 402)["iBuildID"] == 10011));
-        AllianceSteps.OpenManage();
+        OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
     }
@@ -271,7 +283,7 @@ public class AllianceTerritoryTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         AllianceSteps.EnsureMember("Brook");
-        AllianceSteps.OpenManage();
+        OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
         Assert.Equal("Alliance Fortress", GameSession.Label(Construct + "Top/Title/Label_Title"));
@@ -286,19 +298,30 @@ public class AllianceTerritoryTests
         return points;
     }
 
-    /// <summary>A tap on the building's tile opens its menu.</summary>
+    /// <summary>The open screens closed by their own buttons (on the map or in the city), then the alliance button and its Manage.</summary>
+    private static void OpenManage()
+    {
+        WayHome.CloseScreens();
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")), Scene.Screen());
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Manage") != null));
+        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Manage");
+        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
+    }
+
+    /// <summary>A tap on the building's tile opens its menu (where a menu was open, that tap closes it: a second one).</summary>
     internal static void OpenMenu(int x, int y)
     {
-        if (UIManager.Instance.IsShowView("MapOperateView")) UIManager.Instance.HideView("MapOperateView");
         GameSession.TapTile(x, y);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        if (!GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView"), 1)) GameSession.TapTile(x, y);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")), Scene.Screen());
     }
 
     /// <summary>Whatever still stands at the tile is demolished through its details, as in J094.</summary>
     internal static void Demolish(int x, int y)
     {
         if (Building(x, y) == null || GameMain.instance.fsm.State != 3) return;
-        UIManager.Instance.HideView("AllianceBuildDestailView");
+        if (UIManager.Instance.IsShowView("AllianceBuildDestailView")) GameSession.Click(Details + "Top/Btn_Back");
         OpenMenu(x, y);
         GameSession.Click(Menu + "Btn_BuildDetails");
         GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildDestailView"));

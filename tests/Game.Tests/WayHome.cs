@@ -43,6 +43,17 @@ internal static class WayHome
     /// </summary>
     internal static void Go()
     {
+        CloseScreens();
+        if (GameMain.instance.fsm.State == 3 && Scene.Find("UIRoot/Default/MainUIView/BottomLeft/Btn_Map") != null)
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+        }
+        GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 5);
+    }
+
+    /// <summary>Closes the open screens by their own buttons, down to the main screen (of the city or the map).</summary>
+    internal static void CloseScreens()
+    {
         for (int round = 0; round < 4; round++)
         {
             foreach (string[] closer in Closers)
@@ -54,11 +65,6 @@ internal static class WayHome
                 }
             }
         }
-        if (GameMain.instance.fsm.State == 3 && Scene.Find("UIRoot/Default/MainUIView/BottomLeft/Btn_Map") != null)
-        {
-            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
-        }
-        GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 5);
     }
 
     /// <summary>Clicks a screen's own button and checks the screen has gone.</summary>
