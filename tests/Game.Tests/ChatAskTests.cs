@@ -28,7 +28,8 @@ public class ChatAskTests
         // His own ask opens nothing for him.
         AllianceSteps.Tap(Scene.Find(Rows + "/ChatArmyHelpItem/ChatBg"));
         Assert.False(UIManager.Instance.IsShowView("SendReinforcementView"));
-        GameSession.BackHome("ChatView");
+        WayHome.Close("ChatView", Chat + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -40,7 +41,6 @@ public class ChatAskTests
     public void RollCallOverAndAnAllysAskAreSeenInChat()
     {
         GameSession.LoggedIn();
-        AllianceSteps.BackToCity();
         LogInAs("caller0001");
         try
         {
@@ -58,14 +58,16 @@ public class ChatAskTests
             GameSession.Click(Rows + "/ChatArmyHelpItem/ChatBg");
             Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Pupop/SendReinforcementView/Center/BackGround/ReinforcementProgress/Lbl_Progress") == "300/5000"));
             Assert.Equal(303, DatabaseManager.EmbassyDatabase.posX);
-            GameSession.Click("UIRoot/Pupop/SendReinforcementView/Center/Btn_Back");
-            Assert.False(UIManager.Instance.IsShowView("SendReinforcementView"));
+            WayHome.Close("SendReinforcementView", "UIRoot/Pupop/SendReinforcementView/Center/Btn_Back");
+            WayHome.Close("ChatView", Chat + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            GameSession.BackHome("SendReinforcementView", "ChatView");
+            WayHome.Go();
             LogInAs(GameSession.Account);
         }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>Out to the login screen by the lord's settings ("New game"), then in as the account.</summary>

@@ -32,7 +32,9 @@ public class ChatExtrasTests
         Assert.Equal("[10001]", GameSession.Server.State["rollcall"]["signed"].ToJsonString());
         GameSession.Click(Chat + "Top/RollCall/Progress/MyBtn");
         Assert.Equal("You have already signed in.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
-        GameSession.BackHome("ChatView");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == null, 10));
+        WayHome.Close("ChatView", Chat + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -56,7 +58,8 @@ public class ChatExtrasTests
         Assert.Equal(diamonds - 50, (long)GameSession.Server.State["resources"]["5"]);
         GameSession.Click("UIRoot/Pupop/ChatExtMsgView/Center/Mask");
         Assert.False(UIManager.Instance.IsShowView("ChatExtMsgView"));
-        GameSession.BackHome("ChatView");
+        WayHome.Close("ChatView", Chat + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -83,13 +86,14 @@ public class ChatExtrasTests
         GameSession.Click("UIRoot/Pupop/AllianceLanguageView/Center/Scroll/Grid/1");
         Assert.True(GameSession.Frames(() => GameSession.Label(home + "Lab_Language") == "Language : English"));
         Assert.False(UIManager.Instance.IsShowView("AllianceLanguageView"));
-        AllianceSteps.BackToCity();
+        WayHome.Close("AllianceView", "UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>World chat open, its "+" bar shown and the named tool tapped.</summary>
     private static void OpenTool(string tool)
     {
-        AllianceSteps.BackToCity();
+        WayHome.Go();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
         GameSession.Click(Chat + "Top/Channel/World");
         GameSession.Click(Chat + "Bottom/ChatInput/PlusBtn");

@@ -35,13 +35,14 @@ public class ChatMailMapTests
             Seen(304, 405, eMapType.DragonNest);
             Assert.Equal("Knight Lv.1", Seen(301, 404, eMapType.Monster).mapMonster.Name);
             Assert.Contains(MainUI + "BottomLeft/Btn_Map/Label \"" + LanguageManager.Instance.GetLanguage("City") + "\"", Scene.Screen());
+            GameSession.Click(MainUI + "BottomLeft/Btn_Map");
         }
         finally
         {
-            BackToCity();
+            WayHome.Go();
         }
         Assert.Equal(2, GameMain.instance.fsm.State);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -58,13 +59,14 @@ public class ChatMailMapTests
             GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_MilitaryInfo");
             Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty") == "No troops are marching on you."));
             Assert.Empty(DatabaseManager.MilitaryDatabase.MilitaryDic);
-            GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+            WayHome.Close("MilitaryInfoView", "UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+            WayHome.Close("InformationView", "UIRoot/Default/InformationView/Top/Btn_Back");
         }
         finally
         {
-            GameSession.BackHome("MilitaryInfoView", "InformationView");
+            WayHome.Go();
         }
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -85,17 +87,13 @@ public class ChatMailMapTests
             Assert.Contains("/Msg \"", Scene.Screen());
             Assert.Contains("Hello from the world channel", Scene.Screen());
             Assert.Contains("ChatView/Top/Title/Label \"" + LanguageManager.Instance.GetLanguage("WorldChatTittle") + "\"", Scene.Screen());
+            WayHome.Close("ChatView", "UIRoot/Default/ChatView/Top/Btn_Back");
         }
         finally
         {
-            GameSession.Click("UIRoot/Default/ChatView/Top/Btn_Back");
-            if (UIManager.Instance.IsShowView("ChatView"))
-            {
-                UIManager.Instance.HideView("ChatView");
-            }
-            GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
+            WayHome.Go();
         }
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -116,21 +114,5 @@ public class ChatMailMapTests
     {
         MapData tile = DatabaseManager.MapDatabase.GetMapData(x, y);
         return tile == null ? (eMapType)(-1) : tile.type;
-    }
-
-    /// <summary>
-    /// The map button again, as the player goes home.
-    /// </summary>
-    private static void BackToCity()
-    {
-        if (GameMain.instance.fsm.State == 3)
-        {
-            GameSession.Click(MainUI + "BottomLeft/Btn_Map");
-        }
-        if (GameMain.instance.fsm.State != 2)
-        {
-            GameMain.instance.fsm.State = 4;
-        }
-        GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView"), 5);
     }
 }
