@@ -57,7 +57,7 @@ public class ChatMailMapTests
         {
             GameSession.Click(MainUI + "Bottom/Btn_Mail");
             GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_MilitaryInfo");
-            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty") == "No troops are marching on you."));
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty") == "No troops are marching on you."), Scene.Screen());
             Assert.Empty(DatabaseManager.MilitaryDatabase.MilitaryDic);
             WayHome.Close("MilitaryInfoView", "UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
             WayHome.Close("InformationView", "UIRoot/Default/InformationView/Top/Btn_Back");

@@ -32,6 +32,7 @@ internal static class WayHome
         new[] { "MilitaryInfoView", "UIRoot/Default/MilitaryInfoView/Top/Btn_Back" },
         new[] { "InformationView", "UIRoot/Default/InformationView/Top/Btn_Back" },
         new[] { "ChatView", "UIRoot/Default/ChatView/Top/Btn_Back" },
+        new[] { "AllianceMemberView", "UIRoot/Secondary/AllianceMemberView/Top/Btn_Back" },
         new[] { "AllianceManageView", "UIRoot/Default/AllianceManageView/Top/Btn_Back" },
         new[] { "AllianceView", "UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back" },
         new[] { "JoinAllianceView", "UIRoot/Default/JoinAllianceView/Top/Btn_Back" },

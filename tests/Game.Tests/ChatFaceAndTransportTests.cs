@@ -1,0 +1,134 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A face in alliance chat (J098), a private chat's inbox row and its deletion (J099), and resources sent to
+/// an ally from the market (J093), as the leader of "Iron Wolves" with Brook among its members.
+/// </summary>
+public class ChatFaceAndTransportTests
+{
+    private const string Chat = "UIRoot/Default/ChatView/";
+    private const string Rows = Chat + "Top/ChatScroll";
+    private const string Inbox = "UIRoot/Default/InformationView/";
+    private const string Allies = "UIRoot/Default/AllianceListView";
+    private const string Transport = "UIRoot/Default/ResourceTransportView";
+
+    /// <summary>
+    /// J098: the chat's face button shows the faces; a tap on the fourth sends it to the alliance channel,
+    /// where it comes back as a face row (its animation "Face3_"), not as text.
+    /// </summary>
+    [Fact]
+    public void AFaceIsSentAndShownAsAFace()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+        GameSession.Click(Chat + "Top/Channel/Alliance");
+        GameSession.Click(Chat + "Bottom/ChatInput/FaceBtn");
+        GameSession.Click(Chat + "Bottom/PageDrag/Page2/FacePage0/Face3");
+
+        Assert.True(GameSession.Frames(() => Scene.Find(Rows + "/ChatFaceItem/Face") != null), Scene.Screen());
+        Assert.Equal("Face3_", Scene.Find(Rows + "/ChatFaceItem/Face").GetComponent<UISpriteAnimation>().namePrefix);
+        Assert.DoesNotContain("Msg \"[521900]Face3", Scene.Screen());
+        JsonArray lines = GameSession.Server.State["chat"]["alliance"].AsArray();
+        Assert.Equal("Face3", (string)lines[lines.Count - 1]["message"]);
+        WayHome.Close("ChatView", Chat + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J099: a line sent to Brook in private chat is the preview of his row in the inbox; the row's delete
+    /// button deletes the conversation on the server (2309) and from the inbox, and it does not come back
+    /// when the inbox opens again.
+    /// </summary>
+    [Fact]
+    public void APrivateChatShowsItsLastLineInTheInboxAndIsDeletedForGood()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
+        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Brook", ""));
+        GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Msg");
+        GameSession.Type(Chat + "Bottom/ChatInput/Input", "See you at the gate");
+        GameSession.Run("submit " + Chat + "Bottom/ChatInput/Input");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]See you at the gate[-]\"")));
+        WayHome.Go();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        Assert.True(GameSession.Frames(() => InboxRow("Brook") != null), Scene.Screen());
+        Assert.Equal("See you at the gate", InboxRow("Brook").Find("Item/Msg").GetComponent<UILabel>().text);
+        GameSession.ClickObject(InboxRow("Brook").Find("Button").gameObject);
+        Assert.True(GameSession.Frames(() => InboxRow("Brook") == null), Scene.Screen());
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["private"]?["30012"] == null));
+        WayHome.Close("InformationView", Inbox + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Welcome, my lord\"")));
+        Assert.False(GameSession.Frames(() => InboxRow("Brook") != null, 1));
+        WayHome.Close("InformationView", Inbox + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// J093: the market's transport to Brook (picked by name among the allies) shows the wood the city
+    /// holds; 3 wood set with the row's plus and sent leave the city (7422) and reach Brook less the 10% tax
+    /// (2); the screen closes to the city.
+    /// </summary>
+    [Fact]
+    public void WoodSentReachesTheAllyChosenLessTheTax()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        AllianceSteps.EnsureMember("Brook");
+        long wood = (long)GameSession.Server.State["resources"]["2"];
+        long received = Received("Brook");
+        GameSession.SelectBuilding(9214);
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ResourcesTransport"));
+        Assert.True(GameSession.Frames(() => Scene.Find(Allies + "/Top/UIScrollView") != null
+            && AllianceSteps.Row(Allies + "/Top/UIScrollView", "Lab_Name", "Brook", "") != null), Scene.Screen());
+        AllianceSteps.Tap(AllianceSteps.Row(Allies + "/Top/UIScrollView", "Lab_Name", "Brook", ""));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ResourceTransportView")));
+        Assert.Equal("0/" + MathUtil.ResourceCountConversion(wood), GameSession.Label(Transport + "/Top/Spr_BgBottom/Sprite/Lab_Wood"));
+
+        Transform row = Scene.Find(Transport + "/Top/Scroll View/Grid").transform.GetChild(1);
+        for (int i = 0; i < 3; i++)
+        {
+            GameSession.ClickObject(row.Find("Progress/Plus").gameObject);
+        }
+        Assert.Equal("3", row.Find("NumRight/Label").GetComponent<UILabel>().text);
+        GameSession.Click(Transport + "/Bottom/Btn_Transport");
+
+        Assert.True(GameSession.Frames(() => (long)GameSession.Server.State["resources"]["2"] == wood - 3));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood) == wood - 3));
+        Assert.Equal(received + 2, Received("Brook"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>The active inbox row titled with the name, or null.</summary>
+    private static Transform InboxRow(string title)
+    {
+        GameObject scroll = Scene.Find(Inbox + "Top/InfoScroll");
+        if (scroll == null) return null;
+        for (int i = 0; i < scroll.transform.childCount; i++)
+        {
+            Transform row = scroll.transform.GetChild(i);
+            if (row.gameObject.activeInHierarchy && row.Find("Item/Title").GetComponent<UILabel>().text == title) return row;
+        }
+        return null;
+    }
+
+    /// <summary>The wood the server has had reach the named member of the player's alliance.</summary>
+    private static long Received(string member)
+    {
+        foreach (JsonNode m in GameSession.Server.State["alliance"]["member_info"].AsArray())
+        {
+            if ((string)m["name"] == member) return (long?)m["received"]?["2"] ?? 0;
+        }
+        return 0;
+    }
+}
