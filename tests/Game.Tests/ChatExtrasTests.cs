@@ -24,10 +24,12 @@ public class ChatExtrasTests
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Rows, "Container/Msg2", "Tap to sign in", "") != null));
         Assert.Equal("Roll call! Alliance members, sign in.", GameSession.Label(Rows + "/ChatExtMsgItem/Container/Msg1"));
         GameSession.Click(Chat + "Top/Channel/Alliance");
-        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "0/1"));
+        // The members of the alliance (earlier tests may have taken Brook in).
+        int members = GameSession.Server.State["alliance"]["member_info"].AsArray().Count;
+        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "0/" + members), Scene.Screen());
         GameSession.Click(Chat + "Top/RollCall/Progress/MyBtn");
 
-        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "1/1"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "1/" + members));
         Assert.Equal("Btn_Shortgray", Scene.Find(Chat + "Top/RollCall/Progress/MyBtn").GetComponent<UISprite>().spriteName);
         Assert.Equal("[10001]", GameSession.Server.State["rollcall"]["signed"].ToJsonString());
         GameSession.Click(Chat + "Top/RollCall/Progress/MyBtn");

@@ -59,6 +59,12 @@ public class ChatFaceAndTransportTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Welcome, my lord\"")));
+        // The chats come after the mail: the list is dragged up until Brook's row shows.
+        for (int i = 0; i < 6 && !GameSession.Frames(() => InboxRow("Brook") != null, 1); i++)
+        {
+            GameSession.Drag(360, 300, 360, 700, Inbox + "Top/InfoScroll");
+        }
         Assert.True(GameSession.Frames(() => InboxRow("Brook") != null), Scene.Screen());
         Assert.Equal("See you at the gate", InboxRow("Brook").Find("Item/Msg").GetComponent<UILabel>().text);
         GameSession.ClickObject(InboxRow("Brook").Find("Button").gameObject);
@@ -69,6 +75,10 @@ public class ChatFaceAndTransportTests
 
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Welcome, my lord\"")));
+        for (int i = 0; i < 6; i++)
+        {
+            GameSession.Drag(360, 300, 360, 700, Inbox + "Top/InfoScroll");
+        }
         Assert.False(GameSession.Frames(() => InboxRow("Brook") != null, 1));
         WayHome.Close("InformationView", Inbox + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
