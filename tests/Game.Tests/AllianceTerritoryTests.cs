@@ -313,7 +313,7 @@ public class AllianceTerritoryTests
     internal static void OpenMenu(int x, int y)
     {
         GameSession.TapTile(x, y);
-        if (!GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView"), 1)) GameSession.TapTile(x, y);
+        if (!GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView"), 0.3)) GameSession.TapTile(x, y);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")), Scene.Screen());
     }
 

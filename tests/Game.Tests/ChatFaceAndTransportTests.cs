@@ -61,7 +61,7 @@ public class ChatFaceAndTransportTests
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Welcome, my lord\"")));
         // The chats come after the mail: the list is dragged up until Brook's row shows.
-        for (int i = 0; i < 6 && !GameSession.Frames(() => InboxRow("Brook") != null, 1); i++)
+        for (int i = 0; i < 6 && !GameSession.Frames(() => InboxRow("Brook") != null, 0.2); i++)
         {
             GameSession.Drag(360, 300, 360, 700, Inbox + "Top/InfoScroll");
         }
@@ -79,7 +79,7 @@ public class ChatFaceAndTransportTests
         {
             GameSession.Drag(360, 300, 360, 700, Inbox + "Top/InfoScroll");
         }
-        Assert.False(GameSession.Frames(() => InboxRow("Brook") != null, 1));
+        Assert.Null(InboxRow("Brook"));
         WayHome.Close("InformationView", Inbox + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

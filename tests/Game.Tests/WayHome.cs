@@ -62,7 +62,7 @@ internal static class WayHome
                 if (UIManager.Instance.IsShowView(closer[0]) && Scene.Find(closer[1]) != null)
                 {
                     GameSession.Click(closer[1]);
-                    GameSession.Frames(() => !UIManager.Instance.IsShowView(closer[0]), 1);
+                    GameSession.Frames(() => !UIManager.Instance.IsShowView(closer[0]), 0.3);
                 }
             }
         }
