@@ -184,7 +184,7 @@ namespace GameServerStandIn
             return reply;
         }
 
-        /// <summary>2309: the conversation with the other lord (the one of recvuid and senduid that is not the player) is deleted.</summary>
+        /// <summary>2309: the conversation with the other lord (of recvuid and senduid, the one not the player) is deleted.</summary>
         [Reply(2309)]
         private object DeletePrivate(short id, byte[] body)
         {

@@ -2,8 +2,9 @@
 // the player keeps in his alliance's warehouse, by eProperty type) and "depot_today" ({"day": unix day,
 // "stored": amount stored that day}). A march to the warehouse (2502 type 10 store, 11 take, with the
 // resources in its info) goes as AllianceWarehouse_Go: a store takes the resources from the city when it
-// leaves (they count in the day's store then) and puts them in the warehouse when it arrives; a take carries them home from there. Once a day
-// the store pays "depot_rate" of each amount as interest ("depot_interest_day": the day it was taken).
+// leaves (they count in the day's store then) and puts them in the warehouse when it arrives; a take
+// carries them home from there. Once a day the store pays "depot_rate" of each amount as interest
+// ("depot_interest_day": the day it was taken).
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using Dragon;
@@ -46,7 +47,10 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>A march to the warehouse: a store takes its resources from the city now (8750 follows) and counts in what was stored today.</summary>
+        /// <summary>
+        /// A march to the warehouse: a store takes its resources from the city now (8750 follows) and counts in
+        /// what was stored today.
+        /// </summary>
         private void DepotMarch(JsonNode march, GoForBattle req)
         {
             JsonObject carry = new JsonObject();

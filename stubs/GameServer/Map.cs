@@ -101,7 +101,8 @@ namespace GameServerStandIn
             { (int)BattleEvent.ArmyMass_Go, (int)BattleEvent.ArmyMass_Battle_Back },
             { (int)BattleEvent.ArmyMass_Join_Go, (int)BattleEvent.ArmyMass_Join_Back },
             { (int)BattleEvent.SiegeBattle_Go, (int)BattleEvent.SiegeBattle_Back }, { (int)BattleEvent.SiegeBattle_Stay, (int)BattleEvent.SiegeBattle_Back },
-            { (int)BattleEvent.SiegeHelp_Go, (int)BattleEvent.SiegeHelp_Back }, { (int)BattleEvent.ArmyHelp_Go, (int)BattleEvent.ArmyHelp_Back },
+            { (int)BattleEvent.SiegeHelp_Go, (int)BattleEvent.SiegeHelp_Back },
+            { (int)BattleEvent.ArmyHelp_Go, (int)BattleEvent.ArmyHelp_Back },
         };
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>

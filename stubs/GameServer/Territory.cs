@@ -1,8 +1,8 @@
 // Part of the game server stand-in (not in the repository): the alliance's buildings on the world map.
 // State: "map_buildings" (MapAllianceBuildList field names, shown by 2501) holds every alliance building;
 // those whose sAllianceID is the player's alliance are its own. A building put down (2081) stands unbuilt
-// (iIsRange 0, iIsHave 0) until a march of soldiers reaches it (2502 type 8) or it is upgraded (2087): then it is
-// built (iIsRange 1, iIsHave 1) and the march stays there as its garrison (eventType AllianceBase) until recalled (2506, 2084)
+// (iIsRange 0, iIsHave 0) until a march of soldiers reaches it (2502 type 8): then it is built (iIsRange 1,
+// iIsHave 1) and the march stays there as its garrison (eventType AllianceBase) until recalled (2506, 2084)
 // or the building is demolished (2083). Building and upgrading cost the alliance score ("tech"."score" of
 // "alliance", see Alliance.cs) the AllianceBuildingConfig row's buildingExpend. "super_res_left": what a
 // super-resource building (isChose 2) still holds, by its key (first its config hp); a march gathering
