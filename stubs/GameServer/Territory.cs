@@ -240,8 +240,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2087: the building goes up to the row its config names (upgradeTo): only the leader or an officer
-        /// (error 2087901), not past the last level (2087902), for its buildingExpend in score (2087903).
+        /// 2087: the building goes up to the row its config names (upgradeTo), and stands built at that level
+        /// (iIsRange 1, iIsHave 1): only the leader or an officer (error 2087901), not past the last level
+        /// (2087902), for its buildingExpend in score (2087903).
         /// </summary>
         [Reply(2087)]
         private object UpgradeBuilding(short id, byte[] body)
@@ -258,7 +259,10 @@ namespace GameServerStandIn
             tech["score"] = score - cfg.buildingExpend;
             b["iBuildID"] = cfg.upgradeTo;
             b["iHpNow"] = ArmyTables.GetConfig<AllianceBuildingConfig>(cfg.upgradeTo).hp;
+            b["iIsRange"] = 1;
+            b["iIsHave"] = 1;
             PushBuilding(b, 2);
+            PushAll(2089, new AllianceBuildPlusPush { allianceBuildPlusInfo = FortressLand() });
             return res;
         }
 

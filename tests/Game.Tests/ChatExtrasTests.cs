@@ -24,15 +24,19 @@ public class ChatExtrasTests
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Rows, "Container/Msg2", "Tap to sign in", "") != null));
         Assert.Equal("Roll call! Alliance members, sign in.", GameSession.Label(Rows + "/ChatExtMsgItem/Container/Msg1"));
         GameSession.Click(Chat + "Top/Channel/Alliance");
-        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "0/1"));
+        // The members of the alliance (earlier tests may have taken Brook in).
+        int members = GameSession.Server.State["alliance"]["member_info"].AsArray().Count;
+        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "0/" + members), Scene.Screen());
         GameSession.Click(Chat + "Top/RollCall/Progress/MyBtn");
 
-        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "1/1"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(Chat + "Top/RollCall/Progress/Label") == "1/" + members));
         Assert.Equal("Btn_Shortgray", Scene.Find(Chat + "Top/RollCall/Progress/MyBtn").GetComponent<UISprite>().spriteName);
         Assert.Equal("[10001]", GameSession.Server.State["rollcall"]["signed"].ToJsonString());
         GameSession.Click(Chat + "Top/RollCall/Progress/MyBtn");
         Assert.Equal("You have already signed in.", GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label"));
-        GameSession.BackHome("ChatView");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == null, 10));
+        WayHome.Close("ChatView", Chat + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -56,7 +60,8 @@ public class ChatExtrasTests
         Assert.Equal(diamonds - 50, (long)GameSession.Server.State["resources"]["5"]);
         GameSession.Click("UIRoot/Pupop/ChatExtMsgView/Center/Mask");
         Assert.False(UIManager.Instance.IsShowView("ChatExtMsgView"));
-        GameSession.BackHome("ChatView");
+        WayHome.Close("ChatView", Chat + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -83,13 +88,14 @@ public class ChatExtrasTests
         GameSession.Click("UIRoot/Pupop/AllianceLanguageView/Center/Scroll/Grid/1");
         Assert.True(GameSession.Frames(() => GameSession.Label(home + "Lab_Language") == "Language : English"));
         Assert.False(UIManager.Instance.IsShowView("AllianceLanguageView"));
-        AllianceSteps.BackToCity();
+        WayHome.Close("AllianceView", "UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>World chat open, its "+" bar shown and the named tool tapped.</summary>
     private static void OpenTool(string tool)
     {
-        AllianceSteps.BackToCity();
+        WayHome.Go();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
         GameSession.Click(Chat + "Top/Channel/World");
         GameSession.Click(Chat + "Bottom/ChatInput/PlusBtn");
