@@ -73,7 +73,7 @@ public class AllianceMembersTests
 
     /// <summary>
     /// J093: the market's transport option lists the allies (2809: the members, the player left out); picking one
-    /// opens the transport screen with what the server says (7421): the player's stock per resource,
+    /// opens the transport screen with what the server says (7421): the player's stock per resource (his gold as it stands),
     /// the tax and the travel time, and gold and wood open at the lower castle level of the two.
     /// </summary>
     [Fact]
@@ -91,7 +91,7 @@ public class AllianceMembersTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ResourceTransportView")));
         Assert.False(UIManager.Instance.IsShowView("AllianceListView"));
         string screen = Scene.Screen();
-        Assert.Contains(Transport + "/Top/Spr_BgBottom/Sprite/Lab_Coin \"0/" + MathUtil.ResourceCountConversion(52000) + "\"", screen);
+        Assert.Contains(Transport + "/Top/Spr_BgBottom/Sprite/Lab_Coin \"0/" + MathUtil.ResourceCountConversion((long)GameSession.Server.State["resources"]["1"]) + "\"", screen);
         Assert.Contains(Transport + "/Top/Lab_Shuilv \"Tax rate: 10%\"", screen);
         Assert.Contains(Transport + "/Top/Lab_NeedTime \"Travel time: " + TimerUtil.SecondsToFormatDayTime(300) + "\"", screen);
         Transform rows = Scene.Find(Transport + "/Top/Scroll View/Grid").transform;
