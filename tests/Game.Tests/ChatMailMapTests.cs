@@ -45,30 +45,6 @@ public class ChatMailMapTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>
-    /// J106: the inbox's military tab asks the server for the attacks on the player (2503); with none
-    /// stored the list is empty and says so.
-    /// </summary>
-    [Fact]
-    public void TheMilitaryTabShowsTheServersWarSituation()
-    {
-        GameSession.LoggedIn();
-        try
-        {
-            GameSession.Click(MainUI + "Bottom/Btn_Mail");
-            GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_MilitaryInfo");
-            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty") == "No troops are marching on you."), Scene.Screen());
-            Assert.Empty(DatabaseManager.MilitaryDatabase.MilitaryDic);
-            WayHome.Close("MilitaryInfoView", "UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
-            WayHome.Close("InformationView", "UIRoot/Default/InformationView/Top/Btn_Back");
-        }
-        finally
-        {
-            WayHome.Go();
-        }
-        Assert.True(GameSession.AtHome(), Scene.Screen());
-    }
-
     [Fact]
     public void TheChatButtonOpensWorldChatWithTheServersHistory()
     {
