@@ -21,7 +21,6 @@ namespace GameServerStandIn
     {
         private const int FreeFinishSeconds = 300;  // PlayerDatabase.freeTime without VIP
         private const int TaxSeconds = 86400;
-        private const int TaxPerCastleLevel = 1000;
         private const int BoostSeconds = 86400;  // a production boost lasts a day
 
         private static readonly Dictionary<int, Dictionary<string, string>> BuildingRows = Table("BuildingConfig");
@@ -588,7 +587,7 @@ namespace GameServerStandIn
 
         // ------------------------------------------------------------ tax
 
-        /// <summary>3005: once a day the castle pays TaxPerCastleLevel gold a castle level.</summary>
+        /// <summary>3005: once a day the castle pays TaxPerCastleLevel (ParameterConfig) gold a castle level.</summary>
         [Reply(3005)]
         private object DrawTax(short id, byte[] body)
         {
@@ -606,7 +605,7 @@ namespace GameServerStandIn
                 if (Cell(BuildingRow((int)p["buildingID"]), "buildingType") == 101) castle = Cell(BuildingRow((int)p["buildingID"]), "level");
             }
             // The answer's add is what the player holds after the tax (the client sets, not adds, it).
-            Change(1, castle * TaxPerCastleLevel);
+            Change(1, castle * Parameter("TaxPerCastleLevel"));
             state["tax"] = now + TaxSeconds;
             res.last = TaxSeconds;
             res.add = Finances(new List<FinanceInfo> { new FinanceInfo { type = 1, value = (int)Held(1) } });

@@ -115,7 +115,8 @@ namespace GameServerStandIn
         /// <summary>
         /// TaskDraw{tid, type}: a main task or achievement whose status is 1 (complete), or a daily chest
         /// whose points (its tid) the task score reaches and that is not claimed (status 2), is marked
-        /// claimed and pays its reward from "task_rewards" ("type:tid"). Anything else pays nothing.
+        /// claimed and pays its reward: a task's from "task_rewards" ("type:tid"), a chest's from the
+        /// lord's level in PlayerExpConfig (DailyChest). Anything else pays nothing.
         /// </summary>
         [Reply(2102)]
         private object TaskClaim(short id, byte[] body)
@@ -130,10 +131,38 @@ namespace GameServerStandIn
                 bool open = draw.type == 3 ? (int?)login["task_score"] >= draw.tid : (int)task["status"] == 1;
                 if (!open) continue;
                 task["status"] = 2;
-                res.add = EventCredit((state["task_rewards"] as JsonObject)?[draw.type + ":" + draw.tid]);
+                res.add = EventCredit(draw.type == 3 ? DailyChest(draw.tid) : (state["task_rewards"] as JsonObject)?[draw.type + ":" + draw.tid]);
                 if (draw.type == 0) NextMainTask(login, draw.tid);
             }
             return res;
+        }
+
+        /// <summary>
+        /// The chest of tid points as DailyTaskAwardView shows it: PlayerExpConfig's dailyReward{tid} at the
+        /// lord's level ([1, property, amount] or [2, item, count]), less 104 below castle level 15 and 103
+        /// below 10.
+        /// </summary>
+        private JsonObject DailyChest(int tid)
+        {
+            PlayerExpConfig cfg = ArmyTables.GetConfig<PlayerExpConfig>(Num("level", 1));
+            Dictionary<string, List<int>> table = tid == 20 ? cfg?.dailyReward20 : tid == 40 ? cfg?.dailyReward40
+                : tid == 60 ? cfg?.dailyReward60 : tid == 80 ? cfg?.dailyReward80 : tid == 100 ? cfg?.dailyReward100 : null;
+            List<List<int>> rewards = table == null ? new List<List<int>>() : new List<List<int>>(table.Values);
+            int castle = 0;
+            foreach (JsonNode p in Plots())
+            {
+                if (Cell(BuildingRow((int)p["buildingID"]), "buildingType") == 101) castle = Math.Max(castle, Cell(BuildingRow((int)p["buildingID"]), "level"));
+            }
+            if (castle > 0 && castle < 15) rewards.Remove(rewards.Find(r => r[1] == 104));
+            if (castle > 0 && castle < 10) rewards.Remove(rewards.Find(r => r[1] == 103));
+            JsonArray finance = new JsonArray();
+            JsonArray items = new JsonArray();
+            foreach (List<int> r in rewards)
+            {
+                if (r[0] == 1) finance.Add(new JsonObject { ["type"] = r[1], ["value"] = r[2] });
+                else if (r[0] == 2) items.Add(new JsonObject { ["item_id"] = r[1], ["item_num"] = r[2] });
+            }
+            return new JsonObject { ["finance"] = finance, ["items"] = items };
         }
 
         // ---------------------------------------------------------------- sign-in (7001, 7002)

@@ -57,7 +57,7 @@ public class DailyAndEventsTests
         Assert.Equal("30/120", score);
         Assert.Contains(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num \"X 200\"", screen);
         Assert.Contains(Chest + "Btn_Award [sprite] Btn_blue", screen);
-        Assert.Equal(gold + 500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(gold + 200, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal("box_open", chest);
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }

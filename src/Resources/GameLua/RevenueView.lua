@@ -1,5 +1,5 @@
 -- The day's revenue, opened by ActivityDatabase.DrawTaxRes after the collection; 9037 brings what
--- was paid (ResData: finances and items).
+-- is held after it (ResData: finances and items).
 RevenueView = {}
 
 local self = RevenueView
@@ -26,10 +26,18 @@ function RevenueView.RecvMsg(cmd, data)
         local res = data[0]
         local lines = {}
         local finances = res.finances
+        -- The finances are what is held after the collection (the client sets them); the gold
+        -- collected is the day's tax, TaxPerCastleLevel a castle level.
+        local castles = DatabaseManager.BuildingDatabase:GetBuildings(101)
+        local level = 0
+        if castles.Count > 0 then level = castles[0].Level end
+        local tax = level * tonumber(LanguageManager.Instance:GetParameter("TaxPerCastleLevel"))
         if finances ~= nil then
             for i = 0, finances.Length - 1 do
                 local f = finances[i]
-                lines[#lines + 1] = LanguageManager.Instance:GetPropertyName(f.type) .. " " .. string.format("%d", f.value)
+                if f.type == 1 then
+                    lines[#lines + 1] = LanguageManager.Instance:GetPropertyName(f.type) .. " " .. string.format("%d", tax)
+                end
             end
         end
         self.labList.text = table.concat(lines, "\n")
