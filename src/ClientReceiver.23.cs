@@ -127,7 +127,8 @@ public partial class ClientReceiver
 
     /// <summary>
     /// The lord's protection: the new-player flag, and the seconds left of the attack and scout
-    /// protection, into PlayerDatabase (the VIP time stays as it is); the map's Protection opens ProtectTowerView.
+    /// protection, into PlayerDatabase (the VIP time stays as it is), shown at once by ProtectTowerView
+    /// (a protection bought is pushed); the map's Protection opens ProtectTowerView.
     /// </summary>
     [Packet(4101)]
     public void ProtectInfoRes(short messageId, byte[] data)
@@ -138,6 +139,7 @@ public partial class ClientReceiver
             PlayerDatabase player = DatabaseManager.PlayerDatabase;
             int vipLeft = player.vipTIme > 0 ? player.vipTIme - DatabaseManager.SysTime : 0;
             player.SetTime(res.attTime, res.spyTime, vipLeft, res.createTime, res.isProtectNew);
+            Message.instance.Send(MessageID.PLAYER_INFO_CHANGE);
             // Asked for by the map's Protection (SendFastShopRequest(true)), not by the login.
             if (DatabaseManager.ShopItemDataBase.isSend)
             {

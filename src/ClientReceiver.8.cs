@@ -26,6 +26,30 @@ public partial class ClientReceiver
         }
     }
 
+    /// <summary>VIP time activated (a VIP-time item used or bought): the new end of the VIP time.</summary>
+    [Packet(7303)]
+    public void UserVipActive(short messageId, byte[] data)
+    {
+        UserVipActiveRes res = UnitySocket.Deserialize<UserVipActiveRes>(data);
+        if (res != null)
+        {
+            DatabaseManager.VIPDatabase.SetEndTime(res.time);
+        }
+    }
+
+    /// <summary>VIP points added (a VIP-point item used or bought): the new level and points, then VIPView redraws.</summary>
+    [Packet(7304)]
+    public void UserVipAddExp(short messageId, byte[] data)
+    {
+        UserVipAddExpRes res = UnitySocket.Deserialize<UserVipAddExpRes>(data);
+        if (res != null)
+        {
+            DatabaseManager.VIPDatabase.UpdateVipLevelAndExp(res.lv, res.exp, res.sign);
+            Message.instance.Send((int)MessageID.MESSAGE_REFRESH_VIP_TEXT_CONTENT);
+            Message.instance.Send((int)MessageID.MESSAGE_REFRESH_VIP_BUTTON_CONTENT);
+        }
+    }
+
     /// <summary>
     /// The month cards: for each card the days left, the days bought and whether today's reward
     /// has been claimed.

@@ -5,7 +5,7 @@ using UnityEngine;
 /// The VIP shop VIPView opens (ShowView("VIPChargeView", eFastShopType)): Vip lists the items that
 /// activate VIP for a time (ShopQuickConfig shop 24), VipPoint those that give VIP points (shop 25).
 /// Each is used when held (ItemsUse) or bought for diamonds and used at once (SendFastShopBuyReq).
-/// VIPView hid itself to open this one, so closing shows it again.
+/// VIPView hid itself to open this one, so closing shows it again, redrawn (8021) with the VIP now held.
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true)]
 public class VIPChargeView : View, IMessage
@@ -87,5 +87,6 @@ public class VIPChargeView : View, IMessage
     {
         UIManager.Instance.HideView("VIPChargeView");
         UIManager.Instance.ShowView("VIPView");
+        Message.instance.Send(MessageID.MESSAGE_REFRESH_VIP_TEXT_CONTENT);
     }
 }

@@ -540,8 +540,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 5001: num of a ShopQuickConfig row (shopid) for its diamonds (expend); a resource pack
-        /// (ItemConfig parameter1 the eProperty, parameter4 the amount) is added at once.
+        /// 5001: num of a ShopQuickConfig row (shopid) for its diamonds (expend), used at once: a resource
+        /// pack (ItemConfig parameter1 the eProperty, parameter4 the amount) is added, a VIP or protection
+        /// item takes effect (UseEffect).
         /// </summary>
         [Reply(5001)]
         private object QuickBuy(short id, byte[] body)
@@ -558,6 +559,12 @@ namespace GameServerStandIn
             }
             res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = (long)quick.expend * num });
             res.add = Pay(new Dictionary<int, long> { [item.parameter1] = (long)item.parameter4 * num }, 1);
+            if (UseEffect(item, num).protect)
+            {
+                (int att, int spy, int _) = TimesLeft();
+                JsonObject protect = EventObject(state, "protect");
+                Push(4101, new ProtectInfoRes { createTime = (int?)protect["createTime"] ?? 0, isProtectNew = (bool?)protect["isProtectNew"] ?? false, attTime = att, spyTime = spy });
+            }
             return res;
         }
 

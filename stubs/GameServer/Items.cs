@@ -18,7 +18,10 @@ namespace GameServerStandIn
         private const int LackDiamonds = 2130002;
         private const int NoSuchEntry = 2130003;
 
-        /// <summary>1301: uses the item; a raid card used on a monster (npc_id) raids it once a card.</summary>
+        /// <summary>
+        /// 1301: uses the item (a VIP or protection item's effect: UseEffect); a raid card used on a monster
+        /// (npc_id) raids it once a card.
+        /// </summary>
         [Reply(1301)]
         private object UseItem(short id, byte[] body)
         {
@@ -36,6 +39,12 @@ namespace GameServerStandIn
             Change(cost, false);
             Change(add, true);
             SetResultOk(res);
+            ItemConfig config = ArmyTables.GetConfig<ItemConfig>(itemId);
+            if (config != null)
+            {
+                res.vipExp = UseEffect(config, num).vipExp;
+                (res.attTime, res.spyTime, res.vipTime) = TimesLeft();
+            }
             if (use.npc_id != 0)
             {
                 // Each raid's reward is shown on its own and is also part of what the answer adds.
