@@ -28,12 +28,13 @@ public class ArsenalAndShopTests
         Assert.Equal(500, (int)GameSession.Server.State["bolts"]["current"]);
 
         // Full: the menu now shows that the bolts are full.
-        GameSession.BackHome("BuildingView", "AlertView");
-        GameSession.Frames(() => false, 1);
+        EventSteps.TipFaded();
         GameSession.SelectBuilding(ArsenalArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ArrowFull"));
-        GameSession.BackHome("BuildingView", "AlertView", "SpeedUpTipView");
+        EventSteps.TipFaded();
+        EventSteps.TapGround();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -54,6 +55,6 @@ public class ArsenalAndShopTests
         Assert.Equal(diamonds - 10, (long)GameSession.Server.State["resources"]["5"]);
         GameSession.Click(shop + "Btn_Close");
         Assert.False(UIManager.Instance.IsShowView("FastShopView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

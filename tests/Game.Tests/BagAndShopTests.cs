@@ -35,7 +35,7 @@ public class BagAndShopTests
         GameSession.Click(Use + "Center/Btn_Use");
         bool used = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(GoldItem).Number == held - 2);
         string tip = Scene.Screen();
-        UIManager.Instance.HideView("TipView");
+        EventSteps.TipFaded();
         GameSession.Click(Bag + "Top/Btn_Back");
 
         Assert.Contains("UseItemView/Center/Spr_Title/Lab_ItemName \"Gold 10K\"", dialog);
@@ -47,7 +47,7 @@ public class BagAndShopTests
         Assert.Equal(stored + 20000, (long)GameSession.Server.State["resources"]["1"]);
         Assert.Equal(held - 2, ServerCount(GoldItem));
         Assert.False(UIManager.Instance.IsShowView("UseItemView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -57,34 +57,27 @@ public class BagAndShopTests
     [Fact]
     public void CombiningFragmentsGivesTheSpeedUp()
     {
-        try
-        {
-            GameSession.LoggedIn();
-            OpenBag();
-            int fragments = ServerCount(1020002);
-            int speedUps = ServerCount(1010101);
+        GameSession.LoggedIn();
+        OpenBag();
+        int fragments = ServerCount(1020002);
+        int speedUps = ServerCount(1010101);
 
-            ClickBagTile(1020002);
-            string recipe = GameSession.Label("UIRoot/Secondary/CompoundView/Center/Bottom_SubItem/Spr_Cell/SubItem(Clone)/Lab_Num");
-            GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
-            bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == speedUps + 1);
-            string tip = Scene.Screen();
-            UIManager.Instance.HideView("TipView");
-            GameSession.Click(Bag + "Top/Btn_Back");
+        ClickBagTile(1020002);
+        string recipe = GameSession.Label("UIRoot/Secondary/CompoundView/Center/Bottom_SubItem/Spr_Cell/SubItem(Clone)/Lab_Num");
+        GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
+        bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == speedUps + 1);
+        string tip = Scene.Screen();
+        EventSteps.TipFaded();
+        GameSession.Click(Bag + "Top/Btn_Back");
 
-            Assert.Equal(fragments + "/3", recipe);
-            Assert.True(combined);
-            Assert.Contains("\"Combined: Speed-up 5 min\"", tip);
-            Assert.Equal(fragments - 3, DatabaseManager.ItemDatabase.HasItem(1020002) ? DatabaseManager.ItemDatabase.GetItem(1020002).Number : 0);
-            Assert.Equal(fragments - 3, ServerCount(1020002));
-            Assert.Equal(speedUps + 1, ServerCount(1010101));
-            Assert.False(UIManager.Instance.IsShowView("CompoundView"));
-            Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-        }
-        finally
-        {
-            GameSession.BackHome("TipView", "CompoundView", "BackageView");
-        }
+        Assert.Equal(fragments + "/3", recipe);
+        Assert.True(combined);
+        Assert.Contains("\"Combined: Speed-up 5 min\"", tip);
+        Assert.Equal(fragments - 3, DatabaseManager.ItemDatabase.HasItem(1020002) ? DatabaseManager.ItemDatabase.GetItem(1020002).Number : 0);
+        Assert.Equal(fragments - 3, ServerCount(1020002));
+        Assert.Equal(speedUps + 1, ServerCount(1010101));
+        Assert.False(UIManager.Instance.IsShowView("CompoundView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -113,7 +106,7 @@ public class BagAndShopTests
         GameSession.Click(Buy + "Center/Btn_Buy");
         bool bought = GameSession.Frames(() => !UIManager.Instance.IsShowView("UIBuyGoodsView"));
         string tip = Scene.Screen();
-        UIManager.Instance.HideView("TipView");
+        EventSteps.TipFaded();
         GameSession.Click(Shop + "Top/Btn_Back");
 
         Assert.Contains("ShopView/Top/Tabs/Tab1/Label \"Speed-ups\"", shop);
@@ -129,7 +122,7 @@ public class BagAndShopTests
         Assert.Equal(diamonds - 30, (long)GameSession.Server.State["resources"]["5"]);
         Assert.Equal(held + 3, DatabaseManager.ItemDatabase.GetItem(1010001).Number);
         Assert.Equal(held + 3, ServerCount(1010001));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -151,13 +144,13 @@ public class BagAndShopTests
         string rows = Scene.Screen();
         ClickComposeRow("Ruby Lv.3");
         string refused = Scene.Screen();
-        UIManager.Instance.HideView("TipView");
+        EventSteps.TipFaded();
         ClickComposeRow("Ruby Lv.2");
         bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1034102).Number == level2 + 1);
         string tip = Scene.Screen();
-        UIManager.Instance.HideView("TipView");
+        EventSteps.TipFaded();
         GameSession.Click(Compose + "Btn_Back");
-        GameSession.BackHome("BackageView", "ItemDetailsView");
+        GameSession.Click(Bag + "Top/Btn_Back");
 
         Assert.Contains("ComposeItem/Lab_Count \"Ruby Lv.1: " + level1 + "/4\"", rows);
         Assert.Contains("ComposeItem/Lab_Count \"Ruby Lv.2: " + level2 + "/4\"", rows);
@@ -167,7 +160,7 @@ public class BagAndShopTests
         Assert.Equal(level1 - 4, DatabaseManager.ItemDatabase.GetItem(1034101).Number);
         Assert.Equal(level1 - 4, ServerCount(1034101));
         Assert.Equal(level2 + 1, ServerCount(1034102));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>Clicks the combine button of the ComposeView row that makes the named gem.</summary>

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 /// <summary>The start of the event tests: logged in and in the home city, back from the world map by its button if there.</summary>
@@ -11,5 +12,18 @@ internal static class EventSteps
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
         }
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+    }
+
+    /// <summary>Waits for the tip on the screen to fade, as a player waits for it to go.</summary>
+    internal static void TipFaded()
+    {
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("TipView"), 10), Scene.Screen());
+    }
+
+    /// <summary>A finger on the city's ground where no building stands: an open ring menu closes.</summary>
+    internal static void TapGround()
+    {
+        GameSession.Tap(new Vector3(660, 200, 0));
+        GameSession.Frames(() => !UIManager.Instance.IsShowView("BuildingView"), 2);
     }
 }

@@ -22,8 +22,8 @@ public class ItemsAndShopTests
 
         Assert.Contains("ItemDetailsView/Center/Spr_Title/Lab_ItemName \"" + DatabaseManager.ItemDatabase.GetItemName(1010001) + "\"", details);
         Assert.Contains("ItemDetailsView/Center/Lab_Des \"Reduces a timer by 1 minute.\"", details);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
         Assert.False(UIManager.Instance.IsShowView("BackageView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ public class ItemsAndShopTests
         GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
         EngineLoop.Tick(0.02f);
         string tip = Scene.Screen();
-        UIManager.Instance.HideView("TipView");
+        EventSteps.TipFaded();
         GameSession.Click("UIRoot/Secondary/CompoundView/Center/Mask");
         GameSession.Click(Bag + "Top/Btn_Back");
 
@@ -52,6 +52,6 @@ public class ItemsAndShopTests
         Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("CompoundEnoughTip") + "\"", tip);
         Assert.Equal(held, DatabaseManager.ItemDatabase.GetItem(1020001).Number);
         Assert.False(UIManager.Instance.IsShowView("CompoundView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
