@@ -71,7 +71,7 @@ public class BountyAndGiftTests
         Assert.True(paid);
         Assert.Equal(stored - 110, (long)GameSession.Server.State["resources"]["5"]);
         Assert.False(UIManager.Instance.IsShowView("RewardView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Assistant = "UIRoot/Pupop/AssistanceView/Center/BackGround/";
@@ -101,7 +101,7 @@ public class BountyAndGiftTests
         Assert.StartsWith("Tip ", next);
         Assert.True(board);
         Assert.False(UIManager.Instance.IsShowView("AssistanceView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
@@ -143,7 +143,7 @@ public class BountyAndGiftTests
         Assert.True(newPlayer);
         Assert.Equal(new long[] { 1320101, 2000000000, 1 }, gift);
         Assert.False(DatabaseManager.PlayerDatabase.IsNewPlayer());
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Gift = "UIRoot/Pupop/GiftDetailsView/Center/";
@@ -183,6 +183,6 @@ public class BountyAndGiftTests
         Assert.Equal("Gold", gold);
         Assert.Equal("The store is not available.", store);
         Assert.True(closed);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 /// <summary>The Christmas event's exchange (J073), the player's way.</summary>
@@ -36,5 +37,6 @@ public class ChristmasTests
         Assert.Equal(0, BagAndShopTests.ServerCount(Ribbon));
         Assert.Equal(cakes + ribbons, DatabaseManager.ItemDatabase.GetItem(Cake).Number);
         Assert.True(closed);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -26,7 +26,7 @@ public class DailyAndEventsTests
         Assert.Equal("Help", title);
         Assert.Equal("■Pick a city\n\n■Trade with it", text);
         Assert.False(UIManager.Instance.IsShowView("HelpView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Task = "UIRoot/Default/TaskView/";
@@ -59,7 +59,7 @@ public class DailyAndEventsTests
         Assert.Contains(Chest + "Btn_Award [sprite] Btn_blue", screen);
         Assert.Equal(gold + 200, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal("box_open", chest);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -88,7 +88,7 @@ public class DailyAndEventsTests
         Assert.Equal("Reach 40 points to open this chest", tip);
         Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.False(UIManager.Instance.IsShowView("DailyTaskAwardView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string SixDay = "UIRoot/Secondary/SixDayView/Center/";
@@ -139,6 +139,6 @@ public class DailyAndEventsTests
         Assert.Equal(after, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal(1, (int)GameSession.Server.State["activity_info"]["30001"]["usertarget"][0]["receivestatus"]);
         Assert.False(UIManager.Instance.IsShowView("SixDayView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -14,7 +14,7 @@ public class EventsTests
     /// <summary>
     /// J076: the well's menu opens the wishing well (6008) with today's free wish; a free gold wish
     /// (6009) pays the well's gold and shows it; the next gold wish costs 2 diamonds once confirmed;
-    /// the stone wish is locked below the well level that gives stone.
+    /// the stone and steel wishes are locked below the well levels that give them.
     /// </summary>
     [Fact]
     public void WishingWellPaysItsResourceFreeThenForDiamonds()
@@ -26,6 +26,7 @@ public class EventsTests
         string free = GameSession.Label(Wish + "Bottom/level_bg/Lbl_FreeTimes");
         string name = GameSession.Label(Wish + "Top/title_name_bg/Lbl_BuildingName");
         string stone = GameSession.Label(Wish + "Bottom/Btn_WishStone/Lbl_LockTip");
+        string steel = GameSession.Label(Wish + "Bottom/Btn_WishSteel/Lbl_LockTip");
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         long storedGold = (long)GameSession.Server.State["resources"]["1"];
@@ -48,6 +49,7 @@ public class EventsTests
         Assert.Equal("Free wishes left: 1", free);
         Assert.Equal("Wishing Well Lv.1", name);
         Assert.Equal("Unlocks at well level 2", stone);
+        Assert.Equal("Unlocks at well level 3", steel);
         Assert.Equal("Gold +1,000", reward);
         Assert.Equal(gold + 1000, afterFree);
         Assert.Equal("2", price);
@@ -57,6 +59,6 @@ public class EventsTests
         Assert.Equal(storedDiamonds - 2, (long)GameSession.Server.State["resources"]["5"]);
         Assert.Equal(storedGold + 2000, (long)GameSession.Server.State["resources"]["1"]);
         Assert.False(UIManager.Instance.IsShowView("WishPoolView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 /// <summary>The sign-in ship's lucky wheel (J074) and lucky boxes (J075), the player's way.</summary>
@@ -34,37 +35,30 @@ public class LuckyGamesTests
     public void ASpinTakesATicketAndGivesThePrizeDrawn()
     {
         OpenWheel();
-        try
-        {
-            int tickets = BagAndShopTests.ServerCount(1033520);
-            Assert.Equal(tickets.ToString(), GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
-            Assert.Equal("Gold ×1000", GameSession.Label(Wheel + "Center/Plate/PriceInfo/Slot2/Lbl_Value"));
-            int spins = (int)GameSession.Server.State["slots"]["spins"];
-            long wood = (long)GameSession.Server.State["resources"]["2"];
-            int speedUps = BagAndShopTests.ServerCount(1010001);
-            string prize = Spin();
+        int tickets = BagAndShopTests.ServerCount(1033520);
+        Assert.Equal(tickets.ToString(), GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
+        Assert.Equal("Gold ×1000", GameSession.Label(Wheel + "Center/Plate/PriceInfo/Slot2/Lbl_Value"));
+        int spins = (int)GameSession.Server.State["slots"]["spins"];
+        long wood = (long)GameSession.Server.State["resources"]["2"];
+        int speedUps = BagAndShopTests.ServerCount(1010001);
+        string prize = Spin();
 
-            Assert.Equal(tickets - 1, BagAndShopTests.ServerCount(1033520));
-            Assert.Equal((tickets - 1).ToString(), GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
-            Assert.Equal(spins + 1, (int)GameSession.Server.State["slots"]["spins"]);
-            // The draws of the test account (seeded by its spins): the 9th a speed-up, the 10th 1,000 wood.
-            if (spins == 8)
-            {
-                Assert.Equal("Speed-up 1 min", prize);
-                Assert.Equal(speedUps + 1, BagAndShopTests.ServerCount(1010001));
-            }
-            else
-            {
-                Assert.Equal("Wood  1,000", prize);
-                Assert.Equal(wood + 1000, (long)GameSession.Server.State["resources"]["2"]);
-            }
-            GameSession.Click(Wheel + "Top/Btn_Back");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
-        }
-        finally
+        Assert.Equal(tickets - 1, BagAndShopTests.ServerCount(1033520));
+        Assert.Equal((tickets - 1).ToString(), GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
+        Assert.Equal(spins + 1, (int)GameSession.Server.State["slots"]["spins"]);
+        // The draws of the test account (seeded by its spins): the 9th a speed-up, the 10th 1,000 wood.
+        if (spins == 8)
         {
-            GameSession.BackHome("LuckyRewardView", "LuckyBoxesView");
+            Assert.Equal("Speed-up 1 min", prize);
+            Assert.Equal(speedUps + 1, BagAndShopTests.ServerCount(1010001));
         }
+        else
+        {
+            Assert.Equal("Wood  1,000", prize);
+            Assert.Equal(wood + 1000, (long)GameSession.Server.State["resources"]["2"]);
+        }
+        GameSession.Click(Wheel + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -76,41 +70,36 @@ public class LuckyGamesTests
     public void TheBoxPrizeStartsTheBoxesAndACardTurnedOpensTheNextBox()
     {
         OpenWheel();
-        try
-        {
-            for (int i = 0; i < 4 && !UIManager.Instance.IsShowView("LuckyBoxesView"); i++) Spin();
-            Assert.True(GameSession.Frames(() => Scene.Find(Boxes + "Bottom/Btn_Shuffle") != null));
-            string card = Boxes + "Top/UIScrollView/Table/Card5/";
-            bool faceUp = Scene.Find(card + "Hide") == null;
-            GameSession.Click(Boxes + "Bottom/Btn_Shuffle");
-            Assert.True(GameSession.Frames(() => Scene.Find(Boxes + "Bottom/Btn_Quit") != null));
-            bool hidden = Scene.Find(card + "Hide") != null;
-            int coins = BagAndShopTests.ServerCount(1033419);
-            int chest = (int)GameSession.Server.State["slots"]["boxes"][0]["iChestID"];
-            GameSession.Click(card.TrimEnd('/'));
-            Assert.True(GameSession.Frames(() => (int)GameSession.Server.State["slots"]["box"] == 2 && Scene.Find(card + "Hide") == null, 3));
-            int price = ConfigManager.Instance.GetConfig<ChestConfig>(chest).price;
-            string score = GameSession.Label(Boxes + "Top/TipBG/Lbl_Score");
-            int shownAt = (int)GameSession.Server.State["slots"]["boxes"][0]["iShow"];
-            GameSession.Click(Boxes + "Bottom/Btn_MemoryCrystal");
-            bool crystal = Scene.Find(Boxes + "Center/CheckCardDetail/BackGround/PropGroup/Card1") != null;
-            GameSession.Click(Boxes + "Center/CheckCardDetail/Btn_Back");
-            GameSession.Click(Boxes + "Bottom/Btn_Quit");
-            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("LuckyRewardView")));
+        for (int i = 0; i < 4 && !UIManager.Instance.IsShowView("LuckyBoxesView"); i++) Spin();
+        Assert.True(GameSession.Frames(() => Scene.Find(Boxes + "Bottom/Btn_Shuffle") != null));
+        string card = Boxes + "Top/UIScrollView/Table/Card5/";
+        bool faceUp = Scene.Find(card + "Hide") == null;
+        GameSession.Click(Boxes + "Bottom/Btn_Shuffle");
+        Assert.True(GameSession.Frames(() => Scene.Find(Boxes + "Bottom/Btn_Quit") != null));
+        bool hidden = Scene.Find(card + "Hide") != null;
+        int coins = BagAndShopTests.ServerCount(1033419);
+        int chest = (int)GameSession.Server.State["slots"]["boxes"][0]["iChestID"];
+        GameSession.Click(card.TrimEnd('/'));
+        Assert.True(GameSession.Frames(() => (int)GameSession.Server.State["slots"]["box"] == 2 && Scene.Find(card + "Hide") == null, 3));
+        int price = ConfigManager.Instance.GetConfig<ChestConfig>(chest).price;
+        string score = GameSession.Label(Boxes + "Top/TipBG/Lbl_Score");
+        int shownAt = (int)GameSession.Server.State["slots"]["boxes"][0]["iShow"];
+        GameSession.Click(Boxes + "Bottom/Btn_MemoryCrystal");
+        bool crystal = Scene.Find(Boxes + "Center/CheckCardDetail/BackGround/PropGroup/Card1") != null;
+        GameSession.Click(Boxes + "Center/CheckCardDetail/Btn_Back");
+        GameSession.Click(Boxes + "Bottom/Btn_Quit");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("LuckyRewardView")));
 
-            Assert.True(faceUp);
-            Assert.True(hidden);
-            Assert.Equal(coins - price, BagAndShopTests.ServerCount(1033419));
-            Assert.Equal((coins - price).ToString(), score);
-            Assert.Equal(5, shownAt);
-            Assert.True(crystal);
-            Assert.Equal(0, (int)GameSession.Server.State["slots"]["box"]);
-            Assert.False(UIManager.Instance.IsShowView("LuckyBoxesView"));
-        }
-        finally
-        {
-            GameSession.BackHome("LuckyRewardView", "LuckyBoxesView");
-        }
+        Assert.True(faceUp);
+        Assert.True(hidden);
+        Assert.Equal(coins - price, BagAndShopTests.ServerCount(1033419));
+        Assert.Equal((coins - price).ToString(), score);
+        Assert.Equal(5, shownAt);
+        Assert.True(crystal);
+        Assert.Equal(0, (int)GameSession.Server.State["slots"]["box"]);
+        Assert.False(UIManager.Instance.IsShowView("LuckyBoxesView"));
+        GameSession.Click(Wheel + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

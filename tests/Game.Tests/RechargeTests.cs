@@ -47,7 +47,7 @@ public class RechargeTests
         Assert.Equal(LanguageManager.Instance.GetLanguage("GOOGLE_PLAY_INIT_FAILED"), tip);
         Assert.Equal(diamonds, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
         Assert.Equal(stored, (long)GameSession.Server.State["resources"]["5"]);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ public class RechargeTests
         Assert.Equal(diamonds + 100, after);
         Assert.Equal(after, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
         Assert.Equal(1, (int)GameSession.Server.State["monthcards"][0]["give"]);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>J060: the VIP button draws the level and points the server's VIP answer (7301) stored.</summary>
@@ -99,6 +99,6 @@ public class RechargeTests
         Assert.Contains("VIPView/Top/ProgressBar_Level/Lbl_Progress \"" + points + "/"
             + DatabaseManager.VIPDatabase.GetVipConfigById(level + 1).point + "\"", screen);
         Assert.Contains("VIPView/Top/LevelTipGroup/NextLevel/Lbl_NextLevel \"VIP" + (level + 1) + "\"", screen);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -36,7 +36,8 @@ public class SiegeSquareTests
         Assert.Equal(gold - 30, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        GameSession.BackHome("SiegeSquareView", "BuildingView", "AlertView", "DialogView");
+        EventSteps.TipFaded();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -54,7 +55,9 @@ public class SiegeSquareTests
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         Make();
         Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
-        Menu("BuildSelect_Cancel", "UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Menu("BuildSelect_Cancel", null);
+        Assert.Equal("Stop making the siege machines? The resources spent come back.", GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab"));
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold));
 
@@ -65,7 +68,8 @@ public class SiegeSquareTests
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         Assert.Equal(held + 100, Held(1030201));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
-        GameSession.BackHome("ItemAccView", "BuildingView", "AlertView", "DialogView");
+        EventSteps.TipFaded();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>100 machines of kind 302 (10 gold and 10 s each) from the square's Make.</summary>
@@ -79,17 +83,17 @@ public class SiegeSquareTests
         GameSession.Click(View + "SiegeScroll/Grid/302001/Btn_Do");
         Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.MakeTime > DatabaseManager.SysTime), Scene.Screen());
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        GameSession.BackHome("SiegeSquareView", "BuildingView");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>The square's ring menu option, then the button of what it opens.</summary>
+    /// <summary>The square's ring menu option, then the button of what it opens (none: the test reads it first).</summary>
     private static void Menu(string option, string then)
     {
         GameSession.SelectBuilding(SiegeSquareArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage(option));
-        Assert.True(GameSession.Frames(() => Scene.Find(then) != null), Scene.Screen());
-        GameSession.Click(then);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView") || UIManager.Instance.IsShowView("ItemAccView")), Scene.Screen());
+        if (then != null) GameSession.Click(then);
     }
 
     private static int Held(int type)

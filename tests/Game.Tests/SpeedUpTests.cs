@@ -42,7 +42,7 @@ public class SpeedUpTests
         Assert.Equal(gold + 2000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.False(UIManager.Instance.IsShowView("GetPropsRaidView"));
         Assert.False(UIManager.Instance.IsShowView("RaidCardView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public class SpeedUpTests
         Assert.Equal(cards, ServerCount(RaidCard));
         Assert.False(UIManager.Instance.IsShowView("DialogView"));
         Assert.False(UIManager.Instance.IsShowView("RaidCardView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>Opens the raid card dialog from the main screen's menu and waits for its monster list.</summary>

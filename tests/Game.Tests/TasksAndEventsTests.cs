@@ -29,7 +29,7 @@ public class TasksAndEventsTests
         GameSession.Click(Task + "Top/Btn_Back");
 
         Assert.Equal("Reward claimed: Gold x500", alert);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         Assert.False(UIManager.Instance.IsShowView("TaskView"));
     }
 
@@ -52,7 +52,8 @@ public class TasksAndEventsTests
             && Scene.Screen().Contains("PersonItem/LabName") && Scene.Screen().Contains("AllianceItem/LabAllianceName")), Scene.Screen());
         string screen = Scene.Screen();
         GameSession.Click(board + "TopLeft/Btn_Back");
-        GameSession.BackHome("AccountSettingsView", "ThaneDetailView");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/TitleInfo/Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
 
         Assert.Contains(mine + "LabName \"" + DatabaseManager.PlayerDatabase.Player.nickName + "\"", screen);
         Assert.Contains(mine + "LabChange \"2\"", screen);
@@ -60,6 +61,7 @@ public class TasksAndEventsTests
         Assert.Contains("PersonScrollView/PersonItem/LabName \"Top Lord\"", screen);
         Assert.Contains("AllianceScrollView/AllianceItem/LabAllianceName \"Dawn\"", screen);
         Assert.False(UIManager.Instance.IsShowView("RankboardView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -80,7 +82,7 @@ public class TasksAndEventsTests
         Assert.Contains(row + "Spr_Top/Spr_title/Lab_Name \"Six-Day Conquest\"", screen);
         Assert.Contains(row + "SpriteBg/Lab_Des \"Grow your city for six days and win rewards\"", screen);
         Assert.Contains(row + "SpriteBg/Lab_Time \"Ends in ", screen);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         Assert.False(UIManager.Instance.IsShowView("ActivityListView"));
     }
 
@@ -112,7 +114,7 @@ public class TasksAndEventsTests
         GameSession.Click(Invite + "Top/Btn_Back");
 
         Assert.True(opened);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         Assert.False(UIManager.Instance.IsShowView("FBInviteView"));
     }
 
@@ -133,7 +135,7 @@ public class TasksAndEventsTests
         GameSession.Click(Invite + "Top/Btn_Back");
 
         Assert.Equal("Bind your account to Facebook to invite friends", tip);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string SignIn = "UIRoot/Secondary/ContinueSignInView/Center/";
@@ -170,6 +172,6 @@ public class TasksAndEventsTests
         Assert.Equal(held + 3, DatabaseManager.ItemDatabase.GetItem(1010001).Number);
         Assert.Equal(3, (int)GameSession.Server.State["signin"]["count"]);
         Assert.False(UIManager.Instance.IsShowView("ContinueSignInView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
