@@ -139,8 +139,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The chest of tid points as DailyTaskAwardView shows it: PlayerExpConfig's dailyReward{tid} at the
-        /// lord's level ([1, property, amount] or [2, item, count]), less 104 below castle level 15 and 103
-        /// below 10.
+        /// lord's level ([1, property, amount] or [2, item, count]; properties 101-104 are the resources gold
+        /// to iron, as the wish types), less 104 below castle level 15 and 103 below 10.
         /// </summary>
         private JsonObject DailyChest(int tid)
         {
@@ -159,7 +159,7 @@ namespace GameServerStandIn
             JsonArray items = new JsonArray();
             foreach (List<int> r in rewards)
             {
-                if (r[0] == 1) finance.Add(new JsonObject { ["type"] = r[1], ["value"] = r[2] });
+                if (r[0] == 1) finance.Add(new JsonObject { ["type"] = r[1] > 100 && r[1] <= 104 ? r[1] - 100 : r[1], ["value"] = r[2] });
                 else if (r[0] == 2) items.Add(new JsonObject { ["item_id"] = r[1], ["item_num"] = r[2] });
             }
             return new JsonObject { ["finance"] = finance, ["items"] = items };
