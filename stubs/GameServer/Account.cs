@@ -63,7 +63,7 @@ namespace GameServerStandIn
             {
                 foreach (KeyValuePair<string, JsonNode> kv in fresh) lord[kv.Key] = Copy(kv.Value);
             }
-            lord["uid"] = uid + 1;
+            lord["uid"] = JsonNode.Parse((uid + 1).ToString(CultureInfo.InvariantCulture));
             lord["name"] = (string)lord["name"] + (uid + 1);
             players[account] = lord;
             Log("new account " + account + ": lord " + lord["name"]);

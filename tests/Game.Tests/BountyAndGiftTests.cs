@@ -107,7 +107,7 @@ public class BountyAndGiftTests
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
 
     /// <summary>Out to the login screen by the lord's settings ("New game"), then in as the account.</summary>
-    private static void LogInAs(string account)
+    internal static void LogInAs(string account)
     {
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
