@@ -1,5 +1,5 @@
 /// <summary>
-/// Exposes DatabaseManager.ActivityDatabase, RechargeDatabase, GiftDatabase and ItemDatabase to Lua; the members of the object it returns are reached through the binding's
+/// Exposes DatabaseManager.ActivityDatabase, RechargeDatabase, GiftDatabase, ItemDatabase and BuildingDatabase to Lua; the members of the object it returns are reached through the binding's
 /// reflection fallback.
 /// </summary>
 public class DatabaseManagerWrap
@@ -11,6 +11,7 @@ public class DatabaseManagerWrap
 		L.RegVar("RechargeDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_RechargeDatabase), null);
 		L.RegVar("GiftDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_GiftDatabase), null);
 		L.RegVar("ItemDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_ItemDatabase), null);
+		L.RegVar("BuildingDatabase", new LuaInterface.LuaCSFunction(DatabaseManagerWrap.get_BuildingDatabase), null);
 		L.EndClass();
 	}
 
@@ -39,6 +40,13 @@ public class DatabaseManagerWrap
 	private static int get_ItemDatabase(System.IntPtr L)
 	{
 		LuaInterface.ToLua.PushObject(L, DatabaseManager.ItemDatabase);
+		return 1;
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_BuildingDatabase(System.IntPtr L)
+	{
+		LuaInterface.ToLua.PushObject(L, DatabaseManager.BuildingDatabase);
 		return 1;
 	}
 }
