@@ -118,6 +118,11 @@ public class BountyAndGiftTests
         GameSession.Type(Login + "Inp_Account", account);
         GameSession.Click(Login + "Btn_Login");
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+        // A new account is first asked to agree to the user agreement.
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("AgreementView"), 1))
+        {
+            GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
+        }
         if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
         {
             GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");

@@ -9,23 +9,43 @@ public class DailyAndEventsTests
     private const string Help = "UIRoot/TipAndWraning/HelpView/Center/";
 
     /// <summary>
-    /// J131: the help popup titles itself "Help" when given no title, puts a bullet before each
-    /// paragraph of the text, and a tap on its mask closes it.
+    /// J131: the help button of the caravan's city choice (the market's route slot, open to an alliance
+    /// member: a lord of its own joins Silver Hawks) opens the help popup, titled "Help" when given no
+    /// title, with a bullet before each paragraph of the text; a tap on its mask closes it.
     /// </summary>
     [Fact]
     public void HelpPopupBulletsEachParagraphAndClosesOnTheMask()
     {
+        const string Join = "UIRoot/Default/JoinAllianceView/";
+        const string Market = "UIRoot/Default/MarketView/";
+        const string Cities = "UIRoot/Default/MarketSelectCityView/";
         EventSteps.InCity();
-        // What the help button of the city-select market screen does.
-        UIManager.HelpViewShow("Pick a city<br>Trade with it", string.Empty);
+        BountyAndGiftTests.LogInAs("helpseeker1");
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Type(Join + "Top/Search/Input", "hawk");
+        GameSession.Click(Join + "Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Join + "Center/ScrollView/JoinAllianceItem/NameLab") == "Silver Hawks"), Scene.Screen());
+        GameSession.Click(Join + "Center/ScrollView/JoinAllianceItem/Btn_Join");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back") != null), Scene.Screen());
+        GameSession.Click("UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back");
+        GameSession.SelectBuilding(9214);
+        GameSession.ClickMenuOption("Trade");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")), Scene.Screen());
+        GameSession.Click(Market + "Center/Scroll View/TradeMap/CityItem/CityGroup0/CityItem0");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketSelectCityView")), Scene.Screen());
+        GameSession.Click(Cities + "Top/Btn_Help");
         string title = GameSession.Label(Help + "TitleBg/Lbl_Title");
         string text = GameSession.Label(Help + "Scroll View/Lbl_Msg");
 
         GameSession.Click(Help + "Mask");
+        bool closed = !UIManager.Instance.IsShowView("HelpView");
+        GameSession.Click(Cities + "Top/BackBtn");
+        GameSession.Click(Market + "Top/BackBtn");
+        BountyAndGiftTests.LogInAs(GameSession.Account);
 
         Assert.Equal("Help", title);
-        Assert.Equal("■Pick a city\n\n■Trade with it", text);
-        Assert.False(UIManager.Instance.IsShowView("HelpView"));
+        Assert.Equal("■Choose the cities your caravan visits, in order.", text);
+        Assert.True(closed);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
