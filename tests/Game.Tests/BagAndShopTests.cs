@@ -225,10 +225,10 @@ public class BagAndShopTests
         EngineLoop.Tick(0.02f);
     }
 
-    /// <summary>How many of an item the server holds.</summary>
-    internal static int ServerCount(int itemId)
+    /// <summary>How many of an item the server holds (for the tests' account, or the one named).</summary>
+    internal static int ServerCount(int itemId, string account = null)
     {
-        foreach (var item in GameSession.Server.State["items"].AsArray())
+        foreach (var item in (account == null ? GameSession.Server.State : GameSession.Server.StateOf(account))["items"].AsArray())
         {
             if ((int)item["item_id"] == itemId) return (int)item["item_num"];
         }

@@ -90,11 +90,13 @@ public class RanksAndSundayTests
         const string shop = "UIRoot/Default/VIPChargeView/";
         const string rows = shop + "Center/Scroll View/Grid/";
         EventSteps.InCity();
+        // A lord of its own: the VIP hour used would speed up the other tests' lord.
+        BountyAndGiftTests.LogInAs("vipuser01");
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_VIP");
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/VIPView") != null));
         GameSession.Click("UIRoot/Default/VIPView/Bottom/Btn_ActivateVip");
         Assert.True(GameSession.Frames(() => Scene.Find(rows + "1032201") != null));
-        int held = BagAndShopTests.ServerCount(1032201);
+        int held = BagAndShopTests.ServerCount(1032201, "vipuser01");
         string title = GameSession.Label(shop + "Top/Lab_Title");
         string count = GameSession.Label(rows + "1032201/Lab_Num");
         string price = GameSession.Label(rows + "1032202/Btn_Buy/Lab_Price");
@@ -103,18 +105,22 @@ public class RanksAndSundayTests
         Assert.True(GameSession.Frames(() => GameSession.Label(rows + "1032201/Lab_Num") == (held - 1).ToString()));
         GameSession.Click(shop + "Top/Btn_Back");
         bool back = UIManager.Instance.IsShowView("VIPView") && !UIManager.Instance.IsShowView("VIPChargeView");
+        string active = GameSession.Label("UIRoot/Default/VIPView/Top/Lbl_ActiviationTip");
         GameSession.Click("UIRoot/Default/VIPView/Top/Btn_LevelUp");
         string points = GameSession.Label(shop + "Top/Lab_Title");
         string pointRow = GameSession.Label(rows + "1032102/Lab_Name");
         GameSession.Click(shop + "Top/Btn_Back");
         GameSession.Click("UIRoot/Default/VIPView/Top/BtnBack");
+        int left = BagAndShopTests.ServerCount(1032201, "vipuser01");
+        BountyAndGiftTests.LogInAs(GameSession.Account);
 
         Assert.Equal("Activate VIP", title);
         Assert.Equal(held.ToString(), count);
         Assert.Equal("200", price);
         Assert.True(buyHidden);
-        Assert.Equal(held - 1, BagAndShopTests.ServerCount(1032201));
+        Assert.Equal(held - 1, left);
         Assert.True(back);
+        Assert.Equal("Activated", active);
         Assert.Equal("VIP points", points);
         Assert.Equal("100 VIP points", pointRow);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
