@@ -119,11 +119,12 @@ public class BountyAndGiftTests
         GameSession.Click(Login + "Btn_Login");
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
         // A new account is first asked to agree to the user agreement.
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("AgreementView"), 1))
+        if (EventSteps.GameSeconds(() => UIManager.Instance.IsShowView("AgreementView"), 1))
         {
             GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
         }
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        // A day not signed in yet opens the sign-in popup a second (of the game's clock) after the login.
+        if (EventSteps.GameSeconds(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
         {
             GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
         }

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -25,5 +27,20 @@ internal static class EventSteps
     {
         GameSession.Tap(new Vector3(660, 200, 0));
         GameSession.Frames(() => !UIManager.Instance.IsShowView("BuildingView"), 2);
+    }
+
+    /// <summary>
+    /// Frames until the condition holds or the game's own clock has run the given seconds: a wait for
+    /// what may not come that leaves the client's frame-time clock no further ahead of the server's.
+    /// </summary>
+    internal static bool GameSeconds(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds; t += 0.02f)
+        {
+            if (done()) return true;
+            EngineLoop.Tick(0.02f);
+            Thread.Sleep(2);
+        }
+        return done();
     }
 }

@@ -28,15 +28,13 @@ public class VipAndProtectionTests
         GameSession.Click(Vip + "Top/Btn_LevelUp");
         Assert.True(GameSession.Frames(() => Scene.Find(Rows + "1032102/Btn_Buy") != null), Scene.Screen());
         GameSession.Click(Rows + "1032102/Btn_Buy");
-        Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("vipbuyer01")["vip"]["exp"] == points + 100), Scene.Screen());
-        GameSession.Frames(() => false, 0.3);
+        Assert.True(GameSession.Frames(() => DatabaseManager.VIPDatabase.GetCurrentVipExp() == points + 100), Scene.Screen());
         GameSession.Click(Shop + "Top/Btn_Back");
         string progress = GameSession.Label(Vip + "Top/ProgressBar_Level/Lbl_Progress");
         GameSession.Click(Vip + "Bottom/Btn_ActivateVip");
         Assert.True(GameSession.Frames(() => Scene.Find(Rows + "1032202/Btn_Buy") != null), Scene.Screen());
         GameSession.Click(Rows + "1032202/Btn_Buy");
-        Assert.True(GameSession.Frames(() => (int?)GameSession.Server.StateOf("vipbuyer01")["vip"]["time"] > 0), Scene.Screen());
-        GameSession.Frames(() => false, 0.3);
+        Assert.True(GameSession.Frames(() => DatabaseManager.VIPDatabase.IsVipMember()), Scene.Screen());
         GameSession.Click(Shop + "Top/Btn_Back");
         string active = GameSession.Label(Vip + "Top/Lbl_ActiviationTip");
         string status = Scene.Find(Vip + "Top/VipStatus").GetComponent<UISprite>().spriteName;
@@ -51,6 +49,7 @@ public class VipAndProtectionTests
         Assert.Equal("Home_Vipon", status);
         Assert.StartsWith("VIP time left: 23:", left);
         Assert.Equal(diamonds - 280, after);
+        Assert.Equal(points + 100, (int)GameSession.Server.StateOf("vipbuyer01")["vip"]["exp"]);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
