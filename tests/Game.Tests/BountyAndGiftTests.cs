@@ -71,7 +71,7 @@ public class BountyAndGiftTests
         Assert.True(paid);
         Assert.Equal(stored - 110, (long)GameSession.Server.State["resources"]["5"]);
         Assert.False(UIManager.Instance.IsShowView("RewardView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Assistant = "UIRoot/Pupop/AssistanceView/Center/BackGround/";
@@ -101,13 +101,13 @@ public class BountyAndGiftTests
         Assert.StartsWith("Tip ", next);
         Assert.True(board);
         Assert.False(UIManager.Instance.IsShowView("AssistanceView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
 
     /// <summary>Out to the login screen by the lord's settings ("New game"), then in as the account.</summary>
-    private static void LogInAs(string account)
+    internal static void LogInAs(string account)
     {
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
@@ -118,7 +118,13 @@ public class BountyAndGiftTests
         GameSession.Type(Login + "Inp_Account", account);
         GameSession.Click(Login + "Btn_Login");
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        // A new account is first asked to agree to the user agreement.
+        if (EventSteps.GameSeconds(() => UIManager.Instance.IsShowView("AgreementView"), 1))
+        {
+            GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
+        }
+        // A day not signed in yet opens the sign-in popup a second (of the game's clock) after the login.
+        if (EventSteps.GameSeconds(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
         {
             GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
         }
@@ -143,7 +149,7 @@ public class BountyAndGiftTests
         Assert.True(newPlayer);
         Assert.Equal(new long[] { 1320101, 2000000000, 1 }, gift);
         Assert.False(DatabaseManager.PlayerDatabase.IsNewPlayer());
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Gift = "UIRoot/Pupop/GiftDetailsView/Center/";
@@ -183,6 +189,6 @@ public class BountyAndGiftTests
         Assert.Equal("Gold", gold);
         Assert.Equal("The store is not available.", store);
         Assert.True(closed);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -412,8 +412,8 @@ public class BuildingTests
 
     /// <summary>
     /// J030: while the day's tax is due the castle carries the revenue bubble; "Tax" in its ring
-    /// menu collects it (a thousand gold a castle level) and the revenue popup shows the gold held
-    /// after it and the time to the next; asked again before then, the castle only says it is not
+    /// menu collects it (a thousand gold a castle level) and the revenue popup shows the gold collected
+    /// and the time to the next; asked again before then, the castle only says it is not
     /// ready.
     /// </summary>
     [Fact]
@@ -435,7 +435,7 @@ public class BuildingTests
         CitySteps.TipsFade();
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
-        Assert.Equal("Gold " + (gold + castle.Level * 1000), list);
+        Assert.Equal("Gold " + castle.Level * 1000, list);
         Assert.Matches("^Next revenue in (1d 00:00:00|23:59:5[0-9])$", next);
         Assert.True(bubbleGone);
         Assert.Equal(gold + castle.Level * 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));

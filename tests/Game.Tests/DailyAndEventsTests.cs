@@ -9,24 +9,44 @@ public class DailyAndEventsTests
     private const string Help = "UIRoot/TipAndWraning/HelpView/Center/";
 
     /// <summary>
-    /// J131: the help popup titles itself "Help" when given no title, puts a bullet before each
-    /// paragraph of the text, and a tap on its mask closes it.
+    /// J131: the help button of the caravan's city choice (the market's route slot, open to an alliance
+    /// member: a lord of its own joins Silver Hawks) opens the help popup, titled "Help" when given no
+    /// title, with a bullet before each paragraph of the text; a tap on its mask closes it.
     /// </summary>
     [Fact]
     public void HelpPopupBulletsEachParagraphAndClosesOnTheMask()
     {
+        const string Join = "UIRoot/Default/JoinAllianceView/";
+        const string Market = "UIRoot/Default/MarketView/";
+        const string Cities = "UIRoot/Default/MarketSelectCityView/";
         EventSteps.InCity();
-        // What the help button of the city-select market screen does.
-        UIManager.HelpViewShow("Pick a city<br>Trade with it", string.Empty);
+        BountyAndGiftTests.LogInAs("helpseeker1");
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Type(Join + "Top/Search/Input", "hawk");
+        GameSession.Click(Join + "Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Join + "Center/ScrollView/JoinAllianceItem/NameLab") == "Silver Hawks"), Scene.Screen());
+        GameSession.Click(Join + "Center/ScrollView/JoinAllianceItem/Btn_Join");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back") != null), Scene.Screen());
+        GameSession.Click("UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back");
+        GameSession.SelectBuilding(9214);
+        GameSession.ClickMenuOption("Trade");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")), Scene.Screen());
+        GameSession.Click(Market + "Center/Scroll View/TradeMap/CityItem/CityGroup0/CityItem0");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketSelectCityView")), Scene.Screen());
+        GameSession.Click(Cities + "Top/Btn_Help");
         string title = GameSession.Label(Help + "TitleBg/Lbl_Title");
         string text = GameSession.Label(Help + "Scroll View/Lbl_Msg");
 
         GameSession.Click(Help + "Mask");
+        bool closed = !UIManager.Instance.IsShowView("HelpView");
+        GameSession.Click(Cities + "Top/BackBtn");
+        GameSession.Click(Market + "Top/BackBtn");
+        BountyAndGiftTests.LogInAs(GameSession.Account);
 
         Assert.Equal("Help", title);
-        Assert.Equal("■Pick a city\n\n■Trade with it", text);
-        Assert.False(UIManager.Instance.IsShowView("HelpView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.Equal("■Choose the cities your caravan visits, in order.", text);
+        Assert.True(closed);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string Task = "UIRoot/Default/TaskView/";
@@ -57,9 +77,9 @@ public class DailyAndEventsTests
         Assert.Equal("30/120", score);
         Assert.Contains(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num \"X 200\"", screen);
         Assert.Contains(Chest + "Btn_Award [sprite] Btn_blue", screen);
-        Assert.Equal(gold + 500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(gold + 200, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal("box_open", chest);
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -88,7 +108,7 @@ public class DailyAndEventsTests
         Assert.Equal("Reach 40 points to open this chest", tip);
         Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.False(UIManager.Instance.IsShowView("DailyTaskAwardView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     private const string SixDay = "UIRoot/Secondary/SixDayView/Center/";
@@ -139,6 +159,6 @@ public class DailyAndEventsTests
         Assert.Equal(after, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal(1, (int)GameSession.Server.State["activity_info"]["30001"]["usertarget"][0]["receivestatus"]);
         Assert.False(UIManager.Instance.IsShowView("SixDayView"));
-        Assert.True(UIManager.Instance.IsShowView("MainUIView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
