@@ -182,17 +182,6 @@ internal static class GameSession
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    /// <summary>Being removed (issue 23): a test moves by typed steps only and never calls this.</summary>
-    internal static void BackHome(params string[] views)
-    {
-        foreach (string view in views)
-        {
-            if (UIManager.Instance.IsShowView(view)) UIManager.Instance.HideView(view);
-        }
-        UIManager.Instance.ShowView("MainUIView");
-        EngineLoop.Tick(0.02f);
-    }
-
     /// <summary>Frames until the home city's main screen is shown, as a job's test checks once it has left
     /// its screens by their own Back, close and OK buttons.</summary>
     internal static bool AtHome(double seconds = 5)
