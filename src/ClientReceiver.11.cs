@@ -9,7 +9,8 @@ public partial class ClientReceiver
     /// <summary>
     /// A page of world (type 1) or alliance (type 0) chat, asked for by ChatView: the latest page
     /// (messageid 0) replaces what the channel held, an older page goes before it. ChatView redraws
-    /// from REFRESH_CHAT_PANEL (list, channel, messageid).
+    /// from REFRESH_CHAT_PANEL (list, channel, messageid), sent only for the channel it shows: its
+    /// redraw empties the list first, so a late page of the channel just left would blank the new one.
     /// </summary>
     [Packet(2307)]
     public void GetMessageRes(short messageId, byte[] data)
@@ -36,7 +37,10 @@ public partial class ClientReceiver
             list.Clear();
         }
         list.InsertRange(0, page);
-        Message.instance.Send(MessageID.REFRESH_CHAT_PANEL, list, type, result.messageid);
+        if (type == DatabaseManager.ChatDatabase.nowType)
+        {
+            Message.instance.Send(MessageID.REFRESH_CHAT_PANEL, list, type, result.messageid);
+        }
     }
 
     private static ChatData ToChatData(ChatMessage msg)
