@@ -89,8 +89,8 @@ public class GuideAndPopupTests
         string second = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
         GameSession.Tap(GameSession.OnScreen(GameSession.Plot(9301).transform.position));
         bool plotUntouched = !UIManager.Instance.IsShowView("ConstructionView");
-        Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 2), Scene.Screen());
-        Assert.True(GameSession.Frames(() => GuideManager.instance.Id == 4));
+        Assert.True(GameSession.Frames(() => GuideManager.instance.Id == 4), Scene.Screen());
+        Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 3));
         GameSession.SelectBuilding(9301);
         bool built = GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView"));
         bool over = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 0);
