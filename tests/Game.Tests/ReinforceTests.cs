@@ -142,10 +142,15 @@ public class ReinforceTests
         GameSession.LoggedIn();
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         GameObject keeper = null;
-        foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
+        // The keeper's bubble comes up a few frames after the login.
+        Assert.True(GameSession.Frames(() =>
         {
-            if (pao.gameObject.activeInHierarchy && pao.transform.Find("Background").GetComponent<UISprite>().spriteName == "shou-qu-") keeper = pao.transform.Find("Background").gameObject;
-        }
+            foreach (BuildingViewPao pao in Object.FindObjectsOfType<BuildingViewPao>())
+            {
+                if (pao.gameObject.activeInHierarchy && pao.transform.Find("Background").GetComponent<UISprite>().spriteName == "shou-qu-") keeper = pao.transform.Find("Background").gameObject;
+            }
+            return keeper != null;
+        }, 5), Scene.Screen());
         AllianceSteps.Tap(keeper);
 
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarehouseInterestView")));
