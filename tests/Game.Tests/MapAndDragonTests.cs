@@ -39,7 +39,7 @@ public class MapAndDragonTests
     private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
 
     /// <summary>The path of the head (portrait) on the world-chat line of the named sender.</summary>
-    private static string HeadOf(string sender)
+    internal static string HeadOf(string sender)
     {
         foreach (string line in Scene.Screen().Split('\n'))
         {

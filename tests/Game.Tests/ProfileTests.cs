@@ -10,28 +10,13 @@ public class ProfileTests
     private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
     private const string Info = "UIRoot/Default/PersonalInfoView/";
 
-    /// <summary>The head of the chat line of the sender (as MapAndDragonTests finds it).</summary>
-    private static string HeadOf(string sender)
-    {
-        foreach (string line in Scene.Screen().Split('\n'))
-        {
-            int at = line.IndexOf("/Name \"" + sender + "\"");
-            if (line.StartsWith("UIRoot/Default/ChatView/") && at > 0)
-            {
-                string head = line.Substring(0, at) + "/Icon/CommonHeadItem/Texture";
-                if (Scene.Find(head) != null) return head;
-            }
-        }
-        return null;
-    }
-
     [Fact]
     public void ALordsDetailsFromTheChatNameTheAllianceTheChatAndMapShow()
     {
         GameSession.LoggedIn();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
-        Assert.True(GameSession.Frames(() => HeadOf("Lady Ash") != null), Scene.Screen());
-        GameSession.Click(HeadOf("Lady Ash"));
+        Assert.True(GameSession.Frames(() => MapAndDragonTests.HeadOf("Lady Ash") != null), Scene.Screen());
+        GameSession.Click(MapAndDragonTests.HeadOf("Lady Ash"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
             && Scene.Find(Lord + "Top/Label_Name").GetComponent<UILabel>().enabled), Scene.Screen());
         string profile = GameSession.Label(Lord + "Top/Label_Name");

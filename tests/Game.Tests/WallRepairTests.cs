@@ -84,7 +84,7 @@ public class WallRepairTests
         }
         finally
         {
-            LordSteps.TapGround();
+            EventSteps.TapGround();
             LogInAs(GameSession.Account);
         }
         Assert.Equal("The wall is burning!", fire);
