@@ -61,8 +61,9 @@ public class ReinforceTests
 
             // Recalled from the march queue on its way (for diamonds), it turns home.
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/Spr_Call") != null), Scene.Screen());
-            GameSession.Click("UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/Spr_Call");
+            // Its row (a gathering coming home may stand first in the queue).
+            Assert.True(GameSession.Frames(() => Scene.Find(MarchQueueTests.RowOf("X:303 Y:402") + "Spr_Call") != null), Scene.Screen());
+            GameSession.Click(MarchQueueTests.RowOf("X:303 Y:402") + "Spr_Call");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
             GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
             Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp_Back) != null), Scene.Screen());

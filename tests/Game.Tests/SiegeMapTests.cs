@@ -49,7 +49,7 @@ public class SiegeMapTests
             Assert.True(GameSession.Frames(() => Weapon() != null || March(BattleEvent.SiegeBattle_Go) != null));
             Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior) == warriors - 100));
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleSiegeView")));
-            for (int i = 0; i < 8 && Weapon() == null; i++) SpeedUp();
+            for (int i = 0; i < 8 && Weapon() == null; i++) SpeedUp(x, y);
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.GetMapData(x, y, false)?.type == eMapType.SiegeWeapon));
             // The weapon stands on its tile under its name plate.
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains("/Label \"" + LanguageManager.Instance.GetLanguage("MyCommonSiege") + "\"")), Scene.Screen());
@@ -129,12 +129,13 @@ public class SiegeMapTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
     }
 
-    /// <summary>The march queue's Speed up on the weapon's march (each leaves a third of its way).</summary>
-    private static void SpeedUp()
+    /// <summary>The march queue's Speed up on the weapon's march to x, y (each leaves a third of its way;
+    /// another march, e.g. a gathering coming home, may stand first in the queue).</summary>
+    private static void SpeedUp(int x, int y)
     {
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
         Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_time/Spr_AddSpeed") != null));
-        GameSession.Click(Row + "Lab_time/Spr_AddSpeed");
+        GameSession.Click(MarchQueueTests.RowOf("X:" + x + " Y:" + y) + "Lab_time/Spr_AddSpeed");
         GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
         GameSession.Frames(() => Weapon() != null, 1);
         ReportsTests.BackToCity();
