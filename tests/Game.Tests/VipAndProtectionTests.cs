@@ -2,7 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// VIP items (J060) bought with diamonds, on a lord of its own (the VIP would change the other tests' lord).
+/// VIP items (J060) and the castle's protection (J063) bought with diamonds, each on a lord of its own (the
+/// VIP or the protection would change the other tests' lord).
 /// </summary>
 public class VipAndProtectionTests
 {
@@ -50,5 +51,49 @@ public class VipAndProtectionTests
         Assert.Equal(diamonds - 280, after);
         Assert.Equal(points + 100, (int)GameSession.Server.StateOf("vipbuyer01")["vip"]["exp"]);
         Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    private const string Protect = "UIRoot/Pupop/ProtectTowerView/Center/";
+
+    /// <summary>
+    /// J063: the 8-hour protection bought on the own castle's Protection (5001, 50 diamonds) protects the
+    /// castle at once, on screen and on the server, and still does when the Protection is opened again (4101).
+    /// </summary>
+    [Fact]
+    public void BoughtProtectionProtectsTheCastle()
+    {
+        EventSteps.InCity();
+        BountyAndGiftTests.LogInAs("shieldbuyer1");
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        WorldMapTests.EnterMap();
+        OpenProtection();
+        string before = GameSession.Label(Protect + "Lab_State");
+        GameSession.Click(Protect + "Scroll View/Grid/1032701/Btn_Buy");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.IsPortect()), Scene.Screen());
+        string bought = GameSession.Label(Protect + "Lab_State");
+        GameSession.Click(Protect + "Btn_Close");
+        OpenProtection();
+        string reopened = GameSession.Label(Protect + "Lab_State");
+        long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        int left = (int)GameSession.Server.StateOf("shieldbuyer1")["protect"]["attEnd"] - (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
+        LeftoversTests.ToCity();
+        BountyAndGiftTests.LogInAs(GameSession.Account);
+
+        Assert.Equal(string.Empty, before);
+        Assert.Matches("^Protected\\. Time left:(08:00:00|07:59:..)$", bought);
+        Assert.Matches("^Protected\\. Time left:(08:00:00|07:..:..)$", reopened);
+        Assert.InRange(left, 8 * 3600 - 60, 8 * 3600);
+        Assert.Equal(diamonds - 50, after);
+        Assert.False(DatabaseManager.PlayerDatabase.IsPortect());
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>The own castle's tile on the map, then its Protection.</summary>
+    private static void OpenProtection()
+    {
+        GameSession.TapTile(300, 400);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")), Scene.Screen());
+        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Defend");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ProtectTowerView")), Scene.Screen());
     }
 }
