@@ -33,4 +33,10 @@ public class ChatData
     /// </summary>
     public SMapPos jumpMapPos=new SMapPos(-1, -1, 0);
     public Dragon.UserChatTwoSidesUid chatSides = new Dragon.UserChatTwoSidesUid();
+
+    /// <summary>A copy of the line, field for field.</summary>
+    public ChatData Copy()
+    {
+        return (ChatData)MemberwiseClone();
+    }
 }

@@ -239,13 +239,9 @@ public class ChatDatabase
         {
             return last;
         }
-        return new ChatData
-        {
-            uid = last.uid, msgId = last.msgId, nickName = last.nickName, icon = last.icon, allianceName = last.allianceName,
-            message = last.message, messagecolor = last.messagecolor, timestamp = last.timestamp, accpUid = last.accpUid,
-            accpNickName = last.accpNickName, accpIcon = last.accpIcon, accpAllianceName = last.accpAllianceName,
-            extType = ChatExtType.None, vipLv = last.vipLv, chatSides = last.chatSides,
-        };
+        ChatData preview = last.Copy();
+        preview.extType = ChatExtType.None;
+        return preview;
     }
 
     /// <summary>

@@ -213,8 +213,7 @@ public class ReportsTests
     internal static void LeaveMap()
     {
         BackToCity();
-        if (GameMain.instance.fsm.State == 3) GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
-        GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 5);
+        WorldMapTests.LeaveMap();
     }
 
     private static bool Beaten()

@@ -45,11 +45,7 @@ internal static class WayHome
     internal static void Go()
     {
         CloseScreens();
-        if (GameMain.instance.fsm.State == 3 && Scene.Find("UIRoot/Default/MainUIView/BottomLeft/Btn_Map") != null)
-        {
-            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
-        }
-        GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 5);
+        WorldMapTests.LeaveMap();
     }
 
     /// <summary>Closes the open screens by their own buttons, down to the main screen (of the city or the map).</summary>

@@ -279,9 +279,9 @@ public class WorldMapTests
 
     /// <summary>
     /// Back to the city as the player goes there from the map: the map button of the main screen. The
-    /// screens a job opened are closed by its own steps first (the names once passed here are not read).
+    /// screens a job opened are closed by its own steps first.
     /// </summary>
-    internal static void LeaveMap(params string[] views)
+    internal static void LeaveMap()
     {
         if (GameMain.instance.fsm.State == 3 && Scene.Find(MapButton) != null) GameSession.Click(MapButton);
         GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 5);
