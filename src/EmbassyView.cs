@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// A lord's embassy: the reinforcements standing in it (who sent them and how many soldiers) and its
-/// room, as EmbassyDatabase tells them (8011) once the assistance query is answered.
+/// room, as EmbassyDatabase tells them (8011) once the assistance query is answered. ReinforceInfoView
+/// is the same list for the player's own city.
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true)]
 public class EmbassyView : View, IMessage
@@ -13,35 +14,48 @@ public class EmbassyView : View, IMessage
     private GameObject mItem;
     private List<GameObject> items = new List<GameObject>();
 
+    /// <summary>The message EmbassyDatabase tells the list with.</summary>
+    protected virtual int ListMessage
+    {
+        get { return 8011; }
+    }
+
+    /// <summary>The prefab's row each reinforcement is copied from.</summary>
+    protected virtual string ItemPath
+    {
+        get { return "Center/EmbassyItem"; }
+    }
+
     protected override void Start()
     {
         GetChild("Top/Lab_Title").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("ArmyHelpDetails");
         mLabCount = GetChild("Top/Lab_Count").GetComponent<UILabel>();
         mGrid = GetChild("Center/ScrollView/Grid").GetComponent<UIGrid>();
-        mItem = GetChild("Center/EmbassyItem");
+        mItem = GetChild(ItemPath);
         UIEventListener.Get(GetChild("Top/Btn_Back")).onClick = OnClickBack;
     }
 
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add(8011, this);
+        Message.instance.Add(ListMessage, this);
     }
 
     protected override void Dormancy()
     {
-        Message.instance.Remove(8011, this);
+        Message.instance.Remove(ListMessage, this);
     }
 
-    public void RecvMsg(int cmd, params object[] data)
+    /// <summary>8011: the reinforcements and the embassy's room; the header sums their soldiers against it.</summary>
+    public virtual void RecvMsg(int cmd, params object[] data)
     {
         if (cmd == 8011)
         {
-            SetData((List<EmbassyData>)data[0], (int)data[1]);
+            SetCount(SetRows((List<EmbassyData>)data[0]), (int)data[1]);
         }
     }
 
-    /// <summary>One row per reinforcement, "(tag)name" and its soldiers; the header sums them against the room.</summary>
-    private void SetData(List<EmbassyData> list, int limit)
+    /// <summary>One row per reinforcement, "(tag)name" and its soldiers: their sum.</summary>
+    protected int SetRows(List<EmbassyData> list)
     {
         foreach (GameObject go in items)
         {
@@ -60,10 +74,16 @@ public class EmbassyView : View, IMessage
             count += embassy.ArmyAmount;
         }
         mGrid.Reposition();
+        return count;
+    }
+
+    /// <summary>The header: the soldiers standing against the room.</summary>
+    protected void SetCount(int count, int limit)
+    {
         mLabCount.text = MathUtil.SetDiamondNum(count) + "/" + MathUtil.SetDiamondNum(limit);
     }
 
-    private void OnClickBack(GameObject go)
+    protected virtual void OnClickBack(GameObject go)
     {
         UIManager.Instance.HideView("EmbassyView");
         UIManager.Instance.ShowView("MainUIView");

@@ -8,11 +8,10 @@ using UnityEngine;
 /// resource held against the need is refreshed on every property change (2014).
 /// </summary>
 [UIAttribute(Layer = UILayer.Pupop)]
-public class FastShopView : View, IMessage
+public class FastShopView : FastShopListView
 {
     private UILabel mLabTitle;
     private UILabel mLabNeed;
-    private UIGrid mGrid;
     private eShopType type;
     private long need;
     private bool backToMain;
@@ -32,24 +31,8 @@ public class FastShopView : View, IMessage
         ShopItemDataBase.lastType = type;
         // Opened over the main screen (its top bar), which then hides: closing brings it back.
         backToMain = UIManager.Instance.IsShowView("MainUIView");
-        Message.instance.Add(MessageID.PLAYER_INFO_CHANGE, this);
         mLabTitle.text = LanguageManager.Instance.GetLanguage("FastShopTitle_" + type);
-        Refresh();
-    }
-
-    protected override void Dormancy()
-    {
-        Message.instance.Remove(MessageID.PLAYER_INFO_CHANGE, this);
-        ClearRows();
-        base.Dormancy();
-    }
-
-    public void RecvMsg(int cmd, params object[] data)
-    {
-        if (cmd == MessageID.PLAYER_INFO_CHANGE)
-        {
-            Refresh();
-        }
+        base.Enable(data);
     }
 
     /// <summary>The resource of the shop, or None for the shops of items.</summary>
@@ -65,7 +48,7 @@ public class FastShopView : View, IMessage
         return 0;
     }
 
-    private List<ItemData> Items()
+    protected override List<ItemData> Items()
     {
         ShopItemDataBase shop = DatabaseManager.ShopItemDataBase;
         switch (type)
@@ -81,46 +64,23 @@ public class FastShopView : View, IMessage
         return new List<ItemData>();
     }
 
-    private void Refresh()
+    protected override void Refresh()
     {
         eProperty property = Property();
         mLabNeed.text = property == 0 ? string.Empty : string.Format(LanguageManager.Instance.GetLanguage("FastShopNeed"),
             MathUtil.SetDiamondNum(DatabaseManager.PlayerDatabase.Player.GetPropertyValue(property)), MathUtil.SetDiamondNum(need));
-        ClearRows();
-        ShopItemDataBase shop = DatabaseManager.ShopItemDataBase;
-        foreach (ItemData item in Items())
-        {
-            GameObject row = PoolManager.Instance.GetAtPool("View", "FastShopItem", mGrid.transform);
-            row.name = item.config.id.ToString();
-            int held = DatabaseManager.ItemDatabase.HasItem(item.config.id) ? DatabaseManager.ItemDatabase.GetItem(item.config.id).Number : 0;
-            row.transform.Find("Lab_Name").GetComponent<UILabel>().text = item.Name;
-            row.transform.Find("Lab_Num").GetComponent<UILabel>().text = MathUtil.SetDiamondNum(held);
-            int shopId = shop.GetFastShopId(item.config.id);
-            ShopQuickConfig quick = ConfigManager.Instance.GetConfig<ShopQuickConfig>(shopId);
-            int price = quick == null ? 0 : quick.expend;
-            row.transform.Find("Btn_Buy/Lab_Price").GetComponent<UILabel>().text = MathUtil.SetDiamondNum(price);
-            row.transform.Find("Btn_Use").gameObject.SetActive(held > 0);
-            row.transform.Find("Btn_Buy").gameObject.SetActive(held <= 0);
-            int itemId = item.config.id;
-            UIEventListener.Get(row.transform.Find("Btn_Use").gameObject).onClick = go => Client.Instance.ClientSender.ItemsUse(itemId, 1);
-            UIEventListener.Get(row.transform.Find("Btn_Buy").gameObject).onClick = go =>
-            {
-                if (MathUtil.CheckUpDiamond(price))
-                {
-                    Client.Instance.ClientSender.SendFastShopBuyReq((int)type, shopId, 1);
-                }
-            };
-            mGrid.AddChild(row.transform);
-        }
-        mGrid.Reposition();
+        base.Refresh();
     }
 
-    private void ClearRows()
+    protected override bool BuyWithoutQuick()
     {
-        for (int i = mGrid.transform.childCount - 1; i >= 0; i--)
-        {
-            PoolManager.Instance.AddToPool("FastShopItem", mGrid.transform.GetChild(i).gameObject);
-        }
+        return true;
+    }
+
+    /// <summary>Bought in this quick shop (its eShopType), even where no ShopQuickConfig row sells it.</summary>
+    protected override void Buy(int shopId, ShopQuickConfig quick)
+    {
+        Client.Instance.ClientSender.SendFastShopBuyReq((int)type, shopId, 1);
     }
 
     private void OnClickClose(GameObject go)

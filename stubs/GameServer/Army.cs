@@ -886,8 +886,7 @@ namespace GameServerStandIn
             UserMakeApparatusRes res = new UserMakeApparatusRes { result = new Result() };
             FinishMake();
             ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>(req.id);
-            Dictionary<int, long> cost = new Dictionary<int, long>();
-            if (cfg != null) foreach (KeyValuePair<string, List<int>> kv in cfg.trainCost) cost[int.Parse(kv.Key)] = (long)kv.Value[2] * req.num;
+            Dictionary<int, long> cost = SiegeCost(cfg?.trainCost, req.num);
             bool enough = true;
             foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
             if (cfg == null || req.num <= 0 || state["siege_make"] != null || !enough)

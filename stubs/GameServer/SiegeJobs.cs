@@ -59,22 +59,31 @@ namespace GameServerStandIn
             return res;
         }
 
+        /// <summary>A siege job's cost: the third cell of each resource of the table (ArmyConfig trainCost, SiegeMachineConfig upgradeExpend), num times.</summary>
+        private static Dictionary<int, long> SiegeCost(Dictionary<string, List<int>> table, int num)
+        {
+            Dictionary<int, long> cost = new Dictionary<int, long>();
+            if (table != null) foreach (KeyValuePair<string, List<int>> kv in table) cost[int.Parse(kv.Key)] = (long)kv.Value[2] * num;
+            return cost;
+        }
+
+        /// <summary>The job under key dropped and its cost given back: what was given, or null when there is no job.</summary>
+        private ResourceData CancelSiegeJob(string key, Func<JsonObject, Dictionary<int, long>> cost)
+        {
+            if (!(state[key] is JsonObject job)) return null;
+            Dictionary<int, long> back = cost(job);
+            state.Remove(key);
+            return Pay(back, 1);
+        }
+
         [Reply(8507)]
         private object CancelMake(short id, byte[] body)
         {
             UserCancelMakeApparatusRes res = new UserCancelMakeApparatusRes { result = new Result() };
             FinishMake();
-            if (!(state["siege_make"] is JsonObject job))
-            {
-                res.result.no = 1;
-                return res;
-            }
-            ArmyConfig cfg = ArmyTables.GetConfig<ArmyConfig>((int)job["id"]);
-            Dictionary<int, long> back = new Dictionary<int, long>();
-            foreach (KeyValuePair<string, List<int>> kv in cfg.trainCost) back[int.Parse(kv.Key)] = (long)kv.Value[2] * (int)job["num"];
-            state.Remove("siege_make");
-            res.add = Pay(back, 1);
-            res.apparatus = Apparatus();
+            res.add = CancelSiegeJob("siege_make", job => SiegeCost(ArmyTables.GetConfig<ArmyConfig>((int)job["id"]).trainCost, (int)job["num"]));
+            if (res.add == null) res.result.no = 1;
+            else res.apparatus = Apparatus();
             return res;
         }
 
@@ -83,17 +92,9 @@ namespace GameServerStandIn
         {
             UserCancelUpLvApparatusRes res = new UserCancelUpLvApparatusRes { result = new Result() };
             FinishStrengthen();
-            if (!(state["siege_up"] is JsonObject job))
-            {
-                res.result.no = 1;
-                return res;
-            }
-            SiegeMachineConfig cfg = ArmyTables.GetConfig<SiegeMachineConfig>((int)job["id"]);
-            Dictionary<int, long> back = new Dictionary<int, long>();
-            foreach (KeyValuePair<string, List<int>> kv in cfg.upgradeExpend) back[int.Parse(kv.Key)] = kv.Value[2];
-            state.Remove("siege_up");
-            res.add = Pay(back, 1);
-            res.apparatus = Apparatus();
+            res.add = CancelSiegeJob("siege_up", job => SiegeCost(ArmyTables.GetConfig<SiegeMachineConfig>((int)job["id"]).upgradeExpend, 1));
+            if (res.add == null) res.result.no = 1;
+            else res.apparatus = Apparatus();
             return res;
         }
     }

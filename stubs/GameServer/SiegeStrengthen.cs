@@ -73,8 +73,7 @@ namespace GameServerStandIn
             UserUpLvApparatusRes res = new UserUpLvApparatusRes { result = new Result() };
             FinishStrengthen();
             SiegeMachineConfig cfg = ArmyTables.GetConfig<SiegeMachineConfig>(req.id);
-            Dictionary<int, long> cost = new Dictionary<int, long>();
-            if (cfg != null) foreach (KeyValuePair<string, List<int>> kv in cfg.upgradeExpend) cost[int.Parse(kv.Key)] = kv.Value[2];
+            Dictionary<int, long> cost = SiegeCost(cfg?.upgradeExpend, 1);
             bool enough = true;
             foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
             if (cfg == null || cfg.upgradeTo == 0 || CurrentPart(cfg) != cfg.id || state["siege_up"] != null || !enough)
