@@ -15,16 +15,10 @@ public class EmbassyView : View, IMessage
     private List<GameObject> items = new List<GameObject>();
 
     /// <summary>The message EmbassyDatabase tells the list with.</summary>
-    protected virtual int ListMessage
-    {
-        get { return 8011; }
-    }
+    protected virtual int ListMessage { get { return 8011; } }
 
     /// <summary>The prefab's row each reinforcement is copied from.</summary>
-    protected virtual string ItemPath
-    {
-        get { return "Center/EmbassyItem"; }
-    }
+    protected virtual string ItemPath { get { return "Center/EmbassyItem"; } }
 
     protected override void Start()
     {

@@ -9,15 +9,9 @@ using UnityEngine;
 [UIAttribute(Layer = UILayer.Secondary, IsFull = true)]
 public class ReinforceInfoView : EmbassyView
 {
-    protected override int ListMessage
-    {
-        get { return (int)MessageID.RECRUIT_TIME; }
-    }
+    protected override int ListMessage { get { return (int)MessageID.RECRUIT_TIME; } }
 
-    protected override string ItemPath
-    {
-        get { return "Center/ReinforceItem"; }
-    }
+    protected override string ItemPath { get { return "Center/ReinforceItem"; } }
 
     protected override void Enable(params object[] data)
     {
