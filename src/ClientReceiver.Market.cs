@@ -151,6 +151,23 @@ public partial class ClientReceiver
         DatabaseManager.MarketDatabase.BuyBusinessMan(result.trader);
     }
 
+    /// <summary>A caravan's trade details (its march-queue row, its menu on the map): MarketDetailsView shows them.</summary>
+    [Packet(7408)]
+    public void UserLookMarketMoreRes(short messageId, byte[] data)
+    {
+        UserLookMarketMoreRes result = UnitySocket.Deserialize<UserLookMarketMoreRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        UIManager.Instance.ShowView("MarketDetailsView", result);
+    }
+
     /// <summary>The run is sped up: the items go, its new end.</summary>
     [Packet(7409)]
     public void UserMarketAddSpeedRes(short messageId, byte[] data)

@@ -40,7 +40,7 @@ public class MarketDetailsHeadItem : ScrollItem
         int index = 0;
         mData = (Dragon.UserMarketMoreInfo)data.data;
         // A name of "0" marks the official trader and uses a localized title instead of the bytes.
-        nameLab.text = mData.sName.Equals("0") ? LanguageManager.Instance.GetLanguage("CofCTitle") : GameUtils.BytesToString(mData.sName);
+        nameLab.text = GameUtils.BytesToString(mData.sName).Equals("0") ? LanguageManager.Instance.GetLanguage("CofCTitle") : GameUtils.BytesToString(mData.sName);
         stateLab.text = LanguageManager.Instance.GetLanguage("MarketState" + mData.nEvent);
         // Event 4 entries show no resources and no border; GetResHeight gives them the 45 base
         // height to match.

@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserLookMarketMoreRes, as MarketDetailsView.cs uses it.
+    /// Reply message UserLookMarketMoreRes, as MarketDetailsView.cs uses it, and its result (a refusal's error code).
     /// </summary>
     [Serializable, ProtoContract(Name="UserLookMarketMoreRes")]
     public partial class UserLookMarketMoreRes : IExtensible
@@ -40,6 +40,14 @@ namespace Dragon
         public List<UserMarketMoreInfo> list
         {
             get { return this._list; }
+        }
+
+        private Result _result;
+        [DefaultValue(null), ProtoMember(5, IsRequired=false, Name="result", DataFormat=DataFormat.Default)]
+        public Result result
+        {
+            get { return this._result; }
+            set { this._result = value; }
         }
 
         private IExtension extensionObject;

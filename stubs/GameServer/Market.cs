@@ -5,7 +5,9 @@
 // "begin"/"end" of the run under way and "ends" (when each city is reached), "speed" tiles an hour,
 // "income" the gold one city gives, "last" what the last run brought, "cofc" {x, y} the alliance's
 // chamber of commerce (uid 0), "partner_traders" lord uid -> the trader his city has. The partners are
-// the chamber and the alliance's members who stand on the map ("lords" with a pos).
+// the chamber and the alliance's members who stand on the map ("lords" with a pos). While a run is under
+// way the caravan is one of the player's "marches" (Market_Go, from the castle to the route's first city,
+// for the run's whole time), pushed to the client (2521) as it leaves, is sped up and comes home.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -18,6 +20,8 @@ namespace GameServerStandIn
         // Error codes (LanguageConfigEN has their text): no city chosen or no run left, a run is under way.
         private const int NoTradeRun = 7404001;
         private const int TradeUnderWay = 7404002;
+        // The lord asked has no caravan out (7408).
+        private const int NoCaravan = 7408001;
 
         private JsonObject Market
         {
@@ -80,11 +84,21 @@ namespace GameServerStandIn
         private int Begin => (int?)Market["begin"] ?? 0;
         private int End => (int?)Market["end"] ?? 0;
 
+        /// <summary>The caravan under way among the player's marches, or null.</summary>
+        private JsonNode Caravan()
+        {
+            foreach (JsonNode march in StateList("marches"))
+            {
+                if ((int)march["eventType"] == (int)BattleEvent.Market_Go) return march;
+            }
+            return null;
+        }
+
         private readonly List<System.Threading.Timer> tradeTimers = new List<System.Threading.Timer>();
 
         /// <summary>
         /// When the run's end is reached, the caravan is home: the route's income ("income" a city) is
-        /// the account's and kept as "last", and the client is told (7406).
+        /// the account's and kept as "last", the caravan leaves the marches, and the client is told (2521, 7406).
         /// </summary>
         private void WhenTradeEnds()
         {
@@ -99,6 +113,11 @@ namespace GameServerStandIn
                     Market["begin"] = 0;
                     Market["end"] = 0;
                     Market.Remove("ends");
+                    if (Caravan() is JsonNode caravan)
+                    {
+                        StateList("marches").Remove(caravan);
+                        PushAll(2521, new MarchInfoPush { type = 3, info = MarchMessage(caravan) });
+                    }
                     UserFinishMarketRes done = new UserFinishMarketRes();
                     SetResultOk(done);
                     Fill(done, new JsonObject { ["oGet"] = got });
@@ -192,6 +211,13 @@ namespace GameServerStandIn
             Market["end"] = time;
             Market["ends"] = ends;
             Market["count"] = (int)Market["count"] - 1;
+            JsonObject march = new JsonObject
+            {
+                ["gfbID"] = "m" + Begin, ["eventType"] = (int)BattleEvent.Market_Go, ["start"] = Copy(state["position"]),
+                ["end"] = new JsonObject { ["x"] = (int)route[0]["x"], ["y"] = (int)route[0]["y"] }, ["begin"] = Begin, ["need"] = End - Begin, ["army"] = new JsonArray(),
+            };
+            StateList("marches").Add(march);
+            Push(2521, new MarchInfoPush { type = 1, info = MarchMessage(march) });
             SetResultOk(res);
             res.nBeginTime = Begin;
             res.nEndTime = End;
@@ -241,10 +267,44 @@ namespace GameServerStandIn
             Change(cost, false);
             int percent = (int?)(Market["speedup_percent"] as JsonObject)?[req.addtype.ToString()] ?? 0;
             Market["end"] = Now() + (int)((End - Now()) * Math.Pow((100 - percent) / 100.0, req.usenum));
+            if (Caravan() is JsonNode caravan)
+            {
+                caravan["need"] = End - Begin;
+                Push(2521, new MarchInfoPush { type = 2, info = MarchMessage(caravan) });
+            }
             SetResultOk(res);
             res.nEndTime = End;
             Fill(res, new JsonObject { ["cost"] = cost });
             WhenTradeEnds();
+            return res;
+        }
+
+        /// <summary>
+        /// 7408: the caravan of the lord asked (the player's own, while a run is under way): the lord, then one
+        /// row a city of the route: reached, its trade done and the gold it gave (event 0); still ahead, nothing
+        /// yet (event 4, shown without resources). The chamber of commerce is named "0", as the client reads it.
+        /// </summary>
+        [Reply(7408)]
+        private object MarketDetails(short id, byte[] body)
+        {
+            UserLookMarketMoreRes res = new UserLookMarketMoreRes();
+            if (Begin == 0 || Read<UserLookMarketMoreReq>(body).uid != Long(state["uid"] ?? 10001))
+            {
+                res.result = new Result { no = NoCaravan };
+                return res;
+            }
+            SetResultOk(res);
+            JsonArray rows = new JsonArray();
+            foreach (JsonNode city in Route())
+            {
+                bool reached = (int)city["endtime"] <= Now();
+                rows.Add(new JsonObject
+                {
+                    ["sName"] = Long(city["uid"]) == 0 ? "0" : (string)city["name"], ["nEvent"] = reached ? 0 : 4,
+                    ["nGold"] = reached ? (int?)Market["income"] ?? 0 : 0,
+                });
+            }
+            Fill(res, new JsonObject { ["icon"] = Num("icon", 1), ["uid"] = Long(state["uid"] ?? 10001), ["sName"] = (string)state["name"] ?? "", ["list"] = rows });
             return res;
         }
 

@@ -107,7 +107,10 @@ public class CaravanAndCastleMoveTests
             GameSession.ClickMenuOption("Trade");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")), Scene.Screen());
             Assert.Equal("Gold trader", GameSession.Label(Market + "Top/BusinessMan/Name"));
-            Assert.Equal("Runs left today: 3", GameSession.Label(Market + "Top/CityTitle/Num"));
+            // The runs and speed-up items left as the caravan details test leaves them, where it ran first.
+            int runs = (int)GameSession.Server.State["market"]["count"];
+            int items = DatabaseManager.ItemDatabase.GetItem(1010201).Number;
+            Assert.Equal("Runs left today: " + runs, GameSession.Label(Market + "Top/CityTitle/Num"));
             string slot = Market + "Center/Scroll View/TradeMap/CityItem/CityGroup0/CityItem0/";
             Assert.Equal("No. 1", GameSession.Label(slot + "Target"));
             GameSession.Click(slot.TrimEnd('/'));
@@ -137,7 +140,7 @@ public class CaravanAndCastleMoveTests
 
             GameSession.Click(Market + "Bottom/Button");
             Assert.True(GameSession.Frames(() => DatabaseManager.MarketDatabase.IsTrading()
-                && GameSession.Label(Market + "Top/CityTitle/Num") == "Runs left today: 2"));
+                && GameSession.Label(Market + "Top/CityTitle/Num") == "Runs left today: " + (runs - 1)));
             JsonNode market = GameSession.Server.State["market"];
             Assert.Equal(2 * distance * 3600, (int)market["end"] - (int)market["begin"]);
             Assert.Equal("Speed Up", GameSession.Label(Market + "Bottom/Btn_Accelerate/Label"));
@@ -168,10 +171,70 @@ public class CaravanAndCastleMoveTests
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 2000));
             Assert.False(DatabaseManager.MarketDatabase.IsTrading());
             Assert.Equal(0, (int)GameSession.Server.State["market"]["begin"]);
-            Assert.Equal(1, DatabaseManager.ItemDatabase.GetItem(1010201).Number);
+            Assert.Equal(items - 1, DatabaseManager.ItemDatabase.HasItem(1010201) ? DatabaseManager.ItemDatabase.GetItem(1010201).Number : 0);
             Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
             if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(acc + "Btn_Back");
             GameSession.Click(Market + "Top/BackBtn");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            AllianceSteps.Leave();
+        }
+    }
+
+    /// <summary>
+    /// J123 (the caravan on its way): a trade with the chamber of commerce sends the caravan out, one of
+    /// the player's marches; its queue row's details ask for its trade details (7408): MarketDetailsView
+    /// shows the trader (the lord) and one row a city of the run (the chamber, not reached yet); its mask
+    /// closes it. The row's speed-up item brings the caravan home and it leaves the marches.
+    /// </summary>
+    [Fact]
+    public void TheCaravanOnItsWayShowsItsTradeDetails()
+    {
+        GameSession.LoggedIn();
+        JoinSilverHawks();
+        try
+        {
+            GameSession.SelectBuilding(9214);
+            GameSession.ClickMenuOption("Trade");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")), Scene.Screen());
+            GameSession.Click(Market + "Center/Scroll View/TradeMap/CityItem/CityGroup0/CityItem0");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketSelectCityView")));
+            // The chamber's row (the route's city, where the trade test chose one, may be listed first).
+            int n = 1;
+            while (GameSession.Label(Cities + "Top/Scroll/MarketSelectCityItem#" + n + "/Name") != "Chamber of Commerce" && n < 9) n++;
+            GameSession.Click(Cities + "Top/Scroll/MarketSelectCityItem#" + n + "/Select");
+            GameSession.Click(Cities + "Bottom/SureBtn");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")));
+            GameSession.Click(Market + "Bottom/Button");
+            Assert.True(GameSession.Frames(() => DatabaseManager.MarketDatabase.IsTrading()));
+            GameSession.Click(Market + "Top/BackBtn");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("Caravan") + "Lab_Name") ?? "") == "Caravan(X:304 Y:400)"));
+            string row = MarchQueueTests.RowOf("Caravan");
+            GameSession.Click(row + "Btn_detil");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketDetailsView")));
+            const string details = "UIRoot/Pupop/MarketDetailsView/Center/";
+            Assert.Equal((string)GameSession.Server.State["name"], GameSession.Label(details + "Name"));
+            Assert.Equal("Chamber of Commerce", GameSession.Label(details + "Scroll/MarketDetailsHeadItem/Name"));
+            Assert.Equal("Not reached yet", GameSession.Label(details + "Scroll/MarketDetailsHeadItem/State"));
+            GameSession.Click(details + "Mask");
+            Assert.False(UIManager.Instance.IsShowView("MarketDetailsView"));
+
+            GameSession.Click(row + "Lab_time/Spr_AddSpeed");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
+            const string acc = "UIRoot/Pupop/ItemAccView/Center/";
+            GameSession.Click(acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
+            GameSession.Type(acc + "Slider_bg/Slider_Bar/Inp_Value", "1");
+            GameSession.Click(acc + "Btn_Use");
+            Assert.True(GameSession.Frames(() => !DatabaseManager.MarketDatabase.IsTrading()
+                && !DatabaseManager.BattleDatabase.GetQueues().Exists(b => b.eventType == BattleEvent.Market_Go)));
+            Assert.DoesNotContain(GameSession.Server.State["marches"].AsArray(), m => (int)m["eventType"] == (int)BattleEvent.Market_Go);
+            if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(acc + "Btn_Back");
+            MarchQueueTests.CloseQueue();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
