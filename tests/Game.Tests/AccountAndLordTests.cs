@@ -82,7 +82,7 @@ public class AccountAndLordTests
                 GameSession.Frames(() => (string)GameSession.Server.State["name"] == old);
             }
             if (UIManager.Instance.IsShowView("ThaneChangeNameView")) GameSession.Click("UIRoot/Pupop/ThaneChangeNameView/Center/Mask");
-            EventSteps.TipFaded();
+            CitySteps.TipsFade();
             CloseSettings();
         }
     }
@@ -112,7 +112,7 @@ public class AccountAndLordTests
         const string Icon = "UIRoot/Default/ThaneChangeIconView/";
         const string Lack = "UIRoot/TipAndWraning/LackDiamondTipView/Center/Mask";
         GameSession.LoggedIn();
-        BountyAndGiftTests.LogInAs("pauper0001");
+        LordSteps.LogInAs("pauper0001");
         JsonNode pauper = GameSession.Server.StateOf("pauper0001");
         int icon = (int?)pauper["icon"] ?? 1;
         bool renameAsked, headAsked;
@@ -139,7 +139,7 @@ public class AccountAndLordTests
         }
         finally
         {
-            BountyAndGiftTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(renameAsked);
         Assert.True(headAsked);

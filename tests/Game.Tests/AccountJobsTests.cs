@@ -53,7 +53,7 @@ public class AccountJobsTests
         bool before, after, cleared;
         try
         {
-            BountyAndGiftTests.LogInAs("bound000001");
+            LordSteps.LogInAs("bound000001");
             GameSession.Click(Main + "TopLeft/Btn_Attributes");
             GameSession.Click(Detail + "Bottom/Btn_Setting");
             before = Scene.Find(Service + "/Spr_redPoint") != null;
@@ -69,7 +69,7 @@ public class AccountJobsTests
         finally
         {
             AndroidJavaObject.Called = platform;
-            BountyAndGiftTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(before);
         Assert.Contains(calls, c => c.StartsWith(ExtendManager.ANDROID_FUNC_LIKE + " http://127.0.0.1:8080/feedback?uid=10003&"));
@@ -162,7 +162,7 @@ public class AccountJobsTests
         // Two minutes left, within the free time: a tap on the academy finishes it (3203, then 3208).
         GameSession.SelectBuilding(9103);
         bool done = GameSession.Frames(() => DatabaseManager.TechnologyDatabase.GetCurrentSkill((LordSkillType)1).level == 2);
-        EventSteps.TapGround();
+        CitySteps.TapGround();
 
         Assert.True(done, Scene.Screen());
         Assert.Null(GameSession.Server.State["skill_up"]);

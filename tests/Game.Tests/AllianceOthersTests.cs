@@ -15,7 +15,6 @@ public class AllianceOthersTests
     private const string Manage = "UIRoot/Default/AllianceManageView";
     private const string Other = "UIRoot/Default/OtherAllianceView";
     private const string Inbox = "UIRoot/Default/InformationView/Top/InfoScroll";
-    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
 
     /// <summary>
     /// J077: a finder row opens that alliance (2004 by its id): its name, leader, members and the
@@ -124,7 +123,7 @@ public class AllianceOthersTests
     [Fact]
     public void AnInvitedLordRefusesOneInvitationAndAcceptsAnother()
     {
-        LogInAs("invitee00001");
+        LordSteps.LogInAs("invitee00001");
         try
         {
             GameSession.Click(Main + "/Bottom/Btn_Mail");
@@ -158,7 +157,7 @@ public class AllianceOthersTests
     [Fact]
     public void TheFirstJoinPaysItsDiamonds()
     {
-        LogInAs("joiner000001");
+        LordSteps.LogInAs("joiner000001");
         try
         {
             long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
@@ -182,40 +181,12 @@ public class AllianceOthersTests
         }
     }
 
-    /// <summary>Out by the lord's settings ("New game") and in as the account, as the player does.</summary>
-    private static void LogInAs(string account)
-    {
-        GameSession.LoggedIn();
-        ToLogin();
-        GameSession.Type(Login + "Inp_Account", account);
-        GameSession.Click(Login + "Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
-    }
-
     /// <summary>Back in as the tests' account.</summary>
     private static void BackToTester()
     {
         GameSession.LoggedIn();
-        ToLogin();
+        LordSteps.ToLogin();
         GameSession.LoggedIn();
         Assert.True(GameSession.AtHome(), Scene.Screen());
-    }
-
-    private static void ToLogin()
-    {
-        GameSession.Click(Main + "/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView"), 1))
-        {
-            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        }
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
     }
 }

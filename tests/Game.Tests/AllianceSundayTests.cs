@@ -77,16 +77,9 @@ public class AllianceSundayTests
     {
         const string View = "UIRoot/Secondary/AllianceSundayRewardView/";
         GameSession.LoggedIn();
-        ToLogin();
         try
         {
-            GameSession.Type("UIRoot/Default/LoginView/Center/Frame/Inp_Account", "ladyash01");
-            GameSession.Click("UIRoot/Default/LoginView/Center/Frame/Btn_Login");
-            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-            if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-            {
-                GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-            }
+            LordSteps.LogInAs("ladyash01");
             OpenSunday();
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRewardView")));
             string block = View + "Center/ScrollView/Table/AllianceSundayRankItem(Clone)";
@@ -108,24 +101,9 @@ public class AllianceSundayTests
         finally
         {
             GameSession.LoggedIn();
-            ToLogin();
+            LordSteps.ToLogin();
             GameSession.LoggedIn();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
-    }
-
-    /// <summary>"New game" in the account settings: back at the login screen.</summary>
-    private static void ToLogin()
-    {
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView"), 1))
-        {
-            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        }
-        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Login") != null));
     }
 }

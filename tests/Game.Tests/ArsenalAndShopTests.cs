@@ -28,12 +28,12 @@ public class ArsenalAndShopTests
         Assert.Equal(500, (int)GameSession.Server.State["bolts"]["current"]);
 
         // Full: the menu now shows that the bolts are full.
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         GameSession.SelectBuilding(ArsenalArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ArrowFull"));
-        EventSteps.TipFaded();
-        EventSteps.TapGround();
+        CitySteps.TipsFade();
+        CitySteps.TapGround();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 

@@ -35,7 +35,7 @@ public class BagAndShopTests
         GameSession.Click(Use + "Center/Btn_Use");
         bool used = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(GoldItem).Number == held - 2);
         string tip = Scene.Screen();
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         GameSession.Click(Bag + "Top/Btn_Back");
 
         Assert.Contains("UseItemView/Center/Spr_Title/Lab_ItemName \"Gold 10K\"", dialog);
@@ -67,7 +67,7 @@ public class BagAndShopTests
         GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
         bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == speedUps + 1);
         string tip = Scene.Screen();
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         GameSession.Click(Bag + "Top/Btn_Back");
 
         Assert.Equal(fragments + "/3", recipe);
@@ -106,7 +106,7 @@ public class BagAndShopTests
         GameSession.Click(Buy + "Center/Btn_Buy");
         bool bought = GameSession.Frames(() => !UIManager.Instance.IsShowView("UIBuyGoodsView"));
         string tip = Scene.Screen();
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         GameSession.Click(Shop + "Top/Btn_Back");
 
         Assert.Contains("ShopView/Top/Tabs/Tab1/Label \"Speed-ups\"", shop);
@@ -144,11 +144,11 @@ public class BagAndShopTests
         string rows = Scene.Screen();
         ClickComposeRow("Ruby Lv.3");
         string refused = Scene.Screen();
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         ClickComposeRow("Ruby Lv.2");
         bool combined = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1034102).Number == level2 + 1);
         string tip = Scene.Screen();
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         GameSession.Click(Compose + "Btn_Back");
         GameSession.Click(Bag + "Top/Btn_Back");
 

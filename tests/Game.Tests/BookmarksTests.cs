@@ -35,7 +35,7 @@ public partial class CrossServerTests
         }
         finally
         {
-            LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
     }
 }

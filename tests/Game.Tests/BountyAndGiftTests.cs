@@ -104,32 +104,6 @@ public class BountyAndGiftTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
-
-    /// <summary>Out to the login screen by the lord's settings ("New game"), then in as the account.</summary>
-    internal static void LogInAs(string account)
-    {
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
-        GameSession.Type(Login + "Inp_Account", account);
-        GameSession.Click(Login + "Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        // A new account is first asked to agree to the user agreement.
-        if (EventSteps.GameSeconds(() => UIManager.Instance.IsShowView("AgreementView"), 1))
-        {
-            GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
-        }
-        // A day not signed in yet opens the sign-in popup a second (of the game's clock) after the login.
-        if (EventSteps.GameSeconds(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
-    }
-
     /// <summary>
     /// J063: the login asks for the lord's protection (4101) and the time-limited gift (8910); a lord
     /// under new-player protection is known as such, and the gift on offer is held.
@@ -138,12 +112,12 @@ public class BountyAndGiftTests
     public void LoginBringsTheProtectionAndTheTimedGift()
     {
         EventSteps.InCity();
-        LogInAs("shield0001");
+        LordSteps.LogInAs("shield0001");
         string name = GameSession.Label("UIRoot/Default/MainUIView/TopLeft/Lbl_Name");
         bool newPlayer = DatabaseManager.PlayerDatabase.IsNewPlayer();
         GiftDatabase gifts = DatabaseManager.GiftDatabase;
         long[] gift = { gifts.limitGiftId, gifts.limitGiftEndTime, gifts.limitGiftMaxCount };
-        LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal("Lord Shield", name);
         Assert.True(newPlayer);
@@ -163,7 +137,7 @@ public class BountyAndGiftTests
     public void OfferedGiftPackPopsUpWithItsRewards()
     {
         EventSteps.InCity();
-        LogInAs("offer0001");
+        LordSteps.LogInAs("offer0001");
         bool popped = GameSession.Frames(() => UIManager.Instance.IsShowView("GiftDetailsView"), 2);
         string offer = Scene.Screen();
         GameSession.Click(Gift + "Items/Item1");
@@ -176,7 +150,7 @@ public class BountyAndGiftTests
         string store = GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label");
         GameSession.Click(Gift + "Btn_Close");
         bool closed = !UIManager.Instance.IsShowView("GiftDetailsView");
-        LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.True(popped, offer);
         Assert.Contains(Gift + "Lab_Name \"Lord's Starter Pack\"", offer);

@@ -59,14 +59,7 @@ public class BuildingTests
     {
         GameSession.LoggedIn();
         // A lord of its own, so that the test account's castle stays at level 5.
-        ToLogin();
-        GameSession.Type("UIRoot/Default/LoginView/Center/Frame/Inp_Account", Builder);
-        GameSession.Click("UIRoot/Default/LoginView/Center/Frame/Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
+        LordSteps.LogInAs(Builder);
         BuildingData castle = DatabaseManager.BuildingDatabase.GetBuilding(9101);
         Menu(9101, "Upgrade");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
@@ -101,7 +94,7 @@ public class BuildingTests
         int mine = DatabaseManager.BuildingDatabase.GetBuilding(GoldMine).buildingID;
         int castleId = castle.buildingID;
         JsonObject builder = GameSession.Server.StateOf(Builder);
-        ToLogin();
+        LordSteps.ToLogin();
         GameSession.LoggedIn();
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
@@ -591,22 +584,6 @@ public class BuildingTests
         return building;
     }
 
-    /// <summary>
-    /// Back at the login view the way a player starts over: the lord's head, the settings, the
-    /// account, New Game and its OK (twice from castle level 6).
-    /// </summary>
-    private static void ToLogin()
-    {
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        // From castle level 6 on, a second question asks again.
-        ConfirmDialog();
-        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Login") != null));
-    }
-
     /// <summary>"Upgrade" in the building's ring menu and the upgrade screen's "Upgrade".</summary>
     private static void StartUpgrade(int plot)
     {
@@ -642,7 +619,7 @@ public class BuildingTests
     /// </summary>
     private static void ClockInStep()
     {
-        ToLogin();
+        LordSteps.ToLogin();
         GameSession.LoggedIn();
     }
 

@@ -41,7 +41,7 @@ public class ChatAskTests
     public void RollCallOverAndAnAllysAskAreSeenInChat()
     {
         GameSession.LoggedIn();
-        LogInAs("caller0001");
+        LordSteps.LogInAs("caller0001");
         try
         {
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
@@ -65,27 +65,8 @@ public class ChatAskTests
         finally
         {
             WayHome.Go();
-            LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
-    }
-
-    /// <summary>Out to the login screen by the lord's settings ("New game"), then in as the account.</summary>
-    private static void LogInAs(string account)
-    {
-        const string login = "UIRoot/Default/LoginView/Center/Frame/";
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => Scene.Find(login + "Btn_Login") != null));
-        GameSession.Type(login + "Inp_Account", account);
-        GameSession.Click(login + "Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
     }
 }

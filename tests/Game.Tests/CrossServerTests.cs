@@ -42,7 +42,7 @@ public partial class CrossServerTests
         }
         finally
         {
-            LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -71,7 +71,7 @@ public partial class CrossServerTests
         }
         finally
         {
-            LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -103,7 +103,7 @@ public partial class CrossServerTests
         }
         finally
         {
-            LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -112,7 +112,7 @@ public partial class CrossServerTests
     private static void ToServer2(string account)
     {
         EventSteps.InCity();
-        LogInAs(account);
+        LordSteps.LogInAs(account);
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoView/Top/Scroll View/WarInfoCommon") != null));
@@ -125,25 +125,5 @@ public partial class CrossServerTests
         GameSession.Click(blade + "Lbl_PlayerCastlePos");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && DatabaseManager.WorldMapDatabase.IsLoadSuccess));
         Assert.Equal("S2", GameSession.Label(Cross + "Bottom/Lab_Zone"));
-    }
-
-    /// <summary>Home from another server's map (its Map button), out by the lord's settings ("New game"), in as the account.</summary>
-    internal static void LogInAs(string account)
-    {
-        if (UIManager.Instance.IsShowView("CrossServerView")) GameSession.Click(Cross + "BottomLeft/Btn_Map");
-        EventSteps.InCity();
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
-        GameSession.Type(Login + "Inp_Account", account);
-        GameSession.Click(Login + "Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
     }
 }

@@ -20,7 +20,7 @@ public class DailyAndEventsTests
         const string Market = "UIRoot/Default/MarketView/";
         const string Cities = "UIRoot/Default/MarketSelectCityView/";
         EventSteps.InCity();
-        BountyAndGiftTests.LogInAs("helpseeker1");
+        LordSteps.LogInAs("helpseeker1");
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
         GameSession.Type(Join + "Top/Search/Input", "hawk");
         GameSession.Click(Join + "Top/Search/Btn_Search");
@@ -41,7 +41,7 @@ public class DailyAndEventsTests
         bool closed = !UIManager.Instance.IsShowView("HelpView");
         GameSession.Click(Cities + "Top/BackBtn");
         GameSession.Click(Market + "Top/BackBtn");
-        BountyAndGiftTests.LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal("Help", title);
         Assert.Equal("■Choose the cities your caravan visits, in order.", text);

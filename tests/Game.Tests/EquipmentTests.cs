@@ -54,7 +54,7 @@ public class EquipmentTests
         GameSession.ClickMenuOption("Speed Up");
         GameSession.Click(Acc + "Btn_UseDiamond");
         bool done = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Sword && e.status == 0));
-        TipFaded();
+        CitySteps.TipsFade();
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Sword\"", weapons);
@@ -199,7 +199,7 @@ public class EquipmentTests
         GameSession.Click(Dec + "Bottom/Btn_Decompose");
         bool done = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.MagicDust) == dust + 15);
         string after = GameSession.Label(Dec + "Bottom/Lab_Dust");
-        TipFaded();
+        CitySteps.TipsFade();
         GameSession.Click(Dec + "Top/Btn_Back");
         GameSession.Click(Forge + "Top/Btn_Back");
         GameSession.Click(Shop + "Btn_Back");
@@ -339,12 +339,6 @@ public class EquipmentTests
             }
         }
         throw new Xunit.Sdk.XunitException("no gem row " + name + " in\n" + Scene.Screen());
-    }
-
-    /// <summary>Frames until a tip shown (TipView) has faded by itself.</summary>
-    private static void TipFaded()
-    {
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("TipView")), Scene.Screen());
     }
 
     /// <summary>How many of a forge material the player holds (the 6020 answer after the login has come).</summary>

@@ -16,19 +16,6 @@ internal static class EventSteps
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
     }
 
-    /// <summary>Waits for the tip on the screen to fade, as a player waits for it to go.</summary>
-    internal static void TipFaded()
-    {
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("TipView"), 10), Scene.Screen());
-    }
-
-    /// <summary>A finger on the city's ground where no building stands: an open ring menu closes.</summary>
-    internal static void TapGround()
-    {
-        GameSession.Tap(new Vector3(660, 200, 0));
-        GameSession.Frames(() => !UIManager.Instance.IsShowView("BuildingView"), 2);
-    }
-
     /// <summary>
     /// Frames until the condition holds or the game's own clock has run the given seconds: a wait for
     /// what may not come that leaves the client's frame-time clock no further ahead of the server's.

@@ -6,25 +6,6 @@ using Xunit;
 public class GuideAndPopupTests
 {
     private const string Main = "UIRoot/Default/MainUIView/";
-    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
-
-    /// <summary>From the city to the login view (the lord's head, settings, account, New Game, OK), then the login of the account.</summary>
-    private static void LogInAs(string account)
-    {
-        GameSession.Click(Main + "TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null), Scene.Screen());
-        GameSession.Type(Login + "Inp_Account", account);
-        GameSession.Click(Login + "Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
-    }
 
     /// <summary>
     /// J015: a lord 50 experience short of level 5 finishes a skill upgrade (100 experience): the
@@ -36,7 +17,7 @@ public class GuideAndPopupTests
     {
         const string Popup = "UIRoot/TipAndWraning/ThaneLevelUpRewardView/Center/Tween/";
         GameSession.LoggedIn();
-        LogInAs("climber0001");
+        LordSteps.LogInAs("climber0001");
         GameSession.Click(Main + "TopLeft/Btn_Attributes");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Skill");
         GameSession.Click("UIRoot/Default/ThaneSkillView/Center/Skill1/Btn_Upgrade");
@@ -57,7 +38,7 @@ public class GuideAndPopupTests
         GameSession.Click("UIRoot/Default/ThaneTalentView/Top/Title/Btn_Back");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
-        LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.True(shown, screen);
         Assert.Contains(Popup + "title/LevelBg/Label_out \"5\"", screen);
@@ -79,7 +60,7 @@ public class GuideAndPopupTests
     public void TheGuideTalksThenPointsAtAPlotWhoseTapEndsIt()
     {
         GameSession.LoggedIn();
-        LogInAs("pupil000001");
+        LordSteps.LogInAs("pupil000001");
         // Each step's words are tapped once they are shown (the view opens before its step fills it).
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView") && !string.IsNullOrEmpty(GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg"))));
         string first = GameSession.Label(Dialog + "Center/MsgBg/Lab_Msg");
@@ -97,7 +78,7 @@ public class GuideAndPopupTests
         bool skipGone = !UIManager.Instance.IsShowView("GuideSkipView");
         CitySteps.TitleBack();
         Assert.True(GameSession.AtHome(), Scene.Screen());
-        LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg1"), first);
         Assert.True(skip);
@@ -114,13 +95,13 @@ public class GuideAndPopupTests
     public void SkippingTheGuideEndsIt()
     {
         GameSession.LoggedIn();
-        LogInAs("pupil000002");
+        LordSteps.LogInAs("pupil000002");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GuideDialogView")));
         GameSession.Click("UIRoot/Guide/GuideSkipView/TopRight/Btn_Skip");
         bool done = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000002")["newbie"] == 0);
         bool gone = !UIManager.Instance.IsShowView("GuideDialogView") && !UIManager.Instance.IsShowView("GuideSkipView");
         bool guide = GuideManager.instance.IsGuide;
-        LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.True(done);
@@ -137,7 +118,7 @@ public class GuideAndPopupTests
     {
         const string Fly = "UIRoot/Pupop/FlyItemView/";
         GameSession.LoggedIn();
-        LogInAs("climber0001");
+        LordSteps.LogInAs("climber0001");
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         GameSession.Click(Main + "TaskTip/Btn_TaskTip");
         Assert.True(GameSession.Frames(() => Scene.Find(Fly + "FlyContainer/BezierItem(Clone)") != null));
@@ -145,7 +126,7 @@ public class GuideAndPopupTests
         bool closed = GameSession.Frames(() => !UIManager.Instance.IsShowView("FlyItemView"));
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         string next = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
-        LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains(Fly + "FlyContainer/BezierItem(Clone)/Icon [sprite] Icon_Gold", flight);
@@ -228,7 +209,7 @@ public class GuideAndPopupTests
     public void AnUnfinishedTaskTakesThePlayerToAPlotAndTheFingerPointsAtIt()
     {
         GameSession.LoggedIn();
-        LogInAs("seeker000001");
+        LordSteps.LogInAs("seeker000001");
         GameSession.Click(Main + "TaskTip/Btn_TaskTip");
         GridData pointed = null;
         bool shown = GameSession.Frames(() => (pointed = PointedPlot()) != null);
@@ -249,7 +230,7 @@ public class GuideAndPopupTests
         bool moved = GameSession.Frames(() => DatabaseManager.TaskDataBase.mainTask.Status == eTaskStatus.Complete);
         string after = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
         int status = (int)GameSession.Server.StateOf("seeker000001")["login"]["main_task"][0]["status"];
-        LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal(eBuildingGrid.Res, pointed.Type);
         Assert.True(empty);

@@ -44,7 +44,7 @@ public class ItemsAndShopTests
         GameSession.Click("UIRoot/Secondary/CompoundView/Center/Btn_Compound");
         EngineLoop.Tick(0.02f);
         string tip = Scene.Screen();
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         GameSession.Click("UIRoot/Secondary/CompoundView/Center/Mask");
         GameSession.Click(Bag + "Top/Btn_Back");
 

@@ -76,7 +76,7 @@ public class LanguageAndWallTests
         Assert.Equal(0, GameSession.Server.State["wall_soldiers"].AsArray().Sum(s => (int)s["soldier_num"]));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/CastleDefenceView/Top/BackBtn");
-        EventSteps.TapGround();
+        CitySteps.TapGround();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -111,7 +111,7 @@ public class LanguageAndWallTests
         Assert.Null(Scene.Find(view + "101"));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        EventSteps.TapGround();
+        CitySteps.TapGround();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

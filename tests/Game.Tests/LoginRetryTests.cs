@@ -14,17 +14,6 @@ public class LoginRetryTests
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
     private const string Dialog = "UIRoot/TipAndWraning/DialogView/Center/";
 
-    /// <summary>From the city to the login view: the lord's head, the settings, the account, New Game and its OK.</summary>
-    private static void ToLogin()
-    {
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click(Dialog + "Button0");
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null), Scene.Screen());
-    }
-
     [Fact]
     public void WithTheServerDownTheLoginOffersAReconnectThatLogsInOnceItRuns()
     {
@@ -40,7 +29,7 @@ public class LoginRetryTests
         string tip;
         try
         {
-            ToLogin();
+            LordSteps.ToLogin();
             GameSession.Type(Login + "Inp_port", port.ToString());
             GameSession.Type(Login + "Inp_Account", GameSession.Account);
             GameSession.Click(Login + "Btn_Login");
@@ -58,7 +47,7 @@ public class LoginRetryTests
                 GameSession.Click("UIRoot/TipAndWraning/AgreementView/Center/Button0");
             }
             // Back to the test server: its port typed again at the login.
-            ToLogin();
+            LordSteps.ToLogin();
         }
         finally
         {

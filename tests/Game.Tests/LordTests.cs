@@ -90,7 +90,7 @@ public class LordTests
         string screen;
         try
         {
-            BountyAndGiftTests.LogInAs("sharer0001");
+            LordSteps.LogInAs("sharer0001");
             System.IO.File.Delete(shot);
             LordSteps.Push("sharer0001", "{\"id\":8920,\"message\":{\"level\":10,\"exp\":0}}");
             shown = GameSession.Frames(() => Scene.Find(Popup + "Tween/Button") != null);
@@ -102,7 +102,7 @@ public class LordTests
         }
         finally
         {
-            BountyAndGiftTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(shown, screen);
         Assert.Contains(Popup + "Tween/title/LevelBg/Label_out \"10\"", screen);

@@ -18,7 +18,7 @@ public class LordValuesTests
         try
         {
             // Lord Pauper: 3,000 power, 80 experience.
-            BountyAndGiftTests.LogInAs("pauper0001");
+            LordSteps.LogInAs("pauper0001");
             BuildingData farm = DatabaseManager.BuildingDatabase.GetBuilding(Farm);
             power = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Battle);
             exp = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Exp);
@@ -30,12 +30,12 @@ public class LordValuesTests
             started = GameSession.Frames(() => farm.State == eBuildingState.Levelup);
             upgraded = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Battle);
             upgradedExp = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Exp);
-            EventSteps.TapGround();
+            CitySteps.TapGround();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            BountyAndGiftTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.Equal(3000, power);
         Assert.Equal(80, exp);

@@ -91,7 +91,7 @@ public class MailTests
     public void LongListsOfMailAndReportsAreDragged()
     {
         GameSession.LoggedIn();
-        CrossServerTests.LogInAs("courier0001");
+        LordSteps.LogInAs("courier0001");
         try
         {
             GameSession.Click(MainUI + "Bottom/Btn_Mail");
@@ -116,7 +116,7 @@ public class MailTests
         }
         finally
         {
-            CrossServerTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
     }
 

@@ -73,7 +73,7 @@ public class MapLookupTests
         MarchQueueTests.FreeQueue();
         // The tests' frame-time clock runs ahead of the server's; a new login sets it again, so the
         // 5-minute rally is still running on the client.
-        CrossServerTests.LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
         WorldMapTests.EnterMap();
         int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
         int held = (int)GameSession.Server.State["soldiers"][0]["soldier_num"];

@@ -146,7 +146,7 @@ public class RallyAndShareTests
     {
         MapLookupTests.JoinSilverHawks();
         MarchQueueTests.FreeQueue();
-        CrossServerTests.LogInAs(GameSession.Account); // sets the client's clock again (see MapLookupTests)
+        LordSteps.LogInAs(GameSession.Account); // sets the client's clock again (see MapLookupTests)
         WorldMapTests.EnterMap();
         GameSession.TapTile(296, 397);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));

@@ -92,7 +92,7 @@ public class RanksAndSundayTests
         const string rows = shop + "Center/Scroll View/Grid/";
         EventSteps.InCity();
         // A lord of its own: the VIP hour used would speed up the other tests' lord.
-        BountyAndGiftTests.LogInAs("vipuser01");
+        LordSteps.LogInAs("vipuser01");
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_VIP");
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/VIPView") != null));
         GameSession.Click("UIRoot/Default/VIPView/Bottom/Btn_ActivateVip");
@@ -113,7 +113,7 @@ public class RanksAndSundayTests
         GameSession.Click(shop + "Top/Btn_Back");
         GameSession.Click("UIRoot/Default/VIPView/Top/BtnBack");
         int left = BagAndShopTests.ServerCount(1032201, "vipuser01");
-        BountyAndGiftTests.LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal("Activate VIP", title);
         Assert.Equal(held.ToString(), count);

@@ -112,9 +112,8 @@ public class ReportsTests
         LeaveMap();
 
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-        GameObject row = null;
-        Assert.True(GameSession.Frames(() => (row = QueueRow("X:299 Y:401")) != null));
-        GameSession.ClickObject(row.transform.Find("Lab_time/Spr_AddSpeed").gameObject);
+        Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_Name") ?? "").Contains("X:299 Y:401")));
+        GameSession.Click(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_time/Spr_AddSpeed");
         // Each speed-up leaves a third of the way (about 360 s at first); the view closes once
         // the march is (nearly) there.
         for (int i = 0; i < 6 && UIManager.Instance.IsShowView("BattleAccView"); i++)
@@ -147,7 +146,7 @@ public class ReportsTests
     public void TradeAndSiegeReportsShowTheirParts()
     {
         GameSession.LoggedIn();
-        CrossServerTests.LogInAs("courier0001");
+        LordSteps.LogInAs("courier0001");
         try
         {
             const string parts = "UIRoot/Default/WarInfoDetailView/Top/Scroll View/";
@@ -169,7 +168,7 @@ public class ReportsTests
         }
         finally
         {
-            CrossServerTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
     }
 
@@ -219,13 +218,6 @@ public class ReportsTests
     private static bool Beaten()
     {
         return GameSession.Server.State["reports"].AsArray().Any(r => (int?)r["monster_id"] == 10201);
-    }
-
-    private static GameObject QueueRow(string at)
-    {
-        GameObject list = Scene.Find("UIRoot/Default/BattleQueueView/Top/Scroll View");
-        return list?.GetComponentsInChildren<Transform>().Where(t => t.name == "BattleQueueItem" && t.gameObject.activeInHierarchy)
-            .Select(t => t.gameObject).FirstOrDefault(r => r.transform.Find("Lab_Name").GetComponent<UILabel>().text.Contains(at));
     }
 
     /// <summary>

@@ -86,7 +86,7 @@ public class SiegeMapTests
         finally
         {
             // The waits for the march ran the client's clock minutes ahead of the server's; a new login sets it again.
-            CrossServerTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
     }
 

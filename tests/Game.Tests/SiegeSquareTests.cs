@@ -36,7 +36,7 @@ public class SiegeSquareTests
         Assert.Equal(gold - 30, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -68,7 +68,7 @@ public class SiegeSquareTests
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         Assert.Equal(held + 100, Held(1030201));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
-        EventSteps.TipFaded();
+        CitySteps.TipsFade();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 

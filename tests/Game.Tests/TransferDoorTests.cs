@@ -33,7 +33,7 @@ public partial class CrossServerTests
         }
         finally
         {
-            LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

@@ -19,7 +19,7 @@ public class VipAndProtectionTests
     public void VipItemsBoughtRaiseThePointsAndActivateVip()
     {
         EventSteps.InCity();
-        BountyAndGiftTests.LogInAs("vipbuyer01");
+        LordSteps.LogInAs("vipbuyer01");
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         int points = (int)GameSession.Server.StateOf("vipbuyer01")["vip"]["exp"];
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_VIP");
@@ -41,7 +41,7 @@ public class VipAndProtectionTests
         string left = GameSession.Label(Vip + "Bottom/Lbl_ActivateTip");
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         GameSession.Click(Vip + "Top/BtnBack");
-        BountyAndGiftTests.LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal("Inactive", before);
         Assert.Equal((points + 100) + "/" + DatabaseManager.VIPDatabase.GetVipConfigById(3).point, progress);
@@ -63,7 +63,7 @@ public class VipAndProtectionTests
     public void BoughtProtectionProtectsTheCastle()
     {
         EventSteps.InCity();
-        BountyAndGiftTests.LogInAs("shieldbuyer1");
+        LordSteps.LogInAs("shieldbuyer1");
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         WorldMapTests.EnterMap();
         OpenProtection();
@@ -77,7 +77,7 @@ public class VipAndProtectionTests
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         int left = (int)GameSession.Server.StateOf("shieldbuyer1")["protect"]["attEnd"] - (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
         LeftoversTests.ToCity();
-        BountyAndGiftTests.LogInAs(GameSession.Account);
+        LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal(string.Empty, before);
         Assert.Matches("^Protected\\. Time left:(08:00:00|07:59:..)$", bought);

@@ -5,24 +5,8 @@ using Xunit;
 /// <summary>Job J044: a burning, broken wall (the account ember000001) put out, repaired and rebuilt.</summary>
 public class WallRepairTests
 {
-    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
     private const string View = "UIRoot/Default/CastleDefenceView/Bottom/";
     private const string Buy = "UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy";
-
-    private static void LogInAs(string account)
-    {
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
-        GameSession.Type(Login + "Inp_Account", account);
-        GameSession.Click(Login + "Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-    }
 
     /// <summary>Clicks what a popup shows once it is there.</summary>
     private static void ClickShown(string path)
@@ -42,7 +26,7 @@ public class WallRepairTests
         long[] paid = new long[5];
         try
         {
-            LogInAs("ember000001");
+            LordSteps.LogInAs("ember000001");
             long start = Diamonds;
             GameSession.SelectBuilding(9104);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
@@ -84,8 +68,8 @@ public class WallRepairTests
         }
         finally
         {
-            EventSteps.TapGround();
-            LogInAs(GameSession.Account);
+            CitySteps.TapGround();
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.Equal("The wall is burning!", fire);
         Assert.Equal("Durability 800/1000", durability);

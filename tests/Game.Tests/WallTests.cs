@@ -34,7 +34,7 @@ public class WallTests
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/CastleDefenceView/Top/BackBtn");
         Assert.False(UIManager.Instance.IsShowView("CastleDefenceView"));
-        EventSteps.TapGround();
+        CitySteps.TapGround();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }
