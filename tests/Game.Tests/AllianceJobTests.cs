@@ -37,7 +37,7 @@ public class AllianceJobTests
         Assert.DoesNotContain("Take me.", GameSession.Server.State["lords"].ToJsonString());
         GameSession.Click("UIRoot/Secondary/AllianceApplyView/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -73,7 +73,7 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members + "/3", "Lab_Name", "Wanderer", "") != null));
         Assert.Equal((int)eAllianceStatus.Member, Position(30011));
         GameSession.Click(MemberView + "/Top/Btn_Back");
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -100,7 +100,7 @@ public class AllianceJobTests
         Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Brook joined the alliance,", Scene.Screen());
         GameSession.Click("UIRoot/Secondary/AllianceDynamicsView/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -141,7 +141,7 @@ public class AllianceJobTests
         Assert.Equal(diamonds - price, (long)GameSession.Server.State["resources"]["5"]);
         GameSession.Click("UIRoot/Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -182,7 +182,7 @@ public class AllianceJobTests
         Assert.Equal(1071, (int)GameSession.Server.State["alliance"]["tech"]["up_id"]);
         GameSession.Click(tech + "Top/BtnBack");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -205,7 +205,7 @@ public class AllianceJobTests
         Assert.Contains("\"to\":30012", sent);
         Assert.Contains("\"content\":\"On my way\"", sent);
         Assert.Contains("\"title\":\"RE:Brook\"", sent);
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -222,7 +222,7 @@ public class AllianceJobTests
 
         Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "Mail can only go to members of your alliance."));
         Assert.DoesNotContain("Are you still there", GameSession.Server.State["alliance"].ToJsonString());
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         AllianceSteps.EnsureMember("Brook");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -230,7 +230,7 @@ public class AllianceJobTests
     /// <summary>Mail → the alliance mail from Brook → Reply → the text → Send.</summary>
     private static void ReplyToAllianceMail(string text)
     {
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", "") != null));
         AllianceSteps.Tap(AllianceSteps.Row(Inbox, "Item/Title", "Rally at dawn", ""));
@@ -274,7 +274,7 @@ public class AllianceJobTests
         Assert.Contains("Wolves gather", GameSession.Server.State["chat"]["alliance"].ToJsonString());
         GameSession.Click(Chat + "/Top/Channel/World");
         GameSession.Click(Chat + "/Top/Btn_Back");
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -301,7 +301,7 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
         Assert.Contains("Welcome aboard", GameSession.Server.State["private"]["30012"].ToJsonString());
         GameSession.Click(Chat + "/Top/Btn_Back");
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.Equal(ChatType.World, DatabaseManager.ChatDatabase.nowType);
 
         // Opened again, the conversation is asked for (2304) and shows the line.
@@ -311,7 +311,7 @@ public class AllianceJobTests
         GameSession.Click(MemberView + "/Center/OperateBtns/Btn_Msg");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Welcome aboard[-]\"")));
         GameSession.Click(Chat + "/Top/Btn_Back");
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 

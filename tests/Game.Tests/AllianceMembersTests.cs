@@ -46,7 +46,8 @@ public class AllianceMembersTests
         Assert.Equal(times + 1, (int)GameSession.Server.State["lords"][0]["help"]["help_times"]);
         GameSession.Click(Help + "/Top/TitleInfo/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -67,7 +68,8 @@ public class AllianceMembersTests
 
         Assert.Equal("No member needs help right now.", Scene.Find(Tip).GetComponent<UILabel>().text);
         Assert.Null(Scene.Find(Help + "/Bottom/Btn_HelpAll"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
         AllianceSteps.EnsureMember("Wanderer");
     }
 
@@ -103,7 +105,8 @@ public class AllianceMembersTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceListView")));
         GameSession.Click(Allies + "/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -128,7 +131,8 @@ public class AllianceMembersTests
 
         Assert.Equal("Send at least 2 of each resource chosen.", Scene.Find(Tip).GetComponent<UILabel>().text);
         Assert.True(UIManager.Instance.IsShowView("ResourceTransportView"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -164,7 +168,8 @@ public class AllianceMembersTests
         Assert.True(alliancePoint > 0);
         Assert.True(GameSession.Frames(() => GameSession.Label(Weal + "/Top/BgProperty/Lbl_AllianceScore") == MathUtil.SetDiamondNum(points + alliancePoint)), Scene.Screen());
         Assert.Equal(points + alliancePoint, (int)GameSession.Server.State["alliance"]["tech"]["score"]);
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -195,7 +200,8 @@ public class AllianceMembersTests
         Assert.Equal(devote - 100, (long)GameSession.Server.State["resources"]["8"]);
         Assert.Equal(0, (int)GameSession.Server.State["welfare"]["gitf_times"]);
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 0\"")));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -217,7 +223,8 @@ public class AllianceMembersTests
         Assert.Equal("This donation is not open yet.", Scene.Find(Tip).GetComponent<UILabel>().text);
         EngineLoop.Tick(0.1f);
         Assert.Equal(contribution, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     // ------------------------------------------------------------------ helpers
@@ -226,12 +233,5 @@ public class AllianceMembersTests
     {
         GameSession.SelectBuilding(9214);
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ResourcesTransport"));
-    }
-
-    /// <summary>Back to the city by the screens' own buttons, where the job ends.</summary>
-    private static void BackToCity()
-    {
-        AllianceSteps.BackToCity();
-        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -38,7 +38,7 @@ public class AllianceOthersTests
         GameSession.Click(Other + "/Top/Btn_Back");
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Stone Guard", "") != null));
         Assert.Null(DatabaseManager.AllianceDatabase.MyAllianceData);
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -71,7 +71,7 @@ public class AllianceOthersTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
         Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
         Assert.Equal("Lord Tester", (string)GameSession.Server.State["alliance"]["leader"]["name"]);
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         AllianceSteps.EnsureAlliance();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -112,7 +112,7 @@ public class AllianceOthersTests
         Assert.True(GameSession.Frames(() => (string)GameSession.Server.State["alliance"]["foreignManifesto"] == "Wolves hunt together"));
         Assert.False(UIManager.Instance.IsShowView("ModifyDeclarationView"));
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -141,7 +141,7 @@ public class AllianceOthersTests
             Assert.Equal("A20001", DatabaseManager.PlayerDatabase.Player.allianceId);
             Assert.Equal("A20001", (string)GameSession.Server.StateOf("invitee00001")["alliance"]["a_id"]);
             Assert.Empty(GameSession.Server.StateOf("invitee00001")["alliance_invites"].AsArray());
-            AllianceSteps.BackToCity();
+            WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
@@ -172,7 +172,7 @@ public class AllianceOthersTests
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds + reward), Scene.Screen());
             Assert.Equal(diamonds + reward, (long)GameSession.Server.StateOf("joiner000001")["resources"]["5"]);
             Assert.Equal(1, DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance);
-            AllianceSteps.BackToCity();
+            WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally

@@ -14,7 +14,7 @@ internal static class AllianceSteps
 
     internal static void OpenManage()
     {
-        BackToCity();
+        WayHome.CloseScreens();
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
         GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
@@ -27,7 +27,7 @@ internal static class AllianceSteps
         {
             Leave();
             Found("Iron Wolves", "IWF");
-            BackToCity();
+            WayHome.CloseScreens();
         }
     }
 
@@ -56,7 +56,7 @@ internal static class AllianceSteps
         GameSession.Click(Manage + "/Grid/Btn_Quit");
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId)));
-        BackToCity();
+        WayHome.CloseScreens();
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ internal static class AllianceSteps
         Tap(Row(list, "Panel/NewsLabel", lord, "Panel/Btn_Agree"));
         Assert.True(GameSession.Frames(() => IsMember(lord)));
         GameSession.Click("UIRoot/Secondary/AllianceApplyView/Top/Btn_Back");
-        BackToCity();
+        WayHome.CloseScreens();
     }
 
     /// <summary>The named lord is a member: his application is agreed to if he isn't one yet.</summary>
@@ -87,14 +87,14 @@ internal static class AllianceSteps
     /// <summary>Removes the named member: alliance → members → his row → Remove → OK.</summary>
     internal static void Kick(string member)
     {
-        BackToCity();
+        WayHome.CloseScreens();
         GameSession.Click(Main + "/Bottom/Btn_League");
         GameSession.Click(Home + "/Bottom/Btns/Btn_Mail");
         Tap(Row(Members, "Lab_Name", member, ""));
         GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Kick");
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => !IsMember(member)));
-        BackToCity();
+        WayHome.CloseScreens();
     }
 
     internal const string Members = "UIRoot/Secondary/AllianceMemberView/Top/ScrollView/Table";
@@ -132,42 +132,5 @@ internal static class AllianceSteps
         Assert.NotNull(button);
         GameSession.ClickObject(button);
         UnityEngine.EngineLoop.Tick(0.02f);
-    }
-
-    /// <summary>
-    /// The close and Back buttons of the screens the alliance jobs open, by the layers' order from the top:
-    /// a dialog is cancelled, a popup closed, a screen left to the one it was opened from.
-    /// </summary>
-    private static readonly string[] Backs =
-    {
-        "TipAndWraning/DialogView/Center/Button1", "Guide/SpeedUpTipView/Center/Btn_Back",
-        "Pupop/UIBuyGoodsView/Top/Btn_Back", "Pupop/CreateAllianceView/Center/Mask", "Pupop/ModifyLanguageView/Center/Btn_Close",
-        "Pupop/ModifyDeclarationView/Center/Btn_Close", "Pupop/InfoAlliInviteView/Center/Btn_Close", "Pupop/AllianceWealView/Top/Btn_Back",
-        "Secondary/AllianceModifyFlagView/Center/Panel/Mask", "Secondary/AllianceTechnologyView/Center/TechDetail/BackGround/Btn_Back",
-        "Secondary/AllianceTechnologyView/Top/BtnBack", "Secondary/AllianceApplyView/Top/Btn_Back", "Secondary/AllianceMemberView/Top/Btn_Back",
-        "Secondary/AllianceDynamicsView/Top/Btn_Back", "Secondary/AllianceInviteView/Top/TitleInfo/Btn_Back",
-        "Secondary/AllianceDonateView/Top/Btn_Back", "Secondary/AllianceHelpView/Top/TitleInfo/Btn_Back",
-        "Secondary/AllianceMailInfoView/Top/Btn_Back", "Default/ResourceTransportView/Top/Btn_Back", "Default/AllianceListView/Top/Btn_Back",
-        "Default/AllianceGiftView/Top/TitleInfo/Btn_Back", "Default/AllianceShopView/Top/Btn_Back", "Default/AllianceManageView/Top/Btn_Back",
-        "Default/OtherAllianceView/Top/Btn_Back", "Default/JoinAllianceView/Top/Btn_Back", "Default/AllianceMailView/Top/Btn_Back",
-        "Default/ChatView/Top/Btn_Back", "Default/InformationView/Top/Btn_Back", "Default/AllianceView/Top/TitleInfo/Btn_Back",
-    };
-
-    /// <summary>
-    /// Back as a player goes: the topmost open screen's own close or Back button, again, until none of
-    /// them is open (in the city, the main screen then shows; a job's test asserts it with AtHome).
-    /// </summary>
-    internal static void BackToCity()
-    {
-        for (int step = 0; step < 20; step++)
-        {
-            string back = System.Array.Find(Backs, b => Scene.Find("UIRoot/" + b) != null);
-            if (back == null)
-            {
-                break;
-            }
-            GameSession.Click("UIRoot/" + back);
-            GameSession.Frames(() => Scene.Find("UIRoot/" + back) == null, 1);
-        }
     }
 }

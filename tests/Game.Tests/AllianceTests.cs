@@ -41,7 +41,8 @@ public class AllianceTests
         Assert.Contains(Home + "/Top/Info/Name \"(IWF)Iron Wolves\"", screen);
         Assert.Contains(Home + "/Top/Info/Lab_Leader/LeaderName \"Lord Tester\"", screen);
         Assert.Contains(Home + "/Top/Info/Label_MemberCount/MemberCount \"1/100\"", screen);
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -61,7 +62,8 @@ public class AllianceTests
         Assert.True(string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId));
         GameSession.Click("UIRoot/Pupop/CreateAllianceView/Center/Mask");
         Assert.False(UIManager.Instance.IsShowView("CreateAllianceView"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -87,7 +89,8 @@ public class AllianceTests
         Assert.Contains(Home + "/Top/Info/Label_MemberCount/MemberCount \"3/100\"", Scene.Screen());
         // A plain member may not edit the declaration.
         Assert.Null(Scene.Find(Home + "/Center/DescriptionBg/ModifyDes"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -106,7 +109,8 @@ public class AllianceTests
 
         Assert.Equal("Your power is below this alliance's requirement.", alert);
         Assert.Null(GameSession.Server.State["alliance"]);
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -145,7 +149,8 @@ public class AllianceTests
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Home + "/Center/DescriptionBg/ScrollView/Description \"We hold the north\"")));
         Assert.Equal("We hold the north", (string)GameSession.Server.State["alliance"]["declaration"]);
         Assert.Equal("We hold the north", GameUtils.BytesToString(DatabaseManager.AllianceDatabase.MyAllianceData.info.declaration));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -174,7 +179,8 @@ public class AllianceTests
         Assert.Contains(Gift + "/Top/Lab_Num \"Gifts: 0/300\"", Scene.Screen());
         Assert.Empty(GameSession.Server.State["alliance_boxes"].AsArray());
         GameSession.Click(Gift + "/Top/TitleInfo/Btn_Back");
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -198,7 +204,8 @@ public class AllianceTests
         GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_OpenCall");
         Assert.True(GameSession.Frames(() => !DatabaseManager.AllianceDatabase.isOpenCall));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -222,7 +229,8 @@ public class AllianceTests
         GameSession.ClickObject(row.Find("Btn_Buy").gameObject);
         Assert.Equal("Not enough alliance contribution.", Scene.Find(Tip).GetComponent<UILabel>().text);
         GameSession.Click(Shop + "/Top/Btn_Back");
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -254,7 +262,8 @@ public class AllianceTests
         row = Scene.Find(Shop + "/Top/UIScrollView/Grid").transform.GetChild(1);
         Assert.StartsWith("1/", row.Find("Lab_Num").GetComponent<UILabel>().text);
         GameSession.Click(Shop + "/Top/Btn_Back");
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -280,7 +289,8 @@ public class AllianceTests
         Assert.Contains("Wanderer;", rows);
         GameSession.Click(Donate + "/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     [Fact]
@@ -296,7 +306,8 @@ public class AllianceTests
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(UIManager.Instance.IsShowView("JoinAllianceView"));
         Assert.False(UIManager.Instance.IsShowView("AllianceView"));
-        BackToCity();
+        WayHome.CloseScreens();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     // ------------------------------------------------------------------ helpers
@@ -318,12 +329,5 @@ public class AllianceTests
             }
         }
         Assert.Fail("no row for " + alliance);
-    }
-
-    /// <summary>Back to the city by the screens' own buttons, where the job ends.</summary>
-    private static void BackToCity()
-    {
-        AllianceSteps.BackToCity();
-        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -192,7 +192,7 @@ public class CaravanAndCastleMoveTests
             && !Scene.Screen().Contains("Stone Guard")));
         GameSession.Click(join + "Center/ScrollView/JoinAllianceItem/Btn_Join");
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
     }
 
     /// <summary>

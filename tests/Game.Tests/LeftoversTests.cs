@@ -33,7 +33,7 @@ public class LeftoversTests
         }
         finally
         {
-            Leave("UIRoot/Pupop/BuyLackPropertyView/Center/Btn_Close", Weapon + "Btn_Back", "UIRoot/Default/BlacksmithView/Top/Btn_Back");
+            WayHome.CloseScreens();
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -63,7 +63,7 @@ public class LeftoversTests
         }
         finally
         {
-            ToCity();
+            WayHome.Go();
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -96,7 +96,7 @@ public class LeftoversTests
         }
         finally
         {
-            Leave("UIRoot/Default/WarInfoListView/Top/Btn_Back", "UIRoot/Default/WarInfoView/Top/Btn_Back", "UIRoot/Default/InformationView/Top/Btn_Back");
+            WayHome.CloseScreens();
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -133,27 +133,9 @@ public class LeftoversTests
         }
         finally
         {
-            Leave("UIRoot/Default/WarInfoDetailView/Top/Btn_Back", "UIRoot/Default/WarInfoListView/Top/Btn_Back", "UIRoot/Default/WarInfoView/Top/Btn_Back",
-                "UIRoot/Default/InformationView/Top/Btn_Back");
+            WayHome.CloseScreens();
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
-    }
-
-    /// <summary>Each screen's own Back or close button in turn, where that screen is still shown.</summary>
-    internal static void Leave(params string[] buttons)
-    {
-        foreach (string button in buttons)
-        {
-            if (Scene.Find(button) != null) GameSession.Click(button);
-        }
-    }
-
-    /// <summary>From the world map back to the city: a tap on open ground closes a tile's menu, then the map button.</summary>
-    internal static void ToCity()
-    {
-        Leave("UIRoot/Pupop/ProtectTowerView/Center/Btn_Close");
-        if (UIManager.Instance.IsShowView("MapOperateView")) GameSession.Tap(new Vector3(660, 200, 0));
-        if (GameMain.instance.fsm.State == 3) GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
     }
 
     /// <summary>The reports overview's row of a category, by its title.</summary>

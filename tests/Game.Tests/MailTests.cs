@@ -111,7 +111,7 @@ public class MailTests
             GameSession.Drag(360, 300, 360, 1000, list);
             Assert.True(GameSession.Frames(() => Row(list, "X:319") != null), Scene.Screen());
             Assert.Null(Row(list, "X:311"));
-            ReportsTests.BackToCity();
+            WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally

@@ -338,7 +338,7 @@ public class MapLookupTests
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join") != null));
         AllianceSteps.Tap(AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join"));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
     }
 
     private const string Battle = "UIRoot/Default/BattleView/";

@@ -68,18 +68,8 @@ public class MarchQueueTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
         GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["marches"].AsArray().Any(m => (int)m["eventType"] == (int)BattleEvent.Resource_Back)));
-        CloseQueue();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
-    }
-
-    /// <summary>The march queue left by its Back button, once a recall's or speed-up's popup is closed by its mask.</summary>
-    internal static void CloseQueue()
-    {
-        foreach (string popup in new[] { "BattleRecallView", "BattleAccView" })
-        {
-            if (UIManager.Instance.IsShowView(popup)) GameSession.Click("UIRoot/Pupop/" + popup + "/Center/Mask");
-        }
-        if (UIManager.Instance.IsShowView("BattleQueueView")) GameSession.Click("UIRoot/Default/BattleQueueView/Top/Btn_Back");
     }
 
     /// <summary>When each of the server's marches ends (unix seconds).</summary>
@@ -115,7 +105,7 @@ public class MarchQueueTests
                 if (UIManager.Instance.IsShowView(popup)) GameSession.Click("UIRoot/Pupop/" + popup + "/Center/Mask");
             }
         }
-        CloseQueue();
+        WayHome.CloseScreens();
         GameSession.AtHome();
     }
 }

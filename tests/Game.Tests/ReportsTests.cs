@@ -41,7 +41,7 @@ public class ReportsTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoView")));
         Assert.DoesNotContain(GameSession.Server.State["reports"].AsArray(), r => (int)r["eventType"] == (int)BattleEvent.Player_Go);
         Assert.DoesNotContain(Rows("WarInfoCommon"), r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks");
-        BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -71,7 +71,7 @@ public class ReportsTests
         GameSession.Click("UIRoot/Default/ReconInfoDetailView/Top/Btn_DeleteMiddle");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["spy_reports"].AsArray().Count == 0));
         Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.SpyInfos.Count == 0));
-        BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -88,7 +88,7 @@ public class ReportsTests
         GameSession.Click(row + "Btn_Delete");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["hospital_dead"].AsArray().Count == 0));
         Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") == null));
-        BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -109,7 +109,7 @@ public class ReportsTests
         GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
         GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
         Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
-        LeaveMap();
+        WayHome.Go();
 
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
         Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_Name") ?? "").Contains("X:299 Y:401")));
@@ -124,7 +124,7 @@ public class ReportsTests
         }
         GameSession.Frames(Beaten, 30);
         Assert.True(Beaten());
-        BackToCity();
+        WayHome.CloseScreens();
 
         OpenReports();
         GameSession.ClickObject(Rows("WarInfoCommon").First(r => r.transform.Find("Item/ImgName/Lbl_Title").GetComponent<UILabel>().text == "Attacks"));
@@ -134,7 +134,7 @@ public class ReportsTests
         Assert.Equal("Victory", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/ImgLittleTitle/Lbl_Little"));
         Assert.Equal("Lord Tester", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_PlayerName"));
         Assert.Equal("5", GameSession.Label("UIRoot/Default/WarInfoDetailView/Top/Scroll View/WarInfoDetailView_PlayerInfo/PlayerInfo1/Lbl_DispatchValue"));
-        BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -158,12 +158,12 @@ public class ReportsTests
             Assert.Equal("+" + MathUtil.SetDiamondNum(200), GameSession.Label(parts + "WarInfoDetailView_TradeResource#2/Wood/Lbl_Num"));
             Assert.Equal("Detailed information", GameSession.Label(parts + "WarInfoDetailView_Title/Lbl_Title"));
             Assert.Equal("Brook: Gain on the way", GameSession.Label(parts + "WarInfoDetailView_TradeInfo/Lbl_Event"));
-            BackToCity();
+            WayHome.CloseScreens();
 
             OpenCategory("Attacks");
             Assert.True(GameSession.Frames(() => Scene.Find(parts + "WarInfoDetailView_SiegeInfo") != null), Scene.Screen());
             Assert.Equal("Your siege weapon struck Iron Wolf's castle", GameSession.Label(parts + "WarInfoDetailView_SiegeInfo/ImgResource/Lbl_ResourceTitle"));
-            BackToCity();
+            WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
@@ -182,37 +182,6 @@ public class ReportsTests
         GameSession.ClickObject(category);
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
         GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
-    }
-
-    /// <summary>The Back (or the outside of a popup) of whichever of these screens is shown, pressed in turn until the city's.</summary>
-    private static readonly string[] Backs =
-    {
-        "UIRoot/Pupop/WarinfoProcessView/Center/Frame/BG", "UIRoot/Pupop/BattleAccView/Center/Mask",
-        "UIRoot/Pupop/MapMonsterView/Center/Mask", "UIRoot/Default/ReconInfoDetailView/Top/Btn_Back",
-        "UIRoot/Default/InvestigationView/Top/Btn_Back", "UIRoot/Default/WarInfoDetailView/Top/Btn_Back",
-        "UIRoot/Default/WarInfoListView/Top/Btn_Back", "UIRoot/Default/HospitalInfoView/Top/Btn_Back",
-        "UIRoot/Default/WarInfoView/Top/Btn_Back", "UIRoot/Default/InformationView/Top/Btn_Back",
-        "UIRoot/Default/BattleQueueView/Top/Btn_Back",
-    };
-
-    /// <summary>Back to the city as the player goes: once a tip has faded, the Back of each screen still open.</summary>
-    internal static void BackToCity()
-    {
-        GameSession.Frames(() => !UIManager.Instance.IsShowView("AlertView"), 5);
-        for (int i = 0; i < 10; i++)
-        {
-            string back = Backs.FirstOrDefault(path => Scene.Find(path) != null);
-            if (back == null) break;
-            GameSession.Click(back);
-            EngineLoop.Tick(0.02f);
-        }
-    }
-
-    /// <summary>From the world map to the city by the main screen's map button (its menus closed first by their outside).</summary>
-    internal static void LeaveMap()
-    {
-        BackToCity();
-        WorldMapTests.LeaveMap();
     }
 
     private static bool Beaten()

@@ -80,7 +80,7 @@ public class SiegeMapTests
             Assert.Equal(warriors, Held(201));
             Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior) == warriors));
             Assert.Equal(1, Held(401));
-            ReportsTests.LeaveMap();
+            WayHome.Go();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
@@ -138,7 +138,7 @@ public class SiegeMapTests
         GameSession.Click(MarchQueueTests.RowOf("X:" + x + " Y:" + y) + "Lab_time/Spr_AddSpeed");
         GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
         GameSession.Frames(() => Weapon() != null, 1);
-        ReportsTests.BackToCity();
+        WayHome.CloseScreens();
     }
 
     /// <summary>The soldiers of a type the server keeps for the account.</summary>

@@ -76,7 +76,7 @@ public class VipAndProtectionTests
         string reopened = GameSession.Label(Protect + "Lab_State");
         long after = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         int left = (int)GameSession.Server.StateOf("shieldbuyer1")["protect"]["attEnd"] - (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
-        LeftoversTests.ToCity();
+        WayHome.Go();
         LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal(string.Empty, before);

@@ -112,7 +112,7 @@ public class WorldMapTests
         GameSession.Click(MarchQueueTests.RowOf("Scout") + "Spr_Call");
         GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
         Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Spy_Player_Back) != null));
-        MarchQueueTests.CloseQueue();
+        WayHome.CloseScreens();
         LeaveMap();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
