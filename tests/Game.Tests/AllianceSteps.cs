@@ -12,9 +12,11 @@ internal static class AllianceSteps
     private const string Home = "UIRoot/Default/AllianceView";
     private const string Manage = "UIRoot/Default/AllianceManageView";
 
+    /// <summary>The open screens closed by their own buttons (on the map or in the city), then the alliance button and its Manage.</summary>
     internal static void OpenManage()
     {
         WayHome.CloseScreens();
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")), Scene.Screen());
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Manage") != null));
         GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
@@ -29,6 +31,21 @@ internal static class AllianceSteps
             Found("Iron Wolves", "IWF");
             WayHome.CloseScreens();
         }
+    }
+
+    /// <summary>The player leaves his alliance and joins Silver Hawks from the alliance finder (its search), back in the city.</summary>
+    internal static void JoinSilverHawks()
+    {
+        GameSession.LoggedIn();
+        Leave();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        GameSession.Type(Join + "/Top/Search/Input", "hawk");
+        GameSession.Click(Join + "/Top/Search/Btn_Search");
+        Assert.True(GameSession.Frames(() => Row(Join + "/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join") != null));
+        Tap(Row(Join + "/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join"));
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
+        WayHome.Go();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>Founds an alliance from the alliance button, as the player does.</summary>

@@ -68,7 +68,7 @@ public class AllianceTerritoryTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         AllianceSteps.EnsureMember("Brook");
-        OpenManage();
+        AllianceSteps.OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
         int points = Score();
@@ -246,7 +246,7 @@ public class AllianceTerritoryTests
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceBuildLevelUpView/Center/ConditionBg/ScrollView/Grid/AllianceBuildConditionItem(Clone)") != null));
         GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_LevelUp");
         Assert.True(GameSession.Frames(() => (int)Building(300, 402)["iBuildID"] == 10011));
-        OpenManage();
+        AllianceSteps.OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
     }
@@ -283,7 +283,7 @@ public class AllianceTerritoryTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         AllianceSteps.EnsureMember("Brook");
-        OpenManage();
+        AllianceSteps.OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Construct");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceConstructView")));
         Assert.Equal("Alliance Fortress", GameSession.Label(Construct + "Top/Title/Label_Title"));
@@ -296,17 +296,6 @@ public class AllianceTerritoryTests
         Assert.True(GameSession.Frames(() => Building(x, y) != null
             && DatabaseManager.MapDatabase.GetMapData(x, y, false)?.type == eMapType.Alliance));
         return points;
-    }
-
-    /// <summary>The open screens closed by their own buttons (on the map or in the city), then the alliance button and its Manage.</summary>
-    private static void OpenManage()
-    {
-        WayHome.CloseScreens();
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")), Scene.Screen());
-        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
-        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Manage") != null));
-        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Manage");
-        Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
     }
 
     /// <summary>A tap on the building's tile opens its menu (where a menu was open, that tap closes it: a second one).</summary>

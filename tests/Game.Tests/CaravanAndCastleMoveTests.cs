@@ -99,7 +99,7 @@ public class CaravanAndCastleMoveTests
     public void ACaravanTradesWithAnAllianceCityAndATraderIsHired()
     {
         GameSession.LoggedIn();
-        JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         int exceptions = EngineLoop.Exceptions.Count;
         try
         {
@@ -178,21 +178,6 @@ public class CaravanAndCastleMoveTests
         {
             AllianceSteps.Leave();
         }
-    }
-
-    /// <summary>Joins the open alliance Silver Hawks from the alliance finder.</summary>
-    private static void JoinSilverHawks()
-    {
-        AllianceSteps.Leave();
-        const string join = "UIRoot/Default/JoinAllianceView/";
-        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
-        GameSession.Type(join + "Top/Search/Input", "hawk");
-        GameSession.Click(join + "Top/Search/Btn_Search");
-        Assert.True(GameSession.Frames(() => GameSession.Label(join + "Center/ScrollView/JoinAllianceItem/NameLab") == "Silver Hawks"
-            && !Scene.Screen().Contains("Stone Guard")));
-        GameSession.Click(join + "Center/ScrollView/JoinAllianceItem/Btn_Join");
-        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
-        WayHome.CloseScreens();
     }
 
     /// <summary>

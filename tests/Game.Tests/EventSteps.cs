@@ -9,10 +9,7 @@ internal static class EventSteps
     internal static void InCity()
     {
         GameSession.LoggedIn();
-        if (GameMain.instance.fsm.State == 3)
-        {
-            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
-        }
+        WorldMapTests.LeaveMap();
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
     }
 

@@ -37,7 +37,7 @@ internal static class LordSteps
     internal static void LogInAs(string account)
     {
         if (UIManager.Instance.IsShowView("CrossServerView")) GameSession.Click("UIRoot/Default/CrossServerView/BottomLeft/Btn_Map");
-        if (GameMain.instance.fsm.State == 3) GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+        WorldMapTests.LeaveMap();
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")), Scene.Screen());
         ToLogin();
         GameSession.Type(Login + "Inp_Account", account);

@@ -39,7 +39,7 @@ public class MapLookupTests
     [Fact]
     public void TheMiniMapShowsTheAllianceAndATapOpensTheMapThere()
     {
-        JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         WorldMapTests.EnterMap();
         try
         {
@@ -69,7 +69,7 @@ public class MapLookupTests
     [Fact]
     public void ARallyIsDeclaredShownAndDismissed()
     {
-        JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         MarchQueueTests.FreeQueue();
         // The tests' frame-time clock runs ahead of the server's; a new login sets it again, so the
         // 5-minute rally is still running on the client.
@@ -88,7 +88,7 @@ public class MapLookupTests
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
             GameSession.Click(Battle + "Bottom/BattleBtn");
             Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle - 100));
-            Assert.Equal(300, (int)Rally()["need"]);
+            Assert.Equal(300, (int)RallyAndShareTests.Rally()["need"]);
 
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
             Assert.True(GameSession.Frames(() => MyRally("(SHK)Lord Tester", "Top/Btn_Plus") != null));
@@ -104,7 +104,7 @@ public class MapLookupTests
             GameSession.Click(Mass + "Bottom/Btn_Dismiss");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("MassView")));
-            Assert.Null(Rally());
+            Assert.Null(RallyAndShareTests.Rally());
             Assert.Equal(held, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
             WorldMapTests.LeaveMap();
             Assert.True(GameSession.AtHome(), Scene.Screen());
@@ -256,7 +256,7 @@ public class MapLookupTests
     [Fact]
     public void AnAllysRallyIsJoinedAndTheTroopRecalled()
     {
-        JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         // Earlier tests' marches may fill the queues (four) that joining needs one of.
         MarchQueueTests.FreeQueue();
         try
@@ -319,31 +319,8 @@ public class MapLookupTests
         return AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_MyName", lord, path);
     }
 
-    /// <summary>The server's waiting rally, or null.</summary>
-    private static System.Text.Json.Nodes.JsonNode Rally()
-    {
-        foreach (System.Text.Json.Nodes.JsonNode march in GameSession.Server.State["marches"].AsArray())
-        {
-            if ((int)march["eventType"] == (int)BattleEvent.ArmyMass) return march;
-        }
-        return null;
-    }
-
-    /// <summary>Joins the open alliance Silver Hawks from the alliance finder.</summary>
-    internal static void JoinSilverHawks()
-    {
-        GameSession.LoggedIn();
-        AllianceSteps.Leave();
-        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
-        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join") != null));
-        AllianceSteps.Tap(AllianceSteps.Row(Join, "NameLab", "Silver Hawks", "Btn_Join"));
-        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
-        WayHome.CloseScreens();
-    }
-
     private const string Battle = "UIRoot/Default/BattleView/";
     private const string Military = "UIRoot/Default/MilitaryInfoView/Center/ScrollView/MilitaryItem/";
     private const string Mass = "UIRoot/Default/MassView/";
-    private const string Join = "UIRoot/Default/JoinAllianceView/Center/ScrollView";
     private const string Marker = "MiniMap/AllianceContainer/303_402";
 }

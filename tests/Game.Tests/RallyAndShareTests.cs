@@ -62,7 +62,7 @@ public class RallyAndShareTests
     public void ABattleReportIsSharedToChatAndOpenedFromThere()
     {
         const string Report = "UIRoot/Default/WarInfoDetailView/";
-        MapLookupTests.JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         try
         {
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
@@ -144,7 +144,7 @@ public class RallyAndShareTests
     /// <summary>In Silver Hawks, a 5-minute rally of 100 warriors on Iron Wolf's castle from the map, then back in the city.</summary>
     private static void DeclareRally()
     {
-        MapLookupTests.JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         MarchQueueTests.FreeQueue();
         LordSteps.LogInAs(GameSession.Account); // sets the client's clock again (see MapLookupTests)
         WorldMapTests.EnterMap();
@@ -160,7 +160,7 @@ public class RallyAndShareTests
     }
 
     /// <summary>The server's waiting rally, or null.</summary>
-    private static System.Text.Json.Nodes.JsonNode Rally()
+    internal static System.Text.Json.Nodes.JsonNode Rally()
     {
         foreach (System.Text.Json.Nodes.JsonNode march in GameSession.Server.State["marches"].AsArray())
         {

@@ -22,7 +22,7 @@ public class ReinforceTests
     public void SoldiersAreSentToReinforceAnAllyAndRecalled()
     {
         GameSession.LoggedIn();
-        JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         try
         {
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
@@ -89,7 +89,7 @@ public class ReinforceTests
         const string menu = "UIRoot/Pupop/MapOperateView/Frame/";
         const string store = "UIRoot/Default/WarehouseOperateView/";
         GameSession.LoggedIn();
-        JoinSilverHawks();
+        AllianceSteps.JoinSilverHawks();
         WorldMapTests.EnterMap();
         try
         {
@@ -172,19 +172,5 @@ public class ReinforceTests
             if ((int)march[key] == value) return march;
         }
         return null;
-    }
-
-    /// <summary>The player leaves his alliance and joins Silver Hawks from the alliance finder.</summary>
-    private static void JoinSilverHawks()
-    {
-        AllianceSteps.Leave();
-        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
-        GameSession.Type("UIRoot/Default/JoinAllianceView/Top/Search/Input", "hawk");
-        GameSession.Click("UIRoot/Default/JoinAllianceView/Top/Search/Btn_Search");
-        Assert.True(GameSession.Frames(() => AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join") != null));
-        AllianceSteps.Tap(AllianceSteps.Row("UIRoot/Default/JoinAllianceView/Center/ScrollView", "NameLab", "Silver Hawks", "Btn_Join"));
-        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.allianceId == "A20001"));
-        WayHome.Go();
-        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 }

@@ -35,7 +35,7 @@ public class SpeedUpTests
         Assert.Contains("RaidCardView/Center/Last \"Attacks left today: 2\"", screen);
         Assert.Contains("RaidCardView/Center/Slider_Bar/Inp_Value/Lab_Value \"2\"", screen);
         Assert.True(spent);
-        Assert.Equal(cards - 1, ServerCount(RaidCard));
+        Assert.Equal(cards - 1, BagAndShopTests.ServerCount(RaidCard));
         Assert.Contains("GetPropsRaidView/Center/Grid/Row(Clone)/Lab_Raid \"Raid 1\"", rewards);
         Assert.Contains("Row(Clone)/Grid/RewardPropItem(Clone)/Lab_Name \"Gold\"", rewards);
         Assert.Contains("Row(Clone)/Grid/RewardPropItem(Clone)/Lab_Name \"Speed-up 1 min\"", rewards);
@@ -72,7 +72,7 @@ public class SpeedUpTests
         Assert.Contains("DialogView/Center/TitleBg/Label \"Not enough attacks\"", screen);
         Assert.Contains("DialogView/Center/MsgLab \"Buy " + (cards - 2) + " more attacks for " + price + " diamonds?\"", screen);
         Assert.Equal(cards, DatabaseManager.ItemDatabase.GetItem(RaidCard).Number);
-        Assert.Equal(cards, ServerCount(RaidCard));
+        Assert.Equal(cards, BagAndShopTests.ServerCount(RaidCard));
         Assert.False(UIManager.Instance.IsShowView("DialogView"));
         Assert.False(UIManager.Instance.IsShowView("RaidCardView"));
         Assert.True(GameSession.AtHome(), Scene.Screen());
@@ -83,15 +83,5 @@ public class SpeedUpTests
     {
         GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_RaidCardView");
         Assert.True(GameSession.Frames(() => Scene.Find(Raid + "Scroll View/Grid/PropMonsterItem(Clone)") != null), Scene.Screen());
-    }
-
-    /// <summary>How many of an item the server holds.</summary>
-    private static int ServerCount(int itemId)
-    {
-        foreach (var item in GameSession.Server.State["items"].AsArray())
-        {
-            if ((int)item["item_id"] == itemId) return (int)item["item_num"];
-        }
-        return 0;
     }
 }
