@@ -169,10 +169,7 @@ public class AccountAndLordTests
     /// </summary>
     private static void NewGame()
     {
-        GameSession.Click(Main + "TopLeft/Btn_Attributes");
-        GameSession.Click(Detail + "Bottom/Btn_Setting");
-        GameSession.Click(Settings + "Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+        LordSteps.AskNewGame();
         Assert.Contains("DialogView/Center/MsgLab \"" + Lang("StartNewGame") + "\"", Scene.Screen());
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Visitors") != null), Scene.Screen());

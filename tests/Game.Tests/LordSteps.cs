@@ -10,16 +10,22 @@ internal static class LordSteps
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
     private const string Dialog = "UIRoot/TipAndWraning/DialogView/Center/Button0";
 
-    /// <summary>
-    /// From the city to the login view the way a player starts over: the lord's head, the settings,
-    /// the account, New Game and its OK (from castle level 6 on, a second question asks again).
-    /// </summary>
-    internal static void ToLogin()
+    /// <summary>From the city to New Game's question: the lord's head, the settings, the account, New Game.</summary>
+    internal static void AskNewGame()
     {
         GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
         GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
         GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
+    }
+
+    /// <summary>
+    /// From the city to the login view the way a player starts over: New Game's question and its OK
+    /// (from castle level 6 on, a second question asks again).
+    /// </summary>
+    internal static void ToLogin()
+    {
+        AskNewGame();
         GameSession.Click(Dialog);
         GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView") || Scene.Find(Login + "Btn_Login") != null);
         if (UIManager.Instance.IsShowView("DialogView"))
