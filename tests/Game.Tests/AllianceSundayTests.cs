@@ -3,17 +3,7 @@ using Xunit;
 /// <summary>The alliance Sunday event (J071), the player's way.</summary>
 public class AllianceSundayTests
 {
-    private const string List = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
     private const string Board = "UIRoot/Secondary/Alliance_Sunday/";
-
-    private static void OpenSunday()
-    {
-        EventSteps.InCity();
-        GameSession.SelectBuilding(1);
-        Assert.True(GameSession.Frames(() => Scene.Find(List + "#2") != null));
-        Assert.Equal("Alliance Sunday", GameSession.Label(List + "#2/Spr_Top/Spr_title/Lab_Name"));
-        GameSession.Click(List + "#2");
-    }
 
     /// <summary>
     /// J071: the event in the activity centre opens its task board (8316) with the alliance's points
@@ -24,7 +14,7 @@ public class AllianceSundayTests
     [Fact]
     public void ATaskOfTheBoardIsTakenAndShownAsMyTask()
     {
-        OpenSunday();
+        EventSteps.OpenEvent(2, "Alliance Sunday");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
         string row = Board + "Center/Grid/AllianceSundayItem(Clone)#1/";
         string before = GameSession.Label(Board + "Top/Lab_Last");
@@ -80,7 +70,7 @@ public class AllianceSundayTests
         try
         {
             LordSteps.LogInAs("ladyash01");
-            OpenSunday();
+            EventSteps.OpenEvent(2, "Alliance Sunday");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRewardView")));
             string block = View + "Center/ScrollView/Table/AllianceSundayRankItem(Clone)";
             string goals = GameSession.Label(block + "#1/Lab_Title") + ", " + GameSession.Label(block + "#2/Lab_Title");

@@ -3,17 +3,7 @@ using Xunit;
 /// <summary>The cross-server PVP event and the challenge event (J072), the player's way.</summary>
 public class CrossServerEventTests
 {
-    private const string List = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
     private const string Pvp = "UIRoot/Secondary/PVPView/";
-
-    private static void OpenEvent(int row, string name)
-    {
-        EventSteps.InCity();
-        GameSession.SelectBuilding(1);
-        Assert.True(GameSession.Frames(() => Scene.Find(List + "#" + row) != null));
-        Assert.Equal(name, GameSession.Label(List + "#" + row + "/Spr_Top/Spr_title/Lab_Name"));
-        GameSession.Click(List + "#" + row);
-    }
 
     /// <summary>
     /// J072: the PVP event (interfaceType 3) opens PVPView with the player's points and each rank's
@@ -23,7 +13,7 @@ public class CrossServerEventTests
     [Fact]
     public void ThePvpEventShowsTheRankingAndThePastRounds()
     {
-        OpenEvent(3, "Realm Clash");
+        EventSteps.OpenEvent(3, "Realm Clash");
         try
         {
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("PVPView")));
@@ -64,7 +54,7 @@ public class CrossServerEventTests
     public void TheChallengeShowsItsGoalsAndRankRewards()
     {
         const string Table = "UIRoot/Secondary/ChallengeView/Center/ScrollView/Table/AllianceSundayRankItem(Clone)";
-        OpenEvent(4, "Lord's Challenge");
+        EventSteps.OpenEvent(4, "Lord's Challenge");
         try
         {
             Assert.True(GameSession.Frames(() => Scene.Find(Table + "#4") != null));

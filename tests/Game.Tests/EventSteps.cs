@@ -3,7 +3,10 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The start of the event tests: logged in and in the home city, back from the world map by its button if there.</summary>
+/// <summary>
+/// The start of the event tests: logged in and in the home city, back from the world map by its button if
+/// there; an event opened from the events ship; a wait by the game's clock.
+/// </summary>
 internal static class EventSteps
 {
     internal static void InCity()
@@ -11,6 +14,20 @@ internal static class EventSteps
         GameSession.LoggedIn();
         WorldMapTests.LeaveMap();
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
+    }
+
+    /// <summary>
+    /// From the city to an event: the events ship (the first plot) lists the running events; the row,
+    /// which shows the event's name, opens it.
+    /// </summary>
+    internal static void OpenEvent(int row, string name)
+    {
+        const string List = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
+        InCity();
+        GameSession.SelectBuilding(1);
+        Assert.True(GameSession.Frames(() => Scene.Find(List + "#" + row) != null));
+        Assert.Equal(name, GameSession.Label(List + "#" + row + "/Spr_Top/Spr_title/Lab_Name"));
+        GameSession.Click(List + "#" + row);
     }
 
     /// <summary>
