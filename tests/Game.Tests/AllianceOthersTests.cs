@@ -15,7 +15,6 @@ public class AllianceOthersTests
     private const string Manage = "UIRoot/Default/AllianceManageView";
     private const string Other = "UIRoot/Default/OtherAllianceView";
     private const string Inbox = "UIRoot/Default/InformationView/Top/InfoScroll";
-    private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
 
     /// <summary>
     /// J077: a finder row opens that alliance (2004 by its id): its name, leader, members and the
@@ -39,7 +38,7 @@ public class AllianceOthersTests
         GameSession.Click(Other + "/Top/Btn_Back");
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Stone Guard", "") != null));
         Assert.Null(DatabaseManager.AllianceDatabase.MyAllianceData);
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -72,7 +71,7 @@ public class AllianceOthersTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
         Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
         Assert.Equal("Lord Tester", (string)GameSession.Server.State["alliance"]["leader"]["name"]);
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         AllianceSteps.EnsureAlliance();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -113,7 +112,7 @@ public class AllianceOthersTests
         Assert.True(GameSession.Frames(() => (string)GameSession.Server.State["alliance"]["foreignManifesto"] == "Wolves hunt together"));
         Assert.False(UIManager.Instance.IsShowView("ModifyDeclarationView"));
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
-        AllianceSteps.BackToCity();
+        WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -124,7 +123,7 @@ public class AllianceOthersTests
     [Fact]
     public void AnInvitedLordRefusesOneInvitationAndAcceptsAnother()
     {
-        LogInAs("invitee00001");
+        LordSteps.LogInAs("invitee00001");
         try
         {
             GameSession.Click(Main + "/Bottom/Btn_Mail");
@@ -142,7 +141,7 @@ public class AllianceOthersTests
             Assert.Equal("A20001", DatabaseManager.PlayerDatabase.Player.allianceId);
             Assert.Equal("A20001", (string)GameSession.Server.StateOf("invitee00001")["alliance"]["a_id"]);
             Assert.Empty(GameSession.Server.StateOf("invitee00001")["alliance_invites"].AsArray());
-            AllianceSteps.BackToCity();
+            WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
@@ -158,7 +157,7 @@ public class AllianceOthersTests
     [Fact]
     public void TheFirstJoinPaysItsDiamonds()
     {
-        LogInAs("joiner000001");
+        LordSteps.LogInAs("joiner000001");
         try
         {
             long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
@@ -173,7 +172,7 @@ public class AllianceOthersTests
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds + reward), Scene.Screen());
             Assert.Equal(diamonds + reward, (long)GameSession.Server.StateOf("joiner000001")["resources"]["5"]);
             Assert.Equal(1, DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance);
-            AllianceSteps.BackToCity();
+            WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
@@ -182,40 +181,12 @@ public class AllianceOthersTests
         }
     }
 
-    /// <summary>Out by the lord's settings ("New game") and in as the account, as the player does.</summary>
-    private static void LogInAs(string account)
-    {
-        GameSession.LoggedIn();
-        ToLogin();
-        GameSession.Type(Login + "Inp_Account", account);
-        GameSession.Click(Login + "Btn_Login");
-        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-        {
-            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-        }
-    }
-
     /// <summary>Back in as the tests' account.</summary>
     private static void BackToTester()
     {
         GameSession.LoggedIn();
-        ToLogin();
+        LordSteps.ToLogin();
         GameSession.LoggedIn();
         Assert.True(GameSession.AtHome(), Scene.Screen());
-    }
-
-    private static void ToLogin()
-    {
-        GameSession.Click(Main + "/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView"), 1))
-        {
-            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        }
-        Assert.True(GameSession.Frames(() => Scene.Find(Login + "Btn_Login") != null));
     }
 }

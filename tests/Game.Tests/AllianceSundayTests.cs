@@ -3,17 +3,7 @@ using Xunit;
 /// <summary>The alliance Sunday event (J071), the player's way.</summary>
 public class AllianceSundayTests
 {
-    private const string List = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
     private const string Board = "UIRoot/Secondary/Alliance_Sunday/";
-
-    private static void OpenSunday()
-    {
-        EventSteps.InCity();
-        GameSession.SelectBuilding(1);
-        Assert.True(GameSession.Frames(() => Scene.Find(List + "#2") != null));
-        Assert.Equal("Alliance Sunday", GameSession.Label(List + "#2/Spr_Top/Spr_title/Lab_Name"));
-        GameSession.Click(List + "#2");
-    }
 
     /// <summary>
     /// J071: the event in the activity centre opens its task board (8316) with the alliance's points
@@ -24,7 +14,7 @@ public class AllianceSundayTests
     [Fact]
     public void ATaskOfTheBoardIsTakenAndShownAsMyTask()
     {
-        OpenSunday();
+        EventSteps.OpenEvent(2, "Alliance Sunday");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
         string row = Board + "Center/Grid/AllianceSundayItem(Clone)#1/";
         string before = GameSession.Label(Board + "Top/Lab_Last");
@@ -77,17 +67,10 @@ public class AllianceSundayTests
     {
         const string View = "UIRoot/Secondary/AllianceSundayRewardView/";
         GameSession.LoggedIn();
-        ToLogin();
         try
         {
-            GameSession.Type("UIRoot/Default/LoginView/Center/Frame/Inp_Account", "ladyash01");
-            GameSession.Click("UIRoot/Default/LoginView/Center/Frame/Btn_Login");
-            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
-            if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
-            {
-                GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
-            }
-            OpenSunday();
+            LordSteps.LogInAs("ladyash01");
+            EventSteps.OpenEvent(2, "Alliance Sunday");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRewardView")));
             string block = View + "Center/ScrollView/Table/AllianceSundayRankItem(Clone)";
             string goals = GameSession.Label(block + "#1/Lab_Title") + ", " + GameSession.Label(block + "#2/Lab_Title");
@@ -108,24 +91,9 @@ public class AllianceSundayTests
         finally
         {
             GameSession.LoggedIn();
-            ToLogin();
+            LordSteps.ToLogin();
             GameSession.LoggedIn();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
-    }
-
-    /// <summary>"New game" in the account settings: back at the login screen.</summary>
-    private static void ToLogin()
-    {
-        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
-        GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
-        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_bar5/Btn_Account");
-        GameSession.Click("UIRoot/Default/AccountDetailsSetting/Top/Spr_bar2/Btn_NewGame");
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        if (GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView"), 1))
-        {
-            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
-        }
-        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/LoginView/Center/Frame/Btn_Login") != null));
     }
 }

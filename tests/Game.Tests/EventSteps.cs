@@ -3,30 +3,31 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The start of the event tests: logged in and in the home city, back from the world map by its button if there.</summary>
+/// <summary>
+/// The start of the event tests: logged in and in the home city, back from the world map by its button if
+/// there; an event opened from the events ship; a wait by the game's clock.
+/// </summary>
 internal static class EventSteps
 {
     internal static void InCity()
     {
         GameSession.LoggedIn();
-        if (GameMain.instance.fsm.State == 3)
-        {
-            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
-        }
+        WorldMapTests.LeaveMap();
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
     }
 
-    /// <summary>Waits for the tip on the screen to fade, as a player waits for it to go.</summary>
-    internal static void TipFaded()
+    /// <summary>
+    /// From the city to an event: the events ship (the first plot) lists the running events; the row,
+    /// which shows the event's name, opens it.
+    /// </summary>
+    internal static void OpenEvent(int row, string name)
     {
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("TipView"), 10), Scene.Screen());
-    }
-
-    /// <summary>A finger on the city's ground where no building stands: an open ring menu closes.</summary>
-    internal static void TapGround()
-    {
-        GameSession.Tap(new Vector3(660, 200, 0));
-        GameSession.Frames(() => !UIManager.Instance.IsShowView("BuildingView"), 2);
+        const string List = "UIRoot/Default/ActivityListView/Top/Scroll View/Grid/ActivityListItem(Clone)";
+        InCity();
+        GameSession.SelectBuilding(1);
+        Assert.True(GameSession.Frames(() => Scene.Find(List + "#" + row) != null));
+        Assert.Equal(name, GameSession.Label(List + "#" + row + "/Spr_Top/Spr_title/Lab_Name"));
+        GameSession.Click(List + "#" + row);
     }
 
     /// <summary>

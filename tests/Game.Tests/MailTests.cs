@@ -91,7 +91,7 @@ public class MailTests
     public void LongListsOfMailAndReportsAreDragged()
     {
         GameSession.LoggedIn();
-        CrossServerTests.LogInAs("courier0001");
+        LordSteps.LogInAs("courier0001");
         try
         {
             GameSession.Click(MainUI + "Bottom/Btn_Mail");
@@ -111,12 +111,12 @@ public class MailTests
             GameSession.Drag(360, 300, 360, 1000, list);
             Assert.True(GameSession.Frames(() => Row(list, "X:319") != null), Scene.Screen());
             Assert.Null(Row(list, "X:311"));
-            ReportsTests.BackToCity();
+            WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            CrossServerTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
     }
 

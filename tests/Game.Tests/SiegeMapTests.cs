@@ -80,13 +80,13 @@ public class SiegeMapTests
             Assert.Equal(warriors, Held(201));
             Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior) == warriors));
             Assert.Equal(1, Held(401));
-            ReportsTests.LeaveMap();
+            WayHome.Go();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
             // The waits for the march ran the client's clock minutes ahead of the server's; a new login sets it again.
-            CrossServerTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
     }
 
@@ -138,7 +138,7 @@ public class SiegeMapTests
         GameSession.Click(MarchQueueTests.RowOf("X:" + x + " Y:" + y) + "Lab_time/Spr_AddSpeed");
         GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
         GameSession.Frames(() => Weapon() != null, 1);
-        ReportsTests.BackToCity();
+        WayHome.CloseScreens();
     }
 
     /// <summary>The soldiers of a type the server keeps for the account.</summary>
