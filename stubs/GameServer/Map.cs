@@ -3,7 +3,8 @@
 // and the reports made from them. A march ("marches": gfbID, eventType, start, end, begin, need, army, gain)
 // takes the distance over the speed of its slowest soldier (ArmyConfig); on arrival it collects what its load
 // carries from a resource, or fights plainly (a monster goes, nobody dies) and leaves a report ("reports"),
-// then turns home; at home its soldiers and what it carries are the account's again.
+// or scouts (a lord's castle as far as the scout's watchtower sees, "spy_reports"), then turns home; at home
+// its soldiers and what it carries are the account's again.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -250,6 +251,7 @@ namespace GameServerStandIn
             else if (RowAt("lords", x, y) is JsonNode lord)
             {
                 report["defencer"] = Copy(lord);
+                if (ev == (int)BattleEvent.Spy_Player_Go) report["seen"] = Seen(lord);
             }
             StateList(ev == (int)BattleEvent.Spy_Player_Go || ev == (int)BattleEvent.Spy_Resource_Go ? "spy_reports" : "reports").Add(report);
             march["eventType"] = BackOf[ev];
@@ -260,6 +262,22 @@ namespace GameServerStandIn
             march["end"] = from;
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
+        }
+
+        /// <summary>
+        /// What a scout sees of a lord's castle: the level of the scout's watchtower (139), which the report
+        /// shows as far as it reaches; the lord's arrow towers ("towers", BuildingConfig ids) from TowerInfoLevel.
+        /// </summary>
+        private JsonObject Seen(JsonNode lord)
+        {
+            int level = 0;
+            foreach (JsonNode p in Plots())
+            {
+                if ((int)p["buildingID"] / 1000 == (int)eBuildingType.Overlook) level = Cell(BuildingRow((int)p["buildingID"]), "level");
+            }
+            JsonObject seen = new JsonObject { ["spy_level"] = level };
+            if (level >= (int)CastleReconTowerLevel.TowerInfoLevel && lord["towers"] != null) seen["towers"] = Copy(lord["towers"]);
+            return seen;
         }
 
         private static MapMonster ToMonster(JsonNode row)

@@ -47,7 +47,8 @@ public class ReportsTests
 
     /// <summary>
     /// J105: Reports → the scout entry → the scout of Iron Wolf: his name and tile, and what the scout saw
-    /// of his castle: the resources held, the wall, the defence weapons, the troops; Delete removes it on the server.
+    /// of his castle: the resources held, the wall, the defence weapons, the troops, the arrow towers (the scout's
+    /// watchtower was at level 9); Delete removes it on the server.
     /// </summary>
     [Fact]
     public void AScoutReportIsOpenedAndDeleted()
@@ -67,6 +68,10 @@ public class ReportsTests
         Assert.Equal("10/20", GameSession.Label(detail + "ReconInfoDetailView_DefenceWeaponInfo/BgTitle/Lbl_Weapon"));
         Assert.Equal("160", GameSession.Label(detail + "ReconInfoDetailView_DefenceArmyInfo/BgTitle/Lbl_Army"));
         Assert.NotNull(Scene.Find(detail + "FiveArmyDetail/ArmyItem1/BgNum/Lbl_Num"));
+        const string tower = detail + "ReconInfoDetailView_TowerInfo/Tower3/";
+        Assert.Equal("Arrow Tower", GameSession.Label(tower + "Lbl_Name"));
+        Assert.Equal("4", GameSession.Label(tower + "Lbl_Level"));
+        Assert.Equal("160", GameSession.Label(tower + "Lbl_ATK"));
 
         GameSession.Click("UIRoot/Default/ReconInfoDetailView/Top/Btn_DeleteMiddle");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["spy_reports"].AsArray().Count == 0));
