@@ -142,21 +142,27 @@ namespace GameServerStandIn
             return info;
         }
 
-        /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then.</summary>
+        /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then, on the account that sent it.</summary>
         private void WhenMarchEnds(string gfbID, int end)
         {
+            Connection owner = current;
             marchTimers.Add(new System.Threading.Timer(_ =>
             {
                 lock (stateLock)
                 {
-                    foreach (JsonNode march in StateList("marches"))
+                    current = owner;
+                    try
                     {
-                        if ((string)march["gfbID"] == gfbID && (int)march["begin"] + (int)march["need"] <= Now())
+                        foreach (JsonNode march in StateList("marches"))
                         {
-                            MarchEnds(march);
-                            return;
+                            if ((string)march["gfbID"] == gfbID && (int)march["begin"] + (int)march["need"] <= Now())
+                            {
+                                MarchEnds(march);
+                                return;
+                            }
                         }
                     }
+                    finally { current = null; }
                 }
             }, null, Math.Max(0, end - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
         }
