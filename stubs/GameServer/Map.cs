@@ -151,18 +151,15 @@ namespace GameServerStandIn
                 lock (stateLock)
                 {
                     current = owner;
-                    try
+                    foreach (JsonNode march in StateList("marches"))
                     {
-                        foreach (JsonNode march in StateList("marches"))
+                        if ((string)march["gfbID"] == gfbID && (int)march["begin"] + (int)march["need"] <= Now())
                         {
-                            if ((string)march["gfbID"] == gfbID && (int)march["begin"] + (int)march["need"] <= Now())
-                            {
-                                MarchEnds(march);
-                                return;
-                            }
+                            MarchEnds(march);
+                            break;
                         }
                     }
-                    finally { current = null; }
+                    current = null;
                 }
             }, null, Math.Max(0, end - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
         }
