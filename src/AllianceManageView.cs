@@ -1,4 +1,5 @@
 using UnityEngine;
+using Dragon;
 
 /// <summary>
 /// Alliance management menu: recruitment switch, power threshold, and the screens for applications,
@@ -60,9 +61,12 @@ public class AllianceManageView : View
         };
     }
 
+    /// <summary>The alliance as last sent (2002, 2015): its open recruiting, power required, members and language.</summary>
     protected override void Enable(params object[] data)
     {
-        ShowView((eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition(), isOpenCall, 0, memberCount);
+        AllianceInfo info = DatabaseManager.AllianceDatabase.MyAllianceData.info;
+        ShowView((eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition(), info.is_public_apply, info.apply_power, info.member_info.Count);
+        UpdateLanguageSet(info.allianceLanguage == 0 ? LanguageManager.Instance.GetLanguage("AllLanguage") : DatabaseManager.LanguageDatabase.Getlanguagetype(info.allianceLanguage).name);
     }
 
     /// <summary>

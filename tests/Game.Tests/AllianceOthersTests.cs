@@ -79,8 +79,8 @@ public class AllianceOthersTests
 
     /// <summary>
     /// J081: the manage screen's flag button lists every flag of AllianceFlagConfig (the one flown
-    /// without a price); its language button has its own title; its declaration button saves the
-    /// declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO).
+    /// without a price); its language button names the alliance's language and has its own title; its
+    /// declaration button saves the declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO).
     /// </summary>
     [Fact]
     public void ManageScreenListsFlagsAndSavesTheOutsideDeclaration()
@@ -101,6 +101,9 @@ public class AllianceOthersTests
         GameSession.Click("UIRoot/Secondary/AllianceModifyFlagView/Center/Panel/Mask");
         Assert.False(UIManager.Instance.IsShowView("AllianceModifyFlagView"));
 
+        int language = (int?)GameSession.Server.State["alliance"]["allianceLanguage"] ?? 0;
+        Assert.Equal(language == 0 ? "All Languages" : DatabaseManager.LanguageDatabase.Getlanguagetype(language).name,
+            GameSession.Label(Manage + "/Grid/Btn_ModifyLanguage/Label"));
         GameSession.Click(Manage + "/Grid/Btn_ModifyLanguage");
         Assert.Equal("Alliance Language", GameSession.Label("UIRoot/Pupop/ModifyLanguageView/Center/Lbl_Title"));
         GameSession.Click("UIRoot/Pupop/ModifyLanguageView/Center/Btn_Close");
