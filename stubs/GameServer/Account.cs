@@ -55,7 +55,10 @@ namespace GameServerStandIn
             return lord;
         }
 
-        /// <summary>A new account's lord: the template with its "new_lord" fields, the next uid and a name of it.</summary>
+        /// <summary>
+        /// A new account's lord: the template with its "new_lord" fields, the next uid and a name of it,
+        /// which the rows of the template lord himself in the copy take.
+        /// </summary>
         private void NewLord(string account)
         {
             long uid = 0;
@@ -68,8 +71,28 @@ namespace GameServerStandIn
             // Parsed, as a loaded state's numbers are: read both as int and as long.
             lord["uid"] = Copy(uid + 1);
             lord["name"] = (string)lord["name"] + (uid + 1);
+            foreach (KeyValuePair<string, JsonNode> kv in lord) Own(kv.Value, Long(template["uid"]), lord);
             players[account] = lord;
             Log("new account " + account + ": lord " + lord["name"]);
+        }
+
+        /// <summary>The template lord's own rows (his uid: the lord a march comes to, his ranks) name the new lord.</summary>
+        private static void Own(JsonNode node, long templateUid, JsonObject lord)
+        {
+            if (node is JsonObject o)
+            {
+                if (o["uid"] is JsonValue v && v.GetValueKind() == System.Text.Json.JsonValueKind.Number && Long(v) == templateUid)
+                {
+                    o["uid"] = Copy(lord["uid"]);
+                    if (o["name"] != null) o["name"] = Copy(lord["name"]);
+                    if (o["nickname"] != null) o["nickname"] = Copy(lord["name"]);
+                }
+                foreach (KeyValuePair<string, JsonNode> kv in o) Own(kv.Value, templateUid, lord);
+            }
+            else if (node is JsonArray a)
+            {
+                foreach (JsonNode n in a) Own(n, templateUid, lord);
+            }
         }
 
         /// <summary>

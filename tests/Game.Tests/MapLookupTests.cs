@@ -294,22 +294,32 @@ public class MapLookupTests
 
     /// <summary>
     /// J106: the main screen's military button lists the marches on their way to the player (2503, the
-    /// server's war situation): Iron Wolf's march on the castle, both sides and its time left.
+    /// server's war situation): Iron Wolf's march on the castle, both sides and its time left. A new
+    /// lord (his state a copy of the test lord's) sees the march on himself, under his own name.
     /// </summary>
     [Fact]
     public void TheMilitaryListShowsAMarchOnItsWay()
     {
         GameSession.LoggedIn();
-        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
-        GameObject row = null;
-        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/MilitaryInfoView/Center/ScrollView") != null
-            && (row = AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_OtherName", "Iron Wolf", "")) != null));
-        Assert.EndsWith("Lord Tester", row.transform.Find("Top/Label_MyName").GetComponent<UILabel>().text);
-        Assert.Equal("(300,400)", row.transform.Find("Top/Label_MyPos").GetComponent<UILabel>().text);
-        Assert.Equal("(296,397)", row.transform.Find("Top/Label_OtherPos").GetComponent<UILabel>().text);
-        Assert.StartsWith("00:", row.transform.Find("Bottom/Label_Time").GetComponent<UILabel>().text);
-        Assert.Equal("", GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty"));
-        GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+        BountyAndGiftTests.LogInAs("watchman0106");
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            GameObject row = null;
+            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/MilitaryInfoView/Center/ScrollView") != null
+                && (row = AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_OtherName", "Iron Wolf", "")) != null));
+            Assert.Equal(DatabaseManager.PlayerDatabase.Player.nickName, row.transform.Find("Top/Label_MyName").GetComponent<UILabel>().text);
+            Assert.Equal("(300,400)", row.transform.Find("Top/Label_MyPos").GetComponent<UILabel>().text);
+            Assert.Equal("(296,397)", row.transform.Find("Top/Label_OtherPos").GetComponent<UILabel>().text);
+            Assert.StartsWith("00:", row.transform.Find("Bottom/Label_Time").GetComponent<UILabel>().text);
+            Assert.Equal("", GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty"));
+            GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            BountyAndGiftTests.LogInAs(GameSession.Account);
+        }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
