@@ -20,8 +20,8 @@ namespace GameServerStandIn
             return DoorInfo(new ResourceData());
         }
 
-        /// <summary>8940: a door at x, y for one door item, else CrossServiceDoorCost diamonds; the new door info
-        /// with its cost goes to the lord's own server connection (8941 is answered there).</summary>
+        /// <summary>8940: a door at x, y for one door item, else CrossServiceDoorCost diamonds; the map shows it
+        /// (2565), and the new door info with its cost goes to the lord's own server connection (8941 is answered there).</summary>
         [Reply(8940)]
         private object CreateCrossDoor(short id, byte[] body)
         {
@@ -42,6 +42,16 @@ namespace GameServerStandIn
                 return res;
             }
             state["cross_door"] = new JsonObject { ["x"] = req.x, ["y"] = req.y, ["serverid"] = 0 };
+            // The map it stands on shows the door at once (2565, type 1: set up).
+            Push(2565, new MapCrossDoorPush
+            {
+                type = 1,
+                info = new MapCrossDoorInfo
+                {
+                    mid = Bytes("door" + state["uid"]), x = req.x, y = req.y, userid = (long)state["uid"], name = Bytes((string)state["name"]),
+                    userx = (int?)state["position"]?["x"] ?? 0, usery = (int?)state["position"]?["y"] ?? 0,
+                },
+            });
             byte[] frame = Frame(8941, 0, DoorInfo(cost));
             lock (connections)
             {

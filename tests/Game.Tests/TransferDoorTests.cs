@@ -7,7 +7,8 @@ public partial class CrossServerTests
 {
     /// <summary>
     /// On server 2's map an empty tile offers "Transfer door"; without a door item it costs
-    /// CrossServiceDoorCost diamonds; OK sets the door up there (8940) and the own server tells the door.
+    /// CrossServiceDoorCost diamonds; OK sets the door up there (8940), the map names it the player's door
+    /// (2565) and the own server tells the door.
     /// </summary>
     [Fact]
     public void ATransferDoorIsSetUpOnAnotherServersMap()
@@ -24,6 +25,7 @@ public partial class CrossServerTests
             GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
             Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "Transfer door set up."));
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.IsHasTransterDoor));
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Scene/MapDoorName(Clone)/Label") == "My Transfer Door"), Scene.Screen());
             JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
 
             Assert.Equal("Spend 100 diamonds to set up a transfer door here?", ask);
