@@ -301,7 +301,7 @@ public class MapLookupTests
     public void TheMilitaryListShowsAMarchOnItsWay()
     {
         GameSession.LoggedIn();
-        BountyAndGiftTests.LogInAs("watchman0106");
+        LordSteps.LogInAs("watchman0106");
         try
         {
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
@@ -318,7 +318,7 @@ public class MapLookupTests
         }
         finally
         {
-            BountyAndGiftTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
