@@ -36,6 +36,9 @@ public class ArmyTrainingTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_ItemAccTrain"));
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")), Scene.Screen());
+        // Its items are the speed-ups themselves, not the fragments that only combine into them.
+        string items = Scene.Screen();
+        Assert.DoesNotContain("fragment", items);
         GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
         Assert.True(GameSession.Frames(() => !DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
         long paid = diamonds - DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
