@@ -14,6 +14,12 @@ public class ItemsAndShopTests
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Item");
         string tile = Bag + "Top/UIScrollView/PropBarItem/Grid/PropItem(Clone)";
         Assert.True(GameSession.Frames(() => Scene.Find(tile) != null));
+        // Every tile that holds an item shows its icon (ItemConfig's icon, an ArtsConfig row).
+        foreach (UILabel num in Scene.Find(Bag + "Top/UIScrollView").GetComponentsInChildren<UILabel>())
+        {
+            if (num.name != "Lab_Num" || string.IsNullOrEmpty(num.text)) continue;
+            Assert.False(string.IsNullOrEmpty(num.transform.parent.Find("Spr_Icon").GetComponent<UISprite>().spriteName), Scene.Screen());
+        }
 
         BagAndShopTests.ClickBagTile(1010001);
         string details = Scene.Screen();
