@@ -55,29 +55,42 @@ public class DailyAndEventsTests
     /// <summary>
     /// J065: the first daily chest (20 points) is open to a player with 30 points: its popup lists
     /// the level's chest reward, claiming it (2102) pays out, closes the popup and shows the chest open.
+    /// (On a new lord of its own, at level 1.)
     /// </summary>
     [Fact]
     public void ReachedDailyChestIsClaimedAndShowsOpen()
     {
         EventSteps.InCity();
-        Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
-        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
-        Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest1") != null));
-        string score = GameSession.Label(Task + "Daily/Lbl_Score");
-        GameSession.Click(Task + "Daily/Chest1");
-        Assert.True(GameSession.Frames(() => Scene.Find(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num") != null));
-        string screen = Scene.Screen();
-        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        string score, screen, chest;
+        long gold;
+        BountyAndGiftTests.LogInAs("chest000001");
+        try
+        {
+            Assert.Equal(1, DatabaseManager.PlayerDatabase.Player.level);
+            Assert.True(GameSession.Frames(() => DatabaseManager.TaskDataBase.dailRewordTasks.Count == 5));
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Task");
+            Assert.True(GameSession.Frames(() => Scene.Find(Task + "Daily/Chest1") != null));
+            score = GameSession.Label(Task + "Daily/Lbl_Score");
+            GameSession.Click(Task + "Daily/Chest1");
+            Assert.True(GameSession.Frames(() => Scene.Find(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num") != null), Scene.Screen());
+            screen = Scene.Screen();
+            gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
 
-        GameSession.Click(Chest + "Btn_Award");
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("DailyTaskAwardView")));
-        string chest = Scene.Find(Task + "Daily/Chest1").GetComponent<UISprite>().spriteName;
-        GameSession.Click(Task + "Top/Btn_Back");
+            GameSession.Click(Chest + "Btn_Award");
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("DailyTaskAwardView")));
+            chest = Scene.Find(Task + "Daily/Chest1").GetComponent<UISprite>().spriteName;
+            gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) - gold;
+            GameSession.Click(Task + "Top/Btn_Back");
+        }
+        finally
+        {
+            BountyAndGiftTests.LogInAs(GameSession.Account);
+        }
 
         Assert.Equal("30/120", score);
         Assert.Contains(Chest + "UIScrollView/UIGrid/ResItem(Clone)/Lab_num \"X 200\"", screen);
         Assert.Contains(Chest + "Btn_Award [sprite] Btn_blue", screen);
-        Assert.Equal(gold + 200, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(200, gold);
         Assert.Equal("box_open", chest);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
