@@ -277,14 +277,19 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 1408: the account's soldiers (all idle: no march is kept), those in the hospital and
-        /// the march queues (one, or "march_all").
+        /// 1408: the account's soldiers (all idle: no march is kept), among them its siege weapons
+        /// (soldier ids above 300, as TroopDetailsView sorts them), those in the hospital and the
+        /// march queues (one, or "march_all").
         /// </summary>
         [Reply(1408)]
         private object ArmyStatus(short id, byte[] body)
         {
-            int idle = 0;
-            foreach (JsonNode s in StateList("soldiers")) idle += (int)s["soldier_num"];
+            int idle = 0, machines = 0;
+            foreach (JsonNode s in StateList("soldiers"))
+            {
+                idle += (int)s["soldier_num"];
+                if ((int)s["soldier_id"] > 300) machines += (int)s["soldier_num"];
+            }
             int damaged = 0;
             Heal();
             foreach (JsonNode s in StateList("wounded")) damaged += (int)s["soldier_num"];
@@ -294,6 +299,7 @@ namespace GameServerStandIn
             {
                 ["all"] = idle + damaged, ["idle"] = idle, ["idle_army"] = Copy(StateList("soldiers")), ["damaged"] = damaged,
                 ["march_num"] = 0, ["march_all"] = Num("march_all", 1), ["all_soldiers_num"] = idle,
+                ["all_machines_num"] = machines, ["idle_machines_num"] = machines,
             });
             return res;
         }

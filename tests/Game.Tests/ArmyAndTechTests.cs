@@ -20,6 +20,10 @@ public class ArmyAndTechTests
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"" + MathUtil.SetDiamondNum(Held("soldiers") + Held("wounded") + Held("healed")) + "\"")), Scene.Screen());
         Assert.Contains(view + "Value_IdleArmy \"" + MathUtil.SetDiamondNum(Held("soldiers")) + "\"", Scene.Screen());
         Assert.Contains(view + "Value_TroopQueue \"0/" + (int)GameSession.Server.State["march_all"] + "\"", Scene.Screen());
+        // The siege weapons held (soldier ids above 300) are counted, all of them idle.
+        int machines = ((JsonArray)GameSession.Server.State["soldiers"]).Where(s => (int)s["soldier_id"] > 300).Sum(s => (int)s["soldier_num"]);
+        Assert.Contains("TroopDetailsView/Top/Siege/Lab_All \"Siege weapons: " + machines + "\"", Scene.Screen());
+        Assert.Contains("TroopDetailsView/Top/Siege/Lab_Other \"Idle: " + machines + "\"", Scene.Screen());
 
         // Set 2: more warriors than the city holds are asked for; the set keeps those it holds.
         int warriors = DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior);
