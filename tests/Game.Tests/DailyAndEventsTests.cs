@@ -63,7 +63,7 @@ public class DailyAndEventsTests
         EventSteps.InCity();
         string score, screen, chest;
         long gold;
-        BountyAndGiftTests.LogInAs("chest000001");
+        LordSteps.LogInAs("chest000001");
         try
         {
             Assert.Equal(1, DatabaseManager.PlayerDatabase.Player.level);
@@ -84,7 +84,7 @@ public class DailyAndEventsTests
         }
         finally
         {
-            BountyAndGiftTests.LogInAs(GameSession.Account);
+            LordSteps.LogInAs(GameSession.Account);
         }
 
         Assert.Equal("30/120", score);
