@@ -52,7 +52,7 @@ public class BattleDatabase
     }
 
     /// <summary>
-    /// Keeps or updates one march.
+    /// Keeps or updates one march; the open march queue redraws (SEND_ALLBATTLE).
     /// </summary>
     public BattleData SetBattleData(GoForBattleInfo info)
     {
@@ -66,6 +66,7 @@ public class BattleDatabase
         }
         data.gfbID = id;
         data.SetData(info);
+        Message.instance.Send(MessageID.SEND_ALLBATTLE);
         return data;
     }
 
@@ -76,6 +77,7 @@ public class BattleDatabase
         {
             battleDic.Remove(gfbID);
             BattleData.AddToPool(data);
+            Message.instance.Send(MessageID.SEND_ALLBATTLE);
         }
     }
 

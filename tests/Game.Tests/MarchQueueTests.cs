@@ -22,7 +22,7 @@ public class MarchQueueTests
     /// <summary>
     /// J117: 100 warriors set off to the gold mine; the queue lists the march; Speed up (100 diamonds)
     /// leaves a third of its time; its details show the 100 warriors; Recall (for diamonds) turns it
-    /// home on the server.
+    /// home on the server, and the open queue shows it returning, then, once it is home, no more.
     /// </summary>
     [Fact]
     public void AMarchIsListedAndRecalled()
@@ -64,12 +64,29 @@ public class MarchQueueTests
         Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
         GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
 
+        int returning = RowsOf("Return(X:302 Y:398)");
         GameSession.Click(RowOf("X:302 Y:398") + "Spr_Call");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
         GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["marches"].AsArray().Any(m => (int)m["eventType"] == (int)BattleEvent.Resource_Back)));
+        if (UIManager.Instance.IsShowView("BattleRecallView")) GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/Mask");
+        // The queue stays open: its list is redrawn as the march turns home and as it arrives.
+        Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning + 1), Scene.Screen());
+        Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 30), Scene.Screen());
+        Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
         WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>How many of the queue's rows are named so.</summary>
+    private static int RowsOf(string name)
+    {
+        int rows = 0;
+        for (int n = 1; Scene.Find(Row.TrimEnd('/') + "#" + n) != null; n++)
+        {
+            if (GameSession.Label(Row.TrimEnd('/') + "#" + n + "/Lab_Name") == name) rows++;
+        }
+        return rows;
     }
 
     /// <summary>When each of the server's marches ends (unix seconds).</summary>
