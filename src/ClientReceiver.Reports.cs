@@ -2,7 +2,8 @@ using Dragon;
 
 /// <summary>
 /// The battle and scout reports' answers: the overview (2523), a category's page (2524), deleted
-/// reports (2525), the scout reports (2550) and a deleted one (2552).
+/// reports (2525), the scout reports (2550) and a deleted one (2552); a red point's count changed
+/// (2536, MessageCode.RedPointInfo: e.g. a new report).
 /// </summary>
 public partial class ClientReceiver
 {
@@ -59,6 +60,16 @@ public partial class ClientReceiver
         else
         {
             ErrorCode(result.result.no);
+        }
+    }
+
+    [Packet(2536)]
+    public void RedPointInfoPush(short messageId, byte[] data)
+    {
+        RedPointInfoPush result = UnitySocket.Deserialize<RedPointInfoPush>(data);
+        if (result != null)
+        {
+            DatabaseManager.TrackPointDatabase.RedPointInfoPush(result);
         }
     }
 

@@ -167,8 +167,8 @@ namespace GameServerStandIn
         /// <summary>
         /// At the target: a resource gives what the load carries (and keeps the rest), resources lying there
         /// are picked up (and leave the map), a monster is beaten
-        /// and leaves the map, a lord is fought or scouted; a report is kept and the march turns home (2521
-        /// type 2). At home: the soldiers and what the march carries are the account's, the march goes
+        /// and leaves the map, a lord is fought or scouted; a report is kept (its red point pushed, 2536) and the
+        /// march turns home (2521 type 2). At home: the soldiers and what the march carries are the account's, the march goes
         /// (2521 type 3).
         /// </summary>
         private void MarchEnds(JsonNode march)
@@ -256,7 +256,12 @@ namespace GameServerStandIn
                 report["defencer"] = Copy(lord);
                 if (ev == (int)BattleEvent.Spy_Player_Go) report["seen"] = Seen(lord);
             }
-            StateList(ev == (int)BattleEvent.Spy_Player_Go || ev == (int)BattleEvent.Spy_Resource_Go ? "spy_reports" : "reports").Add(report);
+            bool spy = ev == (int)BattleEvent.Spy_Player_Go || ev == (int)BattleEvent.Spy_Resource_Go;
+            StateList(spy ? "spy_reports" : "reports").Add(report);
+            // The sender's red point of reports counts one more unread (2536, on his connection only).
+            byte[] point = Frame(2536, 0, new RedPointInfoPush { type = (int)(spy ? ePointType.Investigation : ePointType.WarInfo), status = 1 });
+            try { lock (current.Stream) { current.Stream.Write(point, 0, point.Length); } }
+            catch (Exception e) { Log("push 2536 failed: " + e.Message); }
             march["eventType"] = BackOf[ev];
             march["need"] = Math.Max(1, Now() - (int)march["begin"]);
             march["begin"] = Now();

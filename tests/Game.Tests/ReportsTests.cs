@@ -99,7 +99,9 @@ public class ReportsTests
 
     /// <summary>
     /// J104 from a march: 5 warriors attack the Warrior monster at 299,401, sped up from the march
-    /// queue until they arrive; the beaten monster's report heads the Attacks list: won, 5 sent.
+    /// queue until they are seconds away; the reports are open as they arrive: the Reports tab's red
+    /// point counts one more and the overview shows the fight under Attacks without being asked again;
+    /// the beaten monster's report heads the Attacks list: won, 5 sent.
     /// </summary>
     [Fact]
     public void AMarchOnAMonsterLeavesItsReport()
@@ -119,16 +121,25 @@ public class ReportsTests
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
         Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_Name") ?? "").Contains("X:299 Y:401")));
         GameSession.Click(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_time/Spr_AddSpeed");
-        // Each speed-up leaves a third of the way (about 360 s at first); the view closes once
-        // the march is (nearly) there.
-        for (int i = 0; i < 6 && UIManager.Instance.IsShowView("BattleAccView"); i++)
+        // Each speed-up leaves a third of the way (about 360 s at first), down to 7-20 s (the view
+        // closes by the client's clock, which runs ahead: it is opened again from the row).
+        for (int i = 0; i < 6 && Left() > 20; i++)
         {
+            if (!UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_time/Spr_AddSpeed");
             long diamonds = (long)GameSession.Server.State["resources"]["5"];
             GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
             GameSession.Frames(() => (long)GameSession.Server.State["resources"]["5"] < diamonds, 5);
         }
-        GameSession.Frames(Beaten, 30);
+        WayHome.CloseScreens();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
+        GameSession.Frames(() => false, 1);
+        Assert.False(Beaten());
+        const string point = "UIRoot/Default/WarInfoView/Bottom/Grid/Btn_WarInfo/Spr_TrackPoint";
+        int points = Scene.Find(point) == null ? 0 : int.Parse(GameSession.Label(point + "/Label"));
+        Assert.True(GameSession.Frames(() => Rows("WarInfoCommon").Any(r => r.transform.Find("Item/Lbl_Msg").GetComponent<UILabel>().text == "Battle with a monster"), 30), Scene.Screen());
         Assert.True(Beaten());
+        Assert.Equal((points + 1).ToString(), GameSession.Label(point + "/Label"));
         WayHome.CloseScreens();
 
         OpenReports();
@@ -187,6 +198,13 @@ public class ReportsTests
         GameSession.ClickObject(category);
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item") != null));
         GameSession.Click("UIRoot/Default/WarInfoListView/Top/Scroll View/WarInfo_Item");
+    }
+
+    /// <summary>The seconds the march on the monster at 299,401 has still to go (server time).</summary>
+    private static int Left()
+    {
+        JsonNode march = GameSession.Server.State["marches"].AsArray().FirstOrDefault(m => (int)m["eventType"] == (int)BattleEvent.Monster_Go && (int)m["end"]["x"] == 299);
+        return march == null ? 0 : (int)march["begin"] + (int)march["need"] - (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
     }
 
     private static bool Beaten()
