@@ -277,9 +277,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 1408: the account's soldiers (all idle: no march is kept), among them its siege weapons
-        /// (soldier ids above 300, as TroopDetailsView sorts them), those in the hospital and the
-        /// march queues (one, or "march_all").
+        /// 1408: the account's soldiers: idle, among them its siege weapons (soldier ids above 300, as
+        /// TroopDetailsView sorts them), those in the hospital and those on its "marches" (each march
+        /// where it goes, what it does as TroopDetailsItem reads its type, its soldiers), and the march
+        /// queues (one, or "march_all").
         /// </summary>
         [Reply(1408)]
         private object ArmyStatus(short id, byte[] body)
@@ -294,14 +295,48 @@ namespace GameServerStandIn
             Heal();
             foreach (JsonNode s in StateList("wounded")) damaged += (int)s["soldier_num"];
             foreach (JsonNode s in StateList("healed")) damaged += (int)s["soldier_num"];
+            int marching = 0;
+            JsonArray marches = new JsonArray();
+            foreach (JsonNode m in StateList("marches"))
+            {
+                JsonArray soldiers = new JsonArray();
+                foreach (JsonNode s in m["army"] as JsonArray ?? new JsonArray())
+                {
+                    soldiers.Add(new JsonObject { ["soldier_id"] = (int)s["armyType"], ["soldier_num"] = (int)s["armyNum"] });
+                    marching += (int)s["armyNum"];
+                }
+                marches.Add(new JsonObject
+                {
+                    ["marchid"] = (string)m["gfbID"], ["type"] = TroopState((int)m["eventType"]), ["pos"] = Copy(m["end"]), ["soldier"] = soldiers,
+                });
+            }
             QueryArmyStatusRes res = new QueryArmyStatusRes { result = new Result() };
             Fill(res, new JsonObject
             {
-                ["all"] = idle + damaged, ["idle"] = idle, ["idle_army"] = Copy(StateList("soldiers")), ["damaged"] = damaged,
-                ["march_num"] = 0, ["march_all"] = Num("march_all", 1), ["all_soldiers_num"] = idle,
-                ["all_machines_num"] = machines, ["idle_machines_num"] = machines,
+                ["all"] = idle + damaged + marching, ["idle"] = idle, ["idle_army"] = Copy(StateList("soldiers")), ["damaged"] = damaged,
+                ["march_num"] = marches.Count, ["march_all"] = Num("march_all", 1), ["all_soldiers_num"] = idle,
+                ["all_machines_num"] = machines, ["idle_machines_num"] = machines, ["march"] = marches,
             });
             return res;
+        }
+
+        /// <summary>
+        /// A march's type as TroopDetailsItem reads it: 3 fighting a monster, 5 gathering, 21 reinforcing,
+        /// 31 a rally, 66 a transport, 101 any other attack.
+        /// </summary>
+        private static int TroopState(int eventType)
+        {
+            switch ((BattleEvent)eventType)
+            {
+                case BattleEvent.Monster_Go: case BattleEvent.Monster_Back: return 3;
+                case BattleEvent.Resource_Go: case BattleEvent.Resource_Back: case BattleEvent.Resource_Collect:
+                case BattleEvent.PickResource_Go: case BattleEvent.PickResource_Back: return 5;
+                case BattleEvent.ArmyHelp_Go: case BattleEvent.ArmyHelp_Back: case BattleEvent.ArmyHelp: return 21;
+                case BattleEvent.ArmyMass: case BattleEvent.ArmyMass_Go: case BattleEvent.ArmyMass_Join_Go: case BattleEvent.ArmyMass_Join_Back:
+                case BattleEvent.ArmyMass_Battle_Back: return 31;
+                case BattleEvent.RESOURCE_TRANSPORT_GO: case BattleEvent.RESOURCE_TRANSPORT_BACK: case BattleEvent.Market_Go: return 66;
+                default: return 101;
+            }
         }
 
         /// <summary>The troop sets (formations) kept under "formations": {seq, soldier}.</summary>
