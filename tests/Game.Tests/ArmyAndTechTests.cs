@@ -9,17 +9,37 @@ public class ArmyAndTechTests
     private const int MedicalTentArea = 9212;
     private const int MilitaryCampArea = 9213;
 
-    /// <summary>J036: the dragon camp's Troops option shows the soldiers the server holds; a troop set is saved.</summary>
+    /// <summary>
+    /// J036: the dragon camp's Troops option shows the soldiers the server holds, a march out (100 warriors
+    /// gathering at the lumber camp) in a row of its own; a troop set is saved; the march recalled and home,
+    /// its row is gone.
+    /// </summary>
     [Fact]
     public void MilitaryCampShowsTroopsAndSavesATroopSet()
     {
         GameSession.LoggedIn();
+        MarchQueueTests.FreeQueue();
+        WorldMapTests.EnterMap();
+        GameSession.TapTile(297, 403);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Collect");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
+        WorldMapTests.LeaveMap();
         OpenTroopDetails();
         string view = "UIRoot/Default/TroopDetailsView/Top/ArmyState/";
-        // All soldiers: those in the city and those in the hospital (wounded or healed, not yet back).
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"" + MathUtil.SetDiamondNum(Held("soldiers") + Held("wounded") + Held("healed")) + "\"")), Scene.Screen());
+        // All soldiers: those in the city, on the marches and in the hospital (wounded or healed, not yet back).
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_ArmyCount \"" + MathUtil.SetDiamondNum(Held("soldiers") + Marching() + Held("wounded") + Held("healed")) + "\"")), Scene.Screen());
         Assert.Contains(view + "Value_IdleArmy \"" + MathUtil.SetDiamondNum(Held("soldiers")) + "\"", Scene.Screen());
-        Assert.Contains(view + "Value_TroopQueue \"0/" + (int)GameSession.Server.State["march_all"] + "\"", Scene.Screen());
+        Assert.Contains(view + "Value_TroopQueue \"" + GameSession.Server.State["marches"].AsArray().Count + "/" + (int)GameSession.Server.State["march_all"] + "\"", Scene.Screen());
+        // The march's row: where it goes, what it does, its soldiers; unfolded, the warriors.
+        string march = TroopRow("X:297,Y:403");
+        Assert.Equal("Gathering", GameSession.Label(march + "Lab_State"));
+        Assert.Equal("Details:100", GameSession.Label(march + "Lab_ArmyNum"));
+        GameSession.Click(march + "Btn_Unfold");
+        Assert.Equal("100", GameSession.Label(march + "ArmyInfo/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
         // The siege weapons held (soldier ids above 300) are counted, all of them idle.
         int machines = ((JsonArray)GameSession.Server.State["soldiers"]).Where(s => (int)s["soldier_id"] > 300).Sum(s => (int)s["soldier_num"]);
         Assert.Contains("TroopDetailsView/Top/Siege/Lab_All \"Siege weapons: " + machines + "\"", Scene.Screen());
@@ -39,7 +59,36 @@ public class ArmyAndTechTests
         Assert.Equal(warriors, DatabaseManager.ArmyDatabase.GetFormation(2)[0].soldier_num);
         Assert.Equal("biandui_light", Scene.Find("UIRoot/Default/TroopDetailsView/Top/SetTroops/Btn_Set2").GetComponent<UISprite>().spriteName);
         GameSession.Click("UIRoot/Default/TroopDetailsView/Top/Btn_Back");
+
+        // Recalled from the march queue, the warriors come home; the troops list no row for them.
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+        Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem") != null));
+        GameSession.Click(MarchQueueTests.RowOf("X:297 Y:403") + "Spr_Call");
+        GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+        WayHome.CloseScreens();
+        Assert.True(GameSession.Frames(() => !GameSession.Server.State["marches"].AsArray().Any(m => (int?)m["start"]?["x"] == 297 || (int?)m["end"]?["x"] == 297), 60));
+        OpenTroopDetails();
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(view + "Value_TroopQueue \"" + GameSession.Server.State["marches"].AsArray().Count + "/")), Scene.Screen());
+        Assert.Null(TroopRow("X:297,Y:403"));
+        GameSession.Click("UIRoot/Default/TroopDetailsView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>The troops' row of the march at the place (another test's march may be listed too), or null.</summary>
+    private static string TroopRow(string place)
+    {
+        const string Row = "UIRoot/Default/TroopDetailsView/Top/Scroll View/Table/TroopDetailsItem(Clone)";
+        for (int n = 1; Scene.Find(Row + "#" + n) != null; n++)
+        {
+            if (GameSession.Label(Row + "#" + n + "/Lab_Crood") == place) return Row + "#" + n + "/";
+        }
+        return null;
+    }
+
+    /// <summary>The soldiers on the server's marches.</summary>
+    private static int Marching()
+    {
+        return GameSession.Server.State["marches"].AsArray().Sum(m => ((JsonArray)m["army"] ?? new JsonArray()).Sum(s => (int)s["armyNum"]));
     }
 
     /// <summary>J037: Dismiss in the troop details: the soldiers chosen leave the city.</summary>
@@ -51,8 +100,9 @@ public class ArmyAndTechTests
         OpenTroopDetails();
         GameSession.Click("UIRoot/Default/TroopDetailsView/Bottom/Btn_GoOut");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("GoOutView")), Scene.Screen());
-        // The first row holds the warriors.
-        string row = "UIRoot/Default/GoOutView/Top/ArmyScroll/ArmyGrid/BattleItem(Clone)/";
+        // The first row holds the warriors (a row the march screen had keeps the name it gave it, e.g. Army201).
+        Transform rows = Scene.Find("UIRoot/Default/GoOutView/Top/ArmyScroll/ArmyGrid").transform;
+        string row = "UIRoot/Default/GoOutView/Top/ArmyScroll/ArmyGrid/" + Enumerable.Range(0, rows.childCount).Select(rows.GetChild).First(r => r.gameObject.activeSelf).name + "/";
         Assert.StartsWith("[FFFFFF]Warrior[-]", GameSession.Label(row + "Info"));
         GameSession.Type(row + "Num", "20");
         Assert.Contains("ChangeArmyNum \"Chosen: 20\"", Scene.Screen());
