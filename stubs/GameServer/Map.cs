@@ -33,7 +33,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2501: what lies in the tiles asked: the own castle (with the alliance the player is in), the other
+        /// 2501: what lies in the tiles asked: the own castle (at the castle's level, with the alliance the player is in), the other
         /// lords ("lords": uid, nickname, icon, level, pos, gid/gname of their alliance), and the rows of
         /// "map_resources" (MapResource), "map_monsters" (MapMonster), "map_nests" (MapDragonNestInfo) and
         /// "map_buildings" (MapAllianceBuildList, alliance territory) and "map_pickups" (MapPickResourceInfo, resources
@@ -50,6 +50,7 @@ namespace GameServerStandIn
             {
                 ["uid"] = state["uid"]?.DeepClone() ?? 10001, ["nickname"] = (string)state["name"] ?? "", ["pos"] = Copy(state["position"]),
                 ["icon"] = Num("icon", 1), ["playerlevel"] = Num("level", 1), ["gid"] = myGid, ["gname"] = (string)alliance?["short_name"] ?? "",
+                ["level"] = Plot(9101) == null ? 1 : (int)Plot(9101)["buildingID"] % 1000,
             };
             List<JsonNode> lords = new List<JsonNode> { own };
             lords.AddRange(state["lords"] as JsonArray ?? new JsonArray());
