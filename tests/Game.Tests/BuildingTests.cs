@@ -10,9 +10,10 @@ public class BuildingTests
     private const int SecondFarm = 9105;
 
     /// <summary>
-    /// J019: "Upgrade" in a farm's ring menu opens the upgrade screen with the next level, its cost
-    /// and time; "Upgrade" there sends the request, and the answer puts the farm into its upgrade
-    /// (timer from the server's job) in the building database, as the server stored it.
+    /// J019: "Upgrade" in a farm's ring menu opens the upgrade screen with the next level, what it
+    /// adds (workers), its cost and time; "Upgrade" there sends the request, and the answer puts the
+    /// farm into its upgrade (timer from the server's job) in the building database, as the server
+    /// stored it.
     /// </summary>
     [Fact]
     public void UpgradingAFarmStartsItsUpgradeTimer()
@@ -33,6 +34,9 @@ public class BuildingTests
 
         Assert.Contains("BuildingLevelUpView/Top/title_name_bg/title_name \"Farm  Lv.1\"", screen);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Label_NextLevel \"Next level  2\"", screen);
+        // The farm's info row: its workers (5) and the 3 more of level 2.
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Info0/itemLabel \"Workers\"", screen);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Info0/itemValue \"5[00FF00] +3[-]\"", screen);
         Assert.Contains("/num \"Gold  " + MathUtil.ResourceCountConversion(gold) + "/1K\"", screen);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp/time_label \"00:02:00\"", screen);
         Assert.True(started);
