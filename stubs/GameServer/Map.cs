@@ -267,9 +267,20 @@ namespace GameServerStandIn
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
         }
 
+        // A lord's castle as his row keeps it (SpyInfo field names) and the watchtower level from which a scout sees each value.
+        private static readonly (string field, CastleReconTowerLevel from)[] SeenFrom =
+        {
+            ("soldiers", CastleReconTowerLevel.SoldierLevelAndTypeLevel), ("wallSoldier", CastleReconTowerLevel.SoldierSingleNumLevel),
+            ("total_resource", CastleReconTowerLevel.ResouceLevel), ("wall_value", CastleReconTowerLevel.DefenceLevel),
+            ("wall_limit", CastleReconTowerLevel.DefenceLevel), ("iWallHp", CastleReconTowerLevel.DefenceLevel),
+            ("bold_limit", CastleReconTowerLevel.DefenceWeaponInfoLevel), ("bold_level", CastleReconTowerLevel.DefenceWeaponInfoLevel),
+            ("bold_num", CastleReconTowerLevel.DefenceWeaponInfoLevel), ("towers", CastleReconTowerLevel.TowerInfoLevel),
+        };
+
         /// <summary>
         /// What a scout sees of a lord's castle: the level of the scout's watchtower (139), which the report
-        /// shows as far as it reaches; the lord's arrow towers ("towers", BuildingConfig ids) from TowerInfoLevel.
+        /// shows as far as it reaches, and the values of the lord's row that this level sees (SeenFrom): his
+        /// troops, resources, wall, defence weapons and arrow towers ("towers", BuildingConfig ids).
         /// </summary>
         private JsonObject Seen(JsonNode lord)
         {
@@ -279,7 +290,10 @@ namespace GameServerStandIn
                 if ((int)p["buildingID"] / 1000 == (int)eBuildingType.Overlook) level = Cell(BuildingRow((int)p["buildingID"]), "level");
             }
             JsonObject seen = new JsonObject { ["spy_level"] = level };
-            if (level >= (int)CastleReconTowerLevel.TowerInfoLevel && lord["towers"] != null) seen["towers"] = Copy(lord["towers"]);
+            foreach ((string field, CastleReconTowerLevel from) in SeenFrom)
+            {
+                if (level >= (int)from && lord[field] != null) seen[field] = Copy(lord[field]);
+            }
             return seen;
         }
 
