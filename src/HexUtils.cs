@@ -13,9 +13,10 @@ public class HexUtils
     private static readonly float Sqrt3 = (float)Math.Sqrt(3);
 
     /// <summary>
-    /// Centre-to-corner size of a cell in world units.
+    /// Centre-to-corner size of a cell in world units: the world map's (MapSceneLogic and the mini
+    /// map set it too), so that marches placed while the city is shown lie where the map draws them.
     /// </summary>
-    public static float GridRadius = 1f;
+    public static float GridRadius = 0.77f;
 
     public static readonly int[] even1 = Offsets(0, 1);
     public static readonly int[] radix1 = Offsets(1, 1);

@@ -185,7 +185,8 @@ public class CaravanAndCastleMoveTests
 
     /// <summary>
     /// J123 (the caravan on its way): a trade with the chamber of commerce sends the caravan out, one of
-    /// the player's marches; its queue row's details ask for its trade details (7408): MarketDetailsView
+    /// the player's marches, drawn on the map, where a tap on it offers its details; its queue row's
+    /// details ask for its trade details (7408): MarketDetailsView
     /// shows the trader (the lord) and one row a city of the run (the chamber, not reached yet); its mask
     /// closes it. The row's speed-up item brings the caravan home and it leaves the marches.
     /// </summary>
@@ -208,8 +209,20 @@ public class CaravanAndCastleMoveTests
             GameSession.Click(Cities + "Bottom/SureBtn");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")));
             GameSession.Click(Market + "Bottom/Button");
-            Assert.True(GameSession.Frames(() => DatabaseManager.MarketDatabase.IsTrading()));
+            // The market shown again as the run leaves (7401 after 7404), before the player goes back.
+            Assert.True(GameSession.Frames(() => DatabaseManager.MarketDatabase.IsTrading() && DatabaseManager.MarketDatabase.MarketData?.nBeginTime > 0));
             GameSession.Click(Market + "Top/BackBtn");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+
+            // On the map the caravan, just left, stands on the castle: a tap there takes the caravan
+            // (a march before the tile), whose menu asks for the same details.
+            WorldMapTests.EnterMap();
+            GameSession.TapTile(DatabaseManager.PlayerDatabase.Player.posX, DatabaseManager.PlayerDatabase.Player.posY);
+            Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_MarketDetails") != null), Scene.Screen());
+            GameSession.Click(Menu + "Btn_MarketDetails");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketDetailsView")));
+            GameSession.Click("UIRoot/Pupop/MarketDetailsView/Center/Mask");
+            WorldMapTests.LeaveMap();
             Assert.True(GameSession.AtHome(), Scene.Screen());
 
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
