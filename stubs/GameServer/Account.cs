@@ -214,6 +214,7 @@ namespace GameServerStandIn
             LoginArmy(j);
             WallAtLogin(j);
             InvitesAtLogin(j);
+            ReportsAtLogin(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;

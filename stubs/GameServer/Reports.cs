@@ -8,7 +8,8 @@
 // the castle (his "attacker") a defence report (category 2) whose "resist" diamonds are claimed once
 // ("drawn"); a scout of a lord's castle is a scout report of that lord (with what the scout "seen"
 // there), of a resource tile one of what it holds. The replay of a fight is one round of the soldiers
-// sent against none. A march sped up (2508) goes three times faster the rest of its way.
+// sent against none. A march sped up (2508) goes three times faster the rest of its way. The login tells
+// how many reports and scout reports are unread.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -100,6 +101,14 @@ namespace GameServerStandIn
             };
             Fill(info.report, report);
             return info;
+        }
+
+        /// <summary>The login's unread battle and scout reports (the Reports tab's red points), by their read flags.</summary>
+        private void ReportsAtLogin(JsonObject login)
+        {
+            int Unread(string key) { int n = 0; foreach (JsonNode r in StateList(key)) if (!((bool?)r["read"] ?? false)) n++; return n; }
+            login["unread_war_report_num"] = Unread("reports");
+            login["spy_num"] = Unread("spy_reports");
         }
 
         /// <summary>2523: each category with reports, its newest one and how many are unread.</summary>

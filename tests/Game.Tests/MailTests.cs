@@ -84,7 +84,8 @@ public class MailTests
 
     /// <summary>
     /// J099/J104 with more than a screen holds (courier0001: ten mails, nine gathering reports): the inbox
-    /// shows its first rows and a drag up over the list brings the last mail; Reports → Gathering likewise
+    /// shows its first rows and a drag up over the list brings the last mail, its Reports tab the unread reports
+    /// the login told; Reports → Gathering likewise
     /// the oldest report (its tile X:319).
     /// </summary>
     [Fact]
@@ -97,6 +98,9 @@ public class MailTests
             GameSession.Click(MainUI + "Bottom/Btn_Mail");
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Dispatch 1\"")));
             Assert.DoesNotContain("\"Dispatch 10\"", Scene.Screen());
+            // The login told the unread reports and scout reports the server holds: the Reports tab's red point.
+            int unread = new[] { "reports", "spy_reports" }.Sum(k => GameSession.Server.StateOf("courier0001")[k].AsArray().Count(r => (bool?)r["read"] != true));
+            Assert.Equal(unread.ToString(), GameSession.Label(Inbox + "Bottom/Grid/Btn_WarInfo/Spr_TrackPoint/Label"));
             GameSession.Drag(360, 300, 360, 1000, Inbox + "Top/InfoScroll");
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"Dispatch 10\"")), Scene.Screen());
             Assert.DoesNotContain("\"Dispatch 1\"", Scene.Screen());
