@@ -18,16 +18,7 @@ public class ArmyAndTechTests
     public void MilitaryCampShowsTroopsAndSavesATroopSet()
     {
         GameSession.LoggedIn();
-        MarchQueueTests.FreeQueue();
-        WorldMapTests.EnterMap();
-        GameSession.TapTile(297, 403);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
-        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Collect");
-        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
-        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
-        WorldMapTests.LeaveMap();
+        MarchQueueTests.Gather(297, 403);
         OpenTroopDetails();
         string view = "UIRoot/Default/TroopDetailsView/Top/ArmyState/";
         // All soldiers: those in the city, on the marches and in the hospital (wounded or healed, not yet back).

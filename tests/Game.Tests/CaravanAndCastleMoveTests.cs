@@ -86,6 +86,16 @@ public class CaravanAndCastleMoveTests
     private const string Market = "UIRoot/Default/MarketView/";
     private const string Cities = "UIRoot/Default/MarketSelectCityView/";
     private const string Traders = "UIRoot/Default/MarketBusinessManView/";
+    private const string Acc = "UIRoot/Pupop/ItemAccView/Center/";
+
+    /// <summary>The caravan's speed-up (ItemAccView) as it opens: one of its item used.</summary>
+    private static void UseSpeedUpItem()
+    {
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
+        GameSession.Click(Acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
+        GameSession.Type(Acc + "Slider_bg/Slider_Bar/Inp_Value", "1");
+        GameSession.Click(Acc + "Btn_Use");
+    }
 
     /// <summary>
     /// J123: in an alliance (Silver Hawks), the market's Trade: MarketView with the free trader and
@@ -162,18 +172,14 @@ public class CaravanAndCastleMoveTests
             GameSession.Click(Traders + "Top/BackBtn");
             Assert.True(UIManager.Instance.IsShowView("MarketView"));
             GameSession.Click(Market + "Bottom/Btn_Accelerate");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
-            const string acc = "UIRoot/Pupop/ItemAccView/Center/";
-            GameSession.Click(acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
-            GameSession.Type(acc + "Slider_bg/Slider_Bar/Inp_Value", "1");
-            GameSession.Click(acc + "Btn_Use");
+            UseSpeedUpItem();
             long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 2000));
             Assert.False(DatabaseManager.MarketDatabase.IsTrading());
             Assert.Equal(0, (int)GameSession.Server.State["market"]["begin"]);
             Assert.Equal(items - 1, DatabaseManager.ItemDatabase.HasItem(1010201) ? DatabaseManager.ItemDatabase.GetItem(1010201).Number : 0);
             Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
-            if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(acc + "Btn_Back");
+            if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(Acc + "Btn_Back");
             GameSession.Click(Market + "Top/BackBtn");
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
@@ -217,7 +223,7 @@ public class CaravanAndCastleMoveTests
             // On the map the caravan, just left, stands on the castle: a tap there takes the caravan
             // (a march before the tile), whose menu asks for the same details.
             WorldMapTests.EnterMap();
-            GameSession.TapTile(DatabaseManager.PlayerDatabase.Player.posX, DatabaseManager.PlayerDatabase.Player.posY);
+            GameSession.TapTile(DatabaseManager.PlayerDatabase.Player.posX, DatabaseManager.PlayerDatabase.Player.posY, orMarch: true);
             Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_MarketDetails") != null), Scene.Screen());
             GameSession.Click(Menu + "Btn_MarketDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketDetailsView")));
@@ -238,15 +244,11 @@ public class CaravanAndCastleMoveTests
             Assert.False(UIManager.Instance.IsShowView("MarketDetailsView"));
 
             GameSession.Click(row + "Lab_time/Spr_AddSpeed");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
-            const string acc = "UIRoot/Pupop/ItemAccView/Center/";
-            GameSession.Click(acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");
-            GameSession.Type(acc + "Slider_bg/Slider_Bar/Inp_Value", "1");
-            GameSession.Click(acc + "Btn_Use");
+            UseSpeedUpItem();
             Assert.True(GameSession.Frames(() => !DatabaseManager.MarketDatabase.IsTrading()
                 && !DatabaseManager.BattleDatabase.GetQueues().Exists(b => b.eventType == BattleEvent.Market_Go)));
             Assert.DoesNotContain(GameSession.Server.State["marches"].AsArray(), m => (int)m["eventType"] == (int)BattleEvent.Market_Go);
-            if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(acc + "Btn_Back");
+            if (UIManager.Instance.IsShowView("ItemAccView")) GameSession.Click(Acc + "Btn_Back");
             WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }

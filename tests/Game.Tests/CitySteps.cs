@@ -27,9 +27,9 @@ internal static class CitySteps
         GameSession.Click(TitleBackButton);
     }
 
-    /// <summary>Frames until the tips and alerts shown have faded by themselves, as a player waits for them to go.</summary>
+    /// <summary>Frames until the tips and alerts shown have faded by themselves (by the game's clock), as a player waits for them to go.</summary>
     internal static void TipsFade()
     {
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("TipView") && !UIManager.Instance.IsShowView("AlertView"), 10), Scene.Screen());
+        Assert.True(EventSteps.GameSeconds(() => !UIManager.Instance.IsShowView("TipView") && !UIManager.Instance.IsShowView("AlertView"), 10), Scene.Screen());
     }
 }

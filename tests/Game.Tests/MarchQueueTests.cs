@@ -28,16 +28,7 @@ public class MarchQueueTests
     public void AMarchIsListedAndRecalled()
     {
         GameSession.LoggedIn();
-        FreeQueue();
-        WorldMapTests.EnterMap();
-        GameSession.TapTile(302, 398);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
-        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Collect");
-        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
-        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
-        WorldMapTests.LeaveMap();
+        Gather(302, 398);
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
@@ -93,6 +84,30 @@ public class MarchQueueTests
     private static int[] Ends()
     {
         return GameSession.Server.State["marches"].AsArray().Select(m => (int)m["begin"] + (int)m["need"]).ToArray();
+    }
+
+    /// <summary>
+    /// 100 warriors sent from the city to gather at the tile x, y (the queue freed first): the tile's
+    /// Collect on the map, then back in the city by the map button.
+    /// </summary>
+    internal static void Gather(int x, int y)
+    {
+        FreeQueue();
+        WorldMapTests.EnterMap();
+        GameSession.TapTile(x, y);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Collect");
+        Dispatch(100);
+        WorldMapTests.LeaveMap();
+    }
+
+    /// <summary>The march screen (BattleView) sends the warriors given and no archers; it closes.</summary>
+    internal static void Dispatch(int warriors)
+    {
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", warriors.ToString());
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
     }
 
     /// <summary>

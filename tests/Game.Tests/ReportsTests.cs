@@ -112,18 +112,16 @@ public class ReportsTests
         GameSession.TapTile(299, 401);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
         GameSession.Click("UIRoot/Pupop/MapMonsterView/Center/Btn_Attack");
-        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "5");
-        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
-        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
+        MarchQueueTests.Dispatch(5);
         WayHome.Go();
 
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
         Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_Name") ?? "").Contains("X:299 Y:401")));
         GameSession.Click(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_time/Spr_AddSpeed");
-        // Each speed-up leaves a third of the way (about 360 s at first), down to 7-20 s (the view
-        // closes by the client's clock, which runs ahead: it is opened again from the row).
-        for (int i = 0; i < 6 && Left() > 20; i++)
+        // Each speed-up leaves a third of the way (about 360 s at first), down to 15-45 s, time enough for
+        // the reports to open on a slow machine before the march arrives (the view closes by the client's
+        // clock, which runs ahead: it is opened again from the row).
+        for (int i = 0; i < 6 && Left() > 45; i++)
         {
             if (!UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click(MarchQueueTests.RowOf("X:299 Y:401") + "Lab_time/Spr_AddSpeed");
             long diamonds = (long)GameSession.Server.State["resources"]["5"];
@@ -133,11 +131,11 @@ public class ReportsTests
         WayHome.CloseScreens();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
-        GameSession.Frames(() => false, 1);
+        Assert.True(GameSession.Frames(() => Rows("WarInfoCommon").Any()), Scene.Screen());
         Assert.False(Beaten());
         const string point = "UIRoot/Default/WarInfoView/Bottom/Grid/Btn_WarInfo/Spr_TrackPoint";
         int points = Scene.Find(point) == null ? 0 : int.Parse(GameSession.Label(point + "/Label"));
-        Assert.True(GameSession.Frames(() => Rows("WarInfoCommon").Any(r => r.transform.Find("Item/Lbl_Msg").GetComponent<UILabel>().text == "Battle with a monster"), 30), Scene.Screen());
+        Assert.True(GameSession.Frames(() => Rows("WarInfoCommon").Any(r => r.transform.Find("Item/Lbl_Msg").GetComponent<UILabel>().text == "Battle with a monster"), 90), Scene.Screen());
         Assert.True(Beaten());
         Assert.Equal((points + 1).ToString(), GameSession.Label(point + "/Label"));
         WayHome.CloseScreens();

@@ -55,7 +55,7 @@ internal static class WayHome
     /// </summary>
     internal static void CloseScreens()
     {
-        GameSession.Frames(() => !UIManager.Instance.IsShowView("AlertView"), 5);
+        EventSteps.GameSeconds(() => !UIManager.Instance.IsShowView("AlertView"), 5);
         for (int step = 0; step < 20; step++)
         {
             string back = System.Array.Find(Backs, b => Scene.Find("UIRoot/" + b) != null);
