@@ -278,7 +278,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 1408: the account's soldiers: idle, among them its siege weapons (soldier ids above 300, as
-        /// TroopDetailsView sorts them), those in the hospital and those on its "marches" (each march
+        /// TroopDetailsView sorts them, idle or marching), those in the hospital and those on its "marches" (each march
         /// where it goes, what it does as TroopDetailsItem reads its type, its soldiers), and the march
         /// queues (one, or "march_all").
         /// </summary>
@@ -295,7 +295,7 @@ namespace GameServerStandIn
             Heal();
             foreach (JsonNode s in StateList("wounded")) damaged += (int)s["soldier_num"];
             foreach (JsonNode s in StateList("healed")) damaged += (int)s["soldier_num"];
-            int marching = 0;
+            int marching = 0, marchingMachines = 0;
             JsonArray marches = new JsonArray();
             foreach (JsonNode m in StateList("marches"))
             {
@@ -304,6 +304,7 @@ namespace GameServerStandIn
                 {
                     soldiers.Add(new JsonObject { ["soldier_id"] = (int)s["armyType"], ["soldier_num"] = (int)s["armyNum"] });
                     marching += (int)s["armyNum"];
+                    if ((int)s["armyType"] > 300) marchingMachines += (int)s["armyNum"];
                 }
                 marches.Add(new JsonObject
                 {
@@ -315,7 +316,7 @@ namespace GameServerStandIn
             {
                 ["all"] = idle + damaged + marching, ["idle"] = idle, ["idle_army"] = Copy(StateList("soldiers")), ["damaged"] = damaged,
                 ["march_num"] = marches.Count, ["march_all"] = Num("march_all", 1), ["all_soldiers_num"] = idle,
-                ["all_machines_num"] = machines, ["idle_machines_num"] = machines, ["march"] = marches,
+                ["all_machines_num"] = machines + marchingMachines, ["idle_machines_num"] = machines, ["march"] = marches,
             });
             return res;
         }

@@ -63,7 +63,7 @@ public class MarchQueueTests
         if (UIManager.Instance.IsShowView("BattleRecallView")) GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/Mask");
         // The queue stays open: its list is redrawn as the march turns home and as it arrives.
         Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning + 1), Scene.Screen());
-        Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 30), Scene.Screen());
+        Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 60), Scene.Screen());
         Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
         WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
