@@ -559,6 +559,7 @@ public class MapSceneLogic : MonoBehaviour, IMessage
                 mapLineLogic.RemoveLine(battleData.gfbID);
                 mapArmyLogic.RemoveArmy(battleData.gfbID);
                 mapActiveMonsterLogic.RemoveArmy(battleData.gfbID);
+                battleDataList.RemoveAt(i);
                 len--;
                 continue;
             }

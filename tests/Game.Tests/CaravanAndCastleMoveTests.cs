@@ -220,10 +220,13 @@ public class CaravanAndCastleMoveTests
             GameSession.Click(Market + "Top/BackBtn");
             Assert.True(GameSession.AtHome(), Scene.Screen());
 
-            // On the map the caravan, just left, stands on the castle: a tap there takes the caravan
-            // (a march before the tile), whose menu asks for the same details.
+            // On the map the caravan, just left, is drawn on its way from the castle: a tap on it (a march
+            // before the tile under it) opens its menu, which asks for the same details.
             WorldMapTests.EnterMap();
-            GameSession.TapTile(DatabaseManager.PlayerDatabase.Player.posX, DatabaseManager.PlayerDatabase.Player.posY, orMarch: true);
+            string caravan = DatabaseManager.BattleDatabase.GetQueues().Find(b => b.eventType == BattleEvent.Market_Go).gfbID;
+            BoxCollider drawn = null;
+            Assert.True(GameSession.Frames(() => (drawn = System.Array.Find(Object.FindObjectsOfType<BoxCollider>(), c => c.enabled && c.transform.parent?.name == caravan)) != null), Scene.Screen());
+            GameSession.Tap(GameSession.OnScreen(drawn.bounds.center));
             Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_MarketDetails") != null), Scene.Screen());
             GameSession.Click(Menu + "Btn_MarketDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketDetailsView")));

@@ -123,10 +123,11 @@ internal static class GameSession
     /// <summary>
     /// Taps the world map's tile at map coordinates x, y (HexUtils.GridToWorld gives its place on
     /// the ground). Where the tile is off the screen, the map is dragged first, and the tiles that
-    /// come into view with it (asked for as the finger lifts) are given a moment to arrive. A march
-    /// standing there is tapped only where orMarch asks for it, else the finger goes beside it.
+    /// come into view with it (asked for as the finger lifts) are given a moment to arrive. Where a march
+    /// stands on the tile's middle (the Army layer takes a tap first), the finger goes beside it, to
+    /// another point of the same tile.
     /// </summary>
-    internal static void TapTile(int x, int y, bool orMarch = false)
+    internal static void TapTile(int x, int y)
     {
         float worldX, worldZ;
         HexUtils.GridToWorld(x, y, out worldX, out worldZ);
@@ -137,9 +138,7 @@ internal static class GameSession
             Frames(() => DatabaseManager.MapDatabase.GetMapData(x, y, true) != null, 1);
             point = Camera.main.WorldToScreenPoint(new Vector3(worldX, 0f, worldZ));
         }
-        // A march standing on the tile's middle takes a tap first (the Army layer): the finger goes beside
-        // it, to another point of the same tile, unless the march is what it taps (orMarch).
-        for (int i = 0; !orMarch && i < 6 && Physics.Raycast(Camera.main.ScreenPointToRay(point), 100, LayerMask.GetMask("Army")); i++)
+        for (int i = 0; i < 6 && Physics.Raycast(Camera.main.ScreenPointToRay(point), 100, LayerMask.GetMask("Army")); i++)
         {
             float angle = i * Mathf.PI / 3, besideX = worldX + 0.6f * HexUtils.GridRadius * Mathf.Cos(angle), besideZ = worldZ + 0.6f * HexUtils.GridRadius * Mathf.Sin(angle);
             point = Camera.main.WorldToScreenPoint(new Vector3(besideX, 0f, besideZ));
