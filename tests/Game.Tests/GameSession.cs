@@ -123,7 +123,9 @@ internal static class GameSession
     /// <summary>
     /// Taps the world map's tile at map coordinates x, y (HexUtils.GridToWorld gives its place on
     /// the ground). Where the tile is off the screen, the map is dragged first, and the tiles that
-    /// come into view with it (asked for as the finger lifts) are given a moment to arrive.
+    /// come into view with it (asked for as the finger lifts) are given a moment to arrive. Where a march
+    /// stands on the tile's middle (the Army layer takes a tap first), the finger goes beside it, to
+    /// another point of the same tile.
     /// </summary>
     internal static void TapTile(int x, int y)
     {
@@ -135,6 +137,11 @@ internal static class GameSession
         {
             Frames(() => DatabaseManager.MapDatabase.GetMapData(x, y, true) != null, 1);
             point = Camera.main.WorldToScreenPoint(new Vector3(worldX, 0f, worldZ));
+        }
+        for (int i = 0; i < 6 && Physics.Raycast(Camera.main.ScreenPointToRay(point), 100, LayerMask.GetMask("Army")); i++)
+        {
+            float angle = i * Mathf.PI / 3, besideX = worldX + 0.6f * HexUtils.GridRadius * Mathf.Cos(angle), besideZ = worldZ + 0.6f * HexUtils.GridRadius * Mathf.Sin(angle);
+            point = Camera.main.WorldToScreenPoint(new Vector3(besideX, 0f, besideZ));
         }
         Tap(point);
     }
