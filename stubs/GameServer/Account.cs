@@ -144,9 +144,7 @@ namespace GameServerStandIn
                 {
                     if (other == current || other.Account != account) continue;
                     other.Account = null;
-                    byte[] frame = Frame(1005, 0, new OtherLogin { result = new Result { no = 0 } });
-                    try { lock (other.Stream) { other.Stream.Write(frame, 0, frame.Length); } }
-                    catch (Exception e) { Log("push 1005 failed: " + e.Message); }
+                    PushTo(other, 1005, new OtherLogin { result = new Result { no = 0 } });
                 }
             }
             current.Account = account;

@@ -170,14 +170,9 @@ namespace GameServerStandIn
                     JsonNode now = Job(areaId);
                     if (now != null && (int)now["endtime"] == due)
                     {
-                        CopmleteBuildPush push = FinishJob(now);
-                        List<byte[]> frames = new List<byte[]> { Frame(1104, 0, push), Frame(8760, 0, WorkerCount()) };
-                        if (MainTaskProgress() is TaskStatus task) frames.Add(Frame(2103, 0, task));
-                        foreach (byte[] frame in frames)
-                        {
-                            try { lock (owner.Stream) { owner.Stream.Write(frame, 0, frame.Length); } }
-                            catch (Exception e) { Log("push 1104 failed: " + e.Message); }
-                        }
+                        PushTo(owner, 1104, FinishJob(now));
+                        PushTo(owner, 8760, WorkerCount());
+                        if (MainTaskProgress() is TaskStatus task) PushTo(owner, 2103, task);
                     }
                     current = null;
                     jobTimers.Remove(timer);

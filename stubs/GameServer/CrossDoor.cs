@@ -52,14 +52,10 @@ namespace GameServerStandIn
                     userx = (int?)state["position"]?["x"] ?? 0, usery = (int?)state["position"]?["y"] ?? 0,
                 },
             });
-            byte[] frame = Frame(8941, 0, DoorInfo(cost));
+            UserCrossDoorInfoRes info = DoorInfo(cost);
             lock (connections)
             {
-                foreach (Connection other in connections.Where(c => c != current && c.Account == current.Account))
-                {
-                    try { lock (other.Stream) { other.Stream.Write(frame, 0, frame.Length); } }
-                    catch (System.Exception e) { Log("push 8941 failed: " + e.Message); }
-                }
+                foreach (Connection other in connections.Where(c => c != current && c.Account == current.Account)) PushTo(other, 8941, info);
             }
             return res;
         }

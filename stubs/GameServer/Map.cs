@@ -50,7 +50,7 @@ namespace GameServerStandIn
             {
                 ["uid"] = state["uid"]?.DeepClone() ?? 10001, ["nickname"] = (string)state["name"] ?? "", ["pos"] = Copy(state["position"]),
                 ["icon"] = Num("icon", 1), ["playerlevel"] = Num("level", 1), ["gid"] = myGid, ["gname"] = (string)alliance?["short_name"] ?? "",
-                ["level"] = Plot(9101) == null ? 1 : (int)Plot(9101)["buildingID"] % 1000,
+                ["level"] = (int?)Plot(9101)?["buildingID"] % 1000 ?? 1,
             };
             List<JsonNode> lords = new List<JsonNode> { own };
             lords.AddRange(state["lords"] as JsonArray ?? new JsonArray());
@@ -260,9 +260,7 @@ namespace GameServerStandIn
             bool spy = ev == (int)BattleEvent.Spy_Player_Go || ev == (int)BattleEvent.Spy_Resource_Go;
             StateList(spy ? "spy_reports" : "reports").Add(report);
             // The sender's red point of reports counts one more unread (2536, on his connection only).
-            byte[] point = Frame(2536, 0, new RedPointInfoPush { type = (int)(spy ? ePointType.Investigation : ePointType.WarInfo), status = 1 });
-            try { lock (current.Stream) { current.Stream.Write(point, 0, point.Length); } }
-            catch (Exception e) { Log("push 2536 failed: " + e.Message); }
+            PushTo(current, 2536, new RedPointInfoPush { type = (int)(spy ? ePointType.Investigation : ePointType.WarInfo), status = 1 });
             march["eventType"] = BackOf[ev];
             march["need"] = Math.Max(1, Now() - (int)march["begin"]);
             march["begin"] = Now();

@@ -103,15 +103,18 @@ namespace GameServerStandIn
         /// <summary>A message the client did not ask for, sent at once on every open game connection.</summary>
         private void PushAll(short id, object message)
         {
-            byte[] frame = Frame(id, 0, message);
             lock (connections)
             {
-                foreach (Connection c in connections)
-                {
-                    try { lock (c.Stream) { c.Stream.Write(frame, 0, frame.Length); } }
-                    catch (Exception e) { Log("push " + id + " failed: " + e.Message); }
-                }
+                foreach (Connection c in connections) PushTo(c, id, message);
             }
+        }
+
+        /// <summary>A message the client did not ask for, sent at once on one connection (a timer's, another device's).</summary>
+        private void PushTo(Connection c, short id, object message)
+        {
+            byte[] frame = Frame(id, 0, message);
+            try { lock (c.Stream) { c.Stream.Write(frame, 0, frame.Length); } }
+            catch (Exception e) { Log("push " + id + " failed: " + e.Message); }
         }
 
         // Request id -> the type the client's [Packet(id)] handler reads (ClientReceiver*.cs), or, where src

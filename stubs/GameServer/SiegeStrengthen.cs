@@ -56,9 +56,7 @@ namespace GameServerStandIn
                     {
                         int part = (int)job["id"];
                         FinishStrengthen();
-                        byte[] frame = Frame(8506, 0, new UserApparatusOverRes { result = new Result(), type = 2, id = part });
-                        try { lock (owner.Stream) { owner.Stream.Write(frame, 0, frame.Length); } }
-                        catch (System.Exception e) { Log("push 8506 failed: " + e.Message); }
+                        PushTo(owner, 8506, new UserApparatusOverRes { result = new Result(), type = 2, id = part });
                     }
                     current = null;
                 }
