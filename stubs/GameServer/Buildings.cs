@@ -189,14 +189,22 @@ namespace GameServerStandIn
             Jobs().Remove(job);
             JsonNode plot = Plot(areaId);
             int bid = plot == null ? 0 : (int)plot["buildingID"];
+            int was = status == 1 ? 0 : bid;  // a new building stands on its plot from its job's start
             if (status == 2) bid = Cell(BuildingRow(bid), "upgradeTo");
             else if (status == 3) bid = 0;
             if (plot != null) plot["buildingID"] = bid;
+            GainPower(was, bid);
             if (status == 1 && IsMine(bid)) Mine(areaId)["since"] = Now();
             CopmleteBuildPush push = new CopmleteBuildPush { oper = status, areaID = areaId, bid = bid, btype = Cell(BuildingRow(bid), "buildingType") };
             SetResultOk(push);
             WithLord(push);
             return push;
+        }
+
+        /// <summary>The lord's power follows a building from one row to another (BuildingConfig fightValue; 0 is none).</summary>
+        private void GainPower(int from, int to)
+        {
+            state["power"] = Num("power", 0) + Cell(BuildingRow(to), "fightValue") - Cell(BuildingRow(from), "fightValue");
         }
 
         /// <summary>The jobs whose time is up are ended (the login after them finds them done).</summary>
@@ -251,7 +259,11 @@ namespace GameServerStandIn
                         plot["buildingID"] = bid;
                         if (req.farmer > FreeWorkers()) return Refused(3);
                         if (req.option == 9) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 1, Cell(first, "time"), req.farmer));
-                        else if (IsMine(bid)) Mine(req.areaID)["since"] = Now();
+                        else
+                        {
+                            GainPower(0, bid);
+                            if (IsMine(bid)) Mine(req.areaID)["since"] = Now();
+                        }
                         break;
                     }
                 case 1:   // LevelUp
@@ -264,7 +276,11 @@ namespace GameServerStandIn
                         if (req.farmer > FreeWorkers()) return Refused(3);
                         if (!Pay(cost)) return Refused(2);
                         if (req.option == 1) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 2, Cell(next, "time"), req.farmer));
-                        else plot["buildingID"] = bid = Cell(next, "id");
+                        else
+                        {
+                            GainPower(bid, Cell(next, "id"));
+                            plot["buildingID"] = bid = Cell(next, "id");
+                        }
                         break;
                     }
                 case 4:   // Destroy

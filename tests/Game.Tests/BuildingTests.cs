@@ -649,7 +649,7 @@ public class BuildingTests
     }
 
     /// <summary>The path of the bubble (harvest, free finish) over the building, or null.</summary>
-    private static string Bubble(BuildingData building)
+    internal static string Bubble(BuildingData building)
     {
         int n = 0;
         foreach (Transform child in Scene.Find("UIRoot/Scene").transform)
