@@ -237,9 +237,11 @@ public enum eWorkType
     Idle = 8
 }
 
+/// <summary>A worker team's param: Maintain keeps its workers (FarmerItem greys Assign), Change may be reassigned.</summary>
 public enum eWorkerMaintainState
 {
-    Maintain = 0
+    Maintain = 0,
+    Change = 1
 }
 
 public enum eMoreFarmerType

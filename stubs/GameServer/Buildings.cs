@@ -707,7 +707,7 @@ namespace GameServerStandIn
                 list.Add(new FarmerTeamInfo
                 {
                     areaid = (int)job["areaID"], worktype = 1, buildtype = Cell(BuildingRow(bid), "buildingType"), buildlv = Cell(BuildingRow(bid), "level"),
-                    num = (int?)job["farmer"] ?? 0, time = (int)job["endtime"], needtime = (int)job["needtime"],
+                    num = (int?)job["farmer"] ?? 0, time = (int)job["endtime"], needtime = (int)job["needtime"], param = Changeable(bid, true),
                 });
             }
             foreach (JsonNode team in WorkerTeams())
@@ -717,10 +717,22 @@ namespace GameServerStandIn
                 list.Add(new FarmerTeamInfo
                 {
                     areaid = (int)team["areaid"], worktype = (int)team["worktype"], buildtype = Cell(BuildingRow(bid), "buildingType"),
-                    buildlv = Cell(BuildingRow(bid), "level"), num = (int)team["num"],
+                    buildlv = Cell(BuildingRow(bid), "level"), num = (int)team["num"], param = Changeable(bid, false),
                 });
             }
             return list;
+        }
+
+        /// <summary>The most workers a building's job (its next row's buildFarmerMax) or its own work (mainFarmerMax) takes.</summary>
+        private static int WorkerMax(int bid, bool job)
+        {
+            return job ? Cell(BuildingRow(Cell(BuildingRow(bid), "upgradeTo")) ?? BuildingRow(bid), "buildFarmerMax") : Cell(BuildingRow(bid), "mainFarmerMax");
+        }
+
+        /// <summary>A team's param (eWorkerMaintainState): Change where 8762 takes another count (some workers allowed), else Maintain.</summary>
+        private static int Changeable(int bid, bool job)
+        {
+            return bid != 0 && WorkerMax(bid, job) > 0 ? (int)eWorkerMaintainState.Change : (int)eWorkerMaintainState.Maintain;
         }
 
         private JsonNode Team(int worktype, int areaId)
@@ -786,7 +798,7 @@ namespace GameServerStandIn
             string field = job != null ? "farmer" : "num";
             int now = team == null ? 0 : (int?)team[field] ?? 0;
             int bid = plot == null ? 0 : (int)plot["buildingID"];
-            int max = job != null ? Cell(BuildingRow(Cell(BuildingRow(bid), "upgradeTo")) ?? BuildingRow(bid), "buildFarmerMax") : Cell(BuildingRow(bid), "mainFarmerMax");
+            int max = WorkerMax(bid, job != null);
             if (bid == 0 || (req.worktype == 1 && job == null && !IsResourcePlot(req.areaid)) || req.num < 0 || req.num > max || req.num - now > FreeWorkers())
             {
                 res.result.no = 1;

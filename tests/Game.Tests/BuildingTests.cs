@@ -344,7 +344,8 @@ public class BuildingTests
     /// <summary>
     /// J029: "Workers" on the quarry sets how many work there (at most its row's five, and no more
     /// than are free), and the server keeps them; the main screen's workers open the worker list,
-    /// whose quarry row shows that team, and the list's Back returns to the city.
+    /// whose quarry row shows that team; its Assign sets the team again, and the list's Back returns
+    /// to the city.
     /// </summary>
     [Fact]
     public void WorkersAssignedToTheQuarryAreKept()
@@ -371,22 +372,26 @@ public class BuildingTests
         bool listed = row != null;
         string list = GameSession.Label("UIRoot/Default/FarmerWorkView/Top/Lab_Farmer");
         string team = row == null ? Scene.Screen() : row.transform.Find("Lab_farmerNum").GetComponent<UILabel>().text;
-        GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
-        Assert.True(GameSession.AtHome(), Scene.Screen());
-        // The quarry's workers taken off again, for the tests after this one.
-        Menu(Quarry, "Workers");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MaintainFarmerView")));
+        Assert.True(listed, team);
+        // The row's Assign (green: the team may be reassigned) opens the assignment on that team,
+        // where the quarry's workers are taken off again, for the tests after this one.
+        string change = row.transform.Find("Spr_Change").GetComponent<UISprite>().spriteName;
+        GameSession.ClickObject(row.transform.Find("Spr_Change").gameObject);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MaintainFarmerView")), Scene.Screen());
+        string again = GameSession.Label(assign + "Lab_Name") + " " + GameSession.Label(assign + "Lab_Num");
         for (int i = 0; i < 5; i++) GameSession.Click(assign + "Btn_Cut");
         GameSession.Click(assign + "Btn_Ok");
         bool back = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free);
+        GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Equal("5/5", chosen);
         Assert.True(kept);
         Assert.True(stored);
-        Assert.True(listed, team);
         Assert.Equal("5/5", team);
         Assert.Equal((free - 5) + "/" + DatabaseManager.FarmerDatabase.allFarmerNum, list);
+        Assert.Equal("Btn_Shortgreen", change);
+        Assert.Equal("Quarry 5/5", again);
         Assert.True(back);
         Assert.Contains(GameSession.Server.State["worker_teams"].AsArray(), t => (int)t["areaid"] == Quarry && (int)t["num"] == 0);
     }
