@@ -67,7 +67,8 @@ public class FastShopView : FastShopListView
     protected override void Refresh()
     {
         eProperty property = Property();
-        mLabNeed.text = property == 0 ? string.Empty : string.Format(LanguageManager.Instance.GetLanguage("FastShopNeed"),
+        // Opened from a resource bar, nothing is needed (0): only what is held is told.
+        mLabNeed.text = property == 0 ? string.Empty : string.Format(LanguageManager.Instance.GetLanguage(need > 0 ? "FastShopNeed" : "FastShopHave"),
             MathUtil.SetDiamondNum(DatabaseManager.PlayerDatabase.Player.GetPropertyValue(property)), MathUtil.SetDiamondNum(need));
         base.Refresh();
     }

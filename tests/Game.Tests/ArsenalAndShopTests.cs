@@ -47,6 +47,8 @@ public class ArsenalAndShopTests
         string shop = "UIRoot/Pupop/FastShopView/Center/";
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FastShopView")), Scene.Screen());
         Assert.Equal("Get more gold", GameSession.Label(shop + "Lab_Title"));
+        // Nothing is needed from the top bar: only the gold held is told.
+        Assert.Equal("You have " + MathUtil.SetDiamondNum(gold), GameSession.Label(shop + "Lab_Need"));
         Assert.Equal("1,000 Gold", GameSession.Label(shop + "Scroll View/Grid/1110001/Lab_Name"));
         Assert.Equal("10", GameSession.Label(shop + "Scroll View/Grid/1110001/Btn_Buy/Lab_Price"));
         GameSession.Click(shop + "Scroll View/Grid/1110001/Btn_Buy");
