@@ -3,7 +3,7 @@
 // request and the player state (stubs/GameServer/player.json); a reward is credited once, into the
 // state's resources and items, and handed to the client as the answer's ResourceData.
 // State keys: "login" task_score, main_task, daily, achievement, daily_score_status (the task board, which
-// the login carries); "task_rewards" ("type:tid" -> reward); "signin" {count, last, reward}; "activities";
+// the login carries); "signin" {count, last, reward}; "activities";
 // "activity_info" (by activity id); "activity_rewards" ("id:type:index" -> reward); "invite";
 // "invite_friends" (the friends invited); "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each
 // with the "reward" of a day); "wish" (today's wishes); "gifts" {list, show, time}; "mflag" (1: the lord has
@@ -115,8 +115,8 @@ namespace GameServerStandIn
         /// <summary>
         /// TaskDraw{tid, type}: a main task or achievement whose status is 1 (complete), or a daily chest
         /// whose points (its tid) the task score reaches and that is not claimed (status 2), is marked
-        /// claimed and pays its reward: a task's from "task_rewards" ("type:tid"), a chest's from the
-        /// lord's level in PlayerExpConfig (DailyChest). Anything else pays nothing.
+        /// claimed and pays its reward: a main task's from TaskConfig, an achievement's from AchievementConfig
+        /// (TaskReward), a chest's from the lord's level in PlayerExpConfig (DailyChest). Anything else pays nothing.
         /// </summary>
         [Reply(2102)]
         private object TaskClaim(short id, byte[] body)
@@ -131,7 +131,7 @@ namespace GameServerStandIn
                 bool open = draw.type == 3 ? (int?)login["task_score"] >= draw.tid : (int)task["status"] == 1;
                 if (!open) continue;
                 task["status"] = 2;
-                res.add = EventCredit(draw.type == 3 ? DailyChest(draw.tid) : (state["task_rewards"] as JsonObject)?[draw.type + ":" + draw.tid]);
+                res.add = EventCredit(draw.type == 3 ? DailyChest(draw.tid) : TaskReward(draw.type, draw.tid));
                 if (draw.type == 0) NextMainTask(login, draw.tid);
             }
             return res;
@@ -139,8 +139,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The chest of tid points as DailyTaskAwardView shows it: PlayerExpConfig's dailyReward{tid} at the
-        /// lord's level ([1, property, amount] or [2, item, count]; properties 101-104 are the resources gold
-        /// to iron, as the wish types), less 104 below castle level 15 and 103 below 10.
+        /// lord's level, less 104 below castle level 15 and 103 below 10.
         /// </summary>
         private JsonObject DailyChest(int tid)
         {
@@ -155,6 +154,32 @@ namespace GameServerStandIn
             }
             if (castle > 0 && castle < 15) rewards.Remove(rewards.Find(r => r[1] == 104));
             if (castle > 0 && castle < 10) rewards.Remove(rewards.Find(r => r[1] == 103));
+            return Rewards(rewards);
+        }
+
+        /// <summary>
+        /// A main task's reward is its TaskConfig reward; an achievement tier's, its AchievementConfig reward in
+        /// diamonds and its gift (GiftConfig rewardGem diamonds and rewardItem, "kind,id,count;..." as
+        /// GiftAchievementItem reads it).
+        /// </summary>
+        private JsonObject TaskReward(int type, int tid)
+        {
+            TaskConfig main = type == 0 ? ArmyTables.GetConfig<TaskConfig>(tid) : null;
+            if (main?.reward != null) return Rewards(new List<List<int>>(main.reward.Values));
+            AchievementConfig tier = type == 2 ? ArmyTables.GetConfig<AchievementConfig>(tid) : null;
+            if (tier == null) return null;
+            GiftConfig gift = ArmyTables.GetConfig<GiftConfig>(tier.gift);
+            List<List<int>> rewards = new List<List<int>> { new List<int> { 1, 5, tier.reward + (gift?.rewardGem ?? 0) } };
+            foreach (string r in (gift?.rewardItem ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries))
+            {
+                rewards.Add(new List<int>(Array.ConvertAll(r.Split(','), int.Parse)));
+            }
+            return Rewards(rewards);
+        }
+
+        /// <summary>Rewards as [1, property, amount] or [2, item, count] (properties 101-104 are the resources gold to iron, as the wish types).</summary>
+        private static JsonObject Rewards(List<List<int>> rewards)
+        {
             JsonArray finance = new JsonArray();
             JsonArray items = new JsonArray();
             foreach (List<int> r in rewards)

@@ -28,14 +28,16 @@ namespace GameServerStandIn
             Push(8920, res);
         }
 
-        /// <summary>The claimed main task's TaskConfig next becomes the main task, not yet done; 2103 tells the client.</summary>
+        /// <summary>
+        /// The claimed main task's TaskConfig next becomes the main task, counted as the city stands (the
+        /// claimed one stays where there is none); 2103 tells the client.
+        /// </summary>
         private void NextMainTask(JsonObject login, int tid)
         {
-            if (!Table("TaskConfig").TryGetValue(int.Parse(Table("TaskConfig")[tid]["next"]), out var next)) return;
-            JsonObject task = new JsonObject { ["tid"] = int.Parse(next["id"]), ["current"] = 0, ["limit"] = int.Parse(next["num"]), ["status"] = 0, ["open"] = 1 };
-            login["main_task"] = new JsonArray(task);
-            TaskStatus status = new TaskStatus { score = (int?)login["task_score"] ?? 0 };
-            Fill(status, new JsonObject { ["main_task"] = new JsonArray(task.DeepClone()) });
+            if (Table("TaskConfig").TryGetValue(int.Parse(Table("TaskConfig")[tid]["next"]), out var next))
+                login["main_task"] = new JsonArray(new JsonObject { ["tid"] = int.Parse(next["id"]), ["current"] = 0, ["limit"] = int.Parse(next["num"]), ["status"] = 0, ["open"] = 1 });
+            TaskStatus status = MainTaskProgress() ?? new TaskStatus { score = (int?)login["task_score"] ?? 0 };
+            if (status.main_task.Count == 0) Fill(status, new JsonObject { ["main_task"] = Copy(login["main_task"]) });
             Push(2103, status);
         }
     }

@@ -203,7 +203,8 @@ public class GuideAndPopupTests
     /// <summary>
     /// J130: a main task not yet done (build a gold mine) takes the player from the task bar to an
     /// empty resource plot, and the finger points at it; the gold mine built there at once ("Build
-    /// now"), the server counts the task done (2103) and the task bar offers its reward.
+    /// now"), the server counts the task done (2103) and the task bar offers its reward; claimed,
+    /// it pays and the bar moves on to the next task.
     /// </summary>
     [Fact]
     public void AnUnfinishedTaskTakesThePlayerToAPlotAndTheFingerPointsAtIt()
@@ -230,6 +231,12 @@ public class GuideAndPopupTests
         bool moved = GameSession.Frames(() => DatabaseManager.TaskDataBase.mainTask.Status == eTaskStatus.Complete);
         string after = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
         int status = (int)GameSession.Server.StateOf("seeker000001")["login"]["main_task"][0]["status"];
+        // Claimed from the bar: TaskConfig's 500 gold, and its next task (the mine to level 2) shows.
+        long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        GameSession.Click(Main + "TaskTip/Btn_TaskTip");
+        bool paid = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 500);
+        bool next = GameSession.Frames(() => GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip") == "Upgrade the gold mine (2)");
+        string bar = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
         LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal(eBuildingGrid.Res, pointed.Type);
@@ -239,6 +246,8 @@ public class GuideAndPopupTests
         Assert.True(moved);
         Assert.Equal("Build a gold mine (1)   [00FF00]Claim[-]", after);
         Assert.Equal(1, status);
+        Assert.True(paid);
+        Assert.True(next, bar);
     }
 
     /// <summary>The server pushes a message on its own (its HTTP push route, as the README shows).</summary>
