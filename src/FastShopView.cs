@@ -13,7 +13,6 @@ public class FastShopView : FastShopListView
     private UILabel mLabTitle;
     private UILabel mLabNeed;
     private eShopType type;
-    private long need;
     private bool backToMain;
 
     protected override void Start()
@@ -27,7 +26,6 @@ public class FastShopView : FastShopListView
     protected override void Enable(params object[] data)
     {
         type = (eShopType)data[0];
-        need = data.Length > 1 ? (long)data[1] : 0;
         ShopItemDataBase.lastType = type;
         // Opened over the main screen (its top bar), which then hides: closing brings it back.
         backToMain = UIManager.Instance.IsShowView("MainUIView");
@@ -67,7 +65,9 @@ public class FastShopView : FastShopListView
     protected override void Refresh()
     {
         eProperty property = Property();
-        // Opened from a resource bar, nothing is needed (0): only what is held is told.
+        // Opened from a resource bar, nothing is missing: only what is held is told.
+        long need;
+        ShopItemDataBase.NumList.TryGetValue(property, out need);
         mLabNeed.text = property == 0 ? string.Empty : string.Format(LanguageManager.Instance.GetLanguage(need > 0 ? "FastShopNeed" : "FastShopHave"),
             MathUtil.SetDiamondNum(DatabaseManager.PlayerDatabase.Player.GetPropertyValue(property)), MathUtil.SetDiamondNum(need));
         base.Refresh();
