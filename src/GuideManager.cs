@@ -1028,8 +1028,9 @@ public class Modal
 		{
 			colliders[i] = tf.Find("Collider" + i);
 		}
-		screenWidth = GameMain.deviceWidth;
-		screenHeight = GameMain.deviceHeight;
+		// In the UI's units, as the rects SetRect is given (screen points times the UI camera's size).
+		screenWidth = (int)(GameMain.deviceWidth * UIManager.UICamera.orthographicSize);
+		screenHeight = (int)(GameMain.deviceHeight * UIManager.UICamera.orthographicSize);
 	}
 	
 	public void SetRect(float x, float y, float width, float height)

@@ -118,9 +118,9 @@ public static class Scene
 
     /// <summary>
     /// The topmost active UI object (the last one drawn) whose enabled BoxCollider covers the screen
-    /// point: its size counts in screen pixels (NGUI's pixel-perfect UI) around the point where the UI
-    /// camera shows the object. The stand-in lays out little of the UI: only a collider given a size
-    /// by its prefab or its code (e.g. the guide's full-screen mask) covers anything, one left at its
+    /// point where the UI camera shows it (the UIRoot's scale and the camera's zoom taken into account,
+    /// as NGUI's ray from the UI camera). The stand-in lays out little of the UI: only a collider given a
+    /// size by its prefab or its code (e.g. the guide's mask) covers anything, one left at its
     /// default size covers nothing, and the bubbles of the Scene layer, which follow the city's
     /// buildings without their offsets above them, are left out (a tap there reaches the building).
     /// </summary>
@@ -137,10 +137,9 @@ public static class Scene
             if (sceneLayer != null && box.transform.IsChildOf(sceneLayer)) continue;
             if (!box.enabled || !box.gameObject.activeInHierarchy || box.size == Vector3.one) continue;
             Vector3 middle = camera.WorldToScreenPoint(box.transform.TransformPoint(box.center));
-            Vector3 scale = box.transform.lossyScale;
-            Vector3 rootScale = root.transform.lossyScale;
-            float halfWidth = Mathf.Abs(box.size.x * scale.x / rootScale.x) / 2f;
-            float halfHeight = Mathf.Abs(box.size.y * scale.y / rootScale.y) / 2f;
+            Vector3 corner = camera.WorldToScreenPoint(box.transform.TransformPoint(box.center + box.size / 2f));
+            float halfWidth = Mathf.Abs(corner.x - middle.x);
+            float halfHeight = Mathf.Abs(corner.y - middle.y);
             if (Mathf.Abs(point.x - middle.x) <= halfWidth && Mathf.Abs(point.y - middle.y) <= halfHeight)
             {
                 hit = box.gameObject;

@@ -53,8 +53,9 @@ public class GuideAndPopupTests
     /// <summary>
     /// J129: a new player's guide opens with two words of the guide, each tapped away (the step
     /// reached kept by the server, 3007; the second by a tap on a plot, which the guide's mask over
-    /// the screen takes), then points at an empty plot; tapping it ends the guide (3009) and opens
-    /// the plot's building screen, whose back returns to the city.
+    /// the screen takes), then points at an empty plot; a tap beside it is the mask's (the skip
+    /// question), tapping the plot ends the guide (3009) and opens the plot's building screen, whose
+    /// back returns to the city.
     /// </summary>
     [Fact]
     public void TheGuideTalksThenPointsAtAPlotWhoseTapEndsIt()
@@ -72,6 +73,11 @@ public class GuideAndPopupTests
         bool plotUntouched = !UIManager.Instance.IsShowView("ConstructionView");
         Assert.True(GameSession.Frames(() => GuideManager.instance.Id == 4), Scene.Screen());
         Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 3));
+        // A tap beside the hole (on plot 9305) is the mask's: it asks whether to skip the guide; Cancel keeps it.
+        GameSession.Tap(GameSession.OnScreen(GameSession.Plot(9305).transform.position));
+        bool masked = !UIManager.Instance.IsShowView("ConstructionView")
+            && GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab") == LanguageManager.Instance.GetLanguage("GuideSkipMsg"));
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button1");
         GameSession.SelectBuilding(9301);
         bool built = GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView"));
         bool over = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 0);
@@ -84,6 +90,7 @@ public class GuideAndPopupTests
         Assert.True(skip);
         Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg2"), second);
         Assert.True(plotUntouched);
+        Assert.True(masked);
         Assert.True(built);
         Assert.True(over);
         Assert.True(skipGone);
