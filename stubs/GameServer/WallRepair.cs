@@ -2,7 +2,8 @@
 // State keys: "wall_status" {wallValue, burning, endBurn, modifyWall, perDown} the wall's durability,
 // its fire and repair cooldown, the times as unix seconds (the login's WallStatus counts them from now;
 // without the key the login's "wallStatus" stands); "wall" {curhp, maxhp, endtime, breaktime} (Army.cs):
-// broken until breaktime, its HP recovering (ParameterConfig wallCure a second) until endtime.
+// broken until breaktime, its HP recovering (ParameterConfig wallCure a second) until endtime. The state file
+// may give the fire's and the break's ends as seconds from the lord's first login ("burnFor", "breakFor").
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -31,10 +32,19 @@ namespace GameServerStandIn
             };
         }
 
-        /// <summary>Login: the stored wall state, when there is one.</summary>
+        /// <summary>Login: the stored wall state, when there is one; an end given as seconds from now becomes a time.</summary>
         private void WallAtLogin(JsonObject login)
         {
+            FromNow(state["wall_status"] as JsonObject, "burnFor", "endBurn");
+            FromNow(state["wall"] as JsonObject, "breakFor", "breaktime");
             if (state["wall_status"] is JsonObject) login["wallStatus"] = ToJson(WallNow());
+        }
+
+        private static void FromNow(JsonObject o, string seconds, string end)
+        {
+            if (o?[seconds] == null) return;
+            o[end] = Now() + (int)o[seconds];
+            o.Remove(seconds);
         }
 
         private static JsonNode ToJson(WallStatus s)

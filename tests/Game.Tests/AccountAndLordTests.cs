@@ -48,9 +48,31 @@ public class AccountAndLordTests
         Assert.Contains(Settings + "Top/PlayerInfo/LabelName \"" + DatabaseManager.PlayerDatabase.Player.nickName + "\"", screen);
     }
 
+    /// <summary>J010: a new lord's first rename is free (no price, no diamonds); the lord renamed once pays.</summary>
     [Fact]
     public void RenameTheLordChecksTheNameThenStoresIt()
     {
+        GameSession.LoggedIn();
+        LordSteps.LogInAs("rookie000001");
+        long gems = (long)GameSession.Server.StateOf("rookie000001")["resources"]["5"];
+        OpenSettings();
+        GameSession.Click(Settings + "Top/PlayerInfo/Btn_ChangeNickname");
+        string offer = Scene.Screen();
+        GameSession.Type(Rename + "Inp_Name", "Lord Rookie");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right")), Scene.Screen());
+        GameSession.Click(Rename + "Btn_ChangeName");
+        bool renamed = GameSession.Frames(() => !UIManager.Instance.IsShowView("ThaneChangeNameView"));
+        JsonObject rookie = GameSession.Server.StateOf("rookie000001");
+        CitySteps.TipsFade();
+        CloseSettings();
+        LordSteps.LogInAs(GameSession.Account);
+        Assert.Contains(Rename + "Btn_ChangeName/Lab_Free", offer);
+        Assert.DoesNotContain(Rename + "Btn_ChangeName/Wid_Diamond", offer);
+        Assert.True(renamed);
+        Assert.Equal("Lord Rookie", (string)rookie["name"]);
+        Assert.Equal(1, (int)rookie["mflag"]);
+        Assert.Equal(gems, (long)rookie["resources"]["5"]);
+
         OpenSettings();
         string old = DatabaseManager.PlayerDatabase.Player.nickName;
         long diamonds = (long)GameSession.Server.State["resources"]["5"];

@@ -23,6 +23,7 @@ public class WallRepairTests
         EventSteps.InCity();
         int exceptions = EngineLoop.Exceptions.Count;
         string fire, durability, broken, recovering, full;
+        System.TimeSpan burnLeft, breakLeft;
         long[] paid = new long[5];
         try
         {
@@ -33,6 +34,7 @@ public class WallRepairTests
             GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Defence"));
             Assert.True(GameSession.Frames(() => GameSession.Label(View + "Container/Defence/Num") != null), Scene.Screen());
             fire = GameSession.Label(View + "Container/FireMsg");
+            burnLeft = System.TimeSpan.Parse(GameSession.Label(View + "Container/Burning/Desc").Split("\r\n")[1]);
 
             // The fire is put out for 100 diamonds.
             GameSession.Click(View + "Container/Burning/OutFireBtn");
@@ -54,6 +56,7 @@ public class WallRepairTests
             // The troop tab: the broken wall is rebuilt for 100 diamonds; its HP recovers, finished for diamonds.
             GameSession.Click(View + "Btn_Right");
             broken = GameSession.Label(View + "RightContainer/Spr_BG/Lab_AutoAddLab");
+            breakLeft = System.TimeSpan.Parse(GameSession.Label(View + "RightContainer/Spr_BG/Lab_AutoAddNum"));
             GameSession.Click(View + "RightContainer/Spr_xiufu");
             ClickShown(Buy);
             GameSession.Frames(() => GameSession.Label(View + "RightContainer/Spr_BG/Lab_AutoAddLab") == "Recovers");
@@ -72,6 +75,9 @@ public class WallRepairTests
             LordSteps.LogInAs(GameSession.Account);
         }
         Assert.Equal("The wall is burning!", fire);
+        // The fire and the break end within the half hour and the hour the state gives from the login.
+        Assert.InRange(burnLeft.TotalMinutes, 25, 30);
+        Assert.InRange(breakLeft.TotalMinutes, 55, 60);
         Assert.Equal("Durability 800/1000", durability);
         Assert.Equal("The defence is down", broken);
         Assert.Equal("Recovers", recovering);
