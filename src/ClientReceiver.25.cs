@@ -29,9 +29,12 @@ public partial class ClientReceiver
 
     /// <summary>
     /// The friends, the requests sent and received and the recommended players (FriendView asks on
-    /// Enable) replace what FriendDatabase held; each list tells the friend screens (6057).
+    /// Enable) replace what FriendDatabase held; each list tells the friend screens (6057). A request
+    /// agreed or refused (7103) and a friend deleted (7106) are answered with the lists as they now are.
     /// </summary>
     [Packet(7101)]
+    [Packet(7103)]
+    [Packet(7106)]
     public void UserFriendInfoRes(short messageId, byte[] data)
     {
         UserFriendInfoRes result = UnitySocket.Deserialize<UserFriendInfoRes>(data);

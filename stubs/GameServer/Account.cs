@@ -358,7 +358,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 1121: the profile of the lord with the uid asked for (any account of this server, or a lord of the map): name,
-        /// alliance, levels (the castle's from its building id), power and the signature kept by 1122.
+        /// alliance, levels (the castle's from its building id; a lord of the map's as the map shows them, 2501: "level" his
+        /// castle's, "playerlevel" or the same his own), power and the signature kept by 1122.
         /// </summary>
         [Reply(1121)]
         private object CheckPlayer(short id, byte[] body)
@@ -383,11 +384,15 @@ namespace GameServerStandIn
             }
             if (lord == null && seen != null)
             {
-                lord = new JsonObject { ["name"] = Copy(seen["nickname"]), ["level"] = Copy(seen["level"]), ["icon"] = Copy(seen["icon"]), ["power"] = Copy(seen["power"]) };
+                lord = new JsonObject
+                {
+                    ["name"] = Copy(seen["nickname"]), ["level"] = Copy(seen["playerlevel"] ?? seen["level"]), ["castle"] = Copy(seen["level"]),
+                    ["icon"] = Copy(seen["icon"]), ["power"] = Copy(seen["power"]),
+                };
             }
             ack.result = new Result { no = lord == null ? 1 : 0 };
             if (lord == null) return ack;
-            int castle = 0;
+            int castle = (int?)lord["castle"] ?? 0;
             foreach (JsonNode b in lord["buildings"] as JsonArray ?? new JsonArray())
             {
                 if ((int)b["buildingID"] / 1000 == (int)eBuildingType.Castle) castle = (int)b["buildingID"] % 1000;

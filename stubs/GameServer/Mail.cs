@@ -156,7 +156,10 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>7103: a request received is accepted (iType 1: the lord becomes a friend) or refused; it leaves the list.</summary>
+        /// <summary>
+        /// 7103: a request received is accepted (iType 1: the lord becomes a friend) or refused; it leaves the list.
+        /// The answer, as 7101's, holds the friends and requests as they now are.
+        /// </summary>
         [Reply(7103)]
         private object FriendHandle(short id, byte[] body)
         {
@@ -164,22 +167,22 @@ namespace GameServerStandIn
             JsonObject friends = Friends();
             JsonArray got = (JsonArray)friends["applyGet"];
             JsonNode asked = Find(got, req.iUID);
-            if (asked == null) return null;
+            if (asked == null) return FriendInfo(id, body);
             got.Remove(asked);
             if (req.iType == 1 && Find((JsonArray)friends["list"], req.iUID) == null)
             {
                 ((JsonArray)friends["list"]).Add(FriendRow(req.iUID, (int?)asked["iFrom"] ?? 1, 1));
             }
-            return null;
+            return FriendInfo(id, body);
         }
 
-        /// <summary>7106: the friend leaves the list.</summary>
+        /// <summary>7106: the friend leaves the list; the answer, as 7101's, holds the friends and requests left.</summary>
         [Reply(7106)]
         private object FriendDelete(short id, byte[] body)
         {
             JsonArray list = (JsonArray)Friends()["list"];
             list.Remove(Find(list, Read<FriendDeleteReq>(body).iUID));
-            return null;
+            return FriendInfo(id, body);
         }
 
         /// <summary>The account's resource amounts, as the 2516 push tells them.</summary>

@@ -4,6 +4,7 @@
 // search (2532-2534): "map_search": {left, price}, the searches left and the diamonds one more costs.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -13,7 +14,8 @@ namespace GameServerStandIn
     {
         /// <summary>
         /// 2512: the lord asked for, by uid (a head, a castle on the map) or, with uid 0, by nickname (the
-        /// friend search); a lord the state does not hold is answered with the uid only.
+        /// friend search), with his friend state (2 a friend, 1 asked, "friends") and whether the alliance
+        /// invited him (its "invited"); a lord the state does not hold is answered with the uid only.
         /// </summary>
         [Reply(2512)]
         private object LordInfo(short id, byte[] body)
@@ -23,11 +25,15 @@ namespace GameServerStandIn
             foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
             {
                 if (req.uid != 0 ? Long(lord["uid"]) != req.uid : (string)lord["nickname"] != Text(req.nickName)) continue;
+                long uid = Long(lord["uid"]);
+                JsonObject friends = Friends();
                 Fill(res, new JsonObject
                 {
-                    ["uid"] = Long(lord["uid"]), ["nickname"] = Copy(lord["nickname"]), ["level"] = Copy(lord["level"]) ?? 1,
+                    ["uid"] = uid, ["nickname"] = Copy(lord["nickname"]), ["level"] = Copy(lord["level"]) ?? 1,
                     ["exp"] = Copy(lord["exp"]) ?? 0, ["figure"] = Copy(lord["icon"]) ?? 1,
                     ["shortname"] = Copy(lord["gname"]) ?? "", ["allianceid"] = Copy(lord["gid"]) ?? "",
+                    ["state"] = Find((JsonArray)friends["list"], uid) != null ? 2 : Find((JsonArray)friends["applySend"], uid) != null ? 1 : 0,
+                    ["invitestatus"] = (state["alliance"]?["invited"] as JsonArray ?? new JsonArray()).Any(i => Long(i) == uid) ? 1 : 0,
                 });
             }
             return res;

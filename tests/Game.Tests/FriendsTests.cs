@@ -14,9 +14,9 @@ public class FriendsTests
     private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
 
     /// <summary>
-    /// J127: the friend tab lists Iron Wolf; Grey Fox's request is agreed; by id, an unknown lord and a
-    /// friend are refused each with its own words, Hawk Lord is asked; the search finds the friend Iron Wolf
-    /// among the friends and the lord Grim on the server, whose profile asks him.
+    /// J127: the friend tab lists Iron Wolf; Grey Fox's request is agreed and he is deleted, each answered
+    /// at once; by id, an unknown lord and a friend are refused each with its own words, Hawk Lord is asked;
+    /// the search finds the friend Iron Wolf among the friends and the lord Grim on the server, whose profile asks him.
     /// </summary>
     [Fact]
     public void TheFriendTabListsFriendsAcceptsARequestSendsOneAndSearches()
@@ -31,10 +31,17 @@ public class FriendsTests
         GameSession.Click(Friends + "Top/Btn_NewFriendBg");
         Assert.Equal("Grey Fox", GameSession.Label(Requests + "Top/UIScrollView/UINewFriendItem/Lab_Name"));
         GameSession.Click(Requests + "Top/UIScrollView/UINewFriendItem/Btn_Agree");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 2), "7103 is left unanswered");
         GameSession.Click(Requests + "Top/Btn_Back");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("UIMyFriendItem/Lab_Name \"Grey Fox\"")));
         Assert.Null(GameSession.Label(Friends + "Top/Btn_NewFriendBg/Spr_NewMsg/Label"));
         Assert.Contains("30002", GameSession.Server.State["friends"]["list"].ToJsonString());
+
+        // Deleting him answers at once too: his row leaves the list, and the server's.
+        AllianceSteps.Tap(AllianceSteps.Row(Friends + "Top/UIScrollView", "Lab_Name", "Grey Fox", "Btn_Delete"));
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 2), "7106 is left unanswered");
+        Assert.DoesNotContain("\"Grey Fox\"", Scene.Screen());
+        Assert.DoesNotContain("30002", GameSession.Server.State["friends"]["list"].ToJsonString());
 
         // A request by id: a lord the server does not know and one already a friend are refused, each
         // with its own words; a known lord's is kept.

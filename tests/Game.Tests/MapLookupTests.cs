@@ -10,10 +10,11 @@ public class MapLookupTests
 {
     private const string Menu = "UIRoot/Pupop/MapOperateView/Frame/";
     private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
+    private const string Info = "UIRoot/Default/PersonalInfoView/";
 
     /// <summary>
     /// J112: tap Iron Wolf's castle, Lord details: the server's lord (2512) opens his profile with
-    /// the name and level it holds.
+    /// the name and level it holds, a friend already; his details (1121), his castle's level and power.
     /// </summary>
     [Fact]
     public void LordDetailsOnACastleShowTheLordsProfile()
@@ -25,9 +26,14 @@ public class MapLookupTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
             && GameSession.Label(Lord + "Top/Label_Name") == "Iron Wolf"));
         Assert.Contains(Lord + "Bottom/ProgressBar/SpLvbg/Label \"8\"", Scene.Screen());
-        GameSession.Click(Lord + "Top/Btn_Back");
-        Assert.False(UIManager.Instance.IsShowView("OtherThaneDetailView"));
-        WorldMapTests.LeaveMap();
+        // He is a friend already; his details (1121) tell his castle's level and his power.
+        Assert.Equal(LanguageManager.Instance.GetLanguage("ALREADY_ADDED"), GameSession.Label(Lord + "Bottom/Btn_Friend/Label"));
+        GameSession.Click(Lord + "Bottom/Btn_Skill");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Center/Lbl_Name") == "Iron Wolf"), Scene.Screen());
+        Assert.Equal("Castle level: 8", GameSession.Label(Info + "Center/Lbl_CityLevel"));
+        Assert.Equal("6,400", GameSession.Label(Info + "Center/Lbl_Power"));
+        // The details' Back is the device's (UIManager.Back), which on the map leaves it for the city.
+        GameSession.Click(Info + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
