@@ -3,7 +3,8 @@ using Xunit;
 
 /// <summary>
 /// J016: another lord's profile. The lords the chat and the map show (Lady Ash of Ashen Vale, ASH)
-/// are known to the profile's look-ups: her details (1121) name her alliance, and her profile's Alliance opens it.
+/// are known to the profile's look-ups: her details (1121) name her alliance, and her profile's Alliance opens it;
+/// a leader's invitation from a lord's profile is kept and his profile then tells it.
 /// </summary>
 public class ProfileTests
 {
@@ -36,5 +37,31 @@ public class ProfileTests
         Assert.Contains(Info + "Center/Lbl_Name \"Lady Ash\"", screen);
         Assert.Contains("Ashen Vale", alliance);
         Assert.True(GameSession.AtHome(), Scene.Screen());
+
+        // Lady Ash, who leads Ashen Vale, invites Grim from his profile (found by the friend search);
+        // his profile asked again (2512) tells the invitation waiting.
+        LordSteps.LogInAs("ladyash01");
+        try
+        {
+            string[] seen = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+                GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_Friend");
+                GameSession.Click("UIRoot/Default/FriendView/Top/Btn_Seek");
+                GameSession.Type("UIRoot/Default/SeekFriendView/Top/Btn_Seek", "Grim");
+                GameSession.Click("UIRoot/Default/SeekFriendView/Top/Btn_SeekToServer");
+                Assert.True(GameSession.Frames(() => GameSession.Label(Lord + "Top/Label_Name") == "Grim"), Scene.Screen());
+                seen[i] = GameSession.Label(Lord + "Bottom/Btn_Alliance/Label");
+                GameSession.Click(Lord + "Bottom/Btn_Alliance");
+                GameSession.Click(Lord + "Top/Btn_Back");
+                Assert.True(GameSession.AtHome(), Scene.Screen());
+            }
+            Assert.Equal(new[] { "Invite", "Waiting" }, seen);
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
     }
 }
