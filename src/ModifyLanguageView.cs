@@ -31,11 +31,14 @@ public class ModifyLanguageView : View
     }
 
     /// <summary>
-    /// The language list sends the change itself while the alliance view is open.
+    /// The language list sends the change itself while the alliance view is open: the manage screen
+    /// gives way to it.
     /// </summary>
     private void OnClickChange(GameObject go)
     {
         UIManager.Instance.HideView("ModifyLanguageView");
+        UIManager.Instance.HideView("AllianceManageView");
+        UIManager.Instance.ShowView("AllianceView");
         UIManager.Instance.ShowView("AllianceLanguageView");
     }
 

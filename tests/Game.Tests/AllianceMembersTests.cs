@@ -174,7 +174,8 @@ public class AllianceMembersTests
 
     /// <summary>
     /// J086: with the contribution the day's welfare needs, its claim gives the gift, spends that
-    /// contribution and leaves no claim for the day.
+    /// contribution and leaves no claim for the day: a second claim is told so. The unlock notice
+    /// stays hidden (joined longer ago than the wait).
     /// </summary>
     [Fact]
     public void DailyWelfareIsClaimedOnce()
@@ -184,6 +185,7 @@ public class AllianceMembersTests
         GameSession.Click(Main + "/Bottom/Btn_League");
         GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 1\"")));
+        Assert.DoesNotContain(Weal + "/Top/LockTimerPos/UnlockCDTimer", Scene.Screen());
         // Gold donations until the contribution reaches what the welfare needs.
         while ((long)GameSession.Server.State["resources"]["8"] < 100)
         {
@@ -200,6 +202,8 @@ public class AllianceMembersTests
         Assert.Equal(devote - 100, (long)GameSession.Server.State["resources"]["8"]);
         Assert.Equal(0, (int)GameSession.Server.State["welfare"]["gitf_times"]);
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 0\"")));
+        GameSession.Click(Weal + "/Top/Btn_DayWeal");
+        Assert.Equal("No welfare claims left today.", Scene.Find(Tip).GetComponent<UILabel>().text);
         WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

@@ -78,8 +78,9 @@ public class AllianceOthersTests
 
     /// <summary>
     /// J081: the manage screen's flag button lists every flag of AllianceFlagConfig (the one flown
-    /// without a price); its language button names the alliance's language and has its own title; its
-    /// declaration button saves the declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO).
+    /// without a price); its language button names the alliance's language and has its own title, and
+    /// Change picks another (2015 SET_REAL_LANGUAGE), which it then names; its declaration button saves
+    /// the declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO).
     /// </summary>
     [Fact]
     public void ManageScreenListsFlagsAndSavesTheOutsideDeclaration()
@@ -105,7 +106,14 @@ public class AllianceOthersTests
             GameSession.Label(Manage + "/Grid/Btn_ModifyLanguage/Label"));
         GameSession.Click(Manage + "/Grid/Btn_ModifyLanguage");
         Assert.Equal("Alliance Language", GameSession.Label("UIRoot/Pupop/ModifyLanguageView/Center/Lbl_Title"));
-        GameSession.Click("UIRoot/Pupop/ModifyLanguageView/Center/Btn_Close");
+        int next = language == 1 ? 2 : 1;
+        GameSession.Click("UIRoot/Pupop/ModifyLanguageView/Center/Btn_Change");
+        GameSession.Click("UIRoot/Pupop/AllianceLanguageView/Center/Scroll/Grid/" + next);
+        string name = DatabaseManager.LanguageDatabase.Getlanguagetype(next).name;
+        Assert.True(GameSession.Frames(() => GameSession.Label(Home + "/Top/Info/Lab_Language") == "Language : " + name), Scene.Screen());
+        Assert.Equal(next, (int)GameSession.Server.State["alliance"]["allianceLanguage"]);
+        AllianceSteps.OpenManage();
+        Assert.Equal(name, GameSession.Label(Manage + "/Grid/Btn_ModifyLanguage/Label"));
 
         GameSession.Click(Manage + "/Grid/Btn_ModifyDeclaration");
         Assert.Equal("Outside Declaration", GameSession.Label(modify + "Lbl_Title"));
