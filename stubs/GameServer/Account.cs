@@ -377,7 +377,7 @@ namespace GameServerStandIn
                 if (l["uid"].ToString() == uid.ToString()) seen = l;
             }
             string allianceName = (string)lord?["alliance"]?["a_name"];
-            foreach (JsonNode a in state["alliances"] as JsonArray ?? new JsonArray())
+            foreach (JsonNode a in alliances)
             {
                 if (allianceName == null && seen != null && (string)a["a_id"] == (string)seen["gid"]) allianceName = (string)a["a_name"];
             }

@@ -1,6 +1,6 @@
 // Part of the game server stand-in (not in the repository): the player's alliance (members, news and
 // applications, invitations, technology, help, shop, donations, mail) and the chat (world, alliance, private,
-// system notices). State: "alliance" (the player's own, AllianceInfo field names; its members may carry
+// system notices). State: "alliance" (the player's own, a copy of its record, AllianceInfo field names; its members may carry
 // valueday/valueseason, their donations today and this season; also "news", "invited", "tech", "mail",
 // daily_help_contribution), "lords" (the other lords, {uid, nickname, power, icon, ...}; one with an
 // apply_msg asks to join the player's alliance while he is not in it; "help" his open help request),
@@ -15,6 +15,89 @@ namespace GameServerStandIn
 {
     public partial class StandInServer
     {
+        // The alliances, one record each ("alliances" of the state file, and those lords found): the finder,
+        // another alliance's screen and a lord's profile read them; a member's own "alliance" is a copy of his.
+        private readonly JsonArray alliances;
+
+        /// <summary>The record of the alliance with this id, or null.</summary>
+        private JsonObject AllianceRecord(string aid)
+        {
+            foreach (JsonNode a in alliances)
+            {
+                if ((string)a["a_id"] == aid) return a.AsObject();
+            }
+            return null;
+        }
+
+        /// <summary>Each lord's own alliance at the start: its record (his alliance's, where there is none) lists him among its members.</summary>
+        private void LoadAlliances()
+        {
+            foreach (JsonObject lord in players.Values)
+            {
+                if (!(lord["alliance"] is JsonObject own)) continue;
+                JsonObject record = AllianceRecord((string)own["a_id"]);
+                if (record == null) alliances.Add(record = Copy(own).AsObject());
+                JsonArray members = record["member_info"].AsArray();
+                foreach (JsonNode m in own["member_info"].AsArray())
+                {
+                    if (!Member(record, Long(m["uid"]))) members.Add(Copy(m));
+                }
+                record["alliance_member_num"] = members.Count;
+            }
+            foreach (JsonObject lord in players.Values)
+            {
+                if (lord["alliance"] is JsonObject own) lord["alliance"] = Copy(AllianceRecord((string)own["a_id"]));
+            }
+        }
+
+        private static bool Member(JsonNode alliance, long uid)
+        {
+            foreach (JsonNode m in alliance["member_info"] as JsonArray ?? new JsonArray())
+            {
+                if (Long(m["uid"]) == uid) return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// After a request: the lord's alliance, where his request changed it (its settings, members, news...),
+        /// is its record and every member's copy; a lord it no longer lists has none.
+        /// </summary>
+        private void KeepAlliance()
+        {
+            if (!(state["alliance"] is JsonObject mine) || JsonNode.DeepEquals(mine, AllianceRecord((string)mine["a_id"]))) return;
+            ShareAlliance(mine);
+        }
+
+        private void ShareAlliance(JsonObject changed)
+        {
+            string aid = (string)changed["a_id"];
+            JsonObject record = AllianceRecord(aid);
+            if (record == null) alliances.Add(Copy(changed));
+            else alliances[alliances.IndexOf(record)] = Copy(changed);
+            foreach (JsonObject lord in players.Values)
+            {
+                if (lord == state || (string)lord["alliance"]?["a_id"] != aid) continue;
+                if (Member(changed, Long(lord["uid"]))) lord["alliance"] = Copy(changed);
+                else lord.Remove("alliance");
+            }
+        }
+
+        /// <summary>2010: the lord leaves his alliance: its record no longer lists him, and goes with its last member.</summary>
+        private void LeaveAlliance()
+        {
+            if (!(state["alliance"] is JsonObject left)) return;
+            state.Remove("alliance");
+            JsonArray members = left["member_info"].AsArray();
+            for (int i = members.Count - 1; i >= 0; i--)
+            {
+                if (Long(members[i]["uid"]) == Num("uid", 10001)) members.RemoveAt(i);
+            }
+            left["alliance_member_num"] = members.Count;
+            if (members.Count > 0) ShareAlliance(left);
+            else alliances.Remove(AllianceRecord((string)left["a_id"]));
+        }
+
         /// <summary>
         /// 2006 makes the member named an officer, 2007 a plain member again, 2008 hands the lead to
         /// them (the player becomes a member), 2009 removes them, 2011 gives the player the lead of a

@@ -1,6 +1,6 @@
 // Part of the game server stand-in (not in the repository): the reinforcement ask in alliance chat.
 // The player's embassy is his building of type 143 ("buildings"); its room is BuildingConfig's
-// parameter[2]; the soldiers standing in it are his "assists". An ally's ("lords" with the alliance's
+// parameter[2]; the soldiers standing in it are his "assists" of his alliance's lords. An ally's ("lords" with the alliance's
 // gid) are "embassy_max" and his "assists". The roll call's end: "rollcall" gets "over": true once its
 // result line is in the world channel.
 using System.Text.Json.Nodes;
@@ -26,7 +26,7 @@ namespace GameServerStandIn
                 if ((int)b["buildingID"] / 1000 == 143)
                 {
                     string room = BuildingRow((int)b["buildingID"])["parameter"].Trim('[', ']').Split(',')[2];
-                    res.ass.Add(new AllianceAssInfo { uid = Num("uid", 10001), maxnum = int.Parse(room), hasnum = Soldiers(StateList("assists")) });
+                    res.ass.Add(new AllianceAssInfo { uid = Num("uid", 10001), maxnum = int.Parse(room), hasnum = Soldiers(StateList("assists"), MyAllianceId()) });
                 }
             }
             foreach (JsonNode lord in StateList("lords"))
@@ -57,12 +57,13 @@ namespace GameServerStandIn
             });
         }
 
-        /// <summary>The soldiers of reinforcements (AssistanceInfo rows).</summary>
-        private static int Soldiers(JsonArray assists)
+        /// <summary>The soldiers of reinforcements (AssistanceInfo rows); with gid, only those of that alliance's lords.</summary>
+        private static int Soldiers(JsonArray assists, string gid = null)
         {
             int n = 0;
             foreach (JsonNode a in assists)
             {
+                if (gid != null && (string)a["player"]?["gid"] != gid) continue;
                 foreach (JsonNode s in a["soldier"] as JsonArray) n += (int)s["soldier_num"];
             }
             return n;

@@ -167,7 +167,10 @@ namespace GameServerStandIn
         {
             this.statePath = statePath;
             template = JsonNode.Parse(File.ReadAllText(statePath)).AsObject();
+            alliances = template["alliances"] as JsonArray ?? new JsonArray();
+            template.Remove("alliances");
             LoadPlayers();
+            LoadAlliances();
             testAccount = (string)(template["accounts"] as JsonArray)?[0];
         }
 
@@ -341,7 +344,7 @@ namespace GameServerStandIn
                 object reply;
                 try
                 {
-                    reply = Answer(id, body);
+                    lock (stateLock) { reply = Answer(id, body); KeepAlliance(); }
                 }
                 catch (Exception e)
                 {
@@ -507,7 +510,8 @@ namespace GameServerStandIn
         /// <summary>
         /// The player's own alliance, kept under "alliance" in the state with AllianceInfo field names:
         /// 2002 stores the alliance the request names with the player as its leader (position 1) and only
-        /// member, 2015 stores the one field its setting_type names, 2010 removes it.
+        /// member, 2015 stores the one field its setting_type names, 2010 removes it (LeaveAlliance). The
+        /// alliance is then every lord's (KeepAlliance).
         /// </summary>
         private void StoreAlliance(short id, byte[] body)
         {
@@ -517,7 +521,7 @@ namespace GameServerStandIn
                 PayAllianceCreation();
                 JsonObject me = new JsonObject
                 {
-                    ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 1, ["is_online"] = true,
+                    ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["position"] = 1, ["is_online"] = true,
                 };
                 state["alliance"] = new JsonObject
                 {
@@ -530,14 +534,14 @@ namespace GameServerStandIn
             else if (id == (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE)
             {
                 string aid = Text(Read<JoinAllianceRequest>(body).a_id);
-                foreach (JsonNode other in state["alliances"] as JsonArray ?? new JsonArray())
+                foreach (JsonNode other in alliances)
                 {
                     if ((string)other["a_id"] != aid) continue;
                     JsonObject joined = Copy(other).AsObject();
                     JsonArray members = joined["member_info"] as JsonArray ?? new JsonArray();
                     members.Add(new JsonObject
                     {
-                        ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["position"] = 3, ["is_online"] = true,
+                        ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["position"] = 3, ["is_online"] = true,
                     });
                     joined["member_info"] = members;
                     joined["alliance_member_num"] = members.Count;
@@ -547,7 +551,7 @@ namespace GameServerStandIn
             }
             else if (id == (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE)
             {
-                state.Remove("alliance");
+                LeaveAlliance();
             }
             else if (state["alliance"] is JsonObject a)
             {
@@ -568,7 +572,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The other alliances under "alliances" in the state: all of them for 2003, those whose id is
+        /// The alliances (their records, "alliances"): all of them for 2003, those whose id is
         /// asked for or whose name or tag holds the searched text for 2004.
         /// </summary>
         private object AllianceList(short id, byte[] body)
@@ -582,7 +586,7 @@ namespace GameServerStandIn
                 aid = Text(search.allianceid);
             }
             JsonArray found = new JsonArray();
-            foreach (JsonNode other in state["alliances"] as JsonArray ?? new JsonArray())
+            foreach (JsonNode other in alliances)
             {
                 bool match = input == null
                     || (aid.Length > 0 ? (string)other["a_id"] == aid

@@ -1,3 +1,4 @@
+using System.Text.Json.Nodes;
 using Dragon;
 using UnityEngine;
 using Xunit;
@@ -17,8 +18,8 @@ public class AllianceOthersTests
     private const string Inbox = "UIRoot/Default/InformationView/Top/InfoScroll";
 
     /// <summary>
-    /// J077: a finder row opens that alliance (2004 by its id): its name, leader, members and the
-    /// declaration it shows outside; Back returns to the finder, not to its list's search.
+    /// J077: a finder row opens that alliance (2004 by its id): its name, leader, members (Lord Caller
+    /// among them) and the declaration it shows outside; Back returns to the finder, not to its list's search.
     /// </summary>
     [Fact]
     public void FinderRowOpensTheOtherAllianceWithItsOutsideDeclaration()
@@ -33,8 +34,9 @@ public class AllianceOthersTests
         Assert.True(GameSession.Frames(() => GameSession.Label(Other + "/Center/Name") == "(SHK)Silver Hawks"), Scene.Screen());
         Assert.False(UIManager.Instance.IsShowView("JoinAllianceView"));
         Assert.Equal("Leader : Hawk Lord", GameSession.Label(Other + "/Center/Leader"));
-        Assert.Equal("Members : 2/100", GameSession.Label(Other + "/Center/Members"));
-        Assert.Equal((string)GameSession.Server.State["alliances"][0]["foreignManifesto"], GameSession.Label(Other + "/Center/Declaration"));
+        JsonNode hawks = GameSession.Server.StateOf("caller0001")["alliance"];
+        Assert.Equal("Members : " + hawks["member_info"].AsArray().Count + "/100", GameSession.Label(Other + "/Center/Members"));
+        Assert.Equal((string)hawks["foreignManifesto"], GameSession.Label(Other + "/Center/Declaration"));
         GameSession.Click(Other + "/Top/Btn_Back");
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Stone Guard", "") != null));
         Assert.Null(DatabaseManager.AllianceDatabase.MyAllianceData);
@@ -80,7 +82,8 @@ public class AllianceOthersTests
     /// J081: the manage screen's flag button lists every flag of AllianceFlagConfig (the one flown
     /// without a price); its language button names the alliance's language and has its own title, and
     /// Change picks another (2015 SET_REAL_LANGUAGE), which it then names; its declaration button saves
-    /// the declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO).
+    /// the declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO), which another lord's finder
+    /// shows, with the alliance open by application only.
     /// </summary>
     [Fact]
     public void ManageScreenListsFlagsAndSavesTheOutsideDeclaration()
@@ -124,7 +127,23 @@ public class AllianceOthersTests
         Assert.False(UIManager.Instance.IsShowView("ModifyDeclarationView"));
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         WayHome.CloseScreens();
-        Assert.True(GameSession.AtHome(), Scene.Screen());
+        LordSteps.LogInAs("onlooker0001");
+        try
+        {
+            GameSession.Click(Main + "/Bottom/Btn_League");
+            GameSession.Type(Join + "/Top/Search/Input", "wolves");
+            GameSession.Click(Join + "/Top/Search/Btn_Search");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply") != null), Scene.Screen());
+            Assert.Null(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Join"));
+            AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Sprite"));
+            Assert.True(GameSession.Frames(() => GameSession.Label(Other + "/Center/Declaration") == "Wolves hunt together"), Scene.Screen());
+            GameSession.Click(Other + "/Top/Btn_Back");
+            WayHome.CloseScreens();
+        }
+        finally
+        {
+            BackToTester();
+        }
     }
 
     /// <summary>

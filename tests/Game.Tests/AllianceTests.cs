@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.Json.Nodes;
 using Dragon;
 using UnityEngine;
 using Xunit;
@@ -78,7 +80,9 @@ public class AllianceTests
         GameSession.Click(Join + "/Top/Search/Btn_Search");
         Assert.True(GameSession.Frames(() => !Scene.Screen().Contains("\"Stone Guard\"")));
         Assert.Contains(Join + "/Center/ScrollView/JoinAllianceItem/NameLab \"Silver Hawks\"", Scene.Screen());
-        Assert.Contains(Join + "/Center/ScrollView/JoinAllianceItem/MemberLab \"2/100\"", Scene.Screen());
+        // Its members as they stand (Lord Caller's alliance is the same one).
+        int members = GameSession.Server.StateOf("caller0001")["alliance"]["member_info"].AsArray().Count;
+        Assert.Contains(Join + "/Center/ScrollView/JoinAllianceItem/MemberLab \"" + members + "/100\"", Scene.Screen());
         ClickInList("Silver Hawks", "Btn_Join");
 
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceView")
@@ -86,7 +90,7 @@ public class AllianceTests
         Assert.False(UIManager.Instance.IsShowView("JoinAllianceView"));
         Assert.Equal("A20001", (string)GameSession.Server.State["alliance"]["a_id"]);
         Assert.Equal("A20001", DatabaseManager.PlayerDatabase.Player.allianceId);
-        Assert.Contains(Home + "/Top/Info/Label_MemberCount/MemberCount \"3/100\"", Scene.Screen());
+        Assert.Contains(Home + "/Top/Info/Label_MemberCount/MemberCount \"" + (members + 1) + "/100\"", Scene.Screen());
         // A plain member may not edit the declaration.
         Assert.Null(Scene.Find(Home + "/Center/DescriptionBg/ModifyDes"));
         WayHome.CloseScreens();
@@ -126,7 +130,10 @@ public class AllianceTests
         Assert.Equal(eAllianceStatus.Leader, (eAllianceStatus)DatabaseManager.AllianceDatabase.getMyAlliancePosition());
         string screen = Scene.Screen();
         Assert.Contains(Home + "/Top/Info/Name \"(IWF)Iron Wolves\"", screen);
-        Assert.Contains(Home + "/Top/Info/PowerValue \"Power: 0\"", screen);
+        // The members' power, the leader's own among it.
+        JsonArray members = GameSession.Server.State["alliance"]["member_info"].AsArray();
+        Assert.True((long)members.First(m => (string)m["name"] == "Lord Tester")["power"] > 0);
+        Assert.Contains(Home + "/Top/Info/PowerValue \"Power: " + members.Sum(m => (long?)m["power"] ?? 0) + "\"", screen);
         Assert.Contains(Home + "/Center/DescriptionBg/ScrollView/Description \"Welcome to our alliance!\"", screen);
         // The leader may edit the declaration, flag and language.
         Assert.NotNull(Scene.Find(Home + "/Top/Info/FlagIcon/ModifyFlag"));

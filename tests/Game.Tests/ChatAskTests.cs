@@ -9,7 +9,8 @@ public class ChatAskTests
 
     /// <summary>
     /// J100: a lord with an embassy asks his alliance for reinforcements from the chat's "+" bar; the
-    /// line carries his castle and shows his embassy's soldiers against its room (Talon's 200 of 3,000).
+    /// line carries his castle and shows his embassy's soldiers against its room (none of Iron Wolves:
+    /// Talon's 200 in his city are of Silver Hawks).
     /// </summary>
     [Fact]
     public void ReinforcementsAreAskedInAllianceChat()
@@ -22,7 +23,7 @@ public class ChatAskTests
         AllianceSteps.Tap(AllianceSteps.Row(Chat + "Bottom/ChatExt/Scroll/Grid", "Name", "Ask for Reinforcements", ""));
 
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(Rows, "Container/Msg", "Please send reinforcements to my city!", "") != null));
-        Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatArmyHelpItem/Container/Progress/Label") == "200/3,000"));
+        Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatArmyHelpItem/Container/Progress/Label") == "0/3,000"));
         JsonArray lines = GameSession.Server.State["chat"]["alliance"].AsArray();
         Assert.Equal("300|400", (string)lines[lines.Count - 1]["message"]);
         // His own ask opens nothing for him.
@@ -46,7 +47,8 @@ public class ChatAskTests
         {
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
             GameSession.Click(Chat + "Top/Channel/World");
-            Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatRollCallOverItem/Msg") == "Roll call over: 1 of 3 members signed in."));
+            int members = GameSession.Server.StateOf("caller0001")["alliance"]["member_info"].AsArray().Count;
+            Assert.True(GameSession.Frames(() => GameSession.Label(Rows + "/ChatRollCallOverItem/Msg") == "Roll call over: 1 of " + members + " members signed in."));
             Assert.Equal("The roll call is over.", GameSession.Label(Rows + "/ChatExtMsgItem/Container/Msg2"));
 
             // The alliance channel's lines are asked for as the chat opens on it.
