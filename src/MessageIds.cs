@@ -73,7 +73,8 @@ public static class MessageID
     public const int MSG_GAME_JUMP = 2008;
     public const int MSG_SIXDAY_INFO = 20201;
     public const int MSG_SIXDAY_REWARD = 20202;
-    public const int SC_TECHNOLOGYVIEW_REFRESH = 20203;
+    /// <summary>TechnologyDatabase sends 8037 when a research starts, ends, is cancelled or finished at once.</summary>
+    public const int SC_TECHNOLOGYVIEW_REFRESH = 8037;
 
     // Formerly MsgID.
     public const int AllianceInfoSync = 20301;

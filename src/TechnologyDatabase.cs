@@ -565,6 +565,9 @@ public class TechnologyDatabase
             UpdateLordSkill(newWallTechCfg);
             Message.instance.Send(7103, newWallTechCfg);
         }
+        // ResetTechnologyState's 8037 went out before the new level was in place: the views that
+        // hear it (TechnologyView's list) are told again now.
+        Message.instance.Send(8037);
         SoundManager.instance.Play(28, null);
     }
 

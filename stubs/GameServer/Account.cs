@@ -558,7 +558,10 @@ namespace GameServerStandIn
             return ack;
         }
 
-        /// <summary>3202: the next level of the skill starts (its gold and time from PlayerSkillConfig).</summary>
+        /// <summary>
+        /// 3202: the next level of the skill starts (its gold and time from PlayerSkillConfig); refused below its
+        /// unlock level and while the laboratory researches.
+        /// </summary>
         [Reply(3202)]
         private object UpgradeSkill(short id, byte[] body)
         {
@@ -568,7 +571,8 @@ namespace GameServerStandIn
             Dictionary<int, Dictionary<string, string>> table = Table("PlayerSkillConfig");
             string next = skill == null ? "0" : table[(int)skill["id"]]["next"];
             long gold = state["resources"]?["1"]?.GetValue<long>() ?? 0;
-            bool ok = next != "0" && state["skill_up"] == null && gold >= int.Parse(table[int.Parse(next)]["gold"]);
+            bool ok = next != "0" && state["skill_up"] == null && state["wall_tech_up"] == null && gold >= int.Parse(table[int.Parse(next)]["gold"])
+                && Num("level", 1) >= int.Parse(table[int.Parse(next)]["unlock"]);
             ack.result = new Result { no = ok ? 0 : 1 };
             if (!ok) return ack;
             int price = int.Parse(table[int.Parse(next)]["gold"]);
@@ -611,10 +615,7 @@ namespace GameServerStandIn
             {
                 cost = new JsonObject { ["items"] = new JsonArray(new JsonObject { ["item_id"] = req.item.item_id, ["item_num"] = req.item.item_num }) };
                 paid = Take(state["items"] as JsonArray, req.item.item_id, req.item.item_num);
-                int seconds = 0;
-                Table("ItemConfig").TryGetValue(req.item.item_id, out Dictionary<string, string> item);
-                if (item != null && item.TryGetValue("parameter", out string p)) int.TryParse(p, out seconds);
-                if (paid) up["endtime"] = (int)up["endtime"] - seconds * req.item.item_num;
+                if (paid) up["endtime"] = (int)up["endtime"] - ItemSeconds(req.item);
             }
             else
             {

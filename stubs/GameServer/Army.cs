@@ -55,11 +55,11 @@ namespace GameServerStandIn
             return add;
         }
 
-        /// <summary>Seconds an item of ItemConfig saves (parameter1), times the count.</summary>
+        /// <summary>Seconds an item of ItemConfig saves (its parameter3 minutes, as ItemAccView counts them), times the count.</summary>
         private static int ItemSeconds(Item item)
         {
             ItemConfig cfg = item == null ? null : ArmyTables.GetConfig<ItemConfig>(item.item_id);
-            return cfg == null ? 0 : cfg.parameter1 * Math.Max(1, item.item_num);
+            return cfg == null ? 0 : cfg.parameter3 * 60 * Math.Max(1, item.item_num);
         }
 
         /// <summary>Takes the items used from the stored items; the answer's cost.</summary>
@@ -151,7 +151,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 1402: acc_type 1 finishes the job for diamonds (a started minute each), 2 takes the item's
-        /// seconds off; last_time is what is left.
+        /// minutes off; last_time is what is left.
         /// </summary>
         [Reply(1402)]
         private object AccTrain(short id, byte[] body)
@@ -773,9 +773,23 @@ namespace GameServerStandIn
             return res;
         }
 
+        // "wall_techs": the wall technologies held (OneBuildTech: techType, techID); "wall_tech_up": the one
+        // running {id (the WallTechConfig row researched), begintime, endtime, needtime, cost}.
+
+        /// <summary>8711: the wall technologies held.</summary>
+        [Reply(8711)]
+        private object WallTechs(short id, byte[] body)
+        {
+            UserBuildTechInfoRes res = new UserBuildTechInfoRes { result = new Result() };
+            Fill(res, new JsonObject { ["oneSkillInfo"] = Copy(StateList("wall_techs")) });
+            return res;
+        }
+
         /// <summary>
-        /// 8712: the next level of a wall technology (WallTechConfig nextLevel of the level the 8711
-        /// answer holds): its gold, wood, stone and iron are paid and its time taken.
+        /// 8712: the next level of a wall technology (WallTechConfig nextLevel of the level held): oper 2
+        /// pays its gold, wood, stone and iron and takes its time; oper 1 pays diamonds for the time and
+        /// the resources (MathUtil.ImmediatelyComplete) and the level is reached at once. Refused while
+        /// the laboratory researches a wall technology or a lord skill.
         /// </summary>
         [Reply(8712)]
         private object ResearchWall(short id, byte[] body)
@@ -783,28 +797,131 @@ namespace GameServerStandIn
             UserBuildTechUpgradeReq req = Read<UserBuildTechUpgradeReq>(body);
             UserBuildTechUpgradeRes res = new UserBuildTechUpgradeRes { result = new Result(), oper = req.oper };
             WallTechConfig now = null;
-            foreach (JsonNode tech in state["replies"]?["8711"]?["oneSkillInfo"] as JsonArray ?? new JsonArray())
+            foreach (JsonNode tech in StateList("wall_techs"))
             {
                 if ((int)tech["techType"] == req.type) now = ArmyTables.GetConfig<WallTechConfig>((int)tech["techID"]);
             }
             WallTechConfig next = now == null ? null : ArmyTables.GetConfig<WallTechConfig>(now.nextLevel);
-            Dictionary<int, long> cost = next == null ? null : new Dictionary<int, long>
+            Dictionary<int, long> cost = next == null ? new Dictionary<int, long>() : new Dictionary<int, long>
             {
                 [(int)eProperty.Gold] = next.gold, [(int)eProperty.Wood] = next.wood, [(int)eProperty.Stone] = next.stone, [(int)eProperty.IronOre] = next.iron,
             };
-            if (next == null || Have(1) < next.gold || Have(2) < next.wood || Have(3) < next.stone || Have(4) < next.iron)
+            if (req.oper == 1)
+            {
+                Dictionary<eProperty, int> asDiamonds = new Dictionary<eProperty, int>();
+                foreach (KeyValuePair<int, long> kv in cost) asDiamonds[(eProperty)kv.Key] = (int)kv.Value;
+                cost = new Dictionary<int, long> { [(int)eProperty.Currency] = next == null ? 0 : MathUtil.ImmediatelyComplete(next.time, asDiamonds) };
+            }
+            bool enough = true;
+            foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
+            if (next == null || state["wall_tech_up"] != null || state["skill_up"] != null || !enough)
             {
                 res.result.no = 1;
                 return res;
             }
+            Fill(res, LordValues());
             res.cost = Pay(cost);
             res.techID = next.id;
-            res.level = next.level;
             int start = Now();
+            state["wall_tech_up"] = new JsonObject
+            {
+                ["id"] = next.id, ["begintime"] = start, ["endtime"] = start + next.time, ["needtime"] = next.time,
+                ["cost"] = new JsonObject { ["1"] = cost.GetValueOrDefault(1), ["2"] = cost.GetValueOrDefault(2), ["3"] = cost.GetValueOrDefault(3), ["4"] = cost.GetValueOrDefault(4) },
+            };
+            if (req.oper == 1)
+            {
+                FinishWallTech();
+                Fill(res, LordValues());
+                return res;
+            }
             res.begintime = start;
             res.endtime = start + next.time;
             res.needtime = next.time;
+            PushWhenWallTechDone(start + next.time);
             return res;
+        }
+
+        /// <summary>
+        /// 8713: the running wall research is shortened by the item's minutes (oper 2) or finished at once
+        /// (oper 1), free in its last FreeFinishSeconds, else for diamonds; once done, 8715 follows.
+        /// </summary>
+        [Reply(8713)]
+        private object SpeedUpWallTech(short id, byte[] body)
+        {
+            UserBuildTechUpgradeSpeedReq req = Read<UserBuildTechUpgradeSpeedReq>(body);
+            UserBuildTechUpgradeSpeedRes res = new UserBuildTechUpgradeSpeedRes { result = new Result(), oper = req.oper };
+            JsonObject up = state["wall_tech_up"] as JsonObject;
+            int now = Now();
+            int left = up == null ? 0 : Math.Max(0, (int)up["endtime"] - now);
+            int price = left <= FreeFinishSeconds ? 0 : MathUtil.QuickTimeToDiamond(left, left);
+            bool item = req.oper == 2 && req.item != null && HeldItem(req.item.item_id) >= req.item.item_num;
+            if (left <= 0 || (req.oper == 2 ? !item : Have((int)eProperty.Currency) < price))
+            {
+                res.result.no = req.oper == 2 ? LackItems : LackDiamonds;
+                return res;
+            }
+            res.cost = item ? PayItem(req.item) : Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = price });
+            left = item ? Math.Max(0, left - ItemSeconds(req.item)) : 0;
+            up["endtime"] = now + left;
+            res.techID = (int)up["id"];
+            res.battle = Num("power", 0);
+            res.last_time = left;
+            res.begintime = (int)up["begintime"];
+            res.endtime = now + left;
+            res.needtime = (int)up["needtime"];
+            if (left == 0) Push(8715, FinishWallTech());
+            else PushWhenWallTechDone(now + left);
+            return res;
+        }
+
+        /// <summary>8714: the running wall research stops and half its resources come back.</summary>
+        [Reply(8714)]
+        private object CancelWallTech(short id, byte[] body)
+        {
+            UserBuildTechCancelUpdateRes res = new UserBuildTechCancelUpdateRes { result = new Result() };
+            if (!(state["wall_tech_up"] is JsonObject up))
+            {
+                res.result.no = 1;
+                return res;
+            }
+            state.Remove("wall_tech_up");
+            Dictionary<int, long> back = new Dictionary<int, long>();
+            foreach (KeyValuePair<string, JsonNode> kv in up["cost"].AsObject()) back[int.Parse(kv.Key)] = kv.Value.GetValue<long>() / 2;
+            res.add = Pay(back, 1);
+            return res;
+        }
+
+        /// <summary>The running wall research is done: its technology takes the new level; the 8715 that tells the client.</summary>
+        private UserBuildTechCompleteRes FinishWallTech()
+        {
+            JsonObject up = (JsonObject)state["wall_tech_up"];
+            WallTechConfig done = ArmyTables.GetConfig<WallTechConfig>((int)up["id"]);
+            foreach (JsonNode tech in StateList("wall_techs"))
+            {
+                if ((int)tech["techType"] == done.type) tech["techID"] = done.id;
+            }
+            state.Remove("wall_tech_up");
+            state["exp"] = Num("exp", 0) + done.exp;
+            state["power"] = Num("power", 0) + done.fightValue;
+            LevelUp();
+            UserBuildTechCompleteRes push = new UserBuildTechCompleteRes { result = new Result(), techID = done.id };
+            Fill(push, LordValues());
+            return push;
+        }
+
+        /// <summary>At its end time the wall research still running with that end is finished (8715 on its connection).</summary>
+        private void PushWhenWallTechDone(int end)
+        {
+            Connection owner = current;
+            trainTimers.Add(new System.Threading.Timer(_ =>
+            {
+                lock (stateLock)
+                {
+                    current = owner;
+                    if ((int?)state["wall_tech_up"]?["endtime"] == end) PushTo(owner, 8715, FinishWallTech());
+                    current = null;
+                }
+            }, null, Math.Max(0, end - Now()) * 1000L, System.Threading.Timeout.Infinite));
         }
 
         // ---------------------------------------------------------------- alliance help (J031)
@@ -944,7 +1061,7 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>The login's trainstatuslist: each kept job with the seconds it has left.</summary>
+        /// <summary>The login's trainstatuslist: each kept job with the seconds it has left; the wall research running.</summary>
         private void LoginArmy(JsonObject login)
         {
             JsonArray list = new JsonArray();
@@ -959,6 +1076,10 @@ namespace GameServerStandIn
             login["trainstatuslist"] = list;
             login["hospital_status"] = HospitalState();
             login["bolt_status"] = Copy(Bolts());
+            if (state["wall_tech_up"] is JsonObject up)
+            {
+                login["build_tech_status"] = new JsonObject { ["upID"] = Copy(up["id"]), ["begintime"] = Copy(up["begintime"]), ["endtime"] = Copy(up["endtime"]), ["needtime"] = Copy(up["needtime"]) };
+            }
             foreach (string help in HelpLists) login[help] = Copy(state["helps"]?[help]) ?? new JsonArray();
         }
     }

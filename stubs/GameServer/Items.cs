@@ -250,8 +250,7 @@ namespace GameServerStandIn
         // "forge_info" (MsgForgeEquipmentInfo of the forge running: time = end, need = seconds),
         // "forge" (EquipmentNewConfig id -> time in seconds and cost), "material_recipes"
         // (material id -> up (next tier), need (count for one up), split (tier below), born (count
-        // one split gives)), "speedup_minutes" (item id -> minutes one use takes off a timer),
-        // resources "10" = magic dust.
+        // one split gives)), resources "10" = magic dust.
 
         private const int ForgeBusy = 2130004;
         private readonly System.Collections.Generic.Dictionary<string, System.Threading.Timer> forgeTimers = new System.Collections.Generic.Dictionary<string, System.Threading.Timer>();
@@ -374,9 +373,8 @@ namespace GameServerStandIn
             JsonObject cost;
             if (speed.oper == 2 && speed.item != null)
             {
-                int minutes = (int?)(state["speedup_minutes"] as JsonObject)?[speed.item.item_id.ToString()] ?? 0;
                 cost = Times(new JsonObject { ["items"] = new JsonArray(ItemEntry(speed.item.item_id, speed.item.item_num)) }, 1);
-                left = Math.Max(0, left - minutes * 60 * speed.item.item_num);
+                left = Math.Max(0, left - ItemSeconds(speed.item));
             }
             else
             {

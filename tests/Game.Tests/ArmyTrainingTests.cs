@@ -39,6 +39,14 @@ public class ArmyTrainingTests
         // Its items are the speed-ups themselves, not the fragments that only combine into them.
         string items = Scene.Screen();
         Assert.DoesNotContain("fragment", items);
+        // Each item saves its ItemConfig parameter3 minutes: the "Speed-up 1 min" ones held shown first, then
+        // "Speed-up 5 min" ones (one fewer than would cover the rest) used.
+        Assert.Equal("Saves " + TimerUtil.SecondsToFormatTime(60 * DatabaseManager.ItemDatabase.GetItem(1010001).Number), GameSession.Label("UIRoot/Pupop/ItemAccView/Center/Slider_bg/Lab_ShowSpeedTiem"));
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Container_Items/Btn_NextPage");
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Slider_bg/Slider_Bar/Btn_Cut");
+        int count = int.Parse(GameSession.Label("UIRoot/Pupop/ItemAccView/Center/Slider_bg/Slider_Bar/Inp_Value/Lab_Value"));
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_Use");
+        Assert.True(GameSession.Frames(() => TrainingEnd(camp) == (int)job["endtime"] - 300 * count), Scene.Screen());
         GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
         Assert.True(GameSession.Frames(() => !DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
         long paid = diamonds - DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
@@ -88,6 +96,12 @@ public class ArmyTrainingTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Train"));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(View + "Center/Info_bg/Lab_ArmyNum")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
+    }
+
+    /// <summary>The server's end time of the camp's training.</summary>
+    private static int TrainingEnd(BuildingData camp)
+    {
+        return (int)((JsonArray)GameSession.Server.State["training"]).Single(t => (int)t["bid"] == camp.buildingID)["endtime"];
     }
 
     /// <summary>Taps the collect bubble the camp shows over the city.</summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -48,6 +49,16 @@ public class TechnologyTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")), Scene.Screen());
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
+
+        // War Cry unlocks at lord level 10: the level-5 lord's research of it is refused (3202).
+        long gold = (long)GameSession.Server.State["resources"]["1"];
+        GameSession.ClickObject(DragTo("ico_skill_3_res", "[ad2c26]This skill unlocks at lord level 10.[-]"));
+        GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen());
+        GameSession.Frames(() => false, 1);
+        Assert.Null(GameSession.Server.State["skill_up"]);
+        Assert.Equal(gold, (long)GameSession.Server.State["resources"]["1"]);
+        Assert.Equal(0, tech.endTimer);
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Secondary/TechnologyView/Top/BtnBack");
         Assert.True(GameSession.AtHome(), Scene.Screen());
@@ -62,16 +73,7 @@ public class TechnologyTests
         // The wall technology the server holds (8711 at login: Wall Defence level 1), at the end
         // of the list, past the first rows shown: the player drags the list up to it.
         Assert.Null(FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]"));
-        GameObject item = null;
-        ScrollController list = Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").GetComponent<ScrollController>();
-        for (int i = 0; i < 6 && item == null; i++)
-        {
-            GameSession.Drag(360, 300, 360, 600, "UIRoot/Secondary/TechnologyView/Top/Scroll View/TechItemGroup/Item2");
-            float last = float.NaN;
-            GameSession.Frames(() => { bool still = list.rect.y == last; last = list.rect.y; return still; }, 2);
-            item = FindEntry("Icon_WallDefence", "[ffffffff]Tap to research[-]");
-        }
-        Assert.True(item != null, Scene.Screen());
+        GameObject item = DragTo("Icon_WallDefence", "[ffffffff]Tap to research[-]");
         Assert.Equal("Lv.1", item.transform.Find("Lbl_Level").GetComponent<UILabel>().text);
 
         GameSession.ClickObject(item);
@@ -92,12 +94,40 @@ public class TechnologyTests
         Assert.Equal(TechnologyType.WallTech, tech.techType);
         Assert.Equal(1001002, tech.curUpgradeType);
 
-        // Cancelled from TechnologyView's bottom bar (8714): the laboratory is idle again.
+        // A second research while this one runs is refused: nothing more is paid.
+        GameSession.ClickObject(DragTo("Icon_WallDefence", "[ffffffff]Tap to research[-]"));
+        GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen());
+        Assert.Equal(wood - 500, (long)GameSession.Server.State["resources"]["2"]);
+
+        // Speed Up in the bottom bar (8713): a "Speed-up 5 min" item takes its five minutes off.
+        int end = (int)GameSession.Server.State["wall_tech_up"]["endtime"];
+        GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_AddSpeed");
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_Use");
+        Assert.True(GameSession.Frames(() => tech.endTimer == end - 300), Scene.Screen());
+        Assert.Equal(end - 300, (int)GameSession.Server.State["wall_tech_up"]["endtime"]);
+
+        // Cancelled from TechnologyView's bottom bar (8714): the laboratory is idle again and half
+        // the resources come back.
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TechnologyView/Bottom/Panel/Slider_Bar/Lab_tip \"Researching\"")), Scene.Screen());
         GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_Cancel");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")), string.Join("\n", EngineLoop.Exceptions));
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
+        Assert.Equal(wood - 250, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood));
+        Assert.Null(GameSession.Server.State["wall_tech_up"]);
+
+        // Research Now (8712, then 8715) pays diamonds for the time and the resources, and the list
+        // shows the new level at once: level 2 is the last.
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
+        GameSession.ClickObject(DragTo("Icon_WallDefence", "[ffffffff]Tap to research[-]"));
+        GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Immediate");
+        Assert.True(GameSession.Frames(() => tech.CurrentWallTechConfigs[(WallTechType)1].level == 2), Scene.Screen());
+        item = DragTo("Icon_WallDefence", "[ad2c26]Wall Defence is at its highest level.[-]");
+        Assert.Equal("Lv.2", item.transform.Find("Lbl_Level").GetComponent<UILabel>().text);
+        Assert.Equal(diamonds - MathUtil.ImmediatelyComplete(600, new Dictionary<eProperty, int> { [eProperty.Gold] = 1000, [eProperty.Wood] = 500, [eProperty.Stone] = 500, [eProperty.IronOre] = 200 }),
+            (long)GameSession.Server.State["resources"]["5"]);
+        Assert.Equal(1001002, (int)GameSession.Server.State["wall_techs"][0]["techID"]);
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Secondary/TechnologyView/Top/BtnBack");
         Assert.True(GameSession.AtHome(), Scene.Screen());
@@ -121,6 +151,22 @@ public class TechnologyTests
             }
         }
         return null;
+    }
+
+    /// <summary>Drags TechnologyView's list up until the entry with the icon and tip shows.</summary>
+    private static GameObject DragTo(string icon, string tip)
+    {
+        GameObject item = FindEntry(icon, tip);
+        ScrollController list = Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").GetComponent<ScrollController>();
+        for (int i = 0; i < 6 && item == null; i++)
+        {
+            GameSession.Drag(360, 300, 360, 600, "UIRoot/Secondary/TechnologyView/Top/Scroll View/TechItemGroup/Item2");
+            float last = float.NaN;
+            GameSession.Frames(() => { bool still = list.rect.y == last; last = list.rect.y; return still; }, 2);
+            item = FindEntry(icon, tip);
+        }
+        Assert.True(item != null, Scene.Screen());
+        return item;
     }
 
     /// <summary>Taps the academy and its research option.</summary>
