@@ -122,7 +122,7 @@ public class TechnologyTests
         long diamonds = (long)GameSession.Server.State["resources"]["5"];
         GameSession.ClickObject(DragTo("Icon_WallDefence", "[ffffffff]Tap to research[-]"));
         GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Immediate");
-        Assert.True(GameSession.Frames(() => tech.CurrentWallTechConfigs[(WallTechType)1].level == 2), Scene.Screen());
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Research complete: Wall Defence level 2\"")), Scene.Screen());
         item = DragTo("Icon_WallDefence", "[ad2c26]Wall Defence is at its highest level.[-]");
         Assert.Equal("Lv.2", item.transform.Find("Lbl_Level").GetComponent<UILabel>().text);
         Assert.Equal(diamonds - MathUtil.ImmediatelyComplete(600, new Dictionary<eProperty, int> { [eProperty.Gold] = 1000, [eProperty.Wood] = 500, [eProperty.Stone] = 500, [eProperty.IronOre] = 200 }),
