@@ -14,13 +14,25 @@ namespace GameServerStandIn
 {
     public partial class StandInServer
     {
-        /// <summary>2503: the attacks on the player kept under "war_situation" (WarSituationPush field names).</summary>
+        /// <summary>
+        /// 2503: the attacks on the player kept under "war_situation" (WarSituationPush field names); a row's
+        /// time left ("last") runs from when the server first gives it, as the march's arrival ("arrive").
+        /// </summary>
         [Reply(2503)]
         private object WarSituation(short id, byte[] body)
         {
             WarSituationPush res = new WarSituationPush();
             SetResultOk(res);
-            if (state["war_situation"] is JsonObject sit) Fill(res, sit);
+            foreach (JsonNode row in state["war_situation"]?["sit"] as JsonArray ?? new JsonArray())
+            {
+                row["arrive"] ??= Now() + (int)row["last"];
+                JsonObject shown = Copy(row).AsObject();
+                shown.Remove("arrive");
+                shown["last"] = Math.Max(0, (int)row["arrive"] - Now());
+                WarSituationInfo info = new WarSituationInfo();
+                Fill(info, shown);
+                res.sit.Add(info);
+            }
             AddRallies(res);
             return res;
         }
@@ -214,6 +226,7 @@ namespace GameServerStandIn
                 }
                 StateList("marches").Remove(march);
                 PushAll(2521, new MarchInfoPush { type = 3, info = MarchMessage(march) });
+                PushTo(current, 2507, QueueCount());
                 return;
             }
             if (ReachBuilding(march)) return;
@@ -393,6 +406,8 @@ namespace GameServerStandIn
             };
             if (req.time > 0) StartRally(march, req.time);
             StateList("marches").Add(march);
+            if (ev == (int)BattleEvent.Monster_Go) MonsterAttacked();
+            Push(2507, QueueCount());
             if (ev == (int)BattleEvent.AllianceWarehouse_Go) DepotMarch(march, req);
             res.info = MarchMessage(march);
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
@@ -414,6 +429,18 @@ namespace GameServerStandIn
                     return res;
                 }
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
+                // A march on its way comes home for returnPrice diamonds (massReturnPrice a rally's), as BattleRecallView says.
+                if ((int)march["eventType"] != (int)BattleEvent.SiegeBattle_Stay)
+                {
+                    long price = long.Parse(LanguageManager.Instance.GetParameter((int)march["eventType"] == (int)BattleEvent.ArmyMass_Go ? "massReturnPrice" : "returnPrice"));
+                    if (Have(5) < price)
+                    {
+                        res.result.no = LackDiamonds;
+                        return res;
+                    }
+                    Pay(new Dictionary<int, long> { { 5, price } });
+                    Push(2516, Finances());
+                }
                 LeaveRally(march);
                 LeaveSiege(march);
                 int gone = Math.Max(1, Now() - (int)march["begin"]);
@@ -429,6 +456,13 @@ namespace GameServerStandIn
             }
             res.result.no = 2506001;
             return res;
+        }
+
+        /// <summary>2507: the player's marches out and his march queues ("march_all", as 1408 counts them).</summary>
+        [Reply(2507)]
+        private object QueueCount(short id = 0, byte[] body = null)
+        {
+            return new BattleNumInfoRes { result = new Result(), cur = StateList("marches").Count, max = Num("march_all", 1) };
         }
 
         /// <summary>2522: the player's marches.</summary>

@@ -256,6 +256,8 @@ namespace GameServerStandIn
                     Change(cost, false);
                     res.cost = new ResourceData();
                     Fill(res.cost, cost);
+                    // The client's 2508 handler reads no cost: the item used is taken as things taken are (1400).
+                    Push(1400, new DeletePush { data = res.cost });
                 }
                 else if ((long?)state["resources"]?["5"] >= 100)
                 {

@@ -7,6 +7,8 @@ using Xunit;
 public class MarchQueueTests
 {
     private const string Row = "UIRoot/Default/BattleQueueView/Top/Scroll View/BattleQueueItem/";
+    // One monster attack left today, a march speed-up item (the J118 test's lord too).
+    private const string Hunter = "hunter000001";
 
     /// <summary>The queue's row whose name holds the text (another test's march may be listed first).</summary>
     internal static string RowOf(string text)
@@ -20,53 +22,66 @@ public class MarchQueueTests
     }
 
     /// <summary>
-    /// J117: 100 warriors set off to the gold mine; the queue lists the march; Speed up (100 diamonds)
-    /// leaves a third of its time; its details show the 100 warriors; Recall (for diamonds) turns it
+    /// J117: the hunter's 100 warriors set off to the gold mine; the main screen counts the marches out of
+    /// the queues (2507); the queue lists the march; Speed up with his march speed-up item leaves a third
+    /// of its time; its details show the 100 warriors; Recall (for returnPrice, 100 diamonds) turns it
     /// home on the server, and the open queue shows it returning, then, once it is home, no more.
     /// </summary>
     [Fact]
     public void AMarchIsListedAndRecalled()
     {
         GameSession.LoggedIn();
-        Gather(302, 398);
-        Assert.True(GameSession.AtHome(), Scene.Screen());
+        LordSteps.LogInAs(Hunter);
+        try
+        {
+            Gather(302, 398);
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue") == Marches().Count + "/4"), Scene.Screen());
 
-        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-        Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
-        string mine = RowOf("X:302 Y:398");
-        Assert.Contains("X:302 Y:398", GameSession.Label(mine + "Lab_Name"));
-        Assert.Equal("Soldiers:100", GameSession.Label(mine + "Lab_Armynum"));
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
+            string mine = RowOf("X:302 Y:398");
+            Assert.Contains("X:302 Y:398", GameSession.Label(mine + "Lab_Name"));
+            Assert.Equal("Soldiers:100", GameSession.Label(mine + "Lab_Armynum"));
 
-        // This row's march (the gathering test may have sent another one to the mine).
-        int[] ends = Ends();
-        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
-        GameSession.Click(mine + "Lab_time/Spr_AddSpeed");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleAccView")));
-        GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
-        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
-        int now = (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
-        int[] after = Ends();
-        Assert.Contains(Enumerable.Range(0, after.Length), i => after[i] < ends[i] && System.Math.Abs(after[i] - now - (ends[i] - now) / 3) <= 2);
-        if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
+            int[] ends = Ends();
+            GameSession.Click(mine + "Lab_time/Spr_AddSpeed");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleAccView")));
+            Assert.Equal("Use a march speed-up item?", GameSession.Label("UIRoot/Pupop/BattleAccView/Center/AccMsg"));
+            GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccItemBtn");
+            Assert.True(GameSession.Frames(() => !DatabaseManager.ItemDatabase.HasItem(1034506)));
+            Assert.Equal(0, (int?)GameSession.Server.StateOf(Hunter)["items"].AsArray().FirstOrDefault(i => (int)i["item_id"] == 1034506)?["item_num"] ?? 0);
+            int now = (int)System.DateTimeOffset.Now.ToUnixTimeSeconds();
+            int[] after = Ends();
+            Assert.Contains(Enumerable.Range(0, after.Length), i => after[i] < ends[i] && System.Math.Abs(after[i] - now - (ends[i] - now) / 3) <= 2);
+            if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
 
-        mine = RowOf("X:302 Y:398");
-        GameSession.Click(mine + "Btn_detil");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
-        Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
-        GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
+            mine = RowOf("X:302 Y:398");
+            GameSession.Click(mine + "Btn_detil");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
+            Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
+            GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
 
-        int returning = RowsOf("Return(X:302 Y:398)");
-        GameSession.Click(RowOf("X:302 Y:398") + "Spr_Call");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
-        GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
-        Assert.True(GameSession.Frames(() => GameSession.Server.State["marches"].AsArray().Any(m => (int)m["eventType"] == (int)BattleEvent.Resource_Back)));
-        if (UIManager.Instance.IsShowView("BattleRecallView")) GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/Mask");
-        // The queue stays open: its list is redrawn as the march turns home and as it arrives.
-        Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning + 1), Scene.Screen());
-        Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 60), Scene.Screen());
-        Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
-        WayHome.CloseScreens();
-        Assert.True(GameSession.AtHome(), Scene.Screen());
+            int returning = RowsOf("Return(X:302 Y:398)");
+            long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+            GameSession.Click(RowOf("X:302 Y:398") + "Spr_Call");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
+            GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+            Assert.True(GameSession.Frames(() => Marches().Any(m => (int)m["eventType"] == (int)BattleEvent.Resource_Back)));
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
+            Assert.Equal(diamonds - 100, (long)GameSession.Server.StateOf(Hunter)["resources"]["5"]);
+            if (UIManager.Instance.IsShowView("BattleRecallView")) GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/Mask");
+            // The queue stays open: its list is redrawn as the march turns home and as it arrives.
+            Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning + 1), Scene.Screen());
+            Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 60), Scene.Screen());
+            Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
+            WayHome.CloseScreens();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
     }
 
     /// <summary>How many of the queue's rows are named so.</summary>
@@ -80,10 +95,16 @@ public class MarchQueueTests
         return rows;
     }
 
-    /// <summary>When each of the server's marches ends (unix seconds).</summary>
+    /// <summary>When each of the hunter's marches ends (unix seconds).</summary>
     private static int[] Ends()
     {
-        return GameSession.Server.State["marches"].AsArray().Select(m => (int)m["begin"] + (int)m["need"]).ToArray();
+        return Marches().Select(m => (int)m["begin"] + (int)m["need"]).ToArray();
+    }
+
+    /// <summary>The hunter's marches on the server (in a copy of his state).</summary>
+    private static JsonArray Marches()
+    {
+        return GameSession.Server.StateOf(Hunter)["marches"].AsArray();
     }
 
     /// <summary>

@@ -18,7 +18,9 @@ public class SpeedUpTests
     public void RaidCardOnAMonsterSpendsOneCard()
     {
         GameSession.LoggedIn();
-        Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 2));
+        // The attacks left on the server (a monster attacked in another test used one).
+        int left = (int)GameSession.Server.State["npc_attacks"]["current"];
+        Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == left));
         int cards = DatabaseManager.ItemDatabase.GetItem(RaidCard).Number;
 
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
@@ -32,7 +34,7 @@ public class SpeedUpTests
         GameSession.Click(Rewards + "Btn_OK");
 
         Assert.Contains("RaidCardView/Center/HaveNum \"Raid cards owned: " + cards + "\"", screen);
-        Assert.Contains("RaidCardView/Center/Last \"Attacks left today: 2\"", screen);
+        Assert.Contains("RaidCardView/Center/Last \"Attacks left today: " + left + "\"", screen);
         Assert.Contains("RaidCardView/Center/Slider_Bar/Inp_Value/Lab_Value \"2\"", screen);
         Assert.True(spent);
         Assert.Equal(cards - 1, BagAndShopTests.ServerCount(RaidCard));
@@ -53,11 +55,12 @@ public class SpeedUpTests
     public void RaidCardsBeyondTheAttacksLeftAskForDiamonds()
     {
         GameSession.LoggedIn();
-        Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 2));
+        int left = (int)GameSession.Server.State["npc_attacks"]["current"];
+        Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == left));
         int cards = DatabaseManager.ItemDatabase.GetItem(RaidCard).Number;
         int[] prices = { 1, 2, 3 };
         int price = 0;
-        for (int i = 0; i < cards - 2; i++)
+        for (int i = 0; i < cards - left; i++)
         {
             price += prices[Mathf.Min(i, prices.Length - 1)];
         }
@@ -70,7 +73,7 @@ public class SpeedUpTests
         GameSession.Click("UIRoot/Pupop/RaidCardView/Top/Btn_Back");
 
         Assert.Contains("DialogView/Center/TitleBg/Label \"Not enough attacks\"", screen);
-        Assert.Contains("DialogView/Center/MsgLab \"Buy " + (cards - 2) + " more attacks for " + price + " diamonds?\"", screen);
+        Assert.Contains("DialogView/Center/MsgLab \"Buy " + (cards - left) + " more attacks for " + price + " diamonds?\"", screen);
         Assert.Equal(cards, DatabaseManager.ItemDatabase.GetItem(RaidCard).Number);
         Assert.Equal(cards, BagAndShopTests.ServerCount(RaidCard));
         Assert.False(UIManager.Instance.IsShowView("DialogView"));

@@ -119,48 +119,77 @@ public class WorldMapTests
 
     /// <summary>
     /// J118: tap the knight: MapMonsterView shows it; Attack opens BattleView set for its tile. The
-    /// Warrior's screen shows its attacks left and drops; the great dragon has its own screen.
+    /// Warrior's screen shows its attacks left and drops; the great dragon has its own screen. The hunter's
+    /// one attack left goes on the Warrior: none is left, so the knight offers one to buy for 1 diamond
+    /// (BuyMonsterDailyNum); bought, the knight can be attacked again.
     /// </summary>
     [Fact]
     public void AttackingAMonsterSetsTheMarchForIt()
     {
-        EnterMap();
-        int exceptions = EngineLoop.Exceptions.Count;
-        const string Monster = "UIRoot/Pupop/MapMonsterView/Center/";
-        GameSession.TapTile(301, 404);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
-        Assert.Equal("Knight Lv.1", GameSession.Label(Monster + "Bg2/Lab_Name"));
-        GameSession.Click(Monster + "Btn_Attack");
-        Assert.True(UIManager.Instance.IsShowView("BattleView"));
-        GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
-        GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "5");
-        Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 301, 404, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
-        GameSession.Click(Battle + "Top/BackBtn");
-        if (UIManager.Instance.IsShowView("MapMonsterView")) GameSession.Click(Monster + "Mask");
+        GameSession.LoggedIn();
+        LordSteps.LogInAs("hunter000001");
+        try
+        {
+            EnterMap();
+            int exceptions = EngineLoop.Exceptions.Count;
+            const string Monster = "UIRoot/Pupop/MapMonsterView/Center/";
+            GameSession.TapTile(301, 404);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+            Assert.Equal("Knight Lv.1", GameSession.Label(Monster + "Bg2/Lab_Name"));
+            GameSession.Click(Monster + "Btn_Attack");
+            Assert.True(UIManager.Instance.IsShowView("BattleView"));
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "0");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "5");
+            Assert.Equal(TimerUtil.SecondsToFormatTime(MathUtil.BattleTime(300, 400, 301, 404, 10)), GameSession.Label(Battle + "Bottom/TimeLabel"));
+            GameSession.Click(Battle + "Top/BackBtn");
+            if (UIManager.Instance.IsShowView("MapMonsterView")) GameSession.Click(Monster + "Mask");
 
-        GameSession.TapTile(299, 401);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
-        Assert.Equal("Warrior Lv.1", GameSession.Label(Monster + "Bg2/Lab_Name"));
-        Assert.Equal("A wandering warrior who guards his spoils.", GameSession.Label(Monster + "Bg2/Lab_Des"));
-        Assert.Equal("Attacks left today: " + DatabaseManager.MapDatabase.remainAttackNum, GameSession.Label(Monster + "Bg2/Lab_Tip"));
-        Assert.Equal("Recommended power: 100", GameSession.Label(Monster + "Bg2/Lab_Power"));
-        Assert.Equal("Next to appear", GameSession.Label(Monster + "Bg1/Panel/Btn_ON/Label"));
-        Assert.Contains(Monster + "Bg2/UIScrollView/UIGrid/GainItem", Scene.Screen());
-        GameSession.Click(Monster + "Mask");
-        Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
+            GameSession.TapTile(299, 401);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+            Assert.Equal("Warrior Lv.1", GameSession.Label(Monster + "Bg2/Lab_Name"));
+            Assert.Equal("A wandering warrior who guards his spoils.", GameSession.Label(Monster + "Bg2/Lab_Des"));
+            Assert.Equal("Attacks left today: 1", GameSession.Label(Monster + "Bg2/Lab_Tip"));
+            Assert.Equal("Recommended power: 100", GameSession.Label(Monster + "Bg2/Lab_Power"));
+            Assert.Equal("Next to appear", GameSession.Label(Monster + "Bg1/Panel/Btn_ON/Label"));
+            Assert.Contains(Monster + "Bg2/UIScrollView/UIGrid/GainItem", Scene.Screen());
+            GameSession.Click(Monster + "Btn_Attack");
+            MarchQueueTests.Dispatch(5);
+            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 0));
+            Assert.Equal(0, (int)GameSession.Server.StateOf("hunter000001")["npc_attacks"]["current"]);
 
-        GameSession.TapTile(298, 399);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapGreatDragonView")));
-        Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
-        const string Dragon = "UIRoot/Pupop/MapGreatDragonView/Center/";
-        Assert.Equal("Great Dragon Lv.1", GameSession.Label(Dragon + "Lab_Name"));
-        Assert.Equal("X:298 Y:399", GameSession.Label(Dragon + "Lab_Pos"));
-        GameSession.Click(Dragon + "Btn_Mass");
-        Assert.Contains("\"Join an alliance to rally against the great dragon.\"", Scene.Screen());
-        GameSession.Click(Dragon + "Mask");
-        Assert.False(UIManager.Instance.IsShowView("MapGreatDragonView"));
-        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
-        LeaveMap();
+            GameSession.TapTile(301, 404);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+            Assert.Null(Scene.Find(Monster + "Btn_Attack"));
+            Assert.Equal("1", GameSession.Label(Monster + "Btn_Buy/Lab_cost"));
+            long diamonds = (long)GameSession.Server.StateOf("hunter000001")["resources"]["5"];
+            GameSession.Click(Monster + "Btn_Buy");
+            Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 1));
+            Assert.Equal(diamonds - 1, (long)GameSession.Server.StateOf("hunter000001")["resources"]["5"]);
+            Assert.Equal(diamonds - 1, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
+            GameSession.Click(Monster + "Mask");
+            GameSession.TapTile(301, 404);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+            Assert.Equal("Attacks left today: 1", GameSession.Label(Monster + "Bg2/Lab_Tip"));
+            Assert.NotNull(Scene.Find(Monster + "Btn_Attack"));
+            GameSession.Click(Monster + "Mask");
+            Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
+
+            GameSession.TapTile(298, 399);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapGreatDragonView")));
+            Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
+            const string Dragon = "UIRoot/Pupop/MapGreatDragonView/Center/";
+            Assert.Equal("Great Dragon Lv.1", GameSession.Label(Dragon + "Lab_Name"));
+            Assert.Equal("X:298 Y:399", GameSession.Label(Dragon + "Lab_Pos"));
+            GameSession.Click(Dragon + "Btn_Mass");
+            Assert.Contains("\"Join an alliance to rally against the great dragon.\"", Scene.Screen());
+            GameSession.Click(Dragon + "Mask");
+            Assert.False(UIManager.Instance.IsShowView("MapGreatDragonView"));
+            Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
