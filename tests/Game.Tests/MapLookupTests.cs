@@ -294,8 +294,8 @@ public class MapLookupTests
 
     /// <summary>
     /// J106: the main screen's military button lists the marches on their way to the player (2503, the
-    /// server's war situation): Iron Wolf's march on the castle, both sides and its time left. A new
-    /// lord (his state a copy of the test lord's) sees the march on himself, under his own name.
+    /// server's war situation): Iron Wolf's march on the castle, both sides and its time left, less when
+    /// opened again. A new lord (his state a copy of the test lord's) sees the march on himself, under his own name.
     /// </summary>
     [Fact]
     public void TheMilitaryListShowsAMarchOnItsWay()
@@ -311,8 +311,16 @@ public class MapLookupTests
             Assert.Equal(DatabaseManager.PlayerDatabase.Player.nickName, row.transform.Find("Top/Label_MyName").GetComponent<UILabel>().text);
             Assert.Equal("(300,400)", row.transform.Find("Top/Label_MyPos").GetComponent<UILabel>().text);
             Assert.Equal("(296,397)", row.transform.Find("Top/Label_OtherPos").GetComponent<UILabel>().text);
-            Assert.StartsWith("00:", row.transform.Find("Bottom/Label_Time").GetComponent<UILabel>().text);
+            string time = row.transform.Find("Bottom/Label_Time").GetComponent<UILabel>().text;
+            Assert.StartsWith("00:", time);
             Assert.Equal("", GameSession.Label("UIRoot/Default/MilitaryInfoView/Center/Lab_Empty"));
+            GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+            // Opened again three seconds later, the march is nearer (its time left counts by the server's clock).
+            GameSession.Frames(() => false, 3);
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            Assert.True(GameSession.Frames(() => (row = AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_OtherName", "Iron Wolf", "")) != null));
+            string again = row.transform.Find("Bottom/Label_Time").GetComponent<UILabel>().text;
+            Assert.True(System.TimeSpan.Parse(again) <= System.TimeSpan.Parse(time) - System.TimeSpan.FromSeconds(2), time + " " + again);
             GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
