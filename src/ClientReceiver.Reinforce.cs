@@ -39,4 +39,21 @@ public partial class ClientReceiver
         }
         DatabaseManager.EmbassyDatabase.RequestReinforceInfo(result.assists, result.type, result.soldiersNum, result.maxNum, result.state);
     }
+
+    /// <summary>A reinforcement called home from an ally's city (BattleQueueItem): it leaves EmbassyDatabase's list (8011).</summary>
+    [Packet(3103)]
+    public void AssistCallBackRes(short messageId, byte[] data)
+    {
+        Dragon.AssistCallBackRes result = UnitySocket.Deserialize<Dragon.AssistCallBackRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.EmbassyDatabase.RequestEmbassyInfo(result.ekey);
+    }
 }

@@ -38,6 +38,33 @@ namespace GameServerStandIn
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
         }
 
+        /// <summary>
+        /// 3103: the player's reinforcement standing at an ally's castle is called home: it leaves his embassy and
+        /// marches home as long as it came (2521, ArmyHelp_Back); one not standing there is error 3103001.
+        /// </summary>
+        [Reply(3103)]
+        private object AssistCallBack(short id, byte[] body)
+        {
+            byte[] ekey = Read<AssistCallBackReq>(body).ekey;
+            AssistCallBackRes res = new AssistCallBackRes { result = new Result(), ekey = ekey };
+            foreach (JsonNode march in StateList("marches"))
+            {
+                if ((string)march["gfbID"] != Text(ekey) || (int)march["eventType"] != (int)BattleEvent.ArmyHelp) continue;
+                JsonArray assists = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"])?["assists"] as JsonArray ?? new JsonArray();
+                for (int i = assists.Count - 1; i >= 0; i--) if ((string)assists[i]["ekey"] == Text(ekey)) assists.RemoveAt(i);
+                march["eventType"] = (int)BattleEvent.ArmyHelp_Back;
+                march["begin"] = Now();
+                JsonNode home = march["start"].DeepClone();
+                march["start"] = march["end"].DeepClone();
+                march["end"] = home;
+                PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
+                WhenMarchEnds(Text(ekey), Now() + (int)march["need"]);
+                return res;
+            }
+            res.result.no = 3103001;
+            return res;
+        }
+
         /// <summary>3100: the reinforcements in a lord's embassy, its room, and whether the player has one there.</summary>
         [Reply(3100)]
         private object QueryAssistance(short id, byte[] body)

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -16,7 +17,8 @@ public class ReinforceTests
     /// J092, J079: the alliance's home screen lists the allies reinforcing the city (Talon's 200); a member
     /// of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
     /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is
-    /// offered. On its way, the march queue's Recall turns it home (ArmyHelp_Back).
+    /// offered. Sped up from the march queue, it stands in the embassy; called home from the queue, it
+    /// leaves the embassy and turns home (ArmyHelp_Back).
     /// </summary>
     [Fact]
     public void SoldiersAreSentToReinforceAnAllyAndRecalled()
@@ -59,15 +61,31 @@ public class ReinforceTests
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             Assert.Null(Scene.Find("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelp"));
 
-            // Recalled from the march queue on its way (for diamonds), it turns home.
+            // Sped up from the march queue, it arrives and stands in the embassy.
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-            // Its row (a gathering coming home may stand first in the queue).
-            Assert.True(GameSession.Frames(() => Scene.Find(MarchQueueTests.RowOf("X:303 Y:402") + "Spr_Call") != null), Scene.Screen());
+            for (int i = 0; i < 8 && Marches("eventType", (int)BattleEvent.ArmyHelp) == null; i++)
+            {
+                if (!UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click(MarchQueueTests.RowOf("X:303 Y:402") + "Lab_time/Spr_AddSpeed");
+                if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+                GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp) != null, 3);
+            }
+            Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp) != null, 20));
+            Assert.Equal(2, HawkLord()["assists"].AsArray().Count);
+            if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
+
+            // Called home from the queue (3103), it leaves the embassy and marches home.
+            Assert.True(GameSession.Frames(() => DatabaseManager.BattleDatabase.GetQueues().Any(q => q.eventType == BattleEvent.ArmyHelp)));
             GameSession.Click(MarchQueueTests.RowOf("X:303 Y:402") + "Spr_Call");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
-            GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp_Back) != null), Scene.Screen());
-            Assert.Null(Marches("eventType", (int)BattleEvent.ArmyHelp_Go));
+            Assert.Single(HawkLord()["assists"].AsArray());
+            Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("X:303 Y:402") + "Lab_Name") ?? "").StartsWith("Return")), Scene.Screen());
+            WayHome.Close("BattleQueueView", "UIRoot/Default/BattleQueueView/Top/Btn_Back");
+            GameSession.TapTile(303, 402);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_ArmyHelpDetails");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Embassy + "Top/Lab_Count") == "300/5,000"));
+            WayHome.Close("EmbassyView", Embassy + "Top/Btn_Back");
             WayHome.Go();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
@@ -163,6 +181,11 @@ public class ReinforceTests
         Assert.False(DatabaseManager.BuildingDatabase.isWarehouseInterest);
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == null, 10));
         Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    private static JsonNode HawkLord()
+    {
+        return GameSession.Server.State["lords"].AsArray().First(l => (string)l["nickname"] == "Hawk Lord");
     }
 
     private static JsonNode Marches(string key, int value)
