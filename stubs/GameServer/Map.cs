@@ -4,7 +4,8 @@
 // takes the distance over the speed of its slowest soldier (ArmyConfig); on arrival it collects what its load
 // carries from a resource, or fights plainly (a monster goes, nobody dies) and leaves a report ("reports"),
 // or scouts (a lord's castle as far as the scout's watchtower sees, "spy_reports"), then turns home; at home
-// its soldiers and what it carries are the account's again.
+// its soldiers and what it carries are the account's again. The marches out over the queues (2507) are told as a
+// march leaves and comes home; a march on a monster uses an attack (Monsters.cs).
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -414,7 +415,10 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>2506: a march still going turns home now, as far from home as it has come.</summary>
+        /// <summary>
+        /// 2506: a march still going turns home now, as far from home as it has come; one on its way for returnPrice
+        /// diamonds (massReturnPrice a rally's), as BattleRecallView says (error 2130002 without them).
+        /// </summary>
         [Reply(2506)]
         private object CallBackMarch(short id, byte[] body)
         {
@@ -429,7 +433,6 @@ namespace GameServerStandIn
                     return res;
                 }
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
-                // A march on its way comes home for returnPrice diamonds (massReturnPrice a rally's), as BattleRecallView says.
                 if ((int)march["eventType"] != (int)BattleEvent.SiegeBattle_Stay)
                 {
                     long price = long.Parse(LanguageManager.Instance.GetParameter((int)march["eventType"] == (int)BattleEvent.ArmyMass_Go ? "massReturnPrice" : "returnPrice"));
