@@ -4,7 +4,8 @@
 // takes the distance over the speed of its slowest soldier (ArmyConfig); on arrival it collects what its load
 // carries from a resource, or fights plainly (a monster goes, nobody dies) and leaves a report ("reports"),
 // or scouts (a lord's castle as far as the scout's watchtower sees, "spy_reports"), then turns home; at home
-// its soldiers and what it carries are the account's again.
+// its soldiers and what it carries are the account's again. The marches out over the queues (2507) are told as a
+// march leaves and comes home; a march on a monster uses an attack (Monsters.cs).
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -14,13 +15,25 @@ namespace GameServerStandIn
 {
     public partial class StandInServer
     {
-        /// <summary>2503: the attacks on the player kept under "war_situation" (WarSituationPush field names).</summary>
+        /// <summary>
+        /// 2503: the attacks on the player kept under "war_situation" (WarSituationPush field names); a row's
+        /// time left ("last") runs from when the server first gives it, as the march's arrival ("arrive").
+        /// </summary>
         [Reply(2503)]
         private object WarSituation(short id, byte[] body)
         {
             WarSituationPush res = new WarSituationPush();
             SetResultOk(res);
-            if (state["war_situation"] is JsonObject sit) Fill(res, sit);
+            foreach (JsonNode row in state["war_situation"]?["sit"] as JsonArray ?? new JsonArray())
+            {
+                row["arrive"] ??= Now() + (int)row["last"];
+                JsonObject shown = Copy(row).AsObject();
+                shown.Remove("arrive");
+                shown["last"] = Math.Max(0, (int)row["arrive"] - Now());
+                WarSituationInfo info = new WarSituationInfo();
+                Fill(info, shown);
+                res.sit.Add(info);
+            }
             AddRallies(res);
             return res;
         }
@@ -214,6 +227,7 @@ namespace GameServerStandIn
                 }
                 StateList("marches").Remove(march);
                 PushAll(2521, new MarchInfoPush { type = 3, info = MarchMessage(march) });
+                PushTo(current, 2507, QueueCount());
                 return;
             }
             if (ReachBuilding(march)) return;
@@ -393,13 +407,18 @@ namespace GameServerStandIn
             };
             if (req.time > 0) StartRally(march, req.time);
             StateList("marches").Add(march);
+            if (ev == (int)BattleEvent.Monster_Go) MonsterAttacked();
+            Push(2507, QueueCount());
             if (ev == (int)BattleEvent.AllianceWarehouse_Go) DepotMarch(march, req);
             res.info = MarchMessage(march);
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
             return res;
         }
 
-        /// <summary>2506: a march still going turns home now, as far from home as it has come.</summary>
+        /// <summary>
+        /// 2506: a march still going turns home now, as far from home as it has come; one on its way for returnPrice
+        /// diamonds (massReturnPrice a rally's), as BattleRecallView says (error 2130002 without them).
+        /// </summary>
         [Reply(2506)]
         private object CallBackMarch(short id, byte[] body)
         {
@@ -414,6 +433,17 @@ namespace GameServerStandIn
                     return res;
                 }
                 if ((string)march["gfbID"] != gfbID || !BackOf.ContainsKey((int)march["eventType"])) continue;
+                if ((int)march["eventType"] != (int)BattleEvent.SiegeBattle_Stay)
+                {
+                    long price = long.Parse(LanguageManager.Instance.GetParameter((int)march["eventType"] == (int)BattleEvent.ArmyMass_Go ? "massReturnPrice" : "returnPrice"));
+                    if (Have(5) < price)
+                    {
+                        res.result.no = LackDiamonds;
+                        return res;
+                    }
+                    Pay(new Dictionary<int, long> { { 5, price } });
+                    Push(2516, Finances());
+                }
                 LeaveRally(march);
                 LeaveSiege(march);
                 int gone = Math.Max(1, Now() - (int)march["begin"]);
@@ -429,6 +459,13 @@ namespace GameServerStandIn
             }
             res.result.no = 2506001;
             return res;
+        }
+
+        /// <summary>2507: the player's marches out and his march queues ("march_all", as 1408 counts them).</summary>
+        [Reply(2507)]
+        private object QueueCount(short id = 0, byte[] body = null)
+        {
+            return new BattleNumInfoRes { result = new Result(), cur = StateList("marches").Count, max = Num("march_all", 1) };
         }
 
         /// <summary>2522: the player's marches.</summary>
