@@ -25,4 +25,21 @@ public partial class ClientReceiver
         }
         DatabaseManager.MapDatabase.MarchNpcStatusPush(result);
     }
+
+    /// <summary>An attack bought (3017): its price is taken; the attacks left come with 3018.</summary>
+    [Packet(3017)]
+    public void BuyNpcAttackAnswer(short messageId, byte[] data)
+    {
+        BuyNpcAttackRes result = UnitySocket.Deserialize<BuyNpcAttackRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false, true);
+    }
 }

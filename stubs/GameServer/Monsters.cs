@@ -46,7 +46,6 @@ namespace GameServerStandIn
             res.cost = Pay(new Dictionary<int, long> { { 5, price } });
             npc["current"] = (int)npc["current"] + 1;
             npc["count"] = (int)npc["count"] + 1;
-            Push(2516, Finances());
             Push(3018, NpcStatus());
             return res;
         }

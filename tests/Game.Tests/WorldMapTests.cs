@@ -164,6 +164,7 @@ public class WorldMapTests
             long diamonds = (long)GameSession.Server.StateOf("hunter000001")["resources"]["5"];
             GameSession.Click(Monster + "Btn_Buy");
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 1));
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 2), "3017 is left unanswered");
             Assert.Equal(diamonds - 1, (long)GameSession.Server.StateOf("hunter000001")["resources"]["5"]);
             Assert.Equal(diamonds - 1, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
             GameSession.Click(Monster + "Mask");
