@@ -178,7 +178,17 @@ public partial class ClientReceiver
             return;
         }
         PlayerDatabase player = DatabaseManager.PlayerDatabase;
-        player.UpdateCollectionFolderPos(result.type == 0 ? player.collectionFolderPos : player.collectionFolderEnemy, null, false, result.x, result.y);
+        List<PBFarorite> page = result.type == 0 ? player.collectionFolderPos : player.collectionFolderEnemy;
+        player.UpdateCollectionFolderPos(page, null, false, result.x, result.y);
         Message.instance.Send(8030, false);
+        Message.instance.Send((int)MessageID.FarorateDataResponse, result.type, page);
+    }
+
+    /// <summary>
+    /// The server took the leaving of the map looked at (sent as the map changes server): its answer ends the wait.
+    /// </summary>
+    [Packet(2531)]
+    public void LeaveMapRes(short messageId, byte[] data)
+    {
     }
 }

@@ -1721,9 +1721,11 @@ public class MapDatabase
             {
                 DatabaseManager.WorldMapDatabase.choiceEnterServerId = serverId;
             }
-            // The new server's map opens there (MapSceneLogic reads mapPosX/mapPosY).
+            // The new server's map opens there (MapSceneLogic reads mapPosX/mapPosY), not where the
+            // map was last left (MainUIView.scenePos).
             mapPosX = posX;
             mapPosY = posY;
+            sceneIsChanged = false;
             GameMain.instance.connectMapLogic.DisconnectCurrent();
             GameMain.instance.connectMapLogic.ConnectMapServer(serverId);
             Client.Instance.ClientSender.SendLeaveMap();

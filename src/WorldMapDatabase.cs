@@ -86,12 +86,14 @@ public class WorldMapDatabase
 
     /// <summary>
     /// The map server answered that it is the player's own server: the extra connection goes and
-    /// the own map stays.
+    /// the own map shows again, without the other server's tiles, at the place jumped to (MapDatabase.PosX/PosY).
     /// </summary>
     public void MigrateLoginSelfServer()
     {
         GameMain.instance.connectMapLogic.DisconnectCurrent();
         currentCheckServerId = myServerId;
+        DatabaseManager.MapDatabase.CrossClear();
+        Message.instance.Send((int)MessageID.JumpTo, JumpType.MapPos, DatabaseManager.MapDatabase.PosX, DatabaseManager.MapDatabase.PosY);
     }
 
     /// <summary>

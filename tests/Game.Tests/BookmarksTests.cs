@@ -10,8 +10,9 @@ public partial class CrossServerTests
 
     /// <summary>
     /// J109: on server 2's map the bookmark button opens the bookmarks list with the roamer's two tiles kept
-    /// by the server, newest first: Iron Wolf's castle and an empty place, each with its place; Back leaves it
-    /// for the map, whose Map button goes home.
+    /// by the server, newest first: Iron Wolf's castle and an empty place, each with its place; a deleted one
+    /// leaves the list at once; Back leaves it for the map; from the list again, Iron Wolf's place opens the own
+    /// map there, the leaving of server 2's map answered at once (2531).
     /// </summary>
     [Fact]
     public void TheBookmarksListShowsTheTilesKept()
@@ -27,11 +28,22 @@ public partial class CrossServerTests
             Assert.Equal(LanguageManager.Instance.GetLanguage("EmptyGround"), GameSession.Label(rows + "CollectionFolderItem#2/Item/ImgName/Lbl_Title"));
             Assert.Equal("[u](X:310 Y:405)[/u]", GameSession.Label(rows + "CollectionFolderItem#2/Item/Btn_Pos"));
             Assert.Equal("Bookmarks", GameSession.Label(Folder + "Center/BackGround/Frame/Top/Lbl_Title"));
+            GameSession.Click(rows + "CollectionFolderItem#2/Btn_Delete");
+            Assert.True(GameSession.Frames(() => Scene.Find(rows + "CollectionFolderItem#2") == null), Scene.Screen());
+            Assert.Single(GameSession.Server.StateOf("roamer000001")["favorites"].AsArray());
 
             GameSession.Click(Folder + "Top/Btn_Back");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView")));
-            GameSession.Click(Cross + "BottomLeft/Btn_Map");
-            Assert.True(GameSession.AtHome(), Scene.Screen());
+            GameSession.Click(Cross + "BottomLeft/Btn_CrossPVP/Btn_Collect");
+            Assert.True(GameSession.Frames(() => Scene.Find(rows + "CollectionFolderItem") != null));
+            GameSession.Click(rows + "CollectionFolderItem/Item/Btn_Pos");
+            int x = 0, y = 0;
+            Assert.True(GameSession.Frames(() =>
+            {
+                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
+                return x == 296 && y == 397 && !DatabaseManager.WorldMapDatabase.isCrossServer;
+            }), x + "," + y);
+            Assert.True(EventSteps.GameSeconds(() => !UIManager.Instance.IsShowView("WaitView"), 2), "2531 left waiting");
         }
         finally
         {

@@ -99,7 +99,7 @@ public partial class CrossServerTests
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
             Assert.False(DatabaseManager.WorldMapDatabase.isCrossServer);
             Assert.Equal(1, DatabaseManager.WorldMapDatabase.currentCheckServerId);
-            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 5), "a request is left unanswered");
+            Assert.True(EventSteps.GameSeconds(() => !UIManager.Instance.IsShowView("WaitView"), 2), "a request is left unanswered");
         }
         finally
         {
@@ -108,11 +108,17 @@ public partial class CrossServerTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>The account's defence report → Sir Blade's place (#2) → server 2's map under CrossServerView.</summary>
+    /// <summary>
+    /// The account's own map seen and left (its place kept for the next visit) → the defence report → Sir
+    /// Blade's place (#2) → server 2's map there, under CrossServerView.
+    /// </summary>
     private static void ToServer2(string account)
     {
         EventSteps.InCity();
         LordSteps.LogInAs(account);
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+        Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3));
+        WorldMapTests.LeaveMap();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoView/Top/Scroll View/WarInfoCommon") != null));
@@ -125,5 +131,6 @@ public partial class CrossServerTests
         GameSession.Click(blade + "Lbl_PlayerCastlePos");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && DatabaseManager.WorldMapDatabase.IsLoadSuccess));
         Assert.Equal("S2", GameSession.Label(Cross + "Bottom/Lab_Zone"));
+        Assert.Equal("X: 150", GameSession.Label(Cross + "Bottom/MapPos/PosX"));
     }
 }
