@@ -139,11 +139,12 @@ public partial class ClientReceiver
 
     /// <summary>
     /// The lords the alliance may invite, and how long until the list may be refreshed (also after
-    /// the wait was paid away, 2803): to the invitation screen.
+    /// the wait was paid away, 2803, and after an invitation, 2804): to the invitation screen.
     /// </summary>
     [Packet(2801)]
     [Packet(2802)]
     [Packet(2803)]
+    [Packet(2804)]
     public void InviteListRes(short messageId, byte[] data)
     {
         InviteListRes result = UnitySocket.Deserialize<InviteListRes>(data);

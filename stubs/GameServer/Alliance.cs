@@ -614,7 +614,7 @@ namespace GameServerStandIn
         /// <summary>
         /// 2801: the lords the alliance may invite (in no alliance, not a member, not invited yet) and the
         /// seconds until the list may be refreshed; 2802 refreshes it, which waits "invite_refresh" seconds
-        /// before the next; 2804 invites one (kept under the alliance's "invited").
+        /// before the next; 2804 invites one (kept under the alliance's "invited") and answers the list without him.
         /// </summary>
         [Reply(2801, 2802, 2804)]
         private object InviteLords(short id, byte[] body)
@@ -623,11 +623,7 @@ namespace GameServerStandIn
             if (a == null) return null;
             if (!(a["invited"] is JsonArray invited)) a["invited"] = invited = new JsonArray();
             int now = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
-            if (id == (short)ENUM_PROTOCOL.CS_INVITE_PLAYER)
-            {
-                invited.Add(Read<InvitePlayer>(body).uid);
-                return null;
-            }
+            if (id == (short)ENUM_PROTOCOL.CS_INVITE_PLAYER) invited.Add(Read<InvitePlayer>(body).uid);
             int wait = Math.Max(0, ((int?)a["invite_fresh_end"] ?? 0) - now);
             if (id == (short)ENUM_PROTOCOL.CS_FRESH_INVITE && wait == 0)
             {

@@ -20,20 +20,21 @@ public class SiegeSquareTests
         Assert.Equal("Battering Ram: 0 held", GameSession.Label(View + "SiegeScroll/Grid/301001/Lab_Name"));
         Assert.Equal("Idle", GameSession.Label(View + "Lab_Working"));
 
-        // Three rams: 10 gold and 10 s each (ArmyConfig 301001).
+        // Thirty rams: 10 gold and 10 s each (ArmyConfig 301001); 300 s keep the job running on the client,
+        // whose frame-time clock runs ahead of the server's.
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
-        GameSession.Type(View + "SiegeScroll/Grid/301001/Num", "3");
+        GameSession.Type(View + "SiegeScroll/Grid/301001/Num", "30");
         GameSession.Click(View + "SiegeScroll/Grid/301001/Btn_Do");
         Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.MakeTime > DatabaseManager.SysTime), Scene.Screen());
-        Assert.Equal(gold - 30, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(gold - 300, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.StartsWith("At work: ", GameSession.Label(View + "Lab_Working"));
         JsonNode job = GameSession.Server.State["siege_make"];
-        Assert.Equal(30, (int)job["need"]);
+        Assert.Equal(300, (int)job["need"]);
 
         // One job at a time: a second is refused.
         GameSession.Click(View + "SiegeScroll/Grid/302001/Btn_Do");
         GameSession.Frames(() => false, 0.5);
-        Assert.Equal(gold - 30, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+        Assert.Equal(gold - 300, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
         CitySteps.TipsFade();
