@@ -194,7 +194,8 @@ public static class MessageID
     public const int MapInitMonsterListInfo = 7159;
     /// <summary>MapSceneLogic listens to 2104 (MessageID.MSG_MAP_ARMY_POS) with the BattleData.</summary>
     public const int MapJumpToBattleResult = MSG_MAP_ARMY_POS;
-    public const int MapSetOperate = 21002;
+    /// <summary>MapDatabase.JumpOtherServerMap's jump on the same server, (JumpType.MapPos, x, y): JumpLogic's.</summary>
+    public const int MapSetOperate = JumpTo;
 
     // Formerly MessageConst.
     /// <summary>AccountSettingsView listens to 7004 with a bool (the red point).</summary>

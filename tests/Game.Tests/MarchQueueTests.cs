@@ -75,7 +75,11 @@ public class MarchQueueTests
             Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning + 1), Scene.Screen());
             Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 60), Scene.Screen());
             Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
-            WayHome.CloseScreens();
+            // Go to the map: the world map opens at the lord's castle.
+            GameSession.Click("UIRoot/Default/BattleQueueView/Bottom/Btn_GoToMap");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == GameState.Map), Scene.Screen());
+            Assert.Equal(DatabaseManager.PlayerDatabase.Player.posX, DatabaseManager.MapDatabase.mapPosX);
+            WayHome.Go();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
