@@ -2,7 +2,7 @@ using Dragon;
 
 /// <summary>
 /// Account and lord answers: the photo upload, a new game and an unbind, the talent switch, the lord's
-/// skills (upgrade, speed-up, cancel, use) and the new-player guide steps.
+/// skills (upgrade, speed-up, cancel, use), the end of an army research and the new-player guide steps.
 /// </summary>
 public partial class ClientReceiver
 {
@@ -144,6 +144,24 @@ public partial class ClientReceiver
             if (ack.result.no == 0)
             {
                 DatabaseManager.TechnologyDatabase.CompleteTechSkillUpRes(ack, TechnologyType.Skill);
+            }
+            else
+            {
+                ErrorCode(ack.result.no);
+            }
+        }
+    }
+
+    /// <summary>An army research is done: the army type takes its new level.</summary>
+    [Packet(1504)]
+    public void CompleteTechUpRes(short messageId, byte[] data)
+    {
+        CompleteTechUpRes ack = UnitySocket.Deserialize<CompleteTechUpRes>(data);
+        if (ack != null)
+        {
+            if (ack.result.no == 0)
+            {
+                DatabaseManager.TechnologyDatabase.CompleteTechUpRes(ack, TechnologyType.Army);
             }
             else
             {

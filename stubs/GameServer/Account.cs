@@ -576,7 +576,7 @@ namespace GameServerStandIn
             Dictionary<int, Dictionary<string, string>> table = Table("PlayerSkillConfig");
             string next = skill == null ? "0" : table[(int)skill["id"]]["next"];
             long gold = state["resources"]?["1"]?.GetValue<long>() ?? 0;
-            bool ok = next != "0" && state["skill_up"] == null && state["wall_tech_up"] == null && gold >= int.Parse(table[int.Parse(next)]["gold"])
+            bool ok = next != "0" && !Researching() && gold >= int.Parse(table[int.Parse(next)]["gold"])
                 && Num("level", 1) >= int.Parse(table[int.Parse(next)]["unlock"]);
             ack.result = new Result { no = ok ? 0 : 1 };
             if (!ok) return ack;

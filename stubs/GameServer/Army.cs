@@ -732,49 +732,177 @@ namespace GameServerStandIn
 
         // ---------------------------------------------------------------- research (J042, J043)
 
+        // "army_levels": army type -> the level reached (1 when missing); "army_tech_up": the army research
+        // running, "wall_tech_up" the wall one, each {id (the ArmyConfig / WallTechConfig row researched),
+        // begintime, endtime, needtime, cost (eProperty type -> amount paid)}; "wall_techs": the wall
+        // technologies held (OneBuildTech: techType, techID).
+
+        /// <summary>Whether the laboratory researches (an army level, a wall technology or a lord skill).</summary>
+        private bool Researching()
+        {
+            return state["army_tech_up"] != null || state["wall_tech_up"] != null || state["skill_up"] != null;
+        }
+
         /// <summary>
-        /// 1501: the next level of an army kind (ArmyConfig upgradeTo, "army_levels" keeps the level
-        /// reached): oper 2 takes its upgradeTime, oper 1 pays a diamond a started minute of it and
-        /// the level is reached at once.
+        /// The price of a research of time seconds and these resources (eProperty type -> amount): oper 2 the
+        /// resources, oper 1 diamonds for the time and the resources (MathUtil.ImmediatelyComplete); null
+        /// when the account cannot pay it.
+        /// </summary>
+        private Dictionary<int, long> ResearchPrice(int oper, int time, Dictionary<int, long> cost)
+        {
+            if (oper == 1)
+            {
+                Dictionary<eProperty, int> asDiamonds = new Dictionary<eProperty, int>();
+                foreach (KeyValuePair<int, long> kv in cost) asDiamonds[(eProperty)kv.Key] = (int)kv.Value;
+                cost = new Dictionary<int, long> { [(int)eProperty.Currency] = MathUtil.ImmediatelyComplete(time, asDiamonds) };
+            }
+            foreach (KeyValuePair<int, long> kv in cost)
+            {
+                if (Have(kv.Key) < kv.Value) return null;
+            }
+            return cost;
+        }
+
+        /// <summary>The research of row id starts under key: its price is paid (the answer's cost) and kept with its times.</summary>
+        private ResourceData StartResearch(string key, int id, int time, Dictionary<int, long> price)
+        {
+            int start = Now();
+            JsonObject paid = new JsonObject();
+            foreach (KeyValuePair<int, long> kv in price) paid[kv.Key.ToString()] = kv.Value;
+            state[key] = new JsonObject { ["id"] = id, ["begintime"] = start, ["endtime"] = start + time, ["needtime"] = time, ["cost"] = paid };
+            return Pay(price);
+        }
+
+        /// <summary>
+        /// The research running under key is shortened by the item's minutes (oper 2) or finished at once
+        /// (oper 1), free in its last FreeFinishSeconds, else for diamonds; no is the refusal. Once it is
+        /// done, finish's message goes out as done, else at its new end. The research (its new end) is returned.
+        /// </summary>
+        private JsonObject SpeedUpResearch(string key, int oper, Item item, short done, Func<object> finish, out ResourceData cost, out int no)
+        {
+            JsonObject up = state[key] as JsonObject;
+            int now = Now();
+            int left = up == null ? 0 : Math.Max(0, (int)up["endtime"] - now);
+            int price = left <= FreeFinishSeconds ? 0 : MathUtil.QuickTimeToDiamond(left, left);
+            bool useItem = oper == 2 && item != null && HeldItem(item.item_id) >= item.item_num;
+            cost = null;
+            no = left > 0 && (oper == 2 ? useItem : Have((int)eProperty.Currency) >= price) ? 0 : oper == 2 ? LackItems : LackDiamonds;
+            if (no != 0) return null;
+            cost = useItem ? PayItem(item) : Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = price });
+            up["endtime"] = now + (useItem ? Math.Max(0, left - ItemSeconds(item)) : 0);
+            if ((int)up["endtime"] == now) Push(done, finish());
+            else PushWhenResearchDone(key, done, finish);
+            return up;
+        }
+
+        /// <summary>The research running under key stops and half its price comes back (the answer's add); null when none runs.</summary>
+        private ResourceData CancelResearch(string key)
+        {
+            if (!(state[key] is JsonObject up)) return null;
+            state.Remove(key);
+            Dictionary<int, long> back = new Dictionary<int, long>();
+            foreach (KeyValuePair<string, JsonNode> kv in up["cost"].AsObject()) back[int.Parse(kv.Key)] = kv.Value.GetValue<long>() / 2;
+            return Pay(back, 1);
+        }
+
+        /// <summary>At the end of the research running under key, if it still runs with that end, finish's message goes out as done on this connection.</summary>
+        private void PushWhenResearchDone(string key, short done, Func<object> finish)
+        {
+            Connection owner = current;
+            int end = (int)state[key]["endtime"];
+            trainTimers.Add(new System.Threading.Timer(_ =>
+            {
+                lock (stateLock)
+                {
+                    current = owner;
+                    if ((int?)state[key]?["endtime"] == end) PushTo(owner, done, finish());
+                    current = null;
+                }
+            }, null, Math.Max(0, end - Now()) * 1000L, System.Threading.Timeout.Infinite));
+        }
+
+        private JsonObject ArmyLevels()
+        {
+            if (!(state["army_levels"] is JsonObject levels)) state["army_levels"] = levels = new JsonObject();
+            return levels;
+        }
+
+        /// <summary>
+        /// 1501: the next level of an army kind (ArmyConfig upgradeTo of the level reached): oper 2 takes
+        /// its upgradeTime (ArmyConfig holds no resources for it), kept under "army_tech_up" until 1504;
+        /// oper 1 pays diamonds for the time and the level is reached at once. Refused while the
+        /// laboratory researches.
         /// </summary>
         [Reply(1501)]
         private object ResearchArmy(short id, byte[] body)
         {
             TechnologyUp req = Read<TechnologyUp>(body);
             TechnologyUpRes res = new TechnologyUpRes { result = new Result(), oper = req.oper, armyType = req.armyType, ctl = req.ctl };
-            if (!(state["army_levels"] is JsonObject levels)) state["army_levels"] = levels = new JsonObject();
-            int level = levels[req.armyType.ToString()]?.GetValue<int>() ?? 1;
+            int level = ArmyLevels()[req.armyType.ToString()]?.GetValue<int>() ?? 1;
             ArmyConfig now = ArmyTables.GetConfig<ArmyConfig>(req.armyType * 1000 + level);
             ArmyConfig next = now == null ? null : ArmyTables.GetConfig<ArmyConfig>(now.upgradeTo);
-            if (next == null)
+            Dictionary<int, long> price = next == null ? null : ResearchPrice(req.oper, next.upgradeTime, new Dictionary<int, long>());
+            if (next == null || Researching() || price == null)
             {
-                res.result.no = 1;
+                res.result.no = next == null || Researching() ? 1 : 2;
                 return res;
             }
             res.armyID = next.id;
-            res.level = next.level;
+            res.cost = StartResearch("army_tech_up", next.id, next.upgradeTime, price);
+            JsonObject up = (JsonObject)state["army_tech_up"];
             if (req.oper == 1)
             {
-                int diamonds = MathUtil.QuickTimeToDiamond(next.upgradeTime, next.upgradeTime);
-                if (Have((int)eProperty.Currency) < diamonds)
-                {
-                    res.result.no = 2;
-                    return res;
-                }
-                res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
-                levels[req.armyType.ToString()] = next.level;
+                FinishArmyTech();
                 return res;
             }
-            int start = Now();
-            res.begintime = start;
-            res.endtime = start + next.upgradeTime;
+            res.begintime = (int)up["begintime"];
+            res.endtime = (int)up["endtime"];
             res.needtime = next.upgradeTime;
             res.last_time = next.upgradeTime;
+            PushWhenResearchDone("army_tech_up", 1504, FinishArmyTech);
             return res;
         }
 
-        // "wall_techs": the wall technologies held (OneBuildTech: techType, techID); "wall_tech_up": the one
-        // running {id (the WallTechConfig row researched), begintime, endtime, needtime, cost}.
+        /// <summary>1502: the running army research is sped up (SpeedUpResearch); 1504 follows once it is done.</summary>
+        [Reply(1502)]
+        private object SpeedUpArmyTech(short id, byte[] body)
+        {
+            AccTechnologyUp req = Read<AccTechnologyUp>(body);
+            AccTechnologyUpRes res = new AccTechnologyUpRes { result = new Result(), oper = req.oper };
+            JsonObject up = SpeedUpResearch("army_tech_up", req.oper, req.item, 1504, FinishArmyTech, out ResourceData cost, out int no);
+            res.result.no = no;
+            if (up == null) return res;
+            ArmyConfig tech = ArmyTables.GetConfig<ArmyConfig>((int)up["id"]);
+            res.cost = cost;
+            res.armyID = tech.id;
+            res.armyType = tech.armyType;
+            res.last_time = Math.Max(0, (int)up["endtime"] - Now());
+            res.begintime = (int)up["begintime"];
+            res.endtime = (int)up["endtime"];
+            res.needtime = (int)up["needtime"];
+            return res;
+        }
+
+        /// <summary>1503: the running army research stops and half its price comes back.</summary>
+        [Reply(1503)]
+        private object CancelArmyTech(short id, byte[] body)
+        {
+            CancelUpdateRes res = new CancelUpdateRes { result = new Result() };
+            res.add = CancelResearch("army_tech_up");
+            if (res.add == null) res.result.no = 1;
+            return res;
+        }
+
+        /// <summary>The running army research is done: "army_levels" keeps the new level; the 1504 that tells the client.</summary>
+        private CompleteTechUpRes FinishArmyTech()
+        {
+            ArmyConfig done = ArmyTables.GetConfig<ArmyConfig>((int)state["army_tech_up"]["id"]);
+            ArmyLevels()[done.armyType.ToString()] = done.level;
+            state.Remove("army_tech_up");
+            CompleteTechUpRes push = new CompleteTechUpRes { result = new Result(), armyType = done.armyType, armyID = done.id };
+            Fill(push, LordValues());
+            return push;
+        }
 
         /// <summary>8711: the wall technologies held.</summary>
         [Reply(8711)]
@@ -789,7 +917,7 @@ namespace GameServerStandIn
         /// 8712: the next level of a wall technology (WallTechConfig nextLevel of the level held): oper 2
         /// pays its gold, wood, stone and iron and takes its time; oper 1 pays diamonds for the time and
         /// the resources (MathUtil.ImmediatelyComplete) and the level is reached at once. Refused while
-        /// the laboratory researches a wall technology or a lord skill.
+        /// the laboratory researches.
         /// </summary>
         [Reply(8712)]
         private object ResearchWall(short id, byte[] body)
@@ -802,75 +930,48 @@ namespace GameServerStandIn
                 if ((int)tech["techType"] == req.type) now = ArmyTables.GetConfig<WallTechConfig>((int)tech["techID"]);
             }
             WallTechConfig next = now == null ? null : ArmyTables.GetConfig<WallTechConfig>(now.nextLevel);
-            Dictionary<int, long> cost = next == null ? new Dictionary<int, long>() : new Dictionary<int, long>
+            Dictionary<int, long> price = next == null ? null : ResearchPrice(req.oper, next.time, new Dictionary<int, long>
             {
                 [(int)eProperty.Gold] = next.gold, [(int)eProperty.Wood] = next.wood, [(int)eProperty.Stone] = next.stone, [(int)eProperty.IronOre] = next.iron,
-            };
-            if (req.oper == 1)
-            {
-                Dictionary<eProperty, int> asDiamonds = new Dictionary<eProperty, int>();
-                foreach (KeyValuePair<int, long> kv in cost) asDiamonds[(eProperty)kv.Key] = (int)kv.Value;
-                cost = new Dictionary<int, long> { [(int)eProperty.Currency] = next == null ? 0 : MathUtil.ImmediatelyComplete(next.time, asDiamonds) };
-            }
-            bool enough = true;
-            foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
-            if (next == null || state["wall_tech_up"] != null || state["skill_up"] != null || !enough)
+            });
+            if (price == null || Researching())
             {
                 res.result.no = 1;
                 return res;
             }
             Fill(res, LordValues());
-            res.cost = Pay(cost);
+            res.cost = StartResearch("wall_tech_up", next.id, next.time, price);
             res.techID = next.id;
-            int start = Now();
-            state["wall_tech_up"] = new JsonObject
-            {
-                ["id"] = next.id, ["begintime"] = start, ["endtime"] = start + next.time, ["needtime"] = next.time,
-                ["cost"] = new JsonObject { ["1"] = cost.GetValueOrDefault(1), ["2"] = cost.GetValueOrDefault(2), ["3"] = cost.GetValueOrDefault(3), ["4"] = cost.GetValueOrDefault(4) },
-            };
+            JsonObject up = (JsonObject)state["wall_tech_up"];
             if (req.oper == 1)
             {
                 FinishWallTech();
                 Fill(res, LordValues());
                 return res;
             }
-            res.begintime = start;
-            res.endtime = start + next.time;
+            res.begintime = (int)up["begintime"];
+            res.endtime = (int)up["endtime"];
             res.needtime = next.time;
-            PushWhenWallTechDone(start + next.time);
+            PushWhenResearchDone("wall_tech_up", 8715, FinishWallTech);
             return res;
         }
 
-        /// <summary>
-        /// 8713: the running wall research is shortened by the item's minutes (oper 2) or finished at once
-        /// (oper 1), free in its last FreeFinishSeconds, else for diamonds; once done, 8715 follows.
-        /// </summary>
+        /// <summary>8713: the running wall research is sped up (SpeedUpResearch); 8715 follows once it is done.</summary>
         [Reply(8713)]
         private object SpeedUpWallTech(short id, byte[] body)
         {
             UserBuildTechUpgradeSpeedReq req = Read<UserBuildTechUpgradeSpeedReq>(body);
             UserBuildTechUpgradeSpeedRes res = new UserBuildTechUpgradeSpeedRes { result = new Result(), oper = req.oper };
-            JsonObject up = state["wall_tech_up"] as JsonObject;
-            int now = Now();
-            int left = up == null ? 0 : Math.Max(0, (int)up["endtime"] - now);
-            int price = left <= FreeFinishSeconds ? 0 : MathUtil.QuickTimeToDiamond(left, left);
-            bool item = req.oper == 2 && req.item != null && HeldItem(req.item.item_id) >= req.item.item_num;
-            if (left <= 0 || (req.oper == 2 ? !item : Have((int)eProperty.Currency) < price))
-            {
-                res.result.no = req.oper == 2 ? LackItems : LackDiamonds;
-                return res;
-            }
-            res.cost = item ? PayItem(req.item) : Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = price });
-            left = item ? Math.Max(0, left - ItemSeconds(req.item)) : 0;
-            up["endtime"] = now + left;
+            JsonObject up = SpeedUpResearch("wall_tech_up", req.oper, req.item, 8715, FinishWallTech, out ResourceData cost, out int no);
+            res.result.no = no;
+            if (up == null) return res;
+            res.cost = cost;
             res.techID = (int)up["id"];
             res.battle = Num("power", 0);
-            res.last_time = left;
+            res.last_time = Math.Max(0, (int)up["endtime"] - Now());
             res.begintime = (int)up["begintime"];
-            res.endtime = now + left;
+            res.endtime = (int)up["endtime"];
             res.needtime = (int)up["needtime"];
-            if (left == 0) Push(8715, FinishWallTech());
-            else PushWhenWallTechDone(now + left);
             return res;
         }
 
@@ -879,15 +980,8 @@ namespace GameServerStandIn
         private object CancelWallTech(short id, byte[] body)
         {
             UserBuildTechCancelUpdateRes res = new UserBuildTechCancelUpdateRes { result = new Result() };
-            if (!(state["wall_tech_up"] is JsonObject up))
-            {
-                res.result.no = 1;
-                return res;
-            }
-            state.Remove("wall_tech_up");
-            Dictionary<int, long> back = new Dictionary<int, long>();
-            foreach (KeyValuePair<string, JsonNode> kv in up["cost"].AsObject()) back[int.Parse(kv.Key)] = kv.Value.GetValue<long>() / 2;
-            res.add = Pay(back, 1);
+            res.add = CancelResearch("wall_tech_up");
+            if (res.add == null) res.result.no = 1;
             return res;
         }
 
@@ -907,21 +1001,6 @@ namespace GameServerStandIn
             UserBuildTechCompleteRes push = new UserBuildTechCompleteRes { result = new Result(), techID = done.id };
             Fill(push, LordValues());
             return push;
-        }
-
-        /// <summary>At its end time the wall research still running with that end is finished (8715 on its connection).</summary>
-        private void PushWhenWallTechDone(int end)
-        {
-            Connection owner = current;
-            trainTimers.Add(new System.Threading.Timer(_ =>
-            {
-                lock (stateLock)
-                {
-                    current = owner;
-                    if ((int?)state["wall_tech_up"]?["endtime"] == end) PushTo(owner, 8715, FinishWallTech());
-                    current = null;
-                }
-            }, null, Math.Max(0, end - Now()) * 1000L, System.Threading.Timeout.Infinite));
         }
 
         // ---------------------------------------------------------------- alliance help (J031)
@@ -1061,7 +1140,7 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>The login's trainstatuslist: each kept job with the seconds it has left; the wall research running.</summary>
+        /// <summary>The login's trainstatuslist: each kept job with the seconds it has left; the wall and army research running; the army levels reached.</summary>
         private void LoginArmy(JsonObject login)
         {
             JsonArray list = new JsonArray();
@@ -1080,6 +1159,13 @@ namespace GameServerStandIn
             {
                 login["build_tech_status"] = new JsonObject { ["upID"] = Copy(up["id"]), ["begintime"] = Copy(up["begintime"]), ["endtime"] = Copy(up["endtime"]), ["needtime"] = Copy(up["needtime"]) };
             }
+            if (state["army_tech_up"] is JsonObject army)
+            {
+                login["tech_status"] = new JsonObject { ["armyID"] = Copy(army["id"]), ["begintime"] = Copy(army["begintime"]), ["endtime"] = Copy(army["endtime"]), ["needtime"] = Copy(army["needtime"]) };
+            }
+            JsonArray tech = new JsonArray();
+            foreach (KeyValuePair<string, JsonNode> kv in ArmyLevels()) tech.Add(new JsonObject { ["armyType"] = int.Parse(kv.Key), ["armyID"] = int.Parse(kv.Key) * 1000 + (int)kv.Value });
+            login["tech"] = tech;
             foreach (string help in HelpLists) login[help] = Copy(state["helps"]?[help]) ?? new JsonArray();
         }
     }

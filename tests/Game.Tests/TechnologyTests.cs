@@ -44,11 +44,39 @@ public class TechnologyTests
         Assert.Equal(202, tech.curUpgradeType);
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TechnologyView/Bottom/Panel/Slider_Bar/Lab_tip \"Researching\"")), Scene.Screen());
 
+        // A second research while it runs is refused (1501): the running one keeps its end.
+        int end = (int)GameSession.Server.State["army_tech_up"]["endtime"];
+        GameSession.ClickObject(FindEntry("Icon_Army", "[ffffffff]Tap to research[-]"));
+        GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen());
+        GameSession.Frames(() => false, 1);
+        Assert.Equal(end, (int)GameSession.Server.State["army_tech_up"]["endtime"]);
+        Assert.Equal(end, tech.endTimer);
+
         // Cancelled from the bottom bar (1503): the laboratory is idle again.
         GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_Cancel");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")), Scene.Screen());
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
+        Assert.Null(GameSession.Server.State["army_tech_up"]);
+
+        // Researched again, then sped up (1502) in the bottom bar: an item takes its minutes off, and
+        // diamonds, in Speed Up again, end it (1504): the list shows level 2 and the server keeps it.
+        Assert.True(GameSession.Frames(() => (item = FindEntry("Icon_Army", "[ffffffff]Tap to research[-]")) != null, 3), Scene.Screen());
+        GameSession.ClickObject(item);
+        GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
+        Assert.True(GameSession.Frames(() => tech.endTimer > DatabaseManager.SysTime), Scene.Screen());
+        end = (int)GameSession.Server.State["army_tech_up"]["endtime"];
+        long diamonds = (long)GameSession.Server.State["resources"]["5"];
+        GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_AddSpeed");
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_Use");
+        Assert.True(GameSession.Frames(() => tech.endTimer < end && tech.endTimer == (int)GameSession.Server.State["army_tech_up"]["endtime"]), Scene.Screen());
+        GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_AddSpeed");
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Research complete: Faerie Dragon level 2\"")), Scene.Screen());
+        Assert.True(GameSession.Frames(() => FindEntry("Icon_Army", "[f0d700]Max Level[-]", "Lv.2") != null, 3), Scene.Screen());
+        Assert.InRange(diamonds - (long)GameSession.Server.State["resources"]["5"], 1, 60);
+        Assert.Equal(2, (int)GameSession.Server.State["army_levels"]["202"]);
 
         // War Cry unlocks at lord level 10: the level-5 lord's research of it is refused (3202).
         long gold = (long)GameSession.Server.State["resources"]["1"];
@@ -133,9 +161,9 @@ public class TechnologyTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>The shown research entry of TechnologyView's list with the given icon and tip (a row taken
-    /// again from the list's pool keeps the text of a tip it has switched off).</summary>
-    private static GameObject FindEntry(string icon, string tip)
+    /// <summary>The shown research entry of TechnologyView's list with the given icon, tip (the lock or max tip
+    /// shown: a row taken again from the list's pool keeps the text of a tip it has switched off) and level.</summary>
+    private static GameObject FindEntry(string icon, string tip, string level = null)
     {
         Transform list = Scene.Find("UIRoot/Secondary/TechnologyView/Top/Scroll View").transform;
         for (int row = 0; row < list.childCount; row++)
@@ -143,8 +171,9 @@ public class TechnologyTests
             for (int i = 1; i <= 3; i++)
             {
                 Transform entry = list.GetChild(row).Find("Item" + i);
+                UILabel shown = entry == null ? null : entry.Find(entry.Find("MaxTip").GetComponent<UILabel>().enabled ? "MaxTip" : "LockTip").GetComponent<UILabel>();
                 if (entry != null && entry.gameObject.activeInHierarchy && entry.Find("ImgIcon").GetComponent<UISprite>().spriteName == icon
-                    && entry.Find("LockTip").GetComponent<UILabel>().enabled && entry.Find("LockTip").GetComponent<UILabel>().text == tip)
+                    && shown.enabled && shown.text == tip && (level == null || entry.Find("Lbl_Level").GetComponent<UILabel>().text == level))
                 {
                     return entry.gameObject;
                 }
