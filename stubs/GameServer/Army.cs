@@ -805,7 +805,10 @@ namespace GameServerStandIn
             return Pay(back, 1);
         }
 
-        /// <summary>At the end of the research running under key, if it still runs with that end, finish's message goes out as done on this connection.</summary>
+        /// <summary>
+        /// At the end of the research running under key, if it still runs with that end, finish's message goes
+        /// out as done on the account's last connection (a login since the start has a new one).
+        /// </summary>
         private void PushWhenResearchDone(string key, short done, Func<object> finish)
         {
             Connection owner = current;
@@ -814,8 +817,8 @@ namespace GameServerStandIn
             {
                 lock (stateLock)
                 {
-                    current = owner;
-                    if ((int?)state[key]?["endtime"] == end) PushTo(owner, done, finish());
+                    lock (connections) current = connections.FindLast(c => c.Account == owner.Account) ?? owner;
+                    if ((int?)state[key]?["endtime"] == end) PushTo(current, done, finish());
                     current = null;
                 }
             }, null, Math.Max(0, end - Now()) * 1000L, System.Threading.Timeout.Infinite));
