@@ -88,8 +88,8 @@ public class CaravanAndCastleMoveTests
     private const string Traders = "UIRoot/Default/MarketBusinessManView/";
     private const string Acc = "UIRoot/Pupop/ItemAccView/Center/";
 
-    /// <summary>The caravan's speed-up (ItemAccView) as it opens: one of its item used.</summary>
-    private static void UseSpeedUpItem()
+    /// <summary>A speed-up (ItemAccView, the caravan's, a research's) as it opens: one of its item used.</summary>
+    internal static void UseSpeedUpItem()
     {
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ItemAccView")));
         GameSession.Click(Acc + "Container_Items/UIScrollView/UIGrid/AccPropItem(Clone)");

@@ -60,7 +60,7 @@ public class TechnologyTests
         Assert.True(GameSession.Frames(() => tech.endTimer == 0), Scene.Screen());
         Assert.Null(GameSession.Server.State["army_tech_up"]);
 
-        // Researched again, then sped up (1502) in the bottom bar: an item takes its minutes off, and
+        // Researched again, then sped up (1502) in the bottom bar: an item (one) takes its minutes off, and
         // diamonds, in Speed Up again, end it (1504): the list shows level 2 and the server keeps it.
         Assert.True(GameSession.Frames(() => (item = FindEntry("Icon_Army", "[ffffffff]Tap to research[-]")) != null, 3), Scene.Screen());
         GameSession.ClickObject(item);
@@ -69,7 +69,7 @@ public class TechnologyTests
         end = (int)GameSession.Server.State["army_tech_up"]["endtime"];
         long diamonds = (long)GameSession.Server.State["resources"]["5"];
         GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_AddSpeed");
-        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_Use");
+        CaravanAndCastleMoveTests.UseSpeedUpItem();
         Assert.True(GameSession.Frames(() => tech.endTimer < end && tech.endTimer == (int)GameSession.Server.State["army_tech_up"]["endtime"]), Scene.Screen());
         GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_AddSpeed");
         GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
