@@ -564,7 +564,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 3202: the next level of the skill starts (its gold and time from PlayerSkillConfig); refused below its
+        /// 3202: the next level of the skill starts (its gold and time from PlayerSkillConfig; 3208 at its end); refused below its
         /// unlock level and while the laboratory researches.
         /// </summary>
         [Reply(3202)]
@@ -589,6 +589,7 @@ namespace GameServerStandIn
                 ["id"] = (int)skill["id"], ["type"] = req.miSkillType, ["begintime"] = now, ["endtime"] = now + need, ["needtime"] = need,
             };
             state["skill_up"] = up;
+            PushWhenResearchDone("skill_up", 3208, FinishSkill);
             JsonObject fill = LordValues();
             fill["oper"] = 2;
             fill["skillType"] = req.miSkillType;
@@ -648,12 +649,13 @@ namespace GameServerStandIn
             fill["needtime"] = (int)up["needtime"];
             fill["cost"] = cost;
             Fill(ack, fill);
-            if (last == 0) FinishSkill();
+            if (last == 0) Push(3208, FinishSkill());
+            else PushWhenResearchDone("skill_up", 3208, FinishSkill);
             return ack;
         }
 
-        /// <summary>The running skill upgrade is done: the skill takes its next level and 3208 tells the client.</summary>
-        private void FinishSkill()
+        /// <summary>The running skill upgrade is done: the skill takes its next level; the answer is 3208's, which tells the client.</summary>
+        private object FinishSkill()
         {
             JsonObject up = (JsonObject)state["skill_up"];
             Dictionary<string, string> next = Table("PlayerSkillConfig")[int.Parse(Table("PlayerSkillConfig")[(int)up["id"]]["next"])];
@@ -668,7 +670,7 @@ namespace GameServerStandIn
             fill["skillType"] = (int)up["type"];
             fill["skillID"] = int.Parse(next["id"]);
             Fill(done, fill);
-            Push(3208, done);
+            return done;
         }
 
         /// <summary>3204: the running skill upgrade stops and half its gold comes back.</summary>

@@ -77,9 +77,10 @@ namespace GameServerStandIn
 
         // ---------------------------------------------------------------- training (J033-J035)
 
-        private static ArmyConfig ArmyRow(int armyType)
+        /// <summary>The ArmyConfig row of the level an army kind has reached (the client's CurrentArmyCfg).</summary>
+        private ArmyConfig ArmyRow(int armyType)
         {
-            return ArmyTables.GetConfig<ArmyConfig>(armyType * 1000 + 1);
+            return ArmyTables.GetConfig<ArmyConfig>(armyType * 1000 + (ArmyLevels()[armyType.ToString()]?.GetValue<int>() ?? 1));
         }
 
         private JsonObject TrainingJob(int bid)
@@ -379,7 +380,7 @@ namespace GameServerStandIn
             return healing;
         }
 
-        private static int HealSeconds(int type)
+        private int HealSeconds(int type)
         {
             ArmyConfig cfg = ArmyRow(type);
             return cfg == null ? 0 : Math.Max(1, cfg.trainTime);
@@ -841,8 +842,7 @@ namespace GameServerStandIn
         {
             TechnologyUp req = Read<TechnologyUp>(body);
             TechnologyUpRes res = new TechnologyUpRes { result = new Result(), oper = req.oper, armyType = req.armyType, ctl = req.ctl };
-            int level = ArmyLevels()[req.armyType.ToString()]?.GetValue<int>() ?? 1;
-            ArmyConfig now = ArmyTables.GetConfig<ArmyConfig>(req.armyType * 1000 + level);
+            ArmyConfig now = ArmyRow(req.armyType);
             ArmyConfig next = now == null ? null : ArmyTables.GetConfig<ArmyConfig>(now.upgradeTo);
             Dictionary<int, long> price = next == null ? null : ResearchPrice(req.oper, next.upgradeTime, new Dictionary<int, long>());
             if (next == null || Researching() || price == null)

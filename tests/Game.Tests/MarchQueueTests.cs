@@ -75,7 +75,25 @@ public class MarchQueueTests
             Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning + 1), Scene.Screen());
             Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 60), Scene.Screen());
             Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
-            // Go to the map: the world map opens at the lord's castle.
+            WayHome.CloseScreens();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
+    }
+
+    /// <summary>J117: a new lord's queue holds no march and offers Go to the map, which opens the world map at his castle.</summary>
+    [Fact]
+    public void AnEmptyQueueGoesToTheMap()
+    {
+        GameSession.LoggedIn();
+        LordSteps.LogInAs("marcher00001");
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/BattleQueueView/Bottom/Btn_GoToMap") != null), Scene.Screen());
             GameSession.Click("UIRoot/Default/BattleQueueView/Bottom/Btn_GoToMap");
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == GameState.Map), Scene.Screen());
             Assert.Equal(DatabaseManager.PlayerDatabase.Player.posX, DatabaseManager.MapDatabase.mapPosX);
