@@ -86,14 +86,8 @@ namespace GameServerStandIn
                 if (!store) gain[kv.Key] = (long)n;
             }
             if (!store) march["gain"] = gain;
-            march["eventType"] = (int)BattleEvent.AllianceWarehouse_Back;
-            march["need"] = System.Math.Max(1, Now() - (int)march["begin"]);
-            march["begin"] = Now();
-            JsonNode from = march["start"].DeepClone();
-            march["start"] = march["end"].DeepClone();
-            march["end"] = from;
+            TurnHome(march, (int)BattleEvent.AllianceWarehouse_Back, System.Math.Max(1, Now() - (int)march["begin"]));
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
-            WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
         }
 
         /// <summary>The day's interest on the player's store ("depot_rate" of each amount), unless taken today ("depot_interest_day").</summary>

@@ -156,6 +156,18 @@ namespace GameServerStandIn
             return info;
         }
 
+        /// <summary>The march turns home now as back, need seconds from home; its arrival comes by WhenMarchEnds.</summary>
+        private void TurnHome(JsonNode march, int back, int need)
+        {
+            march["eventType"] = back;
+            march["need"] = need;
+            march["begin"] = Now();
+            JsonNode home = march["start"].DeepClone();
+            march["start"] = march["end"].DeepClone();
+            march["end"] = home;
+            WhenMarchEnds((string)march["gfbID"], Now() + need);
+        }
+
         /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then, on the account that sent it.</summary>
         private void WhenMarchEnds(string gfbID, int end)
         {
@@ -275,14 +287,8 @@ namespace GameServerStandIn
             StateList(spy ? "spy_reports" : "reports").Add(report);
             // The sender's red point of reports counts one more unread (2536, on his connection only).
             PushTo(current, 2536, new RedPointInfoPush { type = (int)(spy ? ePointType.Investigation : ePointType.WarInfo), status = 1 });
-            march["eventType"] = BackOf[ev];
-            march["need"] = Math.Max(1, Now() - (int)march["begin"]);
-            march["begin"] = Now();
-            JsonNode from = march["start"].DeepClone();
-            march["start"] = march["end"].DeepClone();
-            march["end"] = from;
+            TurnHome(march, BackOf[ev], Math.Max(1, Now() - (int)march["begin"]));
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
-            WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
         }
 
         // A lord's castle as his row keeps it (SpyInfo field names) and the watchtower level from which a scout sees each value.
@@ -446,15 +452,8 @@ namespace GameServerStandIn
                 }
                 LeaveRally(march);
                 LeaveSiege(march);
-                int gone = Math.Max(1, Now() - (int)march["begin"]);
-                march["eventType"] = BackOf[(int)march["eventType"]];
-                march["need"] = gone;
-                march["begin"] = Now();
-                JsonNode home = march["start"].DeepClone();
-                march["start"] = march["end"].DeepClone();
-                march["end"] = home;
+                TurnHome(march, BackOf[(int)march["eventType"]], Math.Max(1, Now() - (int)march["begin"]));
                 res.info = MarchMessage(march);
-                WhenMarchEnds(gfbID, Now() + gone);
                 return res;
             }
             res.result.no = 2506001;

@@ -52,13 +52,8 @@ namespace GameServerStandIn
                 if ((string)march["gfbID"] != Text(ekey) || (int)march["eventType"] != (int)BattleEvent.ArmyHelp) continue;
                 JsonArray assists = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"])?["assists"] as JsonArray ?? new JsonArray();
                 for (int i = assists.Count - 1; i >= 0; i--) if ((string)assists[i]["ekey"] == Text(ekey)) assists.RemoveAt(i);
-                march["eventType"] = (int)BattleEvent.ArmyHelp_Back;
-                march["begin"] = Now();
-                JsonNode home = march["start"].DeepClone();
-                march["start"] = march["end"].DeepClone();
-                march["end"] = home;
+                TurnHome(march, (int)BattleEvent.ArmyHelp_Back, (int)march["need"]);
                 PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
-                WhenMarchEnds(Text(ekey), Now() + (int)march["need"]);
                 return res;
             }
             res.result.no = 3103001;

@@ -275,14 +275,8 @@ namespace GameServerStandIn
             int ev = (int)march["eventType"];
             if (ev != (int)BattleEvent.AllianceBase && ev != (int)BattleEvent.AllianceBase_Go && ev != (int)BattleEvent.Alliance_Collect_Start) return false;
             int need = ev == (int)BattleEvent.AllianceBase ? (int)march["need"] : Math.Max(1, Now() - (int)march["begin"]);
-            march["eventType"] = ev == (int)BattleEvent.Alliance_Collect_Start ? (int)BattleEvent.Alliance_Collect_Back : (int)BattleEvent.AllianceBase_Back;
-            march["need"] = need;
-            march["begin"] = Now();
-            JsonNode home = march["start"].DeepClone();
-            march["start"] = march["end"].DeepClone();
-            march["end"] = home;
+            TurnHome(march, ev == (int)BattleEvent.Alliance_Collect_Start ? (int)BattleEvent.Alliance_Collect_Back : (int)BattleEvent.AllianceBase_Back, need);
             PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });
-            WhenMarchEnds((string)march["gfbID"], Now() + need);
             if (RowAt("map_buildings", (int)march["start"]["x"], (int)march["start"]["y"]) is JsonNode b) PushBuilding(b, 2);
             return true;
         }
