@@ -61,7 +61,11 @@ public partial class ClientReceiver
         }
         else if (ok)
         {
+            // Renamed once: the next rename is priced, the ship and the rank building stop asking for one.
+            DatabaseManager.PlayerDatabase.Player.mflag = 1;
             UIManager.Instance.SendNotification(ThaneChangeNameViewCommand.CHANGENAME);
+            // The main screen shows the name ChangeNameSucceed stored.
+            Message.instance.Send(MessageID.PLAYER_INFO_CHANGE);
         }
         else
         {

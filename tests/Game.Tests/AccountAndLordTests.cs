@@ -48,64 +48,63 @@ public class AccountAndLordTests
         Assert.Contains(Settings + "Top/PlayerInfo/LabelName \"" + DatabaseManager.PlayerDatabase.Player.nickName + "\"", screen);
     }
 
-    /// <summary>J010: a new lord's first rename is free (no price, no diamonds); the lord renamed once pays.</summary>
+    /// <summary>
+    /// J010: the events ship sends a new lord to rename first; that rename is free (no price, no diamonds)
+    /// and the main screen shows the new name; the ship then opens the events, and a second rename in the
+    /// same session, from the settings, costs changeNamePrice diamonds.
+    /// </summary>
     [Fact]
     public void RenameTheLordChecksTheNameThenStoresIt()
     {
         GameSession.LoggedIn();
         LordSteps.LogInAs("rookie000001");
         long gems = (long)GameSession.Server.StateOf("rookie000001")["resources"]["5"];
-        OpenSettings();
-        GameSession.Click(Settings + "Top/PlayerInfo/Btn_ChangeNickname");
-        string offer = Scene.Screen();
-        GameSession.Type(Rename + "Inp_Name", "Lord Rookie");
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right")), Scene.Screen());
-        GameSession.Click(Rename + "Btn_ChangeName");
-        bool renamed = GameSession.Frames(() => !UIManager.Instance.IsShowView("ThaneChangeNameView"));
-        JsonObject rookie = GameSession.Server.StateOf("rookie000001");
-        CitySteps.TipsFade();
-        CloseSettings();
-        LordSteps.LogInAs(GameSession.Account);
-        Assert.Contains(Rename + "Btn_ChangeName/Lab_Free", offer);
-        Assert.DoesNotContain(Rename + "Btn_ChangeName/Wid_Diamond", offer);
-        Assert.True(renamed);
-        Assert.Equal("Lord Rookie", (string)rookie["name"]);
-        Assert.Equal(1, (int)rookie["mflag"]);
-        Assert.Equal(gems, (long)rookie["resources"]["5"]);
-
-        OpenSettings();
-        string old = DatabaseManager.PlayerDatabase.Player.nickName;
-        long diamonds = (long)GameSession.Server.State["resources"]["5"];
         try
         {
-            // The lord was renamed once already: this one costs changeNamePrice diamonds.
+            // The events ship (eBuildingType.Ship, the first plot of OtherBuildingConfig).
+            GameSession.SelectBuilding(1);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneChangeNameView")), Scene.Screen());
+            string offer = Scene.Screen();
+            GameSession.Type(Rename + "Inp_Name", "Lord Rookie");
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right")), Scene.Screen());
+            GameSession.Click(Rename + "Btn_ChangeName");
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("ThaneChangeNameView")));
+            JsonObject rookie = GameSession.Server.StateOf("rookie000001");
+            Assert.Contains(Rename + "Btn_ChangeName/Lab_Free", offer);
+            Assert.DoesNotContain(Rename + "Btn_ChangeName/Wid_Diamond", offer);
+            Assert.Equal("Lord Rookie", (string)rookie["name"]);
+            Assert.Equal(1, (int)rookie["mflag"]);
+            Assert.Equal(gems, (long)rookie["resources"]["5"]);
+            Assert.Equal("Lord Rookie", GameSession.Label(Main + "TopLeft/Lbl_Name"));
+            CitySteps.TipsFade();
+
+            GameSession.SelectBuilding(1);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ActivityListView")), Scene.Screen());
+            GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+
+            OpenSettings();
             GameSession.Click(Settings + "Top/PlayerInfo/Btn_ChangeNickname");
+            offer = Scene.Screen();
             Assert.Equal("100", GameSession.Label(Rename + "Btn_ChangeName/Wid_Diamond/Lab"));
+            Assert.DoesNotContain(Rename + "Btn_ChangeName/Lab_Free", offer);
             GameSession.Type(Rename + "Inp_Name", "Lord Renamed");
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right")), Scene.Screen());
             GameSession.Click(Rename + "Btn_ChangeName");
-            GameSession.Frames(() => !UIManager.Instance.IsShowView("ThaneChangeNameView"));
+            Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("ThaneChangeNameView")));
 
-            Assert.Equal("Lord Renamed", (string)GameSession.Server.State["name"]);
-            Assert.Equal("Lord Renamed", DatabaseManager.PlayerDatabase.Player.nickName);
+            rookie = GameSession.Server.StateOf("rookie000001");
+            Assert.Equal("Lord Renamed", (string)rookie["name"]);
             Assert.Contains(Settings + "Top/PlayerInfo/LabelName \"Lord Renamed\"", Scene.Screen());
-            Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
-            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
+            Assert.Equal(gems - 100, (long)rookie["resources"]["5"]);
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == gems - 100));
+            CitySteps.TipsFade();
+            CloseSettings();
+            Assert.Equal("Lord Renamed", GameSession.Label(Main + "TopLeft/Lbl_Name"));
         }
         finally
         {
-            // Back to the old name the same way, so the other tests see the lord they expect.
-            if (DatabaseManager.PlayerDatabase.Player.nickName != old)
-            {
-                GameSession.Click(Settings + "Top/PlayerInfo/Btn_ChangeNickname");
-                GameSession.Type(Rename + "Inp_Name", old);
-                GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right"));
-                GameSession.Click(Rename + "Btn_ChangeName");
-                GameSession.Frames(() => (string)GameSession.Server.State["name"] == old);
-            }
             if (UIManager.Instance.IsShowView("ThaneChangeNameView")) GameSession.Click("UIRoot/Pupop/ThaneChangeNameView/Center/Mask");
-            CitySteps.TipsFade();
-            CloseSettings();
+            LordSteps.LogInAs(GameSession.Account);
         }
     }
 
