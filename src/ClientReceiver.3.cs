@@ -161,8 +161,8 @@ public partial class ClientReceiver  {
 		BattleNumInfoRes result = UnitySocket.Deserialize<BattleNumInfoRes>(data);
 		if(result != null){
 			if(result.result.no == 0){
-				// Queue counts are dropped when mainUiView is null. The next reply is the only way
-				// to fill them in.
+				// Kept with the army's march counts (as 1408 keeps them): a hidden main screen shows them on Enable.
+				DatabaseManager.ArmyDatabase.CheckUpIsBattle(result.cur, result.max);
 				if(DatabaseManager.BattleDatabase.mainUiView != null){
 					DatabaseManager.BattleDatabase.mainUiView.SetQueueInfo(result.cur, result.max);
 					UIManager.Instance.ReDraw();

@@ -150,6 +150,7 @@ public class MainUIView : View, IMessage
         SetFarmerInfo(DatabaseManager.FarmerDatabase.freeFarmerNum, DatabaseManager.FarmerDatabase.allFarmerNum);
         SetMilitary(DatabaseManager.MilitaryDatabase.Alliance_MassNum, DatabaseManager.MilitaryDatabase.Alliance_Reinforce);
         SetMapLabel();
+        SetQueueInfo(DatabaseManager.ArmyDatabase.currentTeam, DatabaseManager.ArmyDatabase.maxTeam);
         // Registers this view with FarmerDatabase so it can call SetFarmerInfo directly.
         DatabaseManager.FarmerDatabase.mainUIView = this;
         // Registers with BattleDatabase so the queue-count reply (2507) reaches SetQueueInfo.

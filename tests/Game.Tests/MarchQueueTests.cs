@@ -25,7 +25,8 @@ public class MarchQueueTests
     /// J117: the hunter's 100 warriors set off to the gold mine; the main screen counts the marches out of
     /// the queues (2507); the queue lists the march; Speed up with his march speed-up item leaves a third
     /// of its time; its details show the 100 warriors; Recall (for returnPrice, 100 diamonds) turns it
-    /// home on the server, and the open queue shows it returning, then, once it is home, no more.
+    /// home on the server, and the open queue shows it returning, then, once it is home, no more; back on the
+    /// main screen, the count is the server's.
     /// </summary>
     [Fact]
     public void AMarchIsListedAndRecalled()
@@ -77,6 +78,8 @@ public class MarchQueueTests
             Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
             WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
+            // The count told while the queue hid the main screen (2507) shows there on the way back.
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue") == Marches().Count + "/4", 2), Scene.Screen());
         }
         finally
         {
