@@ -24,6 +24,12 @@ namespace GameServerStandIn
     {
         // An answer method returns this where the request gets no answer of its own (only pushes).
         private static readonly object NoAnswer = new object();
+        // Error codes (LanguageConfigEN has their text): a new game with no device id, a head photo not
+        // uploaded, no lord with that uid, a lord skill still cooling down.
+        private const int NoDevice = 2702001;
+        private const int NoPhoto = 1008001;
+        private const int NoSuchLord = 7102002;
+        private const int SkillCooling = 220004;
 
         /// <summary>The oldest client version let in (1002); older ones get 1006. Null: any.</summary>
         public string MinVersion { get; set; }
@@ -279,7 +285,7 @@ namespace GameServerStandIn
         {
             string device = Text(Read<NewGame>(body).openid);
             NewGameRes res = new NewGameRes();
-            res.result = new Result { no = device.Length == 0 ? 1 : 0 };
+            res.result = new Result { no = device.Length == 0 ? NoDevice : 0 };
             if (device.Length > 0) NewLord(device);
             return res;
         }
@@ -293,7 +299,7 @@ namespace GameServerStandIn
             int icon = Read<UploadIcon>(body).icon;
             UploadIconRes res = new UploadIconRes();
             bool uploaded = photos.ContainsKey(Num("uid", 0) + "_" + icon + ".png");
-            res.result = new Result { no = uploaded ? 0 : 1 };
+            res.result = new Result { no = uploaded ? 0 : NoPhoto };
             if (uploaded)
             {
                 state["icon"] = icon;
@@ -328,7 +334,7 @@ namespace GameServerStandIn
                 paid = diamonds >= price;
                 if (paid) state["resources"]["5"] = diamonds - price;
             }
-            res.result = new Result { no = paid ? 0 : 1 };
+            res.result = new Result { no = paid ? 0 : change.use_item ? LackItems : LackDiamonds };
             if (!paid) return res;
             if (!(state["talents"] is JsonArray talents)) state["talents"] = talents = new JsonArray();
             for (int i = talents.Count - 1; i >= 0; i--)
@@ -390,7 +396,7 @@ namespace GameServerStandIn
                     ["icon"] = Copy(seen["icon"]), ["power"] = Copy(seen["power"]),
                 };
             }
-            ack.result = new Result { no = lord == null ? 1 : 0 };
+            ack.result = new Result { no = lord == null ? NoSuchLord : 0 };
             if (lord == null) return ack;
             int castle = (int?)lord["castle"] ?? 0;
             foreach (JsonNode b in lord["buildings"] as JsonArray ?? new JsonArray())
@@ -538,7 +544,7 @@ namespace GameServerStandIn
             UserSkillUseAck ack = new UserSkillUseAck();
             long now = Now();
             bool ready = skill != null && (long)skill["cold_end"] <= now;
-            ack.result = new Result { no = ready ? 0 : 1 };
+            ack.result = new Result { no = ready ? 0 : SkillCooling };
             if (!ready) return ack;
             Dictionary<string, string> row = Table("PlayerSkillConfig")[(int)skill["id"]];
             skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
@@ -576,10 +582,11 @@ namespace GameServerStandIn
             Dictionary<int, Dictionary<string, string>> table = Table("PlayerSkillConfig");
             string next = skill == null ? "0" : table[(int)skill["id"]]["next"];
             long gold = state["resources"]?["1"]?.GetValue<long>() ?? 0;
-            bool ok = next != "0" && !Researching() && gold >= int.Parse(table[int.Parse(next)]["gold"])
-                && Num("level", 1) >= int.Parse(table[int.Parse(next)]["unlock"]);
-            ack.result = new Result { no = ok ? 0 : 1 };
-            if (!ok) return ack;
+            int no = next == "0" ? MaxLevel : Researching() ? ResearchBusy
+                : Num("level", 1) < int.Parse(table[int.Parse(next)]["unlock"]) ? LordLevelLow
+                : gold < int.Parse(table[int.Parse(next)]["gold"]) ? Lack((int)eProperty.Gold) : 0;
+            ack.result = new Result { no = no };
+            if (no != 0) return ack;
             int price = int.Parse(table[int.Parse(next)]["gold"]);
             int need = int.Parse(table[int.Parse(next)]["time"]);
             int now = (int)Now();
@@ -636,7 +643,7 @@ namespace GameServerStandIn
                     up["endtime"] = now;
                 }
             }
-            ack.result = new Result { no = paid ? 0 : 1 };
+            ack.result = new Result { no = paid ? 0 : up == null ? NothingUnderWay : req.item != null ? LackItems : LackDiamonds };
             if (!paid) return ack;
             int last = Math.Max(0, (int)up["endtime"] - now);
             JsonObject fill = LordValues();
@@ -679,7 +686,7 @@ namespace GameServerStandIn
         {
             UserSkillCancelUpdateAck ack = new UserSkillCancelUpdateAck();
             JsonObject up = state["skill_up"] as JsonObject;
-            ack.result = new Result { no = up == null ? 1 : 0 };
+            ack.result = new Result { no = up == null ? NothingUnderWay : 0 };
             if (up == null) return ack;
             Dictionary<int, Dictionary<string, string>> table = Table("PlayerSkillConfig");
             int back = int.Parse(table[int.Parse(table[(int)up["id"]]["next"])]["gold"]) / 2;

@@ -482,7 +482,7 @@ namespace GameServerStandIn
                 long devote = (long?)res["8"] ?? 0;
                 if (times <= 0 || devote < need)
                 {
-                    draw.result.no = 1;
+                    draw.result.no = times <= 0 ? EventNotClaimable : Lack((int)eProperty.Contribution);
                     return draw;
                 }
                 welfare["gitf_times"] = times - 1;
@@ -520,7 +520,7 @@ namespace GameServerStandIn
             int cost = cfg == null ? 0 : cfg.goldCost > 0 ? cfg.goldCost : cfg.gemCost;
             if (cfg == null || a == null || ((long?)res[type] ?? 0) < cost)
             {
-                reply.result.no = 1;
+                reply.result.no = cfg == null ? NoSuchEntry : a == null ? NotInAlliance : Lack(int.Parse(type));
                 return reply;
             }
             res[type] = (long)res[type] - cost;
@@ -564,7 +564,7 @@ namespace GameServerStandIn
                 SetResultOk(result);
                 if (cfg == null || buy.num < 1 || before + buy.num > max || devote < (long)cfg.expend * buy.num)
                 {
-                    result.result.no = 1;
+                    result.result.no = cfg == null || buy.num < 1 ? NoSuchEntry : before + buy.num > max ? SoldOut : Lack((int)eProperty.Contribution);
                     return result;
                 }
                 res["8"] = devote - (long)cfg.expend * buy.num;

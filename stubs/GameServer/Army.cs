@@ -41,6 +41,13 @@ namespace GameServerStandIn
             return state["resources"]?[type.ToString()]?.GetValue<long>() ?? 0;
         }
 
+        /// <summary>The error code (Lack) for the first of these amounts the account does not hold; 0 when it holds them all.</summary>
+        private int Short(Dictionary<int, long> amounts)
+        {
+            foreach (KeyValuePair<int, long> kv in amounts) if (Have(kv.Key) < kv.Value) return Lack(kv.Key);
+            return 0;
+        }
+
         /// <summary>The soldiers of a type held by the account (soldier_num of the "soldiers" entry), changed by add.</summary>
         private int AddSoldiers(int type, int add)
         {
@@ -109,7 +116,7 @@ namespace GameServerStandIn
             ArmyConfig cfg = ArmyRow(req.soldier_type);
             if (cfg == null || req.train_num == 0 || TrainingJob(req.bid) != null)
             {
-                res.result.no = 1;
+                res.result.no = cfg == null || req.train_num == 0 ? NoSuchEntry : WorkUnderWay;
                 return res;
             }
             Dictionary<int, long> cost = new Dictionary<int, long>();
@@ -125,7 +132,7 @@ namespace GameServerStandIn
             {
                 if (Have(kv.Key) < kv.Value)
                 {
-                    res.result.no = 2;
+                    res.result.no = Lack(kv.Key);
                     return res;
                 }
             }
@@ -242,7 +249,7 @@ namespace GameServerStandIn
             JsonObject job = TrainingJob(req.bid);
             if (job == null || (int)job["endtime"] > Now())
             {
-                res.result.no = 1;
+                res.result.no = job == null ? NothingUnderWay : NotReady;
                 return res;
             }
             StateList("training").Remove(job);
@@ -509,7 +516,8 @@ namespace GameServerStandIn
             Heal();
             Soldier soldier = Read<CureSoldier>(body).soldier;
             CureSoldierRes res = new CureSoldierRes { result = new Result(), soldier = soldier, cost = new ResourceData() };
-            if (soldier == null || (soldier.soldier_num = CureNow(soldier.soldier_id, soldier.soldier_num, res.cost)) == 0) res.result.no = 1;
+            if (soldier == null || (soldier.soldier_num = CureNow(soldier.soldier_id, soldier.soldier_num, res.cost)) == 0)
+                res.result.no = soldier == null || HospitalCount("wounded", soldier.soldier_id) == 0 ? NoWounded : Lack((int)eProperty.Gold);
             res.status = HospitalStatus();
             return res;
         }
@@ -522,7 +530,7 @@ namespace GameServerStandIn
             CureAllSoldierRes res = new CureAllSoldierRes { result = new Result(), cost = new ResourceData() };
             long gold = 0;
             foreach (JsonNode w in StateList("wounded")) gold += CureGold((int)w["soldier_id"], (int)w["soldier_num"]);
-            if (gold > Have((int)eProperty.Gold) || StateList("wounded").Count == 0) res.result.no = 1;
+            if (gold > Have((int)eProperty.Gold) || StateList("wounded").Count == 0) res.result.no = StateList("wounded").Count == 0 ? NoWounded : Lack((int)eProperty.Gold);
             foreach (JsonNode w in res.result.no == 0 ? Copy(StateList("wounded")).AsArray() : new JsonArray())
             {
                 int type = (int)w["soldier_id"], num = (int)w["soldier_num"];
@@ -563,6 +571,9 @@ namespace GameServerStandIn
             return bolts;
         }
 
+        // Error code (LanguageConfigEN has its text): the arrow towers hold all their bolts.
+        private const int BoltsFull = 1801001;
+
         /// <summary>1801: the missing bolts, ArmyConfig 206's gold each, fill the arsenal.</summary>
         [Reply(1801)]
         private object AddBolts(short id, byte[] body)
@@ -573,7 +584,7 @@ namespace GameServerStandIn
             AddBoltRes res = new AddBoltRes { result = new Result() };
             if (lack == 0 || Have((int)eProperty.Gold) < gold)
             {
-                res.result.no = 1;
+                res.result.no = lack == 0 ? BoltsFull : Lack((int)eProperty.Gold);
                 return res;
             }
             res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Gold] = gold });
@@ -597,7 +608,7 @@ namespace GameServerStandIn
             int num = Math.Max(1, req.num);
             if (item == null || Have((int)eProperty.Currency) < (long)quick.expend * num)
             {
-                res.result.no = 1;
+                res.result.no = item == null ? NoSuchEntry : LackDiamonds;
                 return res;
             }
             res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = (long)quick.expend * num });
@@ -745,6 +756,15 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// Why a research cannot start: its highest level reached (top), the laboratory researching, or its
+        /// price short (oper 1 the diamonds, else the first of cost's resources).
+        /// </summary>
+        private int ResearchRefusal(bool top, int oper, Dictionary<int, long> cost)
+        {
+            return top ? MaxLevel : Researching() ? ResearchBusy : oper == 1 ? LackDiamonds : Short(cost);
+        }
+
+        /// <summary>
         /// The price of a research of time seconds and these resources (eProperty type -> amount): oper 2 the
         /// resources, oper 1 diamonds for the time and the resources (MathUtil.ImmediatelyComplete); null
         /// when the account cannot pay it.
@@ -787,7 +807,7 @@ namespace GameServerStandIn
             int price = left <= FreeFinishSeconds ? 0 : MathUtil.QuickTimeToDiamond(left, left);
             bool useItem = oper == 2 && item != null && HeldItem(item.item_id) >= item.item_num;
             cost = null;
-            no = left > 0 && (oper == 2 ? useItem : Have((int)eProperty.Currency) >= price) ? 0 : oper == 2 ? LackItems : LackDiamonds;
+            no = left <= 0 ? NothingUnderWay : (oper == 2 ? useItem : Have((int)eProperty.Currency) >= price) ? 0 : oper == 2 ? LackItems : LackDiamonds;
             if (no != 0) return null;
             cost = useItem ? PayItem(item) : Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = price });
             up["endtime"] = now + (useItem ? Math.Max(0, left - ItemSeconds(item)) : 0);
@@ -847,7 +867,7 @@ namespace GameServerStandIn
             Dictionary<int, long> price = next == null ? null : ResearchPrice(req.oper, next.upgradeTime, new Dictionary<int, long>());
             if (next == null || Researching() || price == null)
             {
-                res.result.no = next == null || Researching() ? 1 : 2;
+                res.result.no = ResearchRefusal(next == null, req.oper, new Dictionary<int, long>());
                 return res;
             }
             res.armyID = next.id;
@@ -892,7 +912,7 @@ namespace GameServerStandIn
         {
             CancelUpdateRes res = new CancelUpdateRes { result = new Result() };
             res.add = CancelResearch("army_tech_up");
-            if (res.add == null) res.result.no = 1;
+            if (res.add == null) res.result.no = NothingUnderWay;
             return res;
         }
 
@@ -933,13 +953,14 @@ namespace GameServerStandIn
                 if ((int)tech["techType"] == req.type) now = ArmyTables.GetConfig<WallTechConfig>((int)tech["techID"]);
             }
             WallTechConfig next = now == null ? null : ArmyTables.GetConfig<WallTechConfig>(now.nextLevel);
-            Dictionary<int, long> price = next == null ? null : ResearchPrice(req.oper, next.time, new Dictionary<int, long>
+            Dictionary<int, long> cost = next == null ? null : new Dictionary<int, long>
             {
                 [(int)eProperty.Gold] = next.gold, [(int)eProperty.Wood] = next.wood, [(int)eProperty.Stone] = next.stone, [(int)eProperty.IronOre] = next.iron,
-            });
+            };
+            Dictionary<int, long> price = next == null ? null : ResearchPrice(req.oper, next.time, cost);
             if (price == null || Researching())
             {
-                res.result.no = 1;
+                res.result.no = ResearchRefusal(next == null, req.oper, cost);
                 return res;
             }
             Fill(res, LordValues());
@@ -984,7 +1005,7 @@ namespace GameServerStandIn
         {
             UserBuildTechCancelUpdateRes res = new UserBuildTechCancelUpdateRes { result = new Result() };
             res.add = CancelResearch("wall_tech_up");
-            if (res.add == null) res.result.no = 1;
+            if (res.add == null) res.result.no = NothingUnderWay;
             return res;
         }
 
@@ -1019,7 +1040,7 @@ namespace GameServerStandIn
             if (!(state["helps"] is JsonObject helps)) state["helps"] = helps = new JsonObject();
             if (state["alliance"] == null || req.help_type < 1 || req.help_type > HelpLists.Length)
             {
-                res.result.no = 1;
+                res.result.no = state["alliance"] == null ? NotInAlliance : NoSuchEntry;
                 return res;
             }
             if (!(helps[HelpLists[req.help_type - 1]] is JsonArray list)) helps[HelpLists[req.help_type - 1]] = list = new JsonArray();
@@ -1071,7 +1092,7 @@ namespace GameServerStandIn
             long diamonds = free ? 0 : int.Parse(LanguageManager.Instance.GetParameter("SwitchMadicalTentAttributeCost"));
             if (Have((int)eProperty.Currency) < diamonds)
             {
-                res.result.no = 1;
+                res.result.no = LackDiamonds;
                 return res;
             }
             res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = diamonds });
@@ -1132,7 +1153,7 @@ namespace GameServerStandIn
             foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
             if (cfg == null || req.num <= 0 || state["siege_make"] != null || !enough)
             {
-                res.result.no = 1;
+                res.result.no = cfg == null || req.num <= 0 ? NoSuchEntry : state["siege_make"] != null ? WorkUnderWay : Short(cost);
                 return res;
             }
             res.cost = Pay(cost);

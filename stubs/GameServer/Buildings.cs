@@ -102,6 +102,13 @@ namespace GameServerStandIn
             return true;
         }
 
+        /// <summary>The error code (Lack) for the first amount of cost not held; 0 when all are.</summary>
+        private int Short(List<FinanceInfo> cost)
+        {
+            FinanceInfo lacking = cost.Find(f => Held(f.type) < f.value);
+            return lacking == null ? 0 : Lack(lacking.type);
+        }
+
         private static ResourceData Finances(List<FinanceInfo> list)
         {
             ResourceData data = new ResourceData();
@@ -217,6 +224,15 @@ namespace GameServerStandIn
             }
         }
 
+        // Error codes (LanguageConfigEN has their text): the building at its highest level, the castle too low
+        // to open that land, the land open already, a move to a plot of another kind, more workers than
+        // the building takes.
+        private const int BuildingAtTop = 2087902;
+        private const int CastleTooLow = 980102;
+        private const int LandOpen = 1103001;
+        private const int OtherKindOfPlot = 1105001;
+        private const int TooManyWorkers = 8762001;
+
         private static BuildingRes Refused(int no)
         {
             return new BuildingRes { result = new Result { no = no } };
@@ -244,20 +260,20 @@ namespace GameServerStandIn
                 case 9:   // Build
                 case 10:  // BuildImmediate
                     {
-                        if (bid != 0 || job != null) return Refused(1);
+                        if (bid != 0 || job != null) return Refused(job != null ? WorkUnderWay : TileTaken);
                         Dictionary<string, string> first = null;
                         foreach (Dictionary<string, string> r in BuildingRows.Values)
                         {
                             if (Cell(r, "buildingType") == req.btype && Cell(r, "level") == 1) first = r;
                         }
-                        if (first == null) return Refused(1);
+                        if (first == null) return Refused(NoSuchEntry);
                         bid = Cell(first, "id");
                         cost = RowCost(first);
                         if (req.option == 10) cost = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Diamonds(Cell(first, "time"), cost) } };
-                        if (!Pay(cost)) return Refused(2);
+                        if (!Pay(cost)) return Refused(Short(cost));
                         if (plot == null) Plots().Add(plot = new JsonObject { ["areaID"] = req.areaID, ["buildingID"] = bid });
                         plot["buildingID"] = bid;
-                        if (req.farmer > FreeWorkers()) return Refused(3);
+                        if (req.farmer > FreeWorkers()) return Refused(LackWorkers);
                         if (req.option == 9) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 1, Cell(first, "time"), req.farmer));
                         else
                         {
@@ -270,11 +286,11 @@ namespace GameServerStandIn
                 case 13:  // LevelUpImmediate
                     {
                         Dictionary<string, string> next = BuildingRow(Cell(row, "upgradeTo"));
-                        if (next == null || job != null) return Refused(1);
+                        if (next == null || job != null) return Refused(job != null ? WorkUnderWay : row == null ? NoBuilding : BuildingAtTop);
                         cost = RowCost(next);
                         if (req.option == 13) cost = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Diamonds(Cell(next, "time"), cost) } };
-                        if (req.farmer > FreeWorkers()) return Refused(3);
-                        if (!Pay(cost)) return Refused(2);
+                        if (req.farmer > FreeWorkers()) return Refused(LackWorkers);
+                        if (!Pay(cost)) return Refused(Short(cost));
                         if (req.option == 1) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 2, Cell(next, "time"), req.farmer));
                         else
                         {
@@ -284,7 +300,7 @@ namespace GameServerStandIn
                         break;
                     }
                 case 4:   // Destroy
-                    if (row == null || job != null) return Refused(1);
+                    if (row == null || job != null) return Refused(job != null ? WorkUnderWay : NoBuilding);
                     res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 3, Cell(row, "time"), 0));
                     break;
                 case 2:   // CancleLevelUp: the next level's cost comes back
@@ -292,7 +308,7 @@ namespace GameServerStandIn
                 case 15:  // CancleDestroy
                     {
                         int status = req.option == 2 ? 2 : req.option == 7 ? 1 : 3;
-                        if (job == null || (int)job["status"] != status) return Refused(1);
+                        if (job == null || (int)job["status"] != status) return Refused(NothingUnderWay);
                         Jobs().Remove(job);
                         if (req.option == 2) add = RowCost(BuildingRow(Cell(row, "upgradeTo")));
                         if (req.option == 7)
@@ -314,7 +330,7 @@ namespace GameServerStandIn
                         {
                             if ((int)held["item_id"] == item?.item_id) have = (int)held["item_num"];
                         }
-                        if (job == null || item == null || item.item_num <= 0 || have < item.item_num) return Refused(1);
+                        if (job == null || item == null || item.item_num <= 0 || have < item.item_num) return Refused(job == null ? NothingUnderWay : LackItems);
                         ItemRows.TryGetValue(item.item_id, out Dictionary<string, string> itemRow);
                         foreach (JsonNode held in state["items"] as JsonArray)
                         {
@@ -332,22 +348,22 @@ namespace GameServerStandIn
                 case 14:  // LevelUpSpeed
                 case 6:   // DestroySpeed: free in the last minutes, else a diamond a minute left
                     {
-                        if (job == null) return Refused(1);
+                        if (job == null) return Refused(NothingUnderWay);
                         int left = (int)job["endtime"] - Now();
                         if (left > FreeFinishSeconds) cost.Add(new FinanceInfo { type = 5, value = Diamonds(left, new List<FinanceInfo>()) });
-                        if (!Pay(cost)) return Refused(2);
+                        if (!Pay(cost)) return Refused(Short(cost));
                         CopmleteBuildPush done = FinishJob(job);
                         bid = done.bid;
                         Push(1104, done);
                         break;
                     }
                 case 8:   // DistributionFarmer
-                    if (job == null) return Refused(1);
+                    if (job == null) return Refused(NothingUnderWay);
                     job["farmer"] = req.farmer;
                     res.free = FromJson<UpdateBuilding>(job);
                     break;
                 default:
-                    return Refused(1);
+                    return Refused(NoSuchEntry);
             }
             res.bid = bid;
             if (cost.Count > 0 || used.Count > 0) res.cost = Finances(cost);
@@ -450,7 +466,7 @@ namespace GameServerStandIn
             SetResultOk(res);
             if (!IsMine(bid) || Job(areaId) != null)
             {
-                res.result.no = 1;
+                res.result.no = IsMine(bid) ? WorkUnderWay : NoBuilding;
                 return res;
             }
             ResourceInfo stock = MineInfo(areaId, bid);
@@ -475,7 +491,7 @@ namespace GameServerStandIn
             SetResultOk(res);
             if (!IsMine(bid))
             {
-                res.result.no = 1;
+                res.result.no = NoBuilding;
                 return res;
             }
             ResourceData cost = new ResourceData();
@@ -484,7 +500,7 @@ namespace GameServerStandIn
                 List<FinanceInfo> diamonds = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Cell(BuildingRow(bid), "level") * 2 } };
                 if (!Pay(diamonds))
                 {
-                    res.result.no = 2;
+                    res.result.no = LackDiamonds;
                     return res;
                 }
                 cost.finance.AddRange(diamonds);
@@ -498,7 +514,7 @@ namespace GameServerStandIn
                 }
                 if (held == null || (int)held["item_num"] < 1)
                 {
-                    res.result.no = 1;
+                    res.result.no = LackItems;
                     return res;
                 }
                 held["item_num"] = (int)held["item_num"] - 1;
@@ -534,14 +550,14 @@ namespace GameServerStandIn
             bool open = plots.Exists(a => Plot(a) != null);
             if (row == null || open || castle < Cell(row, "unLockLimit"))
             {
-                res.result.no = 1;
+                res.result.no = row == null ? NoSuchEntry : open ? LandOpen : CastleTooLow;
                 return res;
             }
             List<FinanceInfo> cost = RowCost(row, "unlockCost");
             if (req.useMoney == 1) cost = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Diamonds(0, cost) } };
             if (!Pay(cost))
             {
-                res.result.no = 2;
+                res.result.no = Short(cost);
                 return res;
             }
             List<FinanceInfo> reward = RowCost(row, "unlockReward");
@@ -562,7 +578,7 @@ namespace GameServerStandIn
             JsonNode src = Plot(req.srcID);
             if (src == null || (int)src["buildingID"] == 0 || req.srcID / 100 != req.tarID / 100)
             {
-                res.result.no = 1;
+                res.result.no = src == null || (int)src["buildingID"] == 0 ? NoBuilding : OtherKindOfPlot;
                 return res;
             }
             ResourceData cost = new ResourceData();
@@ -575,7 +591,7 @@ namespace GameServerStandIn
                 }
                 if (held == null)
                 {
-                    res.result.no = 1;
+                    res.result.no = LackItems;
                     return res;
                 }
                 held["item_num"] = (int)held["item_num"] - 1;
@@ -586,7 +602,7 @@ namespace GameServerStandIn
                 List<FinanceInfo> diamonds = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Parameter("changePositionPrice") } };
                 if (!Pay(diamonds))
                 {
-                    res.result.no = 2;
+                    res.result.no = LackDiamonds;
                     return res;
                 }
                 cost.finance.AddRange(diamonds);
@@ -801,7 +817,7 @@ namespace GameServerStandIn
             int max = WorkerMax(bid, job != null);
             if (bid == 0 || (req.worktype == 1 && job == null && !IsResourcePlot(req.areaid)) || req.num < 0 || req.num > max || req.num - now > FreeWorkers())
             {
-                res.result.no = 1;
+                res.result.no = bid == 0 ? NoBuilding : req.num < 0 || req.num > max ? TooManyWorkers : req.num - now > FreeWorkers() ? LackWorkers : NothingUnderWay;
                 return res;
             }
             if (team == null) WorkerTeams().Add(team = new JsonObject { ["areaid"] = req.areaid, ["worktype"] = req.worktype, ["num"] = 0 });

@@ -11,6 +11,9 @@ namespace GameServerStandIn
     {
         /// <summary>How long a roll call runs, in seconds.</summary>
         private const int RollCallSeconds = 600;
+        // Error codes (LanguageConfigEN has their text): the roll call over, signed already.
+        private const int RollCallEnded = 2305001;
+        private const int RollCallSigned = 2305002;
 
         /// <summary>A shared battle report's lines (WarInfo) carry the report's bytes as the sharer sent them, kept in base64.</summary>
         private static void ReportBytes(List<ChatMessage> lines)
@@ -85,7 +88,7 @@ namespace GameServerStandIn
                 ((JsonArray)state["rollcall"]["signed"]).Add(Num("uid", 10001));
                 Push(3024, RollCallCount());
             }
-            return new SignRes { result = new Result { no = ok ? 0 : 1 } };
+            return new SignRes { result = new Result { no = ok ? 0 : now.hassign ? RollCallSigned : RollCallEnded } };
         }
     }
 }

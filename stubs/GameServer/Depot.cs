@@ -111,12 +111,15 @@ namespace GameServerStandIn
             if (push.info.Count > 0) Push(7806, push);
         }
 
+        // Error code (LanguageConfigEN has its text): no interest waits.
+        private const int NoInterest = 7807001;
+
         /// <summary>7807: the day's interest joins the resources (refused, 1, when none waits); the answer holds their totals.</summary>
         [Reply(7807)]
         private object TakeDepotInterest(short id, byte[] body)
         {
             List<FinanceInfo> interest = DepotInterest();
-            TakeAllianceDepotDailyRes res = new TakeAllianceDepotDailyRes { result = new Result { no = interest.Count > 0 ? 0 : 1 }, info = new ResourceData() };
+            TakeAllianceDepotDailyRes res = new TakeAllianceDepotDailyRes { result = new Result { no = interest.Count > 0 ? 0 : NoInterest }, info = new ResourceData() };
             Dictionary<int, long> add = new Dictionary<int, long>();
             foreach (FinanceInfo f in interest) add[f.type] = f.value;
             Pay(add, 1);

@@ -17,6 +17,28 @@ namespace GameServerStandIn
         private const int LackItems = 2130001;
         private const int LackDiamonds = 2130002;
         private const int NoSuchEntry = 2130003;
+        // The laboratory researching, the highest level reached, the lord's level below it, no job there
+        // to speed up, cancel or staff, too few free workers, a job already under way there, no alliance,
+        // no building of that kind there, no wounded of that kind, a job not ended yet, none left to buy.
+        private const int ResearchBusy = 2130005;
+        private const int MaxLevel = 2130006;
+        private const int LordLevelLow = 2130007;
+        private const int NothingUnderWay = 2130008;
+        private const int LackWorkers = 2130009;
+        private const int WorkUnderWay = 2130010;
+        private const int NotInAlliance = 2130011;
+        private const int NoBuilding = 2130012;
+        private const int NoWounded = 2130013;
+        private const int NotReady = 2130014;
+        private const int SoldOut = 2130015;
+        // Too little of a resource: LackResource + its eProperty (gold, wood, stone, iron, contribution).
+        private const int LackResource = 2130020;
+
+        /// <summary>The error code for too little of an eProperty type (diamonds: LackDiamonds).</summary>
+        private static int Lack(int type)
+        {
+            return type == (int)eProperty.Currency ? LackDiamonds : LackResource + type;
+        }
 
         /// <summary>
         /// 1301: uses the item (a VIP or protection item's effect: UseEffect); a raid card used on a monster

@@ -41,7 +41,7 @@ namespace GameServerStandIn
             UserAddMakeApparatusRes res = new UserAddMakeApparatusRes { result = new Result() };
             FinishMake();
             res.cost = SpeedSiegeJob("siege_make", req.type, req.item);
-            if (res.cost == null) res.result.no = 1;
+            if (res.cost == null) res.result.no = state["siege_make"] == null ? NothingUnderWay : LackDiamonds;
             res.apparatus = Apparatus();
             return res;
         }
@@ -53,7 +53,7 @@ namespace GameServerStandIn
             UserAddUpLvApparatusRes res = new UserAddUpLvApparatusRes { result = new Result() };
             FinishStrengthen();
             res.cost = SpeedSiegeJob("siege_up", req.type, req.item);
-            if (res.cost == null) res.result.no = 1;
+            if (res.cost == null) res.result.no = state["siege_up"] == null ? NothingUnderWay : LackDiamonds;
             else if ((int)state["siege_up"]["end"] > Now()) PushWhenStrengthened((int)state["siege_up"]["end"]);
             res.apparatus = Apparatus();
             return res;
@@ -82,7 +82,7 @@ namespace GameServerStandIn
             UserCancelMakeApparatusRes res = new UserCancelMakeApparatusRes { result = new Result() };
             FinishMake();
             res.add = CancelSiegeJob("siege_make", job => SiegeCost(ArmyTables.GetConfig<ArmyConfig>((int)job["id"]).trainCost, (int)job["num"]));
-            if (res.add == null) res.result.no = 1;
+            if (res.add == null) res.result.no = NothingUnderWay;
             else res.apparatus = Apparatus();
             return res;
         }
@@ -93,7 +93,7 @@ namespace GameServerStandIn
             UserCancelUpLvApparatusRes res = new UserCancelUpLvApparatusRes { result = new Result() };
             FinishStrengthen();
             res.add = CancelSiegeJob("siege_up", job => SiegeCost(ArmyTables.GetConfig<SiegeMachineConfig>((int)job["id"]).upgradeExpend, 1));
-            if (res.add == null) res.result.no = 1;
+            if (res.add == null) res.result.no = NothingUnderWay;
             else res.apparatus = Apparatus();
             return res;
         }

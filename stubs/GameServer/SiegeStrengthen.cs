@@ -76,7 +76,7 @@ namespace GameServerStandIn
             foreach (KeyValuePair<int, long> kv in cost) enough &= Have(kv.Key) >= kv.Value;
             if (cfg == null || cfg.upgradeTo == 0 || CurrentPart(cfg) != cfg.id || state["siege_up"] != null || !enough)
             {
-                res.result.no = 1;
+                res.result.no = cfg == null || CurrentPart(cfg) != cfg.id ? NoSuchEntry : cfg.upgradeTo == 0 ? MaxLevel : state["siege_up"] != null ? WorkUnderWay : Short(cost);
                 return res;
             }
             res.cost = Pay(cost);

@@ -58,6 +58,10 @@ namespace GameServerStandIn
             return Have((int)eProperty.Currency) < price ? null : Pay(new Dictionary<int, long> { { (int)eProperty.Currency, price } });
         }
 
+        // Error codes (LanguageConfigEN has their text): the wall not burning, the wall at full durability.
+        private const int NotBurning = 2514001;
+        private const int WallFull = 2515001;
+
         /// <summary>2514: the fire is put out for outfirePrice diamonds.</summary>
         [Reply(2514)]
         private object OutFire(short id, byte[] body)
@@ -66,7 +70,7 @@ namespace GameServerStandIn
             ResourceData cost = WallNow().burning ? PayDiamonds(Parameter("outfirePrice")) : null;
             if (cost == null)
             {
-                res.result.no = WallNow().burning ? LackDiamonds : 1;
+                res.result.no = WallNow().burning ? LackDiamonds : NotBurning;
                 return res;
             }
             WallState()["burning"] = false;
@@ -95,7 +99,7 @@ namespace GameServerStandIn
             ResourceData cost = now.modifyWall > 0 ? (req.type == 1 ? PayDiamonds(Parameter("wallRepairCost")) : null) : new ResourceData();
             if (now.wallValue >= max || cost == null)
             {
-                res.result.no = now.wallValue >= max ? 1 : LackDiamonds;
+                res.result.no = now.wallValue >= max ? WallFull : LackDiamonds;
                 return res;
             }
             WallState()["wallValue"] = Math.Min(max, now.wallValue + Parameter("wallRepairValue"));
