@@ -8,6 +8,7 @@ public class BuildingTests
 {
     private const string LevelUp = "UIRoot/Default/BuildingLevelUpView/";
     private const int SecondFarm = 9105;
+    private const int TrainingCamp = 9207;
 
     /// <summary>
     /// J019: "Upgrade" in a farm's ring menu opens the upgrade screen with the next level, what it
@@ -49,6 +50,38 @@ public class BuildingTests
         Assert.Equal(148001, (int)job["bid"]);
         Assert.Equal(2, (int)job["status"]);
         Assert.Equal((int)job["endtime"], farm.lastTime);
+    }
+
+    /// <summary>
+    /// J019: an upgrade beyond the gold held (Lord Pauper's 1,500 against the training camp's 2,000)
+    /// is sent, refused in words and costs nothing; the title's back leaves the upgrade screen.
+    /// </summary>
+    [Fact]
+    public void AnUpgradeBeyondTheGoldHeldIsRefusedInWords()
+    {
+        GameSession.LoggedIn();
+        long gold;
+        JsonNode camp;
+        try
+        {
+            LordSteps.LogInAs("pauper0001");
+            gold = (long)GameSession.Server.StateOf("pauper0001")["resources"]["1"];
+            Menu(TrainingCamp, "Upgrade");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
+            GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Not enough gold.\"")), Scene.Screen());
+            CitySteps.TitleBack();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+            camp = GameSession.Server.StateOf("pauper0001")["buildings"].AsArray().First(b => (int)b["areaID"] == TrainingCamp);
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
+        Assert.InRange(gold, 0, 1999);
+        Assert.Equal(gold, (long)GameSession.Server.StateOf("pauper0001")["resources"]["1"]);
+        Assert.Equal(106001, (int)camp["buildingID"]);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>

@@ -44,12 +44,12 @@ public class TechnologyTests
         Assert.Equal(202, tech.curUpgradeType);
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TechnologyView/Bottom/Panel/Slider_Bar/Lab_tip \"Researching\"")), Scene.Screen());
 
-        // A second research while it runs is refused (1501): the running one keeps its end.
+        // A second research while it runs is refused (1501), in words: the running one keeps its end.
         int end = (int)GameSession.Server.State["army_tech_up"]["endtime"];
         GameSession.ClickObject(FindEntry("Icon_Army", "[ffffffff]Tap to research[-]"));
         GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen());
-        GameSession.Frames(() => false, 1);
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"The laboratory is already researching.\"")), Scene.Screen());
         Assert.Equal(end, (int)GameSession.Server.State["army_tech_up"]["endtime"]);
         Assert.Equal(end, tech.endTimer);
 
@@ -78,12 +78,12 @@ public class TechnologyTests
         Assert.InRange(diamonds - (long)GameSession.Server.State["resources"]["5"], 1, 60);
         Assert.Equal(2, (int)GameSession.Server.State["army_levels"]["202"]);
 
-        // War Cry unlocks at lord level 10: the level-5 lord's research of it is refused (3202).
+        // War Cry unlocks at lord level 10: the level-5 lord's research of it is refused (3202), in words.
         long gold = (long)GameSession.Server.State["resources"]["1"];
         GameSession.ClickObject(DragTo("ico_skill_3_res", "[ad2c26]This skill unlocks at lord level 10.[-]"));
         GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen());
-        GameSession.Frames(() => false, 1);
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Your lord's level is too low.\"")), Scene.Screen());
         Assert.Null(GameSession.Server.State["skill_up"]);
         Assert.Equal(gold, (long)GameSession.Server.State["resources"]["1"]);
         Assert.Equal(0, tech.endTimer);
