@@ -77,7 +77,7 @@ namespace GameServerStandIn
             Push(8750, new UserPropertyPush { owned = new ResourceData { finance = { new FinanceInfo { type = 5, value = (int)Have(5) } } } });
         }
 
-        /// <summary>2305: the player signs the running roll call once (else refused, 1); the new count follows (3024).</summary>
+        /// <summary>2305: the player signs the running roll call once (else refused: over, or signed already); the new count follows (3024).</summary>
         [Reply(2305)]
         private object Sign(short id, byte[] body)
         {

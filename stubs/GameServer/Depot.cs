@@ -114,7 +114,7 @@ namespace GameServerStandIn
         // Error code (LanguageConfigEN has its text): no interest waits.
         private const int NoInterest = 7807001;
 
-        /// <summary>7807: the day's interest joins the resources (refused, 1, when none waits); the answer holds their totals.</summary>
+        /// <summary>7807: the day's interest joins the resources (refused, NoInterest, when none waits); the answer holds their totals.</summary>
         [Reply(7807)]
         private object TakeDepotInterest(short id, byte[] body)
         {
