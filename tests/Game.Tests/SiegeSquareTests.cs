@@ -31,9 +31,9 @@ public class SiegeSquareTests
         JsonNode job = GameSession.Server.State["siege_make"];
         Assert.Equal(300, (int)job["need"]);
 
-        // One job at a time: a second is refused.
+        // One job at a time: a second is refused, in words.
         GameSession.Click(View + "SiegeScroll/Grid/302001/Btn_Do");
-        GameSession.Frames(() => false, 0.5);
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Work is already under way there.\"")), Scene.Screen());
         Assert.Equal(gold - 300, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
