@@ -106,7 +106,8 @@ public partial class ClientReceiver
 
     /// <summary>
     /// Joined an open alliance: the finder closes and the alliance screen opens, as after an
-    /// accepted invitation; the first join is behind the player (no more first-join popup).
+    /// accepted invitation; the first join is behind the player (no more first-join popup). An
+    /// application (no alliance yet) sends back the alliance applied to, whose finder row shows it.
     /// </summary>
     [Packet(2005)]
     public void JoinAllianceResponse(short messageId, byte[] data)
@@ -114,6 +115,10 @@ public partial class ClientReceiver
         GetAllianceResponse result = UnitySocket.Deserialize<GetAllianceResponse>(data);
         if (result == null || !result.have_or_not)
         {
+            if (result != null && result.info != null)
+            {
+                UIManager.Instance.SendNotification(JoinAllianceViewCommand.REFRESH_APPLY_STATE, result.info);
+            }
             return;
         }
         SetMyAlliance(result);

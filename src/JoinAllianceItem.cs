@@ -201,7 +201,7 @@ public class JoinAllianceItem : ScrollItem
             else
             {
                 // Closed alliances are not sent to the server from here; message 7125 passes the
-                // info on to whatever handles the application.
+                // info on to the finder (JoinAllianceView), which sends the application.
                 Message.instance.Send(7125, new object[] { info });
             }
             

@@ -4,10 +4,11 @@ using UnityEngine;
 
 /// <summary>
 /// Alliance finder for a player without an alliance: the recommended list, a search by name and a
-/// way to found one. JoinAllianceViewCommand feeds it the server's lists.
+/// way to found one. JoinAllianceViewCommand feeds it the server's lists. A row's apply to an
+/// alliance open by application only (7125, the row's AllianceInfo) is sent from here as the application.
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true, CommandType = typeof(JoinAllianceViewCommand))]
-public class JoinAllianceView : View
+public class JoinAllianceView : View, IMessage
 {
     private const string ITEM = "JoinAllianceItem";
 
@@ -40,11 +41,13 @@ public class JoinAllianceView : View
     protected override void Enable(params object[] data)
     {
         mInput.value = string.Empty;
+        Message.instance.Add(7125, this);
         Client.Instance.ClientSender.RecommendAlliance(0);
     }
 
     protected override void Dormancy()
     {
+        Message.instance.Remove(7125, this);
         scrollDatas.Clear();
         infos.Clear();
         mScroll.Clear(true);
@@ -76,6 +79,11 @@ public class JoinAllianceView : View
             }
         }
         mScroll.Refresh();
+    }
+
+    public void RecvMsg(int cmd, params object[] data)
+    {
+        Client.Instance.ClientSender.JoinAlliance(GameUtils.BytesToString(((AllianceInfo)data[0]).a_id), string.Empty, false);
     }
 
     private void ShowList(List<AllianceInfo> list)

@@ -3,7 +3,8 @@
 // system notices). State: "alliance" (the player's own, a copy of its record, AllianceInfo field names; its members may carry
 // valueday/valueseason, their donations today and this season; also "news", "invited", "tech", "mail",
 // daily_help_contribution), "lords" (the other lords, {uid, nickname, power, icon, ...}; one with an
-// apply_msg asks to join the player's alliance while he is not in it; "help" his open help request),
+// apply_msg asks to join the player's alliance while he is not in it, as a lord of another account whose
+// application (2005) reached the player as its leader; "help" his open help request),
 // "alliance_tech" (a new alliance's technology), "alliance_shop" (what the player bought), "chat"
 // ({"world": [...], "alliance": [...]} in ChatMessage field names) and "private" (lines by the lord's uid).
 using System;
@@ -77,7 +78,9 @@ namespace GameServerStandIn
             else alliances[alliances.IndexOf(record)] = Copy(changed);
             foreach (JsonObject lord in players.Values)
             {
-                if (lord == state || (string)lord["alliance"]?["a_id"] != aid) continue;
+                // A lord of no alliance it lists anew (an applicant agreed to, 2017) has joined it.
+                bool joined = lord["alliance"] == null && Member(changed, Long(lord["uid"])) && (record == null || !Member(record, Long(lord["uid"])));
+                if (lord == state || (string)lord["alliance"]?["a_id"] != aid && !joined) continue;
                 if (Member(changed, Long(lord["uid"]))) lord["alliance"] = Copy(changed);
                 else lord.Remove("alliance");
             }
@@ -311,6 +314,51 @@ namespace GameServerStandIn
             foreach (JsonNode lord in lords)
             {
                 if (Long(lord["uid"]) == uid && lord["apply_msg"] != null) return lord;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 2005: an open alliance is joined (StoreAlliance); an application (is_public_apply false) is kept
+        /// among the lords its leader sees asking to join (2016), and the answer is that alliance, applied.
+        /// </summary>
+        [Reply(2005)]
+        private object JoinAlliance(short id, byte[] body)
+        {
+            JoinAllianceRequest join = Read<JoinAllianceRequest>(body);
+            GetAllianceResponse reply = new GetAllianceResponse();
+            JsonObject record = AllianceRecord(Text(join.a_id));
+            if (join.is_public_apply || record == null)
+            {
+                StoreAlliance(id, body);
+                FillAlliance(id, reply);
+                return reply;
+            }
+            if (LeaderOf(record) is JsonObject leader)
+            {
+                if (!(leader["lords"] is JsonArray lords)) leader["lords"] = lords = new JsonArray();
+                JsonNode me = null;
+                foreach (JsonNode lord in lords)
+                {
+                    if (Long(lord["uid"]) == Num("uid", 10001)) me = lord;
+                }
+                if (me == null) lords.Add(me = new JsonObject { ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["icon"] = Num("icon", 1) });
+                me["apply_msg"] = Text(join.apply_msg);
+            }
+            Fill(reply, new JsonObject { ["info"] = WithAbsence(record) });
+            return reply;
+        }
+
+        /// <summary>The account of the alliance's leader (its member in position 1), or null where no account leads it.</summary>
+        private JsonObject LeaderOf(JsonNode alliance)
+        {
+            foreach (JsonNode m in alliance["member_info"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)m["position"] != (int)eAllianceStatus.Leader) continue;
+                foreach (JsonObject lord in players.Values)
+                {
+                    if (Long(lord["uid"]) == Long(m["uid"])) return lord;
+                }
             }
             return null;
         }

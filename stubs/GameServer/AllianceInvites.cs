@@ -26,12 +26,14 @@ namespace GameServerStandIn
             Push(8750, new UserPropertyPush { owned = new ResourceData { finance = { new FinanceInfo { type = 5, value = (int)Have(5) } } } });
         }
 
-        /// <summary>An alliance as sent: its leader_absence from its leader's last login.</summary>
+        /// <summary>An alliance as sent: its leader_absence from its leader's last login; applied where the player asks to join it (its leader's applicant).</summary>
         private JsonNode WithAbsence(JsonNode alliance)
         {
             JsonNode sent = Copy(alliance);
             if (sent is JsonObject a && a["leader_last_seen"] != null)
                 a["leader_absence"] = Now() - Long(a["leader_last_seen"]) >= LeaderAwayDays * 86400L;
+            if (sent is JsonObject b && LeaderOf(b)?["lords"] is JsonArray lords && Applicant(lords, b["member_info"] as JsonArray, Num("uid", 10001)) != null)
+                b["applied"] = true;
             return sent;
         }
 

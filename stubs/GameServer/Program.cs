@@ -427,7 +427,6 @@ namespace GameServerStandIn
                     case (short)ENUM_PROTOCOL.AL_ALLIANCE_BOX_DEL_REQ:
                         return AllianceBoxes(id, body);
                     case (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE:
-                    case (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE:
                     case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
                     case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                         StoreAlliance(id, body);
@@ -484,7 +483,6 @@ namespace GameServerStandIn
                     break;
                 case (short)ENUM_PROTOCOL.AL_ALLIANCE_INFO:
                 case (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE:
-                case (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE:
                 case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                 case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
                     FillAlliance(id, reply);

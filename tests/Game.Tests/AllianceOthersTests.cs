@@ -45,6 +45,43 @@ public class AllianceOthersTests
     }
 
     /// <summary>
+    /// J077, J082: a lord applies from the finder to the player's alliance, open by application only: his
+    /// row shows him applied, the leader's applications list him, and on yes he is a member (his alliance
+    /// that one).
+    /// </summary>
+    [Fact]
+    public void AnApplicationFromTheFinderReachesTheLeader()
+    {
+        GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        string aid = (string)GameSession.Server.State["alliance"]["a_id"];
+        LordSteps.LogInAs("suitor000001");
+        string suitor = (string)GameSession.Server.StateOf("suitor000001")["name"];
+        try
+        {
+            GameSession.Click(Main + "/Bottom/Btn_League");
+            GameSession.Type(Join + "/Top/Search/Input", "wolves");
+            GameSession.Click(Join + "/Top/Search/Btn_Search");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply") != null), Scene.Screen());
+
+            AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply"));
+
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_ApplyGrey/Label") != null), Scene.Screen());
+            Assert.Equal("Applied", AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_ApplyGrey/Label").GetComponent<UILabel>().text);
+            Assert.Null(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply"));
+            Assert.True(string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId));
+            WayHome.CloseScreens();
+        }
+        finally
+        {
+            BackToTester();
+        }
+        AllianceSteps.AcceptApplicant(suitor);
+        Assert.Equal(aid, (string)GameSession.Server.StateOf("suitor000001")["alliance"]["a_id"]);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
     /// J080: in Quiet Oaks, whose leader has not logged in for weeks (leader_absence), a member's tap on
     /// the leader offers Replace; its price paid, the member leads and the old leader is a member.
     /// </summary>
