@@ -61,12 +61,22 @@ namespace GameServerStandIn
         private static int Soldiers(JsonArray assists, string gid = null)
         {
             int n = 0;
-            foreach (JsonNode a in assists)
+            foreach (JsonNode a in Of(assists, gid))
             {
-                if (gid != null && (string)a["player"]?["gid"] != gid) continue;
                 foreach (JsonNode s in a["soldier"] as JsonArray) n += (int)s["soldier_num"];
             }
             return n;
+        }
+
+        /// <summary>The reinforcements (AssistanceInfo rows) of that alliance's lords; all of them where gid is null.</summary>
+        private static JsonArray Of(JsonArray assists, string gid)
+        {
+            JsonArray rows = new JsonArray();
+            foreach (JsonNode a in assists)
+            {
+                if (gid == null || (string)a["player"]?["gid"] == gid) rows.Add(Copy(a));
+            }
+            return rows;
         }
     }
 }

@@ -77,8 +77,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 3026 (type 1): the reinforcements in a city (the player's own "assists", or a lord's), their soldiers
-        /// and the room of the lord's embassy.
+        /// 3026 (type 1): the reinforcements in a city (the player's own "assists" of his alliance's lords, as
+        /// 2306 counts them, or a lord's), their soldiers and the room of the lord's embassy.
         /// </summary>
         [Reply(3026)]
         private object ReinforceStatus(short id, byte[] body)
@@ -86,10 +86,8 @@ namespace GameServerStandIn
             long uid = Read<ReinforceStatusReq>(body).uid;
             JsonNode lord = null;
             foreach (JsonNode l in StateList("lords")) if ((long)l["uid"] == uid) lord = l;
-            JsonArray assists = (uid == Num("uid", 10001) ? state["assists"] : lord?["assists"]) as JsonArray ?? new JsonArray();
-            int soldiers = 0;
-            foreach (JsonNode a in assists) foreach (JsonNode s in a["soldier"] as JsonArray) soldiers += (int)s["soldier_num"];
-            ReinforceStatusRes res = new ReinforceStatusRes { result = new Result(), type = 1, soldiersNum = soldiers, maxNum = (int?)lord?["embassy_max"] ?? 0 };
+            JsonArray assists = uid == Num("uid", 10001) ? Of(StateList("assists"), MyAllianceId()) : lord?["assists"] as JsonArray ?? new JsonArray();
+            ReinforceStatusRes res = new ReinforceStatusRes { result = new Result(), type = 1, soldiersNum = Soldiers(assists), maxNum = (int?)lord?["embassy_max"] ?? 0 };
             Fill(res, new JsonObject { ["assists"] = Copy(assists) });
             return res;
         }

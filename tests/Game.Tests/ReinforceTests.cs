@@ -14,8 +14,8 @@ public class ReinforceTests
     private const string Info = "UIRoot/Secondary/ReinforceInfoView/";
 
     /// <summary>
-    /// J092, J079: the alliance's home screen lists the allies reinforcing the city (Talon's 200); a member
-    /// of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
+    /// J092, J079: the alliance's home screen lists the allies reinforcing the city (Talon's 200 in Silver
+    /// Hawks; none in Iron Wolves, whose lord he is not); a member of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
     /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is
     /// offered. Sped up from the march queue, it stands in the embassy; called home from the queue, it
     /// leaves the embassy and turns home (ArmyHelp_Back).
@@ -24,6 +24,13 @@ public class ReinforceTests
     public void SoldiersAreSentToReinforceAnAllyAndRecalled()
     {
         GameSession.LoggedIn();
+        AllianceSteps.EnsureAlliance();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        GameSession.Click("UIRoot/Default/AllianceView/Center/BtnReinforce");
+        Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Top/Lab_Count") == "0/3,000"), Scene.Screen());
+        Assert.Null(Scene.Find(Info + "Center/ScrollView/Grid/ReinforceItem(Clone)"));
+        WayHome.Close("ReinforceInfoView", Info + "Top/Btn_Back");
+        WayHome.Close("AllianceView", "UIRoot/Default/AllianceView/Top/TitleInfo/Btn_Back");
         AllianceSteps.JoinSilverHawks();
         try
         {
