@@ -187,7 +187,7 @@ namespace GameServerStandIn
                         members.Add(new JsonObject
                         {
                             ["uid"] = answer.uid, ["name"] = Copy(lord["nickname"]), ["power"] = Copy(lord["power"]), ["header"] = Copy(lord["icon"]),
-                            ["position"] = (int)eAllianceStatus.Member, ["is_online"] = true,
+                            ["position"] = (int)eAllianceStatus.Member, ["is_online"] = true, ["joined"] = now,
                         });
                         a["alliance_member_num"] = members.Count;
                         news.Add(new JsonObject { ["new_type"] = 2, ["a_name"] = Copy(lord["nickname"]), ["a_uid"] = answer.uid, ["time"] = now });
@@ -512,15 +512,22 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names), with
-        /// the alliance's points (its technology credits). 2556
-        /// claims the day's gift when the contribution reaches gift_need and a claim is left: the gift is
-        /// his, gift_need contribution is spent and one claim fewer is left.
+        /// the alliance's points (its technology credits) and the time since he joined his alliance (his
+        /// member record's "joined", kept when he joins one; a founder's and the state file's members' are
+        /// older than any wait). 2556 claims the day's gift when the contribution reaches gift_need, a
+        /// claim is left and the wait after joining (timeContributeJoinGuild minutes) is over (else
+        /// 2556001): the gift is his, gift_need contribution is spent and one claim fewer is left.
         /// </summary>
         [Reply(2554, 2556)]
         private object Welfare(short id, byte[] body)
         {
             if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
             if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            int joined = 0;
+            foreach (JsonNode m in (state["alliance"] as JsonObject)?["member_info"] as JsonArray ?? new JsonArray())
+            {
+                if (Long(m["uid"]) == Num("uid", 10001)) joined = (int?)m["joined"] ?? 0;
+            }
             if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_CONTRIBUTE_DRAW)
             {
                 DrawContributionRsp draw = new DrawContributionRsp();
@@ -528,6 +535,11 @@ namespace GameServerStandIn
                 int need = (int?)welfare["gift_need"] ?? 0;
                 int times = (int?)welfare["gitf_times"] ?? 0;
                 long devote = (long?)res["8"] ?? 0;
+                if (Now() - joined <= int.Parse(LanguageManager.Instance.GetParameter("timeContributeJoinGuild")) * 60)
+                {
+                    draw.result.no = 2556001;
+                    return draw;
+                }
                 if (times <= 0 || devote < need)
                 {
                     draw.result.no = 1;
@@ -546,6 +558,7 @@ namespace GameServerStandIn
             }
             ContributeInfoRsp info = new ContributeInfoRsp();
             Fill(info, welfare);
+            info.join_alliance_time = Now() - joined;
             info.cscore = (int)((long?)res["8"] ?? 0);
             info.alliance_score = (int?)(state["alliance"]?["tech"] ?? state["alliance_tech"])?["score"] ?? 0;
             return info;

@@ -540,6 +540,7 @@ namespace GameServerStandIn
                     members.Add(new JsonObject
                     {
                         ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["position"] = 3, ["is_online"] = true,
+                        ["joined"] = Now(),
                     });
                     joined["member_info"] = members;
                     joined["alliance_member_num"] = members.Count;

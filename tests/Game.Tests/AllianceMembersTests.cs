@@ -209,6 +209,47 @@ public class AllianceMembersTests
     }
 
     /// <summary>
+    /// J086: a lord who has just joined an alliance (Silver Hawks, from the finder) finds the welfare
+    /// locked for the wait after joining (timeContributeJoinGuild): the unlock notice counts it down,
+    /// no donation is offered, and his claim is refused though his contribution would pay for it.
+    /// </summary>
+    [Fact]
+    public void ANewMemberWaitsForTheWelfare()
+    {
+        const string join = "UIRoot/Default/JoinAllianceView/Center/ScrollView";
+        GameSession.LoggedIn();
+        LordSteps.LogInAs("newcomer0001");
+        try
+        {
+            long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+            Assert.True(DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) >= 100);
+            GameSession.Click(Main + "/Bottom/Btn_League");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(join, "NameLab", "Silver Hawks", "Btn_Join") != null));
+            AllianceSteps.Tap(AllianceSteps.Row(join, "NameLab", "Silver Hawks", "Btn_Join"));
+            Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal") != null), Scene.Screen());
+
+            GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
+
+            Assert.True(GameSession.Frames(() => Scene.Find(Weal + "/Top/LockTimerPos/UnlockCDTimer") != null), Scene.Screen());
+            Assert.Matches("^(01:00:00|00:59:[0-5][0-9])$", GameSession.Label(Weal + "/Top/LockTimerPos/UnlockCDTimer/Lbl_UnlockCD"));
+            Assert.Equal("Donations open after you have been in the alliance a while.", GameSession.Label(Weal + "/Top/LockTimerPos/UnlockCDTimer/Lbl_UnlockTip"));
+            Assert.Null(Scene.Find(Weal + "/Top/Btn_Devote1"));
+            GameSession.Click(Weal + "/Top/Btn_DayWeal");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Tip) == "New members can claim welfare once the wait after joining is over."), Scene.Screen());
+            Assert.Equal(gold, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+            Assert.Equal(1, (int)GameSession.Server.StateOf("newcomer0001")["welfare"]["gitf_times"]);
+            WayHome.CloseScreens();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            GameSession.LoggedIn();
+            LordSteps.ToLogin();
+            GameSession.LoggedIn();
+        }
+    }
+
+    /// <summary>
     /// J086: a donation the server has not opened (is_open 0) is refused with the code's message.
     /// </summary>
     [Fact]
