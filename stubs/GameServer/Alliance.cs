@@ -1,7 +1,7 @@
 // Part of the game server stand-in (not in the repository): the player's alliance (members, news and
 // applications, invitations, technology, help, shop, donations, mail) and the chat (world, alliance, private,
 // system notices). State: "alliance" (the player's own, a copy of its record, AllianceInfo field names; its members may carry
-// valueday/valueseason, their donations today and this season; also "news", "invited", "tech", "mail",
+// valueday/valueseason, their donations today and this season, and joined, when they joined; also "news", "invited", "tech", "mail",
 // daily_help_contribution), "lords" (the other lords, {uid, nickname, power, icon, ...}; one with an
 // apply_msg asks to join the player's alliance while he is not in it, as a lord of another account whose
 // application (2005) reached the player as its leader; "help" his open help request),
