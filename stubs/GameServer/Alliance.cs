@@ -1,9 +1,10 @@
 // Part of the game server stand-in (not in the repository): the player's alliance (members, news and
 // applications, invitations, technology, help, shop, donations, mail) and the chat (world, alliance, private,
 // system notices). State: "alliance" (the player's own, a copy of its record, AllianceInfo field names; its members may carry
-// valueday/valueseason, their donations today and this season; also "news", "invited", "tech", "mail",
+// valueday/valueseason, their donations today and this season, and joined, when they joined; also "news", "invited", "tech", "mail",
 // daily_help_contribution), "lords" (the other lords, {uid, nickname, power, icon, ...}; one with an
-// apply_msg asks to join the player's alliance while he is not in it; "help" his open help request),
+// apply_msg asks to join the player's alliance while he is not in it, as a lord of another account whose
+// application (2005) reached the player as its leader; "help" his open help request),
 // "alliance_tech" (a new alliance's technology), "alliance_shop" (what the player bought), "chat"
 // ({"world": [...], "alliance": [...]} in ChatMessage field names) and "private" (lines by the lord's uid).
 using System;
@@ -77,7 +78,9 @@ namespace GameServerStandIn
             else alliances[alliances.IndexOf(record)] = Copy(changed);
             foreach (JsonObject lord in players.Values)
             {
-                if (lord == state || (string)lord["alliance"]?["a_id"] != aid) continue;
+                // A lord of no alliance it lists anew (an applicant agreed to, 2017) has joined it.
+                bool joined = lord["alliance"] == null && Member(changed, Long(lord["uid"])) && (record == null || !Member(record, Long(lord["uid"])));
+                if (lord == state || (string)lord["alliance"]?["a_id"] != aid && !joined) continue;
                 if (Member(changed, Long(lord["uid"]))) lord["alliance"] = Copy(changed);
                 else lord.Remove("alliance");
             }
@@ -184,7 +187,7 @@ namespace GameServerStandIn
                         members.Add(new JsonObject
                         {
                             ["uid"] = answer.uid, ["name"] = Copy(lord["nickname"]), ["power"] = Copy(lord["power"]), ["header"] = Copy(lord["icon"]),
-                            ["position"] = (int)eAllianceStatus.Member, ["is_online"] = true,
+                            ["position"] = (int)eAllianceStatus.Member, ["is_online"] = true, ["joined"] = now,
                         });
                         a["alliance_member_num"] = members.Count;
                         news.Add(new JsonObject { ["new_type"] = 2, ["a_name"] = Copy(lord["nickname"]), ["a_uid"] = answer.uid, ["time"] = now });
@@ -311,6 +314,51 @@ namespace GameServerStandIn
             foreach (JsonNode lord in lords)
             {
                 if (Long(lord["uid"]) == uid && lord["apply_msg"] != null) return lord;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 2005: an open alliance is joined (StoreAlliance); an application (is_public_apply false) is kept
+        /// among the lords its leader sees asking to join (2016), and the answer is that alliance, applied.
+        /// </summary>
+        [Reply(2005)]
+        private object JoinAlliance(short id, byte[] body)
+        {
+            JoinAllianceRequest join = Read<JoinAllianceRequest>(body);
+            GetAllianceResponse reply = new GetAllianceResponse();
+            JsonObject record = AllianceRecord(Text(join.a_id));
+            if (join.is_public_apply || record == null)
+            {
+                StoreAlliance(id, body);
+                FillAlliance(id, reply);
+                return reply;
+            }
+            if (LeaderOf(record) is JsonObject leader)
+            {
+                if (!(leader["lords"] is JsonArray lords)) leader["lords"] = lords = new JsonArray();
+                JsonNode me = null;
+                foreach (JsonNode lord in lords)
+                {
+                    if (Long(lord["uid"]) == Num("uid", 10001)) me = lord;
+                }
+                if (me == null) lords.Add(me = new JsonObject { ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["icon"] = Num("icon", 1) });
+                me["apply_msg"] = Text(join.apply_msg);
+            }
+            Fill(reply, new JsonObject { ["info"] = WithAbsence(record) });
+            return reply;
+        }
+
+        /// <summary>The account of the alliance's leader (its member in position 1), or null where no account leads it.</summary>
+        private JsonObject LeaderOf(JsonNode alliance)
+        {
+            foreach (JsonNode m in alliance["member_info"] as JsonArray ?? new JsonArray())
+            {
+                if ((int)m["position"] != (int)eAllianceStatus.Leader) continue;
+                foreach (JsonObject lord in players.Values)
+                {
+                    if (Long(lord["uid"]) == Long(m["uid"])) return lord;
+                }
             }
             return null;
         }
@@ -464,15 +512,22 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names), with
-        /// the alliance's points (its technology credits). 2556
-        /// claims the day's gift when the contribution reaches gift_need and a claim is left: the gift is
-        /// his, gift_need contribution is spent and one claim fewer is left.
+        /// the alliance's points (its technology credits) and the time since he joined his alliance (his
+        /// member record's "joined", kept when he joins one; a founder's and the state file's members' are
+        /// older than any wait). 2556 claims the day's gift when the contribution reaches gift_need, a
+        /// claim is left and the wait after joining (timeContributeJoinGuild minutes) is over (else
+        /// 2556001): the gift is his, gift_need contribution is spent and one claim fewer is left.
         /// </summary>
         [Reply(2554, 2556)]
         private object Welfare(short id, byte[] body)
         {
             if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
             if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            int joined = 0;
+            foreach (JsonNode m in (state["alliance"] as JsonObject)?["member_info"] as JsonArray ?? new JsonArray())
+            {
+                if (Long(m["uid"]) == Num("uid", 10001)) joined = (int?)m["joined"] ?? 0;
+            }
             if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_CONTRIBUTE_DRAW)
             {
                 DrawContributionRsp draw = new DrawContributionRsp();
@@ -480,6 +535,11 @@ namespace GameServerStandIn
                 int need = (int?)welfare["gift_need"] ?? 0;
                 int times = (int?)welfare["gitf_times"] ?? 0;
                 long devote = (long?)res["8"] ?? 0;
+                if (Now() - joined <= int.Parse(LanguageManager.Instance.GetParameter("timeContributeJoinGuild")) * 60)
+                {
+                    draw.result.no = 2556001;
+                    return draw;
+                }
                 if (times <= 0 || devote < need)
                 {
                     draw.result.no = times <= 0 ? EventNotClaimable : Lack((int)eProperty.Contribution);
@@ -498,6 +558,7 @@ namespace GameServerStandIn
             }
             ContributeInfoRsp info = new ContributeInfoRsp();
             Fill(info, welfare);
+            info.join_alliance_time = Now() - joined;
             info.cscore = (int)((long?)res["8"] ?? 0);
             info.alliance_score = (int?)(state["alliance"]?["tech"] ?? state["alliance_tech"])?["score"] ?? 0;
             return info;

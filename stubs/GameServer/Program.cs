@@ -427,7 +427,6 @@ namespace GameServerStandIn
                     case (short)ENUM_PROTOCOL.AL_ALLIANCE_BOX_DEL_REQ:
                         return AllianceBoxes(id, body);
                     case (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE:
-                    case (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE:
                     case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
                     case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                         StoreAlliance(id, body);
@@ -484,7 +483,6 @@ namespace GameServerStandIn
                     break;
                 case (short)ENUM_PROTOCOL.AL_ALLIANCE_INFO:
                 case (short)ENUM_PROTOCOL.AL_CREATE_ALLIANCE:
-                case (short)ENUM_PROTOCOL.AL_JOIN_ALLIANCE:
                 case (short)ENUM_PROTOCOL.AL_QUIT_ALLIANCE:
                 case (short)ENUM_PROTOCOL.AL_ALLIANCE_SETTING:
                     FillAlliance(id, reply);
@@ -542,6 +540,7 @@ namespace GameServerStandIn
                     members.Add(new JsonObject
                     {
                         ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["position"] = 3, ["is_online"] = true,
+                        ["joined"] = Now(),
                     });
                     joined["member_info"] = members;
                     joined["alliance_member_num"] = members.Count;
