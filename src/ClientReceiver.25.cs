@@ -55,7 +55,8 @@ public partial class ClientReceiver
     }
 
     /// <summary>
-    /// A friend request went out: it joins the requests sent.
+    /// A friend request went out: it joins the requests sent, and the lord's open profile keeps it
+    /// waiting (6050).
     /// </summary>
     [Packet(7102)]
     public void FriendApplySendRes(short messageId, byte[] data)
@@ -71,6 +72,7 @@ public partial class ClientReceiver
             return;
         }
         DatabaseManager.FriendDatabase.SetAddFriend(result.applySendList);
+        Message.instance.Send(6050);
     }
 
     /// <summary>

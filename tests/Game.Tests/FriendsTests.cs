@@ -12,11 +12,12 @@ public class FriendsTests
     private const string Add = "UIRoot/Default/AddFriendView/";
     private const string Seek = "UIRoot/Default/SeekFriendView/Top/";
     private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
+    private const string Info = "UIRoot/Default/PersonalInfoView/";
 
     /// <summary>
     /// J127: the friend tab lists Iron Wolf; Grey Fox's request is agreed and he is deleted, each answered
     /// at once; by id, an unknown lord and a friend are refused each with its own words, Hawk Lord is asked;
-    /// the search finds the friend Iron Wolf among the friends and the lord Grim on the server, whose profile asks him.
+    /// the search finds the friend Iron Wolf among the friends and the lord Grim on the server, whose profile asks him and keeps telling it.
     /// </summary>
     [Fact]
     public void TheFriendTabListsFriendsAcceptsARequestSendsOneAndSearches()
@@ -76,6 +77,12 @@ public class FriendsTests
         Assert.True(GameSession.Frames(() => GameSession.Label(Lord + "Top/Label_Name") == "Grim"));
         GameSession.Click(Lord + "Bottom/Btn_Friend");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["friends"]["applySend"].ToJsonString().Contains("Grim")));
+        // His profile, back from his details, still tells the request waiting (6050).
+        GameSession.Click(Lord + "Bottom/Btn_Skill");
+        Assert.True(GameSession.Frames(() => !string.IsNullOrEmpty(GameSession.Label(Info + "Center/Lbl_Name"))), Scene.Screen());
+        GameSession.Click(Info + "Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")), Scene.Screen());
+        Assert.Equal(LanguageManager.Instance.GetLanguage("ALLIANCE_WAIT_JOIN"), GameSession.Label(Lord + "Bottom/Btn_Friend/Label"));
         GameSession.Click(Lord + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
