@@ -165,8 +165,10 @@ public static class MessageID
     public const int CLEAR_INPUT_TEXT = 20801;
     public const int REFRESH_CHAT_PANEL = 20802;
     public const int REQ_PRIVATE_OK = 20803;
-    public const int REQ_PRIVATE_TIP = 20804;
-    public const int REQ_PRIVATE_VIEW = 20805;
+    /// <summary>MapOperateView sends 2304 with the tile's name and place, to be said in the chat it opens.</summary>
+    public const int REQ_PRIVATE_TIP = 2304;
+    /// <summary>OtherThaneDetailView sends 7121 on Back when it was opened from a private chat.</summary>
+    public const int REQ_PRIVATE_VIEW = 7121;
     /// <summary>ChatRollCallView sends it as MessageID.MSG_CHAT_SWITCH_ROLL_CALL.</summary>
     public const int ROLLCALL_PANEL = MSG_CHAT_SWITCH_ROLL_CALL;
     /// <summary>ChatExtItem and ChatFaceView send 2305 to close the face and extension panels.</summary>

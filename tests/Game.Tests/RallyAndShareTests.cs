@@ -141,6 +141,38 @@ public class RallyAndShareTests
         }
     }
 
+    /// <summary>
+    /// J100: a tile's place shared from its menu on the map: the chat opens and says the lord there and
+    /// the place, in the channel last chosen (the alliance's).
+    /// </summary>
+    [Fact]
+    public void ATilesPlaceIsSaidInTheChat()
+    {
+        AllianceSteps.JoinSilverHawks();
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            GameSession.Click(Chat + "Top/Channel/Alliance");
+            GameSession.Click(Chat + "Top/Btn_Back");
+            WorldMapTests.EnterMap();
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/BtnThrowPos");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ChatView")));
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("Iron Wolf(#1 X:296 Y:397)")), Scene.Screen());
+            Assert.Contains("Iron Wolf(#1 X:296 Y:397)", GameSession.Server.State.ToJsonString());
+            // The chat left on its world channel, where the other tests find it.
+            GameSession.Click(Chat + "Top/Channel/World");
+            GameSession.Click(Chat + "Top/Btn_Back");
+            WorldMapTests.LeaveMap();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            AllianceSteps.Leave();
+        }
+    }
+
     /// <summary>In Silver Hawks, a 5-minute rally of 100 warriors on Iron Wolf's castle from the map, then back in the city.</summary>
     private static void DeclareRally()
     {
