@@ -35,7 +35,8 @@ public static class MessageID
     public const int MSG_ATK_INTERFERE = 5006;
     /// <summary>Sent by MapDatabase as MessageID.Map_MapGridTerritoryRange.</summary>
     public const int MSG_MAP_SHOW_TERRITORY_RANGE = 20104;
-    public const int MSG_MAIN_UI_CLOSE_ARMY = 20105;
+    /// <summary>BattleQueueItem sends 2105 before it jumps to a march's target: the map stops following the army.</summary>
+    public const int MSG_MAIN_UI_CLOSE_ARMY = 2105;
     public const int MSG_SELECT_ALLIANCEBUILD_COLOR = 20106;
 
     /// <summary>UIManager sends 9014 with the text and the y position.</summary>
@@ -71,13 +72,15 @@ public static class MessageID
     public const int ITEM_ACC_GET_PARAM = 9019;
     /// <summary>2008 is the jump that JumpLogic handles.</summary>
     public const int MSG_GAME_JUMP = 2008;
-    public const int MSG_SIXDAY_INFO = 20201;
-    public const int MSG_SIXDAY_REWARD = 20202;
+    /// <summary>SixdayDatabase sends 6073 (the event's data, optional) when it changes; SixdayRankView sends 6074 as it closes.</summary>
+    public const int MSG_SIXDAY_INFO = 6073;
+    public const int MSG_SIXDAY_REWARD = 6074;
     /// <summary>TechnologyDatabase sends 8037 when a research starts, ends, is cancelled or finished at once.</summary>
     public const int SC_TECHNOLOGYVIEW_REFRESH = 8037;
 
     // Formerly MsgID.
-    public const int AllianceInfoSync = 20301;
+    /// <summary>AllianceDatabase sends 9012 whenever the invitations change.</summary>
+    public const int AllianceInfoSync = 9012;
     public const int BuildForgeCancelDetail = 20302;
     public const int BuildForgeDetail = 20303;
     public const int ClearInvite = 20304;
@@ -179,7 +182,8 @@ public static class MessageID
     // Formerly MessageName.
     public const int CS_Check_Building = 20901;
     public const int CS_Reset_Bubble = 20902;
-    public const int MN_BuildingStateChange = 20903;
+    /// <summary>BuildingDatabase sends 9006 when the castle's state changes.</summary>
+    public const int MN_BuildingStateChange = 9006;
     public const int MN_CMD_CITYMAIN_VIEW_2 = 20904;
     public const int MN_CMD_JUMP_CROSS_SERVER_VIEW = 20905;
     public const int MN_CMD_JUMP_XY = 20906;
@@ -312,7 +316,8 @@ public static class MessageID
     public const int ChangeShowItem = 22401;
 
     // Formerly ActionCmd.
-    public const int S2C_User_TransferDoor = 22501;
+    /// <summary>PlayerDatabase sends 7153 once the player's transfer door is known.</summary>
+    public const int S2C_User_TransferDoor = 7153;
 
     // Formerly cmd.Action.
     public const int ResList_S2C_ResponseCode = 22601;
@@ -332,11 +337,12 @@ public static class Command
     public const int MSG_TECH_DETAIL = MessageCode.MSG_UI_ALLIANCE_TECH_OPEN_DETAIL_WINDOW;
     /// <summary>3000 closes the alliance views and returns to the main UI.</summary>
     public const int MSG_PLAYER_STATUS_NFY = 3000;
-    public const int MSG_ESC_PROCESSIN = 22203;
+    /// <summary>UIManager.Back sends 8049 (8048, 8050) while the alliance technology (market, report) screen is up.</summary>
+    public const int MSG_ESC_PROCESSIN = 8049;
     public const int MarketInfoRsp = 22204;
     public const int SpotRouteSelect = 22205;
     public const int UserMarketBookInfo = 22206;
-    public const int MarketTraderInfoRsp = 22207;
+    public const int MarketTraderInfoRsp = 8048;
     /// <summary>ItemAccView listens to 9019.</summary>
     public const int AccelerateClick = 9019;
     /// <summary>MoveCityTipView ends the move-city mode with it once the move is asked for.</summary>
@@ -350,7 +356,7 @@ public static class Command
     public const int WarReport_Detail_SC = MessageID.ID_Warinfo_Detail;
     public const int War_Report_Del_SC = 22214;
     public const int Chat_SC = 22215;
-    public const int Chat_View_Del_SC = 22216;
+    public const int Chat_View_Del_SC = 8050;
 }
 
 
