@@ -213,6 +213,7 @@ namespace GameServerStandIn
             WallAtLogin(j);
             InvitesAtLogin(j);
             ReportsAtLogin(j);
+            SituationAtLogin(j);
             LoginResponse response = new LoginResponse();
             Fill(response, j);
             return response;

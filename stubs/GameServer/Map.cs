@@ -26,16 +26,35 @@ namespace GameServerStandIn
             SetResultOk(res);
             foreach (JsonNode row in state["war_situation"]?["sit"] as JsonArray ?? new JsonArray())
             {
-                row["arrive"] ??= Now() + (int)row["last"];
+                int last = TimeLeft(row);
                 JsonObject shown = Copy(row).AsObject();
                 shown.Remove("arrive");
-                shown["last"] = Math.Max(0, (int)row["arrive"] - Now());
+                shown["last"] = last;
                 WarSituationInfo info = new WarSituationInfo();
                 Fill(info, shown);
                 res.sit.Add(info);
             }
             AddRallies(res);
             return res;
+        }
+
+        /// <summary>
+        /// The login's counts of the war situation (the main screen's military button, "rallies/defences"), in an
+        /// alliance: the rows 2503 gives still running, the rallies (ArmyMass) and the others.
+        /// </summary>
+        private void SituationAtLogin(JsonObject login)
+        {
+            if (state["alliance"] == null) return;
+            List<WarSituationInfo> rows = ((WarSituationPush)WarSituation(2503, null)).sit.FindAll(s => s.last > 0);
+            login["assembled_situation_num"] = rows.FindAll(s => s.eventType == (int)BattleEvent.ArmyMass).Count;
+            login["reinforce_situation_num"] = rows.Count - (int)login["assembled_situation_num"];
+        }
+
+        /// <summary>A row's time left: its "last" runs from when the server first gives it, as its "arrive".</summary>
+        private int TimeLeft(JsonNode row)
+        {
+            row["arrive"] ??= Now() + (int)row["last"];
+            return Math.Max(0, (int)row["arrive"] - Now());
         }
 
         /// <summary>Whether a tile lies in the square from start to end (either corner first).</summary>

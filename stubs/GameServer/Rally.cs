@@ -5,7 +5,7 @@
 // troops, troop places and siege engines a rally of the player takes. While it waits the war situation
 // (2503) lists it; 3013 tells its state, 3014 dismisses it (its soldiers are idle again).
 // "rallies": the waiting rallies of other lords (gfbID, the leader's uid, nickname, icon, gid, gname, pos,
-// "target" {x, y}, need and last (its seconds), army, "partners": the troops that joined, GatherMarch
+// "target" {x, y}, need and last (its seconds, counting from when the server first gives it), army, "partners": the troops that joined, GatherMarch
 // user fields and status 1 on the way / 0 arrived); a rally of the player's alliance is listed too, and
 // 3011 joins the player to it with a march (ArmyMass_Join_Go) to its leader's castle; the march recalled
 // (2506) leaves the rally.
@@ -88,7 +88,7 @@ namespace GameServerStandIn
                 Fill(info, new JsonObject
                 {
                     ["gfbID"] = (string)rally["gfbID"], ["eventType"] = (int)BattleEvent.ArmyMass, ["canAssist"] = true,
-                    ["last"] = (int)rally["last"], ["all"] = (int)rally["need"],
+                    ["last"] = TimeLeft(rally), ["all"] = (int)rally["need"],
                     ["attacker"] = new JsonArray(new JsonObject
                     {
                         ["uid"] = Long(rally["uid"]), ["nickname"] = Copy(rally["nickname"]), ["icon"] = Copy(rally["icon"]), ["pos"] = Copy(rally["pos"]),
@@ -228,7 +228,7 @@ namespace GameServerStandIn
                     },
                     ["partner"] = Copy(rally["partners"]) ?? new JsonArray(),
                     ["max"] = Copy(limits["max"]) ?? 0, ["maxTeam"] = Copy(limits["max_team"]) ?? 1, ["maxmachine"] = Copy(limits["max_machine"]) ?? 0,
-                    ["need"] = (int)rally["need"], ["last"] = (int)rally["last"], ["akttype"] = 2,
+                    ["need"] = (int)rally["need"], ["last"] = TimeLeft(rally), ["akttype"] = 2,
                 });
                 return res;
             }

@@ -255,7 +255,8 @@ public class MapLookupTests
     }
 
     /// <summary>
-    /// J116: in Silver Hawks, the war situation lists Hawk Lord's rally; its row opens the rally, where
+    /// J116: in Silver Hawks, right after a login the military button counts Hawk Lord's rally and the war
+    /// situation lists it, its time left less when opened again; its row opens the rally, where
     /// the player joins with 50 warriors (the server keeps the troop on the way in the rally), then,
     /// from the own row, recalls the troop: it leaves the rally and turns home.
     /// </summary>
@@ -267,8 +268,19 @@ public class MapLookupTests
         MarchQueueTests.FreeQueue();
         try
         {
+            LordSteps.LogInAs(GameSession.Account);
+            Assert.StartsWith("1/", GameSession.Label("UIRoot/Default/MainUIView/BottomLeft/Btn_Military/Label"));
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
             Assert.True(GameSession.Frames(() => MyRally("(SHK)Hawk Lord", "Top/Btn_Plus") != null));
+            GameSession.Frames(() => false, 1); // the list as the server's answer (2503) gives it
+            string time = MyRally("(SHK)Hawk Lord", "Bottom/Label_Time").GetComponent<UILabel>().text;
+            GameSession.Click("UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
+            GameSession.Frames(() => false, 3);
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            Assert.True(GameSession.Frames(() => MyRally("(SHK)Hawk Lord", "Top/Btn_Plus") != null));
+            GameSession.Frames(() => false, 1);
+            string again = MyRally("(SHK)Hawk Lord", "Bottom/Label_Time").GetComponent<UILabel>().text;
+            Assert.True(System.TimeSpan.Parse(again) <= System.TimeSpan.Parse(time) - System.TimeSpan.FromSeconds(2), time + " " + again);
             AllianceSteps.Tap(MyRally("(SHK)Hawk Lord", "Top/Btn_Plus"));
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
             Assert.Equal("Leader: (SHK)Hawk Lord", GameSession.Label(Mass + "Top/CaptainGroup/Label_CaptainName"));
