@@ -94,8 +94,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 1401: the cost of train_num soldiers (ArmyConfig trainCost, by eProperty) is paid; type 2 keeps a
-        /// job of trainTime a soldier under "training", type 1 pays diamonds for the time and the
-        /// resources (MathUtil.ImmediatelyComplete) and adds the soldiers at once.
+        /// job of trainTime a soldier (TrainTime: by the camp's workers) under "training", type 1 pays diamonds
+        /// for the time and the resources (MathUtil.ImmediatelyComplete) and adds the soldiers at once.
         /// </summary>
         [Reply(1401)]
         private object Train(short id, byte[] body)
@@ -114,7 +114,7 @@ namespace GameServerStandIn
             }
             Dictionary<int, long> cost = new Dictionary<int, long>();
             foreach (KeyValuePair<string, List<int>> kv in cfg.trainCost) cost[int.Parse(kv.Key)] = (long)kv.Value[2] * req.train_num;
-            int need = cfg.trainTime * (int)req.train_num;
+            int need = TrainTime(req.bid, cfg.trainTime * (int)req.train_num);
             if (req.train_type == 1)
             {
                 Dictionary<eProperty, int> asDiamonds = new Dictionary<eProperty, int>();
@@ -148,6 +148,19 @@ namespace GameServerStandIn
             res.last_time = now + need;
             PushWhenTrained(req.bid, now + need);
             return res;
+        }
+
+        /// <summary>
+        /// A training's seconds as the camp's view shows them (TrainSoldierView.RefreshTrainTime): each of the
+        /// camp's workers past the first takes 1/(mainFarmerMax x TrainingParam) off, a camp without any adds as much.
+        /// </summary>
+        private int TrainTime(int bid, int seconds)
+        {
+            int area = 0;
+            foreach (JsonNode p in Plots()) if ((int)p["buildingID"] == bid && area == 0) area = (int)p["areaID"];
+            int workers = TeamList().Find(t => t.areaid == area)?.num ?? 0;
+            float worker1 = 1f - ((workers - 1) / (WorkerMax(bid, false) * float.Parse(LanguageManager.Instance.GetParameter("TrainingParam"))));
+            return (int)Math.Ceiling(seconds * worker1);
         }
 
         /// <summary>

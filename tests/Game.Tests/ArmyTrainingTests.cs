@@ -20,16 +20,18 @@ public class ArmyTrainingTests
         int warriors = DatabaseManager.ArmyDatabase.IdleArmys[eArmyType.Warrior].Number;
 
         // J033: Train in the camp's menu; the first tile (Warrior, 10 gold and 10 s a soldier) is
-        // chosen, the player asks for 100 (the barracks let 500 train at a time) and trains them.
+        // chosen, the player asks for 100 (the barracks let 500 train at a time) and trains them. The camp
+        // has no workers: the time shown is a fifth more (1/(mainFarmerMax x TrainingParam)), and so it takes.
         OpenTrainSoldierView();
         Assert.Contains(View + "Center/Info_bg/Spr_SelectArmy/Label \"Warrior Lv.1\"", Scene.Screen());
         Assert.Equal("/500", GameSession.Label(View + "Bottom/ArmyNum/Lab_Title"));
         GameSession.Type(View + "Bottom/ArmyNum/Num", "100");
+        Assert.Equal("00:20:00", GameSession.Label(View + "Bottom/Prefab_Bottom/Lab_Train"));
         GameSession.Click(View + "Bottom/Prefab_Bottom/Btn_Train");
         Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
         Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         JsonObject job = (JsonObject)((JsonArray)GameSession.Server.State["training"]).Single(t => (int)t["bid"] == camp.buildingID);
-        Assert.Equal(1000, (int)job["needtime"]);
+        Assert.Equal(1200, (int)job["needtime"]);
 
         // J034: the camp's menu now offers Speed Up; diamonds (one a started minute) finish it.
         GameSession.SelectBuilding(TrainingCampArea);
