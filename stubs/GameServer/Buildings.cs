@@ -783,8 +783,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 8762: a building's workers for a work become num, at most its row's mainFarmerMax (buildFarmerMax
-        /// for a job) and what is free; the new counts follow as 8760. Work 1 is the job where one runs,
-        /// else, on a resource plot, its production team.
+        /// for a job) and what is free; the new counts (8760) go before the answer, on which the worker list
+        /// redraws with them. Work 1 is the job where one runs, else, on a resource plot, its production team.
         /// </summary>
         [Reply(8762)]
         private object ChangeWorkers(short id, byte[] body)
@@ -807,7 +807,7 @@ namespace GameServerStandIn
             if (team == null) WorkerTeams().Add(team = new JsonObject { ["areaid"] = req.areaid, ["worktype"] = req.worktype, ["num"] = 0 });
             team[field] = req.num;
             res.list.AddRange(TeamList());
-            Push(8760, WorkerCount());
+            PushTo(current, 8760, WorkerCount());
             return res;
         }
 

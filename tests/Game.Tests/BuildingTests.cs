@@ -344,8 +344,8 @@ public class BuildingTests
     /// <summary>
     /// J029: "Workers" on the quarry sets how many work there (at most its row's five, and no more
     /// than are free), and the server keeps them; the main screen's workers open the worker list,
-    /// whose quarry row shows that team; its Assign sets the team again, and the list's Back returns
-    /// to the city.
+    /// whose quarry row shows that team; its Assign sets the team again (the list's header shows the
+    /// workers then free), and the list's Back returns to the city.
     /// </summary>
     [Fact]
     public void WorkersAssignedToTheQuarryAreKept()
@@ -382,6 +382,8 @@ public class BuildingTests
         for (int i = 0; i < 5; i++) GameSession.Click(assign + "Btn_Cut");
         GameSession.Click(assign + "Btn_Ok");
         bool back = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free);
+        GameSession.Frames(() => false, 0.5);
+        string listAgain = GameSession.Label("UIRoot/Default/FarmerWorkView/Top/Lab_Farmer");
         GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
@@ -393,6 +395,7 @@ public class BuildingTests
         Assert.Equal("Btn_Shortgreen", change);
         Assert.Equal("Quarry 5/5", again);
         Assert.True(back);
+        Assert.Equal(free + "/" + DatabaseManager.FarmerDatabase.allFarmerNum, listAgain);
         Assert.Contains(GameSession.Server.State["worker_teams"].AsArray(), t => (int)t["areaid"] == Quarry && (int)t["num"] == 0);
     }
 
