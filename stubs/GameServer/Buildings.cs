@@ -360,9 +360,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// An open main task to build (TaskConfig condition 1) counts the highest level a building of its
-        /// buildingType stands at, and is done (status 1) once that reaches its num; the new status for
-        /// 2103 where one changed, else null.
+        /// An open main task to build or upgrade (TaskConfig condition 1 or 2) counts the highest level a
+        /// building of its buildingType stands at, and is done (status 1) once that reaches its num; the new
+        /// status for 2103 where one changed, else null.
         /// </summary>
         private TaskStatus MainTaskProgress()
         {
@@ -371,7 +371,7 @@ namespace GameServerStandIn
             bool changed = false;
             foreach (JsonNode task in tasks)
             {
-                if ((int)task["status"] != 0 || !Table("TaskConfig").TryGetValue((int)task["tid"], out var row) || row["condition"] != "1") continue;
+                if ((int)task["status"] != 0 || !Table("TaskConfig").TryGetValue((int)task["tid"], out var row) || (row["condition"] != "1" && row["condition"] != "2")) continue;
                 int level = 0;
                 foreach (JsonNode p in Plots())
                 {

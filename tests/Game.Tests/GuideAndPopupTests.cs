@@ -211,7 +211,7 @@ public class GuideAndPopupTests
     /// J130: a main task not yet done (build a gold mine) takes the player from the task bar to an
     /// empty resource plot, and the finger points at it; the gold mine built there at once ("Build
     /// now"), the server counts the task done (2103) and the task bar offers its reward; claimed,
-    /// it pays and the bar moves on to the next task.
+    /// it pays and the bar moves on to the next task, upgrading that mine, whose Go opens the mine built.
     /// </summary>
     [Fact]
     public void AnUnfinishedTaskTakesThePlayerToAPlotAndTheFingerPointsAtIt()
@@ -244,6 +244,21 @@ public class GuideAndPopupTests
         bool paid = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 500);
         bool next = GameSession.Frames(() => GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip") == "Upgrade the gold mine (2)");
         string bar = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
+        // That task's Go opens the gold mine built (its ring menu), not a plot to build another; upgraded
+        // there at once, the mine at level 2 completes the task.
+        GameSession.Click(Main + "TaskTip/Btn_TaskTip");
+        bool menu = GameSession.Frames(() => GameSession.Label("UIRoot/Secondary/BuildingView/Menu/Lbl_Name") == "Gold Mine");
+        string go = Scene.Screen();
+        if (menu) GameSession.ClickMenuOption("Upgrade");
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")))
+        {
+            GameSession.Click("UIRoot/Default/BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick");
+            GameSession.Frames(() => DatabaseManager.BuildingDatabase.GetBuilding(pointed.Num).Level == 2);
+            CitySteps.TitleBack();
+        }
+        bool done = GameSession.Frames(() => GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip") == "Upgrade the gold mine (2)   [00FF00]Claim[-]");
+        string upgraded = GameSession.Label(Main + "TaskTip/Btn_TaskTip/Label_TaskTip");
+        int doneStatus = (int)GameSession.Server.StateOf("seeker000001")["login"]["main_task"][0]["status"];
         LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal(eBuildingGrid.Res, pointed.Type);
@@ -255,6 +270,10 @@ public class GuideAndPopupTests
         Assert.Equal(1, status);
         Assert.True(paid);
         Assert.True(next, bar);
+        Assert.True(menu, go);
+        Assert.DoesNotContain("ConstructionView", go);
+        Assert.True(done, upgraded);
+        Assert.Equal(1, doneStatus);
     }
 
     /// <summary>The server pushes a message on its own (its HTTP push route, as the README shows).</summary>
