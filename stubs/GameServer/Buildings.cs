@@ -376,9 +376,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// An open main task to build (TaskConfig condition 1) counts the highest level a building of its
-        /// buildingType stands at, and is done (status 1) once that reaches its num; the new status for
-        /// 2103 where one changed, else null.
+        /// An open main task to build or upgrade (TaskConfig condition 1 or 2) counts the highest level a
+        /// building of its buildingType stands at, and is done (status 1) once that reaches its num; the new
+        /// status for 2103 where one changed, else null.
         /// </summary>
         private TaskStatus MainTaskProgress()
         {
@@ -387,7 +387,7 @@ namespace GameServerStandIn
             bool changed = false;
             foreach (JsonNode task in tasks)
             {
-                if ((int)task["status"] != 0 || !Table("TaskConfig").TryGetValue((int)task["tid"], out var row) || row["condition"] != "1") continue;
+                if ((int)task["status"] != 0 || !Table("TaskConfig").TryGetValue((int)task["tid"], out var row) || (row["condition"] != "1" && row["condition"] != "2")) continue;
                 int level = 0;
                 foreach (JsonNode p in Plots())
                 {
@@ -799,8 +799,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 8762: a building's workers for a work become num, at most its row's mainFarmerMax (buildFarmerMax
-        /// for a job) and what is free; the new counts follow as 8760. Work 1 is the job where one runs,
-        /// else, on a resource plot, its production team.
+        /// for a job) and what is free; the new counts (8760) go before the answer, on which the worker list
+        /// redraws with them. Work 1 is the job where one runs, else, on a resource plot, its production team.
         /// </summary>
         [Reply(8762)]
         private object ChangeWorkers(short id, byte[] body)
@@ -823,7 +823,7 @@ namespace GameServerStandIn
             if (team == null) WorkerTeams().Add(team = new JsonObject { ["areaid"] = req.areaid, ["worktype"] = req.worktype, ["num"] = 0 });
             team[field] = req.num;
             res.list.AddRange(TeamList());
-            Push(8760, WorkerCount());
+            PushTo(current, 8760, WorkerCount());
             return res;
         }
 
