@@ -65,7 +65,8 @@ public class WorldMapDatabase
     }
 
     /// <summary>
-    /// The map server took the login: the map of the server looked at is open until endTime.
+    /// The map server took the login: the map of the server looked at is open until endTime. A login
+    /// again after the map connection dropped keeps the map where it is.
     /// </summary>
     public void MigrateLoginRes(int time)
     {
@@ -78,9 +79,16 @@ public class WorldMapDatabase
         {
             GameMain.instance.fsm.State = GameState.WORLD_MAP;
         }
-        else
+        else if (GameMain.instance.connectMapLogic.isReConnect)
         {
             DatabaseManager.MapDatabase.ReqsMapData();
+        }
+        else
+        {
+            // A trip begun on a map: it goes to the place chosen (JumpOtherServerMap's PosX/PosY), asks
+            // for that server's tiles there, and shows that server's heads-up view, as entering the map does.
+            Message.instance.Send((int)MessageID.JumpTo, JumpType.MapPos, DatabaseManager.MapDatabase.PosX, DatabaseManager.MapDatabase.PosY);
+            UIManager.Instance.ShowView(isCrossServer ? "CrossServerView" : "MainUIView");
         }
     }
 

@@ -9,15 +9,15 @@ public partial class CrossServerTests
     private const string Folder = "UIRoot/Secondary/CollectionFolderView/";
 
     /// <summary>
-    /// J109: on server 2's map the bookmark button opens the bookmarks list with the roamer's two tiles kept
-    /// by the server, newest first: Iron Wolf's castle and an empty place, each with its place; a deleted one
-    /// leaves the list at once; Back leaves it for the map; from the list again, Iron Wolf's place opens the own
-    /// map there, the leaving of server 2's map answered at once (2531).
+    /// J109: on server 2's map (gone to from the own map) the bookmark button opens the bookmarks list with
+    /// the roamer's two tiles kept by the server, newest first: Iron Wolf's castle and an empty place, each
+    /// with its place; a deleted one leaves the list at once; Back leaves it for the map; from the list again,
+    /// Iron Wolf's place opens the own map there, the leaving of server 2's map answered at once (2531).
     /// </summary>
     [Fact]
     public void TheBookmarksListShowsTheTilesKept()
     {
-        ToServer2("roamer000001");
+        ToServer2("roamer000001", true);
         try
         {
             GameSession.Click(Cross + "BottomLeft/Btn_CrossPVP/Btn_Collect");

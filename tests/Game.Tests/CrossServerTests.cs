@@ -12,14 +12,14 @@ public partial class CrossServerTests
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
 
     /// <summary>
-    /// J120: on server 2's map an empty tile offers "Move here"; ServerChangeView tells the time left
-    /// there; OK moves the castle (1010: the item is taken, the lord is on server 2) and the game logs in
-    /// again onto the new server.
+    /// J120: on server 2's map, gone to from the own map, an empty tile offers "Move here" (server 2's
+    /// menu); ServerChangeView tells the time left there; OK moves the castle (1010: the item is taken, the
+    /// lord is on server 2) and the game logs in again onto the new server.
     /// </summary>
     [Fact]
     public void TheCastleMovesToAnotherServersMap()
     {
-        ToServer2("wayfarer0001");
+        ToServer2("wayfarer0001", true);
         try
         {
             GameSession.TapTile(150, 160);
@@ -109,16 +109,17 @@ public partial class CrossServerTests
     }
 
     /// <summary>
-    /// The account's own map seen and left (its place kept for the next visit) → the defence report → Sir
-    /// Blade's place (#2) → server 2's map there, under CrossServerView.
+    /// The account's own map seen and left (its place kept for the next visit), or not left (fromMap) → the
+    /// defence report → Sir Blade's place (#2) → server 2's map there, under CrossServerView, no castle of
+    /// the own map on it.
     /// </summary>
-    private static void ToServer2(string account)
+    private static void ToServer2(string account, bool fromMap = false)
     {
         EventSteps.InCity();
         LordSteps.LogInAs(account);
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
         Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3));
-        WorldMapTests.LeaveMap();
+        if (!fromMap) WorldMapTests.LeaveMap();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Default/WarInfoView/Top/Scroll View/WarInfoCommon") != null));
@@ -132,5 +133,6 @@ public partial class CrossServerTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && DatabaseManager.WorldMapDatabase.IsLoadSuccess));
         Assert.Equal("S2", GameSession.Label(Cross + "Bottom/Lab_Zone"));
         Assert.Equal("X: 150", GameSession.Label(Cross + "Bottom/MapPos/PosX"));
+        Assert.True(Scene.Find("UIRoot/Scene/MapCastleName(Clone)") == null, Scene.Screen());
     }
 }
