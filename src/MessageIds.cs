@@ -177,9 +177,12 @@ public static class MessageID
     // Formerly MessageName.
     public const int CS_Check_Building = 20901;
     public const int CS_Reset_Bubble = 20902;
-    public const int MN_BuildingStateChange = 20903;
-    public const int MN_CMD_CITYMAIN_VIEW_2 = 20904;
-    public const int MN_CMD_JUMP_CROSS_SERVER_VIEW = 20905;
+    /// <summary>BuildingDatabase sends 9006 when the castle's state changes (built, upgraded).</summary>
+    public const int MN_BuildingStateChange = 9006;
+    /// <summary>HomeBuildLogic's jump to a building (2006), sent with the area id and false.</summary>
+    public const int MN_CMD_CITYMAIN_VIEW_2 = BuildingJumpBack;
+    /// <summary>MapSceneLogic's MSG_SET_MAP_POS: the map goes to MapDatabase.mapPosX/mapPosY.</summary>
+    public const int MN_CMD_JUMP_CROSS_SERVER_VIEW = MSG_SET_MAP_POS;
     public const int MN_CMD_JUMP_XY = 20906;
     public const int UPDATE_MAP_RESOURCES = 20907;
 
@@ -310,7 +313,8 @@ public static class MessageID
     public const int ChangeShowItem = 22401;
 
     // Formerly ActionCmd.
-    public const int S2C_User_TransferDoor = 22501;
+    /// <summary>PlayerDatabase.SetCrossDoorInfo sends 7153 once the transfer door is known.</summary>
+    public const int S2C_User_TransferDoor = 7153;
 
     // Formerly cmd.Action.
     public const int ResList_S2C_ResponseCode = 22601;

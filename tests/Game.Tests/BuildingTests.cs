@@ -55,8 +55,9 @@ public class BuildingTests
     /// J019, J026: castle level 6 needs a gold mine at level 5. While it is missing the upgrade
     /// screen names it, greys both buttons and "Upgrade" only tells what is missing. A gold mine
     /// built and upgraded at once ("Build now", four times "Upgrade now") for diamonds reaches level
-    /// 5; then "Upgrade now" takes the castle to level 6, which shows the building it unlocks.
-    /// (On a lord of its own: the test account's castle stays at level 5.)
+    /// 5 (the gold mine's "Go" in the castle's upgrade screen turns the city to it); then "Upgrade now"
+    /// takes the castle to level 6, which shows the building it unlocks. (On a lord of its own: the
+    /// test account's castle stays at level 5.)
     /// </summary>
     [Fact]
     public void TheCastleReachesLevel6WithAGoldMineAtLevel5AndUnlocksTheIronMine()
@@ -74,6 +75,13 @@ public class BuildingTests
         long diamonds = (long)GameSession.Server.StateOf(Builder)["resources"]["5"];
 
         BuildNow(GoldMine, "Gold Mine");
+        // The gold mine's row: "Go" leaves the upgrade screen for the city, turned to the gold mine (2006).
+        Menu(9101, "Upgrade");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
+        GameSession.Click(LevelUp + "Bottom/Tween/condition_bg/UIScrollView/UIGrid/BuildConditionItem(Clone)/btn_go");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        Assert.True(GameSession.Frames(() => Vector2.Distance(Camera.main.WorldToScreenPoint(GameSession.Plot(GoldMine).transform.position),
+            new Vector2(Screen.width / 2f, Screen.height / 2f)) < 20));
         for (int level = 2; level <= 5; level++)
         {
             Menu(GoldMine, "Upgrade");

@@ -8,7 +8,7 @@ public partial class CrossServerTests
     /// <summary>
     /// On server 2's map an empty tile offers "Transfer door"; without a door item it costs
     /// CrossServiceDoorCost diamonds; OK sets the door up there (8940), the map names it the player's door
-    /// (2565) and the own server tells the door.
+    /// (2565) and the own server tells the door: the map tools' transfer button is no longer grey.
     /// </summary>
     [Fact]
     public void ATransferDoorIsSetUpOnAnotherServersMap()
@@ -25,6 +25,8 @@ public partial class CrossServerTests
             GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
             Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label") == "Transfer door set up."));
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.IsHasTransterDoor));
+            UISprite transfer = Scene.Find(Cross + "BottomLeft/Btn_CrossPVP/Btn_Transfer").GetComponent<UISprite>();
+            Assert.True(GameSession.Frames(() => transfer.atlas.name == "NMain4"), transfer.atlas.name);
             Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Scene/MapDoorName(Clone)/Label") == "My Transfer Door"), Scene.Screen());
             JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
 
