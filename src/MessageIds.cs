@@ -251,7 +251,8 @@ public static class MessageID
     public const int RemoveMapViewTouch = 21602;
 
     // Formerly MapEvent.
-    public const int MapAttackMonsterComplete = 21701;
+    /// <summary>MapDatabase sends it as MapInitMonsterListInfo once the attacks left and bought change (3018).</summary>
+    public const int MapAttackMonsterComplete = MapInitMonsterListInfo;
     /// <summary>MapGridLogic sends 2103 (x, y) when the map centre moves.</summary>
     public const int MapClick = 2103;
 
@@ -307,7 +308,8 @@ public static class MessageID
     public const int TaskSkipToMap = 2008;
 
     // Formerly ChatViewEvent.
-    public const int ChangeShowItem = 22401;
+    /// <summary>A tile's name and place for the chat opened on it; MapOperateView sends it as 2304.</summary>
+    public const int ChangeShowItem = 2304;
 
     // Formerly ActionCmd.
     public const int S2C_User_TransferDoor = 22501;

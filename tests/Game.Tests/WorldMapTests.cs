@@ -121,7 +121,7 @@ public class WorldMapTests
     /// J118: tap the knight: MapMonsterView shows it; Attack opens BattleView set for its tile. The
     /// Warrior's screen shows its attacks left and drops; the great dragon has its own screen. The hunter's
     /// one attack left goes on the Warrior: none is left, so the knight offers one to buy for 1 diamond
-    /// (BuyMonsterDailyNum); bought, the knight can be attacked again.
+    /// (BuyMonsterDailyNum); bought, the open screen offers the attack at once.
     /// </summary>
     [Fact]
     public void AttackingAMonsterSetsTheMarchForIt()
@@ -167,11 +167,10 @@ public class WorldMapTests
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 2), "3017 is left unanswered");
             Assert.Equal(diamonds - 1, (long)GameSession.Server.StateOf("hunter000001")["resources"]["5"]);
             Assert.Equal(diamonds - 1, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
-            GameSession.Click(Monster + "Mask");
-            GameSession.TapTile(301, 404);
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView")));
+            // The open screen shows the bought attack at once.
             Assert.Equal("Attacks left today: 1", GameSession.Label(Monster + "Bg2/Lab_Tip"));
             Assert.NotNull(Scene.Find(Monster + "Btn_Attack"));
+            Assert.Null(Scene.Find(Monster + "Btn_Buy"));
             GameSession.Click(Monster + "Mask");
             Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
 
