@@ -28,8 +28,9 @@ public class GuideAndPopupTests
         // Where the first tap does not reach the academy, the player taps again.
         if (!GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5, 2)) GameSession.SelectBuilding(9103);
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.level == 5), Scene.Screen());
-        // Raised while the ring menu is open, the popup waits for it to close (a tap on the ground).
-        CitySteps.TapGround();
+        // Raised while the ring menu is open, the popup waits for it to close (a tap on the ground; one
+        // taken by the popup's mask would close the popup).
+        if (UIManager.Instance.IsShowView("BuildingView")) CitySteps.TapGround();
         bool shown = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneLevelUpRewardView"));
         string screen = Scene.Screen();
         GameSession.Click(Popup + "TalentTipGroup/Btn_Check");
@@ -54,8 +55,8 @@ public class GuideAndPopupTests
     /// J129: a new player's guide opens with two words of the guide, each tapped away (the step
     /// reached kept by the server, 3007; the second by a tap on a plot, which the guide's mask over
     /// the screen takes), then points at an empty plot; a tap beside it is the mask's (the skip
-    /// question), tapping the plot ends the guide (3009) and opens the plot's building screen, whose
-    /// back returns to the city.
+    /// question, whose own mask takes a tap on the plot and closes it), tapping the plot ends the
+    /// guide (3009) and opens the plot's building screen, whose back returns to the city.
     /// </summary>
     [Fact]
     public void TheGuideTalksThenPointsAtAPlotWhoseTapEndsIt()
@@ -73,11 +74,15 @@ public class GuideAndPopupTests
         bool plotUntouched = !UIManager.Instance.IsShowView("ConstructionView");
         Assert.True(GameSession.Frames(() => GuideManager.instance.Id == 4), Scene.Screen());
         Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 3));
-        // A tap beside the hole (on plot 9305) is the mask's: it asks whether to skip the guide; Cancel keeps it.
+        // A tap beside the hole (on plot 9305) is the mask's: it asks whether to skip the guide.
         GameSession.Tap(GameSession.OnScreen(GameSession.Plot(9305).transform.position));
         bool masked = !UIManager.Instance.IsShowView("ConstructionView")
             && GameSession.Frames(() => GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab") == LanguageManager.Instance.GetLanguage("GuideSkipMsg"));
-        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button1");
+        // A tap on the pointed plot while the question is open is the question's mask's, which closes it
+        // as Cancel would: the plot stays shut, the guide goes on.
+        GameSession.Tap(GameSession.OnScreen(GameSession.Plot(9301).transform.position));
+        bool maskClosed = !GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView"), 1)
+            && !UIManager.Instance.IsShowView("DialogView") && GuideManager.instance.IsGuide;
         GameSession.SelectBuilding(9301);
         bool built = GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView"));
         bool over = GameSession.Frames(() => (int)GameSession.Server.StateOf("pupil000001")["newbie"] == 0);
@@ -91,6 +96,7 @@ public class GuideAndPopupTests
         Assert.Equal(LanguageManager.Instance.GetLanguage("GuideMsg2"), second);
         Assert.True(plotUntouched);
         Assert.True(masked);
+        Assert.True(maskClosed);
         Assert.True(built);
         Assert.True(over);
         Assert.True(skipGone);

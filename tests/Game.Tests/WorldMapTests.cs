@@ -121,7 +121,8 @@ public class WorldMapTests
     /// J118: tap the knight: MapMonsterView shows it; Attack opens BattleView set for its tile. The
     /// Warrior's screen shows its attacks left and drops; the great dragon has its own screen. The hunter's
     /// one attack left goes on the Warrior: none is left, so the knight offers one to buy for 1 diamond
-    /// (BuyMonsterDailyNum); bought, the open screen offers the attack at once.
+    /// (BuyMonsterDailyNum); bought, the open screen offers the attack at once, and a tap on the map under
+    /// it is the screen's mask's (it closes; nothing opens behind it).
     /// </summary>
     [Fact]
     public void AttackingAMonsterSetsTheMarchForIt()
@@ -171,8 +172,9 @@ public class WorldMapTests
             Assert.Equal("Attacks left today: 1", GameSession.Label(Monster + "Bg2/Lab_Tip"));
             Assert.NotNull(Scene.Find(Monster + "Btn_Attack"));
             Assert.Null(Scene.Find(Monster + "Btn_Buy"));
-            GameSession.Click(Monster + "Mask");
-            Assert.False(UIManager.Instance.IsShowView("MapMonsterView"));
+            // A tap on the knight under the screen is its mask's: the screen closes and the map opens nothing.
+            GameSession.TapTile(301, 404);
+            Assert.False(GameSession.Frames(() => UIManager.Instance.IsShowView("MapMonsterView") || UIManager.Instance.IsShowView("MapOperateView"), 1));
 
             GameSession.TapTile(298, 399);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapGreatDragonView")));
