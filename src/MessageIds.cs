@@ -316,8 +316,8 @@ public static class MessageID
     public const int TaskSkipToMap = 2008;
 
     // Formerly ChatViewEvent.
-    /// <summary>A tile's name and place for the chat opened on it; MapOperateView sends it as 2304.</summary>
-    public const int ChangeShowItem = 2304;
+    /// <summary>A tile's name and place for the chat opened on it (ChatView's REQ_PRIVATE_TIP, MapOperateView's 2304).</summary>
+    public const int ChangeShowItem = REQ_PRIVATE_TIP;
 
     // Formerly ActionCmd.
     /// <summary>PlayerDatabase.SetCrossDoorInfo sends 7153 once the transfer door is known.</summary>
