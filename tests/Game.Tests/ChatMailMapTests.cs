@@ -57,7 +57,8 @@ public class ChatMailMapTests
 
             // The world page (2307) comes from the server into ChatDatabase.
             Assert.True(GameSession.Frames(() => DatabaseManager.ChatDatabase.GetChatData(ChatType.World).Count > 0));
-            ChatData line = DatabaseManager.ChatDatabase.GetMsgData(ChatType.World, -1, 0);
+            // Its oldest line (a test that founds an alliance adds the founding notice after it).
+            ChatData line = DatabaseManager.ChatDatabase.GetFirstData(ChatType.World);
             Assert.Equal("Lady Ash", line.nickName);
             Assert.Equal("Hello from the world channel", line.message);
             Assert.Contains("/Msg \"", Scene.Screen());
