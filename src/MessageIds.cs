@@ -165,7 +165,8 @@ public static class MessageID
     public const int CLEAR_INPUT_TEXT = 20801;
     public const int REFRESH_CHAT_PANEL = 20802;
     public const int REQ_PRIVATE_OK = 20803;
-    public const int REQ_PRIVATE_TIP = 20804;
+    /// <summary>MapOperateView sends 2304 with the tile's name and place to the chat it opens.</summary>
+    public const int REQ_PRIVATE_TIP = 2304;
     public const int REQ_PRIVATE_VIEW = 20805;
     /// <summary>ChatRollCallView sends it as MessageID.MSG_CHAT_SWITCH_ROLL_CALL.</summary>
     public const int ROLLCALL_PANEL = MSG_CHAT_SWITCH_ROLL_CALL;
@@ -288,7 +289,8 @@ public static class MessageID
     public const int SEND_ALLBATTLE = 22004;
     public const int SEND_MAP_BATTLE_RESUME = 22005;
     public const int SEND_MAP_INFO_REMOVE = 22006;
-    public const int SEND_MAP_JUMP_TO = 22007;
+    /// <summary>FarmerItem sends it with the area id: HomeBuildLogic's 2006 (BuildingJumpBack).</summary>
+    public const int SEND_MAP_JUMP_TO = BuildingJumpBack;
 
     // Formerly ProtoIndexDefine.
     public const int GetBuildListInfo = 22101;

@@ -344,8 +344,8 @@ public class BuildingTests
     /// <summary>
     /// J029: "Workers" on the quarry sets how many work there (at most its row's five, and no more
     /// than are free), and the server keeps them; the main screen's workers open the worker list,
-    /// whose quarry row shows that team; its Assign sets the team again, and the list's Back returns
-    /// to the city.
+    /// whose quarry row shows that team; its Assign sets the team again, its picture opens the quarry's
+    /// ring menu in the city, and the list's Back returns to the city.
     /// </summary>
     [Fact]
     public void WorkersAssignedToTheQuarryAreKept()
@@ -382,6 +382,12 @@ public class BuildingTests
         for (int i = 0; i < 5; i++) GameSession.Click(assign + "Btn_Cut");
         GameSession.Click(assign + "Btn_Ok");
         bool back = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free);
+        // The row's picture goes to the quarry in the city: its ring menu opens.
+        GameSession.ClickObject(WorkerRow("Quarry").transform.Find("Spr_bg").gameObject);
+        bool ring = GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView"));
+        string menu = Scene.Screen();
+        CitySteps.TapGround();
+        GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
         GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
@@ -393,6 +399,8 @@ public class BuildingTests
         Assert.Equal("Btn_Shortgreen", change);
         Assert.Equal("Quarry 5/5", again);
         Assert.True(back);
+        Assert.True(ring, menu);
+        Assert.Contains("BuildingView/Menu/Lbl_Name \"Quarry\"", menu);
         Assert.Contains(GameSession.Server.State["worker_teams"].AsArray(), t => (int)t["areaid"] == Quarry && (int)t["num"] == 0);
     }
 

@@ -141,6 +141,30 @@ public class RallyAndShareTests
         }
     }
 
+    /// <summary>
+    /// J100: a tile's menu on the map shares its place: the chat opens on the world channel, where the
+    /// line with Iron Wolf's name and place comes back from the server.
+    /// </summary>
+    [Fact]
+    public void ATilesPlaceIsSharedToTheWorldChat()
+    {
+        WorldMapTests.EnterMap();
+        try
+        {
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/BtnThrowPos");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Chat + "Top/ChatScroll", "Msg", "[521900]Iron Wolf(#1 X:296 Y:397)[-]", "Msg") != null), Scene.Screen());
+            Assert.Contains("Iron Wolf(#1 X:296 Y:397)", GameSession.Server.State["chat"]["world"].ToJsonString());
+            GameSession.Click(Chat + "Top/Btn_Back");
+        }
+        finally
+        {
+            WayHome.Go();
+        }
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
     /// <summary>In Silver Hawks, a 5-minute rally of 100 warriors on Iron Wolf's castle from the map, then back in the city.</summary>
     private static void DeclareRally()
     {
