@@ -651,7 +651,7 @@ public class MessageCode
     public const short MSG_MAPJUMP = 2008;          //the jump JumpLogic handles
     public const short MSG_SC_ALLIANCE_NEWS_INFO = 3002;        //AllianceNewsInfo, as the member views read it
     public const short MSG_SC_GET_ALLIANCE_INFO_RESULT = 3000;  //closes the alliance views
-    public const short MSG_SC_HAVE_ATTACK_WAR_URGENCE = 22704;
+    public const short MSG_SC_HAVE_ATTACK_WAR_URGENCE = 3003;  //MilitaryDatabase: an alliance member is attacked
     public const short MSG_SC_HAVE_MASS_ASSIGN = 7134;          //MilitaryDatabase: rally and reinforcement counts
     public const short MSG_SC_UPDATE_ALLIANCE_INFO = 22705;
     public const short MSG_UI_ALLIANCE_TECH_OPEN_DETAIL_WINDOW = 22706;

@@ -18,6 +18,39 @@ public class AllianceMembersTests
     private const string Tip = "UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label";
 
     /// <summary>
+    /// J079, J106: Lord Caller has Silver Hawks' screen open when Iron Wolf's march on Talon comes (the
+    /// server's war situation, 2503): the member list shows Talon under attack (the warning in place of
+    /// his head).
+    /// </summary>
+    [Fact]
+    public void AMemberUnderAttackIsMarkedInTheMemberList()
+    {
+        GameSession.LoggedIn();
+        LordSteps.LogInAs("caller0001");
+        try
+        {
+            GameSession.Click(Main + "/Bottom/Btn_League");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Home + "/Top/Info/Name") == "(SHK)Silver Hawks"));
+            LordSteps.Push("caller0001", "{\"id\":2503,\"message\":{\"sit\":[{\"gfbID\":\"w20002\",\"eventType\":2,\"last\":1800,\"all\":3600,\"canAssist\":true,"
+                + "\"attacker\":[{\"uid\":30001,\"nickname\":\"Iron Wolf\",\"icon\":3,\"pos\":{\"x\":296,\"y\":397},\"gid\":\"\",\"gcname\":\"\"}],"
+                + "\"defencer\":[{\"uid\":20002,\"nickname\":\"Talon\",\"icon\":1,\"pos\":{\"x\":303,\"y\":402},\"gid\":\"A20001\",\"gcname\":\"SHK\"}]}]}}");
+            Assert.True(GameSession.Frames(() => DatabaseManager.MilitaryDatabase.GetAllianceDefencerList().Exists(d => d.uid == 20002)));
+            GameSession.Click(Home + "/Bottom/Btns/Btn_Mail");
+            GameObject talon = null;
+            Assert.True(GameSession.Frames(() => (talon = AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Talon", "")) != null), Scene.Screen());
+            bool warned = GameSession.Frames(() => talon.transform.Find("Warning").GetComponent<UISprite>().enabled && !talon.transform.Find("Head").gameObject.activeSelf, 3);
+            string screen = Scene.Screen();
+            WayHome.CloseScreens();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+            Assert.True(warned, screen);
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
+    }
+
+    /// <summary>
     /// J085: the help screen lists a member's open request (2031), so "help all" is offered; helping
     /// (2032) adds the contribution earned to the day's help progress.
     /// </summary>
