@@ -28,6 +28,7 @@ public static class MessageID
     public const int MSG_MAP_ARMY_POS = 2104;
     /// <summary>UIManager sends 2115 when MapAllianceBuildView hides.</summary>
     public const int MSG_CANCEL_MAP_OPERATE = 2115;
+    /// <summary>BattleQueueView sends it as MessageID.SEND_MAP_BATTLE_RESUME on leaving the queue on the map.</summary>
     public const int MSG_REQ_MAP_DATA = 20103;
     /// <summary>GuideManager sends 2109.</summary>
     public const int MSG_SHOW_GUIDE = 2109;
@@ -35,7 +36,8 @@ public static class MessageID
     public const int MSG_ATK_INTERFERE = 5006;
     /// <summary>Sent by MapDatabase as MessageID.Map_MapGridTerritoryRange.</summary>
     public const int MSG_MAP_SHOW_TERRITORY_RANGE = 20104;
-    public const int MSG_MAIN_UI_CLOSE_ARMY = 20105;
+    /// <summary>BattleQueueItem sends 2105 after showing the main UI, before a jump to a march's end.</summary>
+    public const int MSG_MAIN_UI_CLOSE_ARMY = 2105;
     public const int MSG_SELECT_ALLIANCEBUILD_COLOR = 20106;
 
     /// <summary>UIManager sends 9014 with the text and the y position.</summary>
@@ -159,7 +161,8 @@ public static class MessageID
     /// <summary>MissionDatabase sends 6007 (the sorted bounties) to RewardView.</summary>
     public const int OnGetMissionAll = 6007;
     public const int OnMissionComplete = 20704;
-    public const int OnMissionbuy = 20705;
+    /// <summary>The shop purchase's answer sends 6012 (the buy popups hear it too).</summary>
+    public const int OnMissionbuy = 6012;
 
     // Formerly MessageDefine.
     public const int CLEAR_INPUT_TEXT = 20801;
@@ -167,7 +170,8 @@ public static class MessageID
     public const int REQ_PRIVATE_OK = 20803;
     /// <summary>MapOperateView sends 2304 with the tile's name and place to the chat it opens.</summary>
     public const int REQ_PRIVATE_TIP = 2304;
-    public const int REQ_PRIVATE_VIEW = 20805;
+    /// <summary>OtherThaneDetailView's Back sends 7121 when the profile was opened from a private chat.</summary>
+    public const int REQ_PRIVATE_VIEW = 7121;
     /// <summary>ChatRollCallView sends it as MessageID.MSG_CHAT_SWITCH_ROLL_CALL.</summary>
     public const int ROLLCALL_PANEL = MSG_CHAT_SWITCH_ROLL_CALL;
     /// <summary>ChatExtItem and ChatFaceView send 2305 to close the face and extension panels.</summary>
@@ -287,7 +291,7 @@ public static class MessageID
     /// <summary>ItemAccView listens to 9019.</summary>
     public const int SEND_ACCINFO = 9019;
     public const int SEND_ALLBATTLE = 22004;
-    public const int SEND_MAP_BATTLE_RESUME = 22005;
+    public const int SEND_MAP_BATTLE_RESUME = MSG_REQ_MAP_DATA;
     public const int SEND_MAP_INFO_REMOVE = 22006;
     /// <summary>FarmerItem sends it with the area id: HomeBuildLogic's 2006 (BuildingJumpBack).</summary>
     public const int SEND_MAP_JUMP_TO = BuildingJumpBack;
@@ -332,11 +336,13 @@ public static class Command
     public const int MSG_TECH_DETAIL = MessageCode.MSG_UI_ALLIANCE_TECH_OPEN_DETAIL_WINDOW;
     /// <summary>3000 closes the alliance views and returns to the main UI.</summary>
     public const int MSG_PLAYER_STATUS_NFY = 3000;
-    public const int MSG_ESC_PROCESSIN = 22203;
+    /// <summary>UIManager.Back sends 8049 while AllianceTechnologyView shows.</summary>
+    public const int MSG_ESC_PROCESSIN = 8049;
     public const int MarketInfoRsp = 22204;
     public const int SpotRouteSelect = 22205;
     public const int UserMarketBookInfo = 22206;
-    public const int MarketTraderInfoRsp = 22207;
+    /// <summary>UIManager.Back sends 8048 while MarketView shows.</summary>
+    public const int MarketTraderInfoRsp = 8048;
     /// <summary>ItemAccView listens to 9019.</summary>
     public const int AccelerateClick = 9019;
     /// <summary>MoveCityTipView ends the move-city mode with it once the move is asked for.</summary>
