@@ -143,26 +143,30 @@ public class RallyAndShareTests
 
     /// <summary>
     /// J100: a tile's menu on the map shares its place: the chat opens on the world channel, where the
-    /// line with Iron Wolf's name and place comes back from the server.
+    /// line with Iron Wolf's name and place comes back from the server. (A new lord shares it, so the
+    /// test lord's world channel keeps its newest line.)
     /// </summary>
     [Fact]
     public void ATilesPlaceIsSharedToTheWorldChat()
     {
-        WorldMapTests.EnterMap();
+        GameSession.LoggedIn();
+        LordSteps.LogInAs("pointer00001");
         try
         {
+            WorldMapTests.EnterMap();
             GameSession.TapTile(296, 397);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/BtnThrowPos");
             Assert.True(GameSession.Frames(() => AllianceSteps.Row(Chat + "Top/ChatScroll", "Msg", "[521900]Iron Wolf(#1 X:296 Y:397)[-]", "Msg") != null), Scene.Screen());
-            Assert.Contains("Iron Wolf(#1 X:296 Y:397)", GameSession.Server.State["chat"]["world"].ToJsonString());
+            Assert.Contains("Iron Wolf(#1 X:296 Y:397)", GameSession.Server.StateOf("pointer00001")["chat"]["world"].ToJsonString());
             GameSession.Click(Chat + "Top/Btn_Back");
+            WayHome.Go();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
         }
         finally
         {
-            WayHome.Go();
+            LordSteps.LogInAs(GameSession.Account);
         }
-        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>In Silver Hawks, a 5-minute rally of 100 warriors on Iron Wolf's castle from the map, then back in the city.</summary>
