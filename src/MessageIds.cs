@@ -28,6 +28,7 @@ public static class MessageID
     public const int MSG_MAP_ARMY_POS = 2104;
     /// <summary>UIManager sends 2115 when MapAllianceBuildView hides.</summary>
     public const int MSG_CANCEL_MAP_OPERATE = 2115;
+    /// <summary>BattleQueueView sends it as MessageID.SEND_MAP_BATTLE_RESUME on leaving the queue on the map.</summary>
     public const int MSG_REQ_MAP_DATA = 20103;
     /// <summary>GuideManager sends 2109.</summary>
     public const int MSG_SHOW_GUIDE = 2109;
@@ -162,7 +163,8 @@ public static class MessageID
     /// <summary>MissionDatabase sends 6007 (the sorted bounties) to RewardView.</summary>
     public const int OnGetMissionAll = 6007;
     public const int OnMissionComplete = 20704;
-    public const int OnMissionbuy = 20705;
+    /// <summary>The shop purchase's answer sends 6012 (the buy popups hear it too).</summary>
+    public const int OnMissionbuy = 6012;
 
     // Formerly MessageDefine.
     public const int CLEAR_INPUT_TEXT = 20801;
@@ -295,9 +297,10 @@ public static class MessageID
     /// <summary>ItemAccView listens to 9019.</summary>
     public const int SEND_ACCINFO = 9019;
     public const int SEND_ALLBATTLE = 22004;
-    public const int SEND_MAP_BATTLE_RESUME = 22005;
+    public const int SEND_MAP_BATTLE_RESUME = MSG_REQ_MAP_DATA;
     public const int SEND_MAP_INFO_REMOVE = 22006;
-    public const int SEND_MAP_JUMP_TO = 22007;
+    /// <summary>FarmerItem sends it with the area id: HomeBuildLogic's 2006 (BuildingJumpBack).</summary>
+    public const int SEND_MAP_JUMP_TO = BuildingJumpBack;
 
     // Formerly ProtoIndexDefine.
     public const int GetBuildListInfo = 22101;

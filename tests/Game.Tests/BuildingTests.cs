@@ -386,7 +386,8 @@ public class BuildingTests
     /// J029: "Workers" on the quarry sets how many work there (at most its row's five, and no more
     /// than are free), and the server keeps them; the main screen's workers open the worker list,
     /// whose quarry row shows that team; its Assign sets the team again (the list's header shows the
-    /// workers then free), and the list's Back returns to the city.
+    /// workers then free), its picture opens the quarry's ring menu in the city, and the list's Back
+    /// returns to the city.
     /// </summary>
     [Fact]
     public void WorkersAssignedToTheQuarryAreKept()
@@ -425,6 +426,12 @@ public class BuildingTests
         bool back = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free);
         GameSession.Frames(() => false, 0.5);
         string listAgain = GameSession.Label("UIRoot/Default/FarmerWorkView/Top/Lab_Farmer");
+        // The row's picture goes to the quarry in the city: its ring menu opens.
+        GameSession.ClickObject(WorkerRow("Quarry").transform.Find("Spr_bg").gameObject);
+        bool ring = GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView"));
+        string menu = Scene.Screen();
+        CitySteps.TapGround();
+        GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
         GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
@@ -437,6 +444,8 @@ public class BuildingTests
         Assert.Equal("Quarry 5/5", again);
         Assert.True(back);
         Assert.Equal(free + "/" + DatabaseManager.FarmerDatabase.allFarmerNum, listAgain);
+        Assert.True(ring, menu);
+        Assert.Contains("BuildingView/Menu/Lbl_Name \"Quarry\"", menu);
         Assert.Contains(GameSession.Server.State["worker_teams"].AsArray(), t => (int)t["areaid"] == Quarry && (int)t["num"] == 0);
     }
 
