@@ -270,10 +270,10 @@ namespace GameServerStandIn
                         bid = Cell(first, "id");
                         cost = RowCost(first);
                         if (req.option == 10) cost = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Diamonds(Cell(first, "time"), cost) } };
+                        if (req.farmer > FreeWorkers()) return Refused(LackWorkers);
                         if (!Pay(cost)) return Refused(Short(cost));
                         if (plot == null) Plots().Add(plot = new JsonObject { ["areaID"] = req.areaID, ["buildingID"] = bid });
                         plot["buildingID"] = bid;
-                        if (req.farmer > FreeWorkers()) return Refused(LackWorkers);
                         if (req.option == 9) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 1, Cell(first, "time"), req.farmer));
                         else
                         {
