@@ -49,7 +49,7 @@ public class AccountAndLordTests
     }
 
     /// <summary>
-    /// J010: the events ship sends a new lord to rename first; that rename is free (no price, no diamonds)
+    /// J010: the events ship sends a new lord to rename first (the guide tells him so); that rename is free (no price, no diamonds)
     /// and the main screen shows the new name; the ship then opens the events, and a second rename in the
     /// same session, from the settings, costs changeNamePrice diamonds.
     /// </summary>
@@ -64,6 +64,10 @@ public class AccountAndLordTests
             // The events ship (eBuildingType.Ship, the first plot of OtherBuildingConfig).
             GameSession.SelectBuilding(1);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneChangeNameView")), Scene.Screen());
+            // The guide's tip over it says why; a tap on its mask takes it away.
+            Assert.Equal("Choose a name for your lord first.", GameSession.Label("UIRoot/TipAndWraning/GuideView/Center/MsgBg/MsgLab"));
+            GameSession.Click("UIRoot/TipAndWraning/GuideView/Center/Mask");
+            Assert.False(UIManager.Instance.IsShowView("GuideView"));
             string offer = Scene.Screen();
             GameSession.Type(Rename + "Inp_Name", "Lord Rookie");
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Rename + "Spr_Bool [sprite] ico_right")), Scene.Screen());
