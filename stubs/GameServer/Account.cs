@@ -160,7 +160,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 1002: every field the client's handler dereferences (result, baseInfo, timestr, pos, tech_status,
-        /// allSkillInfo, ...), the lists it fills the databases from, and anything under "login" in the
+        /// allSkillInfo, ...), the lists it fills the databases from, the lord's alliance (guild, its name, flag and
+        /// his position), and anything under "login" in the
         /// state file (LoginResponse field names).
         /// </summary>
         private object BuildLoginResponse()
@@ -209,6 +210,16 @@ namespace GameServerStandIn
             j["map_version"] = Num("map_version", 1);
             j["clientstatuss"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Num("agreement", 1) });
             j["redpoints"] = Copy(state["redpoints"]) ?? new JsonArray();
+            if (state["alliance"] is JsonObject mine)
+            {
+                j["guild"] = Copy(mine["a_id"]);
+                j["alliance_name"] = Copy(mine["a_name"]);
+                j["alliance_flag"] = Copy(mine["flag"]);
+                foreach (JsonNode m in mine["member_info"] as JsonArray ?? new JsonArray())
+                {
+                    if (Long(m["uid"]) == Num("uid", 10001)) j["alliance_position"] = Copy(m["position"]);
+                }
+            }
             if (state["login"] is JsonObject extra)
             {
                 foreach (KeyValuePair<string, JsonNode> kv in extra)
