@@ -215,10 +215,7 @@ namespace GameServerStandIn
                 j["guild"] = Copy(mine["a_id"]);
                 j["alliance_name"] = Copy(mine["a_name"]);
                 j["alliance_flag"] = Copy(mine["flag"]);
-                foreach (JsonNode m in mine["member_info"] as JsonArray ?? new JsonArray())
-                {
-                    if (Long(m["uid"]) == Num("uid", 10001)) j["alliance_position"] = Copy(m["position"]);
-                }
+                j["alliance_position"] = MyAlliancePosition();
             }
             if (state["login"] is JsonObject extra)
             {

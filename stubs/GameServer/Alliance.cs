@@ -510,24 +510,23 @@ namespace GameServerStandIn
             res["5"] = ((long?)res["5"] ?? 0) - int.Parse(LanguageManager.Instance.GetParameter("buildGuildPrice"));
         }
 
+        // Error code (LanguageConfigEN has its text): a claim within the wait after joining.
+        private const int WelfareLocked = 2556001;
+
         /// <summary>
         /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names), with
         /// the alliance's points (its technology credits) and the time since he joined his alliance (his
         /// member record's "joined", kept when he joins one; a founder's and the state file's members' are
         /// older than any wait). 2556 claims the day's gift when the contribution reaches gift_need, a
         /// claim is left and the wait after joining (timeContributeJoinGuild minutes) is over (else
-        /// 2556001): the gift is his, gift_need contribution is spent and one claim fewer is left.
+        /// WelfareLocked): the gift is his, gift_need contribution is spent and one claim fewer is left.
         /// </summary>
         [Reply(2554, 2556)]
         private object Welfare(short id, byte[] body)
         {
             if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
             if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
-            int joined = 0;
-            foreach (JsonNode m in (state["alliance"] as JsonObject)?["member_info"] as JsonArray ?? new JsonArray())
-            {
-                if (Long(m["uid"]) == Num("uid", 10001)) joined = (int?)m["joined"] ?? 0;
-            }
+            int joined = (int?)MyMember()?["joined"] ?? 0;
             if (id == (short)ENUM_PROTOCOL.CS_ALLIANCE_CONTRIBUTE_DRAW)
             {
                 DrawContributionRsp draw = new DrawContributionRsp();
@@ -537,7 +536,7 @@ namespace GameServerStandIn
                 long devote = (long?)res["8"] ?? 0;
                 if (Now() - joined <= int.Parse(LanguageManager.Instance.GetParameter("timeContributeJoinGuild")) * 60)
                 {
-                    draw.result.no = 2556001;
+                    draw.result.no = WelfareLocked;
                     return draw;
                 }
                 if (times <= 0 || devote < need)
@@ -586,9 +585,8 @@ namespace GameServerStandIn
             }
             res[type] = (long)res[type] - cost;
             res["8"] = ((long?)res["8"] ?? 0) + cfg.contribution;
-            foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray())
+            if (MyMember() is JsonNode m)
             {
-                if (Long(m["uid"]) != Num("uid", 10001)) continue;
                 m["valueday"] = ((int?)m["valueday"] ?? 0) + cfg.contribution;
                 m["valueseason"] = ((int?)m["valueseason"] ?? 0) + cfg.contribution;
             }

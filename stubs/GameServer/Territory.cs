@@ -34,11 +34,17 @@ namespace GameServerStandIn
         /// <summary>The player's position in the alliance (1 leader, 2 officer, 3 member; 0 none).</summary>
         private int MyAlliancePosition()
         {
+            return (int?)MyMember()?["position"] ?? 0;
+        }
+
+        /// <summary>The player's own entry among his alliance's members, or null.</summary>
+        private JsonNode MyMember()
+        {
             foreach (JsonNode m in (state["alliance"] as JsonObject)?["member_info"] as JsonArray ?? new JsonArray())
             {
-                if (Long(m["uid"]) == Num("uid", 10001)) return (int)m["position"];
+                if (Long(m["uid"]) == Num("uid", 10001)) return m;
             }
-            return 0;
+            return null;
         }
 
         private JsonNode BuildingByKey(byte[] key)
