@@ -38,16 +38,19 @@ public class MapAndDragonTests
 
     private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
 
-    /// <summary>The path of the head (portrait) on the world-chat line of the named sender.</summary>
+    /// <summary>
+    /// The path of the head (portrait) on the world-chat line of the named sender, its row counted
+    /// (ChatMsgItem#N): the rows share one name, and the first may be another sender's.
+    /// </summary>
     internal static string HeadOf(string sender)
     {
-        foreach (string line in Scene.Screen().Split('\n'))
+        const string list = "UIRoot/Default/ChatView/Top/ChatScroll";
+        for (int n = 1; Scene.Find(list + "/ChatMsgItem#" + n) != null; n++)
         {
-            int at = line.IndexOf("/Name \"" + sender + "\"");
-            if (line.StartsWith("UIRoot/Default/ChatView/") && at > 0)
+            string row = list + "/ChatMsgItem#" + n;
+            if (GameSession.Label(row + "/Name") == sender && Scene.Find(row + "/Icon/CommonHeadItem/Texture") != null)
             {
-                string head = line.Substring(0, at) + "/Icon/CommonHeadItem/Texture";
-                if (Scene.Find(head) != null) return head;
+                return row + "/Icon/CommonHeadItem/Texture";
             }
         }
         return null;
