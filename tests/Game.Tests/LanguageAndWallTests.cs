@@ -25,7 +25,7 @@ public class LanguageAndWallTests
     public void TheLordSwitchesTheGameToChineseAndBack()
     {
         int exceptions = EngineLoop.Exceptions.Count;
-        string chinese, settings;
+        string chinese, settings, rename;
         try
         {
             ChooseLanguage(2);
@@ -33,6 +33,11 @@ public class LanguageAndWallTests
             GameSession.Click(Main + "TopLeft/Btn_Attributes");
             GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
             settings = Scene.Screen();
+            // A name too short: the rename screen says so in Chinese.
+            GameSession.Click("UIRoot/Default/AccountSettingsView/Top/PlayerInfo/Btn_ChangeNickname");
+            GameSession.Type("UIRoot/Pupop/ThaneChangeNameView/Center/Spr_Bg/Inp_Name", "a");
+            rename = Scene.Screen();
+            GameSession.Click("UIRoot/Pupop/ThaneChangeNameView/Center/Mask");
         }
         finally
         {
@@ -41,6 +46,12 @@ public class LanguageAndWallTests
         Assert.Contains(Main + "Bottom/Btn_Task/Label_Task \"任务\"", chinese);
         Assert.Contains(Settings + "/Label \"简体中文\"", settings);
         Assert.Contains("Spr_bar3/Label \"语言\"", settings);
+        Assert.Contains("Lab_TipBottom \"名字太短。\"", rename);
+        // No label shows a table id in place of its Chinese row.
+        var ids = System.IO.File.ReadLines(System.IO.Path.Combine(Resources.RootPath, "Config/LanguageConfigEN.txt")).Skip(2)
+            .Select(row => row.Split('|')[0]).Where(id => !id.All(char.IsDigit)).ToHashSet();
+        foreach (System.Text.RegularExpressions.Match label in System.Text.RegularExpressions.Regex.Matches(chinese + settings + rename, "\"(.*)\"\r?$", System.Text.RegularExpressions.RegexOptions.Multiline))
+            Assert.DoesNotContain(label.Groups[1].Value, ids);
         Assert.Equal("EN", PlayerPrefs.GetString("language"));
         Assert.Equal("Quests", GameSession.Label(Main + "Bottom/Btn_Task/Label_Task"));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
