@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -162,6 +163,29 @@ namespace GameServerStandIn
             return job;
         }
 
+        /// <summary>
+        /// A build's or upgrade's seconds as the upgrade screen promises them (BuildingLevelUpView.SetTime): the
+        /// row's time over 1 + the build speed of the active talents 1080017 and 1080005 and of the worn
+        /// equipment (EquipmentNewConfig parameterType 1, "7701", in percent), the crew above buildFarmerMin
+        /// taking that many buildFarmerMax-ths off.
+        /// </summary>
+        private int BuildTime(Dictionary<string, string> row, int farmer)
+        {
+            float perc = 0f;
+            JsonArray talents = state["talents"] as JsonArray ?? new JsonArray();
+            foreach (int talent in new[] { 1080017, 1080005 })
+            {
+                if (talents.Any(t => (int)t["talent"] == talent)) perc += ArmyTables.GetConfig<PlayerTalentConfig>(talent).parameter[0];
+            }
+            foreach (JsonNode e in state["equipment"] as JsonArray ?? new JsonArray())
+            {
+                EquipmentNewConfig cfg = (int?)e["status"] == 1 ? ArmyTables.GetConfig<EquipmentNewConfig>((int)e["cigid"]) : null;
+                for (int j = 0; j < (cfg?.parameterType.Count ?? 0); j++) if (cfg.parameterType[j] == 1) perc += cfg.parameter[j] * 0.01f;
+            }
+            double farmerPerc = 1 - (double)(farmer - Cell(row, "buildFarmerMin")) / Cell(row, "buildFarmerMax");
+            return (int)(Cell(row, "time") / (1 + perc) * farmerPerc);
+        }
+
         /// <summary>At the job's end time the server finishes it and pushes 1104 (and the workers, 8760) to the connection that started it.</summary>
         private void ScheduleEnd(int areaId)
         {
@@ -274,7 +298,7 @@ namespace GameServerStandIn
                         if (!Pay(cost)) return Refused(Short(cost));
                         if (plot == null) Plots().Add(plot = new JsonObject { ["areaID"] = req.areaID, ["buildingID"] = bid });
                         plot["buildingID"] = bid;
-                        if (req.option == 9) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 1, Cell(first, "time"), req.farmer));
+                        if (req.option == 9) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 1, BuildTime(first, req.farmer), req.farmer));
                         else
                         {
                             GainPower(0, bid);
@@ -291,7 +315,7 @@ namespace GameServerStandIn
                         if (req.option == 13) cost = new List<FinanceInfo> { new FinanceInfo { type = 5, value = Diamonds(Cell(next, "time"), cost) } };
                         if (req.farmer > FreeWorkers()) return Refused(LackWorkers);
                         if (!Pay(cost)) return Refused(Short(cost));
-                        if (req.option == 1) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 2, Cell(next, "time"), req.farmer));
+                        if (req.option == 1) res.free = FromJson<UpdateBuilding>(StartJob(req.areaID, bid, 2, BuildTime(next, req.farmer), req.farmer));
                         else
                         {
                             GainPower(bid, Cell(next, "id"));

@@ -7,6 +7,7 @@ using Xunit;
 public class BuildingTests
 {
     private const string LevelUp = "UIRoot/Default/BuildingLevelUpView/";
+    private const string Bar = LevelUp + "Bottom/Tween/Spr_FarmerBar/Slider_Bar/";
     private const int SecondFarm = 9105;
     private const int TrainingCamp = 9207;
 
@@ -29,6 +30,16 @@ public class BuildingTests
         GameSession.Click("UIRoot/Secondary/BuildingView/Menu/Btn1");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingLevelUpView")));
         string screen = Scene.Screen();
+        // The crew: "-" below its minimum (1) and "+" past its maximum (5) say so in words; the full
+        // crew takes four fifths off the time; the upgrade goes with a crew of 2, a fifth off.
+        GameSession.Click(Bar + "Btn_Cut");
+        string belowMin = Scene.Screen();
+        for (int i = 0; i < 4; i++) GameSession.Click(Bar + "Btn_Add");
+        string fullCrew = Scene.Screen();
+        GameSession.Click(Bar + "Btn_Add");
+        string pastMax = Scene.Screen();
+        for (int i = 0; i < 3; i++) GameSession.Click(Bar + "Btn_Cut");
+        string crew = GameSession.Label(Bar + "Lab_Num") + " " + GameSession.Label(LevelUp + "Bottom/Tween/Btn_LevelUp/time_label");
         GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
         bool started = GameSession.Frames(() => farm.State == eBuildingState.Levelup);
         Assert.True(GameSession.AtHome(), Scene.Screen());
@@ -39,7 +50,14 @@ public class BuildingTests
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Info0/itemLabel \"Workers\"", screen);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Info0/itemValue \"5[00FF00] +3[-]\"", screen);
         Assert.Contains("/num \"Gold  " + MathUtil.ResourceCountConversion(gold) + "/1K\"", screen);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Spr_FarmerBar/Slider_Bar/Lab_Num \"1/5\"", screen);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp/time_label \"00:02:00\"", screen);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"No fewer workers can do this work.\"", belowMin);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Spr_FarmerBar/Slider_Bar/Lab_Num \"5/5\"", fullCrew);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp/time_label \"00:00:23\"", fullCrew);
+        Assert.DoesNotContain("NaN", fullCrew);
+        Assert.Contains("TipView/Center/Move/Sprite/Label \"No more workers can join this work.\"", pastMax);
+        Assert.Equal("2/5 00:01:36", crew);
         Assert.True(started);
         System.Text.Json.Nodes.JsonNode job = null;
         foreach (System.Text.Json.Nodes.JsonNode w in GameSession.Server.State["login"]["buidwork"].AsArray())
@@ -49,6 +67,8 @@ public class BuildingTests
         Assert.NotNull(job);
         Assert.Equal(148001, (int)job["bid"]);
         Assert.Equal(2, (int)job["status"]);
+        Assert.Equal(2, (int)job["farmer"]);
+        Assert.Equal(96, (int)job["endtime"] - (int)job["begintime"]);
         Assert.Equal((int)job["endtime"], farm.lastTime);
     }
 
@@ -146,7 +166,7 @@ public class BuildingTests
         Assert.Contains("/num \"Gold Mine  Level5\"", blocked);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUp [sprite] Btn_gray", blocked);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Btn_LevelUpQuick [sprite] Btn_gray", blocked);
-        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Spr_FarmerBar/Slider_Bar/Lab_Num \"0/5\"", blocked);
+        Assert.Contains("BuildingLevelUpView/Bottom/Tween/Spr_FarmerBar/Slider_Bar/Lab_Num \"1/5\"", blocked);
         Assert.DoesNotContain("NaN", blocked);
         Assert.Contains("TipView/Center/Move/Sprite/Label \"Requires Gold Mine level 5\"", blocked);
         Assert.Equal(117005, mine);
@@ -219,6 +239,7 @@ public class BuildingTests
         GameSession.LoggedIn();
         ClockInStep();
         long gold = (long)GameSession.Server.State["resources"]["1"];
+        int free = DatabaseManager.FarmerDatabase.freeFarmerNum;
         GameSession.SelectBuilding(NewSawmill);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ConstructionView")));
         string first = GameSession.Label(Construction + "Top/Title_Name/Label_BuildName");
@@ -248,6 +269,7 @@ public class BuildingTests
         Assert.Contains("ConstructionView/Bottom/Tween/Info_bg/Label_des \"Cuts wood for your city.\"", screen);
         Assert.Contains("ConstructionView/Bottom/Tween/Spr_Condition/Label_Condition \"Built:1/2\"", screen);
         Assert.Contains("BuildingConstructionSecView/Center/Lbl_Time \"00:04:40\"", confirm);
+        Assert.Contains("BuildingConstructionSecView/Center/Lbl_Farmer \"Workers " + free + "/1\"", confirm);
         Assert.Contains("BuildingConstructionSecView/Center/Btn_Immediate/Label \"Build now\"", confirm);
         Assert.True(built);
         Assert.Equal(eBuildingState.Construction, state);
