@@ -712,7 +712,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The teams: each job's workers (worktype 1, with its end time), then the teams set with 8762
-        /// (worktype as asked: 1 for a resource building's production, 8 for another building's own work).
+        /// (worktype as asked: 1 for a resource building's production, 8 for another building's own work,
+        /// which is 5 with the training's end time while its camp trains).
         /// </summary>
         private List<FarmerTeamInfo> TeamList()
         {
@@ -730,10 +731,13 @@ namespace GameServerStandIn
             {
                 JsonNode plot = Plot((int)team["areaid"]);
                 int bid = plot == null ? 0 : (int)plot["buildingID"];
+                JsonObject training = (int)team["worktype"] == 8 ? TrainingJob(bid) : null;
+                bool trains = training != null && (int)training["endtime"] > Now();
                 list.Add(new FarmerTeamInfo
                 {
-                    areaid = (int)team["areaid"], worktype = (int)team["worktype"], buildtype = Cell(BuildingRow(bid), "buildingType"),
+                    areaid = (int)team["areaid"], worktype = trains ? 5 : (int)team["worktype"], buildtype = Cell(BuildingRow(bid), "buildingType"),
                     buildlv = Cell(BuildingRow(bid), "level"), num = (int)team["num"], param = Changeable(bid, false),
+                    time = trains ? (int)training["endtime"] : 0, needtime = trains ? (int)training["needtime"] : 0,
                 });
             }
             return list;
@@ -751,11 +755,12 @@ namespace GameServerStandIn
             return bid != 0 && WorkerMax(bid, job) > 0 ? (int)eWorkerMaintainState.Change : (int)eWorkerMaintainState.Maintain;
         }
 
+        /// <summary>A building's team for a work; a training's (5) is its camp's own team (8).</summary>
         private JsonNode Team(int worktype, int areaId)
         {
             foreach (JsonNode team in WorkerTeams())
             {
-                if ((int)team["areaid"] == areaId && (int)team["worktype"] == worktype) return team;
+                if ((int)team["areaid"] == areaId && (int)team["worktype"] == (worktype == 5 ? 8 : worktype)) return team;
             }
             return null;
         }

@@ -72,11 +72,29 @@ public class ArmyTrainingTests
         GameSession.LoggedIn();
         BuildingData camp = DatabaseManager.BuildingDatabase.GetBuilding(TrainingCampArea);
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+        int free = DatabaseManager.FarmerDatabase.freeFarmerNum;
+        // J029: five workers assigned to the idle camp; the training then takes a fifth of its time.
+        SetCampWorkers(5);
+        Assert.True(GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free - 5), Scene.Screen());
         OpenTrainSoldierView();
         GameSession.Type(View + "Bottom/ArmyNum/Num", "50");
         GameSession.Click(View + "Bottom/Prefab_Bottom/Btn_Train");
         Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.IsTraining(camp.buildingID)), Scene.Screen());
         Assert.Equal(gold - 500, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
+
+        // The worker list's camp row shows the training and its time left (not "Idle").
+        GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
+        Assert.True(GameSession.Frames(() => BuildingTests.WorkerRow("Training Camp") != null), Scene.Screen());
+        Transform row = BuildingTests.WorkerRow("Training Camp").transform;
+        string des = row.Find("Lab_des").GetComponent<UILabel>().text;
+        string left = row.Find("Lab_time").GetComponent<UILabel>().text;
+        GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        Assert.Equal("", des);
+        Assert.InRange(System.TimeSpan.Parse(left).TotalSeconds, 1, 100);
+        // The camp's Workers, while it trains, shows its five and takes them off again.
+        SetCampWorkers(-5);
+        Assert.True(GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free), Scene.Screen());
 
         // J034: Cancel in the menu, confirmed in the dialog: the job is gone and the gold is back.
         GameSession.SelectBuilding(TrainingCampArea);
@@ -98,6 +116,18 @@ public class ArmyTrainingTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Train"));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(View + "Center/Info_bg/Lab_ArmyNum")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
+    }
+
+    /// <summary>The camp's ring menu, then Workers: as many added (or taken off) as asked, then OK.</summary>
+    private static void SetCampWorkers(int change)
+    {
+        GameSession.SelectBuilding(TrainingCampArea);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
+        GameSession.ClickMenuOption("Workers");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MaintainFarmerView")), Scene.Screen());
+        if (change < 0) Assert.Equal(-change + "/5", GameSession.Label("UIRoot/Pupop/MaintainFarmerView/Center/Lab_Num"));
+        for (int i = 0; i < System.Math.Abs(change); i++) GameSession.Click("UIRoot/Pupop/MaintainFarmerView/Center/" + (change > 0 ? "Btn_Add" : "Btn_Cut"));
+        GameSession.Click("UIRoot/Pupop/MaintainFarmerView/Center/Btn_Ok");
     }
 
     /// <summary>The server's end time of the camp's training.</summary>

@@ -450,7 +450,7 @@ public class BuildingTests
     }
 
     /// <summary>The worker list's row of the building named, or null.</summary>
-    private static GameObject WorkerRow(string name)
+    internal static GameObject WorkerRow(string name)
     {
         GameObject list = Scene.Find("UIRoot/Default/FarmerWorkView/Center/ScrollView");
         if (list == null) return null;
