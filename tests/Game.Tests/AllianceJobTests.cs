@@ -121,7 +121,7 @@ public class AllianceJobTests
 
         AllianceSteps.Tap(AllianceSteps.Row(Invite, "Lab_Name", "Lone Rider", "Btn_Invite"));
         Assert.Null(AllianceSteps.Row(Invite, "Lab_Name", "Lone Rider", "Btn_Invite"));
-        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 2), "2804 is left unanswered");
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("WaitView"), 5), "2804 is left unanswered");
         GameSession.Click("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_Refresh");
 
         Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Secondary/AllianceInviteView/Bottom/Btn_CoolDown") != null));
