@@ -65,7 +65,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2501: what lies in the tiles asked: the own castle (at the castle's level, with the alliance the player is in), the other
+        /// 2501: what lies in the tiles asked: the own castle (at the castle's level, with the alliance the player is in; on the
+        /// own server's map only), the other
         /// lords ("lords": uid, nickname, icon, level, pos, gid/gname of their alliance), and the rows of
         /// "map_resources" (MapResource), "map_monsters" (MapMonster), "map_nests" (MapDragonNestInfo) and
         /// "map_buildings" (MapAllianceBuildList, alliance territory) and "map_pickups" (MapPickResourceInfo, resources
@@ -84,7 +85,8 @@ namespace GameServerStandIn
                 ["icon"] = Num("icon", 1), ["playerlevel"] = Num("level", 1), ["gid"] = myGid, ["gname"] = (string)alliance?["short_name"] ?? "",
                 ["level"] = (int?)Plot(9101)?["buildingID"] % 1000 ?? 1,
             };
-            List<JsonNode> lords = new List<JsonNode> { own };
+            List<JsonNode> lords = new List<JsonNode>();
+            if (!current.OtherMap) lords.Add(own);
             lords.AddRange(state["lords"] as JsonArray ?? new JsonArray());
             foreach (JsonNode lord in lords)
             {

@@ -29,6 +29,7 @@ namespace GameServerStandIn
                 return res;
             }
             current.Account = account;
+            current.OtherMap = true;
             res.time = (int)DateTimeOffset.Now.ToUnixTimeSeconds() + Num("cross_stay", 3600);
             foreach (JsonNode a in state["activities"] as JsonArray ?? new JsonArray())
             {

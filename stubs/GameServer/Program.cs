@@ -88,6 +88,8 @@ namespace GameServerStandIn
             public readonly List<byte[]> Pending = new List<byte[]>();
             // The account logged in on this connection (1001/1002); null before.
             public string Account;
+            // Another server's map (a 1009 login on a connection of its own): the own castle is not on it.
+            public bool OtherMap;
         }
 
         // The connection whose request this thread answers (one thread per connection).

@@ -77,8 +77,9 @@ public partial class CrossServerTests
     }
 
     /// <summary>
-    /// J120's cost check: without a cross-server move item "Move here" does nothing (the menu stays);
-    /// the Map button leaves server 2's map for the home city on the own server, and the server answers
+    /// J120's cost check: without a cross-server move item "Move here" does nothing (the menu stays), at the
+    /// place of the own castle (300,400), an empty tile on server 2's map (the own castle is on the own server's
+    /// only); the Map button leaves server 2's map for the home city on the own server, and the server answers
     /// the leaving (2531): no request is left waiting.
     /// </summary>
     [Fact]
@@ -87,7 +88,20 @@ public partial class CrossServerTests
         ToServer2("roamer000001");
         try
         {
-            GameSession.TapTile(150, 160);
+            GameSession.Click(Cross + "Bottom/MapPos");
+            GameSession.Type("UIRoot/Pupop/MapFindView/Center/Inp_X", "300");
+            GameSession.Type("UIRoot/Pupop/MapFindView/Center/Inp_Y", "400");
+            GameSession.Click("UIRoot/Pupop/MapFindView/Center/Btn_Go");
+            int x = 0, y = 0;
+            Assert.True(GameSession.Frames(() =>
+            {
+                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
+                return x == 300 && y == 400;
+            }), x + "," + y);
+            GameSession.TapTile(300, 400);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            Assert.Null(Scene.Find("UIRoot/Pupop/MapOperateView/Frame/Btn_Attack"));
+            Assert.Equal("Move here", GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity/Label"));
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity");
             bool asked = GameSession.Frames(() => UIManager.Instance.IsShowView("ServerChangeView"), 1);
