@@ -36,7 +36,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The state file is the template of a lord; "accounts" names the accounts that exist at start, each
-        /// with the template's lord and the fields "players" holds for it (account name → its own fields).
+        /// with the template's lord and the fields "players" holds for it (account name → its own fields); the
+        /// template's war situation is on the account's own lord.
         /// </summary>
         private void LoadPlayers()
         {
@@ -47,6 +48,8 @@ namespace GameServerStandIn
                 {
                     foreach (KeyValuePair<string, JsonNode> kv in own) lord[kv.Key] = Copy(kv.Value);
                 }
+                // The template lord's war-situation rows (the march on his castle) name this account's lord, as a new lord's do.
+                Own(lord["war_situation"], Long(template["uid"]), lord);
                 players[(string)name] = lord;
             }
         }

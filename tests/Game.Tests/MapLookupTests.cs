@@ -313,13 +313,16 @@ public class MapLookupTests
     /// <summary>
     /// J106: the main screen's military button lists the marches on their way to the player (2503, the
     /// server's war situation): Iron Wolf's march on the castle, both sides and its time left, less when
-    /// opened again. A new lord (his state a copy of the test lord's) sees the march on himself, under his own name.
+    /// opened again. A new lord (his state a copy of the test lord's) sees the march on himself, under his own name,
+    /// and so does a named account (Lord Caller).
     /// </summary>
-    [Fact]
-    public void TheMilitaryListShowsAMarchOnItsWay()
+    [Theory]
+    [InlineData("watchman0106")]
+    [InlineData("caller0001")]
+    public void TheMilitaryListShowsAMarchOnItsWay(string account)
     {
         GameSession.LoggedIn();
-        LordSteps.LogInAs("watchman0106");
+        LordSteps.LogInAs(account);
         try
         {
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
