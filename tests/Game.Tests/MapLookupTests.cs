@@ -314,11 +314,11 @@ public class MapLookupTests
     /// J106: the main screen's military button lists the marches on their way to the player (2503, the
     /// server's war situation): Iron Wolf's march on the castle, both sides and its time left, less when
     /// opened again. A new lord (his state a copy of the test lord's) sees the march on himself, under his own name,
-    /// and so does a named account (Lord Caller).
+    /// and so does a named account (Lord Lookout).
     /// </summary>
     [Theory]
     [InlineData("watchman0106")]
-    [InlineData("caller0001")]
+    [InlineData("lookout0001")]
     public void TheMilitaryListShowsAMarchOnItsWay(string account)
     {
         GameSession.LoggedIn();
