@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// What FastShopView, VIPChargeView and ProtectTowerView share: a list of FastShopItem rows, one per item
 /// with the number held and its ShopQuickConfig price in diamonds, each used when held (ItemsUse) or
-/// bought and used at once (SendFastShopBuyReq); redrawn on every property change (2014).
+/// bought and used at once (SendFastShopBuyReq); redrawn on every property change (2014) and item gain (9022).
 /// </summary>
 public abstract class FastShopListView : View, IMessage
 {
@@ -16,19 +16,21 @@ public abstract class FastShopListView : View, IMessage
     protected override void Enable(params object[] data)
     {
         Message.instance.Add(MessageID.PLAYER_INFO_CHANGE, this);
+        Message.instance.Add(MessageCode.MSG_ITEM_CHANGE, this);
         Refresh();
     }
 
     protected override void Dormancy()
     {
         Message.instance.Remove(MessageID.PLAYER_INFO_CHANGE, this);
+        Message.instance.Remove(MessageCode.MSG_ITEM_CHANGE, this);
         ClearRows();
         base.Dormancy();
     }
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == MessageID.PLAYER_INFO_CHANGE)
+        if (cmd == MessageID.PLAYER_INFO_CHANGE || cmd == MessageCode.MSG_ITEM_CHANGE)
         {
             Refresh();
         }

@@ -216,6 +216,7 @@ namespace GameServerStandIn
                 j["alliance_name"] = Copy(mine["a_name"]);
                 j["alliance_flag"] = Copy(mine["flag"]);
                 j["alliance_position"] = MyAlliancePosition();
+                j["contribute_draw_times"] = (int?)(state["welfare"] as JsonObject)?["gitf_times"] ?? 0;
             }
             if (state["login"] is JsonObject extra)
             {

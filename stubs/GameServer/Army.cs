@@ -609,7 +609,8 @@ namespace GameServerStandIn
         /// <summary>
         /// 5001: num of a ShopQuickConfig row (shopid) for its diamonds (expend), used at once: a resource
         /// pack (ItemConfig parameter1 the eProperty, parameter4 the amount) is added, a VIP or protection
-        /// item takes effect (UseEffect).
+        /// item takes effect (UseEffect); an item with nothing of that (parameter1 0: the wheel ticket, the
+        /// lucky coin) is kept, the row's num of it each.
         /// </summary>
         [Reply(5001)]
         private object QuickBuy(short id, byte[] body)
@@ -626,6 +627,12 @@ namespace GameServerStandIn
             }
             res.cost = Pay(new Dictionary<int, long> { [(int)eProperty.Currency] = (long)quick.expend * num });
             res.add = Pay(new Dictionary<int, long> { [item.parameter1] = (long)item.parameter4 * num }, 1);
+            if (item.parameter1 == 0)
+            {
+                JsonObject kept = new JsonObject { ["items"] = new JsonArray(ItemEntry(item.id, quick.num * num)) };
+                Change(kept, true);
+                Fill(res.add, kept);
+            }
             if (UseEffect(item, num).protect)
             {
                 (int att, int spy, int _) = TimesLeft();

@@ -208,14 +208,16 @@ public class AllianceMembersTests
     /// <summary>
     /// J086: with the contribution the day's welfare needs, its claim gives the gift, spends that
     /// contribution and leaves no claim for the day: a second claim is told so. The unlock notice
-    /// stays hidden (joined longer ago than the wait).
+    /// stays hidden (joined longer ago than the wait). The login's welfare red point shows the claim left.
     /// </summary>
     [Fact]
     public void DailyWelfareIsClaimedOnce()
     {
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
+        LordSteps.LogInAs(GameSession.Account);
         GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal/Spr_TrackPoint") != null), Scene.Screen());
         GameSession.Click(Home + "/Bottom/Btns/Btn_Weal");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Weal + "/Top/Lbl_GetRewardCount \"Claims left today: 1\"")));
         Assert.DoesNotContain(Weal + "/Top/LockTimerPos/UnlockCDTimer", Scene.Screen());
