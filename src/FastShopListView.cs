@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// What FastShopView, VIPChargeView and ProtectTowerView share: a list of FastShopItem rows, one per item
-/// with the number held and its ShopQuickConfig price in diamonds, each used when held (ItemsUse) or
+/// with the number held and its ShopQuickConfig price in diamonds, each used when held (ItemsUse, where Usable) or
 /// bought and used at once (SendFastShopBuyReq); redrawn on every property change (2014) and item gain (9022).
 /// </summary>
 public abstract class FastShopListView : View, IMessage
@@ -51,8 +51,8 @@ public abstract class FastShopListView : View, IMessage
             ShopQuickConfig quick = ConfigManager.Instance.GetConfig<ShopQuickConfig>(shopId);
             int price = quick == null ? 0 : quick.expend;
             row.transform.Find("Btn_Buy/Lab_Price").GetComponent<UILabel>().text = MathUtil.SetDiamondNum(price);
-            row.transform.Find("Btn_Use").gameObject.SetActive(held > 0);
-            row.transform.Find("Btn_Buy").gameObject.SetActive(held <= 0 && (quick != null || BuyWithoutQuick()));
+            row.transform.Find("Btn_Use").gameObject.SetActive(held > 0 && Usable());
+            row.transform.Find("Btn_Buy").gameObject.SetActive((held <= 0 || !Usable()) && (quick != null || BuyWithoutQuick()));
             int itemId = item.config.id;
             UIEventListener.Get(row.transform.Find("Btn_Use").gameObject).onClick = go => Client.Instance.ClientSender.ItemsUse(itemId, 1);
             UIEventListener.Get(row.transform.Find("Btn_Buy").gameObject).onClick = go =>
@@ -71,6 +71,12 @@ public abstract class FastShopListView : View, IMessage
     protected virtual bool BuyWithoutQuick()
     {
         return false;
+    }
+
+    /// <summary>Whether the items listed are used from here (else they are only bought, whatever is held).</summary>
+    protected virtual bool Usable()
+    {
+        return true;
     }
 
     /// <summary>Buys the row's item: its ShopQuickConfig (shopId, null where none) in the shop it stands in.</summary>

@@ -90,6 +90,12 @@ public class FastShopView : FastShopListView
         return true;
     }
 
+    /// <summary>The wheel's tickets and the boxes' coins are spent where they are played, not used.</summary>
+    protected override bool Usable()
+    {
+        return type != eShopType.LuckyCoinShop && type != eShopType.RewardTicketShop;
+    }
+
     /// <summary>Bought in this quick shop (its eShopType), even where no ShopQuickConfig row sells it.</summary>
     protected override void Buy(int shopId, ShopQuickConfig quick)
     {
