@@ -27,9 +27,33 @@ public class LuckyGamesTests
     }
 
     /// <summary>
+    /// At none of an item (the wheel ticket, the lucky coin) the grey button of the tip opens its shop
+    /// (titled so): the item is bought for its diamonds, as many as needed, and the shop closes home.
+    /// </summary>
+    private static void BuyInShop(string account, string title, int item, int price, int count)
+    {
+        const string shop = "UIRoot/Pupop/FastShopView/Center/";
+        string row = shop + "Scroll View/Grid/" + item + "/";
+        GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Item");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FastShopView")), Scene.Screen());
+        Assert.Equal(title, GameSession.Label(shop + "Lab_Title"));
+        Assert.Equal(price.ToString(), GameSession.Label(row + "Btn_Buy/Lab_Price"));
+        long diamonds = (long)GameSession.Server.StateOf(account)["resources"]["5"];
+        for (int i = 1; i <= count; i++)
+        {
+            GameSession.Click(row + "Btn_Buy");
+            Assert.True(GameSession.Frames(() => GameSession.Label(row + "Lab_Num") == i.ToString()), Scene.Screen());
+        }
+        Assert.Equal(count, BagAndShopTests.ServerCount(item, account));
+        Assert.Equal(diamonds - price * count, (long)GameSession.Server.StateOf(account)["resources"]["5"]);
+        GameSession.Click(shop + "Btn_Close");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
     /// J074: "Lucky Wheel" on the sign-in ship opens the wheel (7900) with the tickets held and the
     /// prizes of its slots; a spin (7901) takes a ticket, the pointer stops on the prize the server
-    /// drew and that prize is credited.
+    /// drew and that prize is credited. A lord out of tickets (Lord Gambler) buys one in the ticket shop and spins.
     /// </summary>
     [Fact]
     public void ASpinTakesATicketAndGivesThePrizeDrawn()
@@ -59,12 +83,33 @@ public class LuckyGamesTests
         }
         GameSession.Click(Wheel + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
+
+        LordSteps.LogInAs("gambler0001");
+        try
+        {
+            OpenWheel();
+            Assert.Equal("0", GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
+            GameSession.Click(Wheel + "Center/Plate/Btn_Press");
+            BuyInShop("gambler0001", "Reward tickets", 1033520, 50, 1);
+            OpenWheel();
+            Assert.Equal("1", GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
+            Assert.Equal("Speed-up 1 min", Spin());
+            Assert.Equal(0, BagAndShopTests.ServerCount(1033520, "gambler0001"));
+            Assert.Equal(1, BagAndShopTests.ServerCount(1010001, "gambler0001"));
+            GameSession.Click(Wheel + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
     }
 
     /// <summary>
     /// J075: the wheel's box prize starts the lucky boxes: nine cards face up, shuffled, then each card
     /// turned (7902) opens the next box for its price in lucky coins and shows what it held; the memory
-    /// crystal shows where the boxes lay; giving up (7903) goes back to the wheel.
+    /// crystal shows where the boxes lay; giving up (7903) goes back to the wheel. A lord out of lucky
+    /// coins (Lord Flipper, whose one spin draws the boxes) buys them in the coin shop and turns a card.
     /// </summary>
     [Fact]
     public void TheBoxPrizeStartsTheBoxesAndACardTurnedOpensTheNextBox()
@@ -101,5 +146,37 @@ public class LuckyGamesTests
         Assert.False(UIManager.Instance.IsShowView("LuckyBoxesView"));
         GameSession.Click(Wheel + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
+
+        LordSteps.LogInAs("flipper0001");
+        try
+        {
+            OpenWheel();
+            Spin();
+            Assert.True(GameSession.Frames(() => Scene.Find(Boxes + "Bottom/Btn_Shuffle") != null), Scene.Screen());
+            Assert.Equal("0", GameSession.Label(Boxes + "Top/TipBG/Lbl_Score"));
+            GameSession.Click(Boxes + "Bottom/Btn_Shuffle");
+            Assert.True(GameSession.Frames(() => Scene.Find(Boxes + "Bottom/Btn_Quit") != null));
+            GameSession.Click(card.TrimEnd('/'));
+            chest = (int)GameSession.Server.StateOf("flipper0001")["slots"]["boxes"][0]["iChestID"];
+            price = ConfigManager.Instance.GetConfig<ChestConfig>(chest).price;
+            BuyInShop("flipper0001", "Lucky coins", 1033419, 20, price);
+            OpenWheel();
+            Assert.True(UIManager.Instance.IsShowView("LuckyBoxesView"));
+            Assert.Equal(price.ToString(), GameSession.Label(Boxes + "Top/TipBG/Lbl_Score"));
+            GameSession.Click(Boxes + "Bottom/Btn_Shuffle");
+            Assert.True(GameSession.Frames(() => Scene.Find(Boxes + "Bottom/Btn_Quit") != null));
+            GameSession.Click(card.TrimEnd('/'));
+            Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf("flipper0001")["slots"]["box"] == 2 && Scene.Find(card + "Hide") == null, 3));
+            Assert.Equal(0, BagAndShopTests.ServerCount(1033419, "flipper0001"));
+            GameSession.Click(Boxes + "Bottom/Btn_Quit");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("LuckyRewardView")));
+            GameSession.Click(Wheel + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
     }
 }
