@@ -441,9 +441,9 @@ public class LuckyBoxesView : View, IMessage
         {
             if (isEnough == false)
             {
-                UIManager.Instance.HideView("LuckyBoxesView");
-                // The boxes are closed before the coin shop opens (as the wheel is for its ticket shop),
-                // so the two views are not stacked.
+                UIManager.Instance.HideView("LuckyRewardView");
+                // The reward popup is closed before the coin shop opens, so the two views are not
+                // stacked.
                 UIManager.Instance.ShowView("FastShopView", eShopType.LuckyCoinShop, 0L, 0, false);
             }
         };

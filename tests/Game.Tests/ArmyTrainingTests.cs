@@ -84,13 +84,13 @@ public class ArmyTrainingTests
 
         // The worker list's camp row shows the training and its time left (not "Idle").
         GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
-        Assert.True(GameSession.Frames(() => BuildingTests.WorkerRow("Training Camp") != null), Scene.Screen());
+        bool trains = GameSession.Frames(() => BuildingTests.WorkerRow("Training Camp")?.transform.Find("Lab_des").GetComponent<UILabel>().text == "");
+        string list = Scene.Screen();
         Transform row = BuildingTests.WorkerRow("Training Camp").transform;
-        string des = row.Find("Lab_des").GetComponent<UILabel>().text;
         string left = row.Find("Lab_time").GetComponent<UILabel>().text;
         GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
-        Assert.Equal("", des);
+        Assert.True(trains, list);
         Assert.InRange(System.TimeSpan.Parse(left).TotalSeconds, 1, 100);
         // The camp's Workers, while it trains, shows its five and takes them off again.
         SetCampWorkers(-5);

@@ -28,7 +28,7 @@ public class LuckyGamesTests
 
     /// <summary>
     /// At none of an item (the wheel ticket, the lucky coin) the grey button of the tip opens its shop
-    /// (titled so): the item is bought for its diamonds, as many as needed, and the shop closes home.
+    /// (titled so): the item is bought for its diamonds, as many as needed, and the shop closes.
     /// </summary>
     private static void BuyInShop(string account, string title, int item, int price, int count)
     {
@@ -47,7 +47,6 @@ public class LuckyGamesTests
         Assert.Equal(count, BagAndShopTests.ServerCount(item, account));
         Assert.Equal(diamonds - price * count, (long)GameSession.Server.StateOf(account)["resources"]["5"]);
         GameSession.Click(shop + "Btn_Close");
-        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
@@ -91,6 +90,7 @@ public class LuckyGamesTests
             Assert.Equal("0", GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
             GameSession.Click(Wheel + "Center/Plate/Btn_Press");
             BuyInShop("gambler0001", "Reward tickets", 1033520, 50, 1);
+            Assert.True(GameSession.AtHome(), Scene.Screen());
             OpenWheel();
             Assert.Equal("1", GameSession.Label(Wheel + "Top/ItemInfo/Lbl_Ticket"));
             Assert.Equal("Speed-up 1 min", Spin());
@@ -160,6 +160,10 @@ public class LuckyGamesTests
             chest = (int)GameSession.Server.StateOf("flipper0001")["slots"]["boxes"][0]["iChestID"];
             price = ConfigManager.Instance.GetConfig<ChestConfig>(chest).price;
             BuyInShop("flipper0001", "Lucky coins", 1033419, 20, price);
+            // The shop closes onto the boxes, which count the coins when they open again.
+            Assert.True(UIManager.Instance.IsShowView("LuckyBoxesView"));
+            GameSession.Click(Boxes + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
             OpenWheel();
             Assert.True(UIManager.Instance.IsShowView("LuckyBoxesView"));
             Assert.Equal(price.ToString(), GameSession.Label(Boxes + "Top/TipBG/Lbl_Score"));
