@@ -144,6 +144,7 @@ public class RallyAndShareTests
     /// <summary>
     /// J100: a tile's place shared from its menu on the map: the chat opens and says the lord there and
     /// the place, in the channel last chosen (the alliance's).
+    /// A tap on the place in that line goes there (J109).
     /// </summary>
     [Fact]
     public void ATilesPlaceIsSaidInTheChat()
@@ -159,11 +160,34 @@ public class RallyAndShareTests
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/BtnThrowPos");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ChatView")));
-            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("Iron Wolf(#1 X:296 Y:397)")), Scene.Screen());
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("Iron Wolf(#1  [01aa02]X:296 Y:397[-] )")), Scene.Screen());
             Assert.Contains("Iron Wolf(#1 X:296 Y:397)", GameSession.Server.State.ToJsonString());
+            // A tap on the place in the line, from elsewhere on the map, closes the chat and goes there, on
+            // the own server's map. (Back from the chat on the map goes to the city and asks whether to quit.)
+            GameSession.Click(Chat + "Top/Btn_Back");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button1");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3));
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/MapPos");
+            GameSession.Type("UIRoot/Pupop/MapFindView/Center/Inp_X", "200");
+            GameSession.Type("UIRoot/Pupop/MapFindView/Center/Inp_Y", "200");
+            GameSession.Click("UIRoot/Pupop/MapFindView/Center/Btn_Go");
+            Assert.True(GameSession.Frames(() => Grid() == "200,200"), Grid());
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            UnityEngine.GameObject line = null;
+            Assert.True(GameSession.Frames(() => (line = Scene.Find(Chat + "Top/ChatScroll").GetComponentsInChildren<ChatMsgItem>()
+                .Select(i => i.gameObject).OrderBy(g => g.transform.localPosition.y).FirstOrDefault()) != null), Scene.Screen());
+            GameSession.ClickObject(line.transform.Find("ChatBg/JumpMapPos").gameObject);
+            Assert.True(GameSession.Frames(() => Grid() == "296,397" && UIManager.Instance.IsShowView("MainUIView")), Grid());
+            Assert.False(UIManager.Instance.IsShowView("ChatView"));
+            Assert.False(DatabaseManager.WorldMapDatabase.isCrossServer);
+            Assert.Equal(3, GameMain.instance.fsm.State);
             // The chat left on its world channel, where the other tests find it.
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
             GameSession.Click(Chat + "Top/Channel/World");
             GameSession.Click(Chat + "Top/Btn_Back");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button1");
             WorldMapTests.LeaveMap();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
@@ -171,6 +195,13 @@ public class RallyAndShareTests
         {
             AllianceSteps.Leave();
         }
+    }
+
+    /// <summary>The map's middle, "x,y".</summary>
+    private static string Grid()
+    {
+        HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out int x, out int y);
+        return x + "," + y;
     }
 
     /// <summary>In Silver Hawks, a 5-minute rally of 100 warriors on Iron Wolf's castle from the map, then back in the city.</summary>
