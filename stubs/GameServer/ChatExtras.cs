@@ -26,7 +26,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The text a chat line of a "+" tool carries, made from the lord's state: power "power|kills",
-        /// activity today's task score, a shared report its bytes (base64), a recruiting line "alliance|members|text", a roll call its end time (and the roll call starts: 3024 to all).
+        /// activity today's task score, the alliance "its power (its members' summed)|its name", a shared report its bytes (base64), a recruiting line "alliance|members|text", a roll call its end time (and the roll call starts: 3024 to all).
         /// Any other line keeps what the player typed.
         /// </summary>
         private string ExtText(UserChat line)
@@ -35,6 +35,10 @@ namespace GameServerStandIn
             {
                 case ChatExtType.Power: return Num("power", 0) + "|" + Num("kills", 0);
                 case ChatExtType.Activity: return Num("task_score", 0).ToString();
+                case ChatExtType.Alliance:
+                    int power = 0;
+                    foreach (JsonNode m in state["alliance"]?["member_info"] as JsonArray ?? new JsonArray()) power += (int?)m["power"] ?? 0;
+                    return power + "|" + (string)state["alliance"]?["a_name"];
                 case ChatExtType.ArmyHelp: return AskText();
                 case ChatExtType.RollCall:
                     state["rollcall"] = new JsonObject { ["end"] = Now() + RollCallSeconds, ["signed"] = new JsonArray() };

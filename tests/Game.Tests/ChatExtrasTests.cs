@@ -1,3 +1,4 @@
+using System.Linq;
 using Dragon;
 using Xunit;
 
@@ -41,7 +42,7 @@ public class ChatExtrasTests
 
     /// <summary>
     /// J100: the leader's recruiting line costs its diamonds and shows in world chat with the text and a
-    /// way to find the alliance.
+    /// way to find the alliance; the alliance shared shows as its card.
     /// </summary>
     [Fact]
     public void RecruitingLineIsPaidAndShown()
@@ -60,6 +61,15 @@ public class ChatExtrasTests
         Assert.Equal(diamonds - 50, (long)GameSession.Server.State["resources"]["5"]);
         GameSession.Click("UIRoot/Pupop/ChatExtMsgView/Center/Mask");
         Assert.False(UIManager.Instance.IsShowView("ChatExtMsgView"));
+
+        // The alliance shared: its card reads its power (its members' summed) and its name.
+        GameSession.Click(Chat + "Bottom/ChatInput/PlusBtn");
+        AllianceSteps.Tap(AllianceSteps.Row(Chat + "Bottom/ChatExt/Scroll/Grid", "Name", "Share Alliance", ""));
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(Rows, "Container/Msg1", "Iron Wolves", "") != null), Scene.Screen());
+        int power = GameSession.Server.State["alliance"]["member_info"].AsArray().Sum(m => (int)m["power"]);
+        Assert.True(power > 0);
+        Assert.Equal(MathUtil.ResourceCountConversion(power),
+            AllianceSteps.Row(Rows, "Container/Msg1", "Iron Wolves", "").transform.Find("Container/Msg0").GetComponent<UILabel>().text);
         WayHome.Close("ChatView", Chat + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
