@@ -55,10 +55,9 @@ public partial class ClientReceiver
         // The text as the rows show it, with the place it names coloured (ChatMsgItem colours the rest),
         // and that place, where a tap on the line goes (ChatMsgItem.OnJumpMapPos). The text names the
         // server as its id % 10000 (MapOperateView.onClickThrowPos), which GetTextMapPos reads back as
-        // 10000 + n; the servers here are numbered from 1 (the login's zoneid), so the place is on server n.
+        // 10000 + n, the server's id.
         chat.messagecolor = chat.message;
         chat.jumpMapPos = GameUtils.GetTextMapPos(ref chat.messagecolor, "01aa02");
-        chat.jumpMapPos.zoneId %= 10000;
         chat.timestamp = msg.timestamp;
         chat.accpUid = msg.accpuid;
         chat.accpNickName = GameUtils.BytesToString(msg.accpnickname);

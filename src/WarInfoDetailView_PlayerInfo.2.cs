@@ -133,7 +133,7 @@ public partial class WarInfoDetailView_PlayerInfo
         posXY = new Vector2(info.castlePosX, info.castlePosY);
         zoneId = info.serverId;
         labelConfig.Lbl_PlayerCastlePos.text = string.Format("X:{0} Y:{1}", info.castlePosX, info.castlePosY);
-        labelConfig.Lbl_ZoneId.text = info.serverId > 0 ? "#" + info.serverId : string.Empty;
+        labelConfig.Lbl_ZoneId.text = info.serverId > 0 ? "#" + info.serverId % 10000 : string.Empty;
     }
 
     /// <summary>

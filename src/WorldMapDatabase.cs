@@ -49,11 +49,11 @@ public class WorldMapDatabase
     }
 
     /// <summary>
-    /// A server's name as shown: "S" and its number.
+    /// A server's name as shown: "S" and its short number (the id % 10000, as the other displays show it).
     /// </summary>
     public string GetShowServer(int id)
     {
-        return "S" + id;
+        return "S" + id % 10000;
     }
 
     /// <summary>

@@ -197,9 +197,9 @@ namespace GameServerStandIn
             j["soldiers"] = Copy(state["soldiers"]) ?? new JsonArray();
             j["items"] = Copy(state["items"]) ?? new JsonArray();
             JsonObject pos = Copy(state["position"]) as JsonObject ?? new JsonObject { ["x"] = 0, ["y"] = 0 };
-            pos["zoneid"] = Num("zoneid", 1);
+            pos["zoneid"] = Num("zoneid", 10001);
             j["pos"] = pos;
-            j["zoneid"] = Num("zoneid", 1);
+            j["zoneid"] = Num("zoneid", 10001);
             j["timestr"] = now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             j["serverTime"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
             j["tech_status"] = new JsonObject();

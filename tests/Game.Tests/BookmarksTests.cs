@@ -74,7 +74,7 @@ public class InviteRecordTests
         Assert.Equal("Brook", GameSession.Label(row + "1/Lab_Show2"));
         Assert.Equal("Lv.5", GameSession.Label(row + "1/Lab_Show3"));
         Assert.Equal("Wren", GameSession.Label(row + "2/Lab_Show2"));
-        Assert.Equal("2", GameSession.Label(row + "3/Lab_Show1"));
+        Assert.Equal("10002", GameSession.Label(row + "3/Lab_Show1"));
         Assert.Equal("Ash", GameSession.Label(row + "3/Lab_Show2"));
         GameSession.Click(Record + "Title/Btn_Back");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FBInviteView")));

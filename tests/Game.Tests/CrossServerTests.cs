@@ -35,8 +35,8 @@ public partial class CrossServerTests
             JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
 
             Assert.StartsWith("Time left on this server: 23:5", left);
-            Assert.Equal(2, DatabaseManager.WorldMapDatabase.myServerId);
-            Assert.Equal(2, (int)lord["zoneid"]);
+            Assert.Equal(10002, DatabaseManager.WorldMapDatabase.myServerId);
+            Assert.Equal(10002, (int)lord["zoneid"]);
             Assert.DoesNotContain(lord["items"].AsArray(), i => (int)i["item_id"] == 1030005 && (int)i["item_num"] > 0);
             Assert.False(DatabaseManager.ItemDatabase.HasItem(1030005));
         }
@@ -112,7 +112,7 @@ public partial class CrossServerTests
             Assert.True(menu);
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
             Assert.False(DatabaseManager.WorldMapDatabase.isCrossServer);
-            Assert.Equal(1, DatabaseManager.WorldMapDatabase.currentCheckServerId);
+            Assert.Equal(10001, DatabaseManager.WorldMapDatabase.currentCheckServerId);
             Assert.True(EventSteps.GameSeconds(() => !UIManager.Instance.IsShowView("WaitView"), 2), "a request is left unanswered");
         }
         finally
