@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -79,7 +80,7 @@ public partial class CrossServerTests
     /// <summary>
     /// J120's cost check: without a cross-server move item "Move here" does nothing (the menu stays), at the
     /// place of the own castle (300,400), an empty tile on server 2's map (the own castle is on the own server's
-    /// only); the Map button leaves server 2's map for the home city on the own server, and the server answers
+    /// only), said in the chat, whose line takes the lord from the city back there; the Map button leaves server 2's map for the home city on the own server, and the server answers
     /// the leaving (2531): no request is left waiting.
     /// </summary>
     [Fact]
@@ -106,6 +107,25 @@ public partial class CrossServerTests
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity");
             bool asked = GameSession.Frames(() => UIManager.Instance.IsShowView("ServerChangeView"), 1);
             bool menu = UIManager.Instance.IsShowView("MapOperateView");
+            // The place said in the chat; Back from the chat leaves the map for the city (and asks whether to
+            // quit); a tap on the place in the line goes back to server 2's map there.
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/BtnThrowPos");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ChatView")));
+            GameSession.Click("UIRoot/Default/ChatView/Top/Btn_Back");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button1");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")), Scene.Screen());
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+            ChatMsgItem line = null;
+            Assert.True(GameSession.Frames(() => (line = Scene.Find("UIRoot/Default/ChatView/Top/ChatScroll").GetComponentsInChildren<ChatMsgItem>()
+                .FirstOrDefault(i => i.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("(#2 ")))) != null), Scene.Screen());
+            GameSession.ClickObject(line.transform.Find("ChatBg/JumpMapPos").gameObject);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && DatabaseManager.WorldMapDatabase.IsLoadSuccess), Scene.Screen());
+            Assert.Equal("S2", GameSession.Label(Cross + "Bottom/Lab_Zone"));
+            Assert.True(GameSession.Frames(() =>
+            {
+                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
+                return x == 300 && y == 400;
+            }), x + "," + y);
             GameSession.Click(Cross + "BottomLeft/Btn_Map");
 
             Assert.False(asked);
