@@ -27,22 +27,11 @@ public class FastShopView : FastShopListView
     {
         type = (eShopType)data[0];
         ShopItemDataBase.lastType = type;
-        // Opened over the main screen (its top bar), which then hides, or over no screen (the wheel swaps
-        // itself for the ticket shop): closing brings the main screen back.
-        backToMain = UIManager.Instance.IsShowView("MainUIView") || !ScreenShown();
+        // Opened over the main screen (its top bar), which then hides, or in place of the wheel (which swaps
+        // itself for its ticket shop): closing brings the main screen back.
+        backToMain = UIManager.Instance.IsShowView("MainUIView") || type == eShopType.RewardTicketShop;
         mLabTitle.text = LanguageManager.Instance.GetLanguage("FastShopTitle_" + type);
         base.Enable(data);
-    }
-
-    /// <summary>Whether a screen (a view of the Default layer) stands under the shop.</summary>
-    private static bool ScreenShown()
-    {
-        Transform screens = UIManager.Instance.GetLayerTransform(UILayer.Default);
-        for (int i = 0; i < screens.childCount; i++)
-        {
-            if (screens.GetChild(i).gameObject.activeSelf) return true;
-        }
-        return false;
     }
 
     /// <summary>The resource of the shop, or None for the shops of items.</summary>
