@@ -93,12 +93,7 @@ public partial class CrossServerTests
             GameSession.Type("UIRoot/Pupop/MapFindView/Center/Inp_X", "300");
             GameSession.Type("UIRoot/Pupop/MapFindView/Center/Inp_Y", "400");
             GameSession.Click("UIRoot/Pupop/MapFindView/Center/Btn_Go");
-            int x = 0, y = 0;
-            Assert.True(GameSession.Frames(() =>
-            {
-                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
-                return x == 300 && y == 400;
-            }), x + "," + y);
+            Assert.True(GameSession.Frames(() => RallyAndShareTests.Grid() == "300,400"), RallyAndShareTests.Grid());
             GameSession.TapTile(300, 400);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             Assert.Null(Scene.Find("UIRoot/Pupop/MapOperateView/Frame/Btn_Attack"));
@@ -121,11 +116,7 @@ public partial class CrossServerTests
             GameSession.ClickObject(line.transform.Find("ChatBg/JumpMapPos").gameObject);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && DatabaseManager.WorldMapDatabase.IsLoadSuccess), Scene.Screen());
             Assert.Equal("S2", GameSession.Label(Cross + "Bottom/Lab_Zone"));
-            Assert.True(GameSession.Frames(() =>
-            {
-                HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out x, out y);
-                return x == 300 && y == 400;
-            }), x + "," + y);
+            Assert.True(GameSession.Frames(() => RallyAndShareTests.Grid() == "300,400"), RallyAndShareTests.Grid());
             GameSession.Click(Cross + "BottomLeft/Btn_Map");
 
             Assert.False(asked);

@@ -198,7 +198,7 @@ public class RallyAndShareTests
     }
 
     /// <summary>The map's middle, "x,y".</summary>
-    private static string Grid()
+    internal static string Grid()
     {
         HexUtils.WorldToGrid(GameMain.instance.SceneCtl.Point.x, GameMain.instance.SceneCtl.Point.z, out int x, out int y);
         return x + "," + y;
