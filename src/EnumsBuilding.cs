@@ -226,8 +226,8 @@ public enum BuildConditionType
 
 public enum eWorkType
 {
-    MainBuild = 0,
-    CityState = 1,
+    CityState = 0,
+    MainBuild = 1,
     LaboratoryHuang = 2,
     LaboratoryDi = 3,
     LaboratoryXuan = 4,

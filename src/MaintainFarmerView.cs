@@ -50,9 +50,9 @@ public class MaintainFarmerView : View
             areaId = DatabaseManager.BuildingDatabase.operateBuildID;
             building = DatabaseManager.BuildingDatabase.GetBuilding(areaId);
             // The same work the ring menu asked for: 1 for the job of a building that is not Normal;
-            // a resource building's own work is its production (eWorkType.CityState, 1, the work
+            // a resource building's own work is its production (eWorkType.CityState, 0, the work
             // FarmerDatabase keeps and FarmerItem shows with its output), another building's 8.
-            workType = building.State != eBuildingState.Normal || building.Grid == eBuildingGrid.Res ? 1 : 8;
+            workType = building.State != eBuildingState.Normal ? 1 : building.Grid == eBuildingGrid.Res ? 0 : 8;
             startNum = (int)data[0];
         }
         BuildingConfig next = DatabaseManager.BuildingDatabase.GetBuildingConfig(building.config.upgradeTo);

@@ -472,7 +472,7 @@ namespace GameServerStandIn
             double seconds = Math.Max(0, now - since) + Math.Max(0, Math.Min(now, boost) - Math.Max(since, boost - BoostSeconds));
             int limit = p.Count > 1 ? (int)p[1] : 0;
             // Workers on the mine's own work scale its output: mainFarmerMin of them make the row's.
-            int workers = (int?)Team(8, areaId)?["num"] ?? 0;
+            int workers = (int?)Team(0, areaId)?["num"] ?? 0;
             float rate = workers > 0 ? p[0] * workers / Cell(BuildingRow(bid), "mainFarmerMin") : p[0];
             int current = (int)Math.Min(limit, seconds / 3600 * rate);
             bool running = Job(areaId) == null;
@@ -736,7 +736,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The teams: each job's workers (worktype 1, with its end time), then the teams set with 8762
-        /// (worktype as asked: 1 for a resource building's production, 8 for another building's own work,
+        /// (worktype as asked: 0 for a resource building's production, 8 for another building's own work,
         /// which is 5 with the training's end time while its camp trains).
         /// </summary>
         private List<FarmerTeamInfo> TeamList()
@@ -806,7 +806,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 8763: how many workers a building has for the work asked (1: its job, other: its own team; a
-        /// building's own work, 8, on a resource plot (93xx) is its production, worktype 1 without a job).
+        /// building's own work, 8, on a resource plot (93xx) is its production, worktype 0).
         /// </summary>
         [Reply(8763)]
         private object WorkersOfBuilding(short id, byte[] body)
@@ -814,7 +814,7 @@ namespace GameServerStandIn
             UserGetAreaFarmerReq req = Read<UserGetAreaFarmerReq>(body);
             UserGetAreaFarmerRes res = new UserGetAreaFarmerRes();
             SetResultOk(res);
-            int work = req.worktype == 8 && IsResourcePlot(req.areaid) ? 1 : req.worktype;
+            int work = req.worktype == 8 && IsResourcePlot(req.areaid) ? 0 : req.worktype;
             JsonNode job = work == 1 ? Job(req.areaid) : null;
             JsonNode team = job ?? Team(work, req.areaid);
             res.info = team == null ? 0 : (int?)team[job != null ? "farmer" : "num"] ?? 0;
@@ -829,7 +829,7 @@ namespace GameServerStandIn
         /// <summary>
         /// 8762: a building's workers for a work become num, at most its row's mainFarmerMax (buildFarmerMax
         /// for a job) and what is free; the new counts (8760) go before the answer, on which the worker list
-        /// redraws with them. Work 1 is the job where one runs, else, on a resource plot, its production team.
+        /// redraws with them. Work 1 is the job, 0 a resource plot's production team.
         /// </summary>
         [Reply(8762)]
         private object ChangeWorkers(short id, byte[] body)
@@ -844,7 +844,7 @@ namespace GameServerStandIn
             int now = team == null ? 0 : (int?)team[field] ?? 0;
             int bid = plot == null ? 0 : (int)plot["buildingID"];
             int max = WorkerMax(bid, job != null);
-            if (bid == 0 || (req.worktype == 1 && job == null && !IsResourcePlot(req.areaid)) || req.num < 0 || req.num > max || req.num - now > FreeWorkers())
+            if (bid == 0 || (req.worktype == 1 && job == null) || req.num < 0 || req.num > max || req.num - now > FreeWorkers())
             {
                 res.result.no = bid == 0 ? NoBuilding : req.num < 0 || req.num > max ? TooManyWorkers : req.num - now > FreeWorkers() ? LackWorkers : NothingUnderWay;
                 return res;

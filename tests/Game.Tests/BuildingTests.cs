@@ -15,7 +15,8 @@ public class BuildingTests
     /// J019: "Upgrade" in a farm's ring menu opens the upgrade screen with the next level, what it
     /// adds (workers), its cost and time; "Upgrade" there sends the request, and the answer puts the
     /// farm into its upgrade (timer from the server's job) in the building database, as the server
-    /// stored it.
+    /// stored it. The worker list's row for the upgrade shows its crew out of level 2's five and its
+    /// time left; within the free time its Free finishes the upgrade.
     /// </summary>
     [Fact]
     public void UpgradingAFarmStartsItsUpgradeTimer()
@@ -43,6 +44,20 @@ public class BuildingTests
         GameSession.Click(LevelUp + "Bottom/Tween/Btn_LevelUp");
         bool started = GameSession.Frames(() => farm.State == eBuildingState.Levelup);
         Assert.True(GameSession.AtHome(), Scene.Screen());
+        int end = farm.lastTime;
+        System.Text.Json.Nodes.JsonNode job = null;
+        foreach (System.Text.Json.Nodes.JsonNode w in GameSession.Server.State["login"]["buidwork"].AsArray())
+        {
+            if ((int)w["areaID"] == SecondFarm) job = w.DeepClone();
+        }
+        GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
+        Assert.True(GameSession.Frames(() => WorkerRow("Farm")?.transform.Find("Lab_time/Btn_Free").gameObject.activeSelf == true), Scene.Screen());
+        Transform row = WorkerRow("Farm").transform;
+        string listed = row.Find("Lab_farmerNum").GetComponent<UILabel>().text + " " + row.Find("Lab_time").GetComponent<UILabel>().text;
+        GameSession.ClickObject(row.Find("Lab_time/Btn_Free").gameObject);
+        bool freed = GameSession.Frames(() => farm.State == eBuildingState.Normal && farm.Level == 2);
+        GameSession.Click("UIRoot/Default/FarmerWorkView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
 
         Assert.Contains("BuildingLevelUpView/Top/title_name_bg/title_name \"Farm  Lv.1\"", screen);
         Assert.Contains("BuildingLevelUpView/Bottom/Tween/Label_NextLevel \"Next level  2\"", screen);
@@ -59,17 +74,14 @@ public class BuildingTests
         Assert.Contains("TipView/Center/Move/Sprite/Label \"No more workers can join this work.\"", pastMax);
         Assert.Equal("2/5 00:01:36", crew);
         Assert.True(started);
-        System.Text.Json.Nodes.JsonNode job = null;
-        foreach (System.Text.Json.Nodes.JsonNode w in GameSession.Server.State["login"]["buidwork"].AsArray())
-        {
-            if ((int)w["areaID"] == SecondFarm) job = w;
-        }
         Assert.NotNull(job);
         Assert.Equal(148001, (int)job["bid"]);
         Assert.Equal(2, (int)job["status"]);
         Assert.Equal(2, (int)job["farmer"]);
         Assert.Equal(96, (int)job["endtime"] - (int)job["begintime"]);
-        Assert.Equal((int)job["endtime"], farm.lastTime);
+        Assert.Equal((int)job["endtime"], end);
+        Assert.Matches(@"^2/5 00:01:[0-3]\d$", listed);
+        Assert.True(freed);
     }
 
     /// <summary>
