@@ -67,7 +67,7 @@ namespace GameServerStandIn
         /// <summary>
         /// 2501: what lies in the tiles asked: the own castle (at the castle's level, with the alliance the player is in; on the
         /// own server's map only), the other
-        /// lords ("lords": uid, nickname, icon, level, pos, gid/gname of their alliance), and the rows of
+        /// lords ("lords": uid, nickname, icon, level, pos, gid/gname of their alliance; on their server's map), and the rows of
         /// "map_resources" (MapResource), "map_monsters" (MapMonster), "map_nests" (MapDragonNestInfo) and
         /// "map_buildings" (MapAllianceBuildList, alliance territory) and "map_pickups" (MapPickResourceInfo, resources
         /// lying on the ground) at a tile in the square.
@@ -90,7 +90,7 @@ namespace GameServerStandIn
             lords.AddRange(state["lords"] as JsonArray ?? new JsonArray());
             foreach (JsonNode lord in lords)
             {
-                if (lord["pos"] == null) continue;
+                if (lord["pos"] == null || !OnThisMap(lord)) continue;
                 int x = (int)lord["pos"]["x"], y = (int)lord["pos"]["y"];
                 if (!InRect(q, x, y)) continue;
                 string gid = (string)lord["gid"] ?? "";
@@ -142,13 +142,20 @@ namespace GameServerStandIn
             { (int)BattleEvent.ArmyHelp_Go, (int)BattleEvent.ArmyHelp_Back },
         };
 
-        /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile.</summary>
+        /// <summary>Whether a lord ("lords") stands on the map of this connection: on his server's ("zoneid", else the own
+        /// server's, 10001); another server's map is 10002's.</summary>
+        private bool OnThisMap(JsonNode lord)
+        {
+            return ((int?)lord["zoneid"] ?? 10001) == (current?.OtherMap == true ? 10002 : 10001);
+        }
+
+        /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile (a lord on this map's).</summary>
         private JsonNode RowAt(string key, int x, int y)
         {
             foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
             {
                 JsonNode at = row["pos"] ?? row;
-                if (at["x"] == null && at["iX"] == null) continue;
+                if (at["x"] == null && at["iX"] == null || key == "lords" && !OnThisMap(row)) continue;
                 if ((int)(at["x"] ?? at["iX"]) == x && (int)(at["y"] ?? at["iY"]) == y) return row;
             }
             return null;

@@ -13,8 +13,8 @@ public partial class CrossServerTests
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
 
     /// <summary>
-    /// J120: on server 2's map, gone to from the own map, an empty tile offers "Move here" (server 2's
-    /// menu); ServerChangeView tells the time left there; OK moves the castle (1010: the item is taken, the
+    /// J120: on server 2's map, gone to from the own map, Sir Blade's castle stands at his place; an empty
+    /// tile beside it offers "Move here" (server 2's menu); ServerChangeView tells the time left there; OK moves the castle (1010: the item is taken, the
     /// lord is on server 2) and the game logs in again onto the new server.
     /// </summary>
     [Fact]
@@ -24,6 +24,11 @@ public partial class CrossServerTests
         try
         {
             GameSession.TapTile(150, 160);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            string blade = GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Position/Label");
+            string details = GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Btn_LordDetails/Label");
+            GameSession.TapTile(152, 160); // closes the menu
+            GameSession.TapTile(152, 160);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             Assert.Equal("Move here", GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity/Label"));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_CrossMoveCity");
@@ -35,6 +40,8 @@ public partial class CrossServerTests
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
             JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
 
+            Assert.Equal("Sir Blade\nX:150 Y:160", blade);
+            Assert.Equal("Details", details);
             Assert.StartsWith("Time left on this server: 23:5", left);
             Assert.Equal(10002, DatabaseManager.WorldMapDatabase.myServerId);
             Assert.Equal(10002, (int)lord["zoneid"]);
@@ -80,7 +87,7 @@ public partial class CrossServerTests
     /// <summary>
     /// J120's cost check: without a cross-server move item "Move here" does nothing (the menu stays), at the
     /// place of the own castle (300,400), an empty tile on server 2's map (the own castle is on the own server's
-    /// only), said in the chat, whose line takes the lord from the city back there; the Map button leaves server 2's map for the home city on the own server, and the server answers
+    /// only, as Iron Wolf's at 296,397), said in the chat, whose line takes the lord from the city back there; the Map button leaves server 2's map for the home city on the own server, and the server answers
     /// the leaving (2531): no request is left waiting.
     /// </summary>
     [Fact]
@@ -94,6 +101,10 @@ public partial class CrossServerTests
             GameSession.Type("UIRoot/Pupop/MapFindView/Center/Inp_Y", "400");
             GameSession.Click("UIRoot/Pupop/MapFindView/Center/Btn_Go");
             Assert.True(GameSession.Frames(() => RallyAndShareTests.Grid() == "300,400"), RallyAndShareTests.Grid());
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            Assert.Equal("X:296 Y:397", GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Position/Label"));
+            GameSession.TapTile(300, 400); // closes the menu
             GameSession.TapTile(300, 400);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             Assert.Null(Scene.Find("UIRoot/Pupop/MapOperateView/Frame/Btn_Attack"));
@@ -135,8 +146,8 @@ public partial class CrossServerTests
 
     /// <summary>
     /// The account's own map seen and left (its place kept for the next visit), or not left (fromMap) → the
-    /// defence report → Sir Blade's place (#2) → server 2's map there, under CrossServerView, no castle of
-    /// the own map on it.
+    /// defence report → Sir Blade's place (#2) → server 2's map there, under CrossServerView, his castle the
+    /// one there (none of the own map's).
     /// </summary>
     private static void ToServer2(string account, bool fromMap = false)
     {
@@ -158,6 +169,6 @@ public partial class CrossServerTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && DatabaseManager.WorldMapDatabase.IsLoadSuccess));
         Assert.Equal("S2", GameSession.Label(Cross + "Bottom/Lab_Zone"));
         Assert.Equal("X: 150", GameSession.Label(Cross + "Bottom/MapPos/PosX"));
-        Assert.True(Scene.Find("UIRoot/Scene/MapCastleName(Clone)") == null, Scene.Screen());
+        Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Scene/MapCastleName(Clone)/Label") == "Sir Blade"), Scene.Screen());
     }
 }

@@ -17,7 +17,7 @@ public partial class CrossServerTests
         try
         {
             long before = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
-            GameSession.TapTile(150, 160);
+            GameSession.TapTile(152, 160);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_TransferDoor");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SpeedUpTipView")));
@@ -32,7 +32,7 @@ public partial class CrossServerTests
 
             Assert.Equal("Spend 100 diamonds to set up a transfer door here?", ask);
             Assert.Equal(before - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
-            Assert.Equal(150, (int)lord["cross_door"]["x"]);
+            Assert.Equal(152, (int)lord["cross_door"]["x"]);
             Assert.Equal(160, DatabaseManager.PlayerDatabase.Player.crossDoor.y);
         }
         finally
