@@ -671,7 +671,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2801: the lords the alliance may invite (in no alliance, not a member, not invited yet) and the
+        /// 2801: the lords the alliance may invite (of this server, in no alliance, not a member, not invited yet) and the
         /// seconds until the list may be refreshed; 2802 refreshes it, which waits "invite_refresh" seconds
         /// before the next; 2804 invites one (kept under the alliance's "invited") and answers the list without him.
         /// </summary>
@@ -693,7 +693,7 @@ namespace GameServerStandIn
             foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
             {
                 long uid = Long(lord["uid"]);
-                bool taken = lord["gid"] != null;
+                bool taken = lord["gid"] != null || !OnThisMap(lord);
                 foreach (JsonNode i in invited) taken |= Long(i) == uid;
                 foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray()) taken |= Long(m["uid"]) == uid;
                 if (!taken) users.Add(new JsonObject { ["uid"] = uid, ["name"] = Copy(lord["nickname"]), ["power"] = Copy(lord["power"]) ?? 0, ["header"] = Copy(lord["icon"]) });
