@@ -154,18 +154,22 @@ namespace GameServerStandIn
             return null;
         }
 
-        /// <summary>A march as the client reads it (GoForBattleInfo field names), its time left from now.</summary>
+        /// <summary>
+        /// A march as the client reads it (GoForBattleInfo field names), its time left from now; it is on the own server's
+        /// map (the client sends none on another server's), which is its lord's server too.
+        /// </summary>
         private JsonObject MarchInfo(JsonNode march)
         {
             return new JsonObject
             {
                 ["gfbID"] = (string)march["gfbID"], ["start"] = Copy(march["start"]), ["end"] = Copy(march["end"]),
                 ["last"] = Math.Max(0, (int)march["begin"] + (int)march["need"] - Now()), ["need"] = (int)march["need"],
-                ["eventType"] = (int)march["eventType"], ["defencer"] = Copy(march["defencer"]) ?? 0,
+                ["eventType"] = (int)march["eventType"], ["defencer"] = Copy(march["defencer"]) ?? 0, ["target_zoneid"] = Num("zoneid", 10001),
                 ["gather"] = new JsonObject
                 {
                     ["key"] = (string)march["gfbID"], ["uid"] = state["uid"]?.DeepClone() ?? 10001, ["nickname"] = (string)state["name"] ?? "",
                     ["icon"] = Num("icon", 1), ["soldier"] = Copy(march["army"]), ["x"] = (int)march["start"]["x"], ["y"] = (int)march["start"]["y"],
+                    ["zoneid"] = Num("zoneid", 10001),
                 },
             };
         }

@@ -23,10 +23,10 @@ public class MarchQueueTests
 
     /// <summary>
     /// J117: the hunter's 100 warriors set off to the gold mine; the main screen counts the marches out of
-    /// the queues (2507); the queue lists the march; Speed up with his march speed-up item leaves a third
-    /// of its time; its details show the 100 warriors; Recall (for returnPrice, 100 diamonds) turns it
-    /// home on the server, and the open queue shows it returning, then, once it is home, no more; back on the
-    /// main screen, the count is the server's.
+    /// the queues (2507); the queue lists the march, on the own server (S1); Speed up with his march speed-up
+    /// item leaves a third of its time; its details show the hunter of S1 and the 100 warriors; Recall (for
+    /// returnPrice, 100 diamonds) turns it home on the server, and the open queue shows it returning, then, once
+    /// it is home, no more; back on the main screen, the count is the server's.
     /// </summary>
     [Fact]
     public void AMarchIsListedAndRecalled()
@@ -42,7 +42,7 @@ public class MarchQueueTests
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
             Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
             string mine = RowOf("X:302 Y:398");
-            Assert.Contains("X:302 Y:398", GameSession.Label(mine + "Lab_Name"));
+            Assert.Equal("Gather(S1 X:302 Y:398)", GameSession.Label(mine + "Lab_Name"));
             Assert.Equal("Soldiers:100", GameSession.Label(mine + "Lab_Armynum"));
 
             int[] ends = Ends();
@@ -60,10 +60,11 @@ public class MarchQueueTests
             mine = RowOf("X:302 Y:398");
             GameSession.Click(mine + "Btn_detil");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
+            Assert.Equal("(S1)Lord Hunter", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Name/Lab_Name"));
             Assert.Equal("100", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Armys/FiveArmyDetailItem(Clone)/ArmyItem1/BgNum/Lbl_Num"));
             GameSession.Click("UIRoot/Pupop/BattleDetailsView/Center/Mask");
 
-            int returning = RowsOf("Return(X:302 Y:398)");
+            int returning = RowsOf("Return(S1 X:302 Y:398)");
             long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
             GameSession.Click(RowOf("X:302 Y:398") + "Spr_Call");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleRecallView")));
@@ -73,8 +74,8 @@ public class MarchQueueTests
             Assert.Equal(diamonds - 100, (long)GameSession.Server.StateOf(Hunter)["resources"]["5"]);
             if (UIManager.Instance.IsShowView("BattleRecallView")) GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/Mask");
             // The queue stays open: its list is redrawn as the march turns home and as it arrives.
-            Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning + 1), Scene.Screen());
-            Assert.True(GameSession.Frames(() => RowsOf("Return(X:302 Y:398)") == returning, 60), Scene.Screen());
+            Assert.True(GameSession.Frames(() => RowsOf("Return(S1 X:302 Y:398)") == returning + 1), Scene.Screen());
+            Assert.True(GameSession.Frames(() => RowsOf("Return(S1 X:302 Y:398)") == returning, 60), Scene.Screen());
             Assert.True(UIManager.Instance.IsShowView("BattleQueueView"));
             WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());

@@ -59,12 +59,14 @@ public class WorldMapTests
 
     /// <summary>
     /// J114: tap Iron Wolf's castle, Attack: BattleView is set for the lord's tile, its time from
-    /// the distance at the slowest soldier sent; none sent is refused. (The account has one march
-    /// queue, which the gathering march of J113 may hold: this test leaves it free.)
+    /// the distance at the slowest soldier sent; none sent is refused; 10 archers set off, the march queue lists
+    /// their attack on the own server (S1), and they are recalled.
     /// </summary>
     [Fact]
     public void AttackingALordsCastleSetsTheMarchForItsTile()
     {
+        GameSession.LoggedIn();
+        MarchQueueTests.FreeQueue();
         EnterMap();
         {
             GameSession.TapTile(296, 397);
@@ -78,8 +80,15 @@ public class WorldMapTests
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
             GameSession.Click(Battle + "Bottom/BattleBtn");
             Assert.Contains("\"Choose the soldiers to send.\"", Scene.Screen());
-            GameSession.Click(Battle + "Top/BackBtn");
-            Assert.False(UIManager.Instance.IsShowView("BattleView"));
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "10");
+            GameSession.Click(Battle + "Bottom/BattleBtn");
+            Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Player_Go) != null));
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            Assert.True(GameSession.Frames(() => GameSession.Label(MarchQueueTests.RowOf("Attack") + "Lab_Name") == "Attack(S1 X:296 Y:397)"), Scene.Screen());
+            GameSession.Click(MarchQueueTests.RowOf("Attack") + "Spr_Call");
+            GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+            Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Player_Back) != null));
+            WayHome.CloseScreens();
         }
         LeaveMap();
         Assert.True(GameSession.AtHome(), Scene.Screen());
@@ -87,7 +96,8 @@ public class WorldMapTests
 
     /// <summary>
     /// J115: tap Iron Wolf's castle, Scout: SpyView shows the lord, the tile and the scout's time;
-    /// Scout sends the scout, whose march on the server takes the time the screen said.
+    /// Scout sends the scout, whose march on the server takes the time the screen said; the march queue lists it on
+    /// the own server (S1).
     /// </summary>
     [Fact]
     public void ScoutingALordArrivesWhenItsScreenSaid()
@@ -108,7 +118,7 @@ public class WorldMapTests
         Assert.Equal(shown, TimerUtil.SecondsToFormatTime((int)scout["need"]));
         // Called back from the march queue before it arrives: no scout report is left for the report tests.
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-        Assert.True(GameSession.Frames(() => (GameSession.Label(MarchQueueTests.RowOf("Scout") + "Lab_Name") ?? "").StartsWith("Scout")));
+        Assert.True(GameSession.Frames(() => GameSession.Label(MarchQueueTests.RowOf("Scout") + "Lab_Name") == "Scout(S1 X:296 Y:397)"), Scene.Screen());
         GameSession.Click(MarchQueueTests.RowOf("Scout") + "Spr_Call");
         GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
         Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Spy_Player_Back) != null));
