@@ -142,11 +142,12 @@ namespace GameServerStandIn
             { (int)BattleEvent.ArmyHelp_Go, (int)BattleEvent.ArmyHelp_Back },
         };
 
-        /// <summary>Whether a lord ("lords") stands on the map of this connection: on his server's ("zoneid", else the own
-        /// server's, 10001); another server's map is 10002's.</summary>
+        /// <summary>Whether a lord ("lords") stands on the map of this connection: on his server's ("zoneid", else 10001);
+        /// the map is the account's server's ("zoneid", 10001 until the castle moves), another server's map the other one's.</summary>
         private bool OnThisMap(JsonNode lord)
         {
-            return ((int?)lord["zoneid"] ?? 10001) == (current?.OtherMap == true ? 10002 : 10001);
+            int own = Num("zoneid", 10001);
+            return ((int?)lord["zoneid"] ?? 10001) == (current?.OtherMap == true ? (own == 10001 ? 10002 : 10001) : own);
         }
 
         /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile (a lord on this map's).</summary>
