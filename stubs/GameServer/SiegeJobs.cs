@@ -42,6 +42,7 @@ namespace GameServerStandIn
             FinishMake();
             res.cost = SpeedSiegeJob("siege_make", req.type, req.item);
             if (res.cost == null) res.result.no = state["siege_make"] == null ? NothingUnderWay : LackDiamonds;
+            else if ((int)state["siege_make"]["end"] > Now()) PushWhenMade((int)state["siege_make"]["end"]);
             res.apparatus = Apparatus();
             return res;
         }

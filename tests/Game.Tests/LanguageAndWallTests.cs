@@ -46,6 +46,7 @@ public class LanguageAndWallTests
         Assert.Contains(Main + "Bottom/Btn_Task/Label_Task \"任务\"", chinese);
         Assert.Contains(Settings + "/Label \"简体中文\"", settings);
         Assert.Contains("Spr_bar3/Label \"语言\"", settings);
+        Assert.Contains("Spr_bar4/Label \"联系客服\"", settings);
         Assert.Contains("Lab_TipBottom \"名字太短。\"", rename);
         // No label shows a table id in place of its Chinese row.
         var ids = System.IO.File.ReadLines(System.IO.Path.Combine(Resources.RootPath, "Config/LanguageConfigEN.txt")).Skip(2)

@@ -54,7 +54,7 @@ public class SiegeSquareTests
         if (running != null) Menu("BuildSelect_Cancel", "UIRoot/TipAndWraning/DialogView/Center/Button0");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
-        Make();
+        Make(100);
         Assert.Equal(gold - 1000, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Menu("BuildSelect_Cancel", null);
         Assert.Equal("Stop making the siege machines? The resources spent come back.", GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab"));
@@ -62,25 +62,28 @@ public class SiegeSquareTests
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold));
 
-        Make();
+        Make(100);
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         int held = Held(1030201);
         Menu("BuildSelect_MakeOrStrenfThenAcc", "UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         Assert.Equal(held + 100, Held(1030201));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
+        // One machine (10 s) made to its end: the square says so.
+        Make(1);
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Siege weapons made.\"")), Scene.Screen());
         CitySteps.TipsFade();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>100 machines of kind 302 (10 gold and 10 s each) from the square's Make.</summary>
-    private static void Make()
+    /// <summary>num machines of kind 302 (10 gold and 10 s each) from the square's Make.</summary>
+    private static void Make(int num)
     {
         GameSession.SelectBuilding(SiegeSquareArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
         GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Make"));
         Assert.True(GameSession.Frames(() => Scene.Find(View + "SiegeScroll/Grid/302001") != null), Scene.Screen());
-        GameSession.Type(View + "SiegeScroll/Grid/302001/Num", "100");
+        GameSession.Type(View + "SiegeScroll/Grid/302001/Num", num.ToString());
         GameSession.Click(View + "SiegeScroll/Grid/302001/Btn_Do");
         Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.MakeTime > DatabaseManager.SysTime), Scene.Screen());
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
