@@ -85,7 +85,7 @@ public class SiegeSquareTests
         Assert.True(GameSession.Frames(() => Scene.Find(View + "SiegeScroll/Grid/302001") != null), Scene.Screen());
         GameSession.Type(View + "SiegeScroll/Grid/302001/Num", num.ToString());
         GameSession.Click(View + "SiegeScroll/Grid/302001/Btn_Do");
-        Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.MakeTime > DatabaseManager.SysTime), Scene.Screen());
+        Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.MakeId == 302001), Scene.Screen());
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
