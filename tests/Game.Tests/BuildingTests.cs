@@ -435,6 +435,7 @@ public class BuildingTests
         string chosen = GameSession.Label(assign + "Lab_Num");
         GameSession.Click(assign + "Btn_Ok");
         bool kept = GameSession.Frames(() => DatabaseManager.FarmerDatabase.freeFarmerNum == free - 5);
+        bool told = GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Workers assigned.\""));
         bool stored = GameSession.Server.State["worker_teams"].AsArray().Any(t => (int)t["areaid"] == Quarry && (int)t["num"] == 5);
         GameSession.Click("UIRoot/Default/MainUIView/Top/Farmer/bg");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("FarmerWorkView")));
@@ -471,6 +472,7 @@ public class BuildingTests
 
         Assert.Equal("5/5", chosen);
         Assert.True(kept);
+        Assert.True(told);
         Assert.True(stored);
         Assert.Equal("5/5", team);
         Assert.Equal((free - 5) + "/" + DatabaseManager.FarmerDatabase.allFarmerNum, list);
