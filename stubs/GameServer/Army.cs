@@ -1141,25 +1141,6 @@ namespace GameServerStandIn
             state.Remove("siege_make");
         }
 
-        /// <summary>At the make job's end its machines are held and 8506 (type 1, their armyType and number) tells the connection that started it.</summary>
-        private void PushWhenMade(int due)
-        {
-            Connection owner = current;
-            trainTimers.Add(new System.Threading.Timer(_ =>
-            {
-                lock (stateLock)
-                {
-                    current = owner;
-                    if (state["siege_make"] is JsonObject job && (int)job["end"] == due)
-                    {
-                        FinishMake();
-                        PushTo(owner, 8506, new UserApparatusOverRes { result = new Result(), type = 1, id = ArmyTables.GetConfig<ArmyConfig>((int)job["id"]).armyType, num = (int)job["num"] });
-                    }
-                    current = null;
-                }
-            }, null, Math.Max(0, due - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
-        }
-
         private MsgAllApparatusInfo Apparatus()
         {
             FinishMake();
@@ -1199,7 +1180,7 @@ namespace GameServerStandIn
             int start = Now();
             int need = cfg.trainTime * req.num;
             state["siege_make"] = new JsonObject { ["id"] = cfg.id, ["num"] = req.num, ["begintime"] = start, ["end"] = start + need, ["need"] = need };
-            PushWhenMade(start + need);
+            PushWhenSiegeJobEnds("siege_make", start + need);
             res.apparatus = Apparatus();
             return res;
         }

@@ -42,7 +42,7 @@ namespace GameServerStandIn
             FinishMake();
             res.cost = SpeedSiegeJob("siege_make", req.type, req.item);
             if (res.cost == null) res.result.no = state["siege_make"] == null ? NothingUnderWay : LackDiamonds;
-            else if ((int)state["siege_make"]["end"] > Now()) PushWhenMade((int)state["siege_make"]["end"]);
+            else if ((int)state["siege_make"]["end"] > Now()) PushWhenSiegeJobEnds("siege_make", (int)state["siege_make"]["end"]);
             res.apparatus = Apparatus();
             return res;
         }
@@ -55,7 +55,7 @@ namespace GameServerStandIn
             FinishStrengthen();
             res.cost = SpeedSiegeJob("siege_up", req.type, req.item);
             if (res.cost == null) res.result.no = state["siege_up"] == null ? NothingUnderWay : LackDiamonds;
-            else if ((int)state["siege_up"]["end"] > Now()) PushWhenStrengthened((int)state["siege_up"]["end"]);
+            else if ((int)state["siege_up"]["end"] > Now()) PushWhenSiegeJobEnds("siege_up", (int)state["siege_up"]["end"]);
             res.apparatus = Apparatus();
             return res;
         }

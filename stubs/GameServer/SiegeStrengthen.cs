@@ -43,8 +43,9 @@ namespace GameServerStandIn
             return 0;
         }
 
-        /// <summary>At the job's end the part takes its next level and 8506 (type 2) tells the connection that started it.</summary>
-        private void PushWhenStrengthened(int due)
+        /// <summary>At a siege job's end ("siege_make" or "siege_up") its machines are held or the part takes its next level,
+        /// and 8506 tells the connection that started it (type 1 with the machines' armyType and number, type 2 with the part).</summary>
+        private void PushWhenSiegeJobEnds(string key, int due)
         {
             Connection owner = current;
             trainTimers.Add(new System.Threading.Timer(_ =>
@@ -52,11 +53,13 @@ namespace GameServerStandIn
                 lock (stateLock)
                 {
                     current = owner;
-                    if (state["siege_up"] is JsonObject job && (int)job["end"] == due)
+                    if (state[key] is JsonObject job && (int)job["end"] == due)
                     {
                         int part = (int)job["id"];
-                        FinishStrengthen();
-                        PushTo(owner, 8506, new UserApparatusOverRes { result = new Result(), type = 2, id = part });
+                        bool made = key == "siege_make";
+                        if (made) FinishMake(); else FinishStrengthen();
+                        PushTo(owner, 8506, made ? new UserApparatusOverRes { result = new Result(), type = 1, id = ArmyTables.GetConfig<ArmyConfig>(part).armyType, num = (int)job["num"] }
+                            : new UserApparatusOverRes { result = new Result(), type = 2, id = part });
                     }
                     current = null;
                 }
@@ -83,7 +86,7 @@ namespace GameServerStandIn
             int start = Now();
             state["siege_up"] = new JsonObject { ["id"] = cfg.id, ["begintime"] = start, ["end"] = start + cfg.time, ["need"] = cfg.time };
             res.apparatus = Apparatus();
-            PushWhenStrengthened(start + cfg.time);
+            PushWhenSiegeJobEnds("siege_up", start + cfg.time);
             return res;
         }
     }

@@ -83,15 +83,22 @@ public class WorldMapTests
             GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "10");
             GameSession.Click(Battle + "Bottom/BattleBtn");
             Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Player_Go) != null));
-            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-            Assert.True(GameSession.Frames(() => GameSession.Label(MarchQueueTests.RowOf("Attack") + "Lab_Name") == "Attack(S1 X:296 Y:397)"), Scene.Screen());
-            GameSession.Click(MarchQueueTests.RowOf("Attack") + "Spr_Call");
-            GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
-            Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Player_Back) != null));
-            WayHome.CloseScreens();
+            RecalledFromTheQueue("Attack(S1 X:296 Y:397)", BattleEvent.Player_Back);
         }
         LeaveMap();
         Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>The march queue lists the march with the row given (its kind first); Recall turns it home.</summary>
+    private static void RecalledFromTheQueue(string row, BattleEvent back)
+    {
+        string kind = row.Substring(0, row.IndexOf('('));
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+        Assert.True(GameSession.Frames(() => GameSession.Label(MarchQueueTests.RowOf(kind) + "Lab_Name") == row), Scene.Screen());
+        GameSession.Click(MarchQueueTests.RowOf(kind) + "Spr_Call");
+        GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+        Assert.True(GameSession.Frames(() => Marches((int)back) != null));
+        WayHome.CloseScreens();
     }
 
     /// <summary>
@@ -117,12 +124,7 @@ public class WorldMapTests
         Assert.True(GameSession.Frames(() => (scout = Marches((int)BattleEvent.Spy_Player_Go)) != null));
         Assert.Equal(shown, TimerUtil.SecondsToFormatTime((int)scout["need"]));
         // Called back from the march queue before it arrives: no scout report is left for the report tests.
-        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
-        Assert.True(GameSession.Frames(() => GameSession.Label(MarchQueueTests.RowOf("Scout") + "Lab_Name") == "Scout(S1 X:296 Y:397)"), Scene.Screen());
-        GameSession.Click(MarchQueueTests.RowOf("Scout") + "Spr_Call");
-        GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
-        Assert.True(GameSession.Frames(() => Marches((int)BattleEvent.Spy_Player_Back) != null));
-        WayHome.CloseScreens();
+        RecalledFromTheQueue("Scout(S1 X:296 Y:397)", BattleEvent.Spy_Player_Back);
         LeaveMap();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
