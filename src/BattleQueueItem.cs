@@ -597,9 +597,7 @@ public class BattleQueueItem : ScrollItem
             else if (info.eventType == BattleEvent.ArmyMass)//跳转到集结部队地点
             {
                 UIManager.Instance.HideView("BattleQueueView");
-                // Any non-zero zone opens the cross-server view here, even the player's own
-                // server. The other branches and Finish do not do this.
-                if (info.target_zoneid != 0)
+                if (info.target_zoneid != 0 && info.target_zoneid != DatabaseManager.WorldMapDatabase.myServerId)
                 {
                     UIManager.Instance.ShowView("CrossServerView");
                 }
@@ -729,7 +727,7 @@ public class BattleQueueItem : ScrollItem
     {
         UIManager.Instance.HideView("BattleQueueView");
 
-        if (info.target_zoneid != 0)
+        if (info.target_zoneid != 0 && info.target_zoneid != DatabaseManager.WorldMapDatabase.myServerId)
         {
             UIManager.Instance.ShowView("CrossServerView");
         }

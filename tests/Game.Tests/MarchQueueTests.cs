@@ -44,6 +44,12 @@ public class MarchQueueTests
             string mine = RowOf("X:302 Y:398");
             Assert.Equal("Gather(S1 X:302 Y:398)", GameSession.Label(mine + "Lab_Name"));
             Assert.Equal("Soldiers:100", GameSession.Label(mine + "Lab_Armynum"));
+            // The row's name (a march on the own server) closes the queue onto the main screen, not another server's view.
+            GameSession.Click(mine + "Lab_Name");
+            Assert.True(GameSession.AtHome() && !UIManager.Instance.IsShowView("CrossServerView"), Scene.Screen());
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
+            mine = RowOf("X:302 Y:398");
 
             int[] ends = Ends();
             GameSession.Click(mine + "Lab_time/Spr_AddSpeed");
