@@ -321,13 +321,11 @@ public class BattleQueueItem : ScrollItem
 
     }
     /// <summary>
-    /// The test is inverted from how it reads. A zone that is non-zero and foreign gets no server
-    /// prefix, while a zone of 0 or the player's own server gets GetShowServer's text. Update and
-    /// SetName test the opposite way.
+    /// A zone of 0 gets no server prefix, any other GetShowServer's text, as in Update and SetName.
     /// </summary>
     private void SetNameLab(string str)
     {
-        if (info.target_zoneid != 0 && info.target_zoneid != DatabaseManager.WorldMapDatabase.myServerId)
+        if (info.target_zoneid == 0)
         {
             nameLabel.text = string.Format("{0}(X:{1} Y:{2})", str, info.endX, info.endY);
         }

@@ -280,7 +280,7 @@ public class BattleView : View
             Client.Instance.ClientSender.SendGoForBattle(mid, uid, list, attkType, massTime, null, pos);
         }
         UIManager.Instance.HideView("BattleView");
-        // The full screen hid the heads-up view; the march goes on under it.
-        UIManager.Instance.ShowView("MainUIView");
+        // The full screen hid the heads-up view (another server's map has its own); the march goes on under it.
+        UIManager.Instance.ShowView(DatabaseManager.WorldMapDatabase.isCrossServer ? "CrossServerView" : "MainUIView");
     }
 }

@@ -1,6 +1,6 @@
 // Part of the game server stand-in (not in the repository): the transfer door a lord sets up on another
 // server's map (J122). Stored state: "cross_door" {"x", "y", "serverid"} — the lord's door (none until one
-// is set up). The map connection does not tell which server's map it shows, so serverid stays 0.
+// is set up), serverid the server whose map it is set up on.
 // PVP is open while the PVP event (activity 30003) is, as in Migrate.cs.
 using System.Collections.Generic;
 using System.Linq;
@@ -41,7 +41,7 @@ namespace GameServerStandIn
                 res.result.no = LackDiamonds;
                 return res;
             }
-            state["cross_door"] = new JsonObject { ["x"] = req.x, ["y"] = req.y, ["serverid"] = 0 };
+            state["cross_door"] = new JsonObject { ["x"] = req.x, ["y"] = req.y, ["serverid"] = MapServer() };
             // The map it stands on shows the door at once (2565, type 1: set up).
             Push(2565, new MapCrossDoorPush
             {

@@ -142,29 +142,36 @@ namespace GameServerStandIn
             { (int)BattleEvent.ArmyHelp_Go, (int)BattleEvent.ArmyHelp_Back },
         };
 
-        /// <summary>Whether a lord ("lords") stands on the map of this connection: on his server's ("zoneid", else 10001);
-        /// the map is the account's server's ("zoneid", 10001 until the castle moves), another server's map the other one's.</summary>
-        private bool OnThisMap(JsonNode lord)
+        /// <summary>Whether a lord ("lords") stands on the map of this connection (or of the server given): on his server's ("zoneid", else 10001).</summary>
+        private bool OnThisMap(JsonNode lord, int server = 0)
         {
-            int own = Num("zoneid", 10001);
-            return ((int?)lord["zoneid"] ?? 10001) == (current?.OtherMap == true ? (own == 10001 ? 10002 : 10001) : own);
+            return ((int?)lord["zoneid"] ?? 10001) == (server != 0 ? server : MapServer());
         }
 
-        /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile (a lord on this map's).</summary>
-        private JsonNode RowAt(string key, int x, int y)
+        /// <summary>The server whose map this connection shows: the account's ("zoneid", 10001 until the castle moves), another
+        /// server's map (OtherMap) the other one's.</summary>
+        private int MapServer()
+        {
+            int own = Num("zoneid", 10001);
+            return current?.OtherMap == true ? (own == 10001 ? 10002 : 10001) : own;
+        }
+
+        /// <summary>The row of a state list ("lords", "map_resources", "map_monsters" ...) standing on a tile (a lord on this map's,
+        /// or on the given server's).</summary>
+        private JsonNode RowAt(string key, int x, int y, int server = 0)
         {
             foreach (JsonNode row in state[key] as JsonArray ?? new JsonArray())
             {
                 JsonNode at = row["pos"] ?? row;
-                if (at["x"] == null && at["iX"] == null || key == "lords" && !OnThisMap(row)) continue;
+                if (at["x"] == null && at["iX"] == null || key == "lords" && !OnThisMap(row, server)) continue;
                 if ((int)(at["x"] ?? at["iX"]) == x && (int)(at["y"] ?? at["iY"]) == y) return row;
             }
             return null;
         }
 
         /// <summary>
-        /// A march as the client reads it (GoForBattleInfo field names), its time left from now; it is on the own server's
-        /// map (the client sends none on another server's), which is its lord's server too.
+        /// A march as the client reads it (GoForBattleInfo field names), its time left from now; it goes on the map it was
+        /// sent on ("target_zoneid", the own server's where none), its lord is of the own server.
         /// </summary>
         private JsonObject MarchInfo(JsonNode march)
         {
@@ -172,7 +179,7 @@ namespace GameServerStandIn
             {
                 ["gfbID"] = (string)march["gfbID"], ["start"] = Copy(march["start"]), ["end"] = Copy(march["end"]),
                 ["last"] = Math.Max(0, (int)march["begin"] + (int)march["need"] - Now()), ["need"] = (int)march["need"],
-                ["eventType"] = (int)march["eventType"], ["defencer"] = Copy(march["defencer"]) ?? 0, ["target_zoneid"] = Num("zoneid", 10001),
+                ["eventType"] = (int)march["eventType"], ["defencer"] = Copy(march["defencer"]) ?? 0, ["target_zoneid"] = (int?)march["target_zoneid"] ?? Num("zoneid", 10001),
                 ["gather"] = new JsonObject
                 {
                     ["key"] = (string)march["gfbID"], ["uid"] = state["uid"]?.DeepClone() ?? 10001, ["nickname"] = (string)state["name"] ?? "",
@@ -201,7 +208,8 @@ namespace GameServerStandIn
             WhenMarchEnds((string)march["gfbID"], Now() + need);
         }
 
-        /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then, on the account that sent it.</summary>
+        /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then, on the account that sent it
+        /// (on its own server's connection, whose pushes the client reads all of, where it was sent on another server's map).</summary>
         private void WhenMarchEnds(string gfbID, int end)
         {
             Connection owner = current;
@@ -209,7 +217,7 @@ namespace GameServerStandIn
             {
                 lock (stateLock)
                 {
-                    current = owner;
+                    lock (connections) current = owner.OtherMap ? connections.Find(c => c.Account == owner.Account && !c.OtherMap) ?? owner : owner;
                     foreach (JsonNode march in StateList("marches"))
                     {
                         if ((string)march["gfbID"] == gfbID && (int)march["begin"] + (int)march["need"] <= Now())
@@ -311,7 +319,7 @@ namespace GameServerStandIn
                 report["win"] = true;
                 PushAll(3019, new MapMonsterPush { type = 2, monster = ToMonster(monster) });
             }
-            else if (RowAt("lords", x, y) is JsonNode lord)
+            else if (RowAt("lords", x, y, (int?)march["target_zoneid"] ?? 0) is JsonNode lord)
             {
                 report["defencer"] = Copy(lord);
                 if (ev == (int)BattleEvent.Spy_Player_Go) report["seen"] = Seen(lord);
@@ -362,8 +370,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// 2502: a march from the castle to the tile asked (pos, or the mid of a lord, resource, monster or
-        /// alliance building), of the soldiers sent (none: a scout), the kind by the type the client gives
+        /// 2502: a march from the castle (on another server's map, from the lord's door there) to the tile asked (pos, or the
+        /// mid of a lord, resource, monster or alliance building), of the soldiers sent (none: a scout), the kind by the type the client gives
         /// (2 a castle, 3 a resource, 4 a monster, 5 a pick-up, 8 an alliance building, 10/11 storing in /
         /// taking from the alliance warehouse, see Depot.cs). It needs soldiers the account holds idle (error 2502001) and a target on the
         /// tile (error 2502002). Its time is the distance over the slowest soldier's speed (scouts go at 500
@@ -436,13 +444,13 @@ namespace GameServerStandIn
                 AddSoldiers(s.armyType, -s.armyNum);
                 army.Add(new JsonObject { ["armyType"] = s.armyType, ["armyID"] = s.armyID, ["armyNum"] = s.armyNum });
             }
-            JsonNode own = state["position"];
+            JsonNode own = current.OtherMap && state["cross_door"] is JsonNode door ? door : state["position"];
             JsonObject march = new JsonObject
             {
                 ["gfbID"] = "g" + Now() + "_" + StateList("marches").Count, ["eventType"] = ev,
                 ["start"] = new JsonObject { ["x"] = (int)own["x"], ["y"] = (int)own["y"] }, ["end"] = new JsonObject { ["x"] = x, ["y"] = y },
                 ["begin"] = Now(), ["need"] = MathUtil.BattleTime((int)own["x"], (int)own["y"], x, y, speed), ["army"] = army,
-                ["defencer"] = req.uid,
+                ["defencer"] = req.uid, ["target_zoneid"] = MapServer(),
             };
             if (req.time > 0) StartRally(march, req.time);
             StateList("marches").Add(march);
@@ -452,6 +460,23 @@ namespace GameServerStandIn
             res.info = MarchMessage(march);
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
             return res;
+        }
+
+        /// <summary>8950: a march sent on another server's map (on its connection), as 2502; the answer holds the result only,
+        /// so the march (2521 type 1) and the idle army (2541) come pushed.</summary>
+        [Reply(8950)]
+        private object CrossGoForBattle(short id, byte[] body)
+        {
+            CrossGoForBattle req = Read<CrossGoForBattle>(body);
+            GoForBattle sent = new GoForBattle { mid = req.mid, uid = req.uid, type = req.type, pos = req.pos };
+            sent.army.AddRange(req.army);
+            GoForBattleRes res = (GoForBattleRes)GoForBattle(id, Write(sent));
+            if (res.info != null)
+            {
+                PushAll(2521, new MarchInfoPush { type = 1, info = res.info });
+                PushAll(2541, ArmyStatus());
+            }
+            return new CrossGoForBattleRes { result = res.result };
         }
 
         /// <summary>

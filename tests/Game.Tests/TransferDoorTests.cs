@@ -8,7 +8,8 @@ public partial class CrossServerTests
     /// <summary>
     /// On server 2's map an empty tile offers "Transfer door"; without a door item it costs
     /// CrossServiceDoorCost diamonds; OK sets the door up there (8940), the map names it the player's door
-    /// (2565) and the own server tells the door: the map tools' transfer button is no longer grey.
+    /// (2565) and the own server tells the door: the map tools' transfer button is no longer grey. Through it Sir
+    /// Blade's castle can be scouted: the scout's row in the march queue names server 2 (S2).
     /// </summary>
     [Fact]
     public void ATransferDoorIsSetUpOnAnotherServersMap()
@@ -28,6 +29,18 @@ public partial class CrossServerTests
             UISprite transfer = Scene.Find(Cross + "BottomLeft/Btn_CrossPVP/Btn_Transfer").GetComponent<UISprite>();
             Assert.True(GameSession.Frames(() => transfer.atlas.name == "NMain4"), transfer.atlas.name);
             Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Scene/MapDoorName(Clone)/Label") == "My Transfer Door"), Scene.Screen());
+            // Through the door a scout goes out on server 2's map to Sir Blade; the march queue names it S2 and Recall turns it home.
+            GameSession.TapTile(150, 160);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Investigation");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SpyView")), Scene.Screen());
+            GameSession.Click("UIRoot/Pupop/SpyView/Center/Btn_Spy");
+            GameSession.Click(Cross + "Top/Queue/bg");
+            Assert.True(GameSession.Frames(() => GameSession.Label(MarchQueueTests.RowOf("Scout") + "Lab_Name") == "Scout(S2 X:150 Y:160)"), Scene.Screen());
+            GameSession.Click(MarchQueueTests.RowOf("Scout") + "Spr_Call");
+            GameSession.Click("UIRoot/Pupop/BattleRecallView/Center/RecallBtn");
+            Assert.True(GameSession.Frames(() => GameSession.Server.StateOf("wayfarer0001")["marches"][0]["eventType"].GetValue<int>() == (int)BattleEvent.Spy_Player_Back));
+            WayHome.CloseScreens();
             JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
 
             Assert.Equal("Spend 100 diamonds to set up a transfer door here?", ask);
