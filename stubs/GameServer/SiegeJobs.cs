@@ -11,7 +11,8 @@ namespace GameServerStandIn
 {
     public partial class StandInServer
     {
-        /// <summary>The job under key sped up: the cost paid, or null (nothing paid) when there is no job or the diamonds are short.</summary>
+        /// <summary>The job under key sped up: the cost paid, or null (nothing paid) when there is no job or the diamonds are short;
+        /// a job still under way tells its new end when it comes (PushWhenSiegeJobEnds).</summary>
         private ResourceData SpeedSiegeJob(string key, int type, Item item)
         {
             int now = Now();
@@ -31,6 +32,7 @@ namespace GameServerStandIn
                 left = Math.Max(0, left - ItemSeconds(item));
             }
             state[key]["end"] = now + left;
+            if (left > 0) PushWhenSiegeJobEnds(key, now + left);
             return cost;
         }
 
@@ -42,7 +44,6 @@ namespace GameServerStandIn
             FinishMake();
             res.cost = SpeedSiegeJob("siege_make", req.type, req.item);
             if (res.cost == null) res.result.no = state["siege_make"] == null ? NothingUnderWay : LackDiamonds;
-            else if ((int)state["siege_make"]["end"] > Now()) PushWhenSiegeJobEnds("siege_make", (int)state["siege_make"]["end"]);
             res.apparatus = Apparatus();
             return res;
         }
@@ -55,7 +56,6 @@ namespace GameServerStandIn
             FinishStrengthen();
             res.cost = SpeedSiegeJob("siege_up", req.type, req.item);
             if (res.cost == null) res.result.no = state["siege_up"] == null ? NothingUnderWay : LackDiamonds;
-            else if ((int)state["siege_up"]["end"] > Now()) PushWhenSiegeJobEnds("siege_up", (int)state["siege_up"]["end"]);
             res.apparatus = Apparatus();
             return res;
         }
