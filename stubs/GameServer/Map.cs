@@ -83,7 +83,7 @@ namespace GameServerStandIn
             {
                 ["uid"] = state["uid"]?.DeepClone() ?? 10001, ["nickname"] = (string)state["name"] ?? "", ["pos"] = Copy(state["position"]),
                 ["icon"] = Num("icon", 1), ["playerlevel"] = Num("level", 1), ["gid"] = myGid, ["gname"] = (string)alliance?["short_name"] ?? "",
-                ["level"] = (int?)Plot(9101)?["buildingID"] % 1000 ?? 1,
+                ["level"] = (int?)Plot(9101)?["buildingID"] % 1000 ?? 1, ["zoneid"] = Num("zoneid", 10001),
             };
             List<JsonNode> lords = new List<JsonNode>();
             if (!current.OtherMap) lords.Add(own);

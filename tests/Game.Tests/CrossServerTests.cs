@@ -15,7 +15,7 @@ public partial class CrossServerTests
     /// <summary>
     /// J120: on server 2's map, gone to from the own map, Sir Blade's castle stands at his place; an empty
     /// tile beside it offers "Move here" (server 2's menu); ServerChangeView tells the time left there; OK moves the castle (1010: the item is taken, the
-    /// lord is on server 2) and the game logs in again onto the new server.
+    /// lord is on server 2) and the game logs in again onto the new server, whose map shows the own castle.
     /// </summary>
     [Fact]
     public void TheCastleMovesToAnotherServersMap()
@@ -39,7 +39,12 @@ public partial class CrossServerTests
             GameSession.Click(Login + "Btn_Login");
             Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView")));
             JsonObject lord = GameSession.Server.StateOf("wayfarer0001");
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Map");
+            Assert.True(GameSession.Frames(() => GameMain.instance.fsm.State == 3));
+            GameSession.TapTile(300, 400); // the castle keeps its place (ServerChangeView asks none)
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
 
+            Assert.Equal("My castle\nX:300 Y:400", GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Position/Label"));
             Assert.Equal("Sir Blade\nX:150 Y:160", blade);
             Assert.Equal("Details", details);
             Assert.StartsWith("Time left on this server: 23:5", left);
