@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// 其他信息: more about what the screen below shows, given as a ConfigInfo: a soldier type's name,
 /// description and numbers (TrainSoldierView's info button), or a market level's transport rows
-/// (BuildingDetailsView's second button on the market). Its close button or a tap beside it closes it.
+/// (BuildingDetailsView's second button on the market). Its close button or a tap beside it closes it;
+/// the market's details, which that button closed, come back.
 /// </summary>
 [UI(Layer = UILayer.Pupop)]
 public class OtherInfoView : View
@@ -11,6 +12,7 @@ public class OtherInfoView : View
     private UILabel mLabTitle;
     private UILabel mLabDesc;
     private UILabel mLabInfo;
+    private bool mFromDetails;
 
     protected override void Start()
     {
@@ -25,6 +27,7 @@ public class OtherInfoView : View
     protected override void Enable(params object[] data)
     {
         ConfigInfo info = (ConfigInfo)data[0];
+        mFromDetails = info.armyConfig == null;
         LanguageManager language = LanguageManager.Instance;
         mLabTitle.text = string.Empty;
         mLabDesc.text = string.Empty;
@@ -51,5 +54,6 @@ public class OtherInfoView : View
     private void OnClickClose(GameObject go)
     {
         UIManager.Instance.HideView("OtherInfoView");
+        if (mFromDetails) UIManager.Instance.ShowView("BuildingDetailsView");
     }
 }

@@ -169,6 +169,27 @@ public class AllianceMembersTests
     }
 
     /// <summary>
+    /// J093: the market's Details, "Transport info", show the transport terms of its level (TransportConfig 10:
+    /// the tax and the most one transport carries); the close button returns to the market's details, their back to the city.
+    /// </summary>
+    [Fact]
+    public void TheMarketsTransportInfoShowsItsTerms()
+    {
+        GameSession.LoggedIn();
+        GameSession.SelectBuilding(9214);
+        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Info"));
+        GameSession.Click("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_OtherInfo");
+
+        Assert.Equal("Tax on each transport: 10%\nUp to 10,000 resources per transport", GameSession.Label("UIRoot/Pupop/OtherInfoView/Center/Lab_Info"));
+        GameSession.Click("UIRoot/Pupop/OtherInfoView/Center/Btn_Close");
+        Assert.False(UIManager.Instance.IsShowView("OtherInfoView"));
+        Assert.True(UIManager.Instance.IsShowView("BuildingDetailsView"), Scene.Screen());
+        Assert.Equal("Transport info", GameSession.Label("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_OtherInfo/label"));
+        GameSession.Click(CitySteps.TitleBackButton);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
     /// J086: the welfare button opens the welfare screen (2554); a gold donation (2555) takes its gold,
     /// gives its contribution and the screen shows the new contribution.
     /// </summary>

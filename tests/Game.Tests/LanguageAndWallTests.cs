@@ -25,11 +25,18 @@ public class LanguageAndWallTests
     public void TheLordSwitchesTheGameToChineseAndBack()
     {
         int exceptions = EngineLoop.Exceptions.Count;
-        string chinese, settings, rename;
+        string chinese, transport, settings, rename;
         try
         {
             ChooseLanguage(2);
             chinese = Scene.Screen();
+            // J093: the market's Details, Transport info.
+            GameSession.SelectBuilding(9214);
+            GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Info"));
+            GameSession.Click("UIRoot/Default/BuildingDetailsView/Bottom/Tween/Btn_OtherInfo");
+            transport = GameSession.Label("UIRoot/Pupop/OtherInfoView/Center/Lab_Info");
+            GameSession.Click("UIRoot/Pupop/OtherInfoView/Center/Btn_Close");
+            GameSession.Click(CitySteps.TitleBackButton);
             GameSession.Click(Main + "TopLeft/Btn_Attributes");
             GameSession.Click("UIRoot/Default/ThaneDetailView/Bottom/Btn_Setting");
             settings = Scene.Screen();
@@ -48,6 +55,7 @@ public class LanguageAndWallTests
         Assert.Contains("Spr_bar3/Label \"语言\"", settings);
         Assert.Contains("Spr_bar4/Label \"联系客服\"", settings);
         Assert.Contains("Lab_TipBottom \"名字太短。\"", rename);
+        Assert.Equal("每次运输税率：10%\n每次运输最多10,000资源", transport);
         // No label shows a table id in place of its Chinese row.
         var ids = System.IO.File.ReadLines(System.IO.Path.Combine(Resources.RootPath, "Config/LanguageConfigEN.txt")).Skip(2)
             .Select(row => row.Split('|')[0]).Where(id => !id.All(char.IsDigit)).ToHashSet();
