@@ -7,6 +7,7 @@ public class SpeedUpTests
     private const string Raid = "UIRoot/Pupop/RaidCardView/Center/";
     private const string Rewards = "UIRoot/Pupop/GetPropsRaidView/Center/";
     private const int RaidCard = 1036801;
+    private const string Tip = "UIRoot/TipAndWraning/TipView/Center/Move/Sprite/Label";
 
     /// <summary>
     /// J056: the raid card dialog shows the cards owned and the attacks left (the 3018 answer at
@@ -49,7 +50,8 @@ public class SpeedUpTests
 
     /// <summary>
     /// J056: using more cards than attacks are left asks to buy the missing attacks for diamonds
-    /// (BuyMonsterDailyNum prices); closing the question spends nothing.
+    /// (BuyMonsterDailyNum prices); closing the question spends nothing. "+" on the type-2 monster at
+    /// the level open (10203) names the next level; the locked 3rd monster names itself.
     /// </summary>
     [Fact]
     public void RaidCardsBeyondTheAttacksLeftAskForDiamonds()
@@ -70,10 +72,17 @@ public class SpeedUpTests
         string screen = Scene.Screen();
         GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Mask");
         GameSession.Frames(() => false, 0.3);
+        GameSession.Click(Raid + "Scroll View/Grid/PropMonsterItem(Clone)#2/Icon");
+        GameSession.Click(Raid + "Slider_Bar/Btn_Add");
+        string next = GameSession.Label(Tip);
+        GameSession.Click(Raid + "Scroll View/Grid/PropMonsterItem(Clone)#3/Icon");
+        string locked = GameSession.Label(Tip);
         GameSession.Click("UIRoot/Pupop/RaidCardView/Top/Btn_Back");
 
         Assert.Contains("DialogView/Center/TitleBg/Label \"Not enough attacks\"", screen);
         Assert.Contains("DialogView/Center/MsgLab \"Buy " + (cards - left) + " more attacks for " + price + " diamonds?\"", screen);
+        Assert.Equal("Defeat Warrior Lv.4 first", next);
+        Assert.Equal("Defeat Faerie Dragon Lv.1 first", locked);
         Assert.Equal(cards, DatabaseManager.ItemDatabase.GetItem(RaidCard).Number);
         Assert.Equal(cards, BagAndShopTests.ServerCount(RaidCard));
         Assert.False(UIManager.Instance.IsShowView("DialogView"));
