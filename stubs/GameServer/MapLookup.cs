@@ -41,19 +41,19 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 2505: the mini map's alliance markers: the tile of each member of the player's alliance
-        /// ("alliance" member_info) whose castle the state places (the own castle, "lords" pos).
+        /// ("alliance" member_info) whose castle the state places on this map's server (the own castle, "lords" pos).
         /// </summary>
         [Reply(2505)]
         private object BigMapInfo(short id, byte[] body)
         {
             BigMapInfoAck res = new BigMapInfoAck();
-            List<JsonNode> castles = new List<JsonNode> { new JsonObject { ["uid"] = Num("uid", 10001), ["pos"] = Copy(state["position"]) } };
+            List<JsonNode> castles = new List<JsonNode> { new JsonObject { ["uid"] = Num("uid", 10001), ["pos"] = Copy(state["position"]), ["zoneid"] = Num("zoneid", 10001) } };
             castles.AddRange(state["lords"] as JsonArray ?? new JsonArray());
             foreach (JsonNode member in state["alliance"]?["member_info"] as JsonArray ?? new JsonArray())
             {
                 foreach (JsonNode castle in castles)
                 {
-                    if (Long(castle["uid"]) != Long(member["uid"]) || castle["pos"] == null) continue;
+                    if (Long(castle["uid"]) != Long(member["uid"]) || castle["pos"] == null || !OnThisMap(castle)) continue;
                     res.memberPoint.Add(new MemberPoint { iX = (int)castle["pos"]["x"], iY = (int)castle["pos"]["y"] });
                 }
             }

@@ -5,7 +5,7 @@
 // troops, troop places and siege engines a rally of the player takes. While it waits the war situation
 // (2503) lists it; 3013 tells its state, 3014 dismisses it (its soldiers are idle again).
 // "rallies": the waiting rallies of other lords (gfbID, the leader's uid, nickname, icon, gid, gname, pos,
-// "target" {x, y}, need and last (its seconds, counting from when the server first gives it), army, "partners": the troops that joined, GatherMarch
+// "target" {x, y}, zoneid (its server, 10001 where none), need and last (its seconds, counting from when the server first gives it), army, "partners": the troops that joined, GatherMarch
 // user fields and status 1 on the way / 0 arrived); a rally of the player's alliance is listed too, and
 // 3011 joins the player to it with a march (ArmyMass_Join_Go) to its leader's castle; the march recalled
 // (2506) leaves the rally.
@@ -61,7 +61,7 @@ namespace GameServerStandIn
             foreach (JsonNode march in StateList("marches"))
             {
                 if ((int)march["eventType"] != (int)BattleEvent.ArmyMass) continue;
-                JsonNode target = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"]);
+                JsonNode target = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"], (int?)march["target_zoneid"] ?? 0);
                 WarSituationInfo info = new WarSituationInfo();
                 Fill(info, new JsonObject
                 {
@@ -84,7 +84,7 @@ namespace GameServerStandIn
             {
                 if ((string)rally["gid"] != (string)alliance?["a_id"]) continue;
                 WarSituationInfo info = new WarSituationInfo();
-                JsonNode target = RowAt("lords", (int)rally["target"]["x"], (int)rally["target"]["y"]);
+                JsonNode target = RowAt("lords", (int)rally["target"]["x"], (int)rally["target"]["y"], (int?)rally["zoneid"] ?? 10001);
                 Fill(info, new JsonObject
                 {
                     ["gfbID"] = (string)rally["gfbID"], ["eventType"] = (int)BattleEvent.ArmyMass, ["canAssist"] = true,
@@ -151,7 +151,7 @@ namespace GameServerStandIn
                 ["gfbID"] = "g" + Now() + "_" + StateList("marches").Count, ["eventType"] = (int)BattleEvent.ArmyMass_Join_Go,
                 ["start"] = new JsonObject { ["x"] = (int)own["x"], ["y"] = (int)own["y"] }, ["end"] = Copy(rally["pos"]), ["begin"] = Now(),
                 ["need"] = MathUtil.BattleTime((int)own["x"], (int)own["y"], (int)rally["pos"]["x"], (int)rally["pos"]["y"], speed), ["army"] = army,
-                ["rally"] = (string)rally["gfbID"],
+                ["rally"] = (string)rally["gfbID"], ["target_zoneid"] = (int?)rally["zoneid"] ?? 10001,
             };
             StateList("marches").Add(march);
             JsonObject alliance = state["alliance"] as JsonObject;

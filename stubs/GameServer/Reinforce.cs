@@ -21,7 +21,7 @@ namespace GameServerStandIn
         /// <summary>A reinforcement at the ally's castle: it stays there (2521, ArmyHelp) and stands in his embassy.</summary>
         private void Stationed(JsonNode march)
         {
-            JsonNode lord = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"]);
+            JsonNode lord = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"], (int?)march["target_zoneid"] ?? 0);
             JsonArray soldiers = new JsonArray();
             foreach (JsonNode s in march["army"] as JsonArray) soldiers.Add(new JsonObject { ["soldier_id"] = (int)s["armyID"], ["soldier_num"] = (int)s["armyNum"] });
             if (!(lord["assists"] is JsonArray assists)) lord["assists"] = assists = new JsonArray();
@@ -50,7 +50,7 @@ namespace GameServerStandIn
             foreach (JsonNode march in StateList("marches"))
             {
                 if ((string)march["gfbID"] != Text(ekey) || (int)march["eventType"] != (int)BattleEvent.ArmyHelp) continue;
-                JsonArray assists = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"])?["assists"] as JsonArray ?? new JsonArray();
+                JsonArray assists = RowAt("lords", (int)march["end"]["x"], (int)march["end"]["y"], (int?)march["target_zoneid"] ?? 0)?["assists"] as JsonArray ?? new JsonArray();
                 for (int i = assists.Count - 1; i >= 0; i--) if ((string)assists[i]["ekey"] == Text(ekey)) assists.RemoveAt(i);
                 TurnHome(march, (int)BattleEvent.ArmyHelp_Back, (int)march["need"]);
                 PushAll(2521, new MarchInfoPush { type = 2, info = MarchMessage(march) });

@@ -15,7 +15,8 @@ public partial class CrossServerTests
     /// <summary>
     /// J120: on server 2's map, gone to from the own map, Sir Blade's castle stands at his place; an empty
     /// tile beside it offers "Move here" (server 2's menu); ServerChangeView tells the time left there; OK moves the castle (1010: the item is taken, the
-    /// lord is on server 2) and the game logs in again onto the new server, whose map shows the own castle.
+    /// lord is on server 2) and the game logs in again onto the new server, whose map shows the own castle; joined to Silver Hawks
+    /// there, the war situation names the target of Hawk Lord's rally, Grey Fox of server 1.
     /// </summary>
     [Fact]
     public void TheCastleMovesToAnotherServersMap()
@@ -52,9 +53,17 @@ public partial class CrossServerTests
             Assert.Equal(10002, (int)lord["zoneid"]);
             Assert.DoesNotContain(lord["items"].AsArray(), i => (int)i["item_id"] == 1030005 && (int)i["item_num"] > 0);
             Assert.False(DatabaseManager.ItemDatabase.HasItem(1030005));
+
+            // In Silver Hawks, Hawk Lord's rally on Grey Fox (server 1) names its target in the war situation on server 2 too.
+            WayHome.Go();
+            AllianceSteps.JoinSilverHawks();
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_MyName", "(SHK)Hawk Lord", "Top/Label_OtherName")?.GetComponent<UILabel>().text == "Grey Fox"), Scene.Screen());
+            WayHome.Close("MilitaryInfoView", "UIRoot/Default/MilitaryInfoView/Top/Btn_Back");
         }
         finally
         {
+            AllianceSteps.Leave();
             LordSteps.LogInAs(GameSession.Account);
         }
         Assert.True(GameSession.AtHome(), Scene.Screen());
