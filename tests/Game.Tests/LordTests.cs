@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -49,10 +50,17 @@ public class LordTests
         {
             PickPresetHead(3);
             Assert.Contains(Icon + "Bottom/Btn_Change [sprite] Btn_green", Scene.Screen());
+            TextWriter console = Console.Out;
+            StringWriter log = new StringWriter();
+            Console.SetOut(log);
             GameSession.Click(Icon + "Bottom/Btn_Change");
             // "playerHead" [1,2,3,4,5,6]: the fourth cell is head 4.
             bool changed = GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.icon == 4);
             string screen = Scene.Screen();
+            // Head 4 is ArtsConfig's Head_4, not an uploaded photo to download.
+            bool downloaded = GameSession.Frames(() => log.ToString().Contains("/head/"), 1);
+            Console.SetOut(console);
+            Assert.False(downloaded, log.ToString());
 
             Assert.True(changed, screen);
             Assert.Equal(4, (int)GameSession.Server.State["icon"]);
