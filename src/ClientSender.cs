@@ -804,7 +804,7 @@ public class ClientSender
         SetMsgLock request = new SetMsgLock();
         request.msg_lock = (byte)type;
         Packet packet = new Packet(0, 0, (int)ENUM_PROTOCOL.CS_MSG_LOCK_CHANNEL, request);
-        _client.Send(packet);
+        _client.Send(packet, false);
     }
 
     public void UserPrivateListReq()

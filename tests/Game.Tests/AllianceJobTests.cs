@@ -265,6 +265,7 @@ public class AllianceJobTests
 
         GameSession.Click(Chat + "/Top/Channel/Alliance");
         Assert.Equal(ChatType.Alliance, DatabaseManager.ChatDatabase.nowType);
+        Assert.True(EventSteps.GameSeconds(() => !UIManager.Instance.IsShowView("WaitView"), 2), "2808 left waiting");
         Assert.True(GameSession.Frames(() => !Scene.Screen().Contains("Msg \"[521900]Hello all lords")));
         GameSession.Type(Chat + "/Bottom/ChatInput/Input", "Wolves gather");
         GameSession.Run("submit " + Chat + "/Bottom/ChatInput/Input");
