@@ -59,6 +59,8 @@ public class WarInfoView : View, IMessage
         Message.instance.Add((int)MessageID.INFORMATION_LIST, this);
         Message.instance.Add((int)MessageID.INFORMATION_NEW_MSG, this);
         Message.instance.Add((int)MessageID.MAINUI_ADD_NOTIFY, this);
+        Message.instance.Add((int)MessageID.RefreshSpyInfo, this);
+        Message.instance.Add((int)MessageID.RefreshHospitalInfo, this);
         
         ReqsSpyInfo();
         ReqsHospitalInfo();
@@ -73,6 +75,8 @@ public class WarInfoView : View, IMessage
         Message.instance.Remove((int)MessageID.INFORMATION_NEW_MSG, this);
         Message.instance.Remove((int)MessageID.INFORMATION_LIST, this);
         Message.instance.Remove((int)MessageID.MAINUI_ADD_NOTIFY, this);
+        Message.instance.Remove((int)MessageID.RefreshSpyInfo, this);
+        Message.instance.Remove((int)MessageID.RefreshHospitalInfo, this);
         if (timeId != 0)
         {
             TimerManager.instance.Remove(timeId);
@@ -341,6 +345,8 @@ public class WarInfoView : View, IMessage
         {
             case (int)MessageID.INFORMATION_NEW_MSG:
             case (int)MessageID.ACTIVITY_RESPONSE:
+            case (int)MessageID.RefreshSpyInfo:
+            case (int)MessageID.RefreshHospitalInfo:
             case (int)MessageID.INFORMATION_LIST:
                 SetWarInfoView();
                 break;

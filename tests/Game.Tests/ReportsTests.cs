@@ -80,21 +80,38 @@ public class ReportsTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>J041: Reports → the hospital entry: the notice of 35 dead; Delete removes it on the server.</summary>
+    /// <summary>
+    /// J041 as a new lord (medic0000001: the template's reports, none opened yet): Reports, opened once, shows
+    /// the scout and the hospital entries; the hospital entry: the notice of 35 dead; Delete removes it on the server.
+    /// </summary>
     [Fact]
     public void ASoldierDeathNoticeIsReadAndDeleted()
     {
-        OpenReports();
-        GameSession.ClickObject(SummaryRow("[ff0000][SYS][-] Hospital"));
-        const string row = "UIRoot/Default/HospitalInfoView/Center/InfoScroll/Grid/HD1/";
-        Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") != null));
-        Assert.Equal("35 soldiers died: the hospital was full", GameSession.Label(row + "Lab_Dead"));
-        Assert.True(GameSession.Frames(() => (int)GameSession.Server.State["hospital_dead"][0]["read"] == 1));
-        GameSession.Click(row + "Btn_Delete");
-        Assert.True(GameSession.Frames(() => GameSession.Server.State["hospital_dead"].AsArray().Count == 0));
-        Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") == null));
-        WayHome.CloseScreens();
-        Assert.True(GameSession.AtHome(), Scene.Screen());
+        const string account = "medic0000001";
+        GameSession.LoggedIn();
+        LordSteps.LogInAs(account);
+        try
+        {
+            OpenReports();
+            Assert.Equal("You scouted Iron Wolf's Castle.", SummaryRow("Scout report").transform.Find("Item/Msg").GetComponent<UILabel>().text);
+            GameObject hospital = SummaryRow("[ff0000][SYS][-] Hospital");
+            Assert.Equal("35 soldiers died: the hospital was full.", hospital.transform.Find("Item/Msg").GetComponent<UILabel>().text);
+            GameSession.ClickObject(hospital);
+            const string row = "UIRoot/Default/HospitalInfoView/Center/InfoScroll/Grid/HD1/";
+            Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") != null));
+            Assert.Equal("35 soldiers died: the hospital was full", GameSession.Label(row + "Lab_Dead"));
+            Assert.True(GameSession.Frames(() => (int)GameSession.Server.StateOf(account)["hospital_dead"][0]["read"] == 1));
+            GameSession.Click(row + "Btn_Delete");
+            Assert.True(GameSession.Frames(() => GameSession.Server.StateOf(account)["hospital_dead"].AsArray().Count == 0));
+            Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") == null));
+            WayHome.CloseScreens();
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            WayHome.CloseScreens();
+            LordSteps.LogInAs(GameSession.Account);
+        }
     }
 
     /// <summary>
@@ -211,16 +228,13 @@ public class ReportsTests
     }
 
     /// <summary>
-    /// Mail → Reports. The scout and hospital entries come from answers that arrive after the
-    /// overview's, so the player goes to Mail and back to Reports to see them.
+    /// Mail → Reports, looked at once: the scout and hospital entries, whose answers arrive after the
+    /// overview's, come onto it as they arrive.
     /// </summary>
     private static void OpenReports()
     {
         GameSession.LoggedIn();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
-        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
-        Assert.True(GameSession.Frames(() => DatabaseManager.InformationDatabase.HospitalInfos.Count > 0 || DatabaseManager.InformationDatabase.SpyInfos.Count > 0));
-        GameSession.Click("UIRoot/Default/WarInfoView/Bottom/Grid/Btn_Info");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_WarInfo");
         Assert.True(GameSession.Frames(() => Rows("WarInfoCommon").Any() || Rows("InformationItem").Any()));
     }
