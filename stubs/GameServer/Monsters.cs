@@ -1,4 +1,4 @@
-// Part of the game server stand-in (not in the repository): the attacks on map monsters. "npc_attacks"
+// Part of the game server stand-in (not in the repository): the attacks on map monsters and the monster types' turns (8960). "npc_attacks"
 // (MarchNpcStatusPush field names): current (the attacks left today), count (the attacks bought, which
 // price the next one) and mons (per monster type, the highest monster open to the player).
 using System;
@@ -17,6 +17,19 @@ namespace GameServerStandIn
             MarchNpcStatusPush res = new MarchNpcStatusPush { result = new Result() };
             if (state["npc_attacks"] is JsonObject npc) Fill(res, npc);
             return res;
+        }
+
+        /// <summary>
+        /// 8960: the monster types take turns (NpcRefreshOrder), NpcRefreshTime seconds each; the answer names this
+        /// turn's type and when its turn ends (the client reckons the later types' turns from it).
+        /// </summary>
+        [Reply(8960)]
+        private object MonsterRefresh(short id, byte[] body)
+        {
+            int period = Convert.ToInt32(LanguageManager.Instance.GetParameter("NpcRefreshTime"));
+            List<object> order = (List<object>)MiniJSON.Json.Deserialize(LanguageManager.Instance.GetParameter("NpcRefreshOrder"));
+            int turn = Now() / period;
+            return new MapMonsterRefreshRes { result = new Result(), type = Convert.ToInt32(order[turn % order.Count]), nexttime = (turn + 1) * period };
         }
 
         /// <summary>A march on a monster uses one attack (the client is told, 3018).</summary>

@@ -131,7 +131,8 @@ public class WorldMapTests
 
     /// <summary>
     /// J118: tap the knight: MapMonsterView shows it; Attack opens BattleView set for its tile. The
-    /// Warrior's screen shows its attacks left and drops; the great dragon has its own screen. The hunter's
+    /// Warrior's screen shows its attacks left, drops and when the other types appear; the great dragon has its own screen
+    /// with its HP. The hunter's
     /// one attack left goes on the Warrior: none is left, so the knight offers one to buy for 1 diamond
     /// (BuyMonsterDailyNum); bought, the open screen offers the attack at once, and a tap on the map under
     /// it is the screen's mask's (it closes; nothing opens behind it).
@@ -164,6 +165,9 @@ public class WorldMapTests
             Assert.Equal("Attacks left today: 1", GameSession.Label(Monster + "Bg2/Lab_Tip"));
             Assert.Equal("Recommended power: 100", GameSession.Label(Monster + "Bg2/Lab_Power"));
             Assert.Equal("Next to appear", GameSession.Label(Monster + "Bg1/Panel/Btn_ON/Label"));
+            // Each type to come shows when it appears (only the type out now, unless the Warrior's, has come already).
+            GameSession.Click(Monster + "Bg1/Panel/Btn_ON");
+            Assert.True(GameSession.Frames(() => System.Text.RegularExpressions.Regex.Matches(Scene.Screen(), "MonsterTimeItem\\(Clone\\)/Lab_time \"(?!00:00:00)\\d").Count >= 3), Scene.Screen());
             Assert.Contains(Monster + "Bg2/UIScrollView/UIGrid/GainItem", Scene.Screen());
             GameSession.Click(Monster + "Btn_Attack");
             MarchQueueTests.Dispatch(5);
@@ -194,6 +198,7 @@ public class WorldMapTests
             const string Dragon = "UIRoot/Pupop/MapGreatDragonView/Center/";
             Assert.Equal("Great Dragon Lv.1", GameSession.Label(Dragon + "Lab_Name"));
             Assert.Equal("X:298 Y:399", GameSession.Label(Dragon + "Lab_Pos"));
+            Assert.Equal("Dragon HP: 10000/10000", GameSession.Label(Dragon + "Lab_Hp"));
             GameSession.Click(Dragon + "Btn_Mass");
             Assert.Contains("\"Join an alliance to rally against the great dragon.\"", Scene.Screen());
             GameSession.Click(Dragon + "Mask");
