@@ -38,6 +38,7 @@ public partial class ClientReceiver
 
     /// <summary>
     /// The deleted mails leave InformationDatabase (2207 to SystemInfoView); InformationView rebuilds.
+    /// A mail deleted from its details goes back to the list, as the details' Back does.
     /// </summary>
     [Packet(7204)]
     public void UserDelMailRes(short messageId, byte[] data)
@@ -48,6 +49,11 @@ public partial class ClientReceiver
             return;
         }
         DatabaseManager.InformationDatabase.DeleteSystemInfo(result.sMailID);
+        if (UIManager.Instance.IsShowView("SystemInfoDetailsView"))
+        {
+            UIManager.Instance.HideView("SystemInfoDetailsView");
+            UIManager.Instance.ShowView("InformationView");
+        }
         Message.instance.Send(MessageID.UserMailList);
     }
 }

@@ -437,7 +437,7 @@ public class SystemInfoDetailsView : View, IMessage
         {
             List<byte[]> list = new List<byte[]>();
             list.Add(systemInfoData.id);
-            // Only the request is sent here; the view stays open until a response changes it.
+            // Only the request is sent here; its answer (7204) takes the view back to the list.
             Client.Instance.ClientSender.UserDelMailReq(list, null, null);
         }
     }

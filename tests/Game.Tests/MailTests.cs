@@ -4,8 +4,8 @@ using Xunit;
 
 /// <summary>
 /// The inbox and its mail (InformationView), as the player reaches it from MainUIView's mail button.
-/// The server holds "Welcome, my lord" with 500 gold attached, "Server notice" without, and "Harvest
-/// gift" with 300 wood; it keeps what is deleted and claimed.
+/// The server holds "Welcome, my lord" with 500 gold attached, "Server notice" and "Tax notice" without,
+/// and "Harvest gift" with 300 wood; it keeps what is deleted and claimed.
 /// </summary>
 public class MailTests
 {
@@ -43,6 +43,7 @@ public class MailTests
     /// <summary>
     /// J103: tapping the row marks the mail read (7202) and opens it; its claim button asks the server
     /// (7203), which credits the gold once and keeps the mail claimed for the next time the inbox opens.
+    /// Delete → OK in an opened mail deletes it (7204) and goes back to the list, which no longer shows it.
     /// </summary>
     [Fact]
     public void OpeningAMailReadsItAndItsButtonClaimsTheGoldOnce()
@@ -78,6 +79,15 @@ public class MailTests
         Assert.True(DatabaseManager.InformationDatabase.DictSystemInfos["M1"].isRecv);
         Assert.Equal(1, (int)Mail("M1")["nRead"]);
         Assert.Equal(gold + 500, (long)GameSession.Server.State["resources"]["1"]);
+
+        ClickRow("Tax notice");
+        GameSession.Click(Details + "Top/Btn_Delete");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => Mail("M4") == null));
+        Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("SystemInfoDetailsView")), Scene.Screen());
+        Assert.True(UIManager.Instance.IsShowView("InformationView"));
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Inbox + "Top/InfoScroll/InformationItem/Item/Title \"Welcome, my lord\"")));
+        Assert.DoesNotContain("\"Tax notice\"", Scene.Screen());
         CloseInbox();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
