@@ -21,13 +21,7 @@ public class MainUIView : View, IMessage
     /// </summary>
     public static readonly string[] MenuViews = new string[]
     {
-        "VIPView", "WishPoolView", "SearchView", "RewardView", "TaskPopupView", "DailyTaskAwardView",
-        "BlacksmithView", "LuckyRewardView", "RaidCardView", "ServerRankView", "WorldMapView", "BlackView", "AssistanceView",
-        "ChatNoticeView", "EquipSelectEquipView", "MarketBusinessManView", "OtherThaneDetailView",
-        "LackDiamondTipView", "SystemTipsView", "CreateAllianceView", "AllianceApplyView",
-        "AllianceConstructView", "AllianceDonateView", "AllianceDynamicsView", "AllianceInviteView",
-        "AllianceResourceView", "AllianceShopView", "AllianceWarehouseView", "AllianceWealView",
-        "ModifyDeclarationView", "ModifyLanguageView"
+        "SearchView", "BlacksmithView", "RaidCardView", "WorldMapView", "AssistanceView", "SystemTipsView"
     };
 
     private GameObject goldObj;
@@ -425,8 +419,8 @@ public class MainUIView : View, IMessage
     }
 
     /// <summary>
-    /// Opens the view the button is named after. The few views that read their first arguments
-    /// without checking get an empty set, and the alliance shop also asks the server for its stock.
+    /// Opens the view the button is named after; the search asks for its searches left first, and
+    /// the raid card and assistance dialogs are sent what fills them.
     /// </summary>
     private void OnClickMenuItem(GameObject go)
     {
@@ -438,16 +432,6 @@ public class MainUIView : View, IMessage
         UIManager.Instance.HideMapOperate();
         switch (viewName)
         {
-            case "AllianceShopView":
-                UIManager.Instance.ShowView(viewName, 0, 0, new List<AllianceShopOne_>());
-                Client.Instance.ClientSender.SendAllianceShopInfo();
-                break;
-            case "AllianceWarehouseView":
-                UIManager.Instance.ShowView(viewName, new AskAllianceDepotRes());
-                break;
-            case "VIPView":
-                OnClickVip(go);
-                break;
             case "SearchView":
                 // The search opens with the searches left (2533).
                 Client.Instance.ClientSender.MapSearchTimeReq();
@@ -461,10 +445,6 @@ public class MainUIView : View, IMessage
                 // The checklist fills its rows on 8038, heard once it is shown.
                 UIManager.Instance.ShowView(viewName);
                 Message.instance.Send(8038);
-                break;
-            case "ModifyDeclarationView":
-                UIManager.Instance.ShowView(viewName);
-                UIManager.Instance.SendNotification(ModifyDeclarationViewCommand.MODIFY_NAME, GameConstans.eModifySettingViewType.ModifyDeclaration);
                 break;
             default:
                 UIManager.Instance.ShowView(viewName);
