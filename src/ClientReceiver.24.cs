@@ -3,7 +3,7 @@ using Dragon;
 
 /// <summary>
 /// Alliance members and news, and chat lines as they come back: promoting, demoting, handing over,
-/// removing and replacing members; the news and applications; technology; the shop; the welfare claim; the lords to invite; a line sent to a
+/// removing and replacing members; the news and applications; technology; the shop; the welfare claim and its cooldown paid away; the lords to invite; a line sent to a
 /// channel.
 /// </summary>
 public partial class ClientReceiver
@@ -135,6 +135,27 @@ public partial class ClientReceiver
         players.SetProperty_Ext(eProperty.Contribution, score);
         Message.instance.Send(8009, (int)score);
         Client.Instance.ClientSender.RequestAllianceWeal();
+    }
+
+    /// <summary>
+    /// The donation cooldown paid away (AllianceWealView): its diamonds go and the welfare screen ends
+    /// its countdown (8010).
+    /// </summary>
+    [Packet(2557)]
+    public void RemoveCDRsp(short messageId, byte[] data)
+    {
+        RemoveCDRsp result = UnitySocket.Deserialize<RemoveCDRsp>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.PlayerDatabase.SetResourceData(result.cost, false);
+        Message.instance.Send(8010);
     }
 
     /// <summary>

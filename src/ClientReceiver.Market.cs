@@ -133,6 +133,23 @@ public partial class ClientReceiver
         Client.Instance.ClientSender.UserMarketInfoReq();
     }
 
+    /// <summary>Where the caravan is (MarketView's button while a run is under way): the map opens on it.</summary>
+    [Packet(7405)]
+    public void UserLookMarketRes(short messageId, byte[] data)
+    {
+        UserLookMarketRes result = UnitySocket.Deserialize<UserLookMarketRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.MapDatabase.LookBusinessManPos(result);
+    }
+
     /// <summary>A trader is hired (MarketBusinessManView): the diamonds go, MarketDatabase adds the trader.</summary>
     [Packet(7407)]
     public void UserBuyMarketTraderRes(short messageId, byte[] data)

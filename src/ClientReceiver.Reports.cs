@@ -2,7 +2,7 @@ using Dragon;
 
 /// <summary>
 /// The battle and scout reports' answers: the overview (2523), a category's page (2524), deleted
-/// reports (2525), the scout reports (2550) and a deleted one (2552); a red point's count changed
+/// reports (2525), the scout reports (2550), one read (2551) and a deleted one (2552); a red point's count changed
 /// (2536, MessageCode.RedPointInfo: e.g. a new report).
 /// </summary>
 public partial class ClientReceiver
@@ -61,6 +61,15 @@ public partial class ClientReceiver
         {
             ErrorCode(result.result.no);
         }
+    }
+
+    /// <summary>
+    /// A scout report read (InformationView's unread row): the answer has no body of its own
+    /// (as 8101), it only ends the wait.
+    /// </summary>
+    [Packet(2551)]
+    public void ReadSpyInfoRes(short messageId, byte[] data)
+    {
     }
 
     [Packet(2536)]

@@ -564,6 +564,33 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// 2557: the donation cooldown paid away: the time it has left (the welfare's cd_last while it
+        /// blocks donations, else cur_cd, as the client shows it) in diamonds (MathUtil.QuickTimeToDiamond),
+        /// and the welfare has no cooldown after; too few diamonds is Lack(diamonds).
+        /// </summary>
+        [Reply(2557)]
+        private object RemoveDonateCD(short id, byte[] body)
+        {
+            if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
+            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
+            int left = ((bool?)welfare["is_cool_down"] ?? false) ? (int?)welfare["cd_last"] ?? 0 : (int?)welfare["cur_cd"] ?? 0;
+            int cost = MathUtil.QuickTimeToDiamond(left, left);
+            RemoveCDRsp reply = new RemoveCDRsp { type = Read<RemoveCDReq>(body).type };
+            SetResultOk(reply);
+            if (((long?)res["5"] ?? 0) < cost)
+            {
+                reply.result.no = Lack(5);
+                return reply;
+            }
+            res["5"] = ((long?)res["5"] ?? 0) - cost;
+            welfare["is_cool_down"] = false;
+            welfare["cd_last"] = 0;
+            welfare["cur_cd"] = 0;
+            Fill(reply, new JsonObject { ["cost"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = cost }) } });
+            return reply;
+        }
+
+        /// <summary>
         /// 2555: a donation of the AllianceDonateConfig level asked for: its gold (or diamonds) for its
         /// contribution, which the player's member record counts today and this season (2092), and its
         /// alliance points for the alliance's technology credits (the player's alliance points, 9).

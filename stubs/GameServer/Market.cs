@@ -20,7 +20,7 @@ namespace GameServerStandIn
         // Error codes (LanguageConfigEN has their text): no city chosen or no run left, a run is under way.
         private const int NoTradeRun = 7404001;
         private const int TradeUnderWay = 7404002;
-        // The lord asked has no caravan out (7408).
+        // The lord asked has no caravan out (7408; 7405 the player's own).
         private const int NoCaravan = 7408001;
 
         private JsonObject Market
@@ -222,6 +222,27 @@ namespace GameServerStandIn
             res.nBeginTime = Begin;
             res.nEndTime = End;
             WhenTradeEnds();
+            return res;
+        }
+
+        /// <summary>7405: where the caravan is: its march (from, to, its start and end; the client places it between).</summary>
+        [Reply(7405)]
+        private object MarketLook(short id, byte[] body)
+        {
+            UserLookMarketRes res = new UserLookMarketRes();
+            if (!(Caravan() is JsonNode caravan))
+            {
+                res.result = new Result { no = NoCaravan };
+                return res;
+            }
+            SetResultOk(res);
+            res.nBeginX = (int)caravan["start"]["x"];
+            res.nBeginY = (int)caravan["start"]["y"];
+            res.nEndX = (int)caravan["end"]["x"];
+            res.nEndY = (int)caravan["end"]["y"];
+            res.nBeginTime = (int)caravan["begin"];
+            res.nEndTime = (int)caravan["begin"] + (int)caravan["need"];
+            res.gfbID = Bytes((string)caravan["gfbID"]);
             return res;
         }
 

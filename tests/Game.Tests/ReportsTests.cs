@@ -48,7 +48,8 @@ public class ReportsTests
     /// <summary>
     /// J105: Reports → the scout entry → the scout of Iron Wolf: his name and tile, and what the scout saw
     /// of his castle: the resources held, the wall, the defence weapons, the troops, the arrow towers (the scout's
-    /// watchtower was at level 9); Delete removes it on the server.
+    /// watchtower was at level 9); opening the unread report marks it read without leaving a wait; Delete removes
+    /// it on the server.
     /// </summary>
     [Fact]
     public void AScoutReportIsOpenedAndDeleted()
@@ -63,6 +64,7 @@ public class ReportsTests
         Assert.Equal("Iron Wolf", GameSession.Label(detail + "ReconInfoDetailView_PlayerInfo/Lbl_PlayerName"));
         Assert.Equal("(296,397)", GameSession.Label(detail + "ReconInfoDetailView_CastleInfo/Lbl_Pos"));
         Assert.True((bool)GameSession.Server.State["spy_reports"][0]["read"]);
+        Assert.True(EventSteps.GameSeconds(() => !UIManager.Instance.IsShowView("WaitView"), 2), "2551 left waiting");
         Assert.Equal("24,000", GameSession.Label(detail + "ReconInfoDetailView_ResourceInfo/Gold/Lbl_GoldOwn"));
         Assert.Equal("800/1000", GameSession.Label(detail + "ReconInfoDetailView_CastleDefenceInfo/BgTitle/Lbl_Defence"));
         Assert.Equal("10/20", GameSession.Label(detail + "ReconInfoDetailView_DefenceWeaponInfo/BgTitle/Lbl_Weapon"));
