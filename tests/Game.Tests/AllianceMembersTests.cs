@@ -33,8 +33,8 @@ public class AllianceMembersTests
             Assert.True(GameSession.Frames(() => GameSession.Label(Home + "/Top/Info/Name") == "(SHK)Silver Hawks"));
             LordSteps.Push("caller0001", "{\"id\":2503,\"message\":{\"sit\":[{\"gfbID\":\"w20002\",\"eventType\":2,\"last\":1800,\"all\":3600,\"canAssist\":true,"
                 + "\"attacker\":[{\"uid\":30001,\"nickname\":\"Iron Wolf\",\"icon\":3,\"pos\":{\"x\":296,\"y\":397},\"gid\":\"\",\"gcname\":\"\"}],"
-                + "\"defencer\":[{\"uid\":20002,\"nickname\":\"Talon\",\"icon\":1,\"pos\":{\"x\":303,\"y\":402},\"gid\":\"A20001\",\"gcname\":\"SHK\"}]}]}}");
-            Assert.True(GameSession.Frames(() => DatabaseManager.MilitaryDatabase.GetAllianceDefencerList().Exists(d => d.uid == 20002)));
+                + "\"defencer\":[{\"uid\":20004,\"nickname\":\"Talon\",\"icon\":1,\"pos\":{\"x\":303,\"y\":402},\"gid\":\"A20001\",\"gcname\":\"SHK\"}]}]}}");
+            Assert.True(GameSession.Frames(() => DatabaseManager.MilitaryDatabase.GetAllianceDefencerList().Exists(d => d.uid == 20004)));
             GameSession.Click(Home + "/Bottom/Btns/Btn_Mail");
             GameObject talon = null;
             Assert.True(GameSession.Frames(() => (talon = AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Talon", "")) != null), Scene.Screen());
