@@ -126,7 +126,8 @@ public class EquipmentTests
     /// <summary>
     /// J050: a material of the forge screen opens MaterialCombineView on its tier line; four iron
     /// shards combine into an ingot and an ingot splits back into four shards (on the screen, in
-    /// the material list and on the server); the steel tier, held at none, offers neither.
+    /// the material list and on the server); the steel tier, held at none, offers neither; the
+    /// fourth tier shows its purple frame without a fault.
     /// </summary>
     [Fact]
     public void MaterialsCombineAndSplitAlongTheirTiers()
@@ -135,6 +136,7 @@ public class EquipmentTests
         GameSession.LoggedIn();
         int shards = Materials(Shard);
         int ingots = Materials(Ingot);
+        int exceptions = EngineLoop.Exceptions.Count;
 
         GameSession.SelectBuilding(Smithy);
         GameSession.ClickMenuOption("Forge");
@@ -150,6 +152,8 @@ public class EquipmentTests
         bool split = GameSession.Frames(() => Materials(Ingot) == ingots);
         GameSession.Click(Mat + "QualityQueue/QualityIcon3");
         string steelTier = Scene.Screen();
+        GameSession.Click(Mat + "QualityQueue/QualityIcon4");
+        string fourthTier = Scene.Screen();
         GameSession.Click(Mat + "Btn_Back");
         GameSession.Click(Forge + "Top/Btn_Back");
         GameSession.Click(Shop + "Btn_Back");
@@ -168,6 +172,8 @@ public class EquipmentTests
         Assert.Equal(ingots, BagAndShopTests.ServerCount(Ingot));
         Assert.Contains("MaterialCombineView/Center/Btn_Combine [sprite] Btn_gray", steelTier);
         Assert.Contains("MaterialCombineView/Center/Btn_Decompose [sprite] Btn_gray", steelTier);
+        Assert.Contains("QualityIcon4/qualityColor [sprite] good_bg_pur", fourthTier);
+        Assert.Empty(EngineLoop.Exceptions.Skip(exceptions));
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
