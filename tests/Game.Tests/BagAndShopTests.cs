@@ -83,7 +83,8 @@ public class BagAndShopTests
     /// <summary>
     /// J057: the bag's Shop tab lists ShopConfig's first shop; Buy opens UIBuyGoodsView with the
     /// most the diamonds pay for; a count over it is refused; three bought cost three prices in
-    /// diamonds and give three items, on the screen's database and on the server.
+    /// diamonds and give three items, on the screen's database and on the server. The Resources and
+    /// Other tabs list items of their own.
     /// </summary>
     [Fact]
     public void BuyingThreeInTheShopSpendsDiamonds()
@@ -107,12 +108,15 @@ public class BagAndShopTests
         bool bought = GameSession.Frames(() => !UIManager.Instance.IsShowView("UIBuyGoodsView"));
         string tip = Scene.Screen();
         CitySteps.TipsFade();
+        GameSession.Click(Shop + "Top/Tabs/Tab3");
+        string resources = Scene.Screen();
+        GameSession.Click(Shop + "Top/Tabs/Tab4");
+        string other = Scene.Screen();
         GameSession.Click(Shop + "Top/Btn_Back");
 
         Assert.Contains("ShopView/Top/Tabs/Tab1/Label \"Speed-ups\"", shop);
         Assert.Contains("ShopItem(Clone)/Lab_ItemName \"Speed-up 1 min\"", shop);
         Assert.Contains("ShopItem(Clone)/Btn_Buy/Lab_Price \"10\"", shop);
-        Assert.Contains("ShopItem(Clone)/Spr_New/Lab_new \"Hot\"", shop);
         Assert.Contains("UIBuyGoodsView/Center/Lab_Max \"You can buy up to " + diamonds / 10 + ".\"", dialog);
         Assert.Contains("TipView/Center/Move/Sprite/Label \"You can buy up to " + diamonds / 10 + ".\"", refused);
         Assert.Equal("30", price);
@@ -122,6 +126,9 @@ public class BagAndShopTests
         Assert.Equal(diamonds - 30, (long)GameSession.Server.State["resources"]["5"]);
         Assert.Equal(held + 3, DatabaseManager.ItemDatabase.GetItem(1010001).Number);
         Assert.Equal(held + 3, ServerCount(1010001));
+        Assert.Contains("ShopItem(Clone)/Lab_ItemName \"Gold 10K\"", resources);
+        Assert.Contains("ShopItem(Clone)/Spr_New/Lab_new \"Hot\"", resources);
+        Assert.Contains("ShopItem(Clone)/Lab_ItemName \"Wheel ticket\"", other);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
