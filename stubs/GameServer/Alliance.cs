@@ -572,21 +572,19 @@ namespace GameServerStandIn
         private object RemoveDonateCD(short id, byte[] body)
         {
             if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
-            if (!(state["resources"] is JsonObject res)) state["resources"] = res = new JsonObject();
             int left = ((bool?)welfare["is_cool_down"] ?? false) ? (int?)welfare["cd_last"] ?? 0 : (int?)welfare["cur_cd"] ?? 0;
             int cost = MathUtil.QuickTimeToDiamond(left, left);
             RemoveCDRsp reply = new RemoveCDRsp { type = Read<RemoveCDReq>(body).type };
             SetResultOk(reply);
-            if (((long?)res["5"] ?? 0) < cost)
+            if (Have(5) < cost)
             {
                 reply.result.no = Lack(5);
                 return reply;
             }
-            res["5"] = ((long?)res["5"] ?? 0) - cost;
+            reply.cost = Pay(new Dictionary<int, long> { [5] = cost });
             welfare["is_cool_down"] = false;
             welfare["cd_last"] = 0;
             welfare["cur_cd"] = 0;
-            Fill(reply, new JsonObject { ["cost"] = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = cost }) } });
             return reply;
         }
 

@@ -85,8 +85,7 @@ namespace GameServerStandIn
                 ["icon"] = Num("icon", 1), ["playerlevel"] = Num("level", 1), ["gid"] = myGid, ["gname"] = (string)alliance?["short_name"] ?? "",
                 ["level"] = (int?)Plot(9101)?["buildingID"] % 1000 ?? 1, ["zoneid"] = Num("zoneid", 10001),
             };
-            List<JsonNode> lords = new List<JsonNode>();
-            if (!current.OtherMap) lords.Add(own);
+            List<JsonNode> lords = new List<JsonNode> { own };
             lords.AddRange(state["lords"] as JsonArray ?? new JsonArray());
             foreach (JsonNode lord in lords)
             {
