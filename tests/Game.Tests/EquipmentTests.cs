@@ -15,10 +15,11 @@ public class EquipmentTests
     private const int Ingot = 1200102;
 
     /// <summary>
-    /// J048 and J058: the smithy's Forge option lists the first quality of each equipment by slot;
-    /// a recipe short of materials can't be forged (grey button); the Iron Sword is forged (its
-    /// materials and dust spent), a 5-minute item takes 5 minutes off the forge, diamonds (one a
-    /// minute left, 5 for the 4:45 or so) finish it, and the server's 6027 hands the sword over.
+    /// J048 and J058: the smithy's Forge option lists the first quality of each equipment by slot,
+    /// a piece on each of its six tabs; a recipe short of materials can't be forged (grey button);
+    /// the Iron Sword is forged (its materials and dust spent), a 5-minute item takes 5 minutes off
+    /// the forge, diamonds (one a minute left, 5 for the 4:45 or so) finish it, and the server's
+    /// 6027 hands the sword over.
     /// </summary>
     [Fact]
     public void ForgingASwordWithASpeedUpAndDiamonds()
@@ -33,6 +34,11 @@ public class EquipmentTests
         string weapons = Scene.Screen();
         GameSession.Click(Shop + "Tabs/Tab4");
         string helmets = Scene.Screen();
+        string[] others = new[] { 2, 3, 5, 6 }.Select(t =>
+        {
+            GameSession.Click(Shop + "Tabs/Tab" + t);
+            return GameSession.Label(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Lab_Name");
+        }).ToArray();
         GameSession.Click(Shop + "Tabs/Tab1");
         GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
         string recipe = Scene.Screen();
@@ -60,6 +66,7 @@ public class EquipmentTests
         Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Sword\"", weapons);
         Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Helmet\"", helmets);
         Assert.DoesNotContain("\"Iron Sword\"", helmets);
+        Assert.Equal(new[] { "Iron Breastplate", "Iron Gauntlets", "Iron Pauldrons", "Iron Boots" }, others);
         Assert.Contains("MaterialList/Material1/num \"[F7DEA2]" + shards + "[F7DEA2]/2\"", recipe);
         Assert.Contains("ItemNeedShowed/LabelValue \"[F7DEA2]" + dust + "[F7DEA2]/10\"", recipe);
         Assert.Contains("Bottom/LabTime \"00:10:00\"", recipe);
