@@ -1,14 +1,17 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// Friend request by player id, with a short message, and the ways to find players: alliance
-/// members and the seek list. The back button returns to the friend list.
+/// members (leaders and assistants first, each with Add) and the seek list. The back button returns to the friend list.
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true)]
-public class AddFriendView : View
+public class AddFriendView : View, IMessage
 {
     private UIInput mInputId;
     private UIInput mInputMsg;
+    private ScrollController mScrollController;
+    private List<ScrollData> mScrollDataList = new List<ScrollData>();
 
     protected override void Start()
     {
@@ -19,12 +22,39 @@ public class AddFriendView : View
         UIEventListener.Get(GetChild("Center/Btn_Send")).onClick = OnClickSend;
         UIEventListener.Get(GetChild("Center/Btn_Alliance")).onClick = OnClickAlliance;
         UIEventListener.Get(GetChild("Center/Btn_Seek")).onClick = OnClickSeek;
+        GetChild("Center/Btn_Send/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("SendMail");
+        GetChild("Center/Btn_Alliance/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("ALLIANCE");
+        GetChild("Center/Btn_Seek/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("SEARCH");
+        mScrollController = GetChild("Center/UIScrollView").GetComponent<ScrollController>();
+        mScrollController.SetParent(mScrollController.gameObject);
+        mScrollController.AddPrefab("UIAllianceFriendItem", ResourceManager.instance.GetABResource("View", "UIAllianceFriendItem"));
     }
 
     protected override void Enable(params object[] data)
     {
         mInputId.value = string.Empty;
         mInputMsg.value = string.Empty;
+        Message.instance.Add(6057, this);
+    }
+
+    protected override void Dormancy()
+    {
+        Message.instance.Remove(6057, this);
+        mScrollDataList.Clear();
+        mScrollController.Clear(true);
+    }
+
+    /// <summary>
+    /// The alliance's members as FriendDatabase.SetAllianceList sorted them (6057 redraws).
+    /// </summary>
+    public void RecvMsg(int cmd, params object[] data)
+    {
+        mScrollDataList.Clear();
+        foreach (OtherPlayerData member in DatabaseManager.FriendDatabase.GetAllianceMemsList())
+        {
+            mScrollDataList.Add(new ScrollData("UIAllianceFriendItem", 602, 93, member, -300));
+        }
+        mScrollController.SetData(mScrollDataList, true);
     }
 
     /// <summary>
@@ -44,7 +74,7 @@ public class AddFriendView : View
     }
 
     /// <summary>
-    /// Asks for the alliance members who are not friends yet.
+    /// Asks for the alliance's members, with their friend state.
     /// </summary>
     private void OnClickAlliance(GameObject go)
     {

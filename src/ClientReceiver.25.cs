@@ -76,6 +76,25 @@ public partial class ClientReceiver
     }
 
     /// <summary>
+    /// The alliance's members (AddFriendView's Alliance), each with his rank and friend state, for the add-friend list.
+    /// </summary>
+    [Packet(7105)]
+    public void FriendAllianceRes(short messageId, byte[] data)
+    {
+        FriendAllianceRes result = UnitySocket.Deserialize<FriendAllianceRes>(data);
+        if (result == null)
+        {
+            return;
+        }
+        if (result.result != null && result.result.no != 0)
+        {
+            ErrorCode(result.result.no);
+            return;
+        }
+        DatabaseManager.FriendDatabase.SetAllianceList(result.allianceList);
+    }
+
+    /// <summary>
     /// A march went out (BattleView, SpyView): the soldiers sent leave the idle army, the march is kept
     /// in BattleDatabase and what it cost is paid.
     /// </summary>

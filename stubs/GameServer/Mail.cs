@@ -1,6 +1,6 @@
 // Stand-in for the game server's mail and friends. Mail (7201-7204): the inbox kept under "mails" in the
 // account's state (MailInfo field names), read marks, claims (the attached finance credited once to
-// "resources") and deletes. Friends (7101-7103, 7106): "friends" {list, applySend, applyGet} holding uids of the
+// "resources") and deletes. Friends (7101-7103, 7105, 7106): "friends" {list, applySend, applyGet} holding uids of the
 // other lords under "lords" ({uid, nickname, icon, vip, ...}).
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -106,6 +106,12 @@ namespace GameServerStandIn
                     ["iVipLevel"] = (int?)lord["vip"] ?? 0, ["iPlan"] = 0, ["iFrom"] = from, ["iState"] = friendState,
                 };
             }
+            // A member of the player's alliance the lords do not hold, by his member record.
+            foreach (JsonNode m in state["alliance"]?["member_info"] as JsonArray ?? new JsonArray())
+            {
+                if (Long(m["uid"]) != uid) continue;
+                return new JsonObject { ["iUID"] = uid, ["sName"] = (string)m["name"], ["iIcon"] = 1, ["iVipLevel"] = 0, ["iPlan"] = 0, ["iFrom"] = from, ["iState"] = friendState };
+            }
             return null;
         }
 
@@ -174,6 +180,29 @@ namespace GameServerStandIn
                 ((JsonArray)friends["list"]).Add(FriendRow(req.iUID, (int?)asked["iFrom"] ?? 1, 1));
             }
             return FriendInfo(id, body);
+        }
+
+        /// <summary>
+        /// 7105: the members of the player's alliance but him, each with his rank (iJob, his position) and
+        /// friend state (1 a friend, 2 asked, 0 none).
+        /// </summary>
+        [Reply(7105)]
+        private object FriendAlliance(short id, byte[] body)
+        {
+            JsonObject friends = Friends();
+            JsonArray members = new JsonArray();
+            foreach (JsonNode m in state["alliance"]?["member_info"] as JsonArray ?? new JsonArray())
+            {
+                long uid = Long(m["uid"]);
+                if (uid == Num("uid", 10001)) continue;
+                JsonObject row = FriendRow(uid, 1, Find((JsonArray)friends["list"], uid) != null ? 1 : Find((JsonArray)friends["applySend"], uid) != null ? 2 : 0);
+                row["iJob"] = (int?)m["position"] ?? 3;
+                members.Add(row);
+            }
+            FriendAllianceRes res = new FriendAllianceRes();
+            SetResultOk(res);
+            Fill(res, new JsonObject { ["allianceList"] = members });
+            return res;
         }
 
         /// <summary>7106: the friend leaves the list; the answer, as 7101's, holds the friends and requests left.</summary>

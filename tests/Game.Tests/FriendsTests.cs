@@ -3,7 +3,8 @@ using Xunit;
 
 /// <summary>
 /// J127: friends, as the player reaches them from the inbox's friend tab. The server holds the
-/// friend Iron Wolf and a request from Grey Fox; Hawk Lord (20001) and Grim are lords it knows.
+/// friend Iron Wolf and a request from Grey Fox; Hawk Lord (20001) and Grim are lords it knows. The
+/// player is in Silver Hawks (Hawk Lord its leader, Talon and Lord Caller members).
 /// </summary>
 public class FriendsTests
 {
@@ -17,12 +18,13 @@ public class FriendsTests
     /// <summary>
     /// J127: the friend tab lists Iron Wolf; Grey Fox's request is agreed and he is deleted, each answered
     /// at once; by id, an unknown lord and a friend are refused each with its own words, Hawk Lord is asked;
+    /// the alliance's members show with their ranks, Hawk Lord waiting, and Add asks Talon;
     /// the search finds the friend Iron Wolf among the friends and the lord Grim on the server, whose profile asks him and keeps telling it.
     /// </summary>
     [Fact]
     public void TheFriendTabListsFriendsAcceptsARequestSendsOneAndSearches()
     {
-        GameSession.LoggedIn();
+        AllianceSteps.JoinSilverHawks();
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_Friend");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains(Friends + "Top/UIScrollView/UIMyFriendItem/Lab_Name \"Iron Wolf\"")));
@@ -63,6 +65,17 @@ public class FriendsTests
         JsonNode sent = GameSession.Server.State["friends"]["applySend"][0];
         Assert.Equal("Hawk Lord", (string)sent["sName"]);
         Assert.Equal("Hello", (string)sent["sMessage"]);
+
+        // The alliance's members with their ranks: Hawk Lord, asked already, waits; Add asks Talon, whose row waits then.
+        string members = Add + "Center/UIScrollView", waiting = LanguageManager.Instance.GetLanguage("ALLIANCE_WAIT_JOIN");
+        GameSession.Click(Add + "Center/Btn_Alliance");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(members, "Lab_Name", "Talon", "Btn_Accept") != null), "7105 is left unanswered");
+        Assert.Equal(LanguageManager.Instance.GetLanguage("LEADER"), AllianceSteps.Row(members, "Lab_Name", "Hawk Lord", "Lab_Des").GetComponent<UILabel>().text);
+        Assert.Equal(waiting, AllianceSteps.Row(members, "Lab_Name", "Hawk Lord", "Lab_ShowFriendState").GetComponent<UILabel>().text);
+        Assert.Equal(LanguageManager.Instance.GetLanguage("ALLIANCE_POSITION_3"), AllianceSteps.Row(members, "Lab_Name", "Lord Caller", "Lab_Des").GetComponent<UILabel>().text);
+        AllianceSteps.Tap(AllianceSteps.Row(members, "Lab_Name", "Talon", "Btn_Accept"));
+        Assert.True(GameSession.Frames(() => GameSession.Server.State["friends"]["applySend"].ToJsonString().Contains("Talon")));
+        Assert.Equal(waiting, AllianceSteps.Row(members, "Lab_Name", "Talon", "Lab_ShowFriendState").GetComponent<UILabel>().text);
         GameSession.Click(Add + "Top/Btn_Back");
 
         // The search: a part of a name finds the friend among the friends; the server finds a lord by name.
