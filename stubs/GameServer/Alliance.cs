@@ -510,11 +510,14 @@ namespace GameServerStandIn
             res["5"] = ((long?)res["5"] ?? 0) - int.Parse(LanguageManager.Instance.GetParameter("buildGuildPrice"));
         }
 
-        // Error code (LanguageConfigEN has its text): a claim within the wait after joining.
+        // Error codes (LanguageConfigEN has their text): a claim within the wait after joining, a donation
+        // while donations cool down.
         private const int WelfareLocked = 2556001;
+        private const int DonationsCooling = 2555001;
 
         /// <summary>
-        /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names), with
+        /// 2554: the player's alliance welfare kept under "welfare" (ContributeInfoRsp field names; its
+        /// donation cooldown as DonateCD computes it), with
         /// the alliance's points (its technology credits) and the time since he joined his alliance (his
         /// member record's "joined", kept when he joins one; a founder's and the state file's members' are
         /// older than any wait). 2556 claims the day's gift when the contribution reaches gift_need, a
@@ -556,7 +559,7 @@ namespace GameServerStandIn
                 return draw;
             }
             ContributeInfoRsp info = new ContributeInfoRsp();
-            Fill(info, welfare);
+            Fill(info, DonateCD(welfare));
             info.join_alliance_time = Now() - joined;
             info.cscore = (int)((long?)res["8"] ?? 0);
             info.alliance_score = (int?)(state["alliance"]?["tech"] ?? state["alliance_tech"])?["score"] ?? 0;
@@ -572,7 +575,8 @@ namespace GameServerStandIn
         private object RemoveDonateCD(short id, byte[] body)
         {
             if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
-            int left = ((bool?)welfare["is_cool_down"] ?? false) ? (int?)welfare["cd_last"] ?? 0 : (int?)welfare["cur_cd"] ?? 0;
+            JsonObject cd = DonateCD(welfare);
+            int left = (bool)cd["is_cool_down"] ? (int)cd["cd_last"] : (int)cd["cur_cd"];
             int cost = MathUtil.QuickTimeToDiamond(left, left);
             RemoveCDRsp reply = new RemoveCDRsp { type = Read<RemoveCDReq>(body).type };
             SetResultOk(reply);
@@ -583,15 +587,32 @@ namespace GameServerStandIn
             }
             reply.cost = Pay(new Dictionary<int, long> { [5] = cost });
             welfare["is_cool_down"] = false;
-            welfare["cd_last"] = 0;
-            welfare["cur_cd"] = 0;
+            welfare["cd_end"] = 0;
             return reply;
+        }
+
+        /// <summary>
+        /// The welfare (a copy) with its donation cooldown as the client reads it: cur_cd the time left until
+        /// "cd_end"; the donation that took it past "donate_cd_max" set "is_cool_down", which blocks donations
+        /// until it has run out, cd_last being that time.
+        /// </summary>
+        private JsonObject DonateCD(JsonObject welfare)
+        {
+            JsonObject cd = Copy(welfare) as JsonObject;
+            int left = Math.Max(0, ((int?)welfare["cd_end"] ?? 0) - Now());
+            bool locked = left > 0 && ((bool?)welfare["is_cool_down"] ?? false);
+            cd.Remove("cd_end");
+            cd["cur_cd"] = left;
+            cd["is_cool_down"] = locked;
+            cd["cd_last"] = locked ? left : 0;
+            return cd;
         }
 
         /// <summary>
         /// 2555: a donation of the AllianceDonateConfig level asked for: its gold (or diamonds) for its
         /// contribution, which the player's member record counts today and this season (2092), and its
-        /// alliance points for the alliance's technology credits (the player's alliance points, 9).
+        /// alliance points for the alliance's technology credits (the player's alliance points, 9). Its
+        /// cooldown (goldCoolDown or gemCoolDown) adds to the welfare's; none while that blocks donations.
         /// </summary>
         [Reply(2555)]
         private object Donate(short id, byte[] body)
@@ -603,11 +624,16 @@ namespace GameServerStandIn
             JsonObject a = state["alliance"] as JsonObject;
             string type = cfg != null && cfg.goldCost > 0 ? "1" : "5";
             int cost = cfg == null ? 0 : cfg.goldCost > 0 ? cfg.goldCost : cfg.gemCost;
-            if (cfg == null || a == null || ((long?)res[type] ?? 0) < cost)
+            if (!(state["welfare"] is JsonObject welfare)) state["welfare"] = welfare = new JsonObject();
+            JsonObject cd = DonateCD(welfare);
+            if (cfg == null || a == null || (bool)cd["is_cool_down"] || ((long?)res[type] ?? 0) < cost)
             {
-                reply.result.no = cfg == null ? NoSuchEntry : a == null ? NotInAlliance : Lack(int.Parse(type));
+                reply.result.no = cfg == null ? NoSuchEntry : a == null ? NotInAlliance : (bool)cd["is_cool_down"] ? DonationsCooling : Lack(int.Parse(type));
                 return reply;
             }
+            int left = (int)cd["cur_cd"] + (cfg.goldCost > 0 ? cfg.goldCoolDown : cfg.gemCoolDown);
+            welfare["cd_end"] = Now() + left;
+            welfare["is_cool_down"] = left > Num("donate_cd_max", 3600);
             res[type] = (long)res[type] - cost;
             res["8"] = ((long?)res["8"] ?? 0) + cfg.contribution;
             if (MyMember() is JsonNode m)

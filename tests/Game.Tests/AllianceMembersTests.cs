@@ -191,7 +191,9 @@ public class AllianceMembersTests
 
     /// <summary>
     /// J086: the welfare button opens the welfare screen (2554); a gold donation (2555) takes its gold,
-    /// gives its contribution and the screen shows the new contribution.
+    /// gives its contribution and the screen shows the new contribution. Its cooldown counts down; the
+    /// donation that takes it past the limit stops donations (red), and then a donation offers to pay it
+    /// away with diamonds (2557), which frees donating.
     /// </summary>
     [Fact]
     public void GoldDonationTakesGoldAndAddsContribution()
@@ -222,6 +224,23 @@ public class AllianceMembersTests
         Assert.True(alliancePoint > 0);
         Assert.True(GameSession.Frames(() => GameSession.Label(Weal + "/Top/BgProperty/Lbl_AllianceScore") == MathUtil.SetDiamondNum(points + alliancePoint)), Scene.Screen());
         Assert.Equal(points + alliancePoint, (int)GameSession.Server.State["alliance"]["tech"]["score"]);
+        const string cd = Weal + "/Top/CDTimer/Lbl_CD";
+        Assert.True(GameSession.Frames(() => Scene.Find(cd) != null && GameSession.Label(cd).StartsWith("[ffffff]")), Scene.Screen());
+        while (!(bool)GameSession.Server.State["welfare"]["is_cool_down"])
+        {
+            long now = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
+            GameSession.Click(Weal + "/Top/Btn_Devote1");
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) == now + 20));
+        }
+        Assert.True(GameSession.Frames(() => GameSession.Label(cd).StartsWith("[ff434a]")), Scene.Screen());
+        long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
+        GameSession.Click(Weal + "/Top/Btn_Devote1");
+        Assert.Equal("Donations are cooling down. Spend diamonds to donate now?", GameSession.Label("UIRoot/Guide/SpeedUpTipView/Center/Lab_Info"));
+        GameSession.Click("UIRoot/Guide/SpeedUpTipView/Center/Btn_Buy");
+        Assert.True(GameSession.Frames(() => Scene.Find(Weal + "/Top/CDTimer") == null), Scene.Screen());
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
+        GameSession.Click(Weal + "/Top/Btn_Devote1");
+        Assert.True(GameSession.Frames(() => Scene.Find(cd) != null && GameSession.Label(cd).StartsWith("[ffffff]")), Scene.Screen());
         WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

@@ -40,7 +40,7 @@ public class ChatFaceAndTransportTests
     /// <summary>
     /// J099: a line sent to Brook in private chat is the preview of his row in the inbox; the row's delete
     /// button deletes the conversation on the server (2309) and from the inbox, and it does not come back
-    /// when the inbox opens again.
+    /// when the inbox opens again. Lord Caller's line to Talon, of his Silver Hawks, is listed under Talon's name.
     /// </summary>
     [Fact]
     public void APrivateChatShowsItsLastLineInTheInboxAndIsDeletedForGood()
@@ -82,6 +82,34 @@ public class ChatFaceAndTransportTests
         Assert.Null(InboxRow("Brook"));
         WayHome.Close("InformationView", Inbox + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
+
+        LordSteps.LogInAs("caller0001");
+        try
+        {
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+            Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/AllianceView/Top/Info/Name") == "(SHK)Silver Hawks"));
+            GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
+            Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Talon", "") != null), Scene.Screen());
+            AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Talon", ""));
+            GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Msg");
+            GameSession.Type(Chat + "Bottom/ChatInput/Input", "Hold the pass");
+            GameSession.Run("submit " + Chat + "Bottom/ChatInput/Input");
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Hold the pass[-]\"")));
+            WayHome.Go();
+            GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+            for (int i = 0; i < 6 && !GameSession.Frames(() => InboxRow("Talon") != null, 0.2); i++)
+            {
+                GameSession.Drag(360, 300, 360, 700, Inbox + "Top/InfoScroll");
+            }
+            Assert.True(GameSession.Frames(() => InboxRow("Talon") != null), Scene.Screen());
+            Assert.Equal("Hold the pass", InboxRow("Talon").Find("Item/Msg").GetComponent<UILabel>().text);
+            WayHome.Close("InformationView", Inbox + "Top/Btn_Back");
+            Assert.True(GameSession.AtHome(), Scene.Screen());
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
     }
 
     /// <summary>
