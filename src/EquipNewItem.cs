@@ -72,9 +72,9 @@ public class EquipNewItem
         switch (type)
         {
             case 1:
-                return "WEAPON";
-            case 2:
                 return "CHEST";
+            case 2:
+                return "FOOT";
             case 3:
                 return "HAND";
             case 4:
@@ -82,7 +82,7 @@ public class EquipNewItem
             case 5:
                 return "SHOULDER";
             case 6:
-                return "FOOT";
+                return "WEAPON";
         }
         return null;
     }

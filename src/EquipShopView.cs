@@ -3,14 +3,14 @@ using UnityEngine;
 
 /// <summary>
 /// The smithy's equipment list: the first quality (color 1) of every equipment of one slot type
-/// (data[0], 1 weapon to 6 foot, as EquipNewItem names them), narrowed to the attribute picked in
+/// (data[0], EquipmentType: 1 chest to 6 weapon), narrowed to the attribute picked in
 /// EquipSelectEquipView (data[1]) when one is; each row's Forging button opens EquipmentForgeView.
 /// Opened with no data it shows the type and attribute it showed last.
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true)]
 public class EquipShopView : View
 {
-    private static readonly string[] TypeKeys = { "WEAPON", "CHEST", "HAND", "HEAD", "SHOULDER", "FOOT" };
+    private static readonly string[] TypeKeys = { "CHEST", "FOOT", "HAND", "HEAD", "SHOULDER", "WEAPON" };
     private UIGrid mGrid;
     private List<EquipNewItem> itemList = new List<EquipNewItem>();
     private int typeId = 1;

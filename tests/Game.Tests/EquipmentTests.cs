@@ -16,10 +16,10 @@ public class EquipmentTests
 
     /// <summary>
     /// J048 and J058: the smithy's Forge option lists the first quality of each equipment by slot,
-    /// a piece on each of its six tabs; a recipe short of materials can't be forged (grey button);
-    /// the Iron Sword is forged (its materials and dust spent), a 5-minute item takes 5 minutes off
-    /// the forge, diamonds (one a minute left, 5 for the 4:45 or so) finish it, and the server's
-    /// 6027 hands the sword over.
+    /// a piece on each of its six tabs (tab i: EquipmentType i); a recipe short of materials can't
+    /// be forged (grey button); the Iron Sword is forged (its materials and dust spent), a 5-minute
+    /// item takes 5 minutes off the forge, diamonds (one a minute left, 5 for the 4:45 or so)
+    /// finish it, and the server's 6027 hands the sword over; the lord's weapon slot lists it.
     /// </summary>
     [Fact]
     public void ForgingASwordWithASpeedUpAndDiamonds()
@@ -31,15 +31,16 @@ public class EquipmentTests
 
         GameSession.SelectBuilding(Smithy);
         GameSession.ClickMenuOption("Forge");
+        GameSession.Click(Shop + "Tabs/Tab" + (int)EquipmentType.weapon);
         string weapons = Scene.Screen();
         GameSession.Click(Shop + "Tabs/Tab4");
         string helmets = Scene.Screen();
-        string[] others = new[] { 2, 3, 5, 6 }.Select(t =>
+        string[] others = new[] { 1, 2, 3, 5 }.Select(t =>
         {
             GameSession.Click(Shop + "Tabs/Tab" + t);
             return GameSession.Label(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Lab_Name");
         }).ToArray();
-        GameSession.Click(Shop + "Tabs/Tab1");
+        GameSession.Click(Shop + "Tabs/Tab" + (int)EquipmentType.weapon);
         GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
         string recipe = Scene.Screen();
         GameSession.Click(Forge + "Top/QualityQueue/QualityIcon2");
@@ -62,11 +63,18 @@ public class EquipmentTests
         bool done = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Sword && e.status == 0));
         CitySteps.TipsFade();
         Assert.True(GameSession.AtHome(), Scene.Screen());
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.weapon);
+        string slot = Scene.Screen();
+        GameSession.Click("UIRoot/Default/EquipmentView/Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
 
+        Assert.Contains("Tabs/Tab" + (int)EquipmentType.weapon + "/Label \"Weapon\"", weapons);
         Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Sword\"", weapons);
+        Assert.Contains("EquipNewItem(Clone)/Lab_Des \"Lord level 1[Weapon]\"", weapons);
         Assert.Contains("EquipNewItem(Clone)/Lab_Name \"Iron Helmet\"", helmets);
         Assert.DoesNotContain("\"Iron Sword\"", helmets);
-        Assert.Equal(new[] { "Iron Breastplate", "Iron Gauntlets", "Iron Pauldrons", "Iron Boots" }, others);
+        Assert.Equal(new[] { "Iron Breastplate", "Iron Boots", "Iron Gauntlets", "Iron Pauldrons" }, others);
         Assert.Contains("MaterialList/Material1/num \"[F7DEA2]" + shards + "[F7DEA2]/2\"", recipe);
         Assert.Contains("ItemNeedShowed/LabelValue \"[F7DEA2]" + dust + "[F7DEA2]/10\"", recipe);
         Assert.Contains("Bottom/LabTime \"00:10:00\"", recipe);
@@ -84,6 +92,8 @@ public class EquipmentTests
         JsonObject state = GameSession.Server.State;
         Assert.Null(state["forge_info"]);
         Assert.Contains(state["equipment"].AsArray(), e => (int)e["cigid"] == Sword && (int)e["status"] == 0);
+        Assert.Contains("EquipmentView/Top/Title \"Weapon\"", slot);
+        Assert.Contains("EquipmentItem/Bg/name \"Iron Sword\"", slot);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
@@ -201,6 +211,7 @@ public class EquipmentTests
 
         GameSession.SelectBuilding(Smithy);
         GameSession.ClickMenuOption("Forge");
+        GameSession.Click(Shop + "Tabs/Tab" + (int)EquipmentType.weapon);
         GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
         GameSession.Click(Forge + "Top/QualityQueue/QualityIcon2");
         GameSession.Click(Forge + "Bottom/PropBg/ItemNeedShowed");
