@@ -17,11 +17,17 @@ public class MainUIView : View, IMessage
     public static Vector3 scenePos = Vector3.zero;
 
     /// <summary>
-    /// Views with no other opener in the code, each reached from the button "Menu/Grid/Btn_" + name.
+    /// Views with no other opener in the code, each reached from the button "Menu/Grid/Btn_" + name,
+    /// whose label reads the view's own title row (MenuTitles, in the same order).
     /// </summary>
     public static readonly string[] MenuViews = new string[]
     {
-        "SearchView", "BlacksmithView", "RaidCardView", "WorldMapView", "AssistanceView", "SystemTipsView"
+        "SearchView", "BlacksmithView", "RaidCardView", "AssistanceView"
+    };
+
+    private static readonly string[] MenuTitles = new string[]
+    {
+        "SearchView_Title", "2011001", "RaidCardSelect", "AssistanceView_Title"
     };
 
     private GameObject goldObj;
@@ -128,6 +134,7 @@ public class MainUIView : View, IMessage
         for (int i = 0; i < MenuViews.Length; i++)
         {
             GameObject btn = GetChild("Menu/Grid/Btn_" + MenuViews[i]);
+            btn.transform.Find("Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage(MenuTitles[i]);
             menuDic.Add(btn, MenuViews[i]);
             UIEventListener.Get(btn).onClick = OnClickMenuItem;
         }

@@ -17,6 +17,9 @@ public class BlacksmithTests
     public void AChestBoughtGivesForgingValueAndEquipment()
     {
         EventSteps.InCity();
+        // The menu's buttons read the titles of the views they open, and only those four are there.
+        Assert.Equal("Blacksmith", GameSession.Label("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView/Label"));
+        Assert.Equal(4, Scene.Find("UIRoot/Default/MainUIView/Menu/Grid").transform.childCount);
         GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BlacksmithView")));
         string chest = GameSession.Label(Smith + "Bottom/Spr_Bottom/Container/BOX1/Label") + " " + GameSession.Label(Smith + "Bottom/Spr_Bottom/Container/BOX1/Btn_Buy1/Lab_Buy");

@@ -84,6 +84,7 @@ public class BountyAndGiftTests
     public void AssistantListsTheQueuesAndGoesToTheBounties()
     {
         EventSteps.InCity();
+        Assert.Equal("Assistant", GameSession.Label("UIRoot/Default/MainUIView/Menu/Grid/Btn_AssistanceView/Label"));
         GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_AssistanceView");
         Assert.True(GameSession.Frames(() => GameSession.Label(Assistant + "TipGroup1/Lbl_Title") != null));
         string screen = Scene.Screen();

@@ -146,9 +146,11 @@ internal static class GameSession
         Tap(point);
     }
 
-    /// <summary>A finger tap on the 3D scene at a screen point (the player's tap), and the frame that reads its release.</summary>
-    internal static void Tap(Vector3 screenPoint)
+    /// <summary>A finger tap on the 3D scene at a screen point (the player's tap, once the spinner of a request is gone, as its mask
+    /// takes a tap; underWait: at once), and the frame that reads its release.</summary>
+    internal static void Tap(Vector3 screenPoint, bool underWait = false)
     {
+        if (!underWait) Frames(() => !UIManager.Instance.IsShowView("WaitView"));
         Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", screenPoint.x, screenPoint.y));
         EngineLoop.Tick(0.02f);
     }

@@ -9,6 +9,16 @@ public class HomeCityTests
     public void TappingABuildingOpensItsRingMenu(int areaId, string name)
     {
         GameSession.LoggedIn();
+        // While a request waits (the menu's search asks for its searches left), the spinner's mask takes a tap on the building.
+        Vector3 point = GameSession.OnScreen(GameSession.Plot(areaId).transform.position);
+        GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
+        bool waiting = UIManager.Instance.IsShowView("WaitView");
+        GameSession.Tap(point, true);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SearchView")));
+        bool ringUnderWait = UIManager.Instance.IsShowView("BuildingView");
+        GameSession.Click("UIRoot/Secondary/SearchView/Center/Mask");
+        Assert.True(waiting);
+        Assert.False(ringUnderWait);
 
         GameSession.SelectBuilding(areaId);
 

@@ -168,6 +168,7 @@ public class MapLookupTests
         int left = (int)GameSession.Server.State["map_search"]["left"];
         try
         {
+            Assert.Equal("Map search", GameSession.Label("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView/Label"));
             GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_SearchView");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SearchView")));
             Assert.Equal("Searches left: " + left, GameSession.Label(Search + "Lab_LastUseCount"));

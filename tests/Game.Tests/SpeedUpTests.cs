@@ -93,6 +93,7 @@ public class SpeedUpTests
     /// <summary>Opens the raid card dialog from the main screen's menu and waits for its monster list.</summary>
     private static void OpenRaidCards()
     {
+        Assert.Equal("Select a monster", GameSession.Label("UIRoot/Default/MainUIView/Menu/Grid/Btn_RaidCardView/Label"));
         GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_RaidCardView");
         Assert.True(GameSession.Frames(() => Scene.Find(Raid + "Scroll View/Grid/PropMonsterItem(Clone)") != null), Scene.Screen());
     }
