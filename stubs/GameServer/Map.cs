@@ -208,10 +208,13 @@ namespace GameServerStandIn
         }
 
         /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then, on the account that sent it
-        /// (on its own server's connection, whose pushes the client reads all of, where it was sent on another server's map).</summary>
+        /// (on its own server's connection, whose pushes the client reads all of, where it was sent on another server's map), if the
+        /// march is still as it went (an earlier timer of a march sped up finds it arrived, staying or on its way home, and leaves it).</summary>
         private void WhenMarchEnds(string gfbID, int end)
         {
             Connection owner = current;
+            int ev = -1;
+            foreach (JsonNode m in StateList("marches")) if ((string)m["gfbID"] == gfbID) ev = (int)m["eventType"];
             marchTimers.Add(new System.Threading.Timer(_ =>
             {
                 lock (stateLock)
@@ -219,7 +222,7 @@ namespace GameServerStandIn
                     lock (connections) current = owner.OtherMap ? connections.Find(c => c.Account == owner.Account && !c.OtherMap) ?? owner : owner;
                     foreach (JsonNode march in StateList("marches"))
                     {
-                        if ((string)march["gfbID"] == gfbID && (int)march["begin"] + (int)march["need"] <= Now())
+                        if ((string)march["gfbID"] == gfbID && (int)march["eventType"] == ev && (int)march["begin"] + (int)march["need"] <= Now())
                         {
                             MarchEnds(march);
                             break;

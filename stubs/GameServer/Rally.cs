@@ -54,7 +54,19 @@ namespace GameServerStandIn
             WhenMarchEnds((string)march["gfbID"], Now() + (int)march["need"]);
         }
 
-        /// <summary>The player's waiting rallies as the war situation lists them (WarSituationInfo field names).</summary>
+        /// <summary>The monster standing on the tile named as the map names it (MapMonsterData: its MonsterConfig name at its
+        /// level, in LanguageConfigEN), or null where none stands there.</summary>
+        private string MonsterName(JsonNode pos)
+        {
+            JsonNode row = RowAt("map_monsters", (int)pos["x"], (int)pos["y"]);
+            MonsterConfig cfg = row == null ? null : ArmyTables.GetConfig<MonsterConfig>((int)row["monster_id"]);
+            if (cfg == null) return null;
+            string line = ResourceManager.instance.GetResource<UnityEngine.TextAsset>("Config", "LanguageConfigEN").text.Split('\n').FirstOrDefault(l => l.StartsWith(cfg.name + "|")) ?? "";
+            return string.Format(line.Substring(line.IndexOf('|') + 1).Trim(), cfg.level);
+        }
+
+        /// <summary>The player's waiting rallies as the war situation lists them (WarSituationInfo field names); a rally on a
+        /// monster names it.</summary>
         private void AddRallies(WarSituationPush res)
         {
             JsonObject alliance = state["alliance"] as JsonObject;
@@ -74,7 +86,7 @@ namespace GameServerStandIn
                     }),
                     ["defencer"] = new JsonArray(new JsonObject
                     {
-                        ["uid"] = target == null ? 0 : Long(target["uid"]), ["nickname"] = Copy(target?["nickname"]) ?? "", ["icon"] = Copy(target?["icon"]) ?? 1,
+                        ["uid"] = target == null ? 0 : Long(target["uid"]), ["nickname"] = Copy(target?["nickname"]) ?? MonsterName(march["end"]) ?? "", ["icon"] = Copy(target?["icon"]) ?? 1,
                         ["pos"] = Copy(march["end"]), ["gid"] = Copy(target?["gid"]) ?? "", ["gcname"] = Copy(target?["gname"]) ?? "",
                     }),
                 });
@@ -96,7 +108,7 @@ namespace GameServerStandIn
                     }),
                     ["defencer"] = new JsonArray(new JsonObject
                     {
-                        ["uid"] = target == null ? 0 : Long(target["uid"]), ["nickname"] = Copy(target?["nickname"]) ?? "", ["icon"] = Copy(target?["icon"]) ?? 1,
+                        ["uid"] = target == null ? 0 : Long(target["uid"]), ["nickname"] = Copy(target?["nickname"]) ?? MonsterName(rally["target"]) ?? "", ["icon"] = Copy(target?["icon"]) ?? 1,
                         ["pos"] = Copy(rally["target"]), ["gid"] = Copy(target?["gid"]) ?? "", ["gcname"] = Copy(target?["gname"]) ?? "",
                     }),
                 });

@@ -70,7 +70,8 @@ public class MapLookupTests
     /// <summary>
     /// J116: in Silver Hawks, Iron Wolf's castle offers a rally: 5 minutes, 100 warriors: the server
     /// keeps the rally waiting (Talon's 300 join it) and the war situation lists it; its row opens MassView with the leader,
-    /// the target and the troops; the leader dismisses it and the server holds the warriors idle again.
+    /// the target and the troops; the leader dismisses it and the server holds the warriors idle again. A rally on the
+    /// great dragon (298,399) is listed under the dragon's name.
     /// </summary>
     [Fact]
     public void ARallyIsDeclaredShownAndDismissed()
@@ -112,6 +113,24 @@ public class MapLookupTests
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("MassView")));
             Assert.Null(RallyAndShareTests.Rally());
             Assert.Equal(held, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
+
+            // A rally on the great dragon: its row names the dragon as the map does.
+            GameSession.TapTile(298, 399);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapGreatDragonView")));
+            GameSession.Click("UIRoot/Pupop/MapGreatDragonView/Center/Btn_Mass");
+            GameSession.Click("UIRoot/Pupop/MassTimeView/Center/Btn_5");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army201/Num", "100");
+            GameSession.Type(Battle + "Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
+            GameSession.Click(Battle + "Bottom/BattleBtn");
+            Assert.True(GameSession.Frames(() => RallyAndShareTests.Rally() != null));
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Military");
+            GameObject dragon = null;
+            Assert.True(GameSession.Frames(() => (dragon = AllianceSteps.Row("UIRoot/Default/MilitaryInfoView/Center/ScrollView", "Top/Label_OtherName", "Great Dragon Lv.1", "Top/Btn_Plus")) != null), Scene.Screen());
+            AllianceSteps.Tap(dragon);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MassView")));
+            GameSession.Click(Mass + "Bottom/Btn_Dismiss");
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+            Assert.True(GameSession.Frames(() => RallyAndShareTests.Rally() == null && !UIManager.Instance.IsShowView("MassView")));
             WorldMapTests.LeaveMap();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }

@@ -17,8 +17,8 @@ public class ReinforceTests
     /// J092, J079: the alliance's home screen lists the allies reinforcing the city (Talon's 200 in Silver
     /// Hawks; none in Iron Wolves, whose lord he is not); a member of Silver Hawks taps Hawk Lord's castle: Embassy lists who stands in it, Reinforce shows that
     /// and its room; the soldiers set in BattleView march there as a reinforcement, and no second one is
-    /// offered. Sped up from the march queue, it stands in the embassy; called home from the queue, it
-    /// leaves the embassy and turns home (ArmyHelp_Back).
+    /// offered. Sped up from the march queue, it stands in the embassy, still once the arrival it had before the
+    /// last speed-up has passed; called home from the queue, it leaves the embassy and turns home (ArmyHelp_Back).
     /// </summary>
     [Fact]
     public void SoldiersAreSentToReinforceAnAllyAndRecalled()
@@ -70,13 +70,22 @@ public class ReinforceTests
 
             // Sped up from the march queue, it arrives and stands in the embassy.
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            long due = 0;
             for (int i = 0; i < 8 && Marches("eventType", (int)BattleEvent.ArmyHelp) == null; i++)
             {
                 if (!UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click(MarchQueueTests.RowOf("X:303 Y:402") + "Lab_time/Spr_AddSpeed");
-                if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+                if (UIManager.Instance.IsShowView("BattleAccView"))
+                {
+                    // The arrival the march had before this speed-up (the server's clock).
+                    JsonNode going = Marches("eventType", (int)BattleEvent.ArmyHelp_Go);
+                    due = going == null ? due : (long)going["begin"] + (long)going["need"];
+                    GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+                }
                 GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp) != null, 3);
             }
             Assert.True(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp) != null, 20));
+            // It still stands there when the arrival it had before the last speed-up has passed.
+            Assert.False(GameSession.Frames(() => Marches("eventType", (int)BattleEvent.ArmyHelp) == null, due - System.DateTimeOffset.Now.ToUnixTimeSeconds() + 1.5));
             Assert.Equal(2, HawkLord()["assists"].AsArray().Count);
             if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
 
