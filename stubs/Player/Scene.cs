@@ -262,7 +262,7 @@ public static class Scene
         UISlider slider = node.GetComponent<UISlider>();
         UIInput input = node.GetComponent<UIInput>();
         if (input != null) text.AppendLine(path + " [input] " + input.value);
-        else if (label != null) text.AppendLine(path + " \"" + label.text + "\"");
+        else if (label != null) { if (label.enabled) text.AppendLine(path + " \"" + label.text + "\""); }
         else if (slider != null) text.AppendLine(path + " [slider] " + slider.value.ToString("0.##", CultureInfo.InvariantCulture));
         else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) text.AppendLine(path + " [sprite] " + sprite.spriteName);
         else if (node.GetComponent<BoxCollider>() != null) text.AppendLine(path + " [button]");
