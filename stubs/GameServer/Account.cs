@@ -169,7 +169,7 @@ namespace GameServerStandIn
         /// </summary>
         private object BuildLoginResponse()
         {
-            DateTime now = DateTime.Now;
+            DateTime now = DateTime.UtcNow;
             JsonObject j = new JsonObject();
             j["result"] = new JsonObject { ["no"] = 0 };
             j["baseInfo"] = new JsonObject

@@ -6,7 +6,7 @@
 // the login carries); "signin" {count, last, reward}; "activities";
 // "activity_info" (by activity id); "activity_rewards" ("id:type:index" -> reward); "invite";
 // "invite_friends" (the friends invited); "invite_rewards" (gift id -> reward); "vip"; "monthcards" (each
-// with the "reward" of a day); "wish" (today's wishes); "gifts" {list, show, time}; "mflag" (1: the lord has
+// with the "reward" of a day); "wish" (today's wishes); "gifts" {list, show, end}; "mflag" (1: the lord has
 // taken the free first rename, read by the login).
 using System;
 using System.Collections.Generic;
@@ -420,12 +420,15 @@ namespace GameServerStandIn
 
         // ---------------------------------------------------------------- gifts (7601, 7602)
 
-        /// <summary>"gifts": the recharge gifts on offer (list of GiftMapInfo {id, time}) and the one shown (show, time).</summary>
+        /// <summary>"gifts": the recharge gifts on offer ({id, end}) and the one shown (show, end); end is a unix time, sent as the seconds left.</summary>
         [Reply(7601)]
         private object RechargeGifts(short id, byte[] body)
         {
             UserRechargeGiftInfoRes res = EventResult(new UserRechargeGiftInfoRes(), 0);
-            if (state["gifts"] is JsonObject gifts) Fill(res, new JsonObject { ["list"] = Copy(gifts["list"]) ?? new JsonArray(), ["show"] = Copy(gifts["show"]) ?? 0 });
+            if (!(state["gifts"] is JsonObject gifts)) return res;
+            JsonArray list = new JsonArray();
+            foreach (JsonNode gift in gifts["list"] as JsonArray ?? new JsonArray()) list.Add(new JsonObject { ["id"] = Copy(gift["id"]), ["time"] = Math.Max(0, ((int?)gift["end"] ?? 0) - Now()) });
+            Fill(res, new JsonObject { ["list"] = list, ["show"] = Copy(gifts["show"]) ?? 0 });
             return res;
         }
 
@@ -433,7 +436,7 @@ namespace GameServerStandIn
         private object ShownGift(short id, byte[] body)
         {
             UserShowGiftRes res = EventResult(new UserShowGiftRes(), 0);
-            if (state["gifts"] is JsonObject gifts) Fill(res, new JsonObject { ["show"] = Copy(gifts["show"]) ?? 0, ["time"] = Copy(gifts["time"]) ?? 0 });
+            if (state["gifts"] is JsonObject gifts) Fill(res, new JsonObject { ["show"] = Copy(gifts["show"]) ?? 0, ["time"] = Math.Max(0, ((int?)gifts["end"] ?? 0) - Now()) });
             return res;
         }
 

@@ -476,7 +476,7 @@ namespace GameServerStandIn
                 case (short)ENUM_PROTOCOL.CS_Systen_Time:
                     Fill(reply, new JsonObject
                     {
-                        ["timestr"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
+                        ["timestr"] = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
                         ["serverTime"] = (int)DateTimeOffset.Now.ToUnixTimeSeconds(),
                     });
                     break;

@@ -141,6 +141,7 @@ public class BountyAndGiftTests
         LordSteps.LogInAs("offer0001");
         bool popped = GameSession.Frames(() => UIManager.Instance.IsShowView("GiftDetailsView"), 2);
         string offer = Scene.Screen();
+        string time = GameSession.Label(Gift + "Lab_Time");
         GameSession.Click(Gift + "Items/Item1");
         string item = Scene.Screen();
         GameSession.Click("UIRoot/Pupop/GiftItemDetailsView/Top/Btn_Back");
@@ -156,7 +157,11 @@ public class BountyAndGiftTests
         Assert.True(popped, offer);
         Assert.Contains(Gift + "Lab_Name \"Lord's Starter Pack\"", offer);
         Assert.Contains(Gift + "Lab_Gems \"Diamonds x300\"", offer);
-        Assert.Contains(Gift + "Lab_Time \"Offer ends in 01:00:00\"", offer);
+        // The time left is the stored end less the server's clock at the login.
+        Assert.StartsWith("Offer ends in ", time);
+        int[] hms = System.Array.ConvertAll(time.Substring(14).Split(':'), int.Parse);
+        long end = (long)GameSession.Server.StateOf("offer0001")["gifts"]["end"];
+        Assert.InRange(end - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - (hms[0] * 3600L + hms[1] * 60 + hms[2]), -60, 0);
         Assert.Contains(Gift + "Items/Item1/Lab_Name \"Diamond pouch\"", offer);
         Assert.Contains(Gift + "Items/Item2/Lab_Num \"x20000\"", offer);
         Assert.Contains(Gift + "Btn_Buy/Label \"$9.99\"", offer);

@@ -6,6 +6,7 @@ public class HomeCityTests
     [Theory]
     [InlineData(9101, "Castle")]
     [InlineData(9102, "Farm")]
+    [InlineData(9310, "Embassy")]
     public void TappingABuildingOpensItsRingMenu(int areaId, string name)
     {
         GameSession.LoggedIn();
@@ -26,6 +27,7 @@ public class HomeCityTests
         string screen = Scene.Screen();
         Assert.Contains("BuildingView/Menu/Lbl_Name \"" + name + "\"", screen);
         Assert.Contains("BuildingView/Menu/Btn0/Label \"Details\"", screen);
+        Assert.DoesNotContain("Label \"BuildSelect_", screen);
         CitySteps.TapGround();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
