@@ -1,14 +1,16 @@
 using UnityEngine;
+using Dragon;
 
 /// <summary>
 /// The lord's own details: head, name, level and experience, battle power, alliance and position,
-/// the lord's equipment slots (each opens EquipmentView for its part, which comes back here) and active
-/// skills (ThaneSkillObj: a ready skill opens ThaneSkillUseView),
+/// the lord's equipment slots (each shows the piece worn there and opens EquipmentView for its part, which
+/// comes back here) and active skills (ThaneSkillObj: a ready skill opens ThaneSkillUseView; a used one is
+/// redrawn on CMD_SKILL_USED),
 /// with the way to the talents, the settings and the head change. ThaneDetailViewCommand refreshes
 /// it after a head change ("ChangeSucceed") and after gem changes ("UPDATE_INFO").
 /// </summary>
 [UIAttribute(Layer = UILayer.Default, IsFull = true, CommandType = typeof(ThaneDetailViewCommand))]
-public class ThaneDetailView : View
+public class ThaneDetailView : View, IMessage
 {
     private GameObject mHead;
     private UILabel mLabName;
@@ -48,7 +50,24 @@ public class ThaneDetailView : View
 
     protected override void Enable(params object[] data)
     {
+        Message.instance.Add(MessageID.CMD_SKILL_USED, this);
         UpdateView();
+    }
+
+    protected override void Dormancy()
+    {
+        base.Dormancy();
+        Message.instance.Remove(MessageID.CMD_SKILL_USED, this);
+    }
+
+    /// <summary>
+    /// Only the used skill's button is drawn again: SetData on a button already counting down would
+    /// leave its earlier timer running.
+    /// </summary>
+    public void RecvMsg(int cmd, params object[] data)
+    {
+        int type = (int)data[0];
+        GetChild("Center/Skills/Skill" + type).GetComponent<ThaneSkillObj>().SetData(DatabaseManager.TechnologyDatabase.GetCurrentSkill((LordSkillType)type));
     }
 
     /// <summary>
@@ -84,6 +103,22 @@ public class ThaneDetailView : View
             {
                 slot.GetComponent<ThaneSkillObj>().SetData(skill);
             }
+        }
+        // Each slot shows the piece worn there, old or new, in its quality frame, as
+        // OtherThaneDetailView draws another lord's.
+        for (int part = (int)EquipmentType.chest; part <= (int)EquipmentType.weapon; part++)
+        {
+            object[] worn = DatabaseManager.EquipmentDatabase.GetCurAllEquip(part);
+            PBEquipment old = worn == null ? null : worn[0] as PBEquipment;
+            UISprite icon = GetChild("Center/Equips/Equip" + part + "/Icon").GetComponent<UISprite>();
+            UISprite color = GetChild("Center/Equips/Equip" + part + "/ColorBg").GetComponent<UISprite>();
+            icon.gameObject.SetActive(worn != null);
+            color.gameObject.SetActive(worn != null);
+            if (worn == null)
+                continue;
+            icon.atlas = ResourceManager.instance.GetAtlas("Equip", "Equip");
+            icon.spriteName = old != null ? DatabaseManager.EquipmentDatabase.GetEquipIconById(old.id) : DatabaseManager.EquipmentDatabase.GetNewEquipIconById(((PBNewEquipment)worn[0]).cigid);
+            color.spriteName = old != null ? DatabaseManager.EquipmentDatabase.GetEquipColorById(old.id) : DatabaseManager.EquipmentDatabase.GetNewEquipColorById(((PBNewEquipment)worn[0]).cigid);
         }
         ChangeFigureSuc();
     }

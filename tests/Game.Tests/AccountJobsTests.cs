@@ -79,6 +79,7 @@ public class AccountJobsTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
+    /// <summary>J013: the lord's screen shows the used skill's active time at once.</summary>
     [Fact]
     public void UsingALordSkillStartsItsCooldownAndASecondUseIsRefused()
     {
@@ -88,6 +89,7 @@ public class AccountJobsTests
         string asked = Scene.Screen();
         GameSession.Click(Use + "ButtonUse");
         bool used = GameSession.Frames(() => Scene.Find(Use + "ButtonUse") == null);
+        string active = GameSession.Label(Detail + "Center/Skills/Skill2/cooldownLabel");
         long coldEnd = 0;
         foreach (var skill in GameSession.Server.State["skills"].AsArray())
         {
@@ -100,6 +102,7 @@ public class AccountJobsTests
 
         Assert.Contains(Use + "TitleBg/Label \"Plenty\"", asked);
         Assert.True(used);
+        Assert.StartsWith(LanguageManager.Instance.GetLanguage("SKILL_ACTIVING") + "\n", active);
         Assert.True(coldEnd > DateTimeOffset.Now.ToUnixTimeSeconds());
         Assert.DoesNotContain(Use + "ButtonUse", again);
         Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SKILL_NOT_COOLDOWN") + "\"", again);

@@ -241,9 +241,9 @@ public class EquipmentTests
 
     /// <summary>
     /// J047: the lord's head slot opens EquipmentView with the helmets held; Equip puts the Iron
-    /// Helmet on (worn on the server and in the database) and goes back to the lord's screen; the
-    /// helmet's row then offers Take off, which takes it off again. The worn boots are in the feet
-    /// slot, not among the weapons.
+    /// Helmet on (worn on the server and in the database) and goes back to the lord's screen, whose
+    /// head slot shows its icon; the helmet's row then offers Take off, which takes it off (the slot
+    /// empty) again. The worn boots are in the feet slot, not among the weapons.
     /// </summary>
     [Fact]
     public void TheLordPutsOnAHelmetAndTakesItOff()
@@ -251,6 +251,7 @@ public class EquipmentTests
         const string List = "UIRoot/Default/EquipmentView/Top/";
         const string Row = List + "ScrollView/EquipmentItem/Bg/";
         const int Helmet = 1400101;
+        string icon = "UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.head + "/Icon";
         GameSession.LoggedIn();
         Assert.True(GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Helmet)));
 
@@ -261,12 +262,14 @@ public class EquipmentTests
         bool worn = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Helmet && e.status == 1));
         bool back = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneDetailView") && !UIManager.Instance.IsShowView("EquipmentView"));
         bool stored = GameSession.Server.State["equipment"].AsArray().Any(e => (int)e["cigid"] == Helmet && (int)e["status"] == 1);
+        bool shown = Scene.Find(icon) != null;
         GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.head);
         string wornRow = GameSession.Label(Row + "BtnEquip/Label");
         GameSession.Click(Row + "BtnEquip");
         bool off = GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.cigid == Helmet && e.status == 0));
         // The feet slot holds the worn boots (EquipmentConfig type 2), which the weapon slot does not.
         bool backAgain = GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneDetailView") && !UIManager.Instance.IsShowView("EquipmentView"));
+        bool gone = Scene.Find(icon) == null;
         GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.foot);
         string feet = Scene.Screen();
         GameSession.Click(List + "Btn_Back");
@@ -281,9 +284,11 @@ public class EquipmentTests
         Assert.True(worn);
         Assert.True(back);
         Assert.True(stored);
+        Assert.True(shown);
         Assert.Equal("Take off", wornRow);
         Assert.True(off);
         Assert.True(backAgain);
+        Assert.True(gone);
         Assert.Contains("EquipmentItem/Bg/name \"Worn Boots\"", feet);
         Assert.Contains("EquipmentItem/Bg/BtnEquip/Label \"Take off\"", feet);
         Assert.DoesNotContain("\"Worn Boots\"", weapons);
