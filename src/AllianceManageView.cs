@@ -38,6 +38,12 @@ public class AllianceManageView : View
         UIEventListener.Get(GetChild("Grid/PowerRequired/Btn_Save")).onClick = OnClickSavePower;
         mLabLanguage = GetChild("Grid/Btn_ModifyLanguage/Label").GetComponent<UILabel>();
         mLabQuit = GetChild("Grid/Btn_Quit/Label").GetComponent<UILabel>();
+        string[] btns = { "OpenCall", "Apply", "Dynamics", "Invite", "Donate", "Help", "Technology", "Construct", "ModifyTitle", "ModifyShortName", "ModifyDeclaration", "ModifyFlag" };
+        string[] keys = { "OPEN_CALL", "ALLIANCE_APPLY", "AllianceDynamics", "INVITE_JOIN", "DONATE_RANK", "ALLIANCE_HELP", "AllianceTechTitle", "ALLIANCE_NEWS_MSG19", "MODIFY_TITLE", "MODIFY_SHORT_NAME", "ModifyExternalDeclar", "MODIFY_FLAG" };
+        for (int i = 0; i < btns.Length; i++)
+        {
+            GetChild("Grid/Btn_" + btns[i] + "/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage(keys[i]);
+        }
 
         UIEventListener.Get(GetChild("Grid/Btn_Apply")).onClick = OnClickApply;
         UIEventListener.Get(GetChild("Grid/Btn_Dynamics")).onClick = OnClickDynamics;
@@ -202,12 +208,13 @@ public class AllianceManageView : View
     }
 
     /// <summary>
-    /// Leaving asks first; the answer from the server updates the databases.
+    /// Leaving (or, for a leader alone, disbanding) asks first; the answer from the server updates the databases.
     /// </summary>
     private void OnClickQuit(GameObject go)
     {
-        string title = LanguageManager.Instance.GetLanguage("QUIT_ALLIANCE");
-        string msg = LanguageManager.Instance.GetLanguage("QUIT_ALLIANCE_TIP");
+        bool disband = position == eAllianceStatus.Leader && memberCount <= 1;
+        string title = LanguageManager.Instance.GetLanguage(disband ? "ALLIANCE_NEWS_MSG18" : "QUIT_ALLIANCE");
+        string msg = LanguageManager.Instance.GetLanguage(disband ? "DISBAND_ALLIANCE_TIP" : "QUIT_ALLIANCE_TIP");
         UIManager.Dialog(title, msg, LanguageManager.Instance.GetLanguage("OK"), delegate
         {
             Client.Instance.ClientSender.QuitAlliance(DatabaseManager.PlayerDatabase.Player.uid);

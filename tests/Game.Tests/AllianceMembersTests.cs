@@ -109,7 +109,7 @@ public class AllianceMembersTests
     /// <summary>
     /// J093: the market's transport option lists the allies (2809: the members, the player left out); picking one
     /// opens the transport screen with what the server says (7421): the player's stock per resource (his gold as it stands),
-    /// the tax and the travel time, and gold and wood open at the lower castle level of the two.
+    /// the tax and the travel time, and gold and wood open at the lower castle level of the two, each amount at 0.
     /// </summary>
     [Fact]
     public void TransportToAnAllyShowsStockTaxAndTime()
@@ -133,6 +133,8 @@ public class AllianceMembersTests
         Assert.Equal(4, rows.childCount);
         Assert.False(rows.GetChild(0).Find("PropItem/grey").gameObject.activeSelf);
         Assert.True(rows.GetChild(3).Find("PropItem/grey").gameObject.activeSelf);
+        Assert.Equal("0", rows.GetChild(0).Find("NumLeft/Label").GetComponent<UILabel>().text);
+        Assert.Equal("0", rows.GetChild(0).Find("NumRight/Label").GetComponent<UILabel>().text);
         // Back returns to the ally list the transport was opened from.
         GameSession.Click(Transport + "/Top/Btn_Back");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceListView")));

@@ -120,7 +120,8 @@ public class AllianceOthersTests
     /// without a price); its language button names the alliance's language and has its own title, and
     /// Change picks another (2015 SET_REAL_LANGUAGE), which it then names; its declaration button saves
     /// the declaration shown to lords outside (2015 SET_FOREIGNMANIFESTO), which another lord's finder
-    /// shows, with the alliance open by application only.
+    /// shows, with the alliance open by application only. Its buttons carry their captions; a leader alone
+    /// is asked whether to disband, not leave.
     /// </summary>
     [Fact]
     public void ManageScreenListsFlagsAndSavesTheOutsideDeclaration()
@@ -130,6 +131,8 @@ public class AllianceOthersTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         AllianceSteps.OpenManage();
+        Assert.Equal("Applications", GameSession.Label(Manage + "/Grid/Btn_Apply/Label"));
+        Assert.Equal("Alliance Flag", GameSession.Label(Manage + "/Grid/Btn_ModifyFlag/Label"));
 
         GameSession.Click(Manage + "/Grid/Btn_ModifyFlag");
         Assert.True(GameSession.Frames(() => Scene.Find(flags) != null && Scene.Find(flags).transform.childCount > 0), Scene.Screen());
@@ -175,6 +178,15 @@ public class AllianceOthersTests
             AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Sprite"));
             Assert.True(GameSession.Frames(() => GameSession.Label(Other + "/Center/Declaration") == "Wolves hunt together"), Scene.Screen());
             GameSession.Click(Other + "/Top/Btn_Back");
+            WayHome.CloseScreens();
+            // Lady Ash leads an alliance of her own alone: its quit button disbands it and asks so.
+            LordSteps.LogInAs("ladyash01");
+            AllianceSteps.OpenManage();
+            Assert.Equal("Disband Alliance", GameSession.Label(Manage + "/Grid/Btn_Quit/Label"));
+            GameSession.Click(Manage + "/Grid/Btn_Quit");
+            Assert.Equal("Disband Alliance", GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/TitleBg/Label"));
+            Assert.Equal("Do you really want to disband the alliance?", GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab"));
+            GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button1");
             WayHome.CloseScreens();
         }
         finally

@@ -14,7 +14,7 @@ public class MailTests
     private const string Details = "UIRoot/Default/SystemInfoDetailsView/";
 
     /// <summary>
-    /// J102: the row's delete button asks first; OK deletes the mail on the server (7204), and it does
+    /// J102: the edit button's panel names its buttons; the row's delete button asks first; OK deletes the mail on the server (7204), and it does
     /// not come back when the inbox is opened again. A mail with its reward unclaimed can't be deleted.
     /// </summary>
     [Fact]
@@ -22,6 +22,10 @@ public class MailTests
     {
         OpenInbox();
         Assert.Contains(Inbox + "Top/InfoScroll/InformationItem/Item/Msg \"Maintenance is over\"", Scene.Screen());
+        GameSession.Click(Inbox + "Top/Btn_More");
+        Assert.Contains(Inbox + "Bottom/Panel/Btn_All/Label \"Select all\"", Scene.Screen());
+        Assert.Equal("Claim Delete", GameSession.Label(Inbox + "Bottom/Panel/Btn_Get/Label") + " " + GameSession.Label(Inbox + "Bottom/Panel/Btn_Delete/Label"));
+        GameSession.Click(Inbox + "Top/Btn_More");
 
         ClickRowButton("Harvest gift", "Button");
         Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SystemInfoDeleteMsg") + "\"", Scene.Screen());
