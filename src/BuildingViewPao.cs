@@ -361,6 +361,9 @@ public class BuildingViewPao : MonoBehaviour, IMessage
                 DatabaseManager.ActivityDatabase.isShowWish = true;
                 Client.Instance.ClientSender.WishPollFreshRequest();
                 break;
+            case BuildingPaoType.Rank:
+                Message.instance.Send(9015);
+                break;
             case BuildingPaoType.Equip:
                 UIManager.Instance.ShowView("EquipShopView", 1);
                 break;

@@ -51,6 +51,7 @@ public class MainUIView : View, IMessage
     private UILabel mLabelMap;
     private UILabel mLabelQueue;
     private GameObject mBtnMiniMap;
+    private GameObject mBtnCollect;
     private GameObject mMapPos;
     private MainUITask mainTask;
 
@@ -122,6 +123,8 @@ public class MainUIView : View, IMessage
         UIEventListener.Get(mLabelQueue.gameObject).onClick = go => Client.Instance.ClientSender.UserBattleMarchListReq();
         mBtnMiniMap = GetChild("BottomLeft/Btn_MiniMap");
         UIEventListener.Get(mBtnMiniMap).onClick = OnClickEnterMiniMap;
+        mBtnCollect = GetChild("BottomLeft/Btn_Collect");
+        UIEventListener.Get(mBtnCollect).onClick = OnClickEnterCollect;
         mMapPos = GetChild("Bottom/MapPos");
         UIEventListener.Get(mMapPos).onClick = OnClickMapFind;
 
@@ -250,8 +253,9 @@ public class MainUIView : View, IMessage
     {
         // In the city the button leads to the world map, on the map it leads home.
         mLabelMap.text = LanguageManager.Instance.GetLanguage(GameMain.instance.fsm.State == 3 ? "City" : "WorldMap");
-        // The mini map is entered from the world map, as CrossServerView does it on another server's map.
+        // The mini map and the bookmarks are entered from the world map, as CrossServerView does it on another server's map.
         mBtnMiniMap.SetActive(GameMain.instance.fsm.State == 3);
+        mBtnCollect.SetActive(GameMain.instance.fsm.State == 3);
         mMapPos.SetActive(GameMain.instance.fsm.State == 3);
     }
 
@@ -266,6 +270,12 @@ public class MainUIView : View, IMessage
     {
         UIManager.Instance.HideMapOperate();
         GameMain.instance.fsm.State = (int)GameState.GameState_MiniMap;
+    }
+
+    private void OnClickEnterCollect(GameObject go)
+    {
+        UIManager.Instance.ShowView("CollectionFolderView");
+        Client.Instance.ClientSender.FaroriteListRequest(0);
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ public class TasksAndEventsTests
 
     /// <summary>
     /// J126: the leaderboards list the top lords and alliances the server sent, and the player's own
-    /// place with its climb since last time.
+    /// place with its climb since last time; the rank bubble over the events ship opens them too.
     /// </summary>
     [Fact]
     public void LeaderboardShowsTheTopLordsAndThePlayersPlace()
@@ -61,6 +61,16 @@ public class TasksAndEventsTests
         Assert.Contains("PersonScrollView/PersonItem/LabName \"Top Lord\"", screen);
         Assert.Contains("AllianceScrollView/AllianceItem/LabAllianceName \"Dawn\"", screen);
         Assert.False(UIManager.Instance.IsShowView("RankboardView"));
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+
+        BuildingData ship = DatabaseManager.BuildingDatabase.GetOtherBuilding(eBuildingType.Ship);
+        Assert.True(GameSession.Frames(() => BuildingTests.Bubble(ship) != null), Scene.Screen());
+        GameSession.Click(BuildingTests.Bubble(ship));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("RankboardView")), Scene.Screen());
+        // The board's Back always goes to the settings.
+        GameSession.Click(board + "TopLeft/Btn_Back");
+        GameSession.Click("UIRoot/Default/AccountSettingsView/Top/TitleInfo/Btn_Back");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 

@@ -262,7 +262,8 @@ public class WorldMapTests
 
     /// <summary>
     /// J109: the favourite button of Iron Wolf's menu keeps his castle in the collection folder on
-    /// the server and turns into the remove button; that one takes it out again.
+    /// the server and turns into the remove button; the main screen's bookmarks button lists it, its
+    /// Back goes to the map; the remove button takes it out again.
     /// </summary>
     [Fact]
     public void ALordsCastleIsBookmarkedAndUnbookmarked()
@@ -277,7 +278,15 @@ public class WorldMapTests
         Assert.Equal("Iron Wolf", (string)kept["playernme"]);
         Assert.Equal(296, (int)kept["x"]);
         Assert.True(DatabaseManager.PlayerDatabase.CheckCollectionFolder(296, 397));
+        const string folder = "UIRoot/Secondary/CollectionFolderView/";
+        GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Collect");
+        Assert.True(GameSession.Frames(() => Scene.Find(folder + "Center/BackGround/Frame/Scroll View/CollectionFolderItem") != null), Scene.Screen());
+        Assert.Equal("[u](X:296 Y:397)[/u]", GameSession.Label(folder + "Center/BackGround/Frame/Scroll View/CollectionFolderItem/Item/Btn_Pos"));
+        GameSession.Click(folder + "Top/Btn_Back");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
+        GameSession.TapTile(296, 397);
 
+        Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_NotCollection") != null));
         GameSession.Click(Menu + "Btn_NotCollection");
         Assert.True(GameSession.Frames(() => Scene.Find(Menu + "Btn_Collection") != null));
         Assert.Empty(GameSession.Server.State["favorites"].AsArray());
