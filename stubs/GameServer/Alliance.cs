@@ -97,8 +97,16 @@ namespace GameServerStandIn
                 if (Long(members[i]["uid"]) == Num("uid", 10001)) members.RemoveAt(i);
             }
             left["alliance_member_num"] = members.Count;
+            News(left, (int)NewType.Apply_Exchange);
             if (members.Count > 0) ShareAlliance(left);
             else alliances.Remove(AllianceRecord((string)left["a_id"]));
+        }
+
+        /// <summary>The alliance's news tells that the player joined it (2, Agree_Apply) or left it (3, Apply_Exchange).</summary>
+        private void News(JsonObject a, int type)
+        {
+            if (!(a["news"] is JsonArray news)) a["news"] = news = new JsonArray();
+            news.Add(new JsonObject { ["new_type"] = type, ["a_name"] = (string)state["name"] ?? "", ["a_uid"] = Num("uid", 10001), ["time"] = Now() });
         }
 
         /// <summary>

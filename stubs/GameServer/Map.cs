@@ -169,8 +169,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A march as the client reads it (GoForBattleInfo field names), its time left from now; it goes on the map it was
-        /// sent on ("target_zoneid", the own server's where none), its lord is of the own server.
+        /// A march as the client reads it (GoForBattleInfo field names), its time left from now and its way's start and end
+        /// times (seconds, the client's SysTime); it goes on the map it was sent on ("target_zoneid", the own server's where
+        /// none), its lord is of the own server.
         /// </summary>
         private JsonObject MarchInfo(JsonNode march)
         {
@@ -178,6 +179,7 @@ namespace GameServerStandIn
             {
                 ["gfbID"] = (string)march["gfbID"], ["start"] = Copy(march["start"]), ["end"] = Copy(march["end"]),
                 ["last"] = Math.Max(0, (int)march["begin"] + (int)march["need"] - Now()), ["need"] = (int)march["need"],
+                ["startTime"] = (int)march["begin"], ["endTime"] = (int)march["begin"] + (int)march["need"],
                 ["eventType"] = (int)march["eventType"], ["defencer"] = Copy(march["defencer"]) ?? 0, ["target_zoneid"] = (int?)march["target_zoneid"] ?? Num("zoneid", 10001),
                 ["gather"] = new JsonObject
                 {

@@ -546,6 +546,7 @@ namespace GameServerStandIn
                     });
                     joined["member_info"] = members;
                     joined["alliance_member_num"] = members.Count;
+                    News(joined, (int)NewType.Agree_Apply);
                     state["alliance"] = joined;
                     PayFirstJoin();
                 }

@@ -219,7 +219,7 @@ public class AllianceOthersTests
 
     /// <summary>
     /// J084: the first alliance a lord joins pays the diamonds its popup promises (joinGuildReward),
-    /// once (Lord Joiner has never been in one).
+    /// once (Lord Joiner has never been in one). J082: the alliance news tells he joined.
     /// </summary>
     [Fact]
     public void TheFirstJoinPaysItsDiamonds()
@@ -239,6 +239,10 @@ public class AllianceOthersTests
             Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds + reward), Scene.Screen());
             Assert.Equal(diamonds + reward, (long)GameSession.Server.StateOf("joiner000001")["resources"]["5"]);
             Assert.Equal(1, DatabaseManager.PlayerDatabase.Player.isFristJoinAlliance);
+            GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+            GameSession.Click(Manage + "/Grid/Btn_Dynamics");
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Lord Joiner joined the alliance,")), Scene.Screen());
+            GameSession.Click("UIRoot/Secondary/AllianceDynamicsView/Top/Btn_Back");
             WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }

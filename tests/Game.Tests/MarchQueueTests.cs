@@ -21,6 +21,8 @@ public class MarchQueueTests
         return Row;
     }
 
+    private static float Bar(string row) => Scene.Find(row + "Lab_time/Slider_Bar").GetComponent<UISlider>().value;
+
     /// <summary>
     /// J117: the hunter's 100 warriors set off to the gold mine; the main screen counts the marches out of
     /// the queues (2507); the queue lists the march, on the own server (S1); Speed up with his march speed-up
@@ -50,6 +52,8 @@ public class MarchQueueTests
             GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
             Assert.True(GameSession.Frames(() => Scene.Find(Row + "Lab_Name") != null));
             mine = RowOf("X:302 Y:398");
+            // The march's bar fills from its start to its end (startTime, endTime), just set off.
+            Assert.True(Bar(mine) < 1, Scene.Screen());
 
             int[] ends = Ends();
             GameSession.Click(mine + "Lab_time/Spr_AddSpeed");
@@ -64,6 +68,7 @@ public class MarchQueueTests
             if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
 
             mine = RowOf("X:302 Y:398");
+            Assert.True(Bar(mine) < 1, Scene.Screen());
             GameSession.Click(mine + "Btn_detil");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleDetailsView")));
             Assert.Equal("(S1)Lord Hunter", GameSession.Label("UIRoot/Pupop/BattleDetailsView/Center/UIScrollView/UITable/BattleDetailsItem(Clone)/Name/Lab_Name"));
