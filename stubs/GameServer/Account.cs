@@ -157,6 +157,7 @@ namespace GameServerStandIn
                 }
             }
             current.Account = account;
+            current.Language = Text(login.language);
             PushDepotInterest();
             return BuildLoginResponse();
         }

@@ -90,6 +90,8 @@ namespace GameServerStandIn
             public string Account;
             // Another server's map (a 1009 login on a connection of its own): the own castle is not on it.
             public bool OtherMap;
+            // The client's language (1002's), in which the stand-in words a name it makes (LanguageConfigCN for CN, else EN).
+            public string Language;
         }
 
         // The connection whose request this thread answers (one thread per connection).

@@ -55,13 +55,13 @@ namespace GameServerStandIn
         }
 
         /// <summary>The monster standing on the tile named as the map names it (MapMonsterData: its MonsterConfig name at its
-        /// level, in LanguageConfigEN), or null where none stands there.</summary>
+        /// level, in the client's language), or null where none stands there.</summary>
         private string MonsterName(JsonNode pos)
         {
             JsonNode row = RowAt("map_monsters", (int)pos["x"], (int)pos["y"]);
             MonsterConfig cfg = row == null ? null : ArmyTables.GetConfig<MonsterConfig>((int)row["monster_id"]);
             if (cfg == null) return null;
-            string line = ResourceManager.instance.GetResource<UnityEngine.TextAsset>("Config", "LanguageConfigEN").text.Split('\n').FirstOrDefault(l => l.StartsWith(cfg.name + "|")) ?? "";
+            string line = ResourceManager.instance.GetResource<UnityEngine.TextAsset>("Config", current?.Language == "CN" ? "LanguageConfigCN" : "LanguageConfigEN").text.Split('\n').FirstOrDefault(l => l.StartsWith(cfg.name + "|")) ?? "";
             return string.Format(line.Substring(line.IndexOf('|') + 1).Trim(), cfg.level);
         }
 
