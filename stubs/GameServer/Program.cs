@@ -523,7 +523,7 @@ namespace GameServerStandIn
                 PayAllianceCreation();
                 JsonObject me = new JsonObject
                 {
-                    ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["position"] = 1, ["is_online"] = true,
+                    ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["header"] = Num("icon", 1), ["power"] = Num("power", 0), ["position"] = 1, ["is_online"] = true,
                 };
                 state["alliance"] = new JsonObject
                 {
@@ -543,7 +543,7 @@ namespace GameServerStandIn
                     JsonArray members = joined["member_info"] as JsonArray ?? new JsonArray();
                     members.Add(new JsonObject
                     {
-                        ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["position"] = 3, ["is_online"] = true,
+                        ["uid"] = Num("uid", 10001), ["name"] = (string)state["name"] ?? "", ["header"] = Num("icon", 1), ["power"] = Num("power", 0), ["position"] = 3, ["is_online"] = true,
                         ["joined"] = Now(),
                     });
                     joined["member_info"] = members;

@@ -43,6 +43,7 @@ public class AllianceMembersTests
             WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
             Assert.True(warned, screen);
+            Assert.Contains("texTag \"220001\"", screen); // Hawk Lord's head is his own icon (2)
         }
         finally
         {
