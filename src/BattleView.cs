@@ -29,6 +29,7 @@ public class BattleView : View
 
     private readonly List<ArmyData> armys = new List<ArmyData>();
     private readonly List<UIInput> inputs = new List<UIInput>();
+    private readonly List<UISlider> sliders = new List<UISlider>();
     private readonly List<int> useNums = new List<int>();
     private int nowArmyNum;
 
@@ -97,6 +98,11 @@ public class BattleView : View
             useNums.Add(0);
             input.value = "0";
             EventDelegate.Add(input.onChange, () => NumChange(index));
+            // The slider holds the share of the idle soldiers sent; it and -/+ go through the count typed.
+            sliders.Add(row.transform.Find("Progress").GetComponent<UISlider>());
+            EventDelegate.Add(sliders[index].onChange, () => input.value = Mathf.RoundToInt(sliders[index].value * army.Number).ToString());
+            UIEventListener.Get(row.transform.Find("Progress/Plus").gameObject).onClick = go => input.value = (useNums[index] + 1).ToString();
+            UIEventListener.Get(row.transform.Find("Progress/Subtract").gameObject).onClick = go => input.value = (useNums[index] - 1).ToString();
         }
         _GridArmy.Reposition();
         _LabNoArmy.gameObject.SetActive(armys.Count == 0);
@@ -108,10 +114,12 @@ public class BattleView : View
         for (int i = 0; i < inputs.Count; i++)
         {
             inputs[i].onChange.Clear();
+            sliders[i].onChange.Clear();
             PoolManager.Instance.AddToPool("BattleItem", inputs[i].transform.parent.gameObject);
         }
         armys.Clear();
         inputs.Clear();
+        sliders.Clear();
         useNums.Clear();
     }
 
@@ -157,6 +165,7 @@ public class BattleView : View
         for (int i = 0; i < armys.Count; i++)
         {
             nowArmyNum += useNums[i];
+            sliders[i].value = (float)useNums[i] / armys[i].Number;
             if (useNums[i] > 0 && armys[i].config.speed < minSpeed)
             {
                 minSpeed = armys[i].config.speed;

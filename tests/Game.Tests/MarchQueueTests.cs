@@ -159,10 +159,14 @@ public class MarchQueueTests
         WorldMapTests.LeaveMap();
     }
 
-    /// <summary>The march screen (BattleView) sends the warriors given and no archers; it closes.</summary>
+    /// <summary>The march screen (BattleView) sends the warriors given (one of them by +, the slider following) and no archers; it closes.</summary>
     internal static void Dispatch(int warriors)
     {
-        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", warriors.ToString());
+        const string warrior = "UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/";
+        GameSession.Type(warrior + "Num", (warriors - 1).ToString());
+        GameSession.Click(warrior + "Progress/Plus");
+        Assert.Equal(warriors.ToString(), Scene.Find(warrior + "Num").GetComponent<UIInput>().value);
+        Assert.Equal((float)warriors / int.Parse(GameSession.Label(warrior + "Have")), Scene.Find(warrior + "Progress").GetComponent<UISlider>().value, 3);
         GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army203/Num", "0");
         GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
         Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("BattleView")));
