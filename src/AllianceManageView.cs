@@ -36,6 +36,8 @@ public class AllianceManageView : View
         UIEventListener.Get(GetChild("Grid/Btn_OpenCall")).onClick = OnClickOpenCall;
         mPowerInput = GetChild("Grid/PowerRequired/Input").GetComponent<UIInput>();
         UIEventListener.Get(GetChild("Grid/PowerRequired/Btn_Save")).onClick = OnClickSavePower;
+        GetChild("Grid/PowerRequired/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("ALLIANCE_NEWS_MSG17") + "≥";
+        GetChild("Grid/PowerRequired/Btn_Save/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("SAVE");
         mLabLanguage = GetChild("Grid/Btn_ModifyLanguage/Label").GetComponent<UILabel>();
         mLabQuit = GetChild("Grid/Btn_Quit/Label").GetComponent<UILabel>();
         string[] btns = { "OpenCall", "Apply", "Dynamics", "Invite", "Donate", "Help", "Technology", "Construct", "ModifyTitle", "ModifyShortName", "ModifyDeclaration", "ModifyFlag" };

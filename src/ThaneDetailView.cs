@@ -37,6 +37,9 @@ public class ThaneDetailView : View, IMessage
         UIEventListener.Get(GetChild("Bottom/Btn_Talent")).onClick = OnClickTalent;
         UIEventListener.Get(GetChild("Bottom/Btn_Setting")).onClick = OnClickSetting;
         UIEventListener.Get(GetChild("Bottom/Btn_Skill")).onClick = OnClickSkill;
+        GetChild("Bottom/Btn_Talent/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("THANE_TALENT");
+        GetChild("Bottom/Btn_Setting/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("SETTING_TITLE");
+        GetChild("Bottom/Btn_Skill/Label").GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("ThaneSkill");
         for (int part = (int)EquipmentType.chest; part <= (int)EquipmentType.weapon; part++)
         {
             EquipmentType type = (EquipmentType)part;
@@ -77,7 +80,7 @@ public class ThaneDetailView : View, IMessage
     {
         Player player = DatabaseManager.PlayerDatabase.Player;
         mLabName.text = player.nickName;
-        mLabLevel.text = LanguageManager.Instance.GetLanguage("LEVEL") + player.level;
+        mLabLevel.text = string.Format("Lv.{0}", player.level);
         long exp = player.GetPropertyValue(eProperty.Exp);
         PlayerExpConfig next = DatabaseManager.PlayerDatabase.GetPlayExpCfg(player.level + 1);
         if (next != null && next.exp > 0)

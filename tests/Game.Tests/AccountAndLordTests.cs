@@ -183,7 +183,7 @@ public class AccountAndLordTests
         GameSession.Click(Detail + "Top/Btn_Back");
 
         Assert.Contains(Detail + "Center/Lbl_Name \"" + (string)GameSession.Server.State["name"] + "\"", screen);
-        Assert.Contains(Detail + "Center/Lbl_Level \"" + Lang("LEVEL") + (int)GameSession.Server.State["level"] + "\"", screen);
+        Assert.Contains(Detail + "Center/Lbl_Level \"Lv." + (int)GameSession.Server.State["level"] + "\"", screen);
         Assert.Contains(Detail + "Center/Lbl_Pos \"X:300 Y:400\"", screen);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

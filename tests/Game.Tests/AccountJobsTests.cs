@@ -85,6 +85,8 @@ public class AccountJobsTests
     {
         GameSession.LoggedIn();
         GameSession.Click(Main + "TopLeft/Btn_Attributes");
+        Assert.Equal("Lord Skills", GameSession.Label(Detail + "Bottom/Btn_Skill/Label"));
+        Assert.Equal("Lord Talents", GameSession.Label(Detail + "Bottom/Btn_Talent/Label"));
         GameSession.Click(Detail + "Center/Skills/Skill2");
         string asked = Scene.Screen();
         GameSession.Click(Use + "ButtonUse");

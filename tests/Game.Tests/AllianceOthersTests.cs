@@ -133,6 +133,8 @@ public class AllianceOthersTests
         AllianceSteps.OpenManage();
         Assert.Equal("Applications", GameSession.Label(Manage + "/Grid/Btn_Apply/Label"));
         Assert.Equal("Alliance Flag", GameSession.Label(Manage + "/Grid/Btn_ModifyFlag/Label"));
+        Assert.Equal("Power Required≥", GameSession.Label(Manage + "/Grid/PowerRequired/Label"));
+        Assert.Equal("Save", GameSession.Label(Manage + "/Grid/PowerRequired/Btn_Save/Label"));
 
         GameSession.Click(Manage + "/Grid/Btn_ModifyFlag");
         Assert.True(GameSession.Frames(() => Scene.Find(flags) != null && Scene.Find(flags).transform.childCount > 0), Scene.Screen());

@@ -519,6 +519,7 @@ public class BuildingTests
         Assert.True(GameSession.Frames(() => GameSession.Label(popup + "Lab_List") != null));
         string list = GameSession.Label(popup + "Lab_List");
         string next = GameSession.Label(popup + "Lab_Next");
+        Assert.Equal("OK", GameSession.Label(popup + "Btn_Ok/Label"));
         GameSession.Click(popup + "Btn_Ok");
         bool bubbleGone = GameSession.Frames(() => !Scene.Screen().Contains(RevenueBubble));
         Menu(9101, "Tax");

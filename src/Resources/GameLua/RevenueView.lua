@@ -10,6 +10,7 @@ function RevenueView.Init(transform, view)
     self.labList = transform:Find("Center/Lab_List"):GetComponent("UILabel")
     self.labNext = transform:Find("Center/Lab_Next"):GetComponent("UILabel")
     transform:Find("Center/Title/Label"):GetComponent("UILabel").text = LanguageManager.Instance:GetLanguage("RevenueTitle")
+    transform:Find("Center/Btn_Ok/Label"):GetComponent("UILabel").text = LanguageManager.Instance:GetLanguage("OK")
     UIEventListener.Get(transform:Find("Center/Btn_Ok").gameObject).onClick = RevenueView.OnClickClose
 end
 
