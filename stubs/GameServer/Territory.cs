@@ -306,7 +306,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 2090: a super-resource point: what it holds and still holds, and the player's marches gathering
-        /// there with what their load carries.
+        /// there with what their load carries, their speed per second (the level-1 MapFieldConfig row of the
+        /// point's resource, by the hour) and what they have gathered since arriving.
         /// </summary>
         [Reply(2090)]
         private object SuperResInfo(short id, byte[] body)
@@ -319,9 +320,11 @@ namespace GameServerStandIn
                 return res;
             }
             JsonArray gatherers = new JsonArray();
+            int speed = ArmyTables.GetConfig<MapFieldConfig>((ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).buildingType - 1001) * 100 + 1).collectSpeed / 3600;
             foreach (JsonNode march in MarchesAt((int)b["iX"], (int)b["iY"]))
             {
-                gatherers.Add(new JsonObject { ["marchinfo"] = Copy(MarchInfo(march)["gather"]), ["load"] = Load(march) });
+                int current = Math.Clamp(speed * (Now() - (int)march["begin"] - (int)march["need"]), 0, Load(march));
+                gatherers.Add(new JsonObject { ["marchinfo"] = Copy(MarchInfo(march)["gather"]), ["load"] = Load(march), ["speed"] = speed, ["current"] = current });
             }
             Fill(res, new JsonObject
             {

@@ -130,8 +130,8 @@ public class AllianceTerritoryTests
     /// <summary>
     /// J096: with the fortress at level 1, the construct screen's next building is the super gold mine;
     /// put down, its Details show what it holds (AllianceResourceView, 2090), Explain names it
-    /// (AllianceResourceCheckView) and Gather sends 100 warriors there to gather (Alliance_Collect_Start).
-    /// Its Details' Demolish takes it off the map and sends the gatherers home.
+    /// (AllianceResourceCheckView) and Gather sends 100 warriors there to gather (Alliance_Collect_Start)
+    /// at 3,600 an hour (the gold mine's MapFieldConfig rate). Its Details' Demolish takes it off the map and sends the gatherers home.
     /// </summary>
     [Fact]
     public void TheSuperGoldMineIsCheckedAndGatheredFrom()
@@ -174,6 +174,7 @@ public class AllianceTerritoryTests
             OpenMenu(300, 398);
             GameSession.Click(Menu + "Btn_BuildDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceResourceView")));
+            Assert.Equal("[000000][000000]3,600[-]/h[-]", GameSession.Label(Resource + "Top/CaptainGroup/Lbl_CollectSpeed"));
             GameSession.Click(Resource + "Bottom/Btn_Remove");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => Building(300, 398) == null));

@@ -298,7 +298,8 @@ public class EquipmentTests
 
     /// <summary>
     /// J047, J052 and J051: the blacksmith's Storage button opens the storage box with a tile for
-    /// each piece the lord holds, the worn boots first; the boots' details show their three sockets;
+    /// each piece the lord holds, the worn boots first; the Iron Helmet's details show its Defence with
+    /// the defence icon (parameterInfo "def"); the boots' details show their three sockets;
     /// the red socket lists the rubies held, and Set puts a Ruby Lv.1 into it (6003: one ruby less,
     /// the socket holds it on the server and on the details); the socket then shows the ruby with
     /// Take off, which gives it back. Each screen is left by its own Back / close.
@@ -318,6 +319,9 @@ public class EquipmentTests
         GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
         GameSession.Click("UIRoot/Default/BlacksmithView/Bottom/Grid/Btn_StorageBox");
         string box = Scene.Screen();
+        GameSession.Click(Box + "ScrollView/EquipBarItem#1/Grid/EquipItem(Clone)#2");
+        string helmet = Scene.Screen();
+        GameSession.Click(Detail + "Panel/Mask");
         GameSession.Click(Box + "ScrollView/EquipBarItem#1/Grid/EquipItem(Clone)#1");
         string boots = GameSession.Label(Detail + "Panel/Bg/nameLabel");
         GameSession.Click(Detail + "Panel2/Container2/Spr_Attack");
@@ -337,6 +341,8 @@ public class EquipmentTests
 
         Assert.Equal(pieces, box.Split('\n').Count(l => l.EndsWith("EquipItem(Clone) [button]")));
         Assert.Contains("EquipItem(Clone)/Spr_bg [sprite] good_bg_grn", box);
+        Assert.Contains("Bg/nameLabel \"Iron Helmet\"", helmet);
+        Assert.Contains("Container/skill1 [sprite] ico_shuxing_shengmingzhi", helmet);
         Assert.Equal("Worn Boots", boots);
         Assert.Contains("GemstoneItem/Lab_Count \"Held: " + rubies + "\"", offered);
         Assert.True(set);
