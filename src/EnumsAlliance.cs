@@ -149,7 +149,7 @@ public enum ChatExtType
     WarInfoShared = 12,
     Mass = 13,
     RollCallOver = 14,
-    Def = 15,
+    Def = Normal, // a plain line as CrossServerView names it (ChatView: Normal)
     WarInfo = 16
 }
 

@@ -8,6 +8,7 @@
 // march leaves and comes home; a march on a monster uses an attack (Monsters.cs).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -572,13 +573,21 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>7107: a page of the collection folder: 0 the tiles kept ("favorites"), 1 the enemies ("favorite_enemies").</summary>
+        /// <summary>7107: a page of the collection folder: 0 the tiles kept ("favorites"), 1 the enemies: each lord who
+        /// attacked the castle (a defence report's "attacker"), once, at his place.</summary>
         [Reply(7107)]
         private object FavoriteList(short id, byte[] body)
         {
             FaroriteListReq req = Read<FaroriteListReq>(body);
             FaroriteListRes res = new FaroriteListRes { result = new Result(), type = req.type };
-            Fill(res, new JsonObject { ["list"] = Copy(StateList(req.type == 0 ? "favorites" : "favorite_enemies")) });
+            JsonArray enemies = new JsonArray();
+            foreach (JsonNode r in StateList("reports"))
+            {
+                if (!(r["attacker"] is JsonObject a) || enemies.Any(e => (long)e["uid"] == (long)a["uid"])) continue;
+                enemies.Add(new JsonObject { ["x"] = Copy(a["pos"]["x"]), ["y"] = Copy(a["pos"]["y"]), ["type"] = 1, ["uid"] = Copy(a["uid"]),
+                    ["playernme"] = (string)a["nickname"], ["icon"] = (int?)a["icon"] ?? 1, ["level"] = (int?)a["level"] ?? 1, ["time"] = Copy(r["time"]) });
+            }
+            Fill(res, new JsonObject { ["list"] = req.type == 0 ? Copy(StateList("favorites")) : enemies });
             return res;
         }
 

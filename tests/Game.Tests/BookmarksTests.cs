@@ -11,7 +11,8 @@ public partial class CrossServerTests
     /// <summary>
     /// J109: on server 2's map (gone to from the own map) the bookmark button opens the bookmarks list with
     /// the roamer's two tiles kept by the server, newest first: Iron Wolf's castle and an empty place, each
-    /// with its place; a deleted one leaves the list at once; Back leaves it for the map; from the list again,
+    /// with its place; a deleted one leaves the list at once; the Enemies tab names Sir Blade,
+    /// who attacked the castle, at his place; Back leaves it for the map; from the list again,
     /// Iron Wolf's place opens the own map there, the leaving of server 2's map answered at once (2531).
     /// </summary>
     [Fact]
@@ -31,6 +32,10 @@ public partial class CrossServerTests
             GameSession.Click(rows + "CollectionFolderItem#2/Btn_Delete");
             Assert.True(GameSession.Frames(() => Scene.Find(rows + "CollectionFolderItem#2") == null), Scene.Screen());
             Assert.Single(GameSession.Server.StateOf("roamer000001")["favorites"].AsArray());
+            // The Enemies tab names Sir Blade, who attacked the castle (the roamer's defence report), at his place.
+            GameSession.Click(Folder + "Center/BackGround/Frame/Bottom/Btn_Enemy");
+            Assert.True(GameSession.Frames(() => Scene.Find(rows + "CollectionFolderItem/Item/ImgName/Lbl_Title")?.GetComponent<UILabel>().text == "(Lv.1)Sir Blade"), Scene.Screen());
+            Assert.Equal("[u](X:150 Y:160)[/u]", GameSession.Label(rows + "CollectionFolderItem/Item/Btn_Pos"));
 
             GameSession.Click(Folder + "Top/Btn_Back");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView")));

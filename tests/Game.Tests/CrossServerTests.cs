@@ -13,8 +13,8 @@ public partial class CrossServerTests
     private const string Login = "UIRoot/Default/LoginView/Center/Frame/";
 
     /// <summary>
-    /// J120: on server 2's map, gone to from the own map, Sir Blade's castle stands at his place; an empty
-    /// tile beside it offers "Move here" (server 2's menu); ServerChangeView tells the time left there; OK moves the castle (1010: the item is taken, the
+    /// J120: on server 2's map, gone to from the own map, the chat strip shows the world's last line; Sir Blade's
+    /// castle stands at his place; an empty tile beside it offers "Move here" (server 2's menu); ServerChangeView tells the time left there; OK moves the castle (1010: the item is taken, the
     /// lord is on server 2) and the game logs in again onto the new server, whose map shows the own castle; joined to Silver Hawks
     /// there, the war situation names the target of Hawk Lord's rally, Grey Fox of server 1.
     /// </summary>
@@ -24,6 +24,8 @@ public partial class CrossServerTests
         ToServer2("wayfarer0001", true);
         try
         {
+            // The map's chat strip shows Lady Ash's plain line in the world channel.
+            Assert.True(GameSession.Frames(() => GameSession.Label(Cross + "Bottom/Chat/ChatScrollView/MainChatMsgItem0/ChatMsg2") == "[f1e7c8]Lady Ash :Hello from the world channel[-]"), Scene.Screen());
             GameSession.TapTile(150, 160);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             string blade = GameSession.Label("UIRoot/Pupop/MapOperateView/Frame/Position/Label");
