@@ -121,7 +121,7 @@ public enum ConstructionType
 {
     Constructing = 0,
     Collecting = 1,
-    Allies = 2
+    Allies = Constructing // the join row AllianceBuildDestailView builds for a fortress
 }
 
 public enum ChatType

@@ -90,7 +90,7 @@ public class AllianceTerritoryTests
     }
 
     /// <summary>
-    /// J095: the fortress's Build (dispatch) asks for its state (2082) and opens BattleView for it; 100
+    /// J095: the fortress's Build (dispatch), as its details' join row, asks for its state (2082) and opens BattleView for it; 100
     /// warriors march there (AllianceBase_Go) and leave the idle army. Demolishing the fortress sends its
     /// garrison home (AllianceBase_Back), back in a moment.
     /// </summary>
@@ -101,6 +101,15 @@ public class AllianceTerritoryTests
         try
         {
             int idle = DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201);
+            // Its details' last row offers to guard it and opens the same BattleView.
+            OpenMenu(300, 402);
+            GameSession.Click(Menu + "Btn_BuildDetails");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildDestailView")));
+            Assert.Equal("Send soldiers to guard it", GameSession.Label(Details + "Top/UIScrollView/AllianceBuildJoinItem/Lbl_Tip"));
+            GameSession.Click(Details + "Top/UIScrollView/AllianceBuildJoinItem");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleView")));
+            Assert.Equal("Alliance Fortress", GameSession.Label(Battle + "Top/Title"));
+            GameSession.Click(Battle + "Top/BackBtn");
             OpenMenu(300, 402);
             GameSession.Click(Menu + "Btn_BuildDispatch");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleView")));
