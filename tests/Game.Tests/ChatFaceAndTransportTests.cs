@@ -49,12 +49,7 @@ public class ChatFaceAndTransportTests
         AllianceSteps.EnsureAlliance();
         AllianceSteps.EnsureMember("Brook");
         GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
-        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
-        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Brook", ""));
-        GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Msg");
-        GameSession.Type(Chat + "Bottom/ChatInput/Input", "See you at the gate");
-        GameSession.Run("submit " + Chat + "Bottom/ChatInput/Input");
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]See you at the gate[-]\"")));
+        SendPrivateLine("Brook", "See you at the gate");
         WayHome.Go();
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
@@ -88,13 +83,7 @@ public class ChatFaceAndTransportTests
         {
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
             Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/AllianceView/Top/Info/Name") == "(SHK)Silver Hawks"));
-            GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
-            Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Talon", "") != null), Scene.Screen());
-            AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Talon", ""));
-            GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Msg");
-            GameSession.Type(Chat + "Bottom/ChatInput/Input", "Hold the pass");
-            GameSession.Run("submit " + Chat + "Bottom/ChatInput/Input");
-            Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]Hold the pass[-]\"")));
+            SendPrivateLine("Talon", "Hold the pass");
             WayHome.Go();
             GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
             for (int i = 0; i < 6 && !GameSession.Frames(() => InboxRow("Talon") != null, 0.2); i++)
@@ -145,6 +134,18 @@ public class ChatFaceAndTransportTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Wood) == wood - 3));
         Assert.Equal(received + 2, Received("Brook"));
         Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>From the alliance's member list, the member's message button opens a private line, and the line is sent.</summary>
+    private static void SendPrivateLine(string member, string line)
+    {
+        GameSession.Click("UIRoot/Default/AllianceView/Bottom/Btns/Btn_Mail");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", member, "") != null), Scene.Screen());
+        AllianceSteps.Tap(AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", member, ""));
+        GameSession.Click("UIRoot/Secondary/AllianceMemberView/Center/OperateBtns/Btn_Msg");
+        GameSession.Type(Chat + "Bottom/ChatInput/Input", line);
+        GameSession.Run("submit " + Chat + "Bottom/ChatInput/Input");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("ChatMsgItem/Msg \"[521900]" + line + "[-]\"")));
     }
 
     /// <summary>The active inbox row titled with the name, or null.</summary>
