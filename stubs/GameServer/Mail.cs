@@ -110,7 +110,7 @@ namespace GameServerStandIn
             foreach (JsonNode m in state["alliance"]?["member_info"] as JsonArray ?? new JsonArray())
             {
                 if (Long(m["uid"]) != uid) continue;
-                return new JsonObject { ["iUID"] = uid, ["sName"] = (string)m["name"], ["iIcon"] = 1, ["iVipLevel"] = 0, ["iPlan"] = 0, ["iFrom"] = from, ["iState"] = friendState };
+                return new JsonObject { ["iUID"] = uid, ["sName"] = (string)m["name"], ["iIcon"] = (int?)m["header"] ?? 1, ["iVipLevel"] = 0, ["iPlan"] = 0, ["iFrom"] = from, ["iState"] = friendState };
             }
             return null;
         }
