@@ -574,7 +574,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>7107: a page of the collection folder: 0 the tiles kept ("favorites"), 1 the enemies: each lord who
-        /// attacked the castle (a defence report's "attacker"), once, at his place.</summary>
+        /// attacked the castle (a defence report's "attacker"), once, at his place, at the level of his row there ("lords").</summary>
         [Reply(7107)]
         private object FavoriteList(short id, byte[] body)
         {
@@ -585,7 +585,8 @@ namespace GameServerStandIn
             {
                 if (!(r["attacker"] is JsonObject a) || enemies.Any(e => (long)e["uid"] == (long)a["uid"])) continue;
                 enemies.Add(new JsonObject { ["x"] = Copy(a["pos"]["x"]), ["y"] = Copy(a["pos"]["y"]), ["type"] = 1, ["uid"] = Copy(a["uid"]),
-                    ["playernme"] = (string)a["nickname"], ["icon"] = (int?)a["icon"] ?? 1, ["level"] = (int?)a["level"] ?? 1, ["time"] = Copy(r["time"]) });
+                    ["playernme"] = (string)a["nickname"], ["icon"] = (int?)a["icon"] ?? 1,
+                    ["level"] = (int?)RowAt("lords", (int)a["pos"]["x"], (int)a["pos"]["y"], (int?)a["pos"]["zoneid"] ?? 10001)?["level"] ?? 1, ["time"] = Copy(r["time"]) });
             }
             Fill(res, new JsonObject { ["list"] = req.type == 0 ? Copy(StateList("favorites")) : enemies });
             return res;

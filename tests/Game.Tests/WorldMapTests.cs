@@ -263,7 +263,7 @@ public class WorldMapTests
     /// <summary>
     /// J109: the favourite button of Iron Wolf's menu keeps his castle in the collection folder on
     /// the server and turns into the remove button; the main screen's bookmarks button lists it, its
-    /// Back goes to the map; the remove button takes it out again.
+    /// Enemies tab names Iron Wolf (who attacked the castle) at his level, its Back goes to the map; the remove button takes it out again.
     /// </summary>
     [Fact]
     public void ALordsCastleIsBookmarkedAndUnbookmarked()
@@ -282,6 +282,9 @@ public class WorldMapTests
         GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Btn_Collect");
         Assert.True(GameSession.Frames(() => Scene.Find(folder + "Center/BackGround/Frame/Scroll View/CollectionFolderItem") != null), Scene.Screen());
         Assert.Equal("[u](X:296 Y:397)[/u]", GameSession.Label(folder + "Center/BackGround/Frame/Scroll View/CollectionFolderItem/Item/Btn_Pos"));
+        GameSession.Click(folder + "Center/BackGround/Frame/Bottom/Btn_Enemy");
+        Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.collectionFolderEnemy.Exists(e => e.uid == 30001)), Scene.Screen());
+        Assert.Equal("(Lv.8)Iron Wolf", GameSession.Label(folder + "Center/BackGround/Frame/Scroll View/CollectionFolderItem/Item/ImgName/Lbl_Title"));
         GameSession.Click(folder + "Top/Btn_Back");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MainUIView")));
         GameSession.TapTile(296, 397);
