@@ -237,11 +237,14 @@ namespace GameServerStandIn
         {
             if (!(state["private"] is JsonObject talks)) state["private"] = talks = new JsonObject();
             if (!(talks[line.uid.ToString()] is JsonArray talk)) talks[line.uid.ToString()] = talk = new JsonArray();
+            // The other lord's name wherever the stand-in keeps him: an account, "lords", an alliance's members.
             string to = "";
+            foreach (JsonObject p in players.Values) if (Long(p["uid"]) == line.uid) to = (string)p["name"];
             foreach (JsonNode lord in state["lords"] as JsonArray ?? new JsonArray())
             {
                 if (Long(lord["uid"]) == line.uid) to = (string)lord["nickname"];
             }
+            foreach (JsonNode a in alliances) foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray()) if (to == "" && Long(m["uid"]) == line.uid) to = (string)m["name"];
             state["private_last"] = Num("private_last", 0) + 1;
             JsonObject sent = new JsonObject
             {

@@ -40,7 +40,8 @@ public class ChatFaceAndTransportTests
     /// <summary>
     /// J099: a line sent to Brook in private chat is the preview of his row in the inbox; the row's delete
     /// button deletes the conversation on the server (2309) and from the inbox, and it does not come back
-    /// when the inbox opens again. Lord Caller's line to Talon, of his Silver Hawks, is listed under Talon's name.
+    /// when the inbox opens again. Lord Caller's line to Talon, of his Silver Hawks, is listed under Talon's name;
+    /// in Silver Hawks, the player's line to Lord Caller (an account the map's lords do not hold) under his.
     /// </summary>
     [Fact]
     public void APrivateChatShowsItsLastLineInTheInboxAndIsDeletedForGood()
@@ -99,6 +100,21 @@ public class ChatFaceAndTransportTests
         {
             LordSteps.LogInAs(GameSession.Account);
         }
+
+        AllianceSteps.JoinSilverHawks();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => GameSession.Label("UIRoot/Default/AllianceView/Top/Info/Name") == "(SHK)Silver Hawks"));
+        SendPrivateLine("Lord Caller", "Meet me at the ford");
+        WayHome.Go();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Btn_Mail");
+        for (int i = 0; i < 6 && !GameSession.Frames(() => InboxRow("Lord Caller") != null, 0.2); i++)
+        {
+            GameSession.Drag(360, 300, 360, 700, Inbox + "Top/InfoScroll");
+        }
+        Assert.True(GameSession.Frames(() => InboxRow("Lord Caller") != null), Scene.Screen());
+        Assert.Equal("Meet me at the ford", InboxRow("Lord Caller").Find("Item/Msg").GetComponent<UILabel>().text);
+        WayHome.Close("InformationView", Inbox + "Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
