@@ -65,7 +65,10 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>7204: the mails named leave the inbox; the answer names those that were there.</summary>
+        /// <summary>
+        /// 7204: the mails named leave the inbox, but for one whose attachment is not given yet (it stays to be
+        /// claimed); the answer names those removed.
+        /// </summary>
         [Reply(7204)]
         private object MailDelete(short id, byte[] body)
         {
@@ -76,7 +79,7 @@ namespace GameServerStandIn
             for (int i = mails.Count - 1; i >= 0; i--)
             {
                 string mid = (string)mails[i]["sMailID"];
-                if (!asked.Contains(mid)) continue;
+                if (!asked.Contains(mid) || (mails[i]["tReward"] != null && (int?)mails[i]["nGive"] != 1)) continue;
                 mails.RemoveAt(i);
                 res.sMailID.Add(Bytes(mid));
             }

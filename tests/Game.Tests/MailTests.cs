@@ -15,7 +15,8 @@ public class MailTests
 
     /// <summary>
     /// J102: the edit button's panel names its buttons; the row's delete button asks first; OK deletes the mail on the server (7204), and it does
-    /// not come back when the inbox is opened again. A mail with its reward unclaimed can't be deleted.
+    /// not come back when the inbox is opened again. A mail with its reward unclaimed can't be deleted, neither
+    /// by the row's button nor by the panel's Delete (the server keeps it), and the panel's Claim pays it.
     /// </summary>
     [Fact]
     public void TheMailButtonListsTheServersMailAndDeletesOneForGood()
@@ -40,6 +41,19 @@ public class MailTests
         OpenInbox();
         Assert.Contains("\"Harvest gift\"", Scene.Screen());
         Assert.DoesNotContain("\"Server notice\"", Scene.Screen());
+
+        // The panel's Delete keeps it too (the panel opens with every row ticked: Select all clears them), for the
+        // next time the inbox opens, and its Claim still pays.
+        long wood = (long)GameSession.Server.State["resources"]["2"];
+        SelectInPanel("Harvest gift");
+        GameSession.Click(Inbox + "Bottom/Panel/Btn_Delete");
+        GameSession.Frames(() => false, 0.5);
+        CloseInbox();
+        OpenInbox();
+        Assert.Contains("\"Harvest gift\"", Scene.Screen());
+        SelectInPanel("Harvest gift");
+        GameSession.Click(Inbox + "Bottom/Panel/Btn_Get");
+        Assert.True(GameSession.Frames(() => (long)GameSession.Server.State["resources"]["2"] == wood + 300));
         CloseInbox();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
@@ -188,6 +202,16 @@ public class MailTests
             }
         }
         Assert.Fail("no inbox row " + title);
+    }
+
+    /// <summary>The edit button's panel, Select all to clear its ticks, then the row's tick.</summary>
+    private static void SelectInPanel(string title)
+    {
+        // The list the server sends as the inbox opens rebuilds the rows and leaves edit mode: the player waits for it.
+        GameSession.Frames(() => false, 0.5);
+        GameSession.Click(Inbox + "Top/Btn_More");
+        GameSession.Click(Inbox + "Bottom/Panel/Btn_All");
+        ClickRowButton(title, "Select");
     }
 
     /// <summary>Taps the inbox row showing the given title.</summary>
