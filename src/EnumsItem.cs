@@ -151,8 +151,8 @@ public enum EquipLock
 
 public enum EquipmentNewStatus
 {
-    Eqiupment = 0,
-    Forging = 1
+    Eqiupment = 1,
+    Forging = 2
 }
 
 public enum ForgeViewType

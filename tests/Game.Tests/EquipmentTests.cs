@@ -302,7 +302,8 @@ public class EquipmentTests
     /// the defence icon (parameterInfo "def"); the boots' details show their three sockets;
     /// the red socket lists the rubies held, and Set puts a Ruby Lv.1 into it (6003: one ruby less,
     /// the socket holds it on the server and on the details); the socket then shows the ruby with
-    /// Take off, which gives it back. Each screen is left by its own Back / close.
+    /// Take off, which gives it back. Each screen is left by its own Back / close. An Iron Breastplate
+    /// in the forge shows in the box marked as forging; finished and worn, it is marked as worn.
     /// </summary>
     [Fact]
     public void AGemIsSetIntoTheBootsFromTheStorageBoxAndTakenOut()
@@ -338,6 +339,22 @@ public class EquipmentTests
         GameSession.Click(Detail + "Panel/Mask");
         GameSession.Click(Box + "Btn_Back");
         GameSession.Click("UIRoot/Default/BlacksmithView/Top/Btn_Back");
+        // The Iron Breastplate goes into the forge, is finished for diamonds and put on, then taken off.
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Forge");
+        GameSession.Click(Shop + "Tabs/Tab" + (int)EquipmentType.chest);
+        GameSession.Click(Shop + "ScrollView/Grid/EquipNewItem(Clone)/Btn_Enter");
+        GameSession.Click(Forge + "Bottom/BtnForge");
+        GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.status == 2));
+        string forging = StorageBoxMarks();
+        GameSession.SelectBuilding(Smithy);
+        GameSession.ClickMenuOption("Speed Up");
+        GameSession.Click(Acc + "Btn_UseDiamond");
+        GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().All(e => e.status != 2));
+        CitySteps.TipsFade();
+        ToggleChest();
+        string worn = StorageBoxMarks();
+        ToggleChest();
 
         Assert.Equal(pieces, box.Split('\n').Count(l => l.EndsWith("EquipItem(Clone) [button]")));
         Assert.Contains("EquipItem(Clone)/Spr_bg [sprite] good_bg_grn", box);
@@ -354,7 +371,39 @@ public class EquipmentTests
         Assert.Equal(rubies, DatabaseManager.ItemDatabase.GetItem(Ruby).Number);
         Assert.Equal(rubies, BagAndShopTests.ServerCount(Ruby));
         Assert.Equal(0, (int)Socket(Boots)["type"]);
+        Assert.Equal((pieces + 1) + " tiles, new pieces F-", forging);
+        Assert.Equal((pieces + 1) + " tiles, new pieces W-", worn);
         Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
+    /// <summary>
+    /// Menu, Blacksmith, Storage: the box's tiles, and the marks on those of new pieces (no level):
+    /// W worn, F in the forge, - neither; then back home.
+    /// </summary>
+    private static string StorageBoxMarks()
+    {
+        const string Tile = "UIRoot/Default/StorageBoxView/Top/ScrollView/EquipBarItem/Grid/EquipItem(Clone)#";
+        GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
+        GameSession.Click("UIRoot/Default/BlacksmithView/Bottom/Grid/Btn_StorageBox");
+        string marks = Scene.Screen().Split('\n').Count(l => l.EndsWith("EquipItem(Clone) [button]")) + " tiles, new pieces ";
+        for (int i = 1; Scene.Find(Tile + i) != null; i++)
+        {
+            if (Scene.Find(Tile + i + "/Lab_Num") != null) continue;
+            marks += Scene.Find(Tile + i + "/Spr_IsEquip") != null ? "W" : Scene.Find(Tile + i + "/Spr_IsForging") != null ? "F" : "-";
+        }
+        GameSession.Click("UIRoot/Default/StorageBoxView/Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/BlacksmithView/Top/Btn_Back");
+        return marks;
+    }
+
+    /// <summary>The lord's screen: the chest slot's piece is put on (or taken off, when worn).</summary>
+    private static void ToggleChest()
+    {
+        GameSession.Click("UIRoot/Default/MainUIView/TopLeft/Btn_Attributes");
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Center/Equips/Equip" + (int)EquipmentType.chest);
+        GameSession.Click("UIRoot/Default/EquipmentView/Top/ScrollView/EquipmentItem/Bg/BtnEquip");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneDetailView") && !UIManager.Instance.IsShowView("EquipmentView")));
+        GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
     }
 
     /// <summary>The socket 0 of an old piece on the server.</summary>
