@@ -146,7 +146,7 @@ public enum EquipmentType
 
 public enum EquipLock
 {
-    Equip = 0
+    Equip = 1
 }
 
 public enum EquipmentNewStatus

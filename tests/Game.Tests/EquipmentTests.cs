@@ -303,7 +303,7 @@ public class EquipmentTests
     /// the red socket lists the rubies held, and Set puts a Ruby Lv.1 into it (6003: one ruby less,
     /// the socket holds it on the server and on the details); the socket then shows the ruby with
     /// Take off, which gives it back. Each screen is left by its own Back / close. An Iron Breastplate
-    /// in the forge shows in the box marked as forging; finished and worn, it is marked as worn.
+    /// in the forge shows in the box marked as forging; finished and worn, it is marked as worn, as the boots are.
     /// </summary>
     [Fact]
     public void AGemIsSetIntoTheBootsFromTheStorageBoxAndTakenOut()
@@ -371,13 +371,13 @@ public class EquipmentTests
         Assert.Equal(rubies, DatabaseManager.ItemDatabase.GetItem(Ruby).Number);
         Assert.Equal(rubies, BagAndShopTests.ServerCount(Ruby));
         Assert.Equal(0, (int)Socket(Boots)["type"]);
-        Assert.Equal((pieces + 1) + " tiles, new pieces F-", forging);
-        Assert.Equal((pieces + 1) + " tiles, new pieces W-", worn);
+        Assert.Equal((pieces + 1) + " tiles, marks WF--", forging);
+        Assert.Equal((pieces + 1) + " tiles, marks WW--", worn);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
-    /// Menu, Blacksmith, Storage: the box's tiles, and the marks on those of new pieces (no level):
+    /// Menu, Blacksmith, Storage: the box's tiles, and the mark on each:
     /// W worn, F in the forge, - neither; then back home.
     /// </summary>
     private static string StorageBoxMarks()
@@ -385,10 +385,9 @@ public class EquipmentTests
         const string Tile = "UIRoot/Default/StorageBoxView/Top/ScrollView/EquipBarItem/Grid/EquipItem(Clone)#";
         GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
         GameSession.Click("UIRoot/Default/BlacksmithView/Bottom/Grid/Btn_StorageBox");
-        string marks = Scene.Screen().Split('\n').Count(l => l.EndsWith("EquipItem(Clone) [button]")) + " tiles, new pieces ";
+        string marks = Scene.Screen().Split('\n').Count(l => l.EndsWith("EquipItem(Clone) [button]")) + " tiles, marks ";
         for (int i = 1; Scene.Find(Tile + i) != null; i++)
         {
-            if (Scene.Find(Tile + i + "/Lab_Num") != null) continue;
             marks += Scene.Find(Tile + i + "/Spr_IsEquip") != null ? "W" : Scene.Find(Tile + i + "/Spr_IsForging") != null ? "F" : "-";
         }
         GameSession.Click("UIRoot/Default/StorageBoxView/Top/Btn_Back");
