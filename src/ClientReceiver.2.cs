@@ -648,12 +648,12 @@ public partial class ClientReceiver
                 SiegeDataBase siegebase = DatabaseManager.SiegeDataBase;
                 int armyid = siegebase.GetArmyId();
                 eAccType type = eAccType.None;//加速卡名字
-                // Army ids above 1030400 use the recovery speed-up type. All others use the army
+                // Army ids above 1030400 use the recovery speed-up type. All others use the siege
                 // speed-up type. The id is read before SetAllInfo replaces the siege data.
                 if (armyid > 1030400)
                     type = eAccType.RecoverAcc;
                 else
-                    type = eAccType.ArmyAcc;
+                    type = eAccType.SiegeAcc;
                 DatabaseManager.PlayerDatabase.SetResourceData(ack.cost, false);
                 DatabaseManager.SiegeDataBase.SetAllInfo(ack.apparatus);
                 if (ack.apparatus.makelist == null)
@@ -712,7 +712,7 @@ public partial class ClientReceiver
                 if (armyid > 1030400)
                     type = eAccType.RecoverAcc;
                 else
-                    type = eAccType.ArmyAcc;
+                    type = eAccType.SiegeAcc;
                 DatabaseManager.PlayerDatabase.SetResourceData(ack.cost, false);
                 DatabaseManager.SiegeDataBase.SetAllInfo(ack.apparatus);
                 if (ack.battle > 0)

@@ -43,7 +43,7 @@ public class SiegeSquareTests
 
     /// <summary>
     /// J046: a running make job is cancelled from the square's menu (its gold comes back), and another is
-    /// finished at once for diamonds (the machines are held). 100 machines (1,000 s) keep the job running on
+    /// sped up by items, then finished at once for diamonds (the machines are held). 100 machines (1,000 s) keep the job running on
     /// the client, whose frame-time clock runs ahead of the server's.
     /// </summary>
     [Fact]
@@ -65,7 +65,13 @@ public class SiegeSquareTests
         Make(100);
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         int held = Held(1030201);
-        Menu("BuildSelect_MakeOrStrenfThenAcc", "UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
+        // The speed-up's items take their minutes off, and the popup shows the time left after them.
+        int end = (int)GameSession.Server.State["siege_make"]["end"];
+        Menu("BuildSelect_MakeOrStrenfThenAcc", "UIRoot/Pupop/ItemAccView/Center/Btn_Use");
+        Assert.True(GameSession.Frames(() => (int)GameSession.Server.State["siege_make"]["end"] < end));
+        long left = (int)GameSession.Server.State["siege_make"]["end"] - System.DateTimeOffset.Now.ToUnixTimeSeconds();
+        Assert.True(GameSession.Frames(() => System.TimeSpan.Parse(GameSession.Label("UIRoot/Pupop/ItemAccView/Center/Slider_buildTime/Lab_ShowReTime")).TotalSeconds <= left + 1), Scene.Screen());
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_UseDiamond");
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         Assert.Equal(held + 100, Held(1030201));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
