@@ -169,6 +169,7 @@ public class WorldMapTests
             GameSession.Click(Monster + "Bg1/Panel/Btn_ON");
             Assert.True(GameSession.Frames(() => System.Text.RegularExpressions.Regex.Matches(Scene.Screen(), "MonsterTimeItem\\(Clone\\)/Lab_time \"(?!00:00:00)\\d").Count >= 3), Scene.Screen());
             Assert.Contains(Monster + "Bg2/UIScrollView/UIGrid/GainItem", Scene.Screen());
+            Assert.DoesNotContain(Monster + "MonsterTimeItem/", Scene.Screen());
             GameSession.Click(Monster + "Btn_Attack");
             MarchQueueTests.Dispatch(5);
             Assert.True(GameSession.Frames(() => DatabaseManager.MapDatabase.remainAttackNum == 0));
