@@ -72,6 +72,8 @@ namespace GameServerStandIn
         {
             long uid = 0;
             foreach (JsonObject p in players.Values) uid = Math.Max(uid, (long)p["uid"]);
+            // Past every uid the state holds (its lords, alliances' members), so no other lord shares it.
+            foreach (Match m in Regex.Matches(template.ToJsonString(), "\"uid\":(\\d+)")) uid = Math.Max(uid, long.Parse(m.Groups[1].Value));
             JsonObject lord = Lord(template);
             if (template["new_lord"] is JsonObject fresh)
             {
