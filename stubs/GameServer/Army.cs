@@ -69,11 +69,12 @@ namespace GameServerStandIn
             return cfg == null ? 0 : cfg.parameter3 * 60 * Math.Max(1, item.item_num);
         }
 
-        /// <summary>Takes the items used from the stored items; the answer's cost.</summary>
+        /// <summary>Takes the items used from the stored items; the answer's cost, or null (nothing taken) when fewer are held.</summary>
         private ResourceData PayItem(Item item)
         {
             ResourceData data = new ResourceData();
             if (item == null) return data;
+            if (HeldItem(item.item_id) < item.item_num) return null;
             foreach (JsonNode held in StateList("items"))
             {
                 if ((int)held["item_id"] == item.item_id) held["item_num"] = (int)held["item_num"] - item.item_num;
@@ -201,6 +202,11 @@ namespace GameServerStandIn
             else
             {
                 res.cost = PayItem(req.item);
+                if (res.cost == null)
+                {
+                    res.result.no = LackItems;
+                    return res;
+                }
                 left = Math.Max(0, left - ItemSeconds(req.item));
             }
             job["endtime"] = now + left;

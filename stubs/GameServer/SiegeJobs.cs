@@ -11,7 +11,7 @@ namespace GameServerStandIn
 {
     public partial class StandInServer
     {
-        /// <summary>The job under key sped up: the cost paid, or null (nothing paid) when there is no job or the diamonds are short;
+        /// <summary>The job under key sped up: the cost paid, or null (nothing paid) when there is no job or the diamonds or items are short;
         /// a job still under way tells its new end when it comes (PushWhenSiegeJobEnds).</summary>
         private ResourceData SpeedSiegeJob(string key, int type, Item item)
         {
@@ -29,6 +29,7 @@ namespace GameServerStandIn
             else
             {
                 cost = PayItem(item);
+                if (cost == null) return null;
                 left = Math.Max(0, left - ItemSeconds(item));
             }
             state[key]["end"] = now + left;
@@ -43,7 +44,7 @@ namespace GameServerStandIn
             UserAddMakeApparatusRes res = new UserAddMakeApparatusRes { result = new Result() };
             FinishMake();
             res.cost = SpeedSiegeJob("siege_make", req.type, req.item);
-            if (res.cost == null) res.result.no = state["siege_make"] == null ? NothingUnderWay : LackDiamonds;
+            if (res.cost == null) res.result.no = state["siege_make"] == null ? NothingUnderWay : req.type == 2 ? LackDiamonds : LackItems;
             res.apparatus = Apparatus();
             return res;
         }
@@ -55,7 +56,7 @@ namespace GameServerStandIn
             UserAddUpLvApparatusRes res = new UserAddUpLvApparatusRes { result = new Result() };
             FinishStrengthen();
             res.cost = SpeedSiegeJob("siege_up", req.type, req.item);
-            if (res.cost == null) res.result.no = state["siege_up"] == null ? NothingUnderWay : LackDiamonds;
+            if (res.cost == null) res.result.no = state["siege_up"] == null ? NothingUnderWay : req.type == 2 ? LackDiamonds : LackItems;
             res.apparatus = Apparatus();
             return res;
         }
