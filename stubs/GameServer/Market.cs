@@ -3,13 +3,14 @@
 // [{id, status 1, endtime}], "prices" trader id -> diamonds to hire for "hire_days", "speedup_percent"
 // item id -> the percent of the time left one speed-up item takes, "route" the cities chosen [{pos, uid}],
 // "begin"/"end" of the run under way and "ends" (when each city is reached), "speed" tiles an hour,
-// "income" the gold one city gives, "last" what the last run brought, "cofc" {x, y} the alliance's
+// "last" what the last run brought, "cofc" {x, y} the alliance's
 // chamber of commerce (uid 0), "partner_traders" lord uid -> the trader his city has. The partners are
 // the chamber and the alliance's members who stand on the map ("lords" with a pos). While a run is under
 // way the caravan is one of the player's "marches" (Market_Go, from the castle to the route's first city,
 // for the run's whole time), pushed to the client (2521) as it leaves, is sped up and comes home.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -81,6 +82,44 @@ namespace GameServerStandIn
             return route;
         }
 
+        /// <summary>
+        /// The gold a city of the route gives a run: its income a minute as the market screen shows it
+        /// (MarketDatabase.GetMarketMoney: the player's market row's parameter[0] times the chamber's
+        /// AllianceBuildingConfig 10101 parameter[0], a lord's market row of his level's parameter[1] or else
+        /// ParameterConfig's MarketProfit), for each minute of the run there and back.
+        /// </summary>
+        private int Income(JsonNode city)
+        {
+            BuildingConfig market = null, his = null;
+            foreach (JsonNode b in StateList("buildings"))
+            {
+                BuildingConfig cfg = ArmyTables.GetConfig<BuildingConfig>((int)b["buildingID"]);
+                if (cfg != null && cfg.buildingType == (int)eBuildingType.Market) market = cfg;
+            }
+            foreach (BuildingConfig cfg in ArmyTables.GetConfigs<BuildingConfig>().Values)
+            {
+                if (cfg.buildingType == (int)eBuildingType.Market && cfg.level == (int)city["level"] && cfg.level > 0) his = cfg;
+            }
+            int minute = market == null ? 0 : Long(city["uid"]) == 0 ? (int)(market.parameter[0] * (ArmyTables.GetConfig<AllianceBuildingConfig>(10101)?.parameter[0] ?? 0))
+                : (int)market.parameter[0] * (his != null ? (int)his.parameter[1] : Parameter("MarketProfit"));
+            return minute * Legs()[^1] / 60;
+        }
+
+        /// <summary>The caravan's arrivals, seconds from its start: each city of the route in turn at its speed, then home.</summary>
+        private List<int> Legs()
+        {
+            int x = (int)state["position"]["x"], y = (int)state["position"]["y"], speed = (int?)Market["speed"] ?? 1, time = 0;
+            List<int> legs = new List<int>();
+            foreach (JsonNode to in Route().Append(Copy(state["position"])))
+            {
+                time += MathUtil.BattleTime(x, y, (int)to["x"], (int)to["y"], speed);
+                legs.Add(time);
+                x = (int)to["x"];
+                y = (int)to["y"];
+            }
+            return legs;
+        }
+
         private int Begin => (int?)Market["begin"] ?? 0;
         private int End => (int?)Market["end"] ?? 0;
 
@@ -97,7 +136,7 @@ namespace GameServerStandIn
         private readonly List<System.Threading.Timer> tradeTimers = new List<System.Threading.Timer>();
 
         /// <summary>
-        /// When the run's end is reached, the caravan is home: the route's income ("income" a city) is
+        /// When the run's end is reached, the caravan is home: the route's income (Income a city) is
         /// the account's and kept as "last", the caravan leaves the marches, and the client is told (2521, 7406).
         /// </summary>
         private void WhenTradeEnds()
@@ -107,7 +146,7 @@ namespace GameServerStandIn
                 lock (stateLock)
                 {
                     if (Begin == 0 || End > Now()) return;
-                    JsonObject got = Times(new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Route().Count * ((int?)Market["income"] ?? 0) }) }, 1);
+                    JsonObject got = Times(new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 1, ["value"] = Route().Sum(Income) }) }, 1);
                     Change(got, true);
                     Market["last"] = Copy(got);
                     Market["begin"] = 0;
@@ -197,18 +236,11 @@ namespace GameServerStandIn
                 res.result = new Result { no = NoTradeRun };
                 return res;
             }
-            int x = (int)state["position"]["x"], y = (int)state["position"]["y"], speed = (int?)Market["speed"] ?? 1, time = Now();
+            List<int> legs = Legs();
             JsonArray ends = new JsonArray();
-            foreach (JsonNode city in route)
-            {
-                time += MathUtil.BattleTime(x, y, (int)city["x"], (int)city["y"], speed);
-                ends.Add(time);
-                x = (int)city["x"];
-                y = (int)city["y"];
-            }
-            time += MathUtil.BattleTime(x, y, (int)state["position"]["x"], (int)state["position"]["y"], speed);
             Market["begin"] = Now();
-            Market["end"] = time;
+            for (int i = 0; i < route.Count; i++) ends.Add(Begin + legs[i]);
+            Market["end"] = Begin + legs[^1];
             Market["ends"] = ends;
             Market["count"] = (int)Market["count"] - 1;
             JsonObject march = new JsonObject
@@ -322,7 +354,7 @@ namespace GameServerStandIn
                 rows.Add(new JsonObject
                 {
                     ["sName"] = Long(city["uid"]) == 0 ? "0" : (string)city["name"], ["nEvent"] = reached ? 0 : 4,
-                    ["nGold"] = reached ? (int?)Market["income"] ?? 0 : 0,
+                    ["nGold"] = reached ? Income(city) : 0,
                 });
             }
             Fill(res, new JsonObject { ["icon"] = Num("icon", 1), ["uid"] = Long(state["uid"] ?? 10001), ["sName"] = (string)state["name"] ?? "", ["list"] = rows });
@@ -346,7 +378,7 @@ namespace GameServerStandIn
         private object MarketBook(short id, byte[] body)
         {
             UserMarketBookInfoRes res = new UserMarketBookInfoRes();
-            int expect = Route().Count * ((int?)Market["income"] ?? 0);
+            int expect = Route().Sum(Income);
             Fill(res, new JsonObject
             {
                 ["marketing"] = Begin > 0,

@@ -132,6 +132,8 @@ public class CaravanAndCastleMoveTests
             Assert.Equal("Distance " + distance, GameSession.Label(row + "Position"));
             Assert.Equal("200", GameSession.Label(row + "Num"));
             Assert.Equal("Chamber of Commerce", GameSession.Label(Cities + "Top/Scroll/MarketSelectCityItem#2/Name"));
+            // The chamber's income a minute: the market's 2 times the chamber's 50 (AllianceBuildingConfig 10101).
+            Assert.Equal("100", GameSession.Label(Cities + "Top/Scroll/MarketSelectCityItem#2/Num"));
             // His city's trader.
             GameSession.Click(row + "BusinessMan");
             Assert.Equal("Rich trader", GameSession.Label("UIRoot/Pupop/MarketBusinessManInfoView/Center/BusinessMan/Name"));
@@ -168,13 +170,14 @@ public class CaravanAndCastleMoveTests
             Assert.Equal(diamonds - 100, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
             Assert.Equal(2, (int)GameSession.Server.State["market"]["traders"][0]["id"]);
 
-            // The caravan's speed-up item brings it home at once: its gold comes in, the market is free.
+            // The caravan's speed-up item brings it home at once: its gold comes in (the income a minute shown
+            // for each minute of the run), the market is free.
             GameSession.Click(Traders + "Top/BackBtn");
             Assert.True(UIManager.Instance.IsShowView("MarketView"));
             GameSession.Click(Market + "Bottom/Btn_Accelerate");
             UseSpeedUpItem();
             long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
-            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 2000));
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 200 * 2 * distance * 60));
             Assert.False(DatabaseManager.MarketDatabase.IsTrading());
             Assert.Equal(0, (int)GameSession.Server.State["market"]["begin"]);
             Assert.Equal(items - 1, DatabaseManager.ItemDatabase.HasItem(1010201) ? DatabaseManager.ItemDatabase.GetItem(1010201).Number : 0);
@@ -214,6 +217,7 @@ public class CaravanAndCastleMoveTests
             GameSession.Click(Cities + "Top/Scroll/MarketSelectCityItem#" + n + "/Select");
             GameSession.Click(Cities + "Bottom/SureBtn");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MarketView")));
+            Assert.Equal("100", GameSession.Label(Market + "Bottom/Container/Money/Num"));
             GameSession.Click(Market + "Bottom/Button");
             // The market shown again as the run leaves (7401 after 7404), before the player goes back.
             Assert.True(GameSession.Frames(() => DatabaseManager.MarketDatabase.IsTrading() && DatabaseManager.MarketDatabase.MarketData?.nBeginTime > 0));
