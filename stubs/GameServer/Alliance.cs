@@ -102,18 +102,25 @@ namespace GameServerStandIn
             else alliances.Remove(AllianceRecord((string)left["a_id"]));
         }
 
-        /// <summary>The alliance's news tells that the player joined it (2, Agree_Apply) or left it (3, Apply_Exchange).</summary>
-        private void News(JsonObject a, int type)
+        /// <summary>
+        /// The alliance's news tells that the player joined it (2, Agree_Apply), left it (3, Apply_Exchange) or
+        /// took the lead of a leader long away (12); or that he made the member (a_name, he b_name) leader (5),
+        /// officer (6), no member (8) or no officer (9).
+        /// </summary>
+        private void News(JsonObject a, int type, JsonNode member = null)
         {
             if (!(a["news"] is JsonArray news)) a["news"] = news = new JsonArray();
-            news.Add(new JsonObject { ["new_type"] = type, ["a_name"] = (string)state["name"] ?? "", ["a_uid"] = Num("uid", 10001), ["time"] = Now() });
+            string me = (string)state["name"] ?? "";
+            news.Add(member == null
+                ? new JsonObject { ["new_type"] = type, ["a_name"] = me, ["a_uid"] = Num("uid", 10001), ["time"] = Now() }
+                : new JsonObject { ["new_type"] = type, ["a_name"] = Copy(member["name"]), ["a_uid"] = Copy(member["uid"]), ["b_name"] = me, ["b_uid"] = Num("uid", 10001), ["time"] = Now() });
         }
 
         /// <summary>
         /// 2006 makes the member named an officer, 2007 a plain member again, 2008 hands the lead to
         /// them (the player becomes a member), 2009 removes them, 2011 gives the player the lead of a
-        /// leader long away, for its diamonds (TakeOverLead; the leader becomes a member). The answer
-        /// is the alliance as it then stands.
+        /// leader long away, for its diamonds (TakeOverLead; the leader becomes a member). Each change is
+        /// the alliance's news (News). The answer is the alliance as it then stands.
         /// </summary>
         [Reply(2006, 2007, 2008, 2009, 2011)]
         private object MemberChange(short id, byte[] body)
@@ -121,6 +128,7 @@ namespace GameServerStandIn
             long uid = Read<SetViceLeaderRequest>(body).uid;
             if (id == (short)ENUM_PROTOCOL.AL_REPLACE_LEADER && !TakeOverLead()) id = (short)ENUM_PROTOCOL.AL_ALLIANCE_INFO;
             JsonObject a = state["alliance"] as JsonObject;
+            if (id == (short)ENUM_PROTOCOL.AL_REPLACE_LEADER) News(a, (int)NewType.Other_Agree_Apply);
             JsonArray members = a?["member_info"] as JsonArray ?? new JsonArray();
             long me = Num("uid", 10001);
             for (int i = members.Count - 1; i >= 0; i--)
@@ -136,11 +144,12 @@ namespace GameServerStandIn
                 if (muid != uid) continue;
                 switch (id)
                 {
-                    case (short)ENUM_PROTOCOL.AL_VICELEADER: m["position"] = (int)eAllianceStatus.Assistant; break;
-                    case (short)ENUM_PROTOCOL.AL_CANCEL_VICELEADER: m["position"] = (int)eAllianceStatus.Member; break;
-                    case (short)ENUM_PROTOCOL.AL_KICK_OUT_ALLIANCE: members.RemoveAt(i); break;
+                    case (short)ENUM_PROTOCOL.AL_VICELEADER: m["position"] = (int)eAllianceStatus.Assistant; News(a, (int)NewType.NewAlliancemgr, m); break;
+                    case (short)ENUM_PROTOCOL.AL_CANCEL_VICELEADER: m["position"] = (int)eAllianceStatus.Member; News(a, (int)NewType.Removealliancemgr, m); break;
+                    case (short)ENUM_PROTOCOL.AL_KICK_OUT_ALLIANCE: members.RemoveAt(i); News(a, (int)NewType.Kickmember, m); break;
                     case (short)ENUM_PROTOCOL.AL_CHANGE_LEADER:
                         m["position"] = (int)eAllianceStatus.Leader;
+                        News(a, (int)NewType.NewAllianceLeager, m);
                         foreach (JsonNode other in members)
                         {
                             if (Long(other["uid"]) == me) other["position"] = (int)eAllianceStatus.Member;

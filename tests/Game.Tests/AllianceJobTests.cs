@@ -42,8 +42,8 @@ public class AllianceJobTests
     }
 
     /// <summary>
-    /// J080: the leader promotes a member to officer and demotes him again from his row's menu; a
-    /// member's own menu offers no promotion (the leader's row gives the leader nothing to do).
+    /// J080: the leader promotes a member to officer and demotes him again from his row's menu, which the
+    /// alliance news tells; a member's own menu offers no promotion (the leader's row gives the leader nothing to do).
     /// </summary>
     [Fact]
     public void LeaderPromotesAndDemotesAMember()
@@ -73,13 +73,18 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members + "/3", "Lab_Name", "Wanderer", "") != null));
         Assert.Equal((int)eAllianceStatus.Member, Position(30011));
         GameSession.Click(MemberView + "/Top/Btn_Back");
+        AllianceSteps.OpenManage();
+        GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Dynamics");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Lord Tester demoted Wanderer to member\"")), Scene.Screen());
+        Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Lord Tester promoted Wanderer to officer\"", Scene.Screen());
+        GameSession.Click("UIRoot/Secondary/AllianceDynamicsView/Top/Btn_Back");
         WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
     /// <summary>
     /// J080, J082: removing a member takes him out of the list and the alliance; he then asks to join
-    /// again, and on yes joins, which the alliance news tells.
+    /// again, and on yes joins; the alliance news tells both.
     /// </summary>
     [Fact]
     public void RemovedMemberAsksAgainAndJoinsOnYes()
@@ -98,6 +103,7 @@ public class AllianceJobTests
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Dynamics");
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("AllianceDynamicsItem/Panel/NewsLabel \"Brook\"")));
         Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Brook joined the alliance,", Scene.Screen());
+        Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Lord Tester removed Brook from the alliance\"", Scene.Screen());
         GameSession.Click("UIRoot/Secondary/AllianceDynamicsView/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         WayHome.CloseScreens();

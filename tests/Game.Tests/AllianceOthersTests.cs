@@ -83,7 +83,7 @@ public class AllianceOthersTests
 
     /// <summary>
     /// J080: in Quiet Oaks, whose leader has not logged in for weeks (leader_absence), a member's tap on
-    /// the leader offers Replace; its price paid, the member leads and the old leader is a member.
+    /// the leader offers Replace; its price paid, the member leads and the old leader is a member, which the news tells.
     /// </summary>
     [Fact]
     public void AMemberReplacesALeaderLongAway()
@@ -110,6 +110,10 @@ public class AllianceOthersTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) == diamonds - 100));
         Assert.Equal(diamonds - 100, (long)GameSession.Server.State["resources"]["5"]);
         Assert.Equal("Lord Tester", (string)GameSession.Server.State["alliance"]["leader"]["name"]);
+        GameSession.Click("UIRoot/Secondary/AllianceMemberView/Top/Btn_Back");
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Manage");
+        GameSession.Click(Manage + "/Grid/Btn_Dynamics");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Lord Tester replaced the leader and now leads the alliance\"")), Scene.Screen());
         WayHome.CloseScreens();
         AllianceSteps.EnsureAlliance();
         Assert.True(GameSession.AtHome(), Scene.Screen());
