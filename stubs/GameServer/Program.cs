@@ -134,7 +134,7 @@ namespace GameServerStandIn
             {1410, "SoldireInfoRes"}, {1412, "UserDisbandSoldierRes"}, {1413, "SoldireNumRes"}, {1501, "TechnologyUpRes"},
             {1502, "AccTechnologyUpRes"}, {1503, "CancelUpdateRes"}, {1601, "SupplicationRes"}, {1701, "BuyGoodsRes"},
             {2001, "GetAllianceResponse"}, {2002, "GetAllianceResponse"}, {2003, "AllianceListResponse"}, {2004, "AllianceListResponse"}, {2005, "GetAllianceResponse"}, {2010, "GetAllianceResponse"}, {2015, "AllianceSettingResponse"}, {2061, "AllianceBoxInfoRes"}, {2062, "AllianceBoxGiveRewardRes"},
-            {2063, "AllianceBoxDelRes"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"}, {2901, "UserRankRes"}, {2903, "AllianceRankRes"},
+            {2063, "AllianceBoxDelRes"}, {2101, "TaskListRes"}, {2102, "TaskDrawRes"},
             {2309, "DeleteMessageRes"}, {2507, "BattleNumInfoRes"}, {2706, "SystenTimeRes"},
             {3001, "HeartBeatRes"}, {3005, "DrawTaxRes"}, {3006, "QueryNewbidRes"}, {4101, "ProtectInfoRes"},
             {7001, "SignListRes"}, {7002, "SignRewardRes"}, {7114, "SearchUserByBattleRes"},
@@ -469,9 +469,6 @@ namespace GameServerStandIn
         /// <summary>What the state file holds for the ids it answers (besides the echo).</summary>
         private void FillFromState(short id, object reply)
         {
-            // "replies": {"<id>": {field: value}} in the state file: what the server holds for that answer.
-            if (state["replies"] is JsonObject replies && replies[id.ToString()] is JsonObject stored)
-                Fill(reply, stored);
             switch (id)
             {
                 case (short)ENUM_PROTOCOL.CS_HEARTBEAT:

@@ -1,3 +1,6 @@
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -34,8 +37,9 @@ public class TasksAndEventsTests
     }
 
     /// <summary>
-    /// J126: the leaderboards list the top lords and alliances the server sent, and the player's own
-    /// place with its climb since last time; the rank bubble over the events ship opens them too.
+    /// J126: the leaderboards list the lords the server keeps by power (every account's and the map's
+    /// with a power, equal powers by uid) with the player's own place, and the alliances by honour; a
+    /// second look shows the place unchanged. The rank bubble over the events ship opens them too.
     /// </summary>
     [Fact]
     public void LeaderboardShowsTheTopLordsAndThePlayersPlace()
@@ -48,25 +52,31 @@ public class TasksAndEventsTests
         GameSession.Click("UIRoot/Default/AccountSettingsView/Top/ScrollView/Grid/Spr_Rank/Btn_GoTo");
         string mine = board + "Bottom/Panel/PersonBottom/PersomObj/";
         Assert.True(GameSession.Frames(() => Scene.Find(mine + "LabRank") != null
-            && Scene.Find(mine + "LabRank").GetComponent<UILabel>().text == "3"
             && Scene.Screen().Contains("PersonItem/LabName") && Scene.Screen().Contains("AllianceItem/LabAllianceName")), Scene.Screen());
         string screen = Scene.Screen();
+        JsonObject state = GameSession.Server.State;
+        JsonNode file = JsonNode.Parse(File.ReadAllText(Path.Combine(Resources.RootPath, "../../stubs/GameServer/player.json")));
+        var lords = file["accounts"].AsArray().Select(a => GameSession.Server.StateOf((string)a))
+            .Select(s => (uid: (long)s["uid"], name: (string)s["name"], power: (int?)s["power"] ?? 0))
+            .Concat(state["lords"].AsArray().Where(l => l["power"] != null).Select(l => (uid: (long)l["uid"], name: (string)l["nickname"], power: (int)l["power"])))
+            .OrderByDescending(l => l.power).ThenBy(l => l.uid).ToList();
         GameSession.Click(board + "TopLeft/Btn_Back");
         GameSession.Click("UIRoot/Default/AccountSettingsView/Top/TitleInfo/Btn_Back");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
 
         Assert.Contains(mine + "LabName \"" + DatabaseManager.PlayerDatabase.Player.nickName + "\"", screen);
-        Assert.Contains(mine + "LabChange \"2\"", screen);
-        Assert.Contains(mine + "SpChange [sprite] icon_up", screen);
-        Assert.Contains("PersonScrollView/PersonItem/LabName \"Top Lord\"", screen);
-        Assert.Contains("AllianceScrollView/AllianceItem/LabAllianceName \"Dawn\"", screen);
+        Assert.Contains(mine + "LabRank \"" + (lords.FindIndex(l => l.uid == (long)state["uid"]) + 1) + "\"", screen);
+        Assert.Contains("PersonScrollView/PersonItem/LabName \"" + lords[0].name + "\"", screen);
+        Assert.Contains("PersonScrollView/PersonItem/LabName \"" + lords[1].name + "\"", screen);
+        Assert.Contains("AllianceScrollView/AllianceItem/LabAllianceName \"" + file["alliances"].AsArray().MaxBy(a => (int)a["honour"])["a_name"] + "\"", screen);
         Assert.False(UIManager.Instance.IsShowView("RankboardView"));
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         BuildingData ship = DatabaseManager.BuildingDatabase.GetOtherBuilding(eBuildingType.Ship);
         Assert.True(GameSession.Frames(() => BuildingTests.Bubble(ship) != null), Scene.Screen());
         GameSession.Click(BuildingTests.Bubble(ship));
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("RankboardView")), Scene.Screen());
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("RankboardView") && Scene.Screen().Contains(mine + "LabNoChange")), Scene.Screen());
+        Assert.DoesNotContain(mine + "LabChange", Scene.Screen());
         // The board's Back always goes to the settings.
         GameSession.Click(board + "TopLeft/Btn_Back");
         GameSession.Click("UIRoot/Default/AccountSettingsView/Top/TitleInfo/Btn_Back");
