@@ -281,13 +281,14 @@ public enum TechnologyType
     None = 0,
     Army = 1,
     // Army research: the answer handlers record it as Army, TechnologyView and BuildingViewPao
-    // test it as Technology and HomeBuildOperate as General, so the three name one value.
+    // test it as Technology, HomeBuildOperate as General, HomeBuildLogic (the academy's tap) as
+    // Building and CrossServerView (the farmer button) as Logistic, so the five name one value.
     Technology = Army,
     Skill = 3,
     WallTech = 4,
-    Logistic = 5,
+    Logistic = Army,
     Normal = 6,
-    Building = 7,
+    Building = Army,
     General = Army,
     Tech = 9
 }
