@@ -278,16 +278,17 @@ public enum HelpType
 
 public enum TechnologyType
 {
-    None = 0,
-    Army = 1,
+    None = -1,
     // Army research: the answer handlers record it as Army, TechnologyView and BuildingViewPao
     // test it as Technology, HomeBuildOperate as General, HomeBuildLogic (the academy's tap) as
-    // Building and CrossServerView (the farmer button) as Logistic, so the five name one value.
+    // Building, CrossServerView (the farmer button) as Logistic, FarmerItem (the workers' list) as
+    // Normal and LocalNotifactionManager as 0, so the seven name one value.
+    Army = 0,
     Technology = Army,
     Skill = 3,
     WallTech = 4,
     Logistic = Army,
-    Normal = 6,
+    Normal = Army,
     Building = Army,
     General = Army,
     Tech = 9

@@ -46,6 +46,14 @@ public class AllianceHelpBubbleTests
         Assert.False(UIManager.Instance.IsShowView("BuildingView"));
         asked = (JsonArray)GameSession.Server.State["helps"]["a_tech_helps"];
         Assert.Equal(202, (int)asked[asked.Count - 1]["buildid"]);
+        // Gone to the background meanwhile, the phone is told when the research ends (a reminder naming the tier).
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.Console.SetOut(log);
+        try { GameSession.Run("pause"); } finally { System.Console.SetOut(console); }
+        GameSession.Run("resume");
+        Assert.Contains(": " + string.Format(LanguageManager.Instance.GetLanguage("NOTIFICATION_TECH_DONE"), DatabaseManager.ArmyDatabase.GetArmyName((eArmyType)202),
+            DatabaseManager.ArmyDatabase.GetArmyCfgByType((eArmyType)202).level + 1), log.ToString());
 
         // The research cancelled (1503) from the academy again: the laboratory is idle for later tests.
         OpenResearch();
