@@ -1,13 +1,15 @@
 // Stand-in for the game server (not in the repository), continued: the alliance Sunday event (8316-8318,
 // 8320-8323).
 // State key "sunday": aid (the event's activity id), open (1 while it runs, 0 once its rewards are out),
-// status (1: the player may take tasks), score (the alliance's points), targets (the points goals), num
+// status (1: the player may take tasks, if in an alliance), targets (the points goals), num
 // (tasks taken today), buy (tasks bought), taskid (the task taken, 0 none), progress (how far it has
 // come), tasks [{id, index, time}] (the board; id 0 an empty slot until time), refill (seconds until a
-// deleted slot gets a task again), received [{index, id}] (the goals' rewards received), ranks
-// (ActivityRank field names). A goal's reward is "activity_rewards" ("aid:2:index"). The daily allowance
+// deleted slot gets a task again), received [{index, id}] (the goals' rewards received). An alliance's
+// points are its record's "sunday_score"; a lord of none has no points and no tasks. A goal's reward is "activity_rewards" ("aid:2:index"). The daily allowance
 // is ParameterConfig initialAvailableActivityTaskNum (3), a bought task costs BuyActivityTaskPrice
 // diamonds (100), as the client reads them.
+using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Dragon;
 
@@ -28,17 +30,24 @@ namespace GameServerStandIn
             return (int?)sunday[key] ?? 0;
         }
 
+        /// <summary>The player's alliance's record (null in none).</summary>
+        private JsonObject SundayAlliance()
+        {
+            return AllianceRecord((string)state["alliance"]?["a_id"]);
+        }
+
         /// <summary>8316: the board, the points and the tasks taken, or (once over) the rewards received.</summary>
         [Reply(8316)]
         private object SundayBoard(short id, byte[] body)
         {
             JsonObject sunday = Sunday();
+            JsonObject alliance = SundayAlliance();
             ActivityTaskRes res = new ActivityTaskRes
             {
-                aSorce = SundayInt(sunday, "score"), buyNum = SundayInt(sunday, "buy"), num = SundayInt(sunday, "num"),
-                status = SundayInt(sunday, "status"), taskid = SundayInt(sunday, "taskid"), openstatus = SundayInt(sunday, "open"),
+                aSorce = (int?)alliance?["sunday_score"] ?? 0, buyNum = SundayInt(sunday, "buy"), num = SundayInt(sunday, "num"),
+                status = alliance == null ? 0 : SundayInt(sunday, "status"), taskid = SundayInt(sunday, "taskid"), openstatus = SundayInt(sunday, "open"),
             };
-            Fill(res, new JsonObject { ["id_list"] = Copy(sunday["tasks"]) ?? new JsonArray(), ["receiveAward"] = Copy(sunday["received"]) ?? new JsonArray() });
+            Fill(res, new JsonObject { ["id_list"] = alliance == null ? new JsonArray() : Copy(sunday["tasks"]) ?? new JsonArray(), ["receiveAward"] = Copy(sunday["received"]) ?? new JsonArray() });
             return res;
         }
 
@@ -48,7 +57,7 @@ namespace GameServerStandIn
         {
             JsonObject sunday = Sunday();
             JsonObject cost = new JsonObject { ["finance"] = new JsonArray(new JsonObject { ["type"] = 5, ["value"] = SundayTaskPrice }) };
-            if (SundayInt(sunday, "buy") > 0) return EventResult(new ActivityAcceptRes(), EventNotClaimable);
+            if (SundayInt(sunday, "buy") > 0 || SundayAlliance() == null) return EventResult(new ActivityAcceptRes(), EventNotClaimable);
             if (!EventPay(cost)) return EventResult(new ActivityAcceptRes(), LackDiamonds);
             sunday["buy"] = 1;
             ActivityAcceptRes res = EventResult(new ActivityAcceptRes(), 0);
@@ -78,7 +87,7 @@ namespace GameServerStandIn
             JsonObject add = new JsonObject { ["finance"] = new JsonArray(), ["items"] = new JsonArray() };
             foreach (ActivityAward award in req.award_list)
             {
-                if (award.index < 0 || award.index >= targets.Count || SundayInt(sunday, "score") < (int)targets[award.index]) continue;
+                if (award.index < 0 || award.index >= targets.Count || ((int?)SundayAlliance()?["sunday_score"] ?? 0) < (int)targets[award.index]) continue;
                 received.Add(new JsonObject { ["index"] = award.index, ["id"] = award.id });
                 JsonObject reward = (state["activity_rewards"] as JsonObject)?[req.aid + ":2:" + award.index] as JsonObject;
                 foreach (string list in new[] { "finance", "items" })
@@ -92,12 +101,17 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>8321: the alliances' ranking.</summary>
+        /// <summary>8321: the alliances' ranking: the stored alliances with Sunday points, most first.</summary>
         [Reply(8321)]
         private object SundayRank(short id, byte[] body)
         {
             ActivityRankRes res = EventResult(new ActivityRankRes(), 0);
-            Fill(res, new JsonObject { ["ranks"] = Copy(Sunday()["ranks"]) ?? new JsonArray() });
+            List<JsonNode> ranked = alliances.Where(a => a["sunday_score"] != null).OrderByDescending(a => (int)a["sunday_score"]).ToList();
+            Fill(res, new JsonObject { ["ranks"] = new JsonArray(ranked.Select((a, i) => (JsonNode)new JsonObject
+            {
+                ["rank"] = i + 1, ["uid"] = Copy(a["leader"]?["uid"]), ["name"] = Copy(a["a_name"]), ["lader_name"] = Copy(a["leader"]?["name"]),
+                ["score"] = Copy(a["sunday_score"]), ["icon"] = Copy(a["flag"]), ["zoneid"] = Copy(state["zoneid"]),
+            }).ToArray()) });
             return res;
         }
 
@@ -118,7 +132,7 @@ namespace GameServerStandIn
             if (slot == null) return EventResult(new ActivityTaskHandlerRes(), NoSuchEntry);
             if (req.type == 1)
             {
-                if (SundayInt(sunday, "taskid") != 0 || SundayInt(sunday, "status") != 1
+                if (SundayAlliance() == null || SundayInt(sunday, "taskid") != 0 || SundayInt(sunday, "status") != 1
                     || SundayInt(sunday, "num") >= SundayAllowance + SundayInt(sunday, "buy"))
                 {
                     return EventResult(new ActivityTaskHandlerRes(), EventNotClaimable);

@@ -6,13 +6,36 @@ public class AllianceSundayTests
     private const string Board = "UIRoot/Secondary/Alliance_Sunday/";
 
     /// <summary>
-    /// J071: the event in the activity centre opens its task board (8316) with the alliance's points
-    /// and the tasks left; a task's prize opens its details, whose "Accept" takes it (8322) and the
-    /// board comes back with one task less, and no second task is taken meanwhile; "My task" shows it
-    /// (8318), "Ranking" the alliances (8321).
+    /// J071: the event in the activity centre opens its task board (8316); a lord of no alliance has no
+    /// points and no task to take. For a member of Silver Hawks it shows his alliance's points and the
+    /// tasks left; a task's prize opens its details, whose "Accept" takes it (8322) and the board comes
+    /// back with one task less, and no second task is taken meanwhile; "My task" shows it (8318),
+    /// "Ranking" the stored alliances by their points (8321).
     /// </summary>
     [Fact]
     public void ATaskOfTheBoardIsTakenAndShownAsMyTask()
+    {
+        GameSession.LoggedIn();
+        EventSteps.OpenEvent(2, "Alliance Sunday");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
+        string alone = GameSession.Label(Board + "Top/Lab_Score");
+        bool noTask = Scene.Find(Board + "Center/Grid/AllianceSundayItem(Clone)#1") == null;
+        GameSession.Click(Board + "Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+        Assert.Equal("Alliance points: 0", alone);
+        Assert.True(noTask, Scene.Screen());
+        LordSteps.LogInAs("caller0001");
+        try
+        {
+            TakeATask();
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
+    }
+
+    private static void TakeATask()
     {
         EventSteps.OpenEvent(2, "Alliance Sunday");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
@@ -30,7 +53,7 @@ public class AllianceSundayTests
         GameSession.Click(Board + "Center/Grid/AllianceSundayItem(Clone)#2/PropItem");
         GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Center/Btn_Accept");
         GameSession.Frames(() => false, 0.3);
-        string second = Scene.Screen();
+        string again = Scene.Screen();
         GameSession.Click("UIRoot/Pupop/SundayItemDetailsView/Top/Btn_Back");
         GameSession.Click(Board + "Bottom/Btn_MyTask");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_MySunday")));
@@ -38,21 +61,24 @@ public class AllianceSundayTests
         GameSession.Click("UIRoot/Pupop/Alliance_MySunday/Center/Btn_Close");
         GameSession.Click(Board + "Bottom/Btn_Rank");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceSundayRankView")));
-        string first = GameSession.Label("UIRoot/Secondary/AllianceSundayRankView/Center/ScrollView/SundayAllianceItem#1/LabAllianceName");
+        string rank = "UIRoot/Secondary/AllianceSundayRankView/Center/ScrollView/SundayAllianceItem#";
+        string first = GameSession.Label(rank + "1/LabAllianceName") + " / " + GameSession.Label(rank + "1/LabMemberNum") + " / " + GameSession.Label(rank + "1/LabPower");
+        string second = GameSession.Label(rank + "2/LabAllianceName") + " " + GameSession.Label(rank + "2/LabPower");
         GameSession.Click("UIRoot/Secondary/AllianceSundayRankView/Top/Btn_Back");
         GameSession.Click(Board + "Top/Btn_Back");
         GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
 
         Assert.Equal("Tasks left today: 3", before);
-        Assert.Equal("Alliance points: 450", score);
+        Assert.Equal("Alliance points: 1,200", score);
         Assert.Equal("Train soldiers", task);
         Assert.Equal("Train 5 batches of soldiers", asks);
         Assert.True(detailsClosed);
-        Assert.Contains("SundayItemDetailsView/Center/Btn_Accept [sprite] Btn_gray", second);
-        Assert.Equal(1, (int)GameSession.Server.State["sunday"]["taskid"]);
-        Assert.Equal(1, (int)GameSession.Server.State["sunday"]["num"]);
+        Assert.Contains("SundayItemDetailsView/Center/Btn_Accept [sprite] Btn_gray", again);
+        Assert.Equal(1, (int)GameSession.Server.StateOf("caller0001")["sunday"]["taskid"]);
+        Assert.Equal(1, (int)GameSession.Server.StateOf("caller0001")["sunday"]["num"]);
         Assert.Equal("Train soldiers 0/5", mine);
-        Assert.Equal("Iron Wolves", first);
+        Assert.Equal("Silver Hawks / Leader:Hawk Lord / 1.2K", first);
+        Assert.Equal("Ashen Vale 450", second);
         Assert.False(UIManager.Instance.IsShowView("Alliance_Sunday"));
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

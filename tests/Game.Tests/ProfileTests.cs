@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// J016: another lord's profile. The lords the chat and the map show (Lady Ash of Ashen Vale, ASH)
-/// are known to the profile's look-ups: her details (1121) name her alliance, and her profile's Alliance opens it;
+/// are known to the profile's look-ups: her details (1121) name her alliance and her power's rank, and her profile's Alliance opens it;
 /// a leader's invitation from a lord's profile is kept and his profile then tells it.
 /// </summary>
 public class ProfileTests
@@ -25,6 +25,7 @@ public class ProfileTests
         bool details = GameSession.Frames(() => !string.IsNullOrEmpty(GameSession.Label(Info + "Center/Lbl_Name")));
         string screen = Scene.Screen();
         string alliance = GameSession.Label(Info + "Center/Lbl_Alliance");
+        string rank = GameSession.Label(Info + "Center/Lbl_Rank");
         GameSession.Click(Info + "Top/Btn_Back");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")), Scene.Screen());
         // Her alliance opens on its own screen; its Back leaves for the main screen, as the profile's does.
@@ -36,6 +37,8 @@ public class ProfileTests
         Assert.True(details, screen);
         Assert.Contains(Info + "Center/Lbl_Name \"Lady Ash\"", screen);
         Assert.Contains("Ashen Vale", alliance);
+        // Her power (4000) is below the rank board's Top Lord (90000) and the accounts' 12500, so she is not first.
+        Assert.True(int.Parse(rank) > 1, rank);
         Assert.True(GameSession.AtHome(), Scene.Screen());
 
         // Lady Ash, who leads Ashen Vale, invites Grim from his profile (found by the friend search);
