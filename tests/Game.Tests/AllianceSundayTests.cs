@@ -16,17 +16,19 @@ public class AllianceSundayTests
     public void ATaskOfTheBoardIsTakenAndShownAsMyTask()
     {
         GameSession.LoggedIn();
-        EventSteps.OpenEvent(2, "Alliance Sunday");
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
-        string alone = GameSession.Label(Board + "Top/Lab_Score");
-        bool noTask = Scene.Find(Board + "Center/Grid/AllianceSundayItem(Clone)#1") == null;
-        GameSession.Click(Board + "Top/Btn_Back");
-        GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
-        Assert.Equal("Alliance points: 0", alone);
-        Assert.True(noTask, Scene.Screen());
-        LordSteps.LogInAs("caller0001");
         try
         {
+            // A lord of no alliance (the test account may have joined one by now).
+            LordSteps.LogInAs("gambler0001");
+            EventSteps.OpenEvent(2, "Alliance Sunday");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("Alliance_Sunday")));
+            string alone = GameSession.Label(Board + "Top/Lab_Score");
+            bool noTask = Scene.Find(Board + "Center/Grid/AllianceSundayItem(Clone)#1") == null;
+            GameSession.Click(Board + "Top/Btn_Back");
+            GameSession.Click("UIRoot/Default/ActivityListView/Top/Btn_Back");
+            Assert.Equal("Alliance points: 0", alone);
+            Assert.True(noTask, Scene.Screen());
+            LordSteps.LogInAs("caller0001");
             TakeATask();
         }
         finally
