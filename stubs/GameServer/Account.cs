@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -424,30 +423,9 @@ namespace GameServerStandIn
             {
                 ["llUID"] = uid, ["snickname"] = (string)lord["name"], ["sAllianceName"] = allianceName ?? "",
                 ["iCityLvl"] = castle, ["iUserLvl"] = (int?)lord["level"] ?? 1, ["iIcon"] = (int?)lord["icon"] ?? 1,
-                ["sSign"] = (string)lord["sign"] ?? "", ["iFightNum"] = (int?)lord["power"] ?? 0, ["iFightRank"] = FightRank((long?)lord["power"] ?? 0),
+                ["sSign"] = (string)lord["sign"] ?? "", ["iFightNum"] = (int?)lord["power"] ?? 0, ["iFightRank"] = PowerRank(uid),
             });
             return ack;
-        }
-
-        /// <summary>
-        /// A power's rank: 1 + the lords of higher power, each lord (by uid) once, as the accounts, then the lords of the
-        /// map, the alliances' members and the power ranking's (2901) rows keep him.
-        /// </summary>
-        private long FightRank(long power)
-        {
-            Dictionary<string, long> powers = new Dictionary<string, long>();
-            void Add(JsonNode uid, JsonNode of)
-            {
-                if (of != null) powers.TryAdd(uid.ToString(), (long)of);
-            }
-            foreach (JsonObject p in players.Values) Add(p["uid"], p["power"]);
-            foreach (JsonNode l in state["lords"] as JsonArray ?? new JsonArray()) Add(l["uid"], l["power"]);
-            foreach (JsonNode a in alliances)
-            {
-                foreach (JsonNode m in a["member_info"] as JsonArray ?? new JsonArray()) Add(m["uid"], m["power"]);
-            }
-            foreach (JsonNode u in state["replies"]?["2901"]?["users"] as JsonArray ?? new JsonArray()) Add(u["uid"], u["battle"]);
-            return 1 + powers.Values.Count(v => v > power);
         }
 
         /// <summary>8304: the account's red points of the type ("redpoints": RedPointInfo, 30 the service's) are read.</summary>
