@@ -115,7 +115,11 @@ public class BattleView : View
         {
             inputs[i].onChange.Clear();
             sliders[i].onChange.Clear();
-            PoolManager.Instance.AddToPool("BattleItem", inputs[i].transform.parent.gameObject);
+            // BattleSiegeView and GoOutView take the pooled rows as fresh copies: no count held, the copy's name.
+            GameObject row = inputs[i].transform.parent.gameObject;
+            row.name = "BattleItem(Clone)";
+            row.transform.Find("Have").GetComponent<UILabel>().text = string.Empty;
+            PoolManager.Instance.AddToPool("BattleItem", row);
         }
         armys.Clear();
         inputs.Clear();

@@ -13,8 +13,8 @@ public class SiegeMapTests
 
     /// <summary>
     /// J121: Deploy siege on a free tile three tiles from Iron Wolf's castle: BattleSiegeView has the weapon
-    /// (1 held, 1 stone; the siege square has shown it) and 100 warriors; the march (sped up from the queue) stands there
-    /// under its name. Tapping the castle, Siege attack: the weapon attacks, without an exception each frame; tapping the
+    /// (1 held, 1 stone; known from the login) and 100 warriors, its rows showing no count held after the march screen was
+    /// opened; the march (sped up from the queue) stands there under its name. Tapping the castle, Siege attack: the weapon attacks, without an exception each frame; tapping the
     /// weapon, Stop attack: it stands idle; Recall: it leaves the tile and comes home with the warriors.
     /// </summary>
     [Fact]
@@ -22,22 +22,24 @@ public class SiegeMapTests
     {
         GameSession.LoggedIn();
         MarchQueueTests.FreeQueue();
-        // The siege square shows the weapons held and their strengthening, which deploying needs.
-        GameSession.SelectBuilding(9210);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")));
-        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Make"));
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SiegeSquareView")));
-        GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        Assert.True(GameSession.AtHome(), Scene.Screen());
         int warriors = DatabaseManager.ArmyDatabase.GetArmyNum(eArmyType.Warrior);
         WorldMapTests.EnterMap();
         try
         {
+            // The march screen opened and left first: its rows go back to the pool the siege set-up takes them from.
+            GameSession.TapTile(296, 397);
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+            GameSession.Click(Menu + "Btn_Attack");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleView")));
+            GameSession.Click("UIRoot/Default/BattleView/Top/BackBtn");
+            // Deploying needs the weapons held, which the login asks for (the lord's core tent), the siege square not opened.
             (int x, int y) = DeployTile(296, 397);
             GameSession.TapTile(x, y);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click(Menu + "Btn_DeploySiege");
-            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleSiegeView")));
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BattleSiegeView")), Scene.Screen());
+            // The troops' rows as fresh ones: no count held, no march screen's row name.
+            Assert.DoesNotMatch("ArmyGrid/(Army|[^/]+/Have \"[^\"])", Scene.Screen());
             Assert.Equal("Siege weapon:1/1", GameSession.Label(Siege + "Top/TopSiege/Label"));
             Assert.Equal("1/1", GameSession.Label(Siege + "Top/SiegeScroll/ArmyGrid/BattleSiegeItem(Clone)/Lab_Num"));
             GameSession.Click(Siege + "Bottom/QuickSelectBtn");
