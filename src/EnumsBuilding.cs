@@ -49,7 +49,8 @@ public enum eBuildingType
     DefenseBuilding = Wall,
     DefenceTower = 142,
     Embassy = 143,
-    CoreTent = 144,
+    // The login asks for the siege weapons (8501) when the lord has the core tent: the siege square, where they are made.
+    CoreTent = SiegeSquare,
     Wishing = 145,
     CastleLevel2 = 122,
     CastleLevel3 = 123,
