@@ -180,8 +180,12 @@ public class GameMain : MonoBehaviour
                 EnterCity();
                 break;
             case GameState.GameState_CITY:
+                // Leaving the map (UIManager.Back) still pops the view history after setting 4: the
+                // city, whose MainUIView clears that history, comes once that frame is done.
+                StartCoroutine(EnterCityLater());
+                break;
             case GameState.stateConfirmFresh:
-                // Both end in the home city, so every check for 2 holds there.
+                // It ends in the home city, so every check for 2 holds there.
                 fsm.State = GameState.HOME_LAND;
                 break;
             case GameState.WORLD_MAP:
@@ -294,6 +298,12 @@ public class GameMain : MonoBehaviour
     {
         yield return null;
         EnterWorldMap();
+    }
+
+    private System.Collections.IEnumerator EnterCityLater()
+    {
+        yield return null;
+        fsm.State = GameState.HOME_LAND;
     }
 
     private void EnterMiniMap()

@@ -15,6 +15,7 @@ public class MapLookupTests
     /// <summary>
     /// J112: tap Iron Wolf's castle, Lord details: the server's lord (2512) opens his profile with
     /// the name and level it holds, a friend already; his details (1121), his castle's level and power.
+    /// Back from the details, or from the chat opened on the map, goes to the city.
     /// </summary>
     [Fact]
     public void LordDetailsOnACastleShowTheLordsProfile()
@@ -32,9 +33,16 @@ public class MapLookupTests
         Assert.True(GameSession.Frames(() => GameSession.Label(Info + "Center/Lbl_Name") == "Iron Wolf"), Scene.Screen());
         Assert.Equal("Castle level: 8", GameSession.Label(Info + "Center/Lbl_CityLevel"));
         Assert.Equal("6,400", GameSession.Label(Info + "Center/Lbl_Power"));
-        // The details' Back is the device's (UIManager.Back), which on the map leaves it for the city.
+        // The details' Back is the device's (UIManager.Back), which on the map leaves it for the city:
+        // the city alone, not asking whether to quit the game; so does the chat's Back (J098).
         GameSession.Click(Info + "Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
+        Assert.False(UIManager.Instance.IsShowView("DialogView") || UIManager.Instance.IsShowView("OtherThaneDetailView"), Scene.Screen());
+        WorldMapTests.EnterMap();
+        GameSession.Click("UIRoot/Default/MainUIView/Bottom/Chat");
+        GameSession.Click("UIRoot/Default/ChatView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        Assert.False(UIManager.Instance.IsShowView("DialogView") || UIManager.Instance.IsShowView("ChatView"), Scene.Screen());
     }
 
     /// <summary>
