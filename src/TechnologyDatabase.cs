@@ -454,8 +454,8 @@ public class TechnologyDatabase
     /// <summary>
     /// Speed-up reply. last_time is the remaining research time. While time remains and the
     /// research is still running, the timer is re-armed with the server times. With no configs
-    /// passed in, the existing icon is kept. When last_time is zero, only the 9020 message is sent,
-    /// and completion is left to the finish reply.
+    /// passed in, the existing icon is kept. The speed-up popup (9020) is told the new end time, or
+    /// 0 when last_time is zero, and completion is left to the finish reply.
     /// </summary>
     public void AccTechnologyUpRes(AccTechnologyUpRes body, TechnologyType type = TechnologyType.Army)
     {
@@ -469,7 +469,7 @@ public class TechnologyDatabase
         if (body.oper == 2 && body.last_time > 0)
             SetLaboratoryTimerBar(body.begintime, body.endtime, body.needtime, null, null, null);
 
-        Message.instance.Send(9020, eAccType.TechnologyAcc, body.last_time);
+        Message.instance.Send(9020, eAccType.TechnologyAcc, body.last_time > 0 ? body.endtime : 0);
         if (body.last_time > 0)
         {
             UIManager.AlertView(LanguageManager.Instance.GetLanguage("AccSucceed"), 260);
@@ -489,7 +489,7 @@ public class TechnologyDatabase
         if (body.oper == 2 && body.last_time > 0)
             SetLaboratoryTimerBar(body.begintime, body.endtime, body.needtime, null, null, null);
 
-        Message.instance.Send(9020, eAccType.TechnologyAcc, body.last_time);
+        Message.instance.Send(9020, eAccType.TechnologyAcc, body.last_time > 0 ? body.endtime : 0);
         if (body.last_time > 0)
             UIManager.AlertView(LanguageManager.Instance.GetLanguage("AccSucceed"), 260);
     }
@@ -508,7 +508,7 @@ public class TechnologyDatabase
         if (body.oper == 2 && body.last_time > 0)
             SetLaboratoryTimerBar(body.begintime, body.endtime, body.needtime, null, null, null);
 
-        Message.instance.Send(9020, eAccType.TechnologyAcc, body.last_time);
+        Message.instance.Send(9020, eAccType.TechnologyAcc, body.last_time > 0 ? body.endtime : 0);
         if (body.last_time > 0)
             UIManager.AlertView(LanguageManager.Instance.GetLanguage("AccSucceed"), 260);
     }

@@ -134,6 +134,9 @@ public class TechnologyTests
         GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_Use");
         Assert.True(GameSession.Frames(() => tech.endTimer == end - 300), Scene.Screen());
         Assert.Equal(end - 300, (int)GameSession.Server.State["wall_tech_up"]["endtime"]);
+        // The popup stays for the time left, and its close button leaves it.
+        Assert.True(UIManager.Instance.IsShowView("ItemAccView"), Scene.Screen());
+        GameSession.Click("UIRoot/Pupop/ItemAccView/Center/Btn_Back");
 
         // Cancelled from TechnologyView's bottom bar (8714): the laboratory is idle again and half
         // the resources come back.
