@@ -90,16 +90,14 @@ namespace GameServerStandIn
         /// </summary>
         private int Income(JsonNode city)
         {
-            BuildingConfig market = null, his = null;
+            BuildingConfig market = null;
             foreach (JsonNode b in StateList("buildings"))
             {
                 BuildingConfig cfg = ArmyTables.GetConfig<BuildingConfig>((int)b["buildingID"]);
                 if (cfg != null && cfg.buildingType == (int)eBuildingType.Market) market = cfg;
             }
-            foreach (BuildingConfig cfg in ArmyTables.GetConfigs<BuildingConfig>().Values)
-            {
-                if (cfg.buildingType == (int)eBuildingType.Market && cfg.level == (int)city["level"] && cfg.level > 0) his = cfg;
-            }
+            // His market's row at his level (a building id is its type times 1000 plus its level).
+            BuildingConfig his = (int)city["level"] > 0 ? ArmyTables.GetConfig<BuildingConfig>((int)eBuildingType.Market * 1000 + (int)city["level"]) : null;
             int minute = market == null ? 0 : Long(city["uid"]) == 0 ? (int)(market.parameter[0] * (ArmyTables.GetConfig<AllianceBuildingConfig>(10101)?.parameter[0] ?? 0))
                 : (int)market.parameter[0] * (his != null ? (int)his.parameter[1] : Parameter("MarketProfit"));
             return minute * Legs()[^1] / 60;
