@@ -1826,8 +1826,8 @@ public class EquipmentDatabase
             ResetForgeEquipState();
             Message.instance.Send(7107, new object[0]);
         }
-        // The speed-up result is always broadcast, with the remaining time, even when it is zero.
-        Message.instance.Send(9020, new object[] { eAccType.ForgeEquipAcc, body.lasttime });
+        // The speed-up result is always broadcast, with the new end time, or 0 when the forge is done.
+        Message.instance.Send(9020, new object[] { eAccType.ForgeEquipAcc, body.lasttime > 0 ? body.lasttime + DatabaseManager.SysTime : 0 });
         // The success alert is shown only while time is still left. A finished forge gets message
         // 7107 instead.
         if(body.lasttime > 0)

@@ -18,7 +18,7 @@ public class EquipmentTests
     /// J048 and J058: the smithy's Forge option lists the first quality of each equipment by slot,
     /// a piece on each of its six tabs (tab i: EquipmentType i); a recipe short of materials can't
     /// be forged (grey button); the Iron Sword is forged (its materials and dust spent), a 5-minute
-    /// item takes 5 minutes off the forge, diamonds (one a minute left, 5 for the 4:45 or so)
+    /// item takes 5 minutes off the forge (the popup stays open with the time left), diamonds (one a minute left, 5 for the 4:45 or so)
     /// finish it, and the server's 6027 hands the sword over; the lord's weapon slot lists it.
     /// </summary>
     [Fact]
@@ -56,6 +56,10 @@ public class EquipmentTests
         GameSession.Click(Acc + "Btn_Use");
         bool used = GameSession.Frames(() => DatabaseManager.ItemDatabase.GetItem(1010101).Number == items - 1);
         int endAfter = (int)GameSession.Server.State["forge_info"]["time"];
+        // The popup stays open with the new time left (4:5x of the 10 minutes); its close button leaves it.
+        Assert.True(GameSession.Frames(() => GameSession.Label(Acc + "Slider_buildTime/Lab_ShowReTime")?.StartsWith("00:04:") == true), Scene.Screen());
+        GameSession.Click(Acc + "Btn_Back");
+        Assert.True(GameSession.AtHome() && !UIManager.Instance.IsShowView("ItemAccView"), Scene.Screen());
         long diamonds = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency);
         GameSession.SelectBuilding(Smithy);
         GameSession.ClickMenuOption("Speed Up");
