@@ -157,7 +157,7 @@ public enum EquipmentNewStatus
 
 public enum ForgeViewType
 {
-    Card = 0,
+    Card = 3,
     Shop = 1,
     Suit = 2
 }

@@ -303,7 +303,8 @@ public class EquipmentTests
     /// the red socket lists the rubies held, and Set puts a Ruby Lv.1 into it (6003: one ruby less,
     /// the socket holds it on the server and on the details); the socket then shows the ruby with
     /// Take off, which gives it back. Each screen is left by its own Back / close. An Iron Breastplate
-    /// in the forge shows in the box marked as forging; finished and worn, it is marked as worn, as the boots are.
+    /// in the forge shows in the box marked as forging; its tile opens the forge on it, forging, whose Back returns
+    /// to the box; finished and worn, it is marked as worn, as the boots are.
     /// </summary>
     [Fact]
     public void AGemIsSetIntoTheBootsFromTheStorageBoxAndTakenOut()
@@ -347,6 +348,14 @@ public class EquipmentTests
         GameSession.Click(Forge + "Bottom/BtnForge");
         GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetAllNewEquipList().Any(e => e.status == 2));
         string forging = StorageBoxMarks();
+        GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
+        GameSession.Click("UIRoot/Default/BlacksmithView/Bottom/Grid/Btn_StorageBox");
+        GameSession.Click(Box + "ScrollView/EquipBarItem/Grid/EquipItem(Clone)#2");
+        string tapped = Scene.Screen();
+        GameSession.Click(Forge + "Top/Btn_Back");
+        string backInBox = GameSession.Label(Box + "Lbl_Title");
+        GameSession.Click(Box + "Btn_Back");
+        GameSession.Click("UIRoot/Default/BlacksmithView/Top/Btn_Back");
         GameSession.SelectBuilding(Smithy);
         GameSession.ClickMenuOption("Speed Up");
         GameSession.Click(Acc + "Btn_UseDiamond");
@@ -372,6 +381,9 @@ public class EquipmentTests
         Assert.Equal(rubies, BagAndShopTests.ServerCount(Ruby));
         Assert.Equal(0, (int)Socket(Boots)["type"]);
         Assert.Equal((pieces + 1) + " tiles, marks WF--", forging);
+        Assert.Contains("EquipmentForgeView/Top/Title/Label \"Iron Breastplate\"", tapped);
+        Assert.Contains("EquipmentForgeView/Bottom/BtnSpeed/Label \"Speed Up\"", tapped);
+        Assert.Equal("Storage", backInBox);
         Assert.Equal((pieces + 1) + " tiles, marks WW--", worn);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
