@@ -361,7 +361,7 @@ namespace GameServerStandIn
                 int take = Math.Min(Load(march), SuperResLeft(b));
                 state["super_res_left"][(string)b["sBuildKey"]] = SuperResLeft(b) - take;
                 int type = ArmyTables.GetConfig<AllianceBuildingConfig>((int)b["iBuildID"]).buildingType - 1001;
-                march["gain"] = new JsonObject { [type.ToString()] = take };
+                march["gain"] = new JsonObject { [type.ToString()] = (long)take };
                 return false;
             }
             if ((int)march["eventType"] != (int)BattleEvent.AllianceBase_Go || b == null) return false;

@@ -140,7 +140,8 @@ public class AllianceTerritoryTests
     /// J096: with the fortress at level 1, the construct screen's next building is the super gold mine;
     /// put down, its Details show what it holds (AllianceResourceView, 2090), Explain names it
     /// (AllianceResourceCheckView) and Gather sends 100 warriors there to gather (Alliance_Collect_Start)
-    /// at 3,600 an hour (the gold mine's MapFieldConfig rate). Its Details' Demolish takes it off the map and sends the gatherers home.
+    /// at 3,600 an hour (the gold mine's MapFieldConfig rate); they come home with their load (500 gold paid, 4500
+    /// left there). Its Details' Demolish takes it off the map.
     /// </summary>
     [Fact]
     public void TheSuperGoldMineIsCheckedAndGatheredFrom()
@@ -184,10 +185,33 @@ public class AllianceTerritoryTests
             GameSession.Click(Menu + "Btn_BuildDetails");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceResourceView")));
             Assert.Equal("[000000][000000]3,600[-]/h[-]", GameSession.Label(Resource + "Top/CaptainGroup/Lbl_CollectSpeed"));
+            GameSession.Click(Resource + "Top/Btn_Back");
+
+            // Sped up four times from the march queue, the gatherers take their load (500) and come home
+            // with it: the gold is paid, no spinner stays.
+            long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
+            GameSession.Click("UIRoot/Default/MainUIView/BottomLeft/Lbl_Queue");
+            for (int i = 0; i < 4; i++)
+            {
+                int need = (int)March(300, 398)["need"];
+                Assert.True(GameSession.Frames(() => GameSession.Label(MarchQueueTests.RowOf("X:300 Y:398") + "Lab_Name") != null));
+                GameSession.Click(MarchQueueTests.RowOf("X:300 Y:398") + "Lab_time/Spr_AddSpeed");
+                Assert.True(GameSession.Frames(() => Scene.Find("UIRoot/Pupop/BattleAccView/Center/AccBtn") != null), Scene.Screen());
+                GameSession.Click("UIRoot/Pupop/BattleAccView/Center/AccBtn");
+                Assert.True(GameSession.Frames(() => (int)March(300, 398)["need"] < need), Scene.Screen());
+                if (UIManager.Instance.IsShowView("BattleAccView")) GameSession.Click("UIRoot/Pupop/BattleAccView/Center/Mask");
+            }
+            Assert.True(GameSession.Frames(() => DatabaseManager.ArmyDatabase.GetArmyNum((eArmyType)201) == idle, 60), Scene.Screen());
+            Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 500));
+            Assert.False(UIManager.Instance.IsShowView("WaitView"));
+            WayHome.CloseScreens();
+
+            OpenMenu(300, 398);
+            GameSession.Click(Menu + "Btn_BuildDetails");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Resource + "Top/CaptainGroup/RemainInfo/Lbl_Remain") == "Left: 4500/5000"));
             GameSession.Click(Resource + "Bottom/Btn_Remove");
             GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
             Assert.True(GameSession.Frames(() => Building(300, 398) == null));
-            Assert.Null(March(300, 398));
         }
         finally
         {
