@@ -382,10 +382,11 @@ public class TaskDataBase
                 {
                     tempData.Status = eTaskStatus.Claimed;
                     // Marks the claimed tier and sends on the task to show next, which may be null
-                    // when no higher star level is left unclaimed.
+                    // when no higher star level is left unclaimed; the tier's gift popup (9009) closes.
                     achievementTasks[body.tid] = tempData;
                     var tempTask = ClaimeAchievement(tempData);
                     Message.instance.Send(9002, tempTask);
+                    Message.instance.Send(9009);
                 }
                 // Achievement claims reuse the main task alert text.
                 alertMsg = string.Format(LanguageManager.Instance.GetLanguage("ClaimedMainTask"), resourceName, resourceValue);

@@ -1,7 +1,7 @@
 // Part of the game server stand-in (not in the repository): the player's alliance (members, news and
 // applications, invitations, technology, help, shop, donations, mail) and the chat (world, alliance, private,
 // system notices). State: "alliance" (the player's own, a copy of its record, AllianceInfo field names; its members may carry
-// valueday/valueseason, their donations today and this season, and joined, when they joined; also "news", "invited", "tech", "mail",
+// valueday/valueseason/week_score, their donations today, this season and this week, and joined, when they joined; also "news", "invited", "tech", "mail",
 // daily_help_contribution), "lords" (the other lords, {uid, nickname, power, icon, ...}; one with an
 // apply_msg asks to join the player's alliance while he is not in it, as a lord of another account whose
 // application (2005) reached the player as its leader; "help" his open help request),
@@ -660,6 +660,7 @@ namespace GameServerStandIn
             {
                 m["valueday"] = ((int?)m["valueday"] ?? 0) + cfg.contribution;
                 m["valueseason"] = ((int?)m["valueseason"] ?? 0) + cfg.contribution;
+                m["week_score"] = ((int?)m["week_score"] ?? 0) + cfg.contribution;
             }
             if (!(a["tech"] is JsonObject tech)) a["tech"] = tech = Copy(state["alliance_tech"]) as JsonObject ?? new JsonObject();
             tech["score"] = ((int?)tech["score"] ?? 0) + cfg.alliancePoint;

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.Json.Nodes;
 using Dragon;
 using UnityEngine;
 using Xunit;
@@ -196,7 +198,7 @@ public class AllianceMembersTests
     /// J086: the welfare button opens the welfare screen (2554); a gold donation (2555) takes its gold,
     /// gives its contribution and the screen shows the new contribution. Its cooldown counts down; the
     /// donation that takes it past the limit stops donations (red), and then a donation offers to pay it
-    /// away with diamonds (2557), which frees donating.
+    /// away with diamonds (2557), which frees donating. The member list's Donated shows this week's donations.
     /// </summary>
     [Fact]
     public void GoldDonationTakesGoldAndAddsContribution()
@@ -205,6 +207,8 @@ public class AllianceMembersTests
         AllianceSteps.EnsureAlliance();
         long gold = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold);
         long contribution = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution);
+        JsonNode me = ((JsonArray)GameSession.Server.State["alliance"]["member_info"]).First(m => (string)m["name"] == "Lord Tester");
+        int week = (int?)me["week_score"] ?? 0;
         GameSession.Click(Main + "/Bottom/Btn_League");
         Assert.True(GameSession.Frames(() => Scene.Find(Home + "/Bottom/Btns/Btn_Weal") != null));
 
@@ -244,6 +248,12 @@ public class AllianceMembersTests
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
         GameSession.Click(Weal + "/Top/Btn_Devote1");
         Assert.True(GameSession.Frames(() => Scene.Find(cd) != null && GameSession.Label(cd).StartsWith("[ffffff]")), Scene.Screen());
+        long gained = DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Contribution) - contribution;
+        WayHome.CloseScreens();
+        GameSession.Click(Main + "/Bottom/Btn_League");
+        Assert.True(GameSession.Frames(() => DatabaseManager.AllianceDatabase.MyAllianceData.info.member_info.Exists(m => m.week_score == week + gained)));
+        GameSession.Click(Home + "/Bottom/Btns/Btn_Mail");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(AllianceSteps.Members, "Lab_Name", "Lord Tester", "Lab_Donated/Lab_Value")?.GetComponent<UILabel>().text == MathUtil.SetDiamondNum(week + gained)), Scene.Screen());
         WayHome.CloseScreens();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }

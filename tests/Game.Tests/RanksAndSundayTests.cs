@@ -131,7 +131,7 @@ public class RanksAndSundayTests
     /// J064: the task board lists each achievement group's first unclaimed tier; the gift of a tier
     /// opens GiftAchievementView with the gift's name, diamonds and prizes (GiftConfig), and its free
     /// button, live once the tier is complete, claims the tier (2102): the reward lands in the purse
-    /// and the board moves the group on to its next tier.
+    /// and the popup closes, and the board moves the group on to its next tier.
     /// </summary>
     [Fact]
     public void AchievementGiftIsClaimedFromItsGiftView()
@@ -150,8 +150,7 @@ public class RanksAndSundayTests
         string screen = Scene.Screen();
         GameSession.Click(gift + "Center/Container/Btn_Free");
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold) == gold + 5000));
-        GameSession.Click(gift + "Mask");
-        bool closed = !UIManager.Instance.IsShowView("GiftAchievementView");
+        bool closed = GameSession.Frames(() => !UIManager.Instance.IsShowView("GiftAchievementView"));
         string after = GameSession.Label(rows + "#1/Label_AchievementName") == "Master Builder" ? GameSession.Label(rows + "#1/Label_AchievementDescribe") : GameSession.Label(rows + "#2/Label_AchievementDescribe");
         GameSession.Click("UIRoot/Default/TaskView/Top/Btn_Back");
 
