@@ -92,6 +92,14 @@ public class AllianceJobTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         AllianceSteps.EnsureMember("Brook");
+        // Wanderer's removal, then Brook's removal and return twice, are five news: the first past the fourth row
+        // (each a second apart from the news before it, as the list sorts by time).
+        AllianceSteps.EnsureMember("Wanderer");
+        GameSession.Frames(() => false, 1.1);
+        AllianceSteps.Kick("Wanderer");
+        GameSession.Frames(() => false, 1.1);
+        AllianceSteps.Kick("Brook");
+        AllianceSteps.AcceptApplicant("Brook");
 
         AllianceSteps.Kick("Brook");
 
@@ -104,6 +112,9 @@ public class AllianceJobTests
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("AllianceDynamicsItem/Panel/NewsLabel \"Brook\"")));
         Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Brook joined the alliance,", Scene.Screen());
         Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Lord Tester removed Brook from the alliance\"", Scene.Screen());
+        Assert.DoesNotContain("NewsDesLabel \"Lord Tester removed Wanderer from the alliance\"", Scene.Screen());
+        GameSession.Drag(360, 400, 360, 520, "UIRoot/Secondary/AllianceDynamicsView/Top/ScrollView/AllianceDynamicsItem");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("NewsDesLabel \"Lord Tester removed Wanderer from the alliance\"")), Scene.Screen());
         GameSession.Click("UIRoot/Secondary/AllianceDynamicsView/Top/Btn_Back");
         Assert.True(UIManager.Instance.IsShowView("AllianceManageView"));
         WayHome.CloseScreens();

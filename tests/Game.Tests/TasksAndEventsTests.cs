@@ -60,6 +60,10 @@ public class TasksAndEventsTests
             .Select(s => (uid: (long)s["uid"], name: (string)s["name"], power: (int?)s["power"] ?? 0))
             .Concat(state["lords"].AsArray().Where(l => l["power"] != null).Select(l => (uid: (long)l["uid"], name: (string)l["nickname"], power: (int)l["power"])))
             .OrderByDescending(l => l.power).ThenBy(l => l.uid).ToList();
+        Assert.DoesNotContain("PersonScrollView/PersonItem/LabName \"" + lords[4].name + "\"", screen);
+        // A drag on the list brings the lords past the fourth into view.
+        GameSession.Drag(360, 300, 360, 800, board + "Top/DragPage/Page2/PersonScrollView");
+        Assert.True(GameSession.Frames(() => lords.Skip(4).Any(l => Scene.Screen().Contains("PersonScrollView/PersonItem/LabName \"" + l.name + "\""))), Scene.Screen());
         GameSession.Click(board + "TopLeft/Btn_Back");
         GameSession.Click("UIRoot/Default/AccountSettingsView/Top/TitleInfo/Btn_Back");
         GameSession.Click("UIRoot/Default/ThaneDetailView/Top/Btn_Back");
