@@ -109,7 +109,8 @@ public class AllianceJobTests
         Assert.Contains("30012", GameSession.Server.State["alliance"]["member_info"].ToJsonString());
         AllianceSteps.OpenManage();
         GameSession.Click("UIRoot/Default/AllianceManageView/Grid/Btn_Dynamics");
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("AllianceDynamicsItem/Panel/NewsLabel \"Brook\"")));
+        // The four rows in view are Brook's news (the list held from an earlier look goes once the server answers).
+        Assert.True(GameSession.Frames(() => Scene.Screen().Split("AllianceDynamicsItem/Panel/NewsLabel \"Brook\"").Length == 5), Scene.Screen());
         Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Brook joined the alliance,", Scene.Screen());
         Assert.Contains("AllianceDynamicsItem/Panel/NewsDesLabel \"Lord Tester removed Brook from the alliance\"", Scene.Screen());
         Assert.DoesNotContain("NewsDesLabel \"Lord Tester removed Wanderer from the alliance\"", Scene.Screen());
