@@ -743,7 +743,8 @@ public partial class ClientReceiver
                     DatabaseManager.PlayerDatabase.SetBattle(ack.battle);
                 DatabaseManager.SiegeDataBase.SetSuccess(ack.type, ack.id, ack.num);
                 Message.instance.Send(7101);
-                // Finishing a weapon also refreshes the worker state.
+                // Finishing a weapon also refreshes the siege machines and the worker state.
+                Client.Instance.ClientSender.UserApparatusInfoReq();
                 Client.Instance.ClientSender.UserFarmerWorkReq();//监听领取建筑完成
             }
             else

@@ -122,11 +122,7 @@ public class LanguageAndWallTests
         Assert.Equal(gold - 50, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Gold));
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + LanguageManager.Instance.GetLanguage("StrengthenSuccess") + "\"")), Scene.Screen());
 
-        // Opened again: the ram's attack is level 2's, the last, so nothing is left to strengthen.
-        GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
-        GameSession.SelectBuilding(9210);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
-        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_StrengThen"));
+        // Still open: the ram's attack is level 2's, the last, so its row has gone, nothing left to strengthen.
         Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.C_attackNum == 20), Scene.Screen());
         Assert.Null(Scene.Find(view + "101"));
         Assert.Equal(exceptions, EngineLoop.Exceptions.Count);

@@ -75,15 +75,17 @@ public class SiegeSquareTests
         Assert.True(GameSession.Frames(() => GameSession.Server.State["siege_make"] == null));
         Assert.Equal(held + 100, Held(1030201));
         Assert.True(GameSession.Frames(() => DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency) < diamonds));
-        // One machine (10 s) made to its end: the square says so.
-        Make(1);
+        // One machine (10 s) made to its end while the square is open: it says so, and its row holds the machine.
+        Make(1, false);
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TipView/Center/Move/Sprite/Label \"Siege weapons made.\"")), Scene.Screen());
+        Assert.True(GameSession.Frames(() => GameSession.Label(View + "SiegeScroll/Grid/302001/Lab_Name") == "Catapult: " + (held + 101) + " held"), Scene.Screen());
+        GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
         CitySteps.TipsFade();
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>num machines of kind 302 (10 gold and 10 s each) from the square's Make.</summary>
-    private static void Make(int num)
+    /// <summary>num machines of kind 302 (10 gold and 10 s each) from the square's Make (left by its Back unless back is false).</summary>
+    private static void Make(int num, bool back = true)
     {
         GameSession.SelectBuilding(SiegeSquareArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
@@ -92,6 +94,7 @@ public class SiegeSquareTests
         GameSession.Type(View + "SiegeScroll/Grid/302001/Num", num.ToString());
         GameSession.Click(View + "SiegeScroll/Grid/302001/Btn_Do");
         Assert.True(GameSession.Frames(() => DatabaseManager.SiegeDataBase.MakeId == 302001), Scene.Screen());
+        if (!back) return;
         GameSession.Click("UIRoot/Default/SiegeSquareView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
