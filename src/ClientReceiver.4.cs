@@ -58,7 +58,8 @@ public partial class ClientReceiver
     }
 
     /// <summary>
-    /// Another lord's profile (answer to SendQueryLordInfo), shown in OtherThaneDetailView.
+    /// Another lord's profile (answer to SendQueryLordInfo), shown in OtherThaneDetailView; uid 0 is a
+    /// name that no lord has.
     /// </summary>
     [Packet(2512)]
     public void FriendSearchAck(short messageId, byte[] data)
@@ -66,6 +67,11 @@ public partial class ClientReceiver
         Dragon.QueryLordInfoRes result = UnitySocket.Deserialize<Dragon.QueryLordInfoRes>(data);
         if (result == null)
         {
+            return;
+        }
+        if (result.uid == 0)
+        {
+            UIManager.AlertView(LanguageManager.Instance.GetLanguage("PlayerNotFound"), 260);
             return;
         }
         UIManager.Instance.ShowView("OtherThaneDetailView");

@@ -258,7 +258,8 @@ public enum CastleReconTowerLevel
     SoldierSingleNumLevel = 2,
     ResouceLevel = 3,
     DefenceLevel = 4,
-    SoldierAmountLevel = 5,
+    // Below the type rows, which read the count it takes (as in ResourceReconTowerLevel).
+    SoldierAmountLevel = 0,
     DefenceWeaponInfoLevel = 6,
     DefenceArmyInfoLevel = 7,
     ReinforceInfoLevel = 8,

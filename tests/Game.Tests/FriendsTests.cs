@@ -19,7 +19,7 @@ public class FriendsTests
     /// J127: the friend tab lists Iron Wolf; Grey Fox's request is agreed and he is deleted, each answered
     /// at once; by id, an unknown lord and a friend are refused each with its own words, Hawk Lord is asked;
     /// the alliance's members show with their ranks, Hawk Lord waiting, and Add asks Talon;
-    /// the search finds the friend Iron Wolf among the friends and the lord Grim on the server, whose profile asks him and keeps telling it.
+    /// the search finds the friend Iron Wolf among the friends, no lord named Nobody and the lord Grim on the server, whose profile asks him and keeps telling it.
     /// </summary>
     [Fact]
     public void TheFriendTabListsFriendsAcceptsARequestSendsOneAndSearches()
@@ -84,6 +84,10 @@ public class FriendsTests
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("SeekFriendView")));
         GameSession.Type(Seek + "Btn_Seek", "Iron");
         Assert.Equal("[00ff00]Iron[-] Wolf", GameSession.Label(Seek + "UIScrollView/UISeekFriendItem/Lab_Name"));
+        GameSession.Type(Seek + "Btn_Seek", "Nobody");
+        GameSession.Click(Seek + "Btn_SeekToServer");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains("\"" + LanguageManager.Instance.GetLanguage("PlayerNotFound") + "\"")));
+        Assert.False(UIManager.Instance.IsShowView("OtherThaneDetailView"));
         GameSession.Type(Seek + "Btn_Seek", "Grim");
         Assert.Null(Scene.Find(Seek + "UIScrollView/UISeekFriendItem"));
         GameSession.Click(Seek + "Btn_SeekToServer");

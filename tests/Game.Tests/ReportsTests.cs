@@ -47,7 +47,7 @@ public class ReportsTests
 
     /// <summary>
     /// J105: Reports → the scout entry → the scout of Iron Wolf: his name and tile, and what the scout saw
-    /// of his castle: the resources held, the wall, the defence weapons, the troops, the arrow towers (the scout's
+    /// of his castle: the troops by type (120 and 40) on the first opening, the resources held, the wall, the defence weapons, the arrow towers (the scout's
     /// watchtower was at level 9); opening the unread report marks it read without leaving a wait; Delete removes
     /// it on the server.
     /// </summary>
@@ -69,7 +69,8 @@ public class ReportsTests
         Assert.Equal("800/1000", GameSession.Label(detail + "ReconInfoDetailView_CastleDefenceInfo/BgTitle/Lbl_Defence"));
         Assert.Equal("10/20", GameSession.Label(detail + "ReconInfoDetailView_DefenceWeaponInfo/BgTitle/Lbl_Weapon"));
         Assert.Equal("160", GameSession.Label(detail + "ReconInfoDetailView_DefenceArmyInfo/BgTitle/Lbl_Army"));
-        Assert.NotNull(Scene.Find(detail + "FiveArmyDetail/ArmyItem1/BgNum/Lbl_Num"));
+        Assert.Equal("120", GameSession.Label(detail + "FiveArmyDetail/ArmyItem1/BgNum/Lbl_Num"));
+        Assert.Equal("40", GameSession.Label(detail + "FiveArmyDetail/ArmyItem2/BgNum/Lbl_Num"));
         const string tower = detail + "ReconInfoDetailView_TowerInfo/Tower3/";
         Assert.Equal("Arrow Tower", GameSession.Label(tower + "Lbl_Name"));
         Assert.Equal("4", GameSession.Label(tower + "Lbl_Level"));
