@@ -198,7 +198,7 @@ public class BuildingTests
     /// <summary>
     /// J023: "Details" in the castle's ring menu hides the main screen and opens the details screen
     /// with the castle's name and level, its description, its power, and the castle's own buttons
-    /// (move, more info); its back button on the resource title returns to the city.
+    /// (move, more info); its back button on the resource title returns to the city. So do the barracks'.
     /// </summary>
     [Fact]
     public void CastleDetailsShowItsLevelAndDescription()
@@ -223,6 +223,16 @@ public class BuildingTests
         // Its numbers: the power of its level.
         Assert.Contains("BuildingDetailsView/Bottom/Tween/item1/LblTitle \"Power\"", screen);
         Assert.Contains("BuildingDetailsView/Bottom/Tween/item1/LblValue \"" + level * 100 + "\"", screen);
+        Assert.DoesNotContain("BuildingDetailsView/Bottom/Tween/Btn_Destroy", screen);
+
+        // The barracks' details: its one number, and no Demolish for a building of the feature plots.
+        GameSession.SelectBuilding(9313);
+        GameSession.Click("UIRoot/Secondary/BuildingView/Menu/Btn0");
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingDetailsView")));
+        screen = Scene.Screen();
+        CitySteps.TitleBack();
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        Assert.Contains("BuildingDetailsView/Bottom/Tween/item1/LblValue \"2K\"", screen);
         Assert.DoesNotContain("BuildingDetailsView/Bottom/Tween/Btn_Destroy", screen);
     }
 
