@@ -27,7 +27,10 @@ public class AllianceBuildingConfig : Config
     public List<float> parameter;
     public List<int> infoName;
     public List<int> infoDesc;
-    public List<int> unlookTips;
+    /// <summary>
+    /// The building types this level unlocks; empty ([], which the parser skips) at a level that unlocks none.
+    /// </summary>
+    public List<int> unlookTips = new List<int>();
 
     public AllianceBuildingConfig()
     {

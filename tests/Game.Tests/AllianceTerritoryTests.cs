@@ -14,7 +14,7 @@ public class AllianceTerritoryTests
     /// <summary>
     /// J094: manage → Construct lists the fortress (none built, its cost in points); Build → a tap on a
     /// tile of the map puts it down there for 20 of the alliance's points; its menu's Upgrade takes it to
-    /// the next level for 20 more, where its details show it built (Level:1); Details → Demolish → OK takes
+    /// the next level for 20 more, where its details show it built (Level:1) and its upgrade screen opens; Details → Demolish → OK takes
     /// it off the map.
     /// </summary>
     [Fact]
@@ -37,6 +37,14 @@ public class AllianceTerritoryTests
             Assert.Equal(points - 40, Score());
             Assert.Equal(1, (int)Building(300, 402)["iIsRange"]);
             Assert.True(GameSession.Frames(() => !UIManager.Instance.IsShowView("AllianceBuildLevelUpView")));
+
+            // At level 1 its upgrade screen opens whole for the last level, which unlocks nothing.
+            int exceptions = UnityEngine.EngineLoop.Exceptions.Count;
+            OpenMenu(300, 402);
+            GameSession.Click(Menu + "Btn_BuildLevelUp");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("AllianceBuildLevelUpView")));
+            Assert.Equal(exceptions, UnityEngine.EngineLoop.Exceptions.Count);
+            GameSession.Click("UIRoot/Secondary/AllianceBuildLevelUpView/Center/Btn_Back");
 
             // Upgraded, it stands built at its new level.
             OpenMenu(300, 402);
