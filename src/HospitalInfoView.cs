@@ -18,7 +18,11 @@ public class HospitalInfoView : View, IMessage
         mGrid = GetChild("Center/InfoScroll/Grid").GetComponent<UIGrid>();
         mLabEmpty = GetChild("Center/Lab_Empty");
         mLabEmpty.GetComponent<UILabel>().text = LanguageManager.Instance.GetLanguage("HospitalInfoEmpty");
-        UIEventListener.Get(GetChild("Top/Btn_Back")).onClick = go => UIManager.Instance.Back();
+        UIEventListener.Get(GetChild("Top/Btn_Back")).onClick = go =>
+        {
+            UIManager.Instance.HideView("HospitalInfoView");
+            UIManager.Instance.ShowView("WarInfoView");
+        };
     }
 
     protected override void Enable(params object[] data)

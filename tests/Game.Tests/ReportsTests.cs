@@ -85,7 +85,7 @@ public class ReportsTests
 
     /// <summary>
     /// J041 as a new lord (medic0000001: the template's reports, none opened yet): Reports, opened once, shows
-    /// the scout and the hospital entries; the hospital entry: the notice of 35 dead; Delete removes it on the server.
+    /// the scout and the hospital entries; the hospital entry: the notice of 35 dead; Delete removes it on the server; Back returns to Reports.
     /// </summary>
     [Fact]
     public void ASoldierDeathNoticeIsReadAndDeleted()
@@ -107,6 +107,8 @@ public class ReportsTests
             GameSession.Click(row + "Btn_Delete");
             Assert.True(GameSession.Frames(() => GameSession.Server.StateOf(account)["hospital_dead"].AsArray().Count == 0));
             Assert.True(GameSession.Frames(() => Scene.Find(row + "Lab_Dead") == null));
+            GameSession.Click("UIRoot/Default/HospitalInfoView/Top/Btn_Back");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("WarInfoView")), Scene.Screen());
             WayHome.CloseScreens();
             Assert.True(GameSession.AtHome(), Scene.Screen());
         }
