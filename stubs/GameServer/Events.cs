@@ -440,7 +440,7 @@ namespace GameServerStandIn
             return res;
         }
 
-        /// <summary>"protect": createTime, isProtectNew, and the unix times the attack (attEnd) and scout (spyEnd) protection end.</summary>
+        /// <summary>"protect": createTime, isProtectNew, and the unix times the attack (attEnd, 0 once the lord marches out: EndProtection) and scout (spyEnd) protection end.</summary>
         [Reply(4101)]
         private object Protection(short id, byte[] body)
         {
@@ -453,6 +453,13 @@ namespace GameServerStandIn
                 attTime = Math.Max(0, ((int?)protect["attEnd"] ?? 0) - now),
                 spyTime = Math.Max(0, ((int?)protect["spyEnd"] ?? 0) - now),
             };
+        }
+
+        /// <summary>Marching out against another (2502, 8520) ends the attack protection (attEnd 0), pushed as 4101.</summary>
+        private void EndProtection()
+        {
+            EventObject(state, "protect")["attEnd"] = 0;
+            Push(4101, Protection(4101, null));
         }
     }
 }

@@ -458,6 +458,8 @@ namespace GameServerStandIn
                 ["defencer"] = req.uid, ["target_zoneid"] = MapServer(),
             };
             if (req.time > 0) StartRally(march, req.time);
+            // The marches the client asks DefendBattleTips for: a scout, an attack on a castle or monster, a siege weapon's march.
+            if (req.time == 0 && (scout || ev == (int)BattleEvent.Monster_Go || req.type == 13 || req.type == 14 || ev == (int)BattleEvent.Player_Go && RowAt("lords", x, y) != null)) EndProtection();
             StateList("marches").Add(march);
             if (ev == (int)BattleEvent.Monster_Go) MonsterAttacked();
             Push(2507, QueueCount());

@@ -108,7 +108,7 @@ namespace GameServerStandIn
             PushWeapon(weapon, 3);
         }
 
-        /// <summary>8520: the weapon attacks a lord's castle in its reach (error 8520001 otherwise).</summary>
+        /// <summary>8520: the weapon attacks a lord's castle in its reach (error 8520001 otherwise), which ends the attacker's protection.</summary>
         [Reply(8520)]
         private object WeaponAttack(short id, byte[] body)
         {
@@ -124,6 +124,7 @@ namespace GameServerStandIn
             weapon["attackTarge"] = new JsonObject { ["x"] = req.pos.x, ["y"] = req.pos.y };
             weapon["startAttackTime"] = Now();
             PushWeapon(weapon, 2);
+            EndProtection();
             return res;
         }
 

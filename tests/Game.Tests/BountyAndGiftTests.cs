@@ -107,7 +107,8 @@ public class BountyAndGiftTests
 
     /// <summary>
     /// J063: the login asks for the lord's protection (4101) and the time-limited gift (8910); a lord
-    /// under new-player protection is known as such, and the gift on offer is held.
+    /// under new-player protection is known as such, and the gift on offer is held. J114: its attack on Iron
+    /// Wolf asks first; once OK'd, the march goes and the protection ends on the server too.
     /// </summary>
     [Fact]
     public void LoginBringsTheProtectionAndTheTimedGift()
@@ -118,11 +119,23 @@ public class BountyAndGiftTests
         bool newPlayer = DatabaseManager.PlayerDatabase.IsNewPlayer();
         GiftDatabase gifts = DatabaseManager.GiftDatabase;
         long[] gift = { gifts.limitGiftId, gifts.limitGiftEndTime, gifts.limitGiftMaxCount };
+        WorldMapTests.EnterMap();
+        GameSession.TapTile(296, 397);
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
+        GameSession.Click("UIRoot/Pupop/MapOperateView/Frame/Btn_Attack");
+        GameSession.Type("UIRoot/Default/BattleView/Top/ArmyScroll/ArmyGrid/Army201/Num", "10");
+        GameSession.Click("UIRoot/Default/BattleView/Bottom/BattleBtn");
+        string asked = GameSession.Label("UIRoot/TipAndWraning/DialogView/Center/MsgLab");
+        GameSession.Click("UIRoot/TipAndWraning/DialogView/Center/Button0");
+        Assert.True(GameSession.Frames(() => GameSession.Server.StateOf("shield0001")["marches"]?.AsArray().Count > 0), Scene.Screen());
+        int protectEnd = (int)GameSession.Server.StateOf("shield0001")["protect"]["attEnd"];
         LordSteps.LogInAs(GameSession.Account);
 
         Assert.Equal("Lord Shield", name);
         Assert.True(newPlayer);
         Assert.Equal(new long[] { 1320101, 2000000000, 1 }, gift);
+        Assert.Equal("Marching out ends your protection. Go on?", asked);
+        Assert.Equal(0, protectEnd);
         Assert.False(DatabaseManager.PlayerDatabase.IsNewPlayer());
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
