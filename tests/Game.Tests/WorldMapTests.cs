@@ -215,7 +215,7 @@ public class WorldMapTests
 
     /// <summary>
     /// J113: a gold mine's About tells what is left and its speed; the player's own gold field's
-    /// Details tell the gathering there (its 200 soldiers); a tile of resources lying on the ground
+    /// Details tell the gathering there (the 4000 gathered, its 200 soldiers); a tile of resources lying on the ground
     /// lists them.
     /// </summary>
     [Fact]
@@ -243,6 +243,7 @@ public class WorldMapTests
         Assert.Equal("Gold mine Lv.1", GameSession.Label(Gathering + "Lab_Title"));
         Assert.Equal("Soldiers:200", GameSession.Label(Gathering + "Lab_Soldiers"));
         Assert.Matches("^Left: [1-4][0-9]{4}/50000$", GameSession.Label(Gathering + "Lab_Remain"));
+        Assert.Matches("^Gathered 4[0-9]{3}$", GameSession.Label(Gathering + "Lab_Collected"));
         GameSession.Click(Gathering + "Btn_Back");
         Assert.False(UIManager.Instance.IsShowView("MapResCollectView"));
 
