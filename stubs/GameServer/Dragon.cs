@@ -21,6 +21,8 @@ namespace GameServerStandIn
         // The answer's buff field of each buff type (1..9).
         private static readonly string[] BuffFields = { "iGoldAdd", "iWoodAdd", "iStoneAdd", "iIronAdd", "iAllAdd", "iAtkAdd", "iDefAdd", "iTroopAdd", "iSpeedAdd" };
 
+        private readonly List<System.Threading.Timer> hatchTimers = new List<System.Threading.Timer>();
+
         private JsonObject DragonCliff
         {
             get
@@ -84,8 +86,24 @@ namespace GameServerStandIn
             Change(new JsonObject { ["items"] = new JsonArray(ItemEntry(egg, 1)) }, false);
             DragonCliff["cliff"] = Copy(DragonCliff["hatch"]);
             DragonCliff["use_time"] = Now() + ((int?)DragonCliff["hatch_seconds"] ?? 86400);
+            WhenHatched((int)DragonCliff["use_time"]);
             SetResultOk(res);
             return res;
+        }
+
+        /// <summary>At the hatch's end the egg (unless hastened, 8207) is a dragon, and 8210 goes to the connection that set it hatching.</summary>
+        private void WhenHatched(int end)
+        {
+            Connection owner = current;
+            hatchTimers.Add(new System.Threading.Timer(_ =>
+            {
+                lock (stateLock)
+                {
+                    current = owner;
+                    if (Hatched != null && (int)DragonCliff["use_time"] == end) PushTo(owner, 8210, new UserUseEggPush { iDragonID = (int)Hatched["id"], iDragonValue = (float)Hatched["value"] });
+                    current = null;
+                }
+            }, null, System.Math.Max(0, end - Now()) * 1000L + 200, System.Threading.Timeout.Infinite));
         }
 
         /// <summary>8207: the hatching egg hatches now, for a diamond an hour left.</summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job J124: the dragon cliff: an egg hatches, the dragon is accepted, its buff shown, dismissed, and one given away.</summary>
+/// <summary>Job J124: the dragon cliff: an egg hatches, the dragon is accepted, its buff shown, dismissed, and one given away; an egg hatches in the open cliff.</summary>
 public class DragonCliffTests
 {
     private const int CliffArea = 4;
@@ -45,6 +45,22 @@ public class DragonCliffTests
         Assert.Equal(diamonds - 2 * 48, DatabaseManager.PlayerDatabase.Player.GetPropertyValue(eProperty.Currency));
         GameSession.Click("UIRoot/Secondary/AcceptDragonView/Top/Mask");
         Assert.False(UIManager.Instance.IsShowView("AcceptDragonView"));
+
+        // An egg of five seconds' hatch (player.json's hatcher0001): the open cliff shows its dragon hatched when the time is up (8210).
+        LordSteps.LogInAs("hatcher0001");
+        try
+        {
+            GameSession.SelectBuilding(CliffArea);
+            Assert.True(GameSession.Frames(() => GameSession.Label(Buff + "Center/Btn_Hatch/Label") == "Hatch"), Scene.Screen());
+            GameSession.Click(Buff + "Center/Btn_Hatch");
+            Assert.True(GameSession.Frames(() => GameSession.Label(Buff + "Center/Btn_Hatch/Label") == "Hatch now"), Scene.Screen());
+            Assert.True(GameSession.Frames(() => GameSession.Label(Buff + "Center/Lab_Egg") == "A dragon has hatched!" && GameSession.Label(Buff + "Center/Btn_Hatch/Label") == "Open"), Scene.Screen());
+            GameSession.Click(Buff + "Top/Btn_Back");
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
         Assert.Empty(EngineLoop.Exceptions.Skip(exceptions));
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
