@@ -316,10 +316,10 @@ public enum GeneralTechType
 
 public enum LordSkillType
 {
-    EnhanceArmy = 0,
+    EnhanceArmy = 3,
     HarvestCollection = 1,
-    ObGaeaPower = 2,
-    FastArmy = 3
+    ObGaeaPower = 5,
+    FastArmy = 4
 }
 
 public enum VipSkillType

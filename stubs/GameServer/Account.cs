@@ -550,7 +550,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// 3205: a skill whose cooldown has passed starts its effect (PlayerSkillConfig parameter2 seconds)
-        /// and its cooldown; one still cooling down is refused. Harvest (type 1) gives its resources at once.
+        /// and its cooldown; one still cooling down is refused. Harvest (type 1) gives its resources at once;
+        /// Gaea's Power (type 5) ends every other skill's cooldown.
         /// </summary>
         [Reply(3205)]
         private object UseSkill(short id, byte[] body)
@@ -581,6 +582,13 @@ namespace GameServerStandIn
                     Change(same.type, got);
                 }
                 ack.add = Finances(add);
+            }
+            if (type == 5)
+            {
+                foreach (JsonNode other in state["skills"].AsArray())
+                {
+                    if (other != skill) other["cold_end"] = now;
+                }
             }
             return ack;
         }

@@ -79,7 +79,7 @@ public class AccountJobsTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
-    /// <summary>J013: the lord's screen shows the used skill's active time at once.</summary>
+    /// <summary>J013: the lord's screen shows the used skill's active time at once; Gaea's Power ends the cooldown.</summary>
     [Fact]
     public void UsingALordSkillStartsItsCooldownAndASecondUseIsRefused()
     {
@@ -101,6 +101,33 @@ public class AccountJobsTests
         GameSession.Click(Detail + "Center/Skills/Skill2");
         string again = Scene.Screen();
         GameSession.Click(Detail + "Top/Btn_Back");
+        // Gaea's Power (level 20: a lord of its own, raised by 8920) ends Plenty's cooldown on the server too.
+        string reopened;
+        bool usedAgain;
+        try
+        {
+            LordSteps.LogInAs("gaea000001");
+            LordSteps.Push("gaea000001", "{\"id\":8920,\"message\":{\"level\":20,\"exp\":0}}");
+            Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("ThaneLevelUpRewardView")));
+            GameSession.Click("UIRoot/TipAndWraning/ThaneLevelUpRewardView/Center/Mask");
+            GameSession.Click(Main + "TopLeft/Btn_Attributes");
+            GameSession.Click(Detail + "Center/Skills/Skill2");
+            GameSession.Click(Use + "ButtonUse");
+            GameSession.Frames(() => Scene.Find(Use + "ButtonUse") == null);
+            long conEnd = (long)GameSession.Server.StateOf("gaea000001")["skills"][1]["con_end"];
+            GameSession.Click(Detail + "Center/Skills/Skill5");
+            GameSession.Click(Use + "ButtonUse");
+            GameSession.Frames(() => Scene.Find(Use + "ButtonUse") == null);
+            GameSession.Click(Detail + "Center/Skills/Skill2");
+            reopened = Scene.Screen();
+            GameSession.Click(Use + "ButtonUse");
+            usedAgain = GameSession.Frames(() => (long)GameSession.Server.StateOf("gaea000001")["skills"][1]["con_end"] == conEnd + 600);
+            GameSession.Click(Detail + "Top/Btn_Back");
+        }
+        finally
+        {
+            LordSteps.LogInAs(GameSession.Account);
+        }
 
         Assert.Contains(Use + "TitleBg/Label \"Plenty\"", asked);
         Assert.True(used);
@@ -108,6 +135,8 @@ public class AccountJobsTests
         Assert.True(coldEnd > DateTimeOffset.Now.ToUnixTimeSeconds());
         Assert.DoesNotContain(Use + "ButtonUse", again);
         Assert.Contains("\"" + LanguageManager.Instance.GetLanguage("SKILL_NOT_COOLDOWN") + "\"", again);
+        Assert.Contains(Use + "TitleBg/Label \"Plenty\"", reopened);
+        Assert.True(usedAgain, reopened);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
