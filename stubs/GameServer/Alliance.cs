@@ -362,7 +362,7 @@ namespace GameServerStandIn
                 {
                     if (Long(lord["uid"]) == Num("uid", 10001)) me = lord;
                 }
-                if (me == null) lords.Add(me = new JsonObject { ["uid"] = Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["icon"] = Num("icon", 1) });
+                if (me == null) lords.Add(me = new JsonObject { ["uid"] = (long)Num("uid", 10001), ["nickname"] = (string)state["name"] ?? "", ["power"] = Num("power", 0), ["icon"] = Num("icon", 1) });
                 me["apply_msg"] = Text(join.apply_msg);
             }
             Fill(reply, new JsonObject { ["info"] = WithAbsence(record) });

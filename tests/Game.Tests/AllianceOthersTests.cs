@@ -47,7 +47,7 @@ public class AllianceOthersTests
     /// <summary>
     /// J077, J082: a lord applies from the finder to the player's alliance, open by application only: his
     /// row shows him applied, the leader's applications list him, and on yes he is a member (his alliance
-    /// that one).
+    /// that one), whom the leader's friend screen lists among the alliance's lords.
     /// </summary>
     [Fact]
     public void AnApplicationFromTheFinderReachesTheLeader()
@@ -78,6 +78,14 @@ public class AllianceOthersTests
         }
         AllianceSteps.AcceptApplicant(suitor);
         Assert.Equal(aid, (string)GameSession.Server.StateOf("suitor000001")["alliance"]["a_id"]);
+        // The new member stands among the alliance's lords a friend request may go to.
+        GameSession.Click(Main + "/Bottom/Btn_Mail");
+        GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_Friend");
+        GameSession.Click("UIRoot/Default/FriendView/Top/Btn_Add");
+        GameSession.Click("UIRoot/Default/AddFriendView/Center/Btn_Alliance");
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row("UIRoot/Default/AddFriendView/Center/UIScrollView", "Lab_Name", suitor, "Lab_Des") != null), Scene.Screen());
+        GameSession.Click("UIRoot/Default/AddFriendView/Top/Btn_Back");
+        GameSession.Click("UIRoot/Default/FriendView/Top/Btn_Back");
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
