@@ -659,6 +659,7 @@ public class WarInfoDetailView : View, IMessage
         {
             case (int)global::Command.WarReport_Detail_SC:
                 InitDetailInfo((WarInfoData)data[0]);
+                RecvMsg((int)global::Command.Chat_SC);
                 break;
 
             case (int)global::Command.War_Report_Del_SC:
