@@ -59,9 +59,6 @@ public class FarmerWorkView : View, IMessage
     private void OnClickBack(GameObject go)
     {
         UIManager.Instance.HideView("FarmerWorkView");
-        if (GameMain.instance.fsm.State == 2)
-        {
-            UIManager.Instance.ShowView("MainUIView");
-        }
+        UIManager.Instance.ShowView(DatabaseManager.WorldMapDatabase.isCrossServer ? "CrossServerView" : "MainUIView");
     }
 }

@@ -102,6 +102,6 @@ public class MilitaryInfoView : View, IMessage
     private void OnClickBack(GameObject go)
     {
         UIManager.Instance.HideView("MilitaryInfoView");
-        UIManager.Instance.ShowView("MainUIView");
+        UIManager.Instance.ShowView(DatabaseManager.WorldMapDatabase.isCrossServer ? "CrossServerView" : "MainUIView");
     }
 }

@@ -193,6 +193,6 @@ public class TaskView : View, IMessage
     private void OnClickBack(GameObject go)
     {
         UIManager.Instance.HideView("TaskView");
-        UIManager.Instance.ShowView("MainUIView");
+        UIManager.Instance.ShowView(DatabaseManager.WorldMapDatabase.isCrossServer ? "CrossServerView" : "MainUIView");
     }
 }

@@ -161,6 +161,6 @@ public class ThaneDetailView : View, IMessage
     private void OnClickBack(GameObject go)
     {
         UIManager.Instance.HideView("ThaneDetailView");
-        UIManager.Instance.ShowView("MainUIView");
+        UIManager.Instance.ShowView(DatabaseManager.WorldMapDatabase.isCrossServer ? "CrossServerView" : "MainUIView");
     }
 }

@@ -73,7 +73,8 @@ public partial class CrossServerTests
 
     /// <summary>
     /// J084: a lord who never joined an alliance taps Alliance on another server's map and gets
-    /// FristJoinAllianceView: the diamonds of the first join (joinGuildReward), and the alliances to join.
+    /// FristJoinAllianceView: the diamonds of the first join (joinGuildReward), and the alliances to join;
+    /// the map bar's screens lead back to CrossServerView.
     /// </summary>
     [Fact]
     public void AllianceOnAnotherServerOffersTheFirstJoinReward()
@@ -92,6 +93,20 @@ public partial class CrossServerTests
             // Back on the map's heads-up view, whose Map button leaves server 2's map (and its connection).
             GameSession.Click("UIRoot/Default/JoinAllianceView/Top/Btn_Back");
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView")), Scene.Screen());
+            // So do the workers, quests, lord and Military mail screens (each left by its own Back).
+            foreach (string[] steps in new[] {
+                new[] { Cross + "Top/Farmer/bg", "UIRoot/Default/FarmerWorkView/Top/Btn_Back" },
+                new[] { Cross + "Bottom/Btn_Task", "UIRoot/Default/TaskView/Top/Btn_Back" },
+                new[] { Cross + "TopLeft/Btn_Attributes", "UIRoot/Default/ThaneDetailView/Top/Btn_Back" },
+                new[] { Cross + "Bottom/Btn_Mail", "UIRoot/Default/WarInfoView/Bottom/Grid/Btn_MilitaryInfo", "UIRoot/Default/MilitaryInfoView/Top/Btn_Back" } })
+            {
+                foreach (string step in steps)
+                {
+                    Assert.True(GameSession.Frames(() => Scene.Find(step) != null), step + "\n" + Scene.Screen());
+                    GameSession.Click(step);
+                }
+                Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("CrossServerView") && !UIManager.Instance.IsShowView("MainUIView")), steps[^1] + "\n" + Scene.Screen());
+            }
         }
         finally
         {
