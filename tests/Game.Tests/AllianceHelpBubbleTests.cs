@@ -35,7 +35,7 @@ public class AllianceHelpBubbleTests
 
         // An army research (Faerie Dragon, type 202) started at the academy shows its help bubble; a tap on
         // the academy itself asks the alliance for it (2030, help type 2), no ring menu, and the bubble goes.
-        OpenResearch();
+        TechnologyTests.OpenTechnologyView();
         GameSession.Click("UIRoot/Secondary/TechnologyView/Top/Scroll View/TechItemGroup#1/Item1");
         GameSession.Click("UIRoot/Default/TechnologyResearchView/Bottom/Btn_Research");
         Assert.True(GameSession.Frames(() => DatabaseManager.TechnologyDatabase.endTimer > DatabaseManager.SysTime), Scene.Screen());
@@ -56,7 +56,7 @@ public class AllianceHelpBubbleTests
             DatabaseManager.ArmyDatabase.GetArmyCfgByType((eArmyType)202).level + 1), log.ToString());
 
         // The research cancelled (1503) from the academy again: the laboratory is idle for later tests.
-        OpenResearch();
+        TechnologyTests.OpenTechnologyView();
         Assert.True(GameSession.Frames(() => Scene.Screen().Contains("TechnologyView/Bottom/Panel/Slider_Bar/Lab_tip \"Researching\"")), Scene.Screen());
         GameSession.Click("UIRoot/Secondary/TechnologyView/Bottom/Panel/Slider_Bar/Btn_Cancel");
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("DialogView")), Scene.Screen());
@@ -64,15 +64,6 @@ public class AllianceHelpBubbleTests
         Assert.True(GameSession.Frames(() => DatabaseManager.TechnologyDatabase.endTimer == 0), Scene.Screen());
         GameSession.Click("UIRoot/Secondary/TechnologyView/Top/BtnBack");
         Assert.True(GameSession.AtHome(), Scene.Screen());
-    }
-
-    /// <summary>Taps the academy and its research option.</summary>
-    private static void OpenResearch()
-    {
-        GameSession.SelectBuilding(AcademyArea);
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen());
-        GameSession.ClickMenuOption(LanguageManager.Instance.GetLanguage("BuildSelect_Technology"));
-        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("TechnologyView")), Scene.Screen());
     }
 
     private static GameObject Bubble(int area)

@@ -202,7 +202,7 @@ public class TechnologyTests
     }
 
     /// <summary>Taps the academy and its research option.</summary>
-    private static void OpenTechnologyView()
+    internal static void OpenTechnologyView()
     {
         GameSession.SelectBuilding(AcademyArea);
         Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("BuildingView")), Scene.Screen() + string.Join("\n", EngineLoop.Exceptions));
