@@ -134,7 +134,7 @@ namespace GameServerStandIn
         /// <summary>
         /// 1002: the openid's lord (a new one for an unknown openid, as a visitor's device id). A client
         /// older than MinVersion gets only 1006 (result 0: update). Another connection of the same account
-        /// gets 1005 and is logged out.
+        /// gets 1005 and is logged out. After the answer, the lord's marches are told as when each starts (2521 type 1).
         /// </summary>
         [Reply(1002)]
         private object Login(short id, byte[] body)
@@ -161,6 +161,7 @@ namespace GameServerStandIn
             current.Account = account;
             current.Language = Text(login.language);
             PushDepotInterest();
+            foreach (JsonNode march in StateList("marches")) Push(2521, new MarchInfoPush { type = 1, info = MarchMessage(march) });
             return BuildLoginResponse();
         }
 

@@ -14,7 +14,7 @@ public class SiegeMapTests
     /// <summary>
     /// J121: Deploy siege on a free tile three tiles from Iron Wolf's castle: BattleSiegeView has the weapon
     /// (1 held, 1 stone; known from the login) and 100 warriors, its rows showing no count held after the march screen was
-    /// opened; the march (sped up from the queue) stands there under its name. Tapping the castle, Siege attack: the weapon attacks, without an exception each frame; tapping the
+    /// opened; the march (sped up from the queue) stands there under its name. After a new login, tapping the castle, Siege attack: the weapon attacks, without an exception each frame; tapping the
     /// weapon, Stop attack: it stands idle; Recall: it leaves the tile and comes home with the warriors.
     /// </summary>
     [Fact]
@@ -56,7 +56,9 @@ public class SiegeMapTests
             // The weapon stands on its tile under its name plate.
             Assert.True(GameSession.Frames(() => Scene.Screen().Contains("/Label \"" + LanguageManager.Instance.GetLanguage("MyCommonSiege") + "\"")), Scene.Screen());
 
-            // The castle in reach: Siege attack.
+            // A new login tells the weapon in place again, the march queue not opened: the castle in reach, Siege attack.
+            LordSteps.LogInAs(GameSession.Account);
+            WorldMapTests.EnterMap();
             GameSession.TapTile(296, 397);
             Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("MapOperateView")));
             GameSession.Click(Menu + "Btn_SiegeAttackCastle");
