@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.Json.Nodes;
 using Dragon;
 using UnityEngine;
@@ -45,9 +46,10 @@ public class AllianceOthersTests
     }
 
     /// <summary>
-    /// J077, J082: a lord applies from the finder to the player's alliance, open by application only: his
-    /// row shows him applied, the leader's applications list him, and on yes he is a member (his alliance
-    /// that one), whom the leader's friend screen lists among the alliance's lords.
+    /// J077, J082: new lords apply from the finder to the player's alliance, open by application only, till
+    /// five lords ask (Grim, Brook and Wanderer among them where not answered yet): each one's row shows him
+    /// applied; the last, fifth in the leader's applications, is brought into view by a drag on the list,
+    /// and on yes he is a member (his alliance that one), whom the leader's friend screen lists among the alliance's lords.
     /// </summary>
     [Fact]
     public void AnApplicationFromTheFinderReachesTheLeader()
@@ -55,29 +57,43 @@ public class AllianceOthersTests
         GameSession.LoggedIn();
         AllianceSteps.EnsureAlliance();
         string aid = (string)GameSession.Server.State["alliance"]["a_id"];
-        LordSteps.LogInAs("suitor000001");
-        string suitor = (string)GameSession.Server.StateOf("suitor000001")["name"];
+        string account = null;
         try
         {
-            GameSession.Click(Main + "/Bottom/Btn_League");
-            GameSession.Type(Join + "/Top/Search/Input", "wolves");
-            GameSession.Click(Join + "/Top/Search/Btn_Search");
-            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply") != null), Scene.Screen());
+            for (int i = 1; Applicants() < 5; i++)
+            {
+                LordSteps.LogInAs(account = "suitor00000" + i);
+                GameSession.Click(Main + "/Bottom/Btn_League");
+                GameSession.Type(Join + "/Top/Search/Input", "wolves");
+                GameSession.Click(Join + "/Top/Search/Btn_Search");
+                Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply") != null), Scene.Screen());
 
-            AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply"));
+                AllianceSteps.Tap(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply"));
 
-            Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_ApplyGrey/Label") != null), Scene.Screen());
-            Assert.Equal("Applied", AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_ApplyGrey/Label").GetComponent<UILabel>().text);
-            Assert.Null(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply"));
-            Assert.True(string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId));
-            WayHome.CloseScreens();
+                Assert.True(GameSession.Frames(() => AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_ApplyGrey/Label") != null), Scene.Screen());
+                Assert.Equal("Applied", AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_ApplyGrey/Label").GetComponent<UILabel>().text);
+                Assert.Null(AllianceSteps.Row(Join + "/Center/ScrollView", "NameLab", "Iron Wolves", "Btn_Apply"));
+                Assert.True(string.IsNullOrEmpty(DatabaseManager.PlayerDatabase.Player.allianceId));
+                WayHome.CloseScreens();
+            }
         }
         finally
         {
             BackToTester();
         }
-        AllianceSteps.AcceptApplicant(suitor);
-        Assert.Equal(aid, (string)GameSession.Server.StateOf("suitor000001")["alliance"]["a_id"]);
+        string suitor = (string)GameSession.Server.StateOf(account)["name"];
+        const string apply = "UIRoot/Secondary/AllianceApplyView/Top/ScrollView";
+        AllianceSteps.OpenManage();
+        GameSession.Click(Manage + "/Grid/Btn_Apply");
+        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(apply + "/AllianceNewsScrollItem/Panel/NewsLabel")));
+        Assert.Null(AllianceSteps.Row(apply, "Panel/NewsLabel", suitor, "Panel/Btn_Agree"));
+        GameSession.Drag(360, 300, 360, 900, apply);
+        Assert.True(GameSession.Frames(() => AllianceSteps.Row(apply, "Panel/NewsLabel", suitor, "Panel/Btn_Agree") != null), Scene.Screen());
+        AllianceSteps.Tap(AllianceSteps.Row(apply, "Panel/NewsLabel", suitor, "Panel/Btn_Agree"));
+        Assert.True(GameSession.Frames(() => AllianceSteps.IsMember(suitor)));
+        Assert.Equal(aid, (string)GameSession.Server.StateOf(account)["alliance"]["a_id"]);
+        GameSession.Click("UIRoot/Secondary/AllianceApplyView/Top/Btn_Back");
+        WayHome.CloseScreens();
         // The new member stands among the alliance's lords a friend request may go to.
         GameSession.Click(Main + "/Bottom/Btn_Mail");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_Friend");
@@ -276,6 +292,14 @@ public class AllianceOthersTests
         {
             BackToTester();
         }
+    }
+
+    /// <summary>The lords asking to join the tests' account's alliance (an apply_msg and not a member).</summary>
+    private static int Applicants()
+    {
+        JsonObject state = GameSession.Server.State;
+        return state["lords"].AsArray().Count(l => l["apply_msg"] != null
+            && !state["alliance"]["member_info"].AsArray().Any(m => (string)m["name"] == (string)l["nickname"]));
     }
 
     /// <summary>Back in as the tests' account.</summary>
