@@ -211,7 +211,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>The march's end is reached (arrival or home) when its time is up; the timer acts then, on the account that sent it
-        /// (on its own server's connection, whose pushes the client reads all of, where it was sent on another server's map), if the
+        /// (on its own server's latest connection, whose pushes the client reads all of, where it was sent on another server's map or
+        /// before a new login, which told the march again), if the
         /// march is still as it went (an earlier timer of a march sped up finds it arrived, staying or on its way home, and leaves it).</summary>
         private void WhenMarchEnds(string gfbID, int end)
         {
@@ -222,7 +223,7 @@ namespace GameServerStandIn
             {
                 lock (stateLock)
                 {
-                    lock (connections) current = owner.OtherMap ? connections.Find(c => c.Account == owner.Account && !c.OtherMap) ?? owner : owner;
+                    lock (connections) current = connections.FindLast(c => c.Account == owner.Account && !c.OtherMap) ?? owner;
                     foreach (JsonNode march in StateList("marches"))
                     {
                         if ((string)march["gfbID"] == gfbID && (int)march["eventType"] == ev && (int)march["begin"] + (int)march["need"] <= Now())
