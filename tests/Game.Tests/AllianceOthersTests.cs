@@ -82,18 +82,8 @@ public class AllianceOthersTests
             BackToTester();
         }
         string suitor = (string)GameSession.Server.StateOf(account)["name"];
-        const string apply = "UIRoot/Secondary/AllianceApplyView/Top/ScrollView";
-        AllianceSteps.OpenManage();
-        GameSession.Click(Manage + "/Grid/Btn_Apply");
-        Assert.True(GameSession.Frames(() => Scene.Screen().Contains(apply + "/AllianceNewsScrollItem/Panel/NewsLabel")));
-        Assert.Null(AllianceSteps.Row(apply, "Panel/NewsLabel", suitor, "Panel/Btn_Agree"));
-        GameSession.Drag(360, 300, 360, 900, apply);
-        Assert.True(GameSession.Frames(() => AllianceSteps.Row(apply, "Panel/NewsLabel", suitor, "Panel/Btn_Agree") != null), Scene.Screen());
-        AllianceSteps.Tap(AllianceSteps.Row(apply, "Panel/NewsLabel", suitor, "Panel/Btn_Agree"));
-        Assert.True(GameSession.Frames(() => AllianceSteps.IsMember(suitor)));
+        AllianceSteps.AcceptApplicant(suitor, pastTheWindow: true);
         Assert.Equal(aid, (string)GameSession.Server.StateOf(account)["alliance"]["a_id"]);
-        GameSession.Click("UIRoot/Secondary/AllianceApplyView/Top/Btn_Back");
-        WayHome.CloseScreens();
         // The new member stands among the alliance's lords a friend request may go to.
         GameSession.Click(Main + "/Bottom/Btn_Mail");
         GameSession.Click("UIRoot/Default/InformationView/Bottom/Grid/Btn_Friend");

@@ -77,15 +77,22 @@ internal static class AllianceSteps
     }
 
     /// <summary>
-    /// Agrees to the named lord's application: manage → applications → his row's Agree; he is then
-    /// a member of the alliance.
+    /// Agrees to the named lord's application: manage → applications → his row's Agree (past the list's
+    /// window: dragged into view first); he is then a member of the alliance.
     /// </summary>
-    internal static void AcceptApplicant(string lord)
+    internal static void AcceptApplicant(string lord, bool pastTheWindow = false)
     {
         OpenManage();
         GameSession.Click(Manage + "/Grid/Btn_Apply");
         const string list = "UIRoot/Secondary/AllianceApplyView/Top/ScrollView";
-        Assert.True(GameSession.Frames(() => Row(list, "Panel/NewsLabel", lord, "Panel/Btn_Agree") != null));
+        if (pastTheWindow)
+        {
+            // His row is not built till a drag on the list brings it into view.
+            Assert.True(GameSession.Frames(() => Scene.Screen().Contains(list + "/AllianceNewsScrollItem/Panel/NewsLabel")));
+            Assert.Null(Row(list, "Panel/NewsLabel", lord, "Panel/Btn_Agree"));
+            GameSession.Drag(360, 300, 360, 900, list);
+        }
+        Assert.True(GameSession.Frames(() => Row(list, "Panel/NewsLabel", lord, "Panel/Btn_Agree") != null), Scene.Screen());
         Tap(Row(list, "Panel/NewsLabel", lord, "Panel/Btn_Agree"));
         Assert.True(GameSession.Frames(() => IsMember(lord)));
         GameSession.Click("UIRoot/Secondary/AllianceApplyView/Top/Btn_Back");

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -122,7 +123,7 @@ public class MapLookupTests
             Assert.Null(RallyAndShareTests.Rally());
             Assert.Equal(held, (int)GameSession.Server.State["soldiers"][0]["soldier_num"]);
             // Its march leaves the queue (2521 type 3), where the login told the marches still out.
-            Assert.True(GameSession.Frames(() => System.Linq.Enumerable.All(DatabaseManager.BattleDatabase.GetQueues(), q => q.eventType != BattleEvent.ArmyMass)));
+            Assert.True(GameSession.Frames(() => DatabaseManager.BattleDatabase.GetQueues().All(q => q.eventType != BattleEvent.ArmyMass)));
 
             // A rally on the great dragon: its row names the dragon as the map does.
             GameSession.TapTile(298, 399);
