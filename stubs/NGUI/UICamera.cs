@@ -45,8 +45,22 @@ public class UICamera : MonoBehaviour
     /// </summary>
     public static void Notify(GameObject go, string funcName, object obj)
     {
-        if (go == null || !go.activeInHierarchy)
+        if (go == null)
         {
+            return;
+        }
+        if (!go.activeInHierarchy)
+        {
+            // The lift ends the drag whatever became of its object (a list may have pooled the
+            // pressed row): the static hook runs, the message to the inactive object does not.
+            if (funcName == "OnDragEnd")
+            {
+                if (onDragEnd != null)
+                {
+                    onDragEnd(go);
+                }
+                currentTouch.dragged = null;
+            }
             return;
         }
         GameObject hovered = hoveredObject;
