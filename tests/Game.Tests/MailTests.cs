@@ -23,6 +23,12 @@ public class MailTests
     {
         OpenInbox();
         Assert.Contains(Inbox + "Top/InfoScroll/InformationItem/Item/Msg \"Maintenance is over\"", Scene.Screen());
+        // A drag on the first row that carries it out of the window ends with the list back within its bounds: that mail on top again.
+        Transform first = Scene.Find(Inbox + "Top/InfoScroll/InformationItem").transform;
+        string title = first.Find("Item/Title").GetComponent<UILabel>().text;
+        float top = first.localPosition.y;
+        GameSession.Drag(360, 300, 360, 500, Inbox + "Top/InfoScroll/InformationItem");
+        Assert.True(GameSession.Frames(() => first.parent.Cast<Transform>().Any(r => r.gameObject.activeInHierarchy && Mathf.Abs(r.localPosition.y - top) < 1 && r.Find("Item/Title").GetComponent<UILabel>().text == title)), Scene.Screen());
         GameSession.Click(Inbox + "Top/Btn_More");
         Assert.Contains(Inbox + "Bottom/Panel/Btn_All/Label \"Select all\"", Scene.Screen());
         Assert.Equal("Claim Delete", GameSession.Label(Inbox + "Bottom/Panel/Btn_Get/Label") + " " + GameSession.Label(Inbox + "Bottom/Panel/Btn_Delete/Label"));
