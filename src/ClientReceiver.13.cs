@@ -7,7 +7,8 @@ public partial class ClientReceiver
 {
     /// <summary>
     /// The inbox into InformationDatabase (which tells SystemInfoView, 2207); InformationView rebuilds on
-    /// UserMailList. messageid 1 marks the paged (drag-down) request, as UserMailListReq sets it.
+    /// UserMailList. messageid 1 marks the paged (drag-down) request, as UserMailListReq sets it; a page with
+    /// nothing new leaves the list (and a row slid open in it) as it is.
     /// </summary>
     [Packet(7201)]
     public void UserMailListRes(short messageId, byte[] data)
@@ -18,8 +19,13 @@ public partial class ClientReceiver
             return;
         }
         bool isPageRequest = result.messageid == 1;
+        int held = DatabaseManager.InformationDatabase.SystemInfos.Count;
         DatabaseManager.InformationDatabase.SetSystemInfo(result.mailList, isPageRequest);
-        Message.instance.Send(MessageID.UserMailList, isPageRequest);
+        // A page that brought no mail the inbox did not hold is told to no one, as SetSystemInfo does.
+        if (!isPageRequest || DatabaseManager.InformationDatabase.SystemInfos.Count > held)
+        {
+            Message.instance.Send(MessageID.UserMailList, isPageRequest);
+        }
     }
 
     /// <summary>

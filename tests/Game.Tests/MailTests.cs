@@ -29,6 +29,14 @@ public class MailTests
         float top = first.localPosition.y;
         GameSession.Drag(360, 300, 360, 500, Inbox + "Top/InfoScroll/InformationItem");
         Assert.True(GameSession.Frames(() => first.parent.Cast<Transform>().Any(r => r.gameObject.activeInHierarchy && Mathf.Abs(r.localPosition.y - top) < 1 && r.Find("Item/Title").GetComponent<UILabel>().text == title)), Scene.Screen());
+        // A swipe then slides a row open; the list's request for more mail at its end brings nothing new and leaves
+        // it open, and a tap on it closes it rather than opening the mail.
+        Transform item = Scene.Find(Inbox + "Top/InfoScroll/InformationItem/Item").transform;
+        GameSession.Drag(400, 500, 200, 500, Inbox + "Top/InfoScroll/InformationItem");
+        GameSession.Frames(() => false, 0.5);
+        Assert.True(item.localPosition.x < 0, Scene.Screen());
+        GameSession.Click(Inbox + "Top/InfoScroll/InformationItem");
+        Assert.True(GameSession.Frames(() => item.localPosition.x == 0) && !UIManager.Instance.IsShowView("SystemInfoDetailsView"), Scene.Screen());
         GameSession.Click(Inbox + "Top/Btn_More");
         Assert.Contains(Inbox + "Bottom/Panel/Btn_All/Label \"Select all\"", Scene.Screen());
         Assert.Equal("Claim Delete", GameSession.Label(Inbox + "Bottom/Panel/Btn_Get/Label") + " " + GameSession.Label(Inbox + "Bottom/Panel/Btn_Delete/Label"));
