@@ -55,11 +55,7 @@ public class UICamera : MonoBehaviour
             // pressed row): the static hook runs, the message to the inactive object does not.
             if (funcName == "OnDragEnd")
             {
-                if (onDragEnd != null)
-                {
-                    onDragEnd(go);
-                }
-                currentTouch.dragged = null;
+                EndDrag(go);
             }
             return;
         }
@@ -103,11 +99,7 @@ public class UICamera : MonoBehaviour
                     }
                     break;
                 case "OnDragEnd":
-                    if (onDragEnd != null)
-                    {
-                        onDragEnd(go);
-                    }
-                    currentTouch.dragged = null;
+                    EndDrag(go);
                     break;
             }
             go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
@@ -116,5 +108,15 @@ public class UICamera : MonoBehaviour
         {
             hoveredObject = hovered;
         }
+    }
+
+    /// <summary>The drag-end hook, and the touch no longer drags anything.</summary>
+    private static void EndDrag(GameObject go)
+    {
+        if (onDragEnd != null)
+        {
+            onDragEnd(go);
+        }
+        currentTouch.dragged = null;
     }
 }
