@@ -282,10 +282,9 @@ public class ActivityDatabase
         }
         for (int i = 0; i < idList.Count; i++)
         {
-            // An entry is updated in place only when its status changed. If the status is the
-            // same, it falls through to the add branch below, which can add a second entry for the
-            // same id.
-            if (idList[i].id == body.info.id && idList[i].status!=body.info.status)
+            // An existing entry with the same id is updated in place, so no second entry is added
+            // for that id.
+            if (idList[i].id == body.info.id)
             {
                 isHave = true;
                 idList[i].status = body.info.status;
