@@ -291,13 +291,15 @@ public class AllianceDatabase
     }
 
     /// <summary>
-    /// Never returns 0, even for equal xt, so the comparison is not symmetric for ties.
+    /// Orders invites ascending by xt; equal xt compare as 0.
     /// </summary>
     int SortByTime(AllianceInvite invite1, AllianceInvite invite2)
     {
-        if (invite1.xt >= invite2.xt)
+        if (invite1.xt > invite2.xt)
             return 1;
-        return -1;
+        if (invite1.xt < invite2.xt)
+            return -1;
+        return 0;
     }
     public void SendRefreshAllianceDonate()
     {
