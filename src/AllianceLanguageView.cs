@@ -35,8 +35,8 @@ public class AllianceLanguageItem
 
         _SprChanged.gameObject.SetActive(false);
 
-        // The handler is added with += each time an item is built, and Dispose does not remove it,
-        // so reused pooled objects can collect more than one click handler.
+        // The handler is added with += each time an item is built, and Dispose removes it,
+        // so a reused pooled object keeps only one click handler.
         UIEventListener.Get(this.obj).onClick += OnClickLanguage;
     }
 
@@ -86,6 +86,7 @@ public class AllianceLanguageItem
     // 回收到缓冲池
     public void Dispose()
     {
+         UIEventListener.Get(this.obj).onClick -= OnClickLanguage;
          this.obj.SetActive(false);
          PoolManager.Instance.AddToPool("AllianceLanguageItem", this.obj);
     }
