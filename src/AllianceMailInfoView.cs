@@ -136,14 +136,16 @@ public class AllianceMailInfoView : View
     void BtnTransCallBack(GameObject obj)
     {
         
-        // The flag is flipped before any request. On the first press with no cached translation it
-        // becomes true, and the text changes only when the response arrives.
+        // The flag is flipped before any request. With no cached translation it becomes true only
+        // when the response arrives, together with the text.
         systemInfoData.isShowTranslated = !systemInfoData.isShowTranslated;
 
         // Without a cached translation, each press starts a new request, even while one is still
         // pending.
         if (string.IsNullOrEmpty(systemInfoData.messageTranslated))
         {
+            systemInfoData.isShowTranslated = false;
+
             Debuger.Log("需要翻译的内容：" + needTranMsg);
 
             string url = DatabaseManager.ChatDatabase.SetTranslateUrl(needTranMsg);
@@ -164,7 +166,7 @@ public class AllianceMailInfoView : View
                     // arrived.
                     _LabContent.text = systemInfoData.messageTranslated;
 
-                   
+                    systemInfoData.isShowTranslated = true;
                 }
             });
 
