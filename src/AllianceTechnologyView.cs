@@ -338,9 +338,12 @@ public class AllianceTechnologyView : View , IMessage
 
         if( TechDetail.activeSelf && currentDataType != 0 )
         {
-            // Indexes voteDict directly, so the open tech's type must be in the dictionary.
-            curData = voteDict[ currentDataType ];
-            EnterResearch( curData );
+            // Reopens with the refreshed data only when the open tech's type is in the dictionary.
+            if( voteDict.ContainsKey( currentDataType ) )
+            {
+                curData = voteDict[ currentDataType ];
+                EnterResearch( curData );
+            }
         }
         else
         {
