@@ -451,7 +451,7 @@ public class AllianceView : View, IMessage
         _JoinRequiredValue.text = LanguageManager.Instance.GetLanguage("ALLIANCE_NEWS_MSG17") + ":" + MathUtil.SetDiamondNum(info.apply_power);
         var isOpen = info.is_public_apply;
         // An open alliance labels the button as an instant join and a closed one as an
-        // application; OnClickApply only sends a request in the open case.
+        // application; OnClickApply sends an instant join or an application accordingly.
         if (isOpen)
         {
             _BtnApplyLab.text = LanguageManager.Instance.GetLanguage("ALLIANCE_MAIN_MSG_6");
@@ -661,11 +661,15 @@ public class AllianceView : View, IMessage
                  LanguageManager.Instance.GetLanguage("OK"), null, true);
             return;
         }
-        // For a closed alliance nothing is sent from here.
+        // For a closed alliance an application is sent instead of an instant join.
         if (_IsOpenCall)
         {
             //自动加入
             Client.Instance.ClientSender.JoinAlliance(GameUtils.BytesToString(_CurrentInfo.a_id), string.Empty, true);
+        }
+        else
+        {
+            Client.Instance.ClientSender.JoinAlliance(GameUtils.BytesToString(_CurrentInfo.a_id), string.Empty, false);
         }
     }
 
