@@ -711,9 +711,10 @@ public class AllianceWealView : View, IMessage
         else
         {
             string content = LanguageManager.Instance.GetLanguage("DevotionCDMsg");
-            // The pay-off cost is computed from cdTimer, the full duration set in SetDevotionArea,
-            // passed as both arguments.
-            int cost = MathUtil.QuickTimeToDiamond(cdTimer, cdTimer);
+            // The pay-off cost is computed from the time left on the cooldown, passed as both
+            // arguments.
+            int remainCd = cdStartTime + cdTimer - DatabaseManager.SysTime;
+            int cost = MathUtil.QuickTimeToDiamond(remainCd, remainCd);
             Action action = () =>
             {
                 // The cooldown is only removed after the server confirms. That confirmation
