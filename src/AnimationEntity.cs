@@ -94,7 +94,7 @@ public class AnimationEntity
         // where it stopped. Otherwise it restarts at frame 1, because start is one interval back.
         if (stopTime > 0f)
         {
-            currentTime -= stopTime;
+            currentTime = nowTime - stopTime;
             startTime += currentTime;
             frameTime += currentTime;
             stopTime = 0f;
@@ -111,7 +111,7 @@ public class AnimationEntity
     /// </summary>
     public void Stop()
     {
-        stopTime = Time.realtimeSinceStartup;
+        stopTime = nowTime;
     }
     /// <summary>
     /// 刷新
