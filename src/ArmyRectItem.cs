@@ -56,7 +56,7 @@ public class ArmyRectItem
     /// </summary>
     public void SetData(SoldierDetail detail)
     {
-        mSprIcon.atlas = ResourceManager.instance.GetAtlas("NArmy", "NArmy");
+        mSprIcon.atlas = ResourceManager.instance.GetAtlas("NIcon", "NIcon");
         mSprIcon.spriteName = GetArmyIcon(detail.config);
         mLabLevel.text = string.Format("{0} {1}", "Lv.", detail.config.level);
         mLabNum.text = MathUtil.SetDiamondNum(detail.armyCount);
