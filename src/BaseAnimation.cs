@@ -92,8 +92,8 @@ public class BaseAnimation
     {
         aniEntity.Stop();
         isPlay = false;
-        // Only frames 0 to totalFrame-1 are applied. Other values keep the current frame.
-        if (frame >= 0 && frame < aniEntity.totalFrame)
+        // Only frames 1 to totalFrame are applied. Other values keep the current frame.
+        if (frame >= 1 && frame <= aniEntity.totalFrame)
         {
             aniEntity.currentFrame = frame;
         }
