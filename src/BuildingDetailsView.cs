@@ -308,16 +308,17 @@ public class BuildingDetailsView : View
                 // the suffix shows that excess.
                 if (cValue0 + countValue > valueList[0])
                 {
-                    describe = countValue >= 0 ? addStr : cutStr;
+                    float countExcess = cValue0 + countValue - valueList[0];
+                    describe = countExcess >= 0 ? addStr : cutStr;
                     countValue = countValue >= 0 ? countValue : -countValue;
-                    countLabel.text += string.Format(describe, cValue0 + countValue - valueList[0]);
+                    countLabel.text += string.Format(describe, countExcess);
                 }
 
-                // The food suffix reuses the format chosen for the first slot; if the first slot
-                // got no suffix, describe is still empty and nothing shows.
+                // The food suffix shows its own excess over the base, independent of the first
+                // slot.
                 if (cValue + foodValue > valueList[1])
                 {
-                    foodLabel.text += string.Format(describe, CompareValue(valueList[1], cValue + foodValue - valueList[1]));
+                    foodLabel.text += string.Format(addStr, CompareValue(valueList[1], cValue + foodValue - valueList[1]));
                 }
             }
             else
