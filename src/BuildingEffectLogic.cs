@@ -438,11 +438,11 @@ public class BuildingEffectLogic : IMessage
 
     public void SetUpdateFarmerEft()
     {
-        // && binds tighter than ||, so the buildingData null check covers only the 9101 comparison
-        // and the OtherModDic check covers only 9105. IDs 9101-9105 use separate models from
+        // The buildingData null check covers every ID comparison, and OtherModDic is initialised
+        // below when missing. IDs 9101-9105 use separate models from
         // OtherModDic; everything else uses the "Build" child.
-        if (buildingData != null && buildingData.ID == 9101 ||
-            buildingData.ID == 9102 || buildingData.ID == 9103 || buildingData.ID == 9104 || buildingData.ID == 9105 && DatabaseManager.BuildingDatabase.OtherModDic != null)
+        if (buildingData != null && (buildingData.ID == 9101 ||
+            buildingData.ID == 9102 || buildingData.ID == 9103 || buildingData.ID == 9104 || buildingData.ID == 9105))
         {
             if (DatabaseManager.BuildingDatabase.OtherModDic == null)
             {
