@@ -187,6 +187,7 @@ public class BuildingLevelUpView : View, IMessage
          // up on repeated SetData calls.
          RemoveCondition();
 
+         isCanLevelUp = true;
          InitData();
 
          // The slider starts at the minimum when enough workers are free, otherwise at the free
