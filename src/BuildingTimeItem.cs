@@ -57,8 +57,8 @@ public class BuildingTimeItem : IMessage
         // registrations.
         Message.instance.Add(9032, this);
         Message.instance.Add(9033, this);
-        // Bars with endTime zero or less stay hidden.
-        if (data.endTime > 0 && this.gameObject != null)
+        // Bars with endTime zero or less, or already reached, stay hidden.
+        if (data.endTime > 0 && data.endTime > DatabaseManager.SysTime && this.gameObject != null)
         {
             this.gameObject.SetActive(true);
         }
