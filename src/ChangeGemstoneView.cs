@@ -195,7 +195,7 @@ public class ChangeGemstoneView : View, IMessage
         // This must run before the list is built, because it sets hasId and isHasGem, which
         // DeleteNullList and the branch below read.
         SetTranform();
-        int type = list[index].type;
+        int type = (list != null && index >= 0 && index < list.Count) ? list[index].type : 0;
         List<ItemData> itemList = null;
         if (type != 0)
         {
@@ -398,7 +398,7 @@ public class ChangeGemstoneView : View, IMessage
                 i--;
             }
         }
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; list != null && i < list.Count; i++)
         {
             PBGemstone temp = list[i];
             if (temp.index != index && temp != null && temp.type != 0)
