@@ -145,8 +145,9 @@ public class ChatArmyHelpItem : ScrollItem, IMessage
         }
         bc.size = new Vector3(s.width, s.height, 0);
         bc.center = new Vector3(chatBgTf.localPosition.x* 2.1f, chatBgTf.localPosition.y * 2.1f, 0);
-        // The handler is added with += on every SetData and is never removed in Clear, so a reused
-        // item gets one more subscription each time it is bound.
+        // The handler is removed and then added again on every SetData, so a reused item keeps a
+        // single subscription each time it is bound.
+        UIEventListener.Get(chatBgTf.gameObject).onClick -= OnClickArmyHelp;
         UIEventListener.Get(chatBgTf.gameObject).onClick += OnClickArmyHelp;
         mGameObject.SetActive(true);
     }
