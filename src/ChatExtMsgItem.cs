@@ -169,6 +169,7 @@ public class ChatExtMsgItem : ScrollItem
         // The tap area is offset to 2.1 times the bubble position, the same as in
         // ChatArmyHelpItem.
         bc.center = new Vector3(chatBgTf.localPosition.x * 2.1f, chatBgTf.localPosition.y * 2.1f, 0);
+        UIEventListener.Get(chatBgTf.gameObject).onClick -= OnClickItem;
         UIEventListener.Get(chatBgTf.gameObject).onClick += OnClickItem;
         mGameObject.SetActive(true);
     }
