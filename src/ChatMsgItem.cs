@@ -88,26 +88,36 @@ public class ChatMsgItem : ScrollItem
         {
             string message = chatData.message;
             string url = SetTranslateUrl(message);
+            ChatData requestData = chatData;
             // The button is re-enabled whether or not the response carried data.
             HttpManager.instance.Send(url, null, (object data) =>  {
                 Debuger.Log("http callback TranslateOneMessageCallBack");
+                try
+                {
                 if (data != null)
                 {
                     Debuger.Log(data.ToString());
                     List<String> strList = ParseTranslateCallBack(data.ToString());
-                    // ShrinkContent keeps the translation inside the existing bubble size. Showing
-                    // cached text switches back to ResizeHeight.
-                    msgLab.overflowMethod = UILabel.Overflow.ShrinkContent;
                     // Only the first translation is used; the request sends a single q parameter.
-                    chatData.messageTranslated = strList[0];
+                    requestData.messageTranslated = strList[0];
                     // The translated text gets the same map-position and colour formatting as the
                     // original.
-                    GameUtils.GetTextMapPos(ref chatData.messageTranslated, "01aa02");
-                    GameUtils.SetStringColor(ref chatData.messageTranslated, "521900");//这个是取消chatbg的html解析时候的颜色所做的工作
-                    msgLab.text = chatData.messageTranslated;
-                    chatData.isShowTranslated = true;
+                    GameUtils.GetTextMapPos(ref requestData.messageTranslated, "01aa02");
+                    GameUtils.SetStringColor(ref requestData.messageTranslated, "521900");//这个是取消chatbg的html解析时候的颜色所做的工作
+                    requestData.isShowTranslated = true;
+                    if (object.ReferenceEquals(chatData, requestData))
+                    {
+                        // ShrinkContent keeps the translation inside the existing bubble size. Showing
+                        // cached text switches back to ResizeHeight.
+                        msgLab.overflowMethod = UILabel.Overflow.ShrinkContent;
+                        msgLab.text = requestData.messageTranslated;
+                    }
                 }
-                _btnTransCollider.enabled = true;
+                }
+                finally
+                {
+                    _btnTransCollider.enabled = true;
+                }
             });
         }
         else
