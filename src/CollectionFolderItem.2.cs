@@ -209,9 +209,9 @@ public class FiveArmyDetail : ScrollItem
     public void SetArmyNum()
     {
         {
-            // Uses the list stored by the last SetArmyLevelAndType call. No five-slot cap here, so
-            // more than five entries throws on itemList[i].
-            for (int i = 0; i < detailList.Count; i++)
+            // Uses the list stored by the last SetArmyLevelAndType call. Entries after the fifth
+            // are skipped, since only five slots exist.
+            for (int i = 0; i < detailList.Count && i < itemList.Count; i++)
             {
                 var t = dictItem[itemList[i]];
                 t.BgNum.SetActive(true);
