@@ -33,12 +33,13 @@ public class ConnectMapServerLogic {
             }
             return;
         }
-        Client.Instance.CloseMap();
         current = database.GetServerData(serverId);
         if (current.status == -1) {//已停服
+            current = null;
             UIManager.AlertView(LanguageManager.Instance.GetLanguage("ConnectMapServerTip3"));
             return;
         }
+        Client.Instance.CloseMap();
         Message.instance.Send((int)MessageID.MapServerMigrateing, true);
         Connect();
     }
