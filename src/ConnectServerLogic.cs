@@ -33,6 +33,7 @@ public class ConnectServerLogic {
     private int connectNum = 0;
     private int timeId = -1;
     private bool isDemo = false;
+    private bool isAccountConnect = false;
 
     [LuaInterface.NoToLua]
     public ConnectServerLogic(string version) {
@@ -190,6 +191,7 @@ public class ConnectServerLogic {
             timeId = TimerManager.instance.Add(CheckSend, 11, int.MaxValue, true);
         } else {
             if(timeId == -1) {
+                isAccountConnect = false;
                 // Every 3 seconds: two reconnect attempts, then the third tick shows the
                 // disconnect dialog.
                 timeId = TimerManager.instance.Add(CheckConnect, 3, int.MaxValue, true);
@@ -203,7 +205,11 @@ public class ConnectServerLogic {
     private void CheckConnect(int value) {
         if (connectNum < 2) {
             WaitManager.instance.Clear();
-            Client.Instance.ReConnect(OnConnectCallBack);
+            if (isAccountConnect) {
+                Client.Instance.ReConnect(OnAccountConnectCallBack);
+            } else {
+                Client.Instance.ReConnect(OnConnectCallBack);
+            }
             connectNum++;
             Debuger.Log("CheckReConnect,num == " + connectNum);
         } else {
@@ -370,6 +376,7 @@ public class ConnectServerLogic {
             Client.Instance.ClientSender.Login(account, "123456");
         } else {
             if (timeId == -1) {
+                isAccountConnect = true;
                 timeId = TimerManager.instance.Add(CheckConnect, 6, int.MaxValue);
             }
         }
