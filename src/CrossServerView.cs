@@ -25,6 +25,7 @@ public class CrossServerView : View, IMessage
     /// Handle of the half-second queue timer from TimerBegin; Dormancy removes it with this handle.
     /// </summary>
     private int timeCode = -1;
+    private int checkTimeCode = -1;
     private UILabel resNumLab;
     private UILabel goldLab;
     private UILabel woodLab;
@@ -302,8 +303,8 @@ public class CrossServerView : View, IMessage
         #endregion
 
         // Checks the build queue every 0.1 s for items within the free-finish window. This timer's
-        // handle is not kept, so Dormancy's Remove(timeCode) only stops the queue timer.
-        TimerManager.instance.Add(CheckBuilding, 0.1f, int.MaxValue, true);
+        // handle is kept so Dormancy removes it along with the queue timer.
+        checkTimeCode = TimerManager.instance.Add(CheckBuilding, 0.1f, int.MaxValue, true);
 
         //轨迹点
         DatabaseManager.TrackPointDatabase.SetPointsEnable(trackPoints, true);
@@ -339,6 +340,7 @@ public class CrossServerView : View, IMessage
         }
         #endregion
         TimerManager.instance.Remove(timeCode);
+        TimerManager.instance.Remove(checkTimeCode);
 
 
     }
@@ -822,10 +824,11 @@ public class CrossServerView : View, IMessage
                 uiPoint.y = rect.height;
                 visible = true;
             }
+            mapBackBtnObj.transform.position = UIManager.UICamera.ScreenToWorldPoint(uiPoint);
         }
 
-        // The button ends up hidden whatever the checks above found.
-        mapBackBtnObj.SetActive(false);
+        // The button shows only when the door's point had to be clamped into the rect.
+        mapBackBtnObj.SetActive(visible);
     }
 
     #region 地图定位
