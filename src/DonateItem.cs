@@ -159,10 +159,7 @@ public class DonateItem : ScrollItem
         }
         // A leader cannot drag open the row of a position 1 member, so the delete button stays
         // hidden there.
-        if (position == 1 && info.postion == 1)
-        {
-            ItemDrag.isDrag = false;
-        }
+        ItemDrag.isDrag = !(position == 1 && info.postion == 1);
         // The player's own row is shown with a green name.
         if (DatabaseManager.PlayerDatabase.Player.uid == info.uid)
         {
