@@ -628,6 +628,10 @@ public class EquipmentDetailView : View
 		if (_equipData != null) {
 			_nameLabel.text = DatabaseManager.EquipmentDatabase.GetEquipNameById(_equipData.id);
 			_desLabel.text = DatabaseManager.EquipmentDatabase.GetEquipDesById(_equipData.id);
+			_lvLabel.gameObject.SetActive (true);
+			_expLabel.gameObject.SetActive (true);
+			_expProgressBar.gameObject.SetActive (true);
+			_SprexpProgressBar.gameObject.SetActive (true);
 			_lvLabel.text = "Lv." + DatabaseManager.EquipmentDatabase.GetEquipLevelBtId(_equipData.id);
 			float _EquipMaxExp = DatabaseManager.EquipmentDatabase.GetEquipMaxExpBtId(_equipData.id);
 			// Level 20 counts as maxed: the bar is emptied and a "full" text replaces the exp
@@ -993,6 +997,9 @@ public class EquipmentDetailView : View
 					SetGemStone(list[i].index, false);
 				}
 			}
+		}
+		if (list == null) {
+			list = new List<PBGemstone>();
 		}
 		SetBtnPoint();
 	}
