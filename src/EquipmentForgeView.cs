@@ -849,12 +849,12 @@ public class EquipmentForgeView : View, IMessage
             hasMaterial = true;
         }
 
+        // Pooled items from the previous equipment are released before new ones are added, so
+        // the grid never mixes two recipes.
+        ClearItem();
         if (IsNeedEquip(equipCfg))
         {
             _needEquipGrid.gameObject.SetActive(true);
-            // Pooled items from the previous equipment are released before new ones are added, so
-            // the grid never mixes two recipes.
-            ClearItem();
             foreach (var item in equipCfg.extraEquipNeed.Values)
             {
                 // Only extra-equipment entries whose first value is 4 are shown and checked. Their
