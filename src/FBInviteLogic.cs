@@ -79,7 +79,8 @@ public class FBInviteLogic {
             // The first request claims fromId and its object id. Each later request with a
             // different id is deleted, so the response order decides which invite is kept.
             if (string.IsNullOrEmpty(fromId)) {
-                var dataFrom = inviteInfo["from"] as Dictionary<string, object>;
+                object fromObj;
+                var dataFrom = inviteInfo.TryGetValue("from", out fromObj) ? fromObj as Dictionary<string, object> : null;
                 if(dataFrom != null && dataFrom.Count > 0) {
                     fromId = dataFrom["id"].ToString();
                 }
