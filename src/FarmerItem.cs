@@ -365,9 +365,8 @@ public class FarmerItem : ScrollItem
         {
             int id;
             int endTime;
-            // A pending make timer takes precedence over an upgrade timer, whichever work type the
-            // team has.
-            if (DatabaseManager.SiegeDataBase.maketimeNum > 0)
+            // The make team accelerates the make timer and the upgrade team the upgrade timer.
+            if (info.worktype == (int)eWorkType.WallHefu)
             {
                 id = DatabaseManager.SiegeDataBase.maketimeNum;
                 endTime = DatabaseManager.SiegeDataBase.MakeTime;
