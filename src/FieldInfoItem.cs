@@ -258,7 +258,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // An item is added only when it splits into exactly two parts. Items with
                         // any other part count are skipped without an error.
                         if (tempS.Length == 2)
@@ -293,7 +293,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error.
                         if (tempS.Length == 2)
@@ -325,7 +325,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error.
                         if (tempS.Length == 2)
@@ -359,7 +359,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error. Keys and values are kept untrimmed.
                         if (tempS.Length == 2)
@@ -391,7 +391,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error.
                         if (tempS.Length == 2)
@@ -423,7 +423,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error.
                         if (tempS.Length == 2)
@@ -456,7 +456,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error.
                         if (tempS.Length == 2)
@@ -488,7 +488,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error.
                         if (tempS.Length == 2)
@@ -522,7 +522,7 @@ public class FieldInfoItem
                     {
                         str = s.Replace("{", string.Empty);
                         str = str.Replace("}", string.Empty);
-                        tempS = s.Split(',');
+                        tempS = str.Split(':');
                         // Items that do not split into exactly two parts are skipped without an
                         // error.
                         if (tempS.Length == 2)
@@ -545,6 +545,8 @@ public class FieldInfoItem
                     // The dictionary cases from here on expect a JSON object. MiniJSON keys are
                     // always strings, so an integer key is written as {"1":5} and parsed back from
                     // "1".
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<int, int> tempDict = new Dictionary<int, int>();
                     foreach (var kv in d)
@@ -561,6 +563,8 @@ public class FieldInfoItem
             case eConfigDataType.DICT_INT_STR:
                 {
                     string str = obj.ToString();
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<int, string> tempDict = new Dictionary<int, string>();
                     foreach (var kv in d)
@@ -575,6 +579,8 @@ public class FieldInfoItem
             case eConfigDataType.DICT_INT_FLOAT:
                 {
                     string str = obj.ToString();
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<int, float> tempDict = new Dictionary<int, float>();
                     foreach (var kv in d)
@@ -592,8 +598,7 @@ public class FieldInfoItem
 
                     string str = obj.ToString();
                     // An empty cell returns before parsing, so the field keeps its previous value.
-                    // Only this case and the float-list case below guard against empty text in
-                    // this group.
+                    // Every case in this group guards against empty text.
                     if (str.Equals(string.Empty))
                         return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
@@ -619,6 +624,8 @@ public class FieldInfoItem
             case eConfigDataType.DICT_INT_LIST_STR:
                 {
                     string str = obj.ToString();
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<int, List<string>> tempDict = new Dictionary<int, List<string>>();
                     foreach (var kv in d)
@@ -665,6 +672,8 @@ public class FieldInfoItem
             case eConfigDataType.DICT_STR_STR:
                 {
                     string str = obj.ToString();
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<string, string> tempDict = new Dictionary<string, string>();
                     foreach (var kv in d)
@@ -679,6 +688,8 @@ public class FieldInfoItem
             case eConfigDataType.DICT_STR_INT:
                 {
                     string str = obj.ToString();
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<string, int> tempDict = new Dictionary<string, int>();
                     foreach (var kv in d)
@@ -694,6 +705,8 @@ public class FieldInfoItem
                 {
                     string str = obj.ToString();
 
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<string, float> tempDict = new Dictionary<string, float>();
                     foreach (var kv in d)
@@ -710,6 +723,8 @@ public class FieldInfoItem
                     string str = obj.ToString();
                     // Expected shape: a JSON object of string keys to integer arrays, for example
                     // {"gold":[1,100]}.
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<string, List<int>> tempDict = new Dictionary<string, List<int>>();
                     if (d == null)
@@ -736,6 +751,8 @@ public class FieldInfoItem
             case eConfigDataType.DICT_STR_LIST_STR:
                 {
                     string str = obj.ToString();
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<string, List<string>> tempDict = new Dictionary<string, List<string>>();
                     foreach (var kv in d)
@@ -757,6 +774,8 @@ public class FieldInfoItem
             case eConfigDataType.DICT_STR_LIST_FLOAT:
                 {
                     string str = obj.ToString();
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<string, List<float>> tempDict = new Dictionary<string, List<float>>();
                     foreach (var kv in d)
@@ -868,6 +887,8 @@ public class FieldInfoItem
                     string str = obj.ToString();
                     // This case is JSON again, unlike the three float-key cases above. Keys are
                     // strings parsed as float, for example {"0.5":[1,2]}.
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<float, List<int>> tempDict = new Dictionary<float, List<int>>();
                     foreach (var kv in d)
@@ -890,6 +911,8 @@ public class FieldInfoItem
                 {
                     string str = obj.ToString();
                     // JSON object whose keys are float text and whose values are arrays.
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<float, List<string>> tempDict = new Dictionary<float, List<string>>();
                     foreach (var kv in d)
@@ -911,6 +934,8 @@ public class FieldInfoItem
                     string str = obj.ToString();
                     // JSON object whose keys are float text and whose values are arrays of
                     // numbers.
+                    if (str.Equals(string.Empty))
+                        return;
                     var d = Json.Deserialize(str) as Dictionary<string, object>;
                     Dictionary<float, List<float>> tempDict = new Dictionary<float, List<float>>();
                     foreach (var kv in d)
