@@ -183,37 +183,22 @@ public class GameUtils
     /// <returns></returns>
     public static int CompareResVersion(string resV1, string resV2)
     {
-        resV1 = resV1.Replace(".", string.Empty);
-        resV2 = resV2.Replace(".", string.Empty);
-
-        int r1;
-        int r2;
-
-        if (!int.TryParse(resV1, out r1))
+        string[] s1 = resV1.Split('.');
+        string[] s2 = resV2.Split('.');
+        for (int i = 0; i < Math.Max(s1.Length, s2.Length); i++)
         {
-            return -1;
+            int a = 0;
+            int b = 0;
+            if ((i < s1.Length && !int.TryParse(s1[i], out a)) || (i < s2.Length && !int.TryParse(s2[i], out b)))
+            {
+                return -1;
+            }
+            if (a != b)
+            {
+                return a > b ? 1 : -1;
+            }
         }
-        if (!int.TryParse(resV2, out r2))
-        {
-            return -1;
-        }
-
-        if (r1 == r2)
-        {
-            return 0;
-        }
-
-        if (r1 > r2)
-        {
-            return 1;
-        }
-
-        if (r1 < r2)
-        {
-            return -1;
-        }
-
-        return -1;
+        return 0;
     }
 
     public static string GetWebUrl(bool isNet, string requestParam)
@@ -245,6 +230,11 @@ public class GameUtils
 
     public static string Replace(string data, string oldValue, string newValue)
     {
+        if (newValue != null && newValue.IndexOf(oldValue) >= 0)
+        {
+            return data.Replace(oldValue, newValue);
+        }
+
         while (data.IndexOf(oldValue) >= 0)
         {
             data = data.Replace(oldValue, newValue);
