@@ -139,6 +139,9 @@ public class GiftAchievementView : View, IMessage {
             mSprNum[i].atlas = ResourceManager.instance.GetAtlas ("NCommon", "NCommon");
             mSprNum[i].spriteName = "num_" + num.Substring (i, 1);
         }
+        for (int i = num.Length, length = mSprNum.Count; i < length; i++) {
+            mSprNum[i].gameObject.SetActive (false);
+        }
     }
 
     private enum GiftType {
