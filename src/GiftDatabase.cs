@@ -234,7 +234,7 @@ public class GiftDatabase
                 {
                     giftdata.SetData(datalist[i].giftConfig, platform);
                     giftlist.Add(giftdata);
-                    break;
+                    continue;
                 }
 
                 for (int j = 0; j < giftcfglist.Count; j++)
@@ -292,7 +292,10 @@ public class GiftDatabase
         timelist.Clear();
         for (int i = 0; i < list.Count; i++)
         {
-            giftcfglist.Add(GetGiftConfig(list[i].id));
+            GiftConfig giftcfg = GetGiftConfig(list[i].id);
+            if (giftcfg == null)
+                continue;
+            giftcfglist.Add(giftcfg);
             timelist.Add(list[i].time);
         }
         Message.instance.Send((int)MessageID.MSG_REFRESH_TIMELIMIT_GIFT);
@@ -401,12 +404,18 @@ public class GiftDatabase
 
     public void GetEff(Transform eftParent, bool isMonthCard)
     {
-        gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Effect/Effect_UI_libao_biankuang"));
-        if (gameObject != null && eftParent.Find(gameObject.name) == null)
+        GameObject eff = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Effect/Effect_UI_libao_biankuang"));
+        if (eff != null && eftParent.Find(eff.name) == null)
         {
+            gameObject = eff;
+            effectList.Add(gameObject);
             gameObject.transform.parent = eftParent;
             gameObject.transform.localPosition = new Vector3(0,4,0);
             gameObject.transform.localScale = new Vector3(98, 100, 100);
+        }
+        else if (eff != null)
+        {
+            UnityEngine.Object.Destroy(eff);
         }
     }
 
@@ -436,8 +445,10 @@ public class GiftDatabase
 
         for (int i = 0; i < effectList.Count; i++)
         {
-            UnityEngine.Object.DestroyImmediate(effectList[i].gameObject);
+            if (effectList[i] != null)
+                UnityEngine.Object.DestroyImmediate(effectList[i].gameObject);
         }
+        effectList.Clear();
     }
 
     public void SetEquipEft(GameObject grid,int num)
