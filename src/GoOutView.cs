@@ -377,12 +377,12 @@ public class GoOutView : View
 
         void SetAddUseNum(GameObject go)
         {
-            ResetSliderValue(useNum + 1);
+            ResetSliderValue(useNum + siegeNum + 1);
         }
 
         void SetCutUseNum(GameObject go)
         {
-            int num = useNum - 1;
+            int num = useNum + siegeNum - 1;
             num = num < 0 ? 0 : num;
             ResetSliderValue(num);
         }
