@@ -591,6 +591,7 @@ public class GuideManager
 			            if (objDic.TryGetValue(nowData.id, out obj))
 			            {
 				            UIEventListener.Get(obj).onClick += OnGuideClick;
+				            AddCallBack = 1;
 							Vector3 pos = UIManager.UICamera.WorldToScreenPoint(obj.transform.position);
 							pos *= UIManager.UICamera.orthographicSize;
 				            UIWidget widget = obj.GetComponent<UIWidget>();
