@@ -20,9 +20,7 @@ public class HomeBuild : MonoBehaviour
     }
     public Transform mTransform;
     /// <summary>
-    /// Shared by all instances. Create stores the last instantiated prefab here, and both SetModel
-    /// and the MedicalTent branch of CreateLevelPlate read it, so they act on whichever building
-    /// was created most recently and not on this one.
+    /// Shared by all instances. Create stores the last instantiated prefab here.
     /// </summary>
     static GameObject obj = null;
     BuildingDatabase buildingDatabase;
@@ -290,10 +288,8 @@ public class HomeBuild : MonoBehaviour
 
     public void SetModel()
     {
-        // This uses the static obj, which is the last prefab Create made. The HomeBuild component
-        // it adds is a second instance, with its own Awake.
-        mTransform = obj.transform;
-        mTransform.gameObject.AddComponent<HomeBuild>();
+        // This uses this building's own object, which already carries this HomeBuild.
+        mTransform = transform;
     }
 
     /// <summary>
@@ -478,11 +474,11 @@ public class HomeBuild : MonoBehaviour
                 levelTextPosition.y = 0.15f;
                 levelTextPosition.z = -0.66f;
             }
-            // A MedicalTent's plate is attached to the static obj, the latest created prefab, and
-            // not to the grid tile.
+            // A MedicalTent's plate is attached to this building's own transform, and not to the
+            // grid tile.
             if (buildingData.Type == eBuildingType.MedicalTent)
             {
-                plateTransform.parent = obj.transform;
+                plateTransform.parent = mTransform;
             }
             else
             {
