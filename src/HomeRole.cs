@@ -72,6 +72,8 @@ public class HomeRole
 	public void EndAnim()
 	{
 		AnimationManager.instance.Remove(animation);
+		MoveManager.instance.Remove(moveEntity);
+		moveEntity = null;
 	}
 	
 		
@@ -571,7 +573,7 @@ public class HomeRole
 
     /// <summary>
     /// Called when a move finishes: the target becomes the current point, and the next leg starts
-    /// at once, before the flags below are set for the following Check.
+    /// at once unless the point has a stay time, before the flags below are set for the following Check.
     /// </summary>
     private void MoveCallBack(MoveEntity move, object data)
     {
@@ -585,14 +587,20 @@ public class HomeRole
 
 			//设置人物朝向
 			SetDirection();
-			SetMove();
+			if (nowPathPoint.Time <= 0)
+			{
+				SetMove();
+			}
 		}else
 		{
 			//设置目标
 			SetTarget(1);
 			//设置人物朝向
 			SetDirection();
-			SetMove(1);
+			if (nowPathPoint.Time <= 0)
+			{
+				SetMove(1);
+			}
 		}
 		
 
