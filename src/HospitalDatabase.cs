@@ -155,10 +155,10 @@ public class HospitalDatabase
 			{
 				for(int sortIndex = 0; sortIndex < orderTypeList.Count - 1 - index; sortIndex++)
 				{
-					if(orderTypeList[index] < orderTypeList[sortIndex])
+					if(orderTypeList[sortIndex] > orderTypeList[sortIndex + 1])
 					{
-						et_temp = orderTypeList[index];
-						orderTypeList [index] = orderTypeList [sortIndex];
+						et_temp = orderTypeList[sortIndex + 1];
+						orderTypeList [sortIndex + 1] = orderTypeList [sortIndex];
 						orderTypeList [sortIndex] = et_temp;
 					}
 				}
@@ -290,6 +290,7 @@ public class HospitalDatabase
 			//根据当前时间与开始时间的间隔计算可收取士兵数量
 			int time = DatabaseManager.SysTime - curStartTimer;
 			ArmyConfig _armyCfg = DatabaseManager.ArmyDatabase.GetArmyCfgByType (curCuringArmyType);
+			curCollectNum = 0;
 			if (time > curCuringArmyTimer) {
 				curCollectNum += 1;
 			}
@@ -527,9 +528,9 @@ public class HospitalDatabase
 	{
 		bool isHas = false;
 		//判断所有伤兵
-		List<int> typeList = new List<int> (curHurtSoldier.Values);
+		List<eArmyType> typeList = new List<eArmyType> (curHurtSoldier.Keys);
 		for (int i = 0; i < typeList.Count; i++) {
-			if (typeList [i] != (int)curCuringArmyType && GetCuredSoldierByType((eArmyType)typeList[i]) > 0 && GetHurtSoldierByType((eArmyType)typeList[i]) == 0) {
+			if (typeList [i] != curCuringArmyType && GetCuredSoldierByType(typeList[i]) > 0 && GetHurtSoldierByType(typeList[i]) == 0) {
 				isHas = true;
 				break;
 			}
