@@ -257,10 +257,10 @@ public class InformationItem : ScrollItem
                 }
 
                 // For type 5 mails, while a guide is running, this item is registered as guide
-                // step 403.
+                // step 404.
                 if (systemData.type == 5 && GuideManager.instance.IsOtherGuide)//联盟帮助
                 {
-                    GuideManager.instance.Add(403, mGameObject);
+                    GuideManager.instance.Add(404, mGameObject);
                 }
             }
             else
