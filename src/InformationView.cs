@@ -661,6 +661,7 @@ public class InformationView : View, IMessage
             }
             else
             {
+                DatabaseManager.InformationDatabase.infoSelecteIdList.Clear();
                 if (DatabaseManager.InformationDatabase.selectedIdList.Count > 0)
                 {
                     DatabaseManager.InformationDatabase.selectedIdList.Clear();
@@ -748,6 +749,7 @@ public class InformationView : View, IMessage
         DatabaseManager.InformationDatabase.selectedIdList.Clear();
         DatabaseManager.InformationDatabase.infoSelectedIdList.Clear();
         DatabaseManager.InformationDatabase.allianceInviteList.Clear();
+        DatabaseManager.InformationDatabase.infoSelecteIdList.Clear();
         isAllSelect = false;
 
         if (scrollDatas != null && scrollDatas.Count > 0)
