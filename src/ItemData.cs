@@ -50,7 +50,8 @@ public class ItemData : IComparable<ItemData>
 	    {
 	        var mc = DatabaseManager.EquipmentDatabase.GetMaterialConfig(cfg.description);
             List<int> idlist = GetMaterialSource(mc.getPlace);
-            if (idlist[0] == 0) Description = LanguageManager.Instance.GetLanguage("MaterialSourceStore");
+            if (idlist == null) { /* no source listed; keep the description */ }
+            else if (idlist[0] == 0) Description = LanguageManager.Instance.GetLanguage("MaterialSourceStore");
             else
             {
                 var monsterConfig = DatabaseManager.MapDatabase.GetMonsterConfig(idlist[0]);
