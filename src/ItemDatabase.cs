@@ -114,11 +114,10 @@ public class ItemDatabase
 				List<int> valueType = buffCfg.valueType;				//属性加成类型
 				for (int j = 0; j < attValue.Count; j++) 
 				{
-					// Each entry adds attValue[0], not attValue[j], so a buff with two entries
-					// adds its first value twice.
+					// Each entry adds its own value, attValue[j], by its own value type.
 					if (valueType[j] == 1) //绝对值
 					{
-						value += attValue[0];
+						value += attValue[j];
 					}
 					else if (valueType[j] == 2) //百分比 
 					{
@@ -126,7 +125,7 @@ public class ItemDatabase
 						// passed in, rounded up. Example: base 1200 with attValue 500 gives 1200 *
 						// 0.05 = 60.
 						long baseValue = GetArmyParamValue(armyCfg, addParam);
-						float percentVlue = attValue[0] / 10000f;//百分比
+						float percentVlue = attValue[j] / 10000f;//百分比
 						value += Mathf.CeilToInt(baseValue * percentVlue);
 					}
 				}
