@@ -67,6 +67,7 @@ public class ItemDetailsView : View
 	private void SetBackageItem (ItemData data)
 	{
 		itemData = data;
+		isSiege = false;
 		// The background is placed lower when the compose button has to be shown.
 		Expand.SetLocalPositionY (mSprBg2.transform, itemData.Access != eItemAccess.CompoundGem ? 50 : -7);
 		mBtnCompound.SetActive (itemData.Access == eItemAccess.CompoundGem);
