@@ -99,8 +99,9 @@ public class LoginView : View
     void OnClikEnter(GameObject go)
     {
         string ip = m_Inp_IP.value;
-        // int.Parse throws on empty or non-numeric port text.
-        int port = int.Parse( m_Inp_Port.value);
+        // Empty or non-numeric port text falls back to the default port.
+        int port;
+        if (!int.TryParse(m_Inp_Port.value, out port)) port = PORT;
         PlayerPrefs.SetString("IP", ip);
         PlayerPrefs.SetInt("PROT", port);
 
@@ -123,7 +124,8 @@ public class LoginView : View
     {
         string ip = m_Inp_IP.value;
         // Visitor login skips the account check and connects using the entered address only.
-        int port =int.Parse( m_Inp_Port.value);
+        int port;
+        if (!int.TryParse(m_Inp_Port.value, out port)) port = PORT;
 
         PlayerPrefs.SetString("IP", ip);
         PlayerPrefs.SetInt("PROT", port);
