@@ -182,7 +182,7 @@ public class MapBlackLand
                     if (x1 == xbeg)//起始点在内侧边上
                         side_out_beg = 0;
                     else
-                        side_out_beg = xend - x1;           
+                        side_out_beg = xbeg - x1;           
                 }
                 else//走左侧
                 {
