@@ -397,8 +397,8 @@ public class MapDatabase
             mapData.mapMonster = mapMonster;
         }
         mapMonster.ResetData(data, GetMonsterConfig(data.monster_id));
-        // MapMonstersList holds pooled MapData references; an entry is added once and is not
-        // removed here when the tile is later freed or reused.
+        // MapMonstersList holds pooled MapData references; an entry is added once and is dropped
+        // by RemoveMapData when the tile is freed.
         if (!MapMonstersList.Contains(mapData))
         {
             MapMonstersList.Add(mapData);
@@ -407,8 +407,8 @@ public class MapDatabase
     }
 
     /// <summary>
-    /// RemoveAllMonster walks MapMonstersList by index while RemoveMapMonster only touches mapDic,
-    /// so the list itself is not shortened during the loop.
+    /// RemoveAllMonster walks MapMonstersList backwards because freeing a tile drops it from the
+    /// list; only entries still held in mapDic as monsters are removed.
     /// </summary>
     public void RemoveAllMonster()
     {
@@ -416,10 +416,16 @@ public class MapDatabase
         {
             return;
         }
-        for (int i = 0; i < MapMonstersList.Count; i++)
+        for (int i = MapMonstersList.Count - 1; i >= 0; i--)
         {
-            RemoveMapMonster(MapMonstersList[i].posX, MapMonstersList[i].posY);
+            MapData monster = MapMonstersList[i];
+            MapData current;
+            if (mapDic.TryGetValue(monster.posX + "_" + monster.posY, out current) && current == monster && monster.type == eMapType.Monster)
+            {
+                RemoveMapMonster(monster.posX, monster.posY);
+            }
         }
+        MapMonstersList.Clear();
     }
     #endregion
     #region 联盟建筑数据处理
@@ -735,8 +741,8 @@ public class MapDatabase
             int posUX, posVY;
             int key;
             string gridKey;
-            // myTerritoryRangeHS stores no owner, so removing this alliance's tiles also clears a
-            // tile that another of its own buildings still covers.
+            // myTerritoryRangeHS stores no owner, so a tile is kept while another tag of this
+            // alliance remains on it.
             bool isMyAlliance = DatabaseManager.PlayerDatabase.Player.allianceId.Equals(allianceId);
             string gridAllianceId = allianceId + "_" + (short)type;
             List<string> gridKeys;
@@ -770,7 +776,7 @@ public class MapDatabase
                     aTerrritoryRangeList[0] = 1;
                     aTerrritoryRangeList.Remove(key);
                 }
-                if (isMyAlliance)
+                if (isMyAlliance && !HasAllianceTag(gridKey, allianceId))
                 {
                     myTerritoryRangeHS.Remove(gridKey);
                 }
@@ -780,6 +786,56 @@ public class MapDatabase
             if (aTerrritoryRangeList != null && aTerrritoryRangeList.Count <= 1)
             {
                 allianceTerritoryRangeDic.Remove(allianceId);
+            }
+        }
+    }
+    private bool HasAllianceTag(string gridKey, string allianceId)
+    {
+        List<string> gridKeys;
+        if (!gridTerritoryRangeDic.TryGetValue(gridKey, out gridKeys))
+        {
+            return false;
+        }
+        string prefix = allianceId + "_";
+        for (int i = 0; i < gridKeys.Count; i++)
+        {
+            if (gridKeys[i].StartsWith(prefix, StringComparison.Ordinal))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    private void RemoveOccupyTerritoryRange(int posX, int posY, eAlliBuildType type, string allianceId)
+    {
+        if (type == eAlliBuildType.SuperGoldOre ||
+           type == eAlliBuildType.SuperIronOre ||
+           type == eAlliBuildType.SuperQuarry ||
+           type == eAlliBuildType.SuperSawmill ||
+           type == eAlliBuildType.Warehouse ||
+           type == eAlliBuildType.CofC)
+        {
+            bool isMyAlliance = DatabaseManager.PlayerDatabase.Player.allianceId.Equals(allianceId);
+            string gridAllianceId = allianceId + "_" + (short)type;
+            int[] dire = (posX % 2 == 0 ? HexUtils.even1 : HexUtils.radix1);
+            List<string> gridKeys;
+            string gridKey;
+            for (int i = 0; i < dire.Length; i += 2)
+            {
+                gridKey = (posX + dire[i]) + "_" + (posY + dire[i + 1]);
+                if (gridTerritoryRangeDic.TryGetValue(gridKey, out gridKeys))
+                {
+                    gridKeys.Remove(gridAllianceId);
+                    if (gridKeys.Count <= 0)
+                    {
+                        gridTerritoryRangeDic.Remove(gridKey);
+                    }
+                }
+                if (isMyAlliance && !HasAllianceTag(gridKey, allianceId))
+                {
+                    myTerritoryRangeHS.Remove(gridKey);
+                }
             }
         }
     }
@@ -1252,11 +1308,25 @@ public class MapDatabase
             {
                 RemoveOccupyPos(mapData);
                 RemoveTerritoryRange(mapData.posX, mapData.posY, mapData.mapAlliance.type, mapData.mapAlliance.allianceId);
+                RemoveOccupyTerritoryRange(mapData.posX, mapData.posY, mapData.mapAlliance.type, mapData.mapAlliance.allianceId);
+                // Flags of one alliance share one tag, so the rings of its flags still on the map
+                // are claimed again where the removed flag's ring overlapped them.
+                if (mapData.mapAlliance.type == eAlliBuildType.Flag)
+                {
+                    foreach (MapData other in mapDic.Values)
+                    {
+                        if (other.type == eMapType.Alliance && other.mapAlliance.isRange == 1 && other.mapAlliance.allianceId == mapData.mapAlliance.allianceId)
+                        {
+                            SetTerritoryRange(other.posX, other.posY, other.mapAlliance.type, other.mapAlliance.allianceId);
+                        }
+                    }
+                }
             }
             else if (mapData.type == eMapType.Obstacle)
             {
                 RemoveObstaclePos(mapData);
             }
+            MapMonstersList.Remove(mapData);
             MapData.AddToPool(mapData);
         }
     }
