@@ -184,7 +184,7 @@ public class MapGridEffect
 	}
 
 	/// <summary>
-	/// Releases the castle effects and the white flag so this object can serve the next tile.
+	/// Releases the castle and resource effects and the white flag so this object can serve the next tile.
 	/// </summary>
 	public void Clear()
 	{
@@ -198,12 +198,16 @@ public class MapGridEffect
 			RemoveEffect(ref freeWar);
 		}
 
+		RemoveEffect(ref res_freeWar);
+
 		RemoveWhiteFlag();
 
 		if(reverseSpy != null)
 		{
 			RemoveEffect(ref reverseSpy);
 		}
+
+		RemoveEffect(ref Resource_Spy);
 	}
 	
 	public void Dispose()
