@@ -323,10 +323,13 @@ public class MapGridLogic : IMessage
         {
             if (mapGrid != null)
             {
-                gridDic.Remove(key);
+                bool fromGridDic = gridDic.Remove(key);
                 RemoveMonsterGrid(key);
                 monstergridDic.Remove(key);
-                AddToPool(mapGrid);
+                if (fromGridDic)
+                {
+                    AddToPool(mapGrid);
+                }
             }
         }
     }
