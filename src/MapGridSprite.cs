@@ -29,6 +29,7 @@ public class MapGridSprite
         if (pools.Count > 0)
         {
             mapGridSprite = pools.Pop();
+            mapGridSprite.mTransform.parent = container;
         }
         else
         {
