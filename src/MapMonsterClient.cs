@@ -303,7 +303,7 @@ public class MapMonsterClient : IMessage
         else
         {
             //没有结束行走则每帧一次移动管理
-            if(action.Equals("IsWalk"))
+            if("IsWalk".Equals(action))
             {
                 SetMove();
             }
