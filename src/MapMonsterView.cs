@@ -133,7 +133,7 @@ public class MapMonsterView : View, IMessage {
         // Types 1 to 5 are listed, skipping the type of the monster shown, so the list holds up to
         // four rows.
         for (int i = 1; i < 6; i++) {
-            if (i == (int)monsterData.type) {
+            if (monsterData != null && i == (int)monsterData.type) {
                 continue;
             }
             int restTime = DatabaseManager.MapDatabase.GetTimeByMonsterType(i);
