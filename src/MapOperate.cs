@@ -1025,7 +1025,10 @@ public class MapOperate
                     // The current siege march is looked up only when OK is pressed, so a march
                     // that ended while the dialog was open gives null here.
                     BattleData battleData = DatabaseManager.BattleDatabase.GetCurBattleSiege();
-                    Client.Instance.ClientSender.SendCallBackMarch(battleData.idBytes);
+                    if (battleData != null)
+                    {
+                        Client.Instance.ClientSender.SendCallBackMarch(battleData.idBytes);
+                    }
                 };
                 string reqMsg = LanguageManager.Instance.GetLanguage("MapBattleQueueCollectBackMsg");
                 UIManager.Dialog(string.Empty,reqMsg,LanguageManager.Instance.GetLanguage("OK"),callback,true);
