@@ -356,8 +356,8 @@ public class MarketDatabase
         }
         else//不为第1位置,则起点为前一个
         {
-            // The start is the city in the previous slot. Its position comes from selectedCityList
-            // only, and an id not found there gives (0,0).
+            // The start is the city in the previous slot. Its position comes from selectedCityList,
+            // then cityList, and an id found in neither gives (0,0).
             GetCityPos(selectCity[targetIndex - 1], out startX, out startY);
         }
         return MathUtil.GetMapDistance(startX, startY, targetX, targetY);
@@ -670,7 +670,16 @@ public class MarketDatabase
             {
                 posX = selectedCityList[i].posX;
                 posY = selectedCityList[i].posY;
-                break;
+                return;
+            }
+        }
+        for (int i = 0, count = cityList.Count; i < count; i++)
+        {
+            if (cityList[i].id == id)
+            {
+                posX = cityList[i].posX;
+                posY = cityList[i].posY;
+                return;
             }
         }
     }
