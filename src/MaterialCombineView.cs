@@ -123,9 +123,9 @@ public class MaterialCombineView : View, IMessage
         if (cmd == 7110)
         {
             ShowMatInfo();
-            // After a server update this uses crtIndex, which is 0 if no icon was clicked since
-            // opening. Index 0 falls into the middle-tier branch of SetBtnState.
-            SetBtnState(crtIndex);
+            // After a server update this uses the selected tier's color, which matches the clicked
+            // icon or the material the view was opened on.
+            SetBtnState(mMaterialCfg.color);
         }
     }
 
@@ -270,7 +270,7 @@ public class MaterialCombineView : View, IMessage
                 string monName = LanguageManager.Instance.GetLanguage(monCfg.name.ToString());
                 // Monster name is wrapped in its own color tag and then restores the base color.
                 // Level is passed as an extra format argument for the localized template.
-                mLabDestination.text = string.Format("[521900]" + LanguageManager.Instance.GetLanguage("MaterialSourceMonster"), string.Format("[335e1f]" + monName + "[521900]", monCfg.level));
+                mLabDestination.text = string.Format("[521900]" + LanguageManager.Instance.GetLanguage("MaterialSourceMonster"), "[335e1f]" + monName + "[521900]", monCfg.level);
             }
         }
     }
