@@ -11,6 +11,9 @@ public class Message
     // 存放事件字典当派发事件时将全部存放的方法调用
     protected Dictionary<int, List<IMessage>> msgDic;
 
+    // 正在派发的嵌套层数，嵌套派发时不压缩列表
+    private int dispatchDepth;
+
     public Message()
     {
         msgDic = new Dictionary<int, List<IMessage>>();
@@ -66,18 +69,30 @@ public class Message
             // the next Send.
             int count = list.Count;
             int i = 0;
-            while (i < count)
+            dispatchDepth++;
+            try
             {
-                if (list[i] != null)
+                while (i < count)
                 {
-                    list[i].RecvMsg(cmd, data);
-                    i++;
+                    if (list[i] != null)
+                    {
+                        list[i].RecvMsg(cmd, data);
+                        i++;
+                    }
+                    else if (dispatchDepth > 1)
+                    {
+                        i++;
+                    }
+                    else
+                    {
+                        list.RemoveAt(i);
+                        count--;
+                    }
                 }
-                else
-                {
-                    list.RemoveAt(i);
-                    count--;
-                }
+            }
+            finally
+            {
+                dispatchDepth--;
             }
             // A cmd whose handlers were all removed is dropped only when it is next sent.
             if (count <= 0)
