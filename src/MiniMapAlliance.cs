@@ -39,9 +39,9 @@ public class MiniMapAlliance
 						posY = list [i].iY;
 						if (posX < 0|| posY < 0)
 								continue;
-						// Both x and y must differ from the player's, so a member sharing either
-						// row or column with the player gets no marker.
-						if (posX != player.posX && posY != player.posY) {
+						// Only a member on the player's own tile is skipped; sharing a
+						// row or column with the player still gets a marker.
+						if (posX != player.posX || posY != player.posY) {
 								miniMapSprite = new MiniMapSprite (container);
 								MapUtils.MiniMapGridToWorld (posX, posY, out pos.x, out pos.z);
 								miniMapSprite.SetData (posX, posY, "Tex_posAlliMember", ref pos, 0.25f, 0.35f, 0.5f, 0.7f);
