@@ -519,7 +519,8 @@ public class MissionDatabase
 			MissionConfigsList.Add(data);
 		}
 		finishCount = body.completenum;
-		reftime = body.reftime +DatabaseManager.SysTime;
+		body.reftime = body.reftime + DatabaseManager.SysTime;
+		reftime = body.reftime;
 
 		sortList = SortList(MissionConfigsList);
 		Message.instance.Send(6007, sortList);
@@ -538,7 +539,7 @@ public class MissionDatabase
 			data = new MissionData(body.missionbarOne[i].mindex, config);
 			MissionConfigsList.Add(data);
 		}
-		reftime = body.reftime + DatabaseManager.SysTime;
+		reftime = body.reftime;
 		sortList = SortList(MissionConfigsList);
 		Message.instance.Send(6007, sortList);
 	}
@@ -619,7 +620,7 @@ public class MissionDatabase
 		}
 	
 		// The final Sort reorders everything by owned count, descending, which overrides the
-		// met/unmet split made above. The comparer never returns 0, even for equal items.
+		// met/unmet split made above. The comparer returns 0 for equal counts.
 		NewSortList.Sort(Sort);
 		return NewSortList;
 	}
@@ -650,7 +651,7 @@ public class MissionDatabase
 		{
 			return -1;
 		}
-		return 1;
+		return num1 < num2 ? 1 : 0;
 	}
 	
 	

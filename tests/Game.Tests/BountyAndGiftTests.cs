@@ -60,7 +60,7 @@ public class BountyAndGiftTests
 
         Assert.Contains(Board + "Top/Lbl_Title \"Bounty Missions\"", opened);
         Assert.Contains(Board + "Bottom/Lab_TodayTaskCount \"Missions left today: 10\"", opened);
-        Assert.Contains(Board + "Bottom/TaskContainer/Task2/Lab_Name \"Gold for the Guild\"", opened);
+        Assert.Contains(Board + "Bottom/TaskContainer/Task2/Lab_Name \"Timber Order\"", opened);
         Assert.Equal(fragments - 2, fragmentsAfter);
         Assert.Equal(packs + 1, packsAfter);
         Assert.Equal(1, (int)GameSession.Server.State["bounties"]["completenum"]);
