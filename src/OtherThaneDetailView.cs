@@ -228,21 +228,31 @@ public class OtherThaneDetailView : View, IMessage
         string nickStr = GameUtils.BytesToString(queryLordInfo.nickname);
         string shortNameStr = GameUtils.BytesToString(queryLordInfo.shortname);
         int lvl = queryLordInfo.level;
-        // Slot buttons are matched by their place in the button list. Indices below the old-list
-        // count open an old item; the rest are shifted past it into the new list.
+        // Slot buttons are matched by their place in the button list. Each slot opens the item that
+        // SetEquipment shows there: an old-list item of the slot's type first, otherwise a new one.
         int index = _EquipBtnList.IndexOf(go);
-        if (index < _equips.Count)
+        PBEquipment equip = null;
+        for (int k = 0; k < _equips.Count; k++)
+        {
+            if (DatabaseManager.EquipmentDatabase.GetEquipmentConfig(_equips[k].id).type.Equals(index + 1))
+                equip = _equips[k];
+        }
+        if (equip != null)
         {
             int slot = index + 1;
-            PBEquipment equip = _equips[index];
             UIManager.Instance.ShowDialog(UIConfig.ThaneEquipDetailView, (int)ThaneEquipDetailType.Other, equip, slot, nickStr, shortNameStr, lvl);
 
         }
         else
         {
-            index -= _equips.Count;
-            PBNewEquipment equip = _equipNews[index];
-            UIManager.Instance.ShowDialog(UIConfig.ThaneEquipDetailView, (int)ThaneEquipDetailType.OtherNew, equip, nickStr, shortNameStr, lvl);
+            PBNewEquipment equipNew = null;
+            for (int k = 0; k < _equipNews.Count; k++)
+            {
+                if (DatabaseManager.EquipmentDatabase.GetEquipmentNewConfig(_equipNews[k].cigid).type.Equals(index + 1))
+                    equipNew = _equipNews[k];
+            }
+            if (equipNew != null)
+                UIManager.Instance.ShowDialog(UIConfig.ThaneEquipDetailView, (int)ThaneEquipDetailType.OtherNew, equipNew, nickStr, shortNameStr, lvl);
         }
     }
 
