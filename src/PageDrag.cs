@@ -126,6 +126,9 @@ public class PageDrag : MonoBehaviour
 
     private void OnDestroy()
     {
+        UICamera.onDragStart -= OnDragPageStart;
+        UICamera.onDrag -= OnDragPage;
+        UICamera.onDragEnd -= OnDragPageEnd;
         dictPage.Clear();
         dictPage = null;
     }
