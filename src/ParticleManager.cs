@@ -213,9 +213,18 @@ public class ParticleManager
     /// </summary>
     public void Remove(ParticleEntity data)
     {
-        // Records without a live object are ignored.
-        if (data == null || data.gameObject == null)
+        if (data == null)
             return;
+
+        // Records whose object is already gone are only dropped from the lists.
+        if (data.gameObject == null)
+        {
+            particles.Remove(data);
+            List<ParticleEntity> stale;
+            if (particleDic.TryGetValue(data.id, out stale))
+                stale.Remove(data);
+            return;
+        }
 
         // Untimed effects are not in particles, so nothing is found for them here. After this call
         // the record goes back into pools and can be handed out by the next Add, so callers must
