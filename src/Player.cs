@@ -263,10 +263,10 @@ public class Player
             case eEquipParam.Wood:
             case eEquipParam.Stone:
             case eEquipParam.Iron:
-                // Each resource bonus also adds the AllArmyCapacity entry.
-                if (equipParamDict.ContainsKey(eEquipParam.AllArmyCapacity))
+                // Each resource bonus also adds the AllResource entry.
+                if (equipParamDict.ContainsKey(eEquipParam.AllResource))
                 {
-                    param += equipParamDict[eEquipParam.AllArmyCapacity];
+                    param += equipParamDict[eEquipParam.AllResource];
                 }
                 break;
             default:
