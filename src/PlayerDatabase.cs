@@ -342,11 +342,20 @@ public class PlayerDatabase
 
             if (data.equipmentlist != null)
             {
-                // Plain equipment is always appended, whatever isAdd is.
+                // Plain equipment is appended when isAdd is true and dropped by equipmentid otherwise.
                 for (int i = 0, maxi = data.equipmentlist.Count; i < maxi; i++)
                 {
-                    this.pblist.Add(data.equipmentlist[i]);
-                    DatabaseManager.EquipmentDatabase.AddEquipment(data.equipmentlist[i]);
+                    if (isAdd)
+                    {
+                        this.pblist.Add(data.equipmentlist[i]);
+                        DatabaseManager.EquipmentDatabase.AddEquipment(data.equipmentlist[i]);
+                    }
+                    else
+                    {
+                        PBEquipment removed = data.equipmentlist[i];
+                        this.pblist.RemoveAll(e => e.equipmentid == removed.equipmentid);
+                        DatabaseManager.EquipmentDatabase.GetEquipListByType(0).RemoveAll(e => e.equipmentid == removed.equipmentid);
+                    }
                 }
             }
 
