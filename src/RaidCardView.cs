@@ -311,7 +311,7 @@ public class RaidCardView : View, IMessage
         {
             int result;
             int.TryParse(_input.value, out result);
-            result = Mathf.Clamp(result, 1, max);
+            result = Mathf.Clamp(result, 1, Mathf.Min(_curMax, max));
             _input.value = result.ToString();
 
             // Goes through the clamp in SelectNum, then the slider is moved to match, which fires
