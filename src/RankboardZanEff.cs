@@ -22,7 +22,11 @@ public class RankboardZanEff:MonoBehaviour
         // The second leg is timed at the speed of the first: a 200-unit first leg in 0.5 s is 400
         // per second, so a 600-unit second leg takes 1.5 s.
         float durantion2 = distance/(Vector3.Distance(from, mid)/duration1);
-        // Each play adds new tween components to the sprite instead of reusing old ones.
+        foreach (UITweener old in sp.GetComponents<UITweener>())
+        {
+            Destroy(old);
+        }
+        // Each play adds new tween components to the sprite; the previous play's are destroyed above.
         TweenPosition tween = sp.AddComponent<TweenPosition>();
         tween.from = from;
         tween.to = mid;
