@@ -595,9 +595,9 @@ public class RechargeDatabase
             List<int> shopItem = GetShopList(id);
             for (int i = 0; i < shopItem.Count; i++)
             {
-                ItemConfig cfg = GetShopItemConfig(shopItem[i]);
-                int sid = GetShopid(shopItem[i]);
+                int sid = shopItem[i];
                 ShopConfig ccfg = GetShopItemCfg(sid);
+                ItemConfig cfg = DatabaseManager.ItemDatabase.GetItemCfg(ccfg.item);
                 ShopItemData item = new ShopItemData();
                 item.SetItemData(cfg, ccfg);
                 list.Add(item);
@@ -710,7 +710,7 @@ public class RechargeDatabase
             {
                 if (cfg.shop == id && cfg.isView == 1)
                 {
-                    list.Add(cfg.item);
+                    list.Add(cfg.id);
                 }
             }
             return list;
