@@ -82,8 +82,10 @@ public class ReconInfoDetailView_CastleInfo : ScrollItem
 			AllianceBuildingConfig allianceconfig = DatabaseManager.AllianceBuildDatabase.GetBuildConfig(config.mData.iBuildID);
 			int maxHp = DatabaseManager.AllianceBuildDatabase.GetMaxHp(config.mData.iBuildID, config.mData.iBuildStatus);
 			int curHp = DatabaseManager.AllianceBuildDatabase.GetCurrentHp(config.mData.iIsHave, config.mData.iBeginTime, config.mData.iEndTime, config.mData.iBuildHPNow, maxHp, config.mData.time_stamp);
-			// Alliance bases pass raw coordinates and never set zoneId, so a tap uses whatever
-			// zone is left from earlier data (initially -1).
+			// Alliance bases pass raw coordinates; zoneId is taken from the scouted target's data,
+			// or is 0 (the own server) without it.
+			WarPlayer baseOwner = config.mData.spieder;
+			zoneId = baseOwner == null ? 0 : (baseOwner.door_zoneid == 0 ? baseOwner.zoneid : baseOwner.door_zoneid);
 			SetBaseReconTargetPos((int)config.mData.iBuildX, (int)config.mData.iBuildY, curHp, maxHp, armyAmount);
 		}
 		else if (config.baseInfo.reconType == ReconType.WeaponSiege)                      //侦查联盟攻城器械
