@@ -85,6 +85,10 @@ public class ReconInfoDetailView_TowerInfo : ScrollItem
 
 	private void SetTowerInfo(List<int> towerIds)
 	{
+		for (int i = 0; i < itemList.Count; i++)
+		{
+			itemList[i].SetActive(i < towerIds.Count);
+		}
 		for (int i = 0; i < towerIds.Count; i++)
 		{
 			// Only as many towers as there are rows (three) are shown; any extra ids are dropped.
