@@ -92,7 +92,7 @@ public class ScreenshotManager : MonoBehaviour
             var title = string.Format(LanguageManager.Instance.GetLanguage("share01"), DatabaseManager.PlayerDatabase.Player.nickName);
             var capiton = LanguageManager.Instance.GetLanguage("share02");
             var description = LanguageManager.Instance.GetLanguage("share03");
-            var url = url1 + "app_id=" + appId + "&link=" + pictureUrl + "&picture=" + pictureUrl + "&name=" + title + "&caption=" + capiton + "&description=" + description + "&redirect_uri=" + url2 + "&display=popup";
+            var url = url1 + "app_id=" + appId + "&link=" + System.Uri.EscapeDataString(pictureUrl ?? "") + "&picture=" + System.Uri.EscapeDataString(pictureUrl ?? "") + "&name=" + System.Uri.EscapeDataString(title ?? "") + "&caption=" + System.Uri.EscapeDataString(capiton ?? "") + "&description=" + System.Uri.EscapeDataString(description ?? "") + "&redirect_uri=" + System.Uri.EscapeDataString(url2) + "&display=popup";
             Debuger.Log(url);
             // The dialog is opened through ExtendManager; only the app id comes from the Facebook
             // SDK settings.
