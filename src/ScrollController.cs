@@ -222,7 +222,7 @@ public class ScrollController:UIScrollView{
     }
 
     public ScrollData GetData(int index) {
-        int i = index % 10;
+        int i = index;
         if (datas.Count > i) {
             return datas[i];
         }
@@ -275,7 +275,7 @@ public class ScrollController:UIScrollView{
                 return 1;
             }
         } else {
-            if (data.position + data.height > rect.y) {
+            if (data.position - data.height > rect.y) {
                 return -1;
             }
             if (data.position < rect.y - rect.height) {
@@ -352,8 +352,8 @@ public class ScrollController:UIScrollView{
                     float f1 = data.position + data.width;
                     float f2 = rect.x + rect.width;
                     if (f1 > f2) {
-                        movePos = rect.x - f1 + f2;
-                    } else if (f1 < scrollSize) {
+                        movePos = rect.x + f1 - f2;
+                    } else if (f1 > scrollSize) {
                         movePos = scrollSize - rect.width;
                     } else {
                         movePos = rect.x;
