@@ -148,8 +148,8 @@ public class SearchView : View, IMessage
     /// </summary>
     void GetLastMsg()
     {
-        OnClickIcon = lastOnClickItem;
         lastOnClickItem = GetLastOnClickItem();
+        OnClickIcon = lastOnClickItem;
         SetSubType(lastOnClickItem);
         // SubType 100 to 104 are resource icons and 1 to 5 are enemy icons, so a value above 6
         // means the resource tab.
@@ -303,7 +303,7 @@ public class SearchView : View, IMessage
             }
             // Icon 5 maps to SubType 100 and uses the diamond maximum; the other resource icons
             // use the resource maximum.
-            if (lastOnClickItem == 5)
+            if (SubType == 100)
             {
                 _mAllCount = MapSearchDiamondCount;
             }
@@ -374,6 +374,7 @@ public class SearchView : View, IMessage
         lastOnClickLevel = GetPlayerPrefs(index_Min);
         lastOnClickLevel = lastOnClickLevel == 0 ? 1 : lastOnClickLevel;
         SetSubType(index_Min);
+        OnClickIcon = index_Min;
         ShowBtn();
         SetLabelSizeByLan(Lab_Resource, true);
     }
