@@ -147,9 +147,9 @@ public class SimpleAnimation : BaseAnimation
 						newFrames [curindex] = frames [index];
 						curindex ++;
 					}
-					// The second loop walks backwards from mindex down to 1, so frame 0 is never
-					// copied and the last slot stays null; FrameSprite skips null entries.
-					for (int index = mindex; index >0; index --) {
+					// The second loop copies the frames before mindex in order, so the sequence is
+					// rotated to start at mindex.
+					for (int index = 0; index < mindex; index ++) {
 						newFrames [curindex] = frames [index];
 						curindex ++;
 					}
