@@ -129,6 +129,7 @@ public class SixdayRankView : View
             leftSprite.SetActive(true);
             rightSprite.SetActive(false);
             SetTab(true);
+            _HaveAlliance.SetActive(info.alliance_self != null);
         }
         else if (Page_index == 1)
         {
@@ -137,8 +138,8 @@ public class SixdayRankView : View
             leftSprite.SetActive(false);
             rightSprite.SetActive(true);
             SetTab(false);
-            // The own-alliance footer stays hidden on the reward tab and is shown again by
-            // SetAllianceInfo only on the next Enable, not when the user goes back to tab 0.
+            // The own-alliance footer stays hidden on the reward tab and is shown again when the
+            // user goes back to tab 0, if the player has an alliance.
             _HaveAlliance.SetActive(false);
         }
 
