@@ -100,8 +100,8 @@ public class SoundManager
         {
             data = sounds[i];
             // isRemove is set by Stop and by switching a type off. Time expiry applies only when
-            // time is positive, so looping sounds (time -1) end only through isRemove.
-            if (data.isRemove || (data.time > 0 && Time.realtimeSinceStartup > data.time))
+            // time is positive and the entry is not paused, so looping sounds (time -1) end only through isRemove.
+            if (data.isRemove || (!data.isPause && data.time > 0 && Time.realtimeSinceStartup > data.time))
             {
                 // A stopped sound never fires its callback; only natural expiry does. The callback
                 // is captured here because AddToPool clears callBack.
@@ -209,7 +209,7 @@ public class SoundManager
     /// </summary>
     public SoundEntity Play(string id, SoundType type, Transform transform, bool loop, float volume, float pitch, int priority, SoundCallBack callBack = null)
     {
-        SoundEntity data = Play(id, type, loop, volume, pitch, priority, null);
+        SoundEntity data = Play(id, type, loop, volume, pitch, priority, callBack);
         if (data != null)
         {
             Transform obj = data.soundObj.transform;
@@ -244,7 +244,7 @@ public class SoundManager
             data.isPause = false;
             // Example: a 2.5 s clip started at 100 s expires at 102.5 s. Looping sounds use -1 and
             // never expire by time.
-            data.time = loop ? -1 : Time.realtimeSinceStartup + clip.length;
+            data.time = loop ? -1 : Time.realtimeSinceStartup + clip.length / Mathf.Abs(pitch);
             data.callBack = callBack;
 
             // Records emptied by Clear have no object or source, so both are rebuilt here.
@@ -299,8 +299,10 @@ public class SoundManager
             if (data != null && data.type == type && data.isPause)
             {
                 // Pause also deactivates the object, so resuming reactivates it.
-                data.source.Play();
                 data.soundObj.SetActive(true);
+                data.source.UnPause();
+                if (data.time > 0)
+                    data.time = Time.realtimeSinceStartup + (data.source.clip.length - data.source.time) / Mathf.Abs(data.source.pitch);
                 data.isPause = false;
             }
         }
@@ -319,7 +321,7 @@ public class SoundManager
             if (data != null && data.type == type && !data.isPause)
             {
                 data.source.Pause();
-                // Paused entries stay in sounds and soundDic and keep their end time.
+                // Paused entries stay in sounds and soundDic; their end time is recomputed on resume.
                 data.soundObj.SetActive(false);
                 data.isPause = true;
             }
