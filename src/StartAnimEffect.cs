@@ -170,6 +170,8 @@ public class StartAnimEffect : IMessage
             // fire appears after the explosion.
             TimerManager.instance.Add((value) =>
             {
+                if (particles == null)
+                    return;
                 entity = ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_build_fire", -1, buildingsTf[0], true);
                 particles.Add(entity);
             }, 0.2f, 1);
