@@ -184,6 +184,7 @@ public class SystemInfoDetailsView : View, IMessage
             if (systemInfoData.rank != null)
                 msg += "\r\n------------------------------------------------------";
             needTranMsg = msg;
+            msgLab.text = "[3E1A05FF]" + (systemInfoData.isShowTranslated ? systemInfoData.messageTranslated : msg) + "[-]";
             if (systemInfoData.rank != null)
                 SetRank(systemInfoData.rank.tRank);
             msgScroll.ResetPosition();
