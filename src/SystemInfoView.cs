@@ -120,10 +120,13 @@ public class SystemInfoView : View, IMessage
     {
         // Undoes the select-mode shrink because SetData resets every row to not selected and
         // draggable.
-        if (scrollPanel.height != orignalPanelHeight)
+        if (Panel.activeSelf || scrollPanel.height != orignalPanelHeight)
         {
             panelHeight = orignalPanelHeight;
             Adaptive();
+            Panel.SetActive(false);
+            isAllSelect = false;
+            DatabaseManager.InformationDatabase.selectedIdList.Clear();
         }
 
         scrollCtl.SetParent(scrollCtl.gameObject);
