@@ -362,12 +362,8 @@ public class TechnologyItemController : MonoBehaviour,IMessage{
     public void SetItemLock(TechConfig wallTechConfig)
     {
         img_Icon.atlas = ResourceManager.instance.GetAtlas("NIcon", "NIconGrey");
-        // Like SetItemUnlock(TechConfig), this reads the icon from data.wallTechConfig rather than
-        // from the TechConfig parameter.
-        img_Icon.spriteName = DatabaseManager.TechnologyDatabase.GetWallTechIconById(data.wallTechConfig.id);
-        // The sprite name set on the line above is immediately overwritten with an empty string,
-        // so a locked TechConfig item never shows an icon from GetWallTechIconById.
-        img_Icon.spriteName = string.Empty;
+        // Like SetItemUnlock(TechConfig), this reads the icon id from the TechConfig parameter.
+        img_Icon.spriteName = DatabaseManager.TechnologyDatabase.GetWallTechIconById(wallTechConfig.id);
         float scale = 0.86f;
         img_Icon.transform.localPosition = new Vector3(1.6f, 20, 0);
         img_Icon.transform.localScale = Vector3.one * scale;
@@ -409,7 +405,7 @@ public class TechnologyItemController : MonoBehaviour,IMessage{
     public void SetItemUnlock(TechConfig wallTechConfig)
     {
         img_Icon.atlas = ResourceManager.instance.GetAtlas("NIcon", "NIcon");
-        img_Icon.spriteName = DatabaseManager.TechnologyDatabase.GetWallTechIconById(data.wallTechConfig.id);
+        img_Icon.spriteName = DatabaseManager.TechnologyDatabase.GetWallTechIconById(wallTechConfig.id);
         float scale = 0.86f;
         img_Icon.transform.localPosition=new Vector3(1.6f,20,0);
         img_Icon.transform.localScale = Vector3.one * scale;
