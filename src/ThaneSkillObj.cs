@@ -50,6 +50,8 @@ public class ThaneSkillObj : MonoBehaviour
     public void SetData(PlayerSkillConfig playerSkillConfig)
     {
         _skillData = playerSkillConfig;
+        TimerManager.instance.Remove(_timerCodeContinue);
+        TimerManager.instance.Remove(_timerCodeCooldown);
         // The label reflects state at call time; the countdowns below keep it updated once a
         // second.
         unlocked = DatabaseManager.PlayerDatabase.Player.level >= playerSkillConfig.unlock;
@@ -69,8 +71,8 @@ public class ThaneSkillObj : MonoBehaviour
                     _cooldownLabel.gameObject.SetActive(true);
                     _cooldownLabel.color = Color.green;
                     _cooldownLabel.text = LanguageManager.Instance.GetLanguage("SKILL_ACTIVING") + "\n" + TimerUtil.SecondsToFormatTime(continueTime);
-                    // Each call starts a new repeating timer and overwrites the stored code, so
-                    // calling SetData again before OnDisable leaves the earlier timer running.
+                    // Each call removes any earlier timer and then starts a new repeating timer,
+                    // storing its code.
                     _timerCodeContinue = TimerManager.instance.Add(dt =>
                     {
                         continueTime--;
@@ -110,6 +112,11 @@ public class ThaneSkillObj : MonoBehaviour
                             // StartCooldown checks the state again, so if the skill became ready
                             // in the meantime it starts no timer.
                             StartCooldown();
+                            if (isCooldown)
+                            {
+                                _iconSprite.color = Color.white;
+                                _cooldownLabel.gameObject.SetActive(false);
+                            }
                         }
 
                     }, 1, int.MaxValue, true);
