@@ -549,9 +549,9 @@ public class TrainSoldierView : View, IMessage
                 mDataList.Add(armyCfgs[i]);
             }
 
-            if (armyCfg != null && armyCfgs[i].armyType == armyCfg.armyType)
+            if (armyCfg != null && armyCfgs[i].type == 1 && armyCfgs[i].armyType == armyCfg.armyType)
             {
-                n = i;
+                n = mDataList.Count - 1;
             }
         }
 
@@ -1167,10 +1167,11 @@ public class TrainSoldierView : View, IMessage
                     };
                 }
             }
-           
+        }
+        if (ll != null)
+        {
             UIManager.Dialog("", content, null, ll, true);
         }
-        UIManager.Dialog("", content, null, ll, true);
 
     }
 
