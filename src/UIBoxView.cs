@@ -40,6 +40,7 @@ public class UIBoxView : View
     }
 
     int timeCode = -100;
+    List<int> timeCodes = new List<int>();
 
     void SetTime()
     {
@@ -70,9 +71,10 @@ public class UIBoxView : View
             var item = new SmithyEquipItem(go);
             itemList.Add(item);
             item.SetItem(list[j], j);
-            // Each item gets its own repeating timer, but timeCode keeps only the last one, so
-            // CloseBox removes just that one.
+            // Each item gets its own repeating timer; every code is kept so CloseBox removes them
+            // all.
             timeCode = TimerManager.instance.Add(delegate (int value) { item.SetTimer(); }, 0.001f, int.MaxValue, true);
+            timeCodes.Add(timeCode);
         }
         tweenScale.duration = 0.5f;
         tweenScale.PlayForward();
@@ -174,7 +176,11 @@ public class UIBoxView : View
             itemList[i].Dispose();
         }
         list = null;
-        TimerManager.instance.Remove(timeCode);
+        for (int i = 0; i < timeCodes.Count; i++)
+        {
+            TimerManager.instance.Remove(timeCodes[i]);
+        }
+        timeCodes.Clear();
 
     }
 }
