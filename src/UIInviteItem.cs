@@ -22,7 +22,7 @@ public class UIInviteItem : UIScrollViewItem
     private const int ALLIANCE_LIMIT_MEMBER_COUNT = 30;
     void Start()
     {
-
+        Init();
     }
 
     /// <summary>
