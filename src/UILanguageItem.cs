@@ -47,7 +47,11 @@ public class UILanguageItem : MonoBehaviour
     public void ToggleChange()
     {
         Debuger.Log(_Selected.value + language);
-        if (_SendModify == false) return;
+        if (_SendModify == false)
+        {
+            if (_Selected.value == false) _SendModify = true;
+            return;
+        }
         if (_Selected.value)
         {
             Client.Instance.ClientSender.AllianceModifyLanguage(language);
@@ -66,8 +70,7 @@ public class UILanguageItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Checking from code turns sending off for good on this item; unchecking leaves the flag as it
-    /// was.
+    /// Checking from code turns sending off on this item until it is next unchecked.
     /// </summary>
     public void SetToggleCheck(bool isCheckedOrNot)
     {
