@@ -28,6 +28,7 @@ public class WaitView : View
 
         // data[0] must be a boxed int if present. For command 2501 the mask is hidden, so clicks
         // pass through.
+        objMask.SetActive(true);
         if (data.Length > 0)
         {
             int cmd = (int)data[0];
