@@ -135,8 +135,7 @@ public class WarInfoDetailView : View, IMessage
     /// </summary>
     protected void NewAdaptive()
     {
-        int subY = GameMain.deviceHeight - GameMain.designHeight;
-        panel.SetRect(0, -(subY + panel.height + 100) * 0.5f, panel.width, panel.height + subY + 100);
+        panel.SetRect(0, -(panel.height + 100) * 0.5f, panel.width, panel.height + 100);
     }
 
     protected override void Dormancy()
@@ -145,9 +144,12 @@ public class WarInfoDetailView : View, IMessage
         Message.instance.Remove((int)global::Command.War_Report_Del_SC, this);
         Message.instance.Remove((int)global::Command.Chat_SC, this);
         Message.instance.Remove((int)global::Command.Chat_View_Del_SC, this);
-        // list is only created in InitDetailInfo; if the view goes dormant before any detail
-        // arrives, this Clear throws NullReferenceException.
-        list.Clear();
+        // list is only created in InitDetailInfo, so it is still null if the view goes dormant
+        // before any detail arrives.
+        if (list != null)
+        {
+            list.Clear();
+        }
 
         if (battleList != null)
         {
