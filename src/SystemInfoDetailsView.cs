@@ -465,11 +465,12 @@ public class SystemInfoDetailsView : View, IMessage
     private void BtnTransCallBack(GameObject obj)
     {
         // The flag flips before the cache check. On the first press no translation is cached yet,
-        // so it always starts a request, and the label updates only when the HTTP callback returns
-        // non-null data.
+        // so it always starts a request, and the flag and the label change only when the HTTP
+        // callback returns non-null data.
         systemInfoData.isShowTranslated = !systemInfoData.isShowTranslated;
         if (string.IsNullOrEmpty(systemInfoData.messageTranslated))
         {
+            systemInfoData.isShowTranslated = false;
             Debuger.Log("需要翻译的内容：" + needTranMsg);
             string url = DatabaseManager.ChatDatabase.SetTranslateUrl(needTranMsg);
             HttpManager.instance.Send(url, null, (data) =>
@@ -483,6 +484,7 @@ public class SystemInfoDetailsView : View, IMessage
                     systemInfoData.messageTranslated = result[0];
                     GameUtils.GetTextMapPos(ref systemInfoData.messageTranslated, "01aa02");
                     msgLab.text = "[3E1A05FF]" + systemInfoData.messageTranslated + "[-]";
+                    systemInfoData.isShowTranslated = true;
                 }
             });
         }
