@@ -236,6 +236,32 @@ public class AccountAndLordTests
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
+    /// <summary>
+    /// J002: a port field holding no number falls back to the port last logged in on, so the login
+    /// goes ahead instead of doing nothing.
+    /// </summary>
+    [Fact]
+    public void ALoginWithLettersInThePortFieldUsesTheLastPort()
+    {
+        GameSession.LoggedIn();
+        LordSteps.ToLogin();
+        GameSession.Type(Login + "Inp_port", "port");
+        GameSession.Type(Login + "Inp_Account", GameSession.Account);
+        GameSession.Click(Login + "Btn_Login");
+        bool loggedIn = GameSession.Frames(() => GameMain.instance.fsm.State == 2 && UIManager.Instance.IsShowView("MainUIView"), 30);
+        string screen = Scene.Screen();
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ContinueSignInView"), 3))
+        {
+            GameSession.Click("UIRoot/Secondary/ContinueSignInView/Center/Btn_Close");
+        }
+        // Back to the test server's port typed again, should the login not have gone ahead.
+        if (!loggedIn) GameSession.Type(Login + "Inp_port", GameSession.Server.GamePort.ToString());
+        GameSession.LoggedIn();
+
+        Assert.True(loggedIn, screen);
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+    }
+
     [Fact]
     public void ALoginOfTheAccountOnAnotherDeviceOffersThisOneALoginAgain()
     {
