@@ -355,6 +355,7 @@ public class SearchView : View, IMessage
         lastOnClickLevel = lastOnClickLevel == 0 ? 1 : lastOnClickLevel;
         lastOnClickItem = GetLastOnClickItem();
         SetSubType(index_Max);
+        OnClickIcon = index_Max;
         ShowBtn();
         SetLabelSizeByLan(Lab_Resource, false);
     }
