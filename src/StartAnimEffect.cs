@@ -181,6 +181,8 @@ public class StartAnimEffect : IMessage
             ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_jianzhu_baozha", 0, buildingsTf[1], true);
             TimerManager.instance.Add((value) =>
             {
+                if (particles == null)
+                    return;
                 entity = ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_build_fire", -1, buildingsTf[1], true);
                 particles.Add(entity);
             }, 0.2f, 1);
@@ -191,6 +193,8 @@ public class StartAnimEffect : IMessage
             ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_jianzhu_baozha", 0, buildingsTf[2], true);
             ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_jianzhu_baozha", 0, buildingsTf[3], true);
             TimerManager.instance.Add((value) => {
+                if (particles == null)
+                    return;
                 entity = ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_build_fire", -1, buildingsTf[2], true);
                 particles.Add(entity);
                 entity = ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_build_fire", -1, buildingsTf[3], true);
@@ -202,6 +206,8 @@ public class StartAnimEffect : IMessage
             ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_chuan_baozha", 0, chuanBlastTf, true);
             TimerManager.instance.Add((value) =>
             {
+                if (particles == null)
+                    return;
                 entity = ParticleManager.instance.Add("Prefabs/Effect", "Eft_piantou_chuan_fire", -1, chuanTf, true);
                 particles.Add(entity);
             }, 0.2f, 1);
