@@ -36,6 +36,30 @@ public class MapAndDragonTests
         Assert.True(UIManager.Instance.IsShowView("MainUIView"));
     }
 
+    /// <summary>
+    /// J112: on another lord's profile, a tap on an empty equipment slot (Lady Ash wears nothing)
+    /// opens nothing and throws nothing.
+    /// </summary>
+    [Fact]
+    public void ATapOnAnEmptyEquipmentSlotOfALordsProfileOpensNothing()
+    {
+        GameSession.LoggedIn();
+        int exceptions = EngineLoop.Exceptions.Count;
+        GameSession.Click(MainUI + "Bottom/Chat");
+        Assert.True(GameSession.Frames(() => HeadOf("Lady Ash") != null));
+        GameSession.Click(HeadOf("Lady Ash"));
+        Assert.True(GameSession.Frames(() => UIManager.Instance.IsShowView("OtherThaneDetailView")
+            && Scene.Find(Lord + "Top/Label_Name").GetComponent<UILabel>().enabled));
+        GameSession.Click(Lord + "Top/Bg2/Equipments/Slot1/Add1");
+        GameSession.Frames(() => false, 1);
+        bool opened = UIManager.Instance.IsShowView("ThaneEquipDetailView");
+        GameSession.Click(Lord + "Top/Btn_Back");
+        if (GameSession.Frames(() => UIManager.Instance.IsShowView("ChatView"), 1)) GameSession.Click("UIRoot/Default/ChatView/Top/Btn_Back");
+        Assert.True(GameSession.AtHome(), Scene.Screen());
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
+        Assert.False(opened);
+    }
+
     private const string Lord = "UIRoot/Default/OtherThaneDetailView/";
 
     /// <summary>
