@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message AccountStatusRes (2704), as ClientReceiver.5.cs uses it: one AccountType per
+    /// Reply message AccountStatusRes (2704), as ClientReceiver.AccountProfile.cs uses it: one AccountType per
     /// login type the player's game is bound to or was unbound from.
     /// </summary>
     [Serializable, ProtoContract(Name="AccountStatusRes")]

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message to CS_ACTIVE_TALENT (3003), as ClientReceiver.16.cs uses it: the result and the talent
+    /// Reply message to CS_ACTIVE_TALENT (3003), as ClientReceiver.IconAndTalents.cs uses it: the result and the talent
     /// now active at that unlock level.
     /// </summary>
     [Serializable, ProtoContract(Name="ActiveTalentRes")]

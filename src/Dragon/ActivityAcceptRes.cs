@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityAcceptRes, as ClientReceiver.3.cs uses it.
+    /// Reply message ActivityAcceptRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityAcceptRes")]
     public partial class ActivityAcceptRes : IExtensible

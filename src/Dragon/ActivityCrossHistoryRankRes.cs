@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityCrossHistoryRankRes, as ClientReceiver.3.cs uses it.
+    /// Reply message ActivityCrossHistoryRankRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityCrossHistoryRankRes")]
     public partial class ActivityCrossHistoryRankRes : IExtensible

@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityCrossRankRes, as ClientReceiver.3.cs and PVPSelfRankView use it: the lords ranked and the player's own rank.
+    /// Reply message ActivityCrossRankRes, as ClientReceiver.ActivitiesAndLegions.cs and PVPSelfRankView use it: the lords ranked and the player's own rank.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityCrossRankRes")]
     public partial class ActivityCrossRankRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityMainShowRes, as ClientReceiver.3.cs uses it.
+    /// Reply message ActivityMainShowRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityMainShowRes")]
     public partial class ActivityMainShowRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityReceiveAwardRes, as ClientReceiver.3.cs uses it.
+    /// Reply message ActivityReceiveAwardRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityReceiveAwardRes")]
     public partial class ActivityReceiveAwardRes : IExtensible

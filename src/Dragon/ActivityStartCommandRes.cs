@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityStartCommandRes, as ClientReceiver.3.cs uses it.
+    /// Reply message ActivityStartCommandRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityStartCommandRes")]
     public partial class ActivityStartCommandRes : IExtensible

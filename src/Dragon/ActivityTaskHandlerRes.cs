@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityTaskHandlerRes, as ClientReceiver.3.cs uses it.
+    /// Reply message ActivityTaskHandlerRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityTaskHandlerRes")]
     public partial class ActivityTaskHandlerRes : IExtensible

@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ActivityTaskRes, as ClientReceiver.3.cs uses it.
+    /// Reply message ActivityTaskRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ActivityTaskRes")]
     public partial class ActivityTaskRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message AllianceMembersListRes, as ClientReceiver.2.cs uses it.
+    /// Reply message AllianceMembersListRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="AllianceMembersListRes")]
     public partial class AllianceMembersListRes : IExtensible

@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message BindingInviteAck, as ClientReceiver.2.cs uses it.
+    /// Reply message BindingInviteAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="BindingInviteAck")]
     public partial class BindingInviteAck : IExtensible

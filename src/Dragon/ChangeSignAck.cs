@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ChangeSignAck, as ClientReceiver.2.cs uses it.
+    /// Reply message ChangeSignAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ChangeSignAck")]
     public partial class ChangeSignAck : IExtensible

@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message CheckPlayerInfoAck, as ClientReceiver.2.cs uses it.
+    /// Reply message CheckPlayerInfoAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="CheckPlayerInfoAck")]
     public partial class CheckPlayerInfoAck : IExtensible

@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message ClearRedPointRes, as ClientReceiver.2.cs uses it.
+    /// Reply message ClearRedPointRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="ClearRedPointRes")]
     public partial class ClearRedPointRes : IExtensible

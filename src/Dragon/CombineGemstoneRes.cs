@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Answer to CombineGemstoneReq (6004): the gems spent and the gem made, as ClientReceiver.22.cs reads it.
+    /// Answer to CombineGemstoneReq (6004): the gems spent and the gem made, as ClientReceiver.ShopAndEquipment.cs reads it.
     /// </summary>
     [Serializable, ProtoContract(Name="CombineGemstoneRes")]
     public partial class CombineGemstoneRes : IExtensible

@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message CreateCrossDoorRes, as ClientReceiver.3.cs uses it.
+    /// Reply message CreateCrossDoorRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="CreateCrossDoorRes")]
     public partial class CreateCrossDoorRes : IExtensible

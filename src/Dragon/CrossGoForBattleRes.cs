@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message CrossGoForBattleRes, as ClientReceiver.3.cs uses it.
+    /// Reply message CrossGoForBattleRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="CrossGoForBattleRes")]
     public partial class CrossGoForBattleRes : IExtensible

@@ -7,7 +7,7 @@ namespace Dragon
 {
     /// <summary>
     /// Answer to DealGemstoneReq (6003): the gem taken from the bag (cost) or given back to it (add),
-    /// and the piece's sockets as they now stand, as ClientReceiver.22.cs reads it.
+    /// and the piece's sockets as they now stand, as ClientReceiver.ShopAndEquipment.cs reads it.
     /// </summary>
     [Serializable, ProtoContract(Name="DealGemstoneRes")]
     public partial class DealGemstoneRes : IExtensible

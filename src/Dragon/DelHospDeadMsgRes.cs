@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message DelHospDeadMsgRes, as ClientReceiver.2.cs uses it.
+    /// Reply message DelHospDeadMsgRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="DelHospDeadMsgRes")]
     public partial class DelHospDeadMsgRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message HospDeadMsgRes, as ClientReceiver.2.cs uses it.
+    /// Reply message HospDeadMsgRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="HospDeadMsgRes")]
     public partial class HospDeadMsgRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message LordUpLevelRewardRes, as ClientReceiver.3.cs uses it.
+    /// Reply message LordUpLevelRewardRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="LordUpLevelRewardRes")]
     public partial class LordUpLevelRewardRes : IExtensible

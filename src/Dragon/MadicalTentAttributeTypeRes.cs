@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message MadicalTentAttributeTypeRes, as ClientReceiver.3.cs uses it.
+    /// Reply message MadicalTentAttributeTypeRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MadicalTentAttributeTypeRes")]
     public partial class MadicalTentAttributeTypeRes : IExtensible

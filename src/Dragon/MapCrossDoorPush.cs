@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message MapCrossDoorPush, as ClientReceiver.4.cs uses it.
+    /// Pushed message MapCrossDoorPush, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapCrossDoorPush")]
     public partial class MapCrossDoorPush : IExtensible

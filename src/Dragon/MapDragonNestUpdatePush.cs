@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message MapDragonNestUpdatePush, as ClientReceiver.4.cs uses it.
+    /// Pushed message MapDragonNestUpdatePush, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapDragonNestUpdatePush")]
     public partial class MapDragonNestUpdatePush : IExtensible

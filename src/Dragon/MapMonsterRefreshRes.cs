@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message MapMonsterRefreshRes, as ClientReceiver.3.cs uses it.
+    /// Reply message MapMonsterRefreshRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapMonsterRefreshRes")]
     public partial class MapMonsterRefreshRes : IExtensible

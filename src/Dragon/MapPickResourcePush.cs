@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message MapPickResourcePush, as ClientReceiver.4.cs uses it.
+    /// Pushed message MapPickResourcePush, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapPickResourcePush")]
     public partial class MapPickResourcePush : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message MapResourcePush, as ClientReceiver.4.cs uses it.
+    /// Pushed message MapResourcePush, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapResourcePush")]
     public partial class MapResourcePush : IExtensible

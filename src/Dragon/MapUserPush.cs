@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message MapUserPush, as ClientReceiver.4.cs uses it.
+    /// Pushed message MapUserPush, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapUserPush")]
     public partial class MapUserPush : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message MapWeaponUpdatePush, as ClientReceiver.4.cs uses it.
+    /// Pushed message MapWeaponUpdatePush, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapWeaponUpdatePush")]
     public partial class MapWeaponUpdatePush : IExtensible

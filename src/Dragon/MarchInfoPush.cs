@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message MarchInfoPush, as ClientReceiver.4.cs uses it.
+    /// Pushed message MarchInfoPush, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MarchInfoPush")]
     public partial class MarchInfoPush : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message MigrateLoginRes, as ClientReceiver.2.cs uses it.
+    /// Reply message MigrateLoginRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MigrateLoginRes")]
     public partial class MigrateLoginRes : IExtensible

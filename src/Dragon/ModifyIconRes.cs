@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message to CS_ICON_MODIFY (1004), as ClientReceiver.16.cs uses it: the result and the new head.
+    /// Reply message to CS_ICON_MODIFY (1004), as ClientReceiver.IconAndTalents.cs uses it: the result and the new head.
     /// </summary>
     [Serializable, ProtoContract(Name="ModifyIconRes")]
     public partial class ModifyIconRes : IExtensible

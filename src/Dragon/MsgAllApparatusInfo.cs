@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Message MsgAllApparatusInfo, as ClientReceiver.2.cs uses it.
+    /// Message MsgAllApparatusInfo, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MsgAllApparatusInfo")]
     public partial class MsgAllApparatusInfo : IExtensible

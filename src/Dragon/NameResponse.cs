@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message NameResponse (1003), as ClientReceiver.5.cs uses it: the outcome of a
+    /// Reply message NameResponse (1003), as ClientReceiver.AccountProfile.cs uses it: the outcome of a
     /// NameRequest, with the name and the ready flag it answers (ready 0 = only a check of the name
     /// while it is typed, 1 = the rename itself).
     /// </summary>

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Message PushTrainLegionInfo, as ClientReceiver.3.cs uses it.
+    /// Message PushTrainLegionInfo, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="PushTrainLegionInfo")]
     public partial class PushTrainLegionInfo : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message QueryArmyInfoRes, as ClientReceiver.4.cs uses it.
+    /// Reply message QueryArmyInfoRes, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="QueryArmyInfoRes")]
     public partial class QueryArmyInfoRes : IExtensible

@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message QueryMapInfoRes, as ClientReceiver.4.cs uses it.
+    /// Reply message QueryMapInfoRes, as ClientReceiver.MapServer.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="QueryMapInfoRes")]
     public partial class QueryMapInfoRes : IExtensible

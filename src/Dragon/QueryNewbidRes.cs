@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message QueryNewbidRes (3006), as ClientReceiver.4.cs uses it: the guide step the
+    /// Reply message QueryNewbidRes (3006), as ClientReceiver.MapServer.cs uses it: the guide step the
     /// server has stored for the player (0 = the guide is done).
     /// </summary>
     [Serializable, ProtoContract(Name="QueryNewbidRes")]

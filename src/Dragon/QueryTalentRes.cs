@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message to CS_QUERY_TALENT (3002), as ClientReceiver.16.cs uses it: the talents of the active
+    /// Reply message to CS_QUERY_TALENT (3002), as ClientReceiver.IconAndTalents.cs uses it: the talents of the active
     /// tree and of the other tree, one TalentStatus per unlock level.
     /// </summary>
     [Serializable, ProtoContract(Name="QueryTalentRes")]

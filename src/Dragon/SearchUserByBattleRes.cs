@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message SearchUserByBattleRes, as ClientReceiver.3.cs uses it.
+    /// Reply message SearchUserByBattleRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="SearchUserByBattleRes")]
     public partial class SearchUserByBattleRes : IExtensible

@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message SetTrainLegionSateRes, as ClientReceiver.3.cs uses it.
+    /// Reply message SetTrainLegionSateRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="SetTrainLegionSateRes")]
     public partial class SetTrainLegionSateRes : IExtensible

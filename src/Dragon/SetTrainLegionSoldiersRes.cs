@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message SetTrainLegionSoldiersRes, as ClientReceiver.3.cs uses it.
+    /// Reply message SetTrainLegionSoldiersRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="SetTrainLegionSoldiersRes")]
     public partial class SetTrainLegionSoldiersRes : IExtensible

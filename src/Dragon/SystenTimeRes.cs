@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message SystenTimeRes (2706), as ClientReceiver.5.cs uses it: the server clock as text
+    /// Reply message SystenTimeRes (2706), as ClientReceiver.AccountProfile.cs uses it: the server clock as text
     /// "yyyy-MM-dd HH:mm:ss", the form of LoginResponse.timestr.
     /// </summary>
     [Serializable, ProtoContract(Name="SystenTimeRes")]

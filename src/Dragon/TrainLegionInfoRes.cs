@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message TrainLegionInfoRes, as ClientReceiver.3.cs uses it.
+    /// Reply message TrainLegionInfoRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="TrainLegionInfoRes")]
     public partial class TrainLegionInfoRes : IExtensible

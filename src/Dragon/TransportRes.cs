@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message TransportRes, as ClientReceiver.2.cs uses it.
+    /// Reply message TransportRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="TransportRes")]
     public partial class TransportRes : IExtensible

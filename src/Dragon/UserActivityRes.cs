@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserActivityRes, as ClientReceiver.3.cs uses it.
+    /// Reply message UserActivityRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserActivityRes")]
     public partial class UserActivityRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserAddMakeApparatusRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserAddMakeApparatusRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserAddMakeApparatusRes")]
     public partial class UserAddMakeApparatusRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserAddUpLvApparatusRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserAddUpLvApparatusRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserAddUpLvApparatusRes")]
     public partial class UserAddUpLvApparatusRes : IExtensible

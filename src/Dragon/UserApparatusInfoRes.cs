@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserApparatusInfoRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserApparatusInfoRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserApparatusInfoRes")]
     public partial class UserApparatusInfoRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserApparatusOverRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserApparatusOverRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserApparatusOverRes")]
     public partial class UserApparatusOverRes : IExtensible

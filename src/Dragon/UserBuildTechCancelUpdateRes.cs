@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserBuildTechCancelUpdateRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserBuildTechCancelUpdateRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserBuildTechCancelUpdateRes")]
     public partial class UserBuildTechCancelUpdateRes : IExtensible

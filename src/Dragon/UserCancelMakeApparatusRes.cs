@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserCancelMakeApparatusRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserCancelMakeApparatusRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserCancelMakeApparatusRes")]
     public partial class UserCancelMakeApparatusRes : IExtensible

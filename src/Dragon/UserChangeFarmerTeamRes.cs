@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserChangeFarmerTeamRes, as ClientReceiver.3.cs uses it.
+    /// Reply message UserChangeFarmerTeamRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserChangeFarmerTeamRes")]
     public partial class UserChangeFarmerTeamRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserDarkDoorBattleRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserDarkDoorBattleRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserDarkDoorBattleRes")]
     public partial class UserDarkDoorBattleRes : IExtensible

@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserDarkDoorInfoRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserDarkDoorInfoRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserDarkDoorInfoRes")]
     public partial class UserDarkDoorInfoRes : IExtensible

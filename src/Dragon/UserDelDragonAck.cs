@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserDelDragonAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserDelDragonAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserDelDragonAck")]
     public partial class UserDelDragonAck : IExtensible

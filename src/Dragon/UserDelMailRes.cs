@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserDelMailRes (7204), as ClientReceiver.13.cs hands it to
+    /// Reply message UserDelMailRes (7204), as ClientReceiver.Mail.cs hands it to
     /// InformationDatabase.DeleteSystemInfo: the mails deleted.
     /// </summary>
     [Serializable, ProtoContract(Name="UserDelMailRes")]

@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserDragonInfoAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserDragonInfoAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserDragonInfoAck")]
     public partial class UserDragonInfoAck : IExtensible

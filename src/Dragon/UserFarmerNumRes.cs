@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserFarmerNumRes, as ClientReceiver.3.cs uses it.
+    /// Reply message UserFarmerNumRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserFarmerNumRes")]
     public partial class UserFarmerNumRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserFarmerWorkRes, as ClientReceiver.3.cs uses it.
+    /// Reply message UserFarmerWorkRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserFarmerWorkRes")]
     public partial class UserFarmerWorkRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserGetAreaFarmerRes, as ClientReceiver.3.cs uses it.
+    /// Reply message UserGetAreaFarmerRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserGetAreaFarmerRes")]
     public partial class UserGetAreaFarmerRes : IExtensible

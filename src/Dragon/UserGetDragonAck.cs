@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserGetDragonAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserGetDragonAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserGetDragonAck")]
     public partial class UserGetDragonAck : IExtensible

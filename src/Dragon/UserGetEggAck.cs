@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserGetEggAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserGetEggAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserGetEggAck")]
     public partial class UserGetEggAck : IExtensible

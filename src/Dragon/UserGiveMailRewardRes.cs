@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserGiveMailRewardRes (7203), as ClientReceiver.13.cs hands it to
+    /// Reply message UserGiveMailRewardRes (7203), as ClientReceiver.Mail.cs hands it to
     /// InformationDatabase.RecvSystemInfoReward: the mails whose rewards were given.
     /// </summary>
     [Serializable, ProtoContract(Name="UserGiveMailRewardRes")]

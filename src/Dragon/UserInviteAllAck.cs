@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserInviteAllAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserInviteAllAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserInviteAllAck")]
     public partial class UserInviteAllAck : IExtensible

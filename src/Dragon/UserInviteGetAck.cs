@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserInviteGetAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserInviteGetAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserInviteGetAck")]
     public partial class UserInviteGetAck : IExtensible

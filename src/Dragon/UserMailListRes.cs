@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserMailListRes (7201), as ClientReceiver.13.cs hands it to
+    /// Reply message UserMailListRes (7201), as ClientReceiver.Mail.cs hands it to
     /// InformationDatabase.SetSystemInfo: the mails and the request's messageid (1 for a paged request).
     /// </summary>
     [Serializable, ProtoContract(Name="UserMailListRes")]

@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserMailSendRes, as ClientReceiver.3.cs uses it.
+    /// Reply message UserMailSendRes, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserMailSendRes")]
     public partial class UserMailSendRes : IExtensible

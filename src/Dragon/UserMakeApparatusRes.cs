@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserMakeApparatusRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserMakeApparatusRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserMakeApparatusRes")]
     public partial class UserMakeApparatusRes : IExtensible

@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message UserPropertyPush, as ClientReceiver.3.cs uses it.
+    /// Pushed message UserPropertyPush, as ClientReceiver.ActivitiesAndLegions.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserPropertyPush")]
     public partial class UserPropertyPush : IExtensible

@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserSendDragonAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserSendDragonAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserSendDragonAck")]
     public partial class UserSendDragonAck : IExtensible

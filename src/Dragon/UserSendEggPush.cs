@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message UserSendEggPush, as ClientReceiver.2.cs uses it.
+    /// Pushed message UserSendEggPush, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserSendEggPush")]
     public partial class UserSendEggPush : IExtensible

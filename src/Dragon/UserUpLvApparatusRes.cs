@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserUpLvApparatusRes, as ClientReceiver.2.cs uses it.
+    /// Reply message UserUpLvApparatusRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserUpLvApparatusRes")]
     public partial class UserUpLvApparatusRes : IExtensible

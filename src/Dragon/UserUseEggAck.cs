@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserUseEggAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserUseEggAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserUseEggAck")]
     public partial class UserUseEggAck : IExtensible

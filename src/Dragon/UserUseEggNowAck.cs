@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message UserUseEggNowAck, as ClientReceiver.2.cs uses it.
+    /// Reply message UserUseEggNowAck, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserUseEggNowAck")]
     public partial class UserUseEggNowAck : IExtensible

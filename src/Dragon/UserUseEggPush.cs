@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Pushed message UserUseEggPush, as ClientReceiver.2.cs uses it.
+    /// Pushed message UserUseEggPush, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="UserUseEggPush")]
     public partial class UserUseEggPush : IExtensible

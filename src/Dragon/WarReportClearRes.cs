@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Reply message WarReportClearRes, as ClientReceiver.2.cs uses it.
+    /// Reply message WarReportClearRes, as ClientReceiver.DragonsAndApparatus.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="WarReportClearRes")]
     public partial class WarReportClearRes : IExtensible
