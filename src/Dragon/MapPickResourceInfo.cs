@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace Dragon
 {
     /// <summary>
-    /// Message MapPickResourceInfo, as MapDatabase.cs.cs uses it.
+    /// Message MapPickResourceInfo, as MapDatabase.cs uses it.
     /// </summary>
     [Serializable, ProtoContract(Name="MapPickResourceInfo")]
     public partial class MapPickResourceInfo : IExtensible
