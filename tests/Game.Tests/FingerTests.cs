@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// What a finger and a phone do (issue 10): the idle bubble's jump, a tap on the own castle's tile
+/// What a finger and a phone do: the idle bubble's jump, a tap on the own castle's tile
 /// and a drag on the world map, the app going to the background (its notifications shown) and back.
 /// </summary>
 public class FingerTests
