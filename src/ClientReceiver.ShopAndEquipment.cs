@@ -236,7 +236,7 @@ public partial class ClientReceiver
                 equipment.RefreshGemStoneForEqwuipData(deal.newid != 0 ? deal.newid : deal.equipmentid, gems);
                 DatabaseManager.PlayerDatabase.SetAllEquipGemStone();
                 Message.instance.Send(deal.opttype == 1 ? MessageID.PKGEMSTONE_DROPAUC_RES : MessageID.PKGEMSTONE_DROP_RES,
-                    deal.newid != 0 ? deal.newid : (long)deal.equipmentid, deal.opttype, old != null ? old.equipmentid : 0);
+                    deal.newid != 0 ? deal.newid : deal.equipmentid, deal.opttype, old != null ? old.equipmentid : 0);
             }
             else
             {

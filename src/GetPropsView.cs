@@ -45,7 +45,7 @@ public class GetPropsView : View
     {
         foreach (FinanceInfo finance in reward.finance)
         {
-            AddTile(tiles, grid, finance.type, (int)finance.value, 1);
+            AddTile(tiles, grid, finance.type, finance.value, 1);
         }
         foreach (Item item in reward.items)
         {

@@ -566,7 +566,7 @@ namespace GameServerStandIn
             if (!ready) return ack;
             Dictionary<string, string> row = Table("PlayerSkillConfig")[(int)skill["id"]];
             skill["con_end"] = Math.Max(now, (long)skill["con_end"]) + int.Parse(row["parameter2"]);
-            skill["cold_end"] = (long)now + int.Parse(row["cooldown"]);
+            skill["cold_end"] = now + int.Parse(row["cooldown"]);
             ack.miSkillType = type;
             if (type == 1)
             {
@@ -614,7 +614,7 @@ namespace GameServerStandIn
             if (no != 0) return ack;
             int price = int.Parse(table[int.Parse(next)]["gold"]);
             int need = int.Parse(table[int.Parse(next)]["time"]);
-            int now = (int)Now();
+            int now = Now();
             state["resources"]["1"] = gold - price;
             JsonObject up = new JsonObject
             {
@@ -646,7 +646,7 @@ namespace GameServerStandIn
             UserSkillUpgradeSpeedReq req = Read<UserSkillUpgradeSpeedReq>(body);
             UserSkillUpgradeSpeedAck ack = new UserSkillUpgradeSpeedAck();
             JsonObject up = state["skill_up"] as JsonObject;
-            int now = (int)Now();
+            int now = Now();
             JsonObject cost;
             bool paid;
             if (up != null && req.item != null)

@@ -117,7 +117,7 @@ namespace LuaInterface
                 KLua l = luaState.lua;
                 int top = l.GetTop();
                 Push();
-                int len = (int)l.RawLen(-1);
+                int len = l.RawLen(-1);
                 l.SetTop(top);
                 return len;
             }
