@@ -34,12 +34,12 @@ public class AddFriendView : View, IMessage
     {
         mInputId.value = string.Empty;
         mInputMsg.value = string.Empty;
-        Message.instance.Add(6057, this);
+        Message.instance.Add(MessageID.MSG_FRIEND_REFRESH_ALL, this);
     }
 
     protected override void Dormancy()
     {
-        Message.instance.Remove(6057, this);
+        Message.instance.Remove(MessageID.MSG_FRIEND_REFRESH_ALL, this);
         mScrollDataList.Clear();
         mScrollController.Clear(true);
     }

@@ -107,7 +107,7 @@ public partial class ClientReceiver
             if (ack.result.no == 0)
             {
                 DatabaseManager.TechnologyDatabase.TechnologySkillUpRes(ack, TechnologyType.Skill);
-                Message.instance.Send(8037);
+                Message.instance.Send(MessageID.SC_TECHNOLOGYVIEW_REFRESH);
             }
             else
             {

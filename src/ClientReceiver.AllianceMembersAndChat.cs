@@ -108,7 +108,7 @@ public partial class ClientReceiver
         DatabaseManager.PlayerDatabase.SetResourceData(result.add, true);
         PlayerDatabase players = DatabaseManager.PlayerDatabase;
         players.SetProperty_Ext(eProperty.Contribution, players.Player.GetPropertyValue(eProperty.Contribution) - result.cost);
-        Message.instance.Send(6012);
+        Message.instance.Send(MessageID.OnMissionbuy);
         Client.Instance.ClientSender.SendAllianceShopInfo();
     }
 

@@ -17,7 +17,7 @@ public partial class ClientReceiver
             {
                 DatabaseManager.PlayerDatabase.SetResourceData(shopBuyRes.cost, false, true);
                 DatabaseManager.PlayerDatabase.SetResourceData(shopBuyRes.add, true, true);
-                Message.instance.Send(6012);
+                Message.instance.Send(MessageID.OnMissionbuy);
             }
             else
             {

@@ -41,6 +41,6 @@ public partial class ClientReceiver
         DatabaseManager.PlayerDatabase.Player.forgingValues -= res.forging;
         DatabaseManager.EquipmentDatabase.AddEquipment(res.equipment);
         DatabaseManager.EquipmentDatabase.SetBuyCount(res.eqconfigid, res.buytimes);
-        Message.instance.Send(6012, res.eqconfigid);
+        Message.instance.Send(MessageID.OnMissionbuy, res.eqconfigid);
     }
 }

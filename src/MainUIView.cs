@@ -327,7 +327,7 @@ public class MainUIView : View, IMessage
     {
         UIManager.Instance.ShowView("VIPView");
         // VIPView draws itself when 8021 arrives.
-        Message.instance.Send(8021);
+        Message.instance.Send(MessageID.MESSAGE_REFRESH_VIP_TEXT_CONTENT);
     }
 
     private void OnClickRecharge(GameObject go)

@@ -18,12 +18,12 @@ public class MapAllianceBuild : IMessage
         this.mCamera = mCamera;
         this.sceneCtl = sceneCtl;
         this.container = container;
-        Message.instance.Add(2115, this);
+        Message.instance.Add(MessageID.MSG_CANCEL_MAP_OPERATE, this);
     }
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == 2115)
+        if (cmd == MessageID.MSG_CANCEL_MAP_OPERATE)
         {
             MapDatabase.isAllianceBuild = false;
         }
@@ -59,7 +59,7 @@ public class MapAllianceBuild : IMessage
 
     public void Dispose()
     {
-        Message.instance.Remove(2115, this);
+        Message.instance.Remove(MessageID.MSG_CANCEL_MAP_OPERATE, this);
         MapDatabase.isAllianceBuild = false;
         mCamera = null;
         sceneCtl = null;

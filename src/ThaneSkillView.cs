@@ -22,14 +22,14 @@ public class ThaneSkillView : View, IMessage
     protected override void Enable(params object[] data)
     {
         Message.instance.Add(8020, this);
-        Message.instance.Add(8037, this);
+        Message.instance.Add(MessageID.SC_TECHNOLOGYVIEW_REFRESH, this);
         UpdateView();
     }
 
     protected override void Dormancy()
     {
         Message.instance.Remove(8020, this);
-        Message.instance.Remove(8037, this);
+        Message.instance.Remove(MessageID.SC_TECHNOLOGYVIEW_REFRESH, this);
     }
 
     public void RecvMsg(int cmd, params object[] data)

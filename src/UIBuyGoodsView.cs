@@ -37,7 +37,7 @@ public class UIBuyGoodsView : View, IMessage
 
     protected override void Enable(params object[] data)
     {
-        Message.instance.Add(6012, this);
+        Message.instance.Add(MessageID.OnMissionbuy, this);
         Message.instance.Add(9048, this);
         shopType = (eShopType)data[0];
         max = (int)data[2];
@@ -67,13 +67,13 @@ public class UIBuyGoodsView : View, IMessage
 
     protected override void Dormancy()
     {
-        Message.instance.Remove(6012, this);
+        Message.instance.Remove(MessageID.OnMissionbuy, this);
         Message.instance.Remove(9048, this);
     }
 
     public void RecvMsg(int cmd, params object[] data)
     {
-        if (cmd == 6012)
+        if (cmd == MessageID.OnMissionbuy)
         {
             UIManager.AlertView(LanguageManager.Instance.GetLanguage("BuyComplted"), 260);
         }
