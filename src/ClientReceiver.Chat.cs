@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Dragon;
 
 /// <summary>
-/// Chat, mail and the world map answers of the player's own server (the main socket).
+/// A page of the world or alliance chat as ChatView asks for it (the latest lines or older ones).
 /// </summary>
 public partial class ClientReceiver
 {

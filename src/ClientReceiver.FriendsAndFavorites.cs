@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using Dragon;
 
 /// <summary>
-/// War situation, friends, and the world map's answers of the mail, report, march, market and
-/// dragon screens.
+/// War situation, friends and the collection folder; also a march sent out, the resources the
+/// server pushes and the leaving of a map looked at.
 /// </summary>
 public partial class ClientReceiver
 {

@@ -1,7 +1,8 @@
 using Dragon;
 
 /// <summary>
-/// Answers for recharge gifts, month cards, bounties, lucky games and the wishing well.
+/// Answers for a month card's daily reward, the wishing well, the bounty board, the time-limited
+/// recharge gifts and the lord's protection.
 /// </summary>
 public partial class ClientReceiver
 {

@@ -1,8 +1,8 @@
 using Dragon;
 
 /// <summary>
-/// The answers of the castle's move and rebuild on the world map, the market's trade routes and the
-/// siege weapons on the map.
+/// The answers of the castle's move, exile and rebuild on the world map, and the market's trade
+/// routes and caravans.
 /// </summary>
 public partial class ClientReceiver
 {

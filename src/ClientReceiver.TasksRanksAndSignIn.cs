@@ -1,8 +1,7 @@
 using Dragon;
 
 /// <summary>
-/// Answers for tasks, activities, lucky games, rankings, friends and the guide, bound by message id
-/// through the Packet attribute like the other parts.
+/// Answers for tasks, the lords' and alliances' rankings and the seven-day sign-in.
 /// </summary>
 public partial class ClientReceiver
 {

@@ -1,7 +1,7 @@
 using Dragon;
 
 /// <summary>
-/// Answers for items, the shop, equipment, recharge, VIP and gifts.
+/// Answers for VIP (its state, VIP time activated and VIP points added) and the month cards.
 /// </summary>
 public partial class ClientReceiver
 {
