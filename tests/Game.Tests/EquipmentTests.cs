@@ -303,10 +303,12 @@ public class EquipmentTests
     /// <summary>
     /// J047, J052 and J051: the blacksmith's Storage button opens the storage box with a tile for
     /// each piece the lord holds, the worn boots first; the Iron Helmet's details show its Defence with
-    /// the defence icon (parameterInfo "def"); the boots' details show their three sockets;
+    /// the defence icon (parameterInfo "def"); the boots' details, opened after the helmet's, show
+    /// their level and exp (Lv.1, 0/100) and their three sockets;
     /// the red socket lists the rubies held, and Set puts a Ruby Lv.1 into it (6003: one ruby less,
     /// the socket holds it on the server and on the details); the socket then shows the ruby with
-    /// Take off, which gives it back. Each screen is left by its own Back / close. An Iron Breastplate
+    /// Take off, which gives it back. The helmet's red socket (no gem list) lists the rubies too; nothing
+    /// throws. Each screen is left by its own Back / close. An Iron Breastplate
     /// in the forge shows in the box marked as forging; its tile opens the forge on it, forging, whose Back returns
     /// to the box; finished and worn, it is marked as worn, as the boots are.
     /// </summary>
@@ -321,6 +323,7 @@ public class EquipmentTests
         Assert.True(GameSession.Frames(() => DatabaseManager.EquipmentDatabase.GetEquipListByType(0).Count > 0));
         int pieces = GameSession.Server.State["old_equipment"].AsArray().Count + GameSession.Server.State["equipment"].AsArray().Count;
         int rubies = DatabaseManager.ItemDatabase.GetItem(Ruby).Number;
+        int exceptions = EngineLoop.Exceptions.Count;
 
         GameSession.Click("UIRoot/Default/MainUIView/Menu/Grid/Btn_BlacksmithView");
         GameSession.Click("UIRoot/Default/BlacksmithView/Bottom/Grid/Btn_StorageBox");
@@ -330,6 +333,7 @@ public class EquipmentTests
         GameSession.Click(Detail + "Panel/Mask");
         GameSession.Click(Box + "ScrollView/EquipBarItem#1/Grid/EquipItem(Clone)#1");
         string boots = GameSession.Label(Detail + "Panel/Bg/nameLabel");
+        string bootsLevel = GameSession.Label(Detail + "Panel/Bg/lvLabel") + " " + GameSession.Label(Detail + "Panel/Bg/ProgressBar/Label");
         GameSession.Click(Detail + "Panel2/Container2/Spr_Attack");
         string offered = Scene.Screen();
         GameSession.ClickObject(GemRow("Ruby Lv.1"));
@@ -341,6 +345,13 @@ public class EquipmentTests
         GameSession.Click(Gems + "GemstoneItem/Spr_Btn");
         bool taken = GameSession.Frames(() => (int)Socket(Boots)["id"] == 0 && UIManager.Instance.IsShowView("EquipmentDetailView"));
         string emptied = Scene.Screen();
+        GameSession.Click(Detail + "Panel/Mask");
+        // The helmet's red socket (the new piece holds no gem list) opens the gem list too.
+        GameSession.Click(Box + "ScrollView/EquipBarItem/Grid/EquipItem(Clone)#2");
+        string helmetAgain = GameSession.Label(Detail + "Panel/Bg/nameLabel");
+        GameSession.Click(Detail + "Panel2/Container2/Spr_Attack");
+        string helmetGems = Scene.Screen();
+        GameSession.Click(Gems + "Btn_Back");
         GameSession.Click(Detail + "Panel/Mask");
         GameSession.Click(Box + "Btn_Back");
         GameSession.Click("UIRoot/Default/BlacksmithView/Top/Btn_Back");
@@ -374,6 +385,7 @@ public class EquipmentTests
         Assert.Contains("Bg/nameLabel \"Iron Helmet\"", helmet);
         Assert.Contains("Container/skill1 [sprite] ico_shuxing_shengmingzhi", helmet);
         Assert.Equal("Worn Boots", boots);
+        Assert.Equal("Lv.1 0/100", bootsLevel);
         Assert.Contains("GemstoneItem/Lab_Count \"Held: " + rubies + "\"", offered);
         Assert.True(set);
         Assert.Equal(rubies - 1, held);
@@ -384,11 +396,14 @@ public class EquipmentTests
         Assert.Equal(rubies, DatabaseManager.ItemDatabase.GetItem(Ruby).Number);
         Assert.Equal(rubies, BagAndShopTests.ServerCount(Ruby));
         Assert.Equal(0, (int)Socket(Boots)["type"]);
+        Assert.Equal("Iron Helmet", helmetAgain);
+        Assert.Contains("GemstoneItem/Lab_Count \"Held: " + rubies + "\"", helmetGems);
         Assert.Equal((pieces + 1) + " tiles, marks WF--", forging);
         Assert.Contains("EquipmentForgeView/Top/Title/Label \"Iron Breastplate\"", tapped);
         Assert.Contains("EquipmentForgeView/Bottom/BtnSpeed/Label \"Speed Up\"", tapped);
         Assert.Equal("Storage", backInBox);
         Assert.Equal((pieces + 1) + " tiles, marks WW--", worn);
+        Assert.Equal(exceptions, EngineLoop.Exceptions.Count);
         Assert.True(GameSession.AtHome(), Scene.Screen());
     }
 
