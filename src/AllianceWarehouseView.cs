@@ -143,8 +143,8 @@ public class AllianceWarehouseItem : ScrollItem
         {
             // On clear, if there is a row after this one, the list moves to it so the rows below
             // close up over the shrunk row. The last row has no next row and returns early.
-            for (scrollIndex = 0; scrollIndex < scrollCtl.LastIndex && scrollCtl.GetData(scrollIndex) != scrollData; scrollIndex++) { }
-            if (scrollIndex >= scrollCtl.LastIndex) return;
+            scrollIndex = scrollCtl.GetIndex(scrollData);
+            if (scrollIndex < 0 || scrollIndex >= scrollCtl.LastIndex) return;
             // When the visible rect is full, the move goes by the next row's data; when it is not
             // full, it goes by index.
             if (scrollCtl.IsRectFull())
