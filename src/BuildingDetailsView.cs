@@ -310,7 +310,6 @@ public class BuildingDetailsView : View
                 {
                     float countExcess = cValue0 + countValue - valueList[0];
                     describe = countExcess >= 0 ? addStr : cutStr;
-                    countValue = countValue >= 0 ? countValue : -countValue;
                     countLabel.text += string.Format(describe, countExcess);
                 }
 
