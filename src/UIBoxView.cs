@@ -39,7 +39,6 @@ public class UIBoxView : View
         itemList = new List<SmithyEquipItem>();
     }
 
-    int timeCode = -100;
     List<int> timeCodes = new List<int>();
 
     void SetTime()
@@ -73,8 +72,7 @@ public class UIBoxView : View
             item.SetItem(list[j], j);
             // Each item gets its own repeating timer; every code is kept so CloseBox removes them
             // all.
-            timeCode = TimerManager.instance.Add(delegate (int value) { item.SetTimer(); }, 0.001f, int.MaxValue, true);
-            timeCodes.Add(timeCode);
+            timeCodes.Add(TimerManager.instance.Add(delegate (int value) { item.SetTimer(); }, 0.001f, int.MaxValue, true));
         }
         tweenScale.duration = 0.5f;
         tweenScale.PlayForward();
