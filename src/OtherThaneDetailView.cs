@@ -231,12 +231,7 @@ public class OtherThaneDetailView : View, IMessage
         // Slot buttons are matched by their place in the button list. Each slot opens the item that
         // SetEquipment shows there: an old-list item of the slot's type first, otherwise a new one.
         int index = _EquipBtnList.IndexOf(go);
-        PBEquipment equip = null;
-        for (int k = 0; k < _equips.Count; k++)
-        {
-            if (DatabaseManager.EquipmentDatabase.GetEquipmentConfig(_equips[k].id).type.Equals(index + 1))
-                equip = _equips[k];
-        }
+        PBEquipment equip = GetEquipOfType(index + 1);
         if (equip != null)
         {
             int slot = index + 1;
@@ -245,12 +240,7 @@ public class OtherThaneDetailView : View, IMessage
         }
         else
         {
-            PBNewEquipment equipNew = null;
-            for (int k = 0; k < _equipNews.Count; k++)
-            {
-                if (DatabaseManager.EquipmentDatabase.GetEquipmentNewConfig(_equipNews[k].cigid).type.Equals(index + 1))
-                    equipNew = _equipNews[k];
-            }
+            PBNewEquipment equipNew = GetNewEquipOfType(index + 1);
             if (equipNew != null)
                 UIManager.Instance.ShowDialog(UIConfig.ThaneEquipDetailView, (int)ThaneEquipDetailType.OtherNew, equipNew, nickStr, shortNameStr, lvl);
         }
@@ -442,33 +432,45 @@ public class OtherThaneDetailView : View, IMessage
         }
     }
 
+    /// <summary>The old-list equipment whose config type is the given slot type; the last one if several share it.</summary>
+    PBEquipment GetEquipOfType(int type)
+    {
+        PBEquipment equipTemp = null;
+        for (int k = 0; k < _equips.Count; k++)
+        {
+            EquipmentConfig equipInfo = DatabaseManager.EquipmentDatabase.GetEquipmentConfig(_equips[k].id);
+            if (equipInfo.type.Equals(type))
+            {
+                equipTemp = _equips[k];
+
+            }
+        }
+        return equipTemp;
+    }
+
+    /// <summary>The new-list equipment whose config type is the given slot type; the last one if several share it.</summary>
+    PBNewEquipment GetNewEquipOfType(int type)
+    {
+        PBNewEquipment equipNewTemp = null;
+        for (int k = 0; k < _equipNews.Count; k++)
+        {
+            EquipmentNewConfig equipInfo = DatabaseManager.EquipmentDatabase.GetEquipmentNewConfig(_equipNews[k].cigid);
+            if (equipInfo.type.Equals(type))
+            {
+                equipNewTemp = _equipNews[k];
+            }
+        }
+        return equipNewTemp;
+    }
+
     void SetEquipment()
     {
-        List<PBEquipment> t_equips = _equips;
-        List<PBNewEquipment> t_equipNews = _equipNews;
         // Slot i shows equipment whose config type is i+1. If several items share a type, the last
         // one in the list wins, and an old-list item wins over a new-list one.
         for (int i = 0; i < 6; i++)
         {
-            PBEquipment equipTemp = null;
-            PBNewEquipment equipNewTemp = null;
-            for (int k = 0; k < t_equips.Count; k++)
-            {
-                EquipmentConfig equipInfo = DatabaseManager.EquipmentDatabase.GetEquipmentConfig(t_equips[k].id);
-                if (equipInfo.type.Equals(i + 1))
-                {
-                    equipTemp = t_equips[k];
-
-                }
-            }
-            for (int k = 0; k < t_equipNews.Count; k++)
-            {
-                EquipmentNewConfig equipInfo = DatabaseManager.EquipmentDatabase.GetEquipmentNewConfig(t_equipNews[k].cigid);
-                if (equipInfo.type.Equals(i + 1))
-                {
-                    equipNewTemp = t_equipNews[k];
-                }
-            }
+            PBEquipment equipTemp = GetEquipOfType(i + 1);
+            PBNewEquipment equipNewTemp = GetNewEquipOfType(i + 1);
 
             if (equipTemp != null)
             {
