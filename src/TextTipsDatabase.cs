@@ -53,20 +53,18 @@ public class TextTipsDatabase
 					}
                     msgStrs.Enqueue (msgStr);
 				}
-				// Research and training notices are read only inside the buildNotify branch, so a
-				// message that carries them without a buildNotify queues nothing for them.
-				if (data.techNotify != null) {                        // 科研提示
-					ArmyConfig buildingConfig = ConfigManager.Instance.GetConfig<ArmyConfig> (data.techNotify.armyID);
-					if (buildingConfig != null) {
-						msgStr = string.Format (LanguageManager.Instance.GetLanguage ("LevelCompleteTo"), LanguageManager.Instance.GetLanguage (buildingConfig.name.ToString ()), buildingConfig.level.ToString());
-						msgStrs.Enqueue (msgStr);
-					}
-				}
-				if (data.trainNotify != null) {                        // 训练提示
-                    string armyName = DatabaseManager.ArmyDatabase.GetArmyName ((eArmyType)data.trainNotify.armyType);
-					msgStr = string.Format (LanguageManager.Instance.GetLanguage ("TrainComplete"), armyName, data.trainNotify.armyNum);
+			}
+			if (data.techNotify != null) {                        // 科研提示
+				ArmyConfig buildingConfig = ConfigManager.Instance.GetConfig<ArmyConfig> (data.techNotify.armyID);
+				if (buildingConfig != null) {
+					msgStr = string.Format (LanguageManager.Instance.GetLanguage ("LevelCompleteTo"), LanguageManager.Instance.GetLanguage (buildingConfig.name.ToString ()), buildingConfig.level.ToString());
 					msgStrs.Enqueue (msgStr);
 				}
+			}
+			if (data.trainNotify != null) {                        // 训练提示
+                string armyName = DatabaseManager.ArmyDatabase.GetArmyName ((eArmyType)data.trainNotify.armyType);
+				msgStr = string.Format (LanguageManager.Instance.GetLanguage ("TrainComplete"), armyName, data.trainNotify.armyNum);
+				msgStrs.Enqueue (msgStr);
 			}
 
 			// The level-up reward view is also put off until MessageTips, so it follows the queued
