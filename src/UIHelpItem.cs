@@ -75,10 +75,9 @@ public class UIHelpItem : MonoBehaviour
         // The help button is hidden on the player's own request, since a player cannot help
         // himself.
         _BtnHelp.SetActive(uid != DatabaseManager.PlayerDatabase.Player.uid);
-        // The info object is reused across SetData calls so the pooled row does not allocate each
-        // time.
-        if (_helpInfo == null)
-            _helpInfo = new AllianceHelpInfo();
+        // A new info object each time, so the one a click stored keeps describing its own request
+        // after the pooled row is reused.
+        _helpInfo = new AllianceHelpInfo();
         _helpInfo.name = GameUtils.StringToBytes(pName);
         _helpInfo.help_id = helpId;
         _helpInfo.help_type = helpType;
