@@ -170,7 +170,7 @@ public class UIManageItem : MonoBehaviour
                 _mIcon.spriteName = "ico_ail_qizhi";
                 break;
             case GameConstans.eManageType.ModifyLanguage:
-                _ShowDecLab.text = LanguageManager.Instance.GetLanguage("ALLIANCE_NEWS_MSG17");
+                _ShowDecLab.text = LanguageManager.Instance.GetLanguage("ChoiceLanguage");
                 _mIcon.spriteName = "ico_ail_xuanyan";
                 break;
             case GameConstans.eManageType.DonateRank:
