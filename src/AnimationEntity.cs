@@ -77,7 +77,7 @@ public class AnimationEntity
     /// 设置播放间隔
     /// </summary>
     /// <param name="space"></param>
-    public void SetSpace(int space)
+    public void SetSpace(float space)
     {
         // Moves start and frameTime by the change in interval so the time already elapsed is kept.
         startTime = startTime + this.space - space;
