@@ -504,7 +504,8 @@ public class ScrollController:UIScrollView{
     }
 
     /// <summary>
-    /// Recycles the shown items, then destroys everything pooled and leaves poolDic null.
+    /// Recycles the shown items, then destroys everything pooled and leaves the pools empty, so
+    /// the list can be filled again.
     /// </summary>
     public void ClearItems() {
 
@@ -525,7 +526,6 @@ public class ScrollController:UIScrollView{
                 }
             }
             poolDic.Clear();
-            poolDic = null;
         }
 
 
