@@ -729,9 +729,10 @@ public class FieldInfoItem
                     Dictionary<string, List<int>> tempDict = new Dictionary<string, List<int>>();
                     if (d == null)
                     {
-                        // This only logs the raw cell text, so a malformed cell can be found in
-                        // its table. Execution continues after the log call.
+                        // Logs the raw cell text, so a malformed cell can be found in its table,
+                        // and leaves the field unset as for an empty cell.
                         Debuger.LogError("Cfg表有错误，请从表里搜索obj的内容查看。By：KT  obj --> " + obj);
+                        return;
                     }
                     foreach (var kv in d)
                     {
