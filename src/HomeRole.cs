@@ -218,8 +218,8 @@ public class HomeRole
 	
     public void Dispose()
     {
-		// Offsets added to shared PathPointConfig objects are taken off first, because those
-		// objects come from the config table and other roles read them too.
+		// This role's shifted copies of the points are let go first; the shared PathPointConfig
+		// objects from the config table, read by other roles too, were never changed.
 		RemovePointDic();
 		pointDic =null;
         pathPointDic = null;
@@ -351,15 +351,11 @@ public class HomeRole
         {
             //设置目标
             SetTarget();
-			// Points are moved by the building position only while |y| is below the parent's |y|,
-			// which stops a point already shifted from being shifted twice; pointDic records them
-			// so RemovePointDic can undo the shift.
+			// A point whose |y| is below the parent's |y| is replaced by this role's own copy moved
+			// by the building position (GetShiftPoint); the shared config is left as it is.
 			if(buildId != 0 && Mathf.Abs(nowPathPoint.y) < Mathf.Abs(veParent.y))
 			{
-				nowPathPoint.x += veParent.x;
-				nowPathPoint.y += veParent.y;
-				nowPathPoint.z += veParent.z;
-				pointDic[nowPathPoint.id] = nowPathPoint;
+				nowPathPoint = GetShiftPoint(nowPathPoint);
 			}
             Vector3 ve;
             ve.x = nowPathPoint.x;
@@ -456,10 +452,7 @@ public class HomeRole
 		
 		if(buildId != 0 && Mathf.Abs(targetPathPoint.y) < Mathf.Abs(veParent.y))
 		{
-			targetPathPoint.x += veParent.x;
-			targetPathPoint.y += veParent.y;
-			targetPathPoint.z += veParent.z;
-			pointDic[targetPathPoint.id] = targetPathPoint;
+			targetPathPoint = GetShiftPoint(targetPathPoint);
 			Debug.LogError(targetPathPoint.id + "喵喵喵");
 		}
     }
@@ -498,17 +491,44 @@ public class HomeRole
         }
 
         int targetId = pathConfig.path[pIndex];
-        pathPointDic.TryGetValue(targetId, out targetPathPoint);		
+        // A role started by StartAnim walks on to its own shifted copy of a point (GetShiftPoint).
+        if (!pointDic.TryGetValue(targetId, out targetPathPoint))
+        {
+            pathPointDic.TryGetValue(targetId, out targetPathPoint);
+        }
     }
 	
+	
+	/// <summary>
+	/// This role's copy of a point moved by the building position, made once and kept in pointDic
+	/// by id, so the PathPointConfig shared by every role is never changed.
+	/// </summary>
+	private PathPointConfig GetShiftPoint(PathPointConfig point)
+	{
+		PathPointConfig p;
+		if(!pointDic.TryGetValue(point.id, out p))
+		{
+			p = new PathPointConfig();
+			p.id = point.id;
+			p.x = point.x + veParent.x;
+			p.y = point.y + veParent.y;
+			p.z = point.z + veParent.z;
+			p.Time = point.Time;
+			p.isAplate = point.isAplate;
+			p.isShow = point.isShow;
+			p.isPlayAnim = point.isPlayAnim;
+			pointDic[p.id] = p;
+		}
+		return p;
+	}
 	
 	/// <summary>
 	/// 重置目标点坐标
 	/// </summary>
 	private void RemovePointDic()
 	{
-		// Reverses the shift from CreateAni and SetTarget, so the shared config holds the values
-		// it had before this role changed it.
+		// Reverses the shift on this role's own copies made by GetShiftPoint; the shared config
+		// was never changed.
 		if(buildId != 0)
 		{
 			 foreach(var p in pointDic.Values)
