@@ -116,6 +116,8 @@ public class UIBuyWeaponView : View, IMessage
         _mSlider = GetChild("Center/Bg/Container/Sprite/Slider").GetComponent<UISlider>();
         _Btn_BuyLeft = GetChild("Center/Btn_BuyLeft").GetComponent<UISprite>();
         _Btn_BuyRight = GetChild("Center/Btn_BuyRight").GetComponent<UISprite>();
+        lefTransform = GetChild("Center/Btn_BuyLeft/Sprite").transform;
+        righTransform = GetChild("Center/Btn_BuyRight/Sprite").transform;
         tweenScale = GetChild("Center/Bg/Container").GetComponent<TweenScale>();
 
         _mBackBtn = GetChild("Center/Btn_Back");

@@ -11,7 +11,7 @@ public class BlacksmithTests
     /// it holds (UIBuyBoxView), and buying it (6007) takes its diamonds and opens it (UIBoxView): the
     /// forging value it gave and the equipment drawn, which "Claim" takes into the storage. A weapon
     /// (UIBuyWeaponView) is then bought once (6005) for forging value: one purchase less, the next
-    /// dearer, and a piece of it held.
+    /// dearer, and a piece of it held; the price icon sits beside the cost label.
     /// </summary>
     [Fact]
     public void AChestBoughtGivesForgingValueAndEquipment()
@@ -43,6 +43,8 @@ public class BlacksmithTests
         GameSession.Click(Smith + "Top/Scroll View/Grid/SmithItem(Clone)");
         Assert.True(UIManager.Instance.IsShowView("UIBuyWeaponView"));
         string offer = GameSession.Label(Weapon + "Bg/Spr_Title/Lab_goodsName") + ": " + GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") + " " + GameSession.Label(Weapon + "Btn_BuyRight/Lab_cost");
+        // The price icon in the button is placed beside its cost label, away from the prefab's 0.
+        float icon = Scene.Find(Weapon + "Btn_BuyRight/Sprite").transform.localPosition.x;
         GameSession.Click(Weapon + "Btn_BuyRight");
         Assert.True(GameSession.Frames(() => GameSession.Label(Weapon + "Bg/Container/Sprite/Slider/Lab_CanBuyNumTip") == "You can buy up to " + (left - 1) + "."));
         string next = GameSession.Label(Weapon + "Btn_BuyRight/Lab_cost");
@@ -58,6 +60,7 @@ public class BlacksmithTests
         Assert.Equal(forging, value);
         Assert.Equal("Rusty Dagger: You can buy up to " + left + ". " + price, offer);
         Assert.Equal((price + 2).ToString(), next);
+        Assert.NotEqual(0f, icon);
         Assert.Equal((int.Parse(forging) - price).ToString(), after);
         Assert.Equal(left - 1, (int)GameSession.Server.State["smithy_list"][0]["buytimes"]);
         Assert.Equal(owned + 1, pieces);
