@@ -367,9 +367,9 @@ public class TechnologyItemController : MonoBehaviour,IMessage{
         float scale = 0.86f;
         img_Icon.transform.localPosition = new Vector3(1.6f, 20, 0);
         img_Icon.transform.localScale = Vector3.one * scale;
-        // The next level is looked up in the wall-tech table by the TechConfig's upgradeTo. A null
-        // result is treated as the max level.
-        WallTechConfig nextWallTechConfig = DatabaseManager.TechnologyDatabase.GetWallTechById(wallTechConfig.upgradeTo);
+        // The next level is the TechConfig's own next level (data.nextTechConfig). A null next
+        // level is treated as the max level.
+        TechConfig nextWallTechConfig = data.nextTechConfig;
         LockTip.enabled = true;
         MaxTip.enabled = false;
         int siegeLimit = 0;
