@@ -409,9 +409,8 @@ public class TechnologyItemController : MonoBehaviour,IMessage{
         float scale = 0.86f;
         img_Icon.transform.localPosition=new Vector3(1.6f,20,0);
         img_Icon.transform.localScale = Vector3.one * scale;
-        // Max state here depends on data.nextWallTechConfig, not on anything in the TechConfig
-        // parameter.
-        if (data.nextWallTechConfig == null)
+        // Max state here depends on data.nextTechConfig, the next level of the TechConfig.
+        if (data.nextTechConfig == null)
         {
             LockTip.enabled = false;
             MaxTip.enabled = true;
