@@ -104,11 +104,15 @@ public class UIAllianceFriendItem : ScrollItem
             mLabFriName.transform.localPosition = new Vector3(124, -32, 0);
         }
        mLabFriName.text = mFriendData.playerName; 
-        // The rank text is set only for players with a source; otherwise the label keeps the last
-        // value of the pooled row.
+        // The rank text is shown only for players with a source; for others the label is emptied, so
+        // a pooled row keeps no earlier player's rank.
         if (mFriendData.fromWhere != eFromWhere.None)
         {
             mLabDesc.text = AlliancePosition(mFriendData.AllianceStatus);
+        }
+        else
+        {
+            mLabDesc.text = string.Empty;
         }
         GameUtils.SetHead(mFriendData.playerIcon, mFriendData.friendId, mSprIconBg, 85, false, 0, 0, false);
 		  
