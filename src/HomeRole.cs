@@ -527,17 +527,10 @@ public class HomeRole
 	/// </summary>
 	private void RemovePointDic()
 	{
-		// Reverses the shift on this role's own copies made by GetShiftPoint; the shared config
-		// was never changed.
+		// Lets go of this role's own copies made by GetShiftPoint; the shared config was never
+		// changed, so there is no shift to undo.
 		if(buildId != 0)
 		{
-			 foreach(var p in pointDic.Values)
-			 {
-				p.x -= veParent.x;
-				p.y -= veParent.y;
-				p.z -= veParent.z;
-			 }
-			 
 			 pointDic.Clear();
 			Debug.LogError("重置目标点坐标");
 		}
